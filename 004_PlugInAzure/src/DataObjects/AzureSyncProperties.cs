@@ -1,0 +1,78 @@
+using System;
+using System.Collections.Generic;
+using System.Xml.Serialization;
+using CloudAdminCommon.Helper;
+
+namespace PlugInAzure.DataObjects
+{
+    /// <summary>
+    /// Settings for one Azure sync folder, saved as XML under Sync_Folder_Azure after each
+    /// successful sync.
+    /// </summary>
+    public class AzureSyncProperties : ICloneable
+    {
+        /// <summary>
+        /// Null or empty means all resource groups are synced.
+        /// </summary>
+        public List<AzureResourceGroupInfo> ResourceGroups;
+        public SyncOptions.SyncDeleteOptions DeleteOption;
+        public AuthTypes AuthType;
+        public bool CacheUser;
+        public bool FlatSync;
+        // Properties:
+
+        [NonSerialized]
+        public string CredPwd = string.Empty;
+        public string TenantId = string.Empty;
+        public string SubscriptionId = string.Empty;
+        public string ClientId = string.Empty;
+        public bool IncludeStructure = true;
+        /// <summary>
+        /// MinValue means never synced. SyncAzure sets it to the UTC time after a successful run.
+        /// </summary>
+        public DateTime LastSync = DateTime.MinValue;
+
+        // Enums:
+        public enum AuthTypes { LoginPrompt = 0, UseDefault = 1 }
+        public enum SyncField { ResourceId = 0, Name = 1 }
+        public enum SyncNameMapping { NameName = 0, NameFQDN = 1, FQDNFQDN = 2, NameDescName = 3, NameDescFQDN = 4 }
+
+        // Methods:
+        public override bool Equals(object obj)
+        {
+            if (!(obj is AzureSyncProperties))
+            {
+                return false;
+            }
+            AzureSyncProperties props2 = (AzureSyncProperties)obj;
+            // ResourceGroups is compared by list reference, not by content. CredPwd and
+            // IncludeStructure are not compared.
+            return (this.DeleteOption.Equals(props2.DeleteOption)
+                    && this.FlatSync.Equals(props2.FlatSync)
+                    && this.TenantId.Equals(props2.TenantId) 
+                    && this.SubscriptionId.Equals(props2.SubscriptionId) 
+                    && this.SubscriptionId.Equals(props2.SubscriptionId) 
+                    && this.ClientId.Equals(props2.ClientId) 
+                    && object.Equals(this.ResourceGroups, props2.ResourceGroups) 
+                    && this.AuthType.Equals(props2.AuthType) 
+                    && this.CacheUser.Equals(props2.CacheUser) 
+                    && this.LastSync.Equals(props2.LastSync));
+        }
+
+        /// <summary>
+        /// Hash comes from object identity.
+        /// </summary>
+        public override int GetHashCode()
+        {
+            return base.GetHashCode();
+        }
+
+        /// <summary>
+        /// Shallow copy, so the clone shares the ResourceGroups list with the original.
+        /// </summary>
+        public object Clone()
+        {
+            return this.MemberwiseClone();
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace PlugInPleasant.DataObjects
+{
+  /// <summary>
+  /// Benutzerdefinierte Felder.
+  /// </summary>
+  public class CustomApplicationFields
+  {
+  }
+}

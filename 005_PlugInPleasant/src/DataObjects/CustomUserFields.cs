@@ -1,0 +1,10 @@
+namespace PlugInPleasant.DataObjects
+{
+  
+  /// <summary>
+  /// Benutzerdefinierte Felder.
+  /// </summary>
+  public class CustomUserFields
+  {
+  }
+}

@@ -1,0 +1,13 @@
+namespace prileno.cysaNex
+{
+	/// <summary>
+	/// Real options start at 10; zero means nothing was chosen.
+	/// </summary>
+	public enum NetworkIsolationTypes : byte
+	{
+		Unspecified = 0,
+		NoIsolation = 10,
+		VLANNetwork = 11,
+		WindowsNetworkVirtualization = 12
+	}
+}

@@ -1,0 +1,13 @@
+namespace prileno.cysaNex
+{
+	/// <summary>
+	/// Zero means no platform selected.
+	/// </summary>
+	public enum VirtualEnvironmentType : byte
+	{
+		None = 0,
+		VMware = 1,
+		Citrix = 2,
+		Microsoft = 3
+	}
+}

@@ -1,0 +1,660 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using System.Management.Automation;
+using System.Management.Automation.Runspaces;
+
+using prileno.cysaNex;
+using prileno.welroNo;
+using prileno.welroNo.PowerShellHelper;
+using prileno.welroNo.Security;
+using prileno.cysaNex.GuestCustomization;
+
+namespace prileno.cysaNex.vMSH
+{
+    public partial class MSHEnvironment : VEConnector
+    {
+        /// <summary>
+        /// Builds the product's machine model from one machine or template record. It returns null
+        /// when the record is null, and any exception is passed on to the caller unchanged.
+        /// </summary>
+        private static VirtualMachine SetVMProperties(PSObject VMObject, ObjectTypes ChildType, CPowershellHelper p_PowerShellHelper, bool AllProperties = false)
+        {
+            VirtualMachine tempSetVMProperties = default;
+            try
+            {
+                if (VMObject is null)
+                    return tempSetVMProperties;
+                var vm = new VirtualMachine { VEObject = VMObject, AllProperties = AllProperties, VMVirtualEnvironment = p_PowerShellHelper.VirtualEnvironment, IsTemplate = ChildType == ObjectTypes.Template };
+                var VMObjectProperties = VMObject.Properties;
+                // base
+                SetStringFromPSPropertyInfo(VMObjectProperties["Location"], ref vm.FolderPath);
+                SetStringFromPSPropertyInfo(VMObjectProperties["Name"], ref vm.Name);
+                SetGuidStringFromPSPropertyInfo(VMObjectProperties["ID"], ref vm.UUID);
+                vm.Identifier = vm.UUID;
+                SetStringFromPSPropertyInfo(VMObjectProperties["VMId"], ref vm.ConsoleIdentifier);
+                string tempObjectType = "unknown";
+                SetStringFromPSPropertyInfo(VMObjectProperties["ObjectType"], ref tempObjectType);
+                // The record's own ObjectType overrides the template flag taken from ChildType;
+                // any value other than Template or VM leaves the flag as ChildType set it.
+                if (string.Equals(tempObjectType, "Template", StringComparison.InvariantCultureIgnoreCase))
+                {
+                    vm.IsTemplate = true;
+                }
+                else
+                {
+                    if (string.Equals(tempObjectType, "VM", StringComparison.InvariantCultureIgnoreCase))
+                    {
+                        vm.IsTemplate = false;
+                    }
+                }
+
+                SetStringFromPSPropertyInfo(VMObjectProperties["Description"], ref vm.Description);
+
+                {
+                    int tempGeneration = -1;
+                    SetIntegerFromPSPropertyInfo(VMObjectProperties["Generation"], ref tempGeneration);
+                    switch (tempGeneration)
+                    {
+                        case 1:
+                            {
+                                vm.HardwareVersion = VirtualHardwareVersion.MSH_Generation_1;
+                                break;
+                            }
+                        case 2:
+                            {
+                                vm.HardwareVersion = VirtualHardwareVersion.MSH_Generation_2;
+                                break;
+                            }
+
+                        default:
+                            {
+                                vm.HardwareVersion = VirtualHardwareVersion.Unknown;
+                                break;
+                            }
+                    }
+                }
+
+                // vm
+                SetIntegerFromPSPropertyInfo(VMObjectProperties["CPUCount"], ref vm.vCPU);
+                // Templates have no runtime size, power state or performance memory, so these
+                // fields are read only for virtual machines and keep their defaults for templates.
+                if (!vm.IsTemplate)
+                {
+                    double TempUsedStorage = -1d;
+                    SetDoubleFromPSPropertyInfo(VMObjectProperties["TotalSize"], ref TempUsedStorage);
+                    if (TempUsedStorage > -1)
+                    {
+                        // The total size arrives in bytes and is stored in gigabytes with two
+                        // decimals, for example 10,737,418,240 bytes gives 10.00. The -1 sentinel
+                        // is left in place when the property is absent, so UsedStorage then keeps
+                        // its previous value.
+                        vm.UsedStorage = decimal.Round(Convert.ToDecimal((TempUsedStorage / 1024d) / 1024d / 1024d), 2);
+                    }
+
+                    SetLongFromPSPropertyInfo(VMObjectProperties["PerfMemory"], ref vm.GuestMemory);
+                    string TemporaryStatus = "unknown";
+                    SetStringFromPSPropertyInfo(VMObjectProperties["Status"], ref TemporaryStatus);
+                    // Status names are matched in lower case, so letter case in the incoming
+                    // record does not matter; a null status is treated as an empty string and
+                    // falls to Unknown.
+                    switch ((TemporaryStatus ?? "").ToLower() ?? "")
+                    {
+                        case "running":
+                            {
+                                vm.PowerStatus = PowerState.PoweredOn;
+                                break;
+                            }
+                        case "poweroff":
+                            {
+                                vm.PowerStatus = PowerState.NotRunning;
+                                break;
+                            }
+                        case "saved":
+                            {
+                                vm.PowerStatus = PowerState.Suspended;
+                                break;
+                            }
+                        case "paused":
+                            {
+                                vm.PowerStatus = PowerState.Paused;
+                                break;
+                            }
+                        case "stored":
+                            {
+                                vm.PowerStatus = PowerState.Disconnected;
+                                break;
+                            }
+                        case "resuming":
+                            {
+                                vm.PowerStatus = PowerState.Resuming;
+                                break;
+                            }
+                        case "undermigration":
+                            {
+                                vm.PowerStatus = PowerState.UnderMigration;
+                                break;
+                            }
+                        case "creatingcheckpoint":
+                            {
+                                vm.PowerStatus = PowerState.CreatingCheckpoint;
+                                break;
+                            }
+                        case "deleting":
+                            {
+                                vm.PowerStatus = PowerState.Deleting;
+                                break;
+                            }
+                        case "deletingcheckpoint":
+                            {
+                                vm.PowerStatus = PowerState.DeletingCheckpoint;
+                                break;
+                            }
+                        case "discardingdrives":
+                            {
+                                vm.PowerStatus = PowerState.DiscardingDrives;
+                                break;
+                            }
+                        case "discardsavedstate":
+                            {
+                                vm.PowerStatus = PowerState.DiscardingSavedState;
+                                break;
+                            }
+                        case "finishingcheckpointoperation":
+                            {
+                                vm.PowerStatus = PowerState.FinishingCheckpointOperation;
+                                break;
+                            }
+                        case "initializingcheckpointoperation":
+                            {
+                                vm.PowerStatus = PowerState.InitializingCheckpointOperation;
+                                break;
+                            }
+                        case "mergingdrives":
+                            {
+                                vm.PowerStatus = PowerState.MergingDrives;
+                                break;
+                            }
+                        case "pausing":
+                            {
+                                vm.PowerStatus = PowerState.Pausing;
+                                break;
+                            }
+                        case "poweringoff":
+                            {
+                                vm.PowerStatus = PowerState.PoweringOff;
+                                break;
+                            }
+                        case "recoveringcheckpoint":
+                            {
+                                vm.PowerStatus = PowerState.RecoveringCheckpoint;
+                                break;
+                            }
+                        case "reset":
+                            {
+                                vm.PowerStatus = PowerState.Reset;
+                                break;
+                            }
+                        case "restoring":
+                            {
+                                vm.PowerStatus = PowerState.Restoring;
+                                break;
+                            }
+                        case "saving":
+                            {
+                                vm.PowerStatus = PowerState.Saving;
+                                break;
+                            }
+                        case "starting":
+                            {
+                                vm.PowerStatus = PowerState.Starting;
+                                break;
+                            }
+                        case "undercreation":
+                            {
+                                vm.PowerStatus = PowerState.UnderCreation;
+                                break;
+                            }
+                        case "underlivecloning":
+                            {
+                                vm.PowerStatus = PowerState.UnderLiveCloning;
+                                break;
+                            }
+                        case "underreplacement":
+                            {
+                                vm.PowerStatus = PowerState.UnderReplacement;
+                                break;
+                            }
+                        case "undertemplatecreation":
+                            {
+                                vm.PowerStatus = PowerState.UnderTemplateCreation;
+                                break;
+                            }
+                        case "underupdate":
+                            {
+                                vm.PowerStatus = PowerState.UnderUpdate;
+                                break;
+                            }
+                        // Every failure status collapses into one Failed state, so the specific
+                        // reason is only kept in StatusString.
+                        case "checkpointfailed":
+                        case "creationfailed":
+                        case "customizationfailed":
+                        case "hostnotresponding":
+                        case "incompletevmconfig":
+                        case "migrationfailed":
+                        case "missing":
+                        case "p2vcreationfailed":
+                        case "replacementfailed":
+                        case "templatecreationfailed":
+                        case "updatefailed":
+                        case "v2vcreationfailed":
+                            {
+                                vm.PowerStatus = PowerState.Failed;
+                                break;
+                            }
+
+                        // These statuses describe records that cannot be managed and are mapped to
+                        // Unknown on purpose, the same result as an unrecognised status.
+                        case "dbonly":
+                        case "unsupported":
+                        case "unsupportedcluster":
+                        case "unsupportedsharedfiles":
+                            {
+                                vm.PowerStatus = PowerState.Unknown;
+                                break;
+                            }
+
+                        default:
+                            {
+                                vm.PowerStatus = PowerState.Unknown;
+                                break;
+                            }
+                    }
+
+                    SetStringFromPSPropertyInfo(VMObjectProperties["StatusString"], ref vm.StatusString);
+                }
+
+                // Mem 
+                SetLongFromPSPropertyInfo(VMObjectProperties["Memory"], ref vm.Memory);
+
+                // OS
+                SetStringFromPSPropertyInfo(VMObjectProperties["OperatingSystem"], ref vm.OSSystemname);
+
+                // VM
+                SetIntegerFromPSPropertyInfo(VMObjectProperties["PerfCPUUtilization"], ref vm.UsedCPUMhz);
+
+                // host
+                vm.VMHost = new VEHost();
+                SetStringFromPSPropertyInfo(VMObjectProperties["HostName"], ref vm.VMHost.Name);
+                // A record without a host name is taken to be stored outside any host and is
+                // grouped under this placeholder name.
+                if (vm.VMHost.Name is null)
+                {
+                    vm.VMHost.Name = "## TEMPLATES ##";
+                }
+
+                SetGuidStringFromPSPropertyInfo(VMObjectProperties["HostId"], ref vm.VMHost.HostIdentifier);
+                string temptype = null;
+                SetStringFromPSPropertyInfo(VMObjectProperties["HostType"], ref temptype);
+                if (string.Equals(temptype, "LibraryServer", StringComparison.InvariantCultureIgnoreCase))
+                {
+                    vm.VMHost.HostType = VEStructureTypes.LibraryServerTypeID;
+                }
+                else
+                {
+                    if (string.Equals(temptype, "VMHost", StringComparison.InvariantCultureIgnoreCase))
+                    {
+                        vm.VMHost.HostType = VEStructureTypes.HostTypeID;
+                    }
+                    else
+                    {
+                        // Any host type other than library server or host also replaces a name
+                        // that was read, so the record falls into the template group.
+                        vm.VMHost.Name = "## TEMPLATES ##";
+                        vm.VMHost.HostType = VEStructureTypes.Unknown;
+                    }
+                }
+
+                vm.RoleAssigned = true;
+
+                // tools
+                bool TempHasVMAdditions = false;
+                SetBooleanFromPSPropertyInfo(VMObjectProperties["HasVMAdditions"], ref TempHasVMAdditions);
+                // The integration services record only shows whether they are present, not whether
+                // they are current, so presence is reported as old rather than as up to date.
+                if (TempHasVMAdditions)
+                {
+                    vm.ToolsStatus = VMToolsStatus.ToolsOld;
+                }
+                else
+                {
+                    vm.ToolsStatus = VMToolsStatus.ToolsNotInstalled;
+                }
+
+                SetStringFromPSPropertyInfo(VMObjectProperties["VMAddition"], ref vm.ToolsVersion);
+                var NewHardwareProfile = SetHardwareProfileProperties(VMObject);
+                // When no hardware profile can be built, the profile already on the object is
+                // kept, and adapters below are not copied into any profile.
+                if (NewHardwareProfile is object)
+                {
+                    vm.HardwareProfile = NewHardwareProfile;
+                }
+
+                // network
+                var TempMSHVMNetworks = new List<MSHVMNetwork>();
+                // A single network comes back as a bare PSObject and several come back wrapped
+                // around an ArrayList, so both shapes are handled.
+                if (VMObjectProperties["VMNetwork"] is object && VMObjectProperties["VMNetwork"].Value is PSObject)
+                {
+                    var TempVMNetOHash = (PSObject)VMObjectProperties["VMNetwork"].Value;
+                    if (TempVMNetOHash.BaseObject is ArrayList)
+                    {
+                        var TempArrayList = (ArrayList)TempVMNetOHash.BaseObject;
+                        foreach (object tempLoopVar_Obj in TempArrayList)
+                        {
+                            var Obj = tempLoopVar_Obj;
+                            if (Obj is PSObject)
+                            {
+                                var TempMSHVMNetwork = SetVMNetworkProperties((PSObject)Obj, null);
+                                if (TempMSHVMNetwork is object)
+                                {
+                                    TempMSHVMNetworks.Add(TempMSHVMNetwork);
+                                }
+                            }
+                        }
+                    }
+                    else
+                    {
+                        var TempMSHVMNetwork = SetVMNetworkProperties(TempVMNetOHash, null);
+                        if (TempMSHVMNetwork is object)
+                        {
+                            TempMSHVMNetworks.Add(TempMSHVMNetwork);
+                        }
+                    }
+                }
+
+                if (VMObjectProperties["VirtualNetworkAdapters"] is object && VMObjectProperties["VirtualNetworkAdapters"].Value is PSObject)
+                {
+                    var TempVMNetOHash = (PSObject)VMObjectProperties["VirtualNetworkAdapters"].Value;
+                    if (TempVMNetOHash.BaseObject is ArrayList)
+                    {
+                        var TempArrayList = (ArrayList)TempVMNetOHash.BaseObject;
+                        int TempCounter = 0;
+                        foreach (object tempLoopVar_Obj in TempArrayList)
+                        {
+                            var Obj = tempLoopVar_Obj;
+                            if (Obj is PSObject)
+                            {
+                                var TempObject = (PSObject)Obj;
+                                var TempProperties = TempObject.Properties;
+                                var TempVENetworkAdapter = new VENetworkAdapter() { Identifier = TempCounter, Order = TempCounter };
+                                TempCounter += 1;
+                                SetGuidStringFromPSPropertyInfo(TempProperties["ID"], ref TempVENetworkAdapter.VEAdapterID);
+                                string tempadaptertype = null;
+                                SetStringFromPSPropertyInfo(TempProperties["VirtualNetworkAdapterType"], ref tempadaptertype);
+                                // Adapter types are compared without regard to case, and anything
+                                // other than Synthetic or Emulated maps to Unknown.
+                                if (string.Equals(tempadaptertype, "Synthetic", StringComparison.InvariantCultureIgnoreCase))
+                                {
+                                    TempVENetworkAdapter.NetWorkControllerType = NetworkControllerTypes.SYNTHETIC;
+                                }
+                                else
+                                {
+                                    if (string.Equals(tempadaptertype, "Emulated", StringComparison.InvariantCultureIgnoreCase))
+                                    {
+                                        TempVENetworkAdapter.NetWorkControllerType = NetworkControllerTypes.EMULATED;
+                                    }
+                                    else
+                                    {
+                                        TempVENetworkAdapter.NetWorkControllerType = NetworkControllerTypes.Unknown;
+                                    }
+                                }
+
+                                SetStringFromPSPropertyInfo(TempProperties["Description"], ref TempVENetworkAdapter.Description);
+                                SetStringFromPSPropertyInfo(TempProperties["MACAddress"], ref TempVENetworkAdapter.MACAddress);
+                                string tempstaticaddress = null;
+                                SetStringFromPSPropertyInfo(TempProperties["MACAddressType"], ref tempstaticaddress);
+                                // Only a Static MAC address type marks the address as manually
+                                // set; a missing type counts as dynamic.
+                                if (string.Equals(tempstaticaddress, "Static", StringComparison.InvariantCultureIgnoreCase))
+                                {
+                                    TempVENetworkAdapter.UseManualMacAddress = true;
+                                }
+                                else
+                                {
+                                    TempVENetworkAdapter.UseManualMacAddress = false;
+                                }
+
+                                SetNullableBooleanFromPSPropertyInfo(TempProperties["VMNetworkOptimizationEnabled"], ref TempVENetworkAdapter.VMNetworkOptimizationEnabled);
+                                SetNullableBooleanFromPSPropertyInfo(TempProperties["MACAddressSpoofingEnabled"], ref TempVENetworkAdapter.MACAddressSpoofingEnabled);
+                                SetNullableBooleanFromPSPropertyInfo(TempProperties["GuestIPNetworkVirtualizationUpdatesEnabled"], ref TempVENetworkAdapter.GuestIPNetworkVirtualizationUpdatesEnabled);
+                                SetStringFromPSPropertyInfo(TempProperties["LogicalNetwork"], ref TempVENetworkAdapter.LogicalNetworkName);
+                                string tempvmnetname = null;
+                                SetStringFromPSPropertyInfo(TempProperties["VMNetwork"], ref tempvmnetname);
+                                if (!string.IsNullOrEmpty(tempvmnetname))
+                                {
+                                    TempVENetworkAdapter.VMNetworkName = tempvmnetname;
+                                    TempVENetworkAdapter.NetworkName = tempvmnetname;
+                                    // The network list must already be filled from the VMNetwork
+                                    // property before this loop runs; if no network matches,
+                                    // NetworkName keeps the adapter's own VM network name and
+                                    // NetworkId and NetworkType stay unset. The comparison is
+                                    // ordinal and case sensitive, and when several networks share
+                                    // the name, the last match wins.
+                                    foreach (var TempNet in TempMSHVMNetworks)
+                                    {
+                                        if (string.Equals(TempNet.Name, tempvmnetname))
+                                        {
+                                            TempVENetworkAdapter.NetworkName = TempNet.Name;
+                                            TempVENetworkAdapter.NetworkId = TempNet.ID;
+                                            TempVENetworkAdapter.NetworkType = VEStructureTypes.VMNetworkTypeID;
+                                        }
+                                    }
+                                }
+
+                                SetStringFromPSPropertyInfo(TempProperties["VMSubnet"], ref TempVENetworkAdapter.VMSubnetName);
+                                SetBooleanFromPSPropertyInfo(TempProperties["VLanEnabled"], ref TempVENetworkAdapter.VLanEnabled);
+                                SetIntegerFromPSPropertyInfo(TempProperties["VLanID"], ref TempVENetworkAdapter.VLanID);
+                                SetStringFromPSPropertyInfo(TempProperties["IPv4AddressType"], ref TempVENetworkAdapter.IPv4AddressType);
+                                if (TempProperties["IPv4Addresses"] is object && TempProperties["IPv4Addresses"].Value is PSObject)
+                                {
+                                    var TempIPv4OHash = (PSObject)TempProperties["IPv4Addresses"].Value;
+                                    if (TempIPv4OHash.BaseObject is ArrayList)
+                                    {
+                                        var TempArrayList2 = (ArrayList)TempIPv4OHash.BaseObject;
+                                        // Only the first address of each family is kept, and an
+                                        // empty list leaves the field unset.
+                                        if (TempArrayList2.Count > 0)
+                                        {
+                                            TempVENetworkAdapter.IP_v4 = TempArrayList2[0].ToString();
+                                        }
+                                    }
+                                }
+
+                                SetStringFromPSPropertyInfo(TempProperties["IPv6AddressType"], ref TempVENetworkAdapter.IPv6AddressType);
+                                if (TempProperties["IPv6Addresses"] is object && TempProperties["IPv6Addresses"].Value is PSObject)
+                                {
+                                    var TempIPv6OHash = (PSObject)TempProperties["IPv6Addresses"].Value;
+                                    if (TempIPv6OHash.BaseObject is ArrayList)
+                                    {
+                                        var TempArrayList2 = (ArrayList)TempIPv6OHash.BaseObject;
+                                        if (TempArrayList2.Count > 0)
+                                        {
+                                            TempVENetworkAdapter.IP_v6 = TempArrayList2[0].ToString();
+                                        }
+                                    }
+                                }
+
+                                // Adapters are keyed by their zero-based position in the returned
+                                // list, so Order doubles as the sort key; a duplicate key cannot
+                                // arise here because the counter only grows, and adapters that are
+                                // not PSObjects are skipped before the counter moves, leaving no
+                                // gaps.
+                                vm.NetworkAdapter.Add(TempVENetworkAdapter.Order, TempVENetworkAdapter);
+                                if (NewHardwareProfile is object)
+                                {
+                                    NewHardwareProfile.VirtualNetworkAdapters.Add(TempVENetworkAdapter);
+                                }
+                            }
+                        }
+
+                        if (vm.NetworkAdapter.Count > 0)
+                        {
+                            // Once at least one adapter was added, the adapter with the lowest
+                            // order is flagged for network boot, which makes it the first adapter
+                            // in the returned list.
+                            vm.NetworkAdapter.Values[0].PXE = true;
+                        }
+                    }
+                }
+
+                // storage
+                if (VMObjectProperties["VirtualHardDisks"] is object && VMObjectProperties["VirtualHardDisks"].Value is PSObject)
+                {
+                    var TempDisksOHash = (PSObject)VMObjectProperties["VirtualHardDisks"].Value;
+                    if (TempDisksOHash.BaseObject is ArrayList)
+                    {
+                        var TempArrayList = (ArrayList)TempDisksOHash.BaseObject;
+                        foreach (object tempLoopVar_Obj in TempArrayList)
+                        {
+                            var Obj = tempLoopVar_Obj;
+                            if (Obj is PSObject)
+                            {
+                                var TempMSHVirtualHardDisk = SetVirtualHardDiskProperties((PSObject)Obj);
+                                if (TempMSHVirtualHardDisk is object)
+                                {
+                                    // The disk list is created lazily, so it stays null for a
+                                    // machine that has no readable disks. Disks are keyed by ID,
+                                    // and adding a second disk with the same ID throws.
+                                    if (vm.VirtualDisks is null)
+                                    {
+                                        vm.VirtualDisks = new SortedList<string, VEVirtualDisk>();
+                                    }
+
+                                    var tempvimvd = new VEVirtualDisk(TempMSHVirtualHardDisk.ID) { Tag = TempMSHVirtualHardDisk, Name = TempMSHVirtualHardDisk.Name };
+                                    // The storage location depends on where the disk lives: a host
+                                    // volume on a host, a library share on a library server. For
+                                    // any other host type, no datastore is set.
+                                    if (string.Equals(TempMSHVirtualHardDisk.HostType, "VMHost", StringComparison.InvariantCultureIgnoreCase))
+                                    {
+                                        var TempDatastore = new VEStructureItem(TempMSHVirtualHardDisk.HostVolume, TempMSHVirtualHardDisk.HostVolumeId, VEStructureTypes.DatastoreTypeID) { VEType = VirtualEnvironmentType.MicrosoftSCVMM };
+                                        tempvimvd.Datastore = TempDatastore;
+                                    }
+                                    else if (string.Equals(TempMSHVirtualHardDisk.HostType, "LibraryServer", StringComparison.InvariantCultureIgnoreCase))
+                                    {
+                                        var TempDatastore = new VEStructureItem(TempMSHVirtualHardDisk.LibraryShareName, TempMSHVirtualHardDisk.LibraryShareId, VEStructureTypes.DatastoreTypeID) { VEType = VirtualEnvironmentType.MicrosoftSCVMM };
+                                        tempvimvd.Datastore = TempDatastore;
+                                    }
+
+                                    vm.VirtualDisks.Add(tempvimvd.ID, tempvimvd);
+                                    // Only positive sizes are summed, so a disk whose size was
+                                    // never read and stays at zero or below adds nothing.
+                                    if (decimal.Compare((decimal)TempMSHVirtualHardDisk.MaximumSize, decimal.Zero) > 0)
+                                    {
+                                        vm.ProvisionedStorage = decimal.Add(vm.ProvisionedStorage, Convert.ToDecimal(TempMSHVirtualHardDisk.MaximumSize));
+                                    }
+
+                                    if (decimal.Compare((decimal)TempMSHVirtualHardDisk.Size, decimal.Zero) > 0)
+                                    {
+                                        vm.NotSharedStorage = decimal.Add(vm.NotSharedStorage, Convert.ToDecimal(TempMSHVirtualHardDisk.Size));
+                                    }
+                                }
+                            }
+                        }
+
+                        // The per-disk byte totals are only converted to gigabytes after every
+                        // disk has been summed, so no rounding error builds up; for example
+                        // 53,687,091,200 bytes becomes 50.00. This runs once, and only when the
+                        // disk list is an ArrayList.
+                        vm.ProvisionedStorage = decimal.Round(decimal.Divide(decimal.Divide(decimal.Divide(vm.ProvisionedStorage, 1024L), 1024L), 1024L), 2);
+                        vm.NotSharedStorage = decimal.Round(decimal.Divide(decimal.Divide(decimal.Divide(vm.NotSharedStorage, 1024L), 1024L), 1024L), 2);
+                    }
+                }
+
+                // customize
+                bool tempiscustom = false;
+                SetBooleanFromPSPropertyInfo(VMObjectProperties["IsCustomizable"], ref tempiscustom);
+                vm.IsCustomizable = tempiscustom;
+                // The guest profile is read only for customizable records; otherwise
+                // GuestCustomizationProperties and GuestOSProfile keep their defaults.
+                if (tempiscustom)
+                {
+                    var TempGuestOSProfile = SetGuestOSProfileProperties(VMObject);
+                    var tempProp = new GuestCustomizationProperties()
+                    {
+                        Admin = TempGuestOSProfile.Admin,
+                        AdminPasswordHasValue = TempGuestOSProfile.AdminPasswordHasValue
+                    };
+                    // Referenced accounts, the operating system and the sysprep script are
+                    // optional, so each name and ID pair is copied only when the reference is
+                    // present.
+                    if (TempGuestOSProfile.AdminPasswordRunAsAccount is object)
+                    {
+                        tempProp.AdminPasswordRunAsAccount = TempGuestOSProfile.AdminPasswordRunAsAccount.Name;
+                        tempProp.AdminPasswordRunAsAccountId = TempGuestOSProfile.AdminPasswordRunAsAccount.ID;
+                    }
+
+                    if (TempGuestOSProfile.AutoLogonCount is object)
+                    {
+                        tempProp.AutoLogonNumber = Convert.ToInt32(TempGuestOSProfile.AutoLogonCount.Value);
+                    }
+
+                    if (TempGuestOSProfile.AutoLogonCredential is object)
+                    {
+                        tempProp.AutoLogonCredential = TempGuestOSProfile.AutoLogonCredential.Name;
+                        tempProp.AutoLogonCredentialId = TempGuestOSProfile.AutoLogonCredential.ID;
+                    }
+
+                    tempProp.ComputerName = TempGuestOSProfile.ComputerName;
+                    tempProp.DomainAdminName = TempGuestOSProfile.DomainAdmin;
+                    tempProp.DomainAdminPasswordHasValue = TempGuestOSProfile.DomainAdminPasswordHasValue;
+                    tempProp.DomainJoinOrganizationalUnit = TempGuestOSProfile.DomainJoinOrganizationalUnit;
+                    tempProp.RegisteredOwnerName = TempGuestOSProfile.FullName;
+                    tempProp.RunOnceCommands = TempGuestOSProfile.GuiRunOnceCommands;
+                    tempProp.DomainToJoin = TempGuestOSProfile.JoinDomain;
+                    if (TempGuestOSProfile.JoinDomainRunAsAccount is object)
+                    {
+                        tempProp.JoinDomainRunAsAccount = TempGuestOSProfile.JoinDomainRunAsAccount.Name;
+                        tempProp.JoinDomainRunAsAccountId = TempGuestOSProfile.JoinDomainRunAsAccount.ID;
+                    }
+
+                    tempProp.WorkgroupToJoin = TempGuestOSProfile.JoinWorkgroup;
+                    if (TempGuestOSProfile.OperatingSystem is object)
+                    {
+                        tempProp.OperatingSystem = TempGuestOSProfile.OperatingSystem.Name;
+                        tempProp.OperatingSystemId = TempGuestOSProfile.OperatingSystem.ID;
+                    }
+
+                    tempProp.RegisteredOwnerOrganization = TempGuestOSProfile.OrgName;
+                    tempProp.ProductKey = TempGuestOSProfile.ProductKey;
+                    tempProp.ProductKeyHasValue = TempGuestOSProfile.ProductKeyHasValue;
+                    if (TempGuestOSProfile.TimeZone is object)
+                    {
+                        // The profile's numeric time zone index is turned into the product's time
+                        // zone specification.
+                        tempProp.TimeZone = TimeZoneSpecification.GetTimeZone((int)TempGuestOSProfile.TimeZone);
+                    }
+
+                    if (TempGuestOSProfile.SysprepScript is object)
+                    {
+                        tempProp.SysprepScriptSharePath = TempGuestOSProfile.SysprepScript.SharePath;
+                    }
+
+                    tempProp.UnattendSettings = TempGuestOSProfile.UnattendSettings;
+                    vm.GuestCustomizationProperties = tempProp;
+                    vm.GuestOSProfile = TempGuestOSProfile;
+                }
+
+                tempSetVMProperties = vm;
+            }
+            catch (Exception)
+            {
+                throw;
+            }
+
+            return tempSetVMProperties;
+        }
+    }
+}

@@ -1,0 +1,8 @@
+namespace CloudAdminPSModule.CmdLet {
+    /// <summary>
+    /// No members.
+    /// </summary>
+    public class CmdLetPropertiesFolderCyberark {
+
+    }
+}

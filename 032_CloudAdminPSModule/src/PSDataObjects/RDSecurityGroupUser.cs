@@ -1,0 +1,7 @@
+namespace CloudAdminPSModule.PSDataObjects {
+    /// <summary>
+    /// Internal and has no members.
+    /// </summary>
+    class RDSecurityGroupUser {
+    }
+}

@@ -1,0 +1,7 @@
+namespace prileno.cysaNex.vVM
+{
+	public class ESXTaskMonitor
+	{
+		public ESXTaskMonitor() { }
+	}
+}

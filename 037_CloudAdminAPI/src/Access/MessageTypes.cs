@@ -1,0 +1,13 @@
+namespace CloudAdminAPI.Access
+{
+    /// <summary>
+    /// Message categories passed to the message handler.
+    /// </summary>
+    public enum MessageTypes
+    {
+        Information,
+        Warning,
+        Error,
+        Question
+    }
+}

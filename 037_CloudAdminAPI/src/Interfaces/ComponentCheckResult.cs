@@ -1,0 +1,13 @@
+namespace CloudAdminAPI.Interfaces
+{
+    public enum ComponentCheckResult
+    {
+        /// <summary>
+        /// Results of a component check, with implicit numbering.
+        /// </summary>
+        Successful,
+        Warning,
+        Error,
+        Info
+    }
+}

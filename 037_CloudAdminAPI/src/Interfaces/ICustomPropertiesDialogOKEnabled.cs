@@ -1,0 +1,18 @@
+namespace CloudAdminAPI.Interfaces
+{
+    /// <summary>
+    /// Lets a custom properties dialog control whether its OK button is enabled.
+    /// </summary>
+    public interface ICustomPropertiesDialogOKEnabled
+    {
+        CustomPropertiesDialogOKEnabled OKEnabled { get; set; }
+    }
+
+    public enum CustomPropertiesDialogOKEnabled
+    {
+        /// <summary>
+        /// CheckBeforeSave is the default member, since it has the value zero.
+        /// </summary>
+        CheckBeforeSave, Disabled, Enabled
+    }
+}

@@ -1,0 +1,11 @@
+namespace CloudAdminAPI.Interfaces
+{
+    /// <summary>
+    /// A properties page control; the host sets Properties and can make the page read-only.
+    /// </summary>
+    public interface IPropertiesControl
+    {
+        object Properties { get; set; }
+        bool ReadOnly { set; }
+    }
+}

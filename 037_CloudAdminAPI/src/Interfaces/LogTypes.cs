@@ -1,0 +1,10 @@
+namespace CloudAdminAPI.Interfaces
+{
+    /// <summary>
+    /// Categories for log entries.
+    /// </summary>
+    public enum LogTypes
+    {
+        Error, Change, History, Security, Logbook, ItemState
+    }
+}
