@@ -1,0 +1,9 @@
+namespace CommonHelper.Directory
+{
+    public enum DirSearchType
+    {
+        Base,
+        OneLevel,
+        SubTree
+    }
+}

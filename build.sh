@@ -1,0 +1,23 @@
+#!/usr/bin/env bash
+# Builds every project of RocketRemoteDesktop.sln and runs all xunit test assemblies under Mono and Xvfb.
+# Ends with the line "N passed, N failed"; exits non-zero when the build or a test fails.
+set -uo pipefail
+cd "$(dirname "$0")"
+export MONO_IOMAP=all
+dotnet build RocketRemoteDesktop.sln -nologo -v q -clp:ErrorsOnly || { echo "0 passed, 1 failed"; exit 1; }
+runner=$(ls "${NUGET_PACKAGES:-$HOME/.nuget/packages}"/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
+passed=0; failed=0
+for dll in tests/bin/*/*.Tests.dll; do
+  out=$(xvfb-run -a mono "$runner" "$dll" -noshadow -parallel none 2>&1); rc=$?
+  echo "$out"
+  line=$(echo "$out" | grep -E "Total: [0-9]+, Errors: [0-9]+, Failed: [0-9]+, Skipped: [0-9]+" | tail -1)
+  if [ -z "$line" ]; then failed=$((failed + 1)); continue; fi
+  total=$(echo "$line" | sed -E 's/.*Total: ([0-9]+).*/\1/')
+  errors=$(echo "$line" | sed -E 's/.*Errors: ([0-9]+).*/\1/')
+  fails=$(echo "$line" | sed -E 's/.*Failed: ([0-9]+).*/\1/')
+  skipped=$(echo "$line" | sed -E 's/.*Skipped: ([0-9]+).*/\1/')
+  passed=$((passed + total - fails - skipped)); failed=$((failed + fails + errors))
+  [ $rc -eq 0 ] || [ $((fails + errors)) -gt 0 ] || failed=$((failed + 1))
+done
+echo "$passed passed, $failed failed"
+[ "$failed" -eq 0 ] && [ "$passed" -gt 0 ]

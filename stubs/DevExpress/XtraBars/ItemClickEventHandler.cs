@@ -1,0 +1,14 @@
+// Stands in for DevExpress.XtraBars.ItemClickEventHandler / ItemClickEventArgs (DevExpress WinForms): the click event of a bar item.
+using System;
+
+namespace DevExpress.XtraBars
+{
+    public delegate void ItemClickEventHandler(object sender, ItemClickEventArgs e);
+
+    /// <summary>
+    /// Event data of a bar item click.
+    /// </summary>
+    public class ItemClickEventArgs : EventArgs
+    {
+    }
+}
