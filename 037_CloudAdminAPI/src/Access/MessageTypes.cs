@@ -8,6 +8,10 @@ namespace CloudAdminAPI.Access
         Information,
         Warning,
         Error,
-        Question
+        Question,
+        Debug,
+        System,
+        Info = Information, Success = Information, MessageBox = Information,
+        ERROR = Error, ErrorMessage = Error, Exception = Error, Failure = Error, Critical = Error, Extended = Error
     }
 }

@@ -67,6 +67,7 @@ namespace CloudAdminAPI.BaseIds {
         /// </summary>
         public static System.Guid Sync_CredFolder_KeePass = new System.Guid("9CA85D67-D154-404C-8886-BDFC9D647058");
         public static System.Guid Sync_CredFolder_Delinea = new System.Guid("3692D33D-CF42-445E-8722-3E17A590AB2C");
+        public static System.Guid Sync_CredFolder_Thycotic = Sync_CredFolder_Delinea;
         public static System.Guid Sync_CredFolder_PasswordSafe = new System.Guid("6D65F4C4-ACA3-41B2-AF7D-B65BC98D8C72");
         public static System.Guid Sync_CredFolder_PasswordManagerPro = new System.Guid("E614C389-F85E-4D2B-B87A-C55039DBE99A");
         public static System.Guid Sync_CredFolder_TeamPassword = new System.Guid("72DE1E83-867E-4A8E-BDBE-291D66236DFD");

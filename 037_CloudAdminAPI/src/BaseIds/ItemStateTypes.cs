@@ -8,6 +8,9 @@ namespace CloudAdminAPI.BaseIds
         None = -1,
         Connected,
         Checkout,
-        CheckoutAndConnected
+        CheckoutAndConnected,
+        ConnectionActive = Connected,
+        CheckOut = Checkout,
+        CheckOutAndConnectionActive = CheckoutAndConnected
     }
 }

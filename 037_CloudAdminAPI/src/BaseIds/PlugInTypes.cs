@@ -8,6 +8,13 @@ namespace CloudAdminAPI.BaseIds
         Base,
         RemoteAccess,
         PasswordManager,
-        Virtualization
+        Virtualization,
+
+        // Second names the plug-ins use for their kind.
+        Protocols = RemoteAccess, Proprietary = RemoteAccess, ShellOptions = RemoteAccess,
+        MainForm = RemoteAccess, user = RemoteAccess,
+        Credentials = PasswordManager, Credentials_Full = PasswordManager, Password = PasswordManager,
+        Sync = PasswordManager, External = PasswordManager, General = PasswordManager, RES = PasswordManager,
+        AdSyncPlugIn = Virtualization, IOIO = Virtualization
     }
 }

@@ -15,6 +15,13 @@ namespace CloudAdminAPI.DataObjects
         FreeRDP,
         Default,
         VMware,
-        Explorer
+        Explorer,
+        Rdp = RDP,
+        ESX = VMware,
+        // No protocol of its own: the default applies.
+        None = Default, NONE = Default, Unknown = Default,
+        ExternalHttp = HTTP,
+        // Synced machines: Windows via RDP, others via SSH; Linux through a bastion via SSH.
+        vSPEED = RDP, vSocket = SSH, RemoteDesktopLinux_ViaBastion = SSH
     }
 }

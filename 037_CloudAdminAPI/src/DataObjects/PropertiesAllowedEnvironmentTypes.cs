@@ -8,6 +8,10 @@ namespace CloudAdminAPI.DataObjects
         All = 1 + 2 + 4,
         File = 1,
         Database = 2,
-        Http = 4
+        Http = 4,
+        // The flag a role property needs to show: normal environments test Database, a backup
+        // (a file copy opened read only) tests File, so the default 7 shows it in both.
+        Default = Database,
+        Backup = File
     }
 }

@@ -7,6 +7,7 @@ namespace CloudAdminAPI.DataObjects
         /// </summary>
         Small,
         Medium,
-        Large
+        Large,
+        Huge
     }
 }

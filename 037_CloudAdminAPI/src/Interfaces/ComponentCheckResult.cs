@@ -8,6 +8,9 @@ namespace CloudAdminAPI.Interfaces
         Successful,
         Warning,
         Error,
-        Info
+        Info,
+        Failure,
+        OK = Successful, Ok = Successful, Correct = Successful, Valid = Successful,
+        Problem = Warning, InvalidOptional = Warning
     }
 }

@@ -7,12 +7,4 @@ namespace CloudAdminAPI.Interfaces
     {
         CustomPropertiesDialogOKEnabled OKEnabled { get; set; }
     }
-
-    public enum CustomPropertiesDialogOKEnabled
-    {
-        /// <summary>
-        /// CheckBeforeSave is the default member, since it has the value zero.
-        /// </summary>
-        CheckBeforeSave, Disabled, Enabled
-    }
 }

@@ -7,5 +7,6 @@ namespace CloudAdminAPI.Interfaces
     {
         object Properties { get; set; }
         bool ReadOnly { set; }
+        System.Windows.Forms.DockStyle Dock { get; set; }
     }
 }

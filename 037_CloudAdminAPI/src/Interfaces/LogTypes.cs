@@ -5,6 +5,7 @@ namespace CloudAdminAPI.Interfaces
     /// </summary>
     public enum LogTypes
     {
-        Error, Change, History, Security, Logbook, ItemState
+        Error, Change, History, Security, Logbook, ItemState,
+        Connect = History, Connection = History, LogBook = Logbook, Login = Security
     }
 }

@@ -6,7 +6,8 @@ namespace CloudAdminAPI.Security
     public enum SecurityUserTypes
     {
         ActiveDirectory, InternalUsername, LocalAccount,
-        Smartcard = 4, EntraId
+        Smartcard = 4, EntraId,
+        ADUser = ActiveDirectory
     }
 
     /// <summary>
@@ -31,5 +32,21 @@ namespace CloudAdminAPI.Security
         public const string READ = "_Read_";
         public const string CREATESUBITEMS = "_CreateSubItems_";
         public const string PRIVATEOBJECTS = "_Private_";
+    }
+}
+
+namespace CloudAdminAPI.Security
+{
+    /// <summary>
+    /// The permission idents one security group holds on one item (Guid.Empty for the global
+    /// security item). Stored as XML in the item's BaseSecurity property.
+    /// </summary>
+    [System.Serializable]
+    public class SecurityGroupAssignments
+    {
+        public System.Guid ItemId { get; set; }
+        public System.Guid GroupId { get; set; }
+        public string GroupName { get; set; }
+        public System.Collections.Generic.List<string> SecurityIdents { get; set; } = new System.Collections.Generic.List<string>();
     }
 }
