@@ -7,7 +7,8 @@ export MONO_IOMAP=all
 dotnet build RocketRemoteDesktop.sln -nologo -v q -clp:ErrorsOnly || { echo "0 passed, 1 failed"; exit 1; }
 runner=$(ls "${NUGET_PACKAGES:-$HOME/.nuget/packages}"/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
 passed=0; failed=0
-for dll in tests/bin/*/*.Tests.dll; do
+for proj in $(dotnet sln RocketRemoteDesktop.sln list | tr '\\' / | grep -E '^tests/.*\.csproj$'); do
+  name=$(basename "$proj" .csproj); dll="tests/bin/$name/$name.dll"
   out=$(xvfb-run -a mono "$runner" "$dll" -noshadow -parallel none 2>&1); rc=$?
   echo "$out"
   line=$(echo "$out" | grep -E "Total: [0-9]+, Errors: [0-9]+, Failed: [0-9]+, Skipped: [0-9]+" | tail -1)

@@ -1,10 +1,6 @@
 using System.Collections.Generic;
 using CloudAdminAPI.DataObjects;
-using CloudAdminAPI.Enums;
-using CloudAdminAPI.Enums.GraphSchedules;
-using CloudAdminAPI.Enums.GraphUsers;
 using CloudAdminAPI.Interfaces;
-using CloudAdminDataAccess.Interfaces;
 
 namespace CloudAdminDataAccess
 {

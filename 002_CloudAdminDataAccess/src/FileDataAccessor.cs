@@ -178,6 +178,7 @@ namespace CloudAdminDataAccess
                                 // again. The unreadable content is not kept.
                                 File.Copy(backupLocation, m_FileLocation, true);
                                 m_TryBackup = true;
+                                InitializedSuccessfully = true;
                                 return Init(doNotReadContent);
                             }
                             // The user declined the backup. NoFileRead marks that no data was
