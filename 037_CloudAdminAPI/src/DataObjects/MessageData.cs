@@ -1,3 +1,6 @@
+using System;
+using CloudAdminAPI.Access;
+
 namespace CloudAdminAPI.DataObjects
 {
     /// <summary>
@@ -5,5 +8,11 @@ namespace CloudAdminAPI.DataObjects
     /// </summary>
     public class MessageData
     {
+        public DateTime Timestamp { get; set; }
+        public MessageTypes Type { get; set; }
+        public string Header { get; set; }
+        public string Text { get; set; }
+        public string Details { get; set; }
+        public Exception Exception { get; set; }
     }
 }

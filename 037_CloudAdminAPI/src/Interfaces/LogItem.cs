@@ -5,9 +5,10 @@ namespace CloudAdminAPI.Interfaces
     /// <summary>
     /// One log entry (change, error, security, history or logbook); Details holds XML of the
     /// type-specific details. SetTimestampByCode keeps Timestamp instead of the store's time.
+    /// Sorts newest first, so a sorted log list keeps its latest entries at the front.
     /// </summary>
     [Serializable]
-    public class LogItem
+    public class LogItem : IComparable<LogItem>
     {
         public Guid LogId { get; set; }
         public LogTypes LogType { get; set; }
@@ -18,5 +19,10 @@ namespace CloudAdminAPI.Interfaces
         public string Username { get; set; } = string.Empty;
         public string Computername { get; set; } = string.Empty;
         public string Details { get; set; } = string.Empty;
+
+        public int CompareTo(LogItem other)
+        {
+            return other.Timestamp.CompareTo(Timestamp);
+        }
     }
 }

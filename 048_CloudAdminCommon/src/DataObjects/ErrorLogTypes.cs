@@ -1,0 +1,9 @@
+namespace CloudAdminCommon.DataObjects
+{
+    public enum ErrorLogTypes
+    {
+        Error,
+        Failure,
+        Warning
+    }
+}

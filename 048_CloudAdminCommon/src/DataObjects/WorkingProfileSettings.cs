@@ -1,0 +1,17 @@
+using System;
+using System.Collections.Generic;
+
+namespace CloudAdminCommon.DataObjects
+{
+    /// <summary>
+    /// A working profile of the user: property data (per property page) applied to connections opened with it (UserSettings_WorkingProfiles).
+    /// </summary>
+    [Serializable]
+    public class WorkingProfileSettings
+    {
+        public Guid Id { get; set; }
+        public string Name { get; set; } = string.Empty;
+        public string Description { get; set; } = string.Empty;
+        public List<WorkingProfileDetails> Details { get; set; } = new List<WorkingProfileDetails>();
+    }
+}
