@@ -1,4 +1,6 @@
 // Stands in for DevExpress.XtraBars.BarShortcut (DevExpress WinForms): the keyboard shortcut of a bar item.
+using System.Windows.Forms;
+
 namespace DevExpress.XtraBars
 {
     /// <summary>
@@ -6,5 +8,11 @@ namespace DevExpress.XtraBars
     /// </summary>
     public class BarShortcut
     {
+        public BarShortcut(Keys key)
+        {
+            Key = key;
+        }
+
+        public Keys Key { get; }
     }
 }

@@ -10,5 +10,14 @@ namespace DevExpress.XtraBars
     /// </summary>
     public class ItemClickEventArgs : EventArgs
     {
+        public ItemClickEventArgs(BarItem item, BarItemLink link)
+        {
+            Item = item;
+            Link = link;
+        }
+
+        public BarItem Item { get; }
+
+        public BarItemLink Link { get; }
     }
 }

@@ -8,14 +8,9 @@ namespace DevExpress.XtraEditors
     /// </summary>
     public static class XtraMessageBox
     {
-        public static DialogResult Show(string text)
+        public static DialogResult Show(string text, string caption, MessageBoxButtons buttons)
         {
-            return MessageBox.Show(text);
-        }
-
-        public static DialogResult Show(string text, string caption)
-        {
-            return MessageBox.Show(text, caption);
+            return MessageBox.Show(text, caption, buttons);
         }
 
         public static DialogResult Show(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon)
@@ -23,29 +18,14 @@ namespace DevExpress.XtraEditors
             return MessageBox.Show(text, caption, buttons, icon);
         }
 
-        public static DialogResult Show(IWin32Window owner, string text)
-        {
-            return MessageBox.Show(owner, text);
-        }
-
         public static DialogResult Show(IWin32Window owner, string text, string caption)
         {
             return MessageBox.Show(owner, text, caption);
         }
 
-        public static DialogResult Show(IWin32Window owner, string text, string caption, MessageBoxButtons buttons)
-        {
-            return MessageBox.Show(owner, text, caption, buttons);
-        }
-
         public static DialogResult Show(IWin32Window owner, string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon)
         {
             return MessageBox.Show(owner, text, caption, buttons, icon);
-        }
-
-        public static DialogResult Show(IWin32Window owner, string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon, MessageBoxDefaultButton defaultButton)
-        {
-            return MessageBox.Show(owner, text, caption, buttons, icon, defaultButton);
         }
     }
 }

@@ -3,5 +3,11 @@ namespace DevExpress.XtraBars.Docking
 {
     public enum DockingStyle
     {
+        Float,
+        Top,
+        Bottom,
+        Left,
+        Right,
+        Fill
     }
 }

@@ -1,0 +1,11 @@
+// Stands in for DevExpress.Utils.FormatType (DevExpress WinForms): how a value is formatted for display.
+namespace DevExpress.Utils
+{
+    public enum FormatType
+    {
+        None,
+        Numeric,
+        DateTime,
+        Custom
+    }
+}

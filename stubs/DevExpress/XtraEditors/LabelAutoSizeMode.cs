@@ -1,0 +1,11 @@
+// Stands in for DevExpress.XtraEditors.LabelAutoSizeMode (DevExpress WinForms): how a label sizes itself to its text.
+namespace DevExpress.XtraEditors
+{
+    public enum LabelAutoSizeMode
+    {
+        Default,
+        None,
+        Horizontal,
+        Vertical
+    }
+}
