@@ -137,7 +137,7 @@ namespace CloudAdminCommon.Access
                     ImagesAccessor.SetImage(image);
         }
 
-        private static List<T> GetPlugIns<T>() where T : class
+        internal static List<T> GetPlugIns<T>() where T : class
         {
             List<T> result = new List<T>();
             foreach (IPlugIn plugIn in m_PlugIns.ToArray())

@@ -16,5 +16,10 @@ namespace CloudAdminCommon.DataObjects
         public bool AlwaysPromptForPassword { get; set; }
         /// <summary>Time (UTC) the password was last changed.</summary>
         public DateTime PwLastModified { get; set; } = DateTime.UtcNow;
+        public string Custom1 { get; set; } = string.Empty;
+        public string Custom2 { get; set; } = string.Empty;
+        public string Custom3 { get; set; } = string.Empty;
+        /// <summary>The sync source (e.g. "KeePass") whose plug-in resolves the credentials when used; empty for stored credentials.</summary>
+        public string ExternalSystem { get; set; } = string.Empty;
     }
 }
