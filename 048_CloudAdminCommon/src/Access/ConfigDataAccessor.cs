@@ -271,6 +271,11 @@ namespace CloudAdminCommon.Access
             set { SaveSettings(NodeRolePropertyIds.EnvironmentSettings_Tfa, value, false); }
         }
 
+        public static OktaSettings OktaSettings
+        {
+            get { return ReadSettings<OktaSettings>(NodeRolePropertyIds.EnvironmentSettings_Okta); }
+        }
+
         public static EntraIdSettings EntraIdSettings
         {
             get { return ReadSettings<EntraIdSettings>(NodeRolePropertyIds.EnvironmentSettings_EntraId); }
@@ -357,6 +362,13 @@ namespace CloudAdminCommon.Access
         {
             get { return ReadSettings<FavoritesSettings>(NodeRolePropertyIds.UserSettings_Favorites); }
             set { SaveSettings(NodeRolePropertyIds.UserSettings_Favorites, value, true); }
+        }
+
+        /// <summary>Stored column layouts of the trees and grids.</summary>
+        public static List<LayoutControlData> LayoutControlSettings
+        {
+            get { return ReadSettings<List<LayoutControlData>>(NodeRolePropertyIds.UserSettings_LayoutControls); }
+            set { SaveSettings(NodeRolePropertyIds.UserSettings_LayoutControls, value, true); }
         }
 
         public static List<WorkingProfileSettings> WorkingProfileSettings

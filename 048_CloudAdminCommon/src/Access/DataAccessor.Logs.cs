@@ -83,6 +83,22 @@ namespace CloudAdminCommon.Access
             LogItemAdd(NewLogItem(LogTypes.History, parameter.BaseItem.ItemId, parameter.BaseItem.Text, typeof(ConnectionLogDetails), details));
         }
 
+        /// <summary>
+        /// Writes a connection history entry for a connect (or, with disconnect set, a disconnect).
+        /// </summary>
+        public static void AddConnectionHistoryItem(ConnectionParameter parameter, bool disconnect)
+        {
+            CredentialsProperties creds = parameter.CredentialsParameter != null ? parameter.CredentialsParameter.CredentialsProperties : null;
+            ConnectionLogDetails details = new ConnectionLogDetails
+            {
+                ConnectionProtocol = parameter.Protocol.ToString(),
+                ConnectToComputer = parameter.ConnectionProperties != null ? parameter.ConnectionProperties.Destination : string.Empty,
+                ConnectWithUser = creds == null ? string.Empty : string.IsNullOrEmpty(creds.Domain) ? creds.Username : creds.Domain + "\\" + creds.Username,
+                Disconnect = disconnect
+            };
+            LogItemAdd(NewLogItem(LogTypes.History, parameter.BaseItem.ItemId, parameter.BaseItem.Text, typeof(ConnectionLogDetails), details));
+        }
+
         #endregion
 
         #region read and clean up

@@ -284,6 +284,12 @@ namespace CloudAdminCommon.Access
             }
         }
 
+        /// <summary>Removes the console user from the environment.</summary>
+        public static void UserDelete(Guid userId)
+        {
+            m_DataAccessor.UserDelete(userId);
+        }
+
         public static List<ConsoleUser> ConsoleUserGetAll()
         {
             List<ConsoleUser> users = m_DataAccessor != null ? m_DataAccessor.ConsoleUserGetAll() : null;

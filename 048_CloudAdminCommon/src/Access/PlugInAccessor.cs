@@ -345,5 +345,23 @@ namespace CloudAdminCommon.Access
         }
 
         #endregion
+
+        #region client controls
+
+        /// <summary>
+        /// The client control of the first plug-in that serves the protocol; null when none does.
+        /// </summary>
+        public static IClientControl GetConnectionControl(ConnectionProtocols protocol)
+        {
+            foreach (IPlugInConnectionControl plugIn in GetPlugIns<IPlugInConnectionControl>())
+            {
+                IClientControl control = plugIn.GetClientControl(protocol);
+                if (control != null)
+                    return control;
+            }
+            return null;
+        }
+
+        #endregion
     }
 }

@@ -14,5 +14,22 @@ namespace CloudAdminCommon.DataObjects
         public bool SSO { get; set; }
         /// <summary>Use the credentials of the main connection (for a connection opened from another).</summary>
         public bool UseMainCredentials { get; set; }
+
+        /// <summary>
+        /// Multi-edit: takes over from the edited values the fields named in the tags
+        /// ("CredentialsId", "SSO", "UseMainCredentials") for the connection being changed.
+        /// </summary>
+        public void CustomizeWithMultiEditTags(object customizedProperties, List<string> multiEditTags, ConnectionParameter connectionParameter)
+        {
+            AssignedCredentialsProperties customized = customizedProperties as AssignedCredentialsProperties;
+            if (customized == null || multiEditTags == null)
+                return;
+            if (multiEditTags.Contains(nameof(CredentialsId)))
+                CredentialsId = customized.CredentialsId;
+            if (multiEditTags.Contains(nameof(SSO)))
+                SSO = customized.SSO;
+            if (multiEditTags.Contains(nameof(UseMainCredentials)))
+                UseMainCredentials = customized.UseMainCredentials;
+        }
     }
 }

@@ -1,0 +1,5 @@
+namespace CloudAdminCommon.Interfaces
+{
+    /// <summary>Event of a connection document (closing, activated, connected…).</summary>
+    public delegate void DocumentEventHandlerDelegate(IConnectionDocument connDoc);
+}

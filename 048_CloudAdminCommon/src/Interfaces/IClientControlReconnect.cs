@@ -1,0 +1,9 @@
+namespace CloudAdminCommon.Interfaces
+{
+    /// <summary>A client control that can reconnect a dropped session.</summary>
+    public interface IClientControlReconnect
+    {
+        bool CloseOnDisconnect { get; }
+        bool ConnectUsingExistingPosition { get; set; }
+    }
+}

@@ -1,0 +1,5 @@
+namespace CloudAdminCommon.Interfaces
+{
+    /// <summary>Raised by a browser control when it navigates to another address.</summary>
+    public delegate void UrlChangedEventHandlerDelegate(string url);
+}
