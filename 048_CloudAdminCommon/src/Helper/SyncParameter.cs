@@ -20,7 +20,7 @@ namespace CloudAdminCommon.Helper
         public string Custom2 { get; set; } = string.Empty;
         public string Custom3 { get; set; } = string.Empty;
         /// <summary>The objects in a folder; null for none.</summary>
-        public List<T> Childs { get; set; }
+        public List<T> Childs;
     }
 
     /// <summary>

@@ -193,6 +193,14 @@ namespace DevExpress.XtraBars.Docking
             Manager?.DockAsDocument(this);
         }
 
+        /// <summary>Makes the panel a tabbed document; activate selects its tab.</summary>
+        public void DockAsMdiDocument(bool activate)
+        {
+            DockAsMdiDocument();
+            if (activate)
+                Document?.View.ActivateDocument(this);
+        }
+
         private void Caption_MouseUp(object sender, MouseEventArgs e)
         {
             if (e.Button == MouseButtons.Right)
