@@ -18,7 +18,7 @@ namespace CloudAdminAPI.DataObjects
         public bool ExtApp { get; set; }
         public string QcServer { get; set; } = string.Empty;
         public string QcUser { get; set; } = string.Empty;
-        public string QcPwd { get; set; } = string.Empty;
+        public byte[] QcPwd { get; set; }
         public bool QcUseCustomCreds { get; set; }
     }
 }

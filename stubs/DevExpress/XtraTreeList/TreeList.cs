@@ -24,7 +24,7 @@ namespace DevExpress.XtraTreeList
     public class TreeList : Control, ISupportInitialize
     {
         private readonly TreeView m_View;
-        private readonly TextBox m_FindBox;
+        private readonly FindControl m_FindBox;
         private readonly TreeListNodes m_Nodes;
         private int m_UpdateCount;
         private bool m_NeedsRebuild;
@@ -68,7 +68,7 @@ namespace DevExpress.XtraTreeList
         public TreeList()
         {
             m_View = new TreeView { Dock = DockStyle.Fill, HideSelection = false, AllowDrop = true, BorderStyle = BorderStyle.None };
-            m_FindBox = new TextBox { Dock = DockStyle.Top, Visible = false };
+            m_FindBox = new FindControl { Dock = DockStyle.Top, Visible = false };
             Controls.Add(m_View);
             Controls.Add(m_FindBox);
             m_Nodes = new TreeListNodes(this, null);
