@@ -354,7 +354,7 @@ namespace PlugInSync.Controls
 					}
 					else
 					{
-						using ( PlugInSync.Dialogs.SynchADExcludesDialog excludesDialog = new PlugInSync.Dialogs.SynchADExcludesDialog() )
+						using ( global::PlugInSync.Dialogs.SynchADExcludesDialog excludesDialog = new global::PlugInSync.Dialogs.SynchADExcludesDialog() )
 						{
 							excludesDialog.Title = Resources.SyncIncludeOU_Title;
 							excludesDialog.OUList = buttonEditOU.Text;
@@ -398,7 +398,7 @@ namespace PlugInSync.Controls
 			{
 				this.Cursor = Cursors.WaitCursor;
 
-				using ( PlugInSync.Dialogs.SynchADExcludesDialog excludesDialog = new PlugInSync.Dialogs.SynchADExcludesDialog() )
+				using ( global::PlugInSync.Dialogs.SynchADExcludesDialog excludesDialog = new global::PlugInSync.Dialogs.SynchADExcludesDialog() )
 				{
 					excludesDialog.Title = Resources.SyncExcludeOU_Title;
 					excludesDialog.OUList = buttonEditExcludeOU.Text;

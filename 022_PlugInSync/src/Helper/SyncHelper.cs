@@ -52,7 +52,7 @@ namespace PlugInSync.Helper
       string xmlString = DataAccessor.PropertiesGet(item, NodeTypeIds.FolderConnections, NodeRolePropertyIds.FolderConnection);
       FolderConnectionProperties folderConnProps = (FolderConnectionProperties)CommonHelper.Helper.SerializerFunctions.GetObjectFromXmlString(typeof(FolderConnectionProperties), xmlString);
 
-      MessagesAccessor.Messages.AddMessage(owner, MessageTypes.Information, string.Empty, string.Format(PlugInSync.Properties.Resources.SyncCsvStart, item.Text), false);
+      MessagesAccessor.Messages.AddMessage(owner, MessageTypes.Information, string.Empty, string.Format(global::PlugInSync.Properties.Resources.SyncCsvStart, item.Text), false);
 
       // Clone props, so that they must not be changed
       CsvProperties p = (CsvProperties)props.Clone();
@@ -503,7 +503,7 @@ namespace PlugInSync.Helper
     public bool SyncAD(IWin32Window owner, Guid startItemId, ActiveDirectoryProperties props, bool showMessage = true)
     {
       IBaseItem item = DataAccessor.BaseItemGet(startItemId);
-      MessagesAccessor.Messages.AddMessage(owner, MessageTypes.Information, string.Empty, string.Format(PlugInSync.Properties.Resources.SyncADStart, item.Text), false);
+      MessagesAccessor.Messages.AddMessage(owner, MessageTypes.Information, string.Empty, string.Format(global::PlugInSync.Properties.Resources.SyncADStart, item.Text), false);
 
       if (string.IsNullOrEmpty(props.OU))
       {

@@ -134,7 +134,10 @@ namespace CloudAdminCommon.Access
             m_CustomEnvironment = environment;
         }
 
-        private static List<EnvironmentData> ReadEnvironments()
+        /// <summary>
+        /// The configured environments: the user's and, without a customised file, the shared ones.
+        /// </summary>
+        public static List<EnvironmentData> ReadEnvironments()
         {
             List<EnvironmentData> environments = ReadFile(UserConfigurationFile);
             if (string.IsNullOrEmpty(CustomizedConfigurationFile))

@@ -18,7 +18,7 @@ namespace DevExpress.Utils.Layout
         {
             Columns = new TablePanelEntityCollection<TablePanelColumn>();
             Columns.Changed += (s, e) => ApplyColumns();
-            Rows = new TablePanelEntityCollection<TablePanelRow>();
+            Rows = new TablePanelRowCollection();
             Rows.Changed += (s, e) => ApplyRows();
             Appearance = new AppearanceObject();
             Appearance.Changed += (s, e) => Appearance.ApplyTo(this);
@@ -26,7 +26,7 @@ namespace DevExpress.Utils.Layout
 
         public TablePanelEntityCollection<TablePanelColumn> Columns { get; }
 
-        public TablePanelEntityCollection<TablePanelRow> Rows { get; }
+        public TablePanelRowCollection Rows { get; }
 
         public AppearanceObject Appearance { get; }
 

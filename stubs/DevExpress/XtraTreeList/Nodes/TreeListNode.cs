@@ -168,6 +168,15 @@ namespace DevExpress.XtraTreeList.Nodes
             Expanded = true;
         }
 
+        /// <summary>Expands the node, and with recursive its whole branch.</summary>
+        public void Expand(bool recursive)
+        {
+            if (recursive)
+                ExpandAll();
+            else
+                Expand();
+        }
+
         public void Collapse()
         {
             Expanded = false;
