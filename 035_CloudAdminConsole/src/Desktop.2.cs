@@ -15,6 +15,7 @@ using CloudAdminCommon.Config;
 using CloudAdminCommon.DataObjects;
 using CloudAdminCommon.Security;
 using CloudAdminConsole.Properties;
+using Resources = CloudAdminConsole.Properties.Resources;
 using CloudAdminResources;
 using Microsoft.VisualBasic.Devices;
 

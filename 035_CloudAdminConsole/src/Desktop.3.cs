@@ -15,20 +15,14 @@ using DevExpress.Utils.Menu;
 using DevExpress.XtraBars;
 using DevExpress.XtraBars.Docking;
 using DevExpress.XtraBars.Docking2010.Views;
-using DevExpress.XtraBars.Docking2010.Views.WindowsUI;
-using DevExpress.XtraBars.Ribbon;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
-using DevExpress.XtraExport;
 using DevExpress.XtraGrid.Columns;
-using DevExpress.XtraPrinting;
 using DevExpress.XtraTab;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Columns;
-using DevExpress.XtraTreeList.FilterEditor;
 using DevExpress.XtraTreeList.Nodes;
 
-using CloudAdmin.DataAccess;
 
 using CommonUIHelper;
 
@@ -36,21 +30,16 @@ using CloudAdminAPI;
 using CloudAdminAPI.User;
 
 using CloudAdminCommon.Access;
-using CloudAdminCommon.Classes;
 using CloudAdminCommon.Config;
 using CloudAdminCommon.DataObjects;
+using LayoutSettings = CloudAdminCommon.DataObjects.LayoutSettings;
 using CloudAdminCommon.Dialogs;
-using CloudAdminCommon.DocumentViews;
 using CloudAdminCommon.Helper;
-using CloudAdminCommon.PlugIn;
-using CloudAdminCommon.Queue;
 using CloudAdminCommon.Security;
 
-using CloudAdminUI.DocumentViews;
 using CloudAdminUI.Dialogs;
 using DevExpress.XtraBars.ToolbarForm;
 using System.Collections.Concurrent;
-using DevExpress.XtraReports.UI;
 using System.ServiceModel.Channels;
 using System.Threading;
 using static System.Windows.Forms.VisualStyles.VisualStyleElement;
@@ -59,18 +48,7 @@ using CloudAdminAPI.BaseIds;
 using CloudAdminAPI.DataObjects;
 using CloudAdminCommon.Interfaces;
 using CloudAdminAPI.Interfaces;
-using CloudAdminUI.PlugIn;
-using CloudAdminAPI.PlugIn.DataObjects;
-using DevExpress.Images;
-using DevExpress.XtraDiagram;
-using DevExpress.XtraSpreadsheet.Menus;
-using System.Text.Json;
-using System.Text.Json.Serialization;
-using CloudAdminConsole.DataObjects;
 using System.Runtime.Caching;
-using CloudAdminAPI.Interfaces.PlugIn;
-using CloudAdminCommon.Helper.ScriptExtension;
-using CommonHelper.Common;
 
 #endregion
 
@@ -464,6 +442,58 @@ namespace CloudAdminConsole
                     GetQuickConnectParamsAndConnect(barEditItemQuickConnect.EditValue.ToString());
                 }
                 // The key is marked handled so Enter is not processed any further by the editor.
+                e.Handled = true;
+            }
+        }
+
+        private void RepositoryItemButtonEditQuickConnect_ButtonClick(object sender, ButtonPressedEventArgs e)
+        {
+            // The editor's own value is read, because the bar item gets it only when the editor
+            // posts it.
+            BaseEdit editor = sender as BaseEdit;
+            object value = editor != null ? editor.EditValue : barEditItemQuickConnect.EditValue;
+            string server = value == null ? string.Empty : value.ToString();
+
+            if (e.Button == repositoryItemButtonEditQuickConnect.Buttons[1])
+            {
+                // Connect via protocol: a menu of the registered protocols; the chosen one is
+                // stored as the toolbar protocol (Item_ItemClick) and then used to connect.
+                PopupMenu protocolMenu = new PopupMenu();
+                protocolMenu.Manager = barManager1;
+                foreach (ConnectionProtocolProperties protocol in CloudAdminAPI.Access.ConnectionProtocolsAccessor.GetAllProtocols().OfType<ConnectionProtocolProperties>())
+                {
+                    BarButtonItem item = new BarButtonItem(barManager1, protocol.ProtocolName);
+                    item.Tag = protocol;
+                    item.ImageOptions.SvgImage = protocol.SvgImage;
+                    item.ItemClick += Item_ItemClick;
+                    item.ItemClick += (s, args) =>
+                    {
+                        if (!string.IsNullOrEmpty(server))
+                        {
+                            GetQuickConnectParamsAndConnect(server);
+                        }
+                    };
+                    protocolMenu.AddItem(item);
+                }
+                protocolMenu.ShowPopup(Control.MousePosition);
+            }
+            else if (!string.IsNullOrEmpty(server))
+            {
+                GetQuickConnectParamsAndConnect(server);
+            }
+        }
+
+        private void RepositoryItemButtonEditQuickConnect_KeyDown(object sender, KeyEventArgs e)
+        {
+            // Escape empties the quick connect field.
+            if (e.KeyCode == Keys.Escape)
+            {
+                BaseEdit editor = sender as BaseEdit;
+                if (editor != null)
+                {
+                    editor.EditValue = string.Empty;
+                }
+                barEditItemQuickConnect.EditValue = string.Empty;
                 e.Handled = true;
             }
         }

@@ -5,10 +5,8 @@ using System.Drawing;
 using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
-using DevExpress.Utils.Frames;
 using DevExpress.Utils.Menu;
 using DevExpress.XtraBars.Docking;
-using DevExpress.XtraBars.Docking.Helpers;
 using DevExpress.XtraBars.Docking2010;
 using DevExpress.XtraBars.Docking2010.Views;
 using DevExpress.XtraBars.Docking2010.Views.Tabbed;
@@ -576,7 +574,7 @@ namespace CloudAdminConsole
             {
                 // One ConnectionParameter is reused for every destination, so the port, protocol
                 // and credentials set for one destination carry over to the next.
-                ConnectionParameter connectionParameter = new ConnectionParameter(CacheAccessor.ID_DEFAULT_CONNECTION);
+                ConnectionParameter connectionParameter = new ConnectionParameter(GlobalIds.ID_DEFAULT_CONNECTION);
 
                 // Destinations are separated by ';'. An input such as "hostA;hostB" starts two
                 // connections, and an empty segment is passed on as an empty destination.

@@ -11,30 +11,25 @@ using CloudAdminAPI.Interfaces;
 using CloudAdminCommon.Access;
 using CloudAdminCommon.DataObjects;
 using CloudAdminConsole.Properties;
+using Resources = CloudAdminConsole.Properties.Resources;
 using CloudAdminUI.DockControls;
 using DevExpress.Utils;
 using DevExpress.XtraBars;
 using DevExpress.XtraBars.Docking;
 using DevExpress.XtraBars.Docking2010.Views;
 using DevExpress.XtraBars.ToolbarForm;
-using DevExpress.XtraBars.ToolTips;
-using DevExpress.XtraEditors.DXErrorProvider;
 using DevExpress.XtraEditors;
-using DevExpress.XtraWaitForm;
 using CloudAdminAPI.BaseIds;
 using CloudAdminCommon;
 using CloudAdminCommon.Helper;
 using CloudAdminCommon.Interfaces;
 using CloudAdminCommon.Properties;
-using CommonHelper.DataObjects;
 using CommonUIHelper;
 using CloudAdminUI.Dialogs;
 using CommonHelper.Helper;
 using CloudAdminDataAccess;
-using CloudAdminUI.Prompts;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.Utils.Menu;
-using CloudAdminCommon.EventArgs;
 
 namespace CloudAdminConsole
 {

@@ -28,16 +28,11 @@ using CloudAdminCommon.Interfaces;
 using CloudAdminAPI.User;
 using CloudAdminUI;
 using CloudAdminUI.Dialogs;
-using CloudAdminUI.Dialogs.Filter;
-using CloudAdminUI.Dialogs.Settings;
 using CloudAdminUI.DockControls;
-using CloudAdminUI.Streaming;
-using CloudAdminUI.TreeViewHelper;
 
-using CloudAdminAPI.Transfer;
 using CloudAdminCommon.Helper;
-using CloudAdminCommon.Messages;
 using CloudAdminConsole.Properties;
+using Resources = CloudAdminConsole.Properties.Resources;
 using CloudAdminDataAccess;
 
 using CommonHelper;

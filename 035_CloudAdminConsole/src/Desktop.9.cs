@@ -8,7 +8,6 @@ using System.Drawing;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using CloudAdminAPI.BaseIds;
-using CloudAdminAPI.UsedData.TermsrvPropertiesConstAPI;
 using CloudAdminUI.DockControls;
 using MenuButton = DevExpress.XtraBars.BarButtonItem;
 using CloudAdminCommon.Access;
@@ -17,7 +16,6 @@ using CloudAdminAPI.Interfaces;
 using CloudAdminCommon.Helper;
 using CloudAdminCommon.Interfaces;
 using CloudAdminConsole.Properties;
-using CloudAdminAPI.Workspace.Data;
 
 namespace CloudAdminConsole
 {

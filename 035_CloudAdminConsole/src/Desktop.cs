@@ -18,16 +18,11 @@ using DevExpress.LookAndFeel;
 
 using CloudAdminCommon.Helper;
 using CloudAdminCommon.Access;
-using CloudAdminCommon.Forms;
-using CloudAdminCommon.Models;
-using CloudAdminCommon.Update;
-using DevExpress.XtraBars.Utils;
 using DevExpress.XtraBars.ToolbarForm;
 using CloudAdminAPI.DataObjects;
 using System.Linq;
 using DevExpress.Utils.Menu;
 using Microsoft.Win32;
-using DevExpress.Utils.Extensions;
 
 namespace CloudAdminConsole
 {

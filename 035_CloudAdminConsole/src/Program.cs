@@ -1,17 +1,14 @@
 using CloudAdminCommon.Interfaces;
-using CloudAdminCommon.Logging.Service;
 using CloudAdminAPI.Access;
 using CloudAdminAPI.Interfaces;
 using CloudAdminCommon.Access;
 using CloudAdminCommon.Config;
-using CloudAdminCommon.Entities;
 using CloudAdminCommon.Helper;
-using CloudAdminCommon.Statics;
 using CloudAdminConsole.Helper;
 using CloudAdminConsole.Properties;
+using Resources = CloudAdminConsole.Properties.Resources;
 using CloudAdminDataAccess;
 using CloudAdminResources;
-using CloudAdminUI.BaseEntities;
 using CloudAdminUI.Dialogs;
 using DevExpress.LookAndFeel;
 using DevExpress.Skins;

@@ -1,14 +1,6 @@
 using Microsoft.Win32;
 using System.Windows.Forms;
-using CloudAdminApi.Actions;
-using CloudAdminApi.Tools;
-using CloudAdminCommon.GlobalData;
-using CloudAdminDataAccess.Database;
 using CloudAdminUI.Properties;
-using CloudAdminUI.GlobalData;
-using CloudAdminUI.Controls;
-using CloudAdminCommon.GlobalTools;
-using CloudAdminApi.Scripting;
 
 namespace CloudAdminUI.Dialogs
 {

@@ -10,14 +10,11 @@ using CloudAdminAPI.DataObjects;
 using CloudAdminAPI.Interfaces;
 using CloudAdminCommon;
 using CloudAdminCommon.Access;
-using CloudAdminCommon.Brokers;
 using CloudAdminCommon.Config;
 using CloudAdminCommon.DataObjects;
 using CloudAdminCommon.Interfaces;
-using CloudAdminCommon.Roles;
 using CloudAdminResources;
 using DevExpress.XtraEditors;
-using DevExpress.XtraEditors.DXErrorProvider;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
 

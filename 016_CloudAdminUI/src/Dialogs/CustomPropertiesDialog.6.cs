@@ -12,21 +12,14 @@ using CloudAdminAPI;
 using CloudAdminCommon.Dialogs;
 using CommonUIHelper.KeyValue;
 using CloudAdminCommon.Access;
-using CloudAdminUI.Controls;
-using CloudAdminUI.Access;
 using CloudAdminResources;
-using CloudAdminUI.Dialogs.ModalDialogs;
 using DevExpress.XtraTreeList.Nodes;
 using CloudAdminUI.Dialogs;
 using CloudAdminCommon.Security;
 using CloudAdminCommon;
 using CloudAdminCommon.Helper;
-using CloudAdminUI.DataObjects;
-using DevExpress.XtraEditors.Container;
-using DevExpress.Utils.Animation;
 using System.Timers;
 using DevExpress.XtraGrid.Views.Grid;
-using CloudAdminUI.Controls.VMaintenance;
 using PlugInSync;
 using CommonUIHelper;
 
@@ -87,7 +80,7 @@ namespace CloudAdminUI.Dialogs
 				this.m_LastSelectedPropertyControl = currentNodeRole;
 
 				this.panelDetailControl.Controls.Clear();
-				this.panelDetailControl.Controls.Add(currentNodeRole.PropertyControl);
+				this.panelDetailControl.Controls.Add((Control)currentNodeRole.PropertyControl);
 
 				if (currentNodeRole.PropertyControl is ICustomPropertiesDialogOKEnabled)
 					((ICustomPropertiesDialogOKEnabled)currentNodeRole.PropertyControl).OKEnabled += new CustomPropertiesDialogOKEnabled(OKButtonEnabled);

@@ -6,7 +6,6 @@ using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraTreeList;
-using DevExpress.XtraBars.Localization;
 using CommonHelper;
 using CommonHelper.Helper;
 using CloudAdminCommon.Interfaces;
@@ -16,12 +15,12 @@ using CloudAdminAPI.Helper;
 using CloudAdminAPI.DataObjects;
 using CloudAdminCommon.DataObjects;
 using CloudAdminCommon.Access;
+using CloudAdminCommon.Config;
 using CommonUIHelper;
 using DevExpress.XtraTreeList.Nodes;
 using CloudAdminAPI;
 using CloudAdminAPI.Access;
 using CloudAdminDataAccess;
-using CloudAdminUI.Controls;
 
 namespace CloudAdminUI.Dialogs
 {
@@ -272,8 +271,8 @@ namespace CloudAdminUI.Dialogs
             {
                 m_CreateItem = true;
                 defBaseItem = new BaseItem();
-                defBaseItem.ItemId = defaultPropertiesId;
-                defBaseItem.NodeTypeId = BaseIds.NodeTypeIds.Connection;
+                ((BaseItem)defBaseItem).ItemId = defaultPropertiesId;
+                ((BaseItem)defBaseItem).NodeTypeId = BaseIds.NodeTypeIds.Connection;
                 defBaseItem.ImageId = BaseIds.ImageIds.Connection;
             }
             InternalInit(defBaseItem, null);
@@ -347,8 +346,8 @@ namespace CloudAdminUI.Dialogs
                 tablePanel1.Visible = false;
                 tablePanelUsage.Visible = false;
                 m_BaseItem = new BaseItem();
-                m_BaseItem.ItemId = m_WorkingProfileDetails.Id;
-                m_BaseItem.NodeTypeId = BaseIds.NodeTypeIds.Connection;
+                ((BaseItem)m_BaseItem).ItemId = m_WorkingProfileDetails.Id;
+                ((BaseItem)m_BaseItem).NodeTypeId = BaseIds.NodeTypeIds.Connection;
                 m_BaseItem.ImageId = BaseIds.ImageIds.Connection;
                 m_BaseItem.Private = false;
                 m_BaseItem.Text = m_WorkingProfileDetails.Name;
@@ -392,8 +391,8 @@ namespace CloudAdminUI.Dialogs
                 // This placeholder item uses Guid.Empty because it stands for many items, not for
                 // one stored item.
                 m_BaseItem = new BaseItem();
-                m_BaseItem.ItemId = Guid.Empty;
-                m_BaseItem.NodeTypeId = m_MultiFirstItem.NodeTypeId;
+                ((BaseItem)m_BaseItem).ItemId = Guid.Empty;
+                ((BaseItem)m_BaseItem).NodeTypeId = m_MultiFirstItem.NodeTypeId;
                 m_BaseItem.ImageId = nodeType.ImageId;
                 m_BaseItem.Private = false;
 
@@ -440,8 +439,8 @@ namespace CloudAdminUI.Dialogs
                     m_NodeRoleProperties = new List<INodeRoleProperties>();
                 }
                 m_BaseItem = new BaseItem();
-                m_BaseItem.ItemId = CloudAdminDataAccess.GlobalIds.ID_FOR_QUICKCONNECT;
-                m_BaseItem.NodeTypeId = BaseIds.NodeTypeIds.Connection;
+                ((BaseItem)m_BaseItem).ItemId = CloudAdminDataAccess.GlobalIds.ID_FOR_QUICKCONNECT;
+                ((BaseItem)m_BaseItem).NodeTypeId = BaseIds.NodeTypeIds.Connection;
                 m_BaseItem.ImageId = BaseIds.ImageIds.Connection;
                 LoadData(m_BaseItem);
             }
@@ -453,7 +452,7 @@ namespace CloudAdminUI.Dialogs
                 if(baseItem.ItemId == Guid.Empty)
                 {
                     m_CreateItem = true;
-                    baseItem.ItemId = Guid.NewGuid();
+                    ((BaseItem)baseItem).ItemId = Guid.NewGuid();
                     // A new connection takes its image from the global default connection when
                     // that item exists.
                     if(baseItem.NodeTypeId == BaseIds.NodeTypeIds.Connection)

@@ -144,7 +144,7 @@ namespace CloudAdminUI.Dialogs
                     // The check runs synchronously before the page is left. Server, name,
                     // encryption, certificate trust and SPN come from the stored connection, and
                     // only the authentication method and credentials come from the user.
-                    var connResult = CloudAdminDataAccess.SqlHelper.CheckConnectionString(this.textEditDatabaseServer.Text, this.textEditDatabaseName.Text, this.textEditUsername.Text, this.textEditPassword.Text, (CloudAdminDataAccess.SqlAuthTypes)authType.Key, this.m_Encrypt, this.m_TrustCert, 0, string.Empty, this.m_SPNServer, string.Empty, ref exception);
+                    var connResult = CloudAdminDataAccess.SqlHelper.CheckConnectionString(this.textEditDatabaseServer.Text, this.textEditDatabaseName.Text, this.textEditUsername.Text, this.textEditPassword.Text, (CloudAdminDataAccess.SqlAuthTypes)authType.Key, this.m_Encrypt, this.m_TrustCert, 0, string.Empty, this.m_SPNServer, string.Empty, out exception);
 
                     // Any result other than the three handled here leaves Cancel at its default,
                     // so the wizard moves on.

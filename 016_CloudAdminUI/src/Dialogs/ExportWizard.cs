@@ -23,6 +23,8 @@ using CloudAdminCommon.DataObjects;
 using CloudAdminCommon.Helper;
 using CloudAdminResources;
 using CommonHelper.License;
+using ItemCheckEventArgs = System.Windows.Forms.ItemCheckEventArgs;
+using Resources = CloudAdminUI.Properties.Resources;
 
 namespace CloudAdminUI.Dialogs
 {

@@ -2,7 +2,6 @@ using CloudAdminAPI.Access;
 using CloudAdminCommon.Access;
 using CloudAdminCommon.Config;
 using CloudAdminCommon.Helper;
-using CloudAdminCommon.X509;
 using DevExpress.Utils;
 using DevExpress.XtraBars.ToolbarForm;
 using DevExpress.XtraEditors;

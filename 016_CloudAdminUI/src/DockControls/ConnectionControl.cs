@@ -29,7 +29,6 @@ using CloudAdminCommon.Security;
 using CloudAdminDataAccess;
 using CloudAdminResources;
 using CloudAdminUI.Dialogs;
-using CloudAdminUI.ModuleControls;
 using CloudAdminUI.Helper;
 using prileno.vSIT2;
 

@@ -11,12 +11,9 @@ using CommonHelper.Helper;
 using System.Data;
 using CloudAdminAPI.Interfaces;
 using CloudAdminCommon.Interfaces;
-using CloudAdminUI.DockControls.Options;
 using CloudAdminAPI.Access;
 using CommonUIHelper.KeyValue;
 using CloudAdminCommon.Helper;
-using CommonMenuHandling = CloudAdminCommon.Helper.CommonMenuHandling;
-using BaseIds = CloudAdminAPI.BaseIds;
 using CloudAdminResources;
 using DevExpress.Utils.Menu;
 using DevExpress.XtraGrid.Views.Grid;
@@ -28,9 +25,12 @@ using System.Drawing.Printing;
 using DevExpress.Utils.Svg;
 using DevExpress.XtraEditors.Repository;
 using System.Linq;
+using PopupMenuShowingEventArgs = DevExpress.XtraGrid.Views.Grid.PopupMenuShowingEventArgs;
+using PopupMenuShowingEventHandler = DevExpress.XtraGrid.Views.Grid.PopupMenuShowingEventHandler;
 
 namespace CloudAdminUI.DockControls
 {
+    using Helper = CommonHelper.Helper.Helper;
     public partial class FindControl : UserControl, IDockControlClose
     {
         private System.Windows.Forms.Timer m_Timer;
@@ -761,7 +761,7 @@ namespace CloudAdminUI.DockControls
             IBaseItem item = GetBaseItemFromSelectedRow();
             if (item != null)
             {
-                DesktopAccessor.DesktopInterface.OpenPropertiesDialog(this, item);
+                DesktopAccessor.DesktopInterface.OpenPropertiesDialog(this, item, false);
             }
         }
 

@@ -1,7 +1,6 @@
 using CloudAdminCommon.Access;
 using CloudAdminCommon.Helper;
 using CloudAdminCommon.Interfaces;
-using CloudAdminUI.TreeListNodeClasses;
 using System;
 using System.ComponentModel;
 

@@ -111,6 +111,22 @@ namespace CloudAdminUI.DockControls
             }
         }
 
+        /// <summary>
+        /// Enter in the server name connects, unless the history list is open (Enter then picks
+        /// the entry).
+        /// </summary>
+        private void LookUpEditServername_KeyDown(object sender, KeyEventArgs e)
+        {
+            if (!this.lookUpEditServername.IsPopupOpen && e.KeyCode == Keys.Enter)
+            {
+                if (this.simpleButtonConnect.Enabled)
+                {
+                    this.simpleButtonConnect_Click(null, null);
+                }
+                e.Handled = true;
+            }
+        }
+
         private void LookUpEditServername_EditValueChanged(object sender, EventArgs e)
         {
             // Typed text matches no history item while the popup is open, so the popup is
@@ -440,7 +456,7 @@ namespace CloudAdminUI.DockControls
         private void simpleButtonFullConnProps_Click(object sender, EventArgs e)
         {
 
-            using (CustomPropertiesDialog dlg = new CustomPropertiesDialog(null, null))
+            using (CustomPropertiesDialog dlg = new CustomPropertiesDialog((CloudAdminAPI.Interfaces.IBaseItem)null, null))
             {
                 Guid credId = Guid.Empty;
                 if (this.popupContainerEditCreds.EditValue != null)

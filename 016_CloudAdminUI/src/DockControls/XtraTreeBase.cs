@@ -7,7 +7,7 @@ using CloudAdminAPI.Interfaces;
 using CloudAdminCommon.Access;
 using CloudAdminCommon.Config;
 using CloudAdminCommon.DataObjects;
-using CloudAdminCommon.DataObjects.ConnectionSettings;
+using static CloudAdminCommon.DataObjects.ConnectionSettings;
 using CloudAdminCommon.Helper;
 using CloudAdminCommon.Interfaces;
 using CloudAdminCommon.Security;
@@ -38,6 +38,8 @@ using System.Drawing;
 using System.Threading;
 using System.Windows.Forms;
 using UnboundColumnType = DevExpress.XtraTreeList.Data.UnboundColumnType;
+using PopupMenuShowingEventArgs = DevExpress.XtraTreeList.PopupMenuShowingEventArgs;
+using LayoutSettings = CloudAdminCommon.DataObjects.LayoutSettings;
 
 namespace CloudAdminUI.DockControls
 {

@@ -12,7 +12,6 @@ using DevExpress.XtraEditors;
 
 using Microsoft.Win32;
 
-using CommonHelper.Data;
 using CommonHelper.Helper;
 using CommonHelper.License;
 
