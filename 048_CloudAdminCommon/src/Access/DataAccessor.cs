@@ -415,12 +415,12 @@ namespace CloudAdminCommon.Access
             }
         }
 
-        public static void EndTransaction(bool commit)
+        public static void EndTransaction(bool transactionSucessful)
         {
             if (m_TransactionLevel == 0) return;
             if (--m_TransactionLevel == 0)
             {
-                m_DataAccessor.EndTransaction(commit);
+                m_DataAccessor.EndTransaction(transactionSucessful);
             }
         }
 
