@@ -1,9 +1,12 @@
 using System;
 using System.IO;
+using System.Collections.Generic;
 using System.Linq;
+using System.Resources;
 using System.Windows.Forms;
 using CloudAdminAPI.Access;
 using CloudAdminCommon.Access;
+using CloudAdminCommon.Config;
 using CloudAdminConsole.Helper;
 using CloudAdminUI.Dialogs;
 using Xunit;
@@ -12,34 +15,65 @@ namespace CloudAdminConsole.Tests
 {
     public class EnvironmentLoginTests
     {
-        [Fact]
-        public void FirstStartWithoutEnvironmentOpensTheEnvironmentManager()
+        /// <summary>
+        /// Runs the log-in and answers every window it opens with Cancel (OK for a message); returns the window titles.
+        /// </summary>
+        private static List<string> LoginAnsweringWindows(out bool loggedIn)
         {
-            string folder = Path.Combine(Path.GetTempPath(), "rrd-login-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(folder);
-            ProfileAccessor.ProfileFilePath = Path.Combine(folder, "Profile.xml");
-            EnvironmentAccessor.CustomizedConfigurationFile = Path.Combine(folder, "Environments.xml");
-            MessagesAccessor.Messages = new MessageHandler();
-
-            // the user cancels the environment manager
-            bool managerShown = false;
+            List<string> titles = new List<string>();
             Timer timer = new Timer { Interval = 200 };
             timer.Tick += (sender, e) =>
             {
                 foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
                 {
-                    if (form is EnvironmentManager manager)
+                    if (form.Modal && !form.IsDisposed)
                     {
-                        managerShown = true;
-                        manager.DialogResult = DialogResult.Cancel;
+                        titles.Add(form.Text);
+                        form.DialogResult = form is EnvironmentManager ? DialogResult.Cancel : DialogResult.OK;
                     }
                 }
             };
             timer.Start();
-            bool loggedIn = EnvironmentLogin.Login(false, null);
+            loggedIn = EnvironmentLogin.Login(false, null);
             timer.Stop();
+            return titles;
+        }
 
-            Assert.True(managerShown);
+        private static void NewProfile(string folder)
+        {
+            Directory.CreateDirectory(folder);
+            ProfileAccessor.ProfileFilePath = Path.Combine(folder, "Profile.xml");
+            EnvironmentAccessor.CustomizedConfigurationFile = Path.Combine(folder, "Environments.xml");
+            MessagesAccessor.Messages = new MessageHandler();
+        }
+
+        [Fact]
+        public void LoginToAnEnvironmentWithoutLicenseReportsItAndOffersTheImport()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "rrd-license-" + Guid.NewGuid().ToString("N"));
+            NewProfile(folder);
+            EnvironmentAccessor.AddEnvironment(new EnvironmentData { EnvironmentName = "Files", ConnectionString = Path.Combine(folder, "Environment.rrd") });
+            ProfileAccessor.Profile.CurrentEnvironment = "Files";
+
+            bool loggedIn;
+            List<string> titles = LoginAnsweringWindows(out loggedIn);
+
+            ResourceManager resources = new ResourceManager("CloudAdminConsole.Properties.Resources", typeof(EnvironmentLogin).Assembly);
+            Assert.False(loggedIn);
+            Assert.Contains(resources.GetString("ErrorValidatingLicense"), titles);
+            Assert.Contains(resources.GetString("LicenseNotValidTitle"), titles);
+        }
+
+        [Fact]
+        public void FirstStartWithoutEnvironmentOpensTheEnvironmentManager()
+        {
+            NewProfile(Path.Combine(Path.GetTempPath(), "rrd-login-" + Guid.NewGuid().ToString("N")));
+
+            // the user cancels the environment manager
+            bool loggedIn;
+            List<string> titles = LoginAnsweringWindows(out loggedIn);
+
+            Assert.Equal(new ResourceManager("CloudAdminUI.Properties.Resources", typeof(EnvironmentManager).Assembly).GetString("EnvironmentManager_Title"), titles.Single());
             Assert.False(loggedIn);
         }
     }
