@@ -34,7 +34,7 @@ namespace CloudAdminConsole.Tests
                 }
             };
             timer.Start();
-            loggedIn = EnvironmentLogin.Login(false, null);
+            loggedIn = EnvironmentLogin.Login(false, new CloudAdminCommon.Helper.CmdLineArguments());
             timer.Stop();
             return titles;
         }
@@ -45,6 +45,72 @@ namespace CloudAdminConsole.Tests
             ProfileAccessor.ProfileFilePath = Path.Combine(folder, "Profile.xml");
             EnvironmentAccessor.CustomizedConfigurationFile = Path.Combine(folder, "Environments.xml");
             MessagesAccessor.Messages = new MessageHandler();
+        }
+
+        private static void Click(Form form, string text)
+        {
+            foreach (Control control in AllControls(form))
+            {
+                if (control is IButtonControl button && control.Text == text && control.Enabled && control.Visible)
+                {
+                    button.PerformClick();
+                    return;
+                }
+            }
+        }
+
+        private static IEnumerable<Control> AllControls(Control parent)
+        {
+            foreach (Control control in parent.Controls)
+            {
+                yield return control;
+                foreach (Control child in AllControls(control))
+                    yield return child;
+            }
+        }
+
+        [Fact]
+        public void FirstStartCreatesAFileEnvironmentWithTheWizardAndSelectsIt()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "rrd-wizard-" + Guid.NewGuid().ToString("N"));
+            NewProfile(folder);
+            string file = Path.Combine(folder, "Team.rrd");
+            ResourceManager resources = new ResourceManager("CloudAdminUI.Properties.Resources", typeof(EnvironmentManager).Assembly);
+
+            // the user creates a file environment from the environment manager, then closes the licence messages
+            List<string> titles = new List<string>();
+            Timer timer = new Timer { Interval = 300 };
+            timer.Tick += (sender, e) =>
+            {
+                Form form = Application.OpenForms.Cast<Form>().LastOrDefault(cp => cp.Modal && !cp.IsDisposed);
+                if (form == null)
+                    return;
+                titles.Add(form.Text);
+                if (form is EnvironmentManager)
+                {
+                    // clicked after this tick, as the button opens the wizard's modal loop
+                    form.BeginInvoke((Action)(() => Click(form, resources.GetString("EnvironmentManager_ButtonFile"))));
+                }
+                else if (form is FileEnvWizard)
+                {
+                    form.Controls.Find("textEditEnvironmentName", true)[0].Text = "Team";
+                    form.Controls.Find("buttonEditFilename", true)[0].Text = file;
+                    ((DevExpress.XtraEditors.ComboBoxEdit)form.Controls.Find("comboBoxEditProtectionMode", true)[0]).SelectedIndex = 3;
+                    form.BeginInvoke((Action)(() => { Click(form, "&Next >"); Click(form, "&Finish"); }));
+                }
+                else
+                {
+                    form.DialogResult = form is CommonDialog || form.GetType().Name.Contains("File") ? DialogResult.Cancel : DialogResult.OK;
+                }
+            };
+            timer.Start();
+            bool loggedIn = EnvironmentLogin.Login(false, new CloudAdminCommon.Helper.CmdLineArguments());
+            timer.Stop();
+
+            Assert.True(File.Exists(file));
+            Assert.Equal("Team", ProfileAccessor.Profile.CurrentEnvironment);
+            Assert.Equal(file, EnvironmentAccessor.CurrentEnvironment.ConnectionString);
+            Assert.False(loggedIn);
         }
 
         [Fact]
