@@ -37,6 +37,7 @@ namespace CloudAdminCommon.Access
         /// </summary>
         public static void Initialize()
         {
+            RegisterBase();
             LoadFolder(Application.StartupPath);
         }
 
@@ -46,6 +47,7 @@ namespace CloudAdminCommon.Access
         /// </summary>
         public static void InitializeForPS()
         {
+            RegisterBase();
             LoadFolder(Path.GetDirectoryName(typeof(PlugInAccessor).Assembly.Location));
         }
 
@@ -62,6 +64,17 @@ namespace CloudAdminCommon.Access
             }
             foreach (IPlugInLoadAllComplete plugIn in GetPlugIns<IPlugInLoadAllComplete>())
                 plugIn.PlugInsLoadComplete();
+        }
+
+        /// <summary>
+        /// The node types, roles and property pages that are no plug-in's (BasePlugIn), once.
+        /// </summary>
+        private static void RegisterBase()
+        {
+            if (m_LoadedFiles.Contains(BasePlugIn.AssemblyFileName))
+                return;
+            m_LoadedFiles.Add(BasePlugIn.AssemblyFileName);
+            Register(new BasePlugIn(), BasePlugIn.AssemblyFileName);
         }
 
         private static void LoadFolder(string folder)
