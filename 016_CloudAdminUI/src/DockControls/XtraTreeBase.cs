@@ -742,7 +742,7 @@ namespace CloudAdminUI.DockControls
 			// Cut clears the clipboard first, so stale content cannot be pasted as a move. The
 			// Copy flag set to false makes paste move the items rather than duplicate them.
 			Clipboard.Clear();
-			Clipboard.SetDataObject(dataObject);
+			Clipboard.SetDataObject(new DataObject(dataObject));
 		}
 
 		private void MenuItemPaste_Click(object sender, EventArgs e)
@@ -1145,7 +1145,7 @@ namespace CloudAdminUI.DockControls
 			dataObject.CopyNodeTypeId = baseItem.NodeTypeId;
 			// After copying, the selection handler runs again so the paste state reflects the new
 			// clipboard content.
-			Clipboard.SetDataObject(dataObject);
+			Clipboard.SetDataObject(new DataObject(dataObject));
 			TreeList_SelectionChanged(null, null);
 		}
 
