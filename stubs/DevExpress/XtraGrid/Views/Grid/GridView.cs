@@ -28,6 +28,8 @@ namespace DevExpress.XtraGrid.Views.Grid
         public GridView()
         {
             Columns = new GridColumnCollection();
+            // columns added or removed once the view is attached are shown, as in DevExpress
+            Columns.Changed += (sender, e) => { if (m_Grid != null) Attach(m_Grid); };
             SortInfo = new List<GridColumnSortInfo>();
             Appearance = new GridViewAppearances();
             OptionsBehavior = new GridOptionsBehavior();
