@@ -695,6 +695,21 @@ namespace CloudAdminDataAccess
                 BaseItemSet(baseItem);
             }
 
+            // The layouts root (the id ConnectionManager.ID_LAYOUTS_ROOT) holds the saved window layouts.
+            if (BaseItemGet(new Guid("6EA85799-307E-47EA-8150-D9ADDF5FBFA4"), Guid.Empty) == null)
+            {
+                BaseItem baseItem = new BaseItem();
+                baseItem.ItemId = new Guid("6EA85799-307E-47EA-8150-D9ADDF5FBFA4");
+                baseItem.NodeTypeId = NodeTypeIds.FolderLayouts;
+                baseItem.Text = "Layouts";
+                baseItem.Private = true;
+                baseItem.Sequence = 4;
+                baseItem.ParentSort = false;
+                baseItem.ImageId = ImageIds.RootLayouts;
+
+                BaseItemSet(baseItem);
+            }
+
             List<IBaseItem> result = new List<IBaseItem>();
             foreach (BaseItem item in xmlData.BaseItems)
             {

@@ -115,6 +115,7 @@ namespace CloudAdminCommon
                 Page(NodeRolePropertyIds.BaseDisplay, connectionTypes, NodeRoleIds.General, "Display", "CloudAdminCommon.Controls.BaseDisplayControl", new DisplayProperties()),
                 Page(NodeRolePropertyIds.BaseSizePosition, connectionTypes, NodeRoleIds.General, "Size and position", "CloudAdminCommon.Controls.BaseSizePositionControl", new SizeAndPositionProperties()),
                 Page(NodeRolePropertyIds.CredentialProperties, new List<Guid> { NodeTypeIds.Credential }, NodeRoleIds.Credentials, "Credential", "CloudAdminCommon.Controls.CredentialPropertiesControl", new CredentialsProperties()),
+                Page(NodeRolePropertyIds.Layout_General, new List<Guid> { NodeTypeIds.Layout }, NodeRoleIds.General, "Layout", "CloudAdminCommon.Controls.LayoutPropertiesControl", new LayoutProperties()),
                 Page(NodeRolePropertyIds.ExtAppProperties, new List<Guid> { NodeTypeIds.Application }, NodeRoleIds.General, "Application", "CloudAdminCommon.Controls.ExtAppPropertiesControl", new ExtAppProperties())
             };
             AddSettingsPages(pages);
