@@ -1,0 +1,85 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using CloudAdminAPI.Access;
+using CloudAdminAPI.BaseIds;
+using CloudAdminAPI.Interfaces;
+using CloudAdminCommon.Access;
+using CloudAdminUI.Dialogs;
+using CloudAdminUI.DockControls;
+using DevExpress.XtraBars.Docking;
+using DevExpress.XtraEditors;
+using DevExpress.XtraTreeList;
+using DevExpress.XtraTreeList.Nodes;
+using Xunit;
+
+namespace CloudAdminConsole.Tests
+{
+    public class LayoutTests
+    {
+        /// <summary>
+        /// The Find panel is saved in a layout "Work" (New layout in the Layouts/Views tree); the window
+        /// keeps it after a restart, a start with -resetlayout shows only the navigation, and
+        /// -loadlayout:Work brings the Find panel back.
+        /// </summary>
+        [Fact]
+        public void SavedLayoutComesBackAfterARestartAndAReset()
+        {
+            NewProcess();
+            MainWindow.Open("layouts", desktop =>
+            {
+                MainWindow.Call(desktop, "barButtonItemFind_ItemClick", null, null);
+                MainWindow.Call(desktop, "barButtonItemLayoutsViews_ItemClick", null, null);
+                LayoutsViewsControl layouts = MainWindow.Field<LayoutsViewsControl>(desktop, "m_LayoutsViewsControl");
+                layouts.TreeList.FocusedNode = Nodes(layouts.TreeList.Nodes).First(cp => ((IBaseItem)cp.Tag).NodeTypeId == NodeTypeIds.FolderLayouts);
+                MainWindow.WhenShown<CustomPropertiesDialog>(dialog =>
+                {
+                    TreeList pages = MainWindow.Field<TreeList>(dialog, "treeList1");
+                    MainWindow.Field<TextEdit>(Page(pages, NodeRolePropertyIds.BaseProperties).PropertyControl, "m_Name").Text = "Work";
+                    pages.FocusedNode = Nodes(pages.Nodes).First(cp => cp.Tag == Page(pages, NodeRolePropertyIds.Layout_General));
+                    MainWindow.Field<SimpleButton>(dialog, "simpleButtonOK").PerformClick();
+                });
+                layouts.NewItemClick(NodeTypesAccessor.GetNodeType(NodeTypeIds.Layout));
+            });
+
+            NewProcess();
+            MainWindow.Restart(desktop => Assert.True(FindShown(desktop)));
+
+            NewProcess();
+            DataAccessor.ResetUserLayout = true;
+            MainWindow.Restart(desktop =>
+            {
+                Assert.False(FindShown(desktop));
+                Desktop.StartActionCommand(new[] { "-loadlayout:Work" });
+                Assert.True(FindShown(desktop));
+            });
+        }
+
+        private static bool FindShown(Desktop desktop)
+        {
+            return MainWindow.Field<DockManager>(desktop, "dockManager1").Panels.Cast<DockPanel>()
+                .Any(cp => cp.Controls.OfType<CloudAdminUI.DockControls.FindControl>().Any() && cp.Visibility == DockVisibility.Visible);
+        }
+
+        private static INodeRoleProperties Page(TreeList pages, System.Guid pageId)
+        {
+            return Nodes(pages.Nodes).Select(cp => cp.Tag).OfType<INodeRoleProperties>().First(cp => cp.RolePropertiesId == pageId);
+        }
+
+        private static IEnumerable<TreeListNode> Nodes(TreeListNodes nodes)
+        {
+            foreach (TreeListNode node in nodes)
+            {
+                yield return node;
+                foreach (TreeListNode child in Nodes(node.Nodes))
+                    yield return child;
+            }
+        }
+
+        /// <summary>The desktop of a new process: DesktopAccessor takes only the first window it is given.</summary>
+        private static void NewProcess()
+        {
+            typeof(DesktopAccessor).GetField("m_Desktop", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+        }
+    }
+}
