@@ -159,7 +159,7 @@ namespace DevExpress.XtraBars
         }
 
         /// <summary>
-        /// Writes the visibility and place of every bar, with OptionsLayout.LayoutVersion.
+        /// Writes the visibility and place of every bar, with OptionsLayout.LayoutVersion, and the DockManager's panels.
         /// </summary>
         public void SaveLayoutToStream(Stream stream)
         {
@@ -172,6 +172,10 @@ namespace DevExpress.XtraBars
                     new XAttribute("DockStyle", bar.DockStyle),
                     new XAttribute("DockRow", bar.DockRow),
                     new XAttribute("DockCol", bar.DockCol)));
+            }
+            if (DockManager != null)
+            {
+                root.Add(DockManager.SaveLayout());
             }
             root.Save(stream);
         }
@@ -198,6 +202,11 @@ namespace DevExpress.XtraBars
                     bar.DockCol = (int)element.Attribute("DockCol");
                     bar.Visible = (bool)element.Attribute("Visible");
                 }
+            }
+            XElement dockLayout = root.Element("DockLayout");
+            if (DockManager != null && dockLayout != null)
+            {
+                DockManager.RestoreLayout(dockLayout);
             }
         }
     }

@@ -4,7 +4,9 @@ using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.ComponentModel;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
+using System.Xml.Linq;
 using DevExpress.Utils;
 using DevExpress.Utils.Menu;
 using DevExpress.XtraBars.Docking2010;
@@ -236,6 +238,76 @@ namespace DevExpress.XtraBars.Docking
             panel.Placed = true;
             panel.SetDockState(DockingStyle.Float, null);
             return true;
+        }
+
+        /// <summary>
+        /// The panels as an element: id, caption, place (side, floating or tabbed document), size and visibility.
+        /// </summary>
+        internal XElement SaveLayout()
+        {
+            XElement layout = new XElement("DockLayout", new XAttribute("Version", string.Empty));
+            foreach (DockPanel panel in m_Panels)
+            {
+                layout.Add(new XElement("Panel",
+                    new XAttribute("ID", panel.ID),
+                    new XAttribute("Text", panel.Text ?? string.Empty),
+                    new XAttribute("Dock", panel.Dock),
+                    new XAttribute("Document", panel.IsMdiDocument),
+                    new XAttribute("Visibility", panel.Visibility),
+                    new XAttribute("Width", panel.Width),
+                    new XAttribute("Height", panel.Height),
+                    new XAttribute("FloatWidth", panel.FloatSize.Width),
+                    new XAttribute("FloatHeight", panel.FloatSize.Height)));
+            }
+            return layout;
+        }
+
+        /// <summary>
+        /// Applies a layout made by SaveLayout (BeforeLoadLayout may refuse it): panels it does not name are removed
+        /// (their content is handed back, not destroyed), the others are found by id or created, and placed as saved.
+        /// </summary>
+        internal void RestoreLayout(XElement layout)
+        {
+            LayoutAllowEventArgs e = new LayoutAllowEventArgs((string)layout.Attribute("Version") ?? string.Empty, string.Empty);
+            BeforeLoadLayout?.Invoke(this, e);
+            if (!e.Allow)
+            {
+                return;
+            }
+            List<Guid> ids = layout.Elements("Panel").Select(x => (Guid)x.Attribute("ID")).ToList();
+            foreach (DockPanel panel in m_Panels.Where(p => !ids.Contains(p.ID)).ToList())
+            {
+                panel.Controls.Clear();
+                RemovePanel(panel);
+            }
+            foreach (XElement element in layout.Elements("Panel"))
+            {
+                Guid id = (Guid)element.Attribute("ID");
+                DockingStyle dock = (DockingStyle)Enum.Parse(typeof(DockingStyle), (string)element.Attribute("Dock"));
+                DockPanel panel = m_Panels.FirstOrDefault(p => p.ID == id);
+                if (panel == null)
+                {
+                    panel = CreateDockPanel(dock, true);
+                    panel.Manager = this;
+                    panel.ID = id;
+                    m_Panels.Add(panel);
+                }
+                panel.Text = (string)element.Attribute("Text");
+                panel.FloatSize = new Size((int)element.Attribute("FloatWidth"), (int)element.Attribute("FloatHeight"));
+                if (!(bool)element.Attribute("Document") || !DockAsDocument(panel))
+                {
+                    DockPanelTo(panel, dock);
+                }
+                if (dock == DockingStyle.Left || dock == DockingStyle.Right)
+                {
+                    panel.Width = (int)element.Attribute("Width");
+                }
+                else if (dock == DockingStyle.Top || dock == DockingStyle.Bottom)
+                {
+                    panel.Height = (int)element.Attribute("Height");
+                }
+                panel.Visibility = (DockVisibility)Enum.Parse(typeof(DockVisibility), (string)element.Attribute("Visibility"));
+            }
         }
 
         private static DockStyle ToDockStyle(DockingStyle dock)
