@@ -202,7 +202,8 @@ namespace DevExpress.XtraTreeList
                 ImageList images = new ImageList { ImageSize = svgImages.ImageSize, ColorDepth = ColorDepth.Depth32Bit };
                 for (int i = 0; i < svgImages.Count; i++)
                 {
-                    images.Images.Add(svgImages.GetImage(i));
+                    // an entry without an image (an id nobody registered) is drawn blank
+                    images.Images.Add(svgImages.GetImage(i) ?? new Bitmap(svgImages.ImageSize.Width, svgImages.ImageSize.Height));
                 }
                 m_View.ImageList = images;
             }
