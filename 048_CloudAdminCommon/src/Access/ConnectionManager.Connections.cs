@@ -132,6 +132,8 @@ namespace CloudAdminCommon.Access
                 ContextMenuBuilder.AddLastUsedCredentials(options.CredentialsId);
             if (!ResolveExternalCredentials(connParams) || !OverrideConnectProperties(connParams))
                 return false;
+            if (connParams.QuickConnect && !connParams.DoNotAddQCItem)
+                AddQuickConnectItem(connParams);
 
             ConnectionSettings settings = ConfigDataAccessor.ConnectionSettings;
             if (settings.PreventMultipleConnections && connParams.BaseItem.ItemId != Guid.Empty)
@@ -315,7 +317,7 @@ namespace CloudAdminCommon.Access
             {
                 state.QcServer = connParams.ConnectionProperties.Destination;
                 state.QcUseCustomCreds = connParams.UseCustomCredsInQuickConnect;
-                if (connParams.UseCustomCredsInQuickConnect && connParams.CredentialsParameter != null)
+                if (connParams.UseCustomCredsInQuickConnect)
                 {
                     CredentialsProperties creds = connParams.CredentialsParameter.CredentialsProperties;
                     state.QcUser = string.IsNullOrEmpty(creds.Domain) ? creds.Username : creds.Domain + "\\" + creds.Username;
@@ -409,6 +411,34 @@ namespace CloudAdminCommon.Access
         {
             if (m_OverviewDocument != null)
                 m_OverviewDocument.RefreshThumbnail(connDoc);
+        }
+
+        /// <summary>
+        /// Puts the quick connection first in the quick connect history (when the history is
+        /// kept); an entry with the same server, protocol and credentials moves up. The desktop's
+        /// quick connect panel then offers the list again.
+        /// </summary>
+        private void AddQuickConnectItem(ConnectionParameter connParams)
+        {
+            if (!ConfigDataAccessor.QuickConnectSettings.SaveQuickConnectHistory)
+                return;
+            QuickConnectItem item = new QuickConnectItem
+            {
+                Server = connParams.CustomPort > 0 ? connParams.ConnectionProperties.Destination + ":" + connParams.CustomPort : connParams.ConnectionProperties.Destination,
+                Protocol = connParams.Protocol,
+                ConnectionPlace = connParams.ConnPlace,
+                CredentialsId = connParams.ConnectionCredentialsProperties != null ? connParams.ConnectionCredentialsProperties.CredentialsId : Guid.Empty
+            };
+            if (connParams.UseCustomCredsInQuickConnect)
+            {
+                item.CustomUsername = connParams.CustomCredsUserName;
+                item.CustomPassword = Convert.ToBase64String(connParams.CredentialsParameter.CredentialsProperties.Password);
+            }
+            InternalSettings settings = ConfigDataAccessor.InternalSettings;
+            settings.QuickConnectItems.RemoveAll(cp => cp.Server == item.Server && cp.Protocol == item.Protocol && cp.CredentialsId == item.CredentialsId);
+            settings.QuickConnectItems.Insert(0, item);
+            ConfigDataAccessor.InternalSettings = settings;
+            m_ConnectionPanel.RefreshQuickConnect();
         }
 
         private static void ApplyOptions(ConnectionParameter connParams, ConnectionOptions options)

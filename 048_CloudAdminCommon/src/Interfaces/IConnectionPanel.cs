@@ -14,5 +14,7 @@ namespace CloudAdminCommon.Interfaces
         IConnectionDocument AddNewConnectionDocument(ConnectionParameter connectionParams, DockPanel dockPanel);
         IExtAppDocument AddNewExtAppDocument();
         void StartExtApp(IExtAppDocument document, ExtAppParameter extappParams, bool noArgs, Guid credId);
+        /// <summary>Fills the quick connect panel again (e.g. after a new history entry).</summary>
+        void RefreshQuickConnect();
     }
 }

@@ -1,0 +1,71 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using CloudAdminAPI.Access;
+using CloudAdminAPI.DataObjects;
+using CloudAdminCommon.Access;
+using CloudAdminCommon.DataObjects;
+using CloudAdminUI.DockControls;
+using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.Controls;
+using Xunit;
+
+namespace CloudAdminConsole.Tests
+{
+    /// <summary>
+    /// The quick connect panel of the main window.
+    /// </summary>
+    public class QuickConnectTests
+    {
+        [Fact]
+        public void QuickConnectSavesTheDestinationWithItsProtocolAndOffersItAgain()
+        {
+            // the protocols as the RDP and SSH plug-ins register them
+            ConnectionProtocolsAccessor.SetProtocol(new ConnectionProtocolProperties(ConnectionProtocols.RDP, "RDP", null, true, Guid.Empty, true));
+            ConnectionProtocolsAccessor.SetProtocol(new ConnectionProtocolProperties(ConnectionProtocols.SSH, "SSH", null, true, Guid.Empty, true));
+
+            MainWindow.Open("quickconnect", desktop =>
+            {
+                QuickConnectControl quickConnect = OpenQuickConnect(desktop);
+                MainWindow.Field<LookUpEdit>(quickConnect, "lookUpEditServername").Text = "srv-build";
+                ImageComboBoxEdit protocol = MainWindow.Field<ImageComboBoxEdit>(quickConnect, "imageComboBoxEditProtocol");
+                protocol.SelectedIndex = protocol.Properties.Items.Cast<ImageComboBoxItem>().ToList().FindIndex(cp => cp.Description == "SSH");
+                CloseNextMessageBox();
+                MainWindow.Field<SimpleButton>(quickConnect, "simpleButtonConnect").PerformClick();
+
+                QuickConnectItem saved = Assert.Single(ConfigDataAccessor.InternalSettings.QuickConnectItems);
+                Assert.Equal("srv-build", saved.Server);
+                Assert.Equal(ConnectionProtocols.SSH, saved.Protocol);
+            });
+
+            MainWindow.Restart(desktop =>
+            {
+                QuickConnectControl quickConnect = OpenQuickConnect(desktop);
+                QuickConnectItem offered = Assert.IsType<QuickConnectItem>(MainWindow.Field<LookUpEdit>(quickConnect, "lookUpEditServername").EditValue);
+                Assert.Equal("srv-build", offered.Server);
+                Assert.Equal("SSH", MainWindow.Field<ImageComboBoxEdit>(quickConnect, "imageComboBoxEditProtocol").Text);
+            });
+        }
+
+        /// <summary>Closes the next message box (no client plug-in can start the connection here).</summary>
+        private static void CloseNextMessageBox()
+        {
+            Timer timer = new Timer { Interval = 200 };
+            timer.Tick += (sender, e) =>
+            {
+                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(cp => cp.Modal && cp.Visible);
+                if (box == null)
+                    return;
+                timer.Dispose();
+                box.Close();
+            };
+            timer.Start();
+        }
+
+        private static QuickConnectControl OpenQuickConnect(Desktop desktop)
+        {
+            MainWindow.Call(desktop, "barButtonItemQuickConnect_ItemClick", null, null);
+            return MainWindow.Field<QuickConnectControl>(desktop, "m_QuickConnectControl");
+        }
+    }
+}
