@@ -78,8 +78,8 @@ namespace CloudAdminCommon
                 Relation(NodeTypeIds.FolderFavorites, NodeTypeIds.FolderFavorites, 0, false),
                 Relation(NodeTypeIds.FolderFavorites, NodeTypeIds.FavoritesLink, 1, true),
                 Relation(NodeTypeIds.FolderFavorites, NodeTypeIds.FolderLink, 2, true),
-                Relation(NodeTypeIds.FolderLayouts, NodeTypeIds.Layout, 0, true),
-                Relation(NodeTypeIds.FolderViews, NodeTypeIds.View, 0, true)
+                Relation(NodeTypeIds.FolderLayouts, NodeTypeIds.Layout, 0, false),
+                Relation(NodeTypeIds.FolderViews, NodeTypeIds.View, 0, false)
             };
         }
 

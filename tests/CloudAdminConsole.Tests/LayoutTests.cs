@@ -25,7 +25,6 @@ namespace CloudAdminConsole.Tests
         [Fact]
         public void SavedLayoutComesBackAfterARestartAndAReset()
         {
-            NewProcess();
             MainWindow.Open("layouts", desktop =>
             {
                 MainWindow.Call(desktop, "barButtonItemFind_ItemClick", null, null);
@@ -42,10 +41,8 @@ namespace CloudAdminConsole.Tests
                 layouts.NewItemClick(NodeTypesAccessor.GetNodeType(NodeTypeIds.Layout));
             });
 
-            NewProcess();
             MainWindow.Restart(desktop => Assert.True(FindShown(desktop)));
 
-            NewProcess();
             DataAccessor.ResetUserLayout = true;
             MainWindow.Restart(desktop =>
             {
@@ -74,12 +71,6 @@ namespace CloudAdminConsole.Tests
                 foreach (TreeListNode child in Nodes(node.Nodes))
                     yield return child;
             }
-        }
-
-        /// <summary>The desktop of a new process: DesktopAccessor takes only the first window it is given.</summary>
-        private static void NewProcess()
-        {
-            typeof(DesktopAccessor).GetField("m_Desktop", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
         }
     }
 }

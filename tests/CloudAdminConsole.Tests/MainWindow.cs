@@ -42,6 +42,8 @@ namespace CloudAdminConsole.Tests
             if (!DataAccessor.Initialize(string.Empty) || !DataAccessor.InitializeUser("alice", "DOMAIN", "S-1-5-21-alice", default(EnvironmentProtectionTypes), string.Empty))
                 throw new InvalidOperationException("environment not opened");
 
+            // a new process: DesktopAccessor takes only the first window it is given
+            typeof(DesktopAccessor).GetField("m_Desktop", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
             Desktop desktop = new Desktop(new CmdLineArguments());
             Exception failure = null;
             BackgroundWorker init = Field<BackgroundWorker>(desktop, "backgroundWorkerInitEnvironment");

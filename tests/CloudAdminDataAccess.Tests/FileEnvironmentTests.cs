@@ -28,7 +28,7 @@ namespace CloudAdminDataAccess.Tests
         // the console writes them: items first, then the rest inside one transaction.
         private void StoreItems(FileDataAccessor da)
         {
-            Assert.Equal(4, da.BaseItemGetAll(Guid.Empty).Count);
+            Assert.Equal(5, da.BaseItemGetAll(Guid.Empty).Count);
             da.BaseItemSet(new BaseItem { ItemId = m_FolderId, ParentItemId = ConnectionsRoot, NodeTypeId = NodeTypeIds.FolderConnections, Text = "Servers" });
             da.BaseItemSet(new BaseItem { ItemId = m_ConnectionId, ParentItemId = m_FolderId, NodeTypeId = NodeTypeIds.Connection, Text = "web01" });
             da.BaseItemSet(new BaseItem { ItemId = m_CredentialId, ParentItemId = CredentialsRoot, NodeTypeId = NodeTypeIds.Credential, Text = "admin" });
@@ -44,7 +44,7 @@ namespace CloudAdminDataAccess.Tests
         private void AssertItems(FileDataAccessor da)
         {
             Assert.True(da.InitializedSuccessfully);
-            Assert.Equal(7, da.BaseItemGetAll(Guid.Empty).Count);
+            Assert.Equal(8, da.BaseItemGetAll(Guid.Empty).Count);
             Assert.Equal("Servers", da.BaseItemGet(m_FolderId, Guid.Empty).Text);
             Assert.Equal(m_ConnectionId, Assert.Single(da.BaseItemGetChilds(m_FolderId, Guid.Empty)).ItemId);
 
