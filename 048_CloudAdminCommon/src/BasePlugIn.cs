@@ -109,11 +109,11 @@ namespace CloudAdminCommon
                 Page(NodeRolePropertyIds.BaseRoles, connectionTypes, NodeRoleIds.General, "Roles", "CloudAdminCommon.BaseRoles", new List<Guid>()),
                 Page(NodeRolePropertyIds.ConnectionProperties, connectionTypes, NodeRoleIds.General, "Connection", "CloudAdminCommon.Controls.ConnectionPropertiesControl", new ConnectionProperties()),
                 Page(NodeRolePropertyIds.FolderConnection, new List<Guid> { NodeTypeIds.FolderConnections }, NodeRoleIds.General, "Folder", "CloudAdminCommon.Controls.FolderConnectionControl", new FolderConnectionProperties()),
-                Page(NodeRolePropertyIds.CredAssignment, connectionTypes, NodeRoleIds.General, "Credentials", "CloudAdminCommon.Controls.CredAssignmentControl", new AssignedCredentialsProperties()),
+                Page(NodeRolePropertyIds.CredAssignment, connectionTypes, NodeRoleIds.General, "Credentials", "CloudAdminCommon.Controls.CredAssignmentControl", new AssignedCredentialsProperties(), PropertiesAllowedUsageTypes.PersonalAndInherited),
                 Page(NodeRolePropertyIds.ExtAppAssignment, connectionTypes, NodeRoleIds.General, "External application", "CloudAdminCommon.Controls.ExtAppAssignmentControl", new ConnectionExtAppProperties()),
                 Page(NodeRolePropertyIds.ConnectionPrePostApp, connectionTypes, NodeRoleIds.General, "Pre/post applications", "CloudAdminCommon.Controls.ConnectionPrePostAppControl", new ConnectionPrePostAppProperties()),
                 Page(NodeRolePropertyIds.BaseDisplay, connectionTypes, NodeRoleIds.General, "Display", "CloudAdminCommon.Controls.BaseDisplayControl", new DisplayProperties()),
-                Page(NodeRolePropertyIds.BaseSizePosition, connectionTypes, NodeRoleIds.General, "Size and position", "CloudAdminCommon.Controls.BaseSizePositionControl", new SizeAndPositionProperties()),
+                Page(NodeRolePropertyIds.BaseSizePosition, connectionTypes, NodeRoleIds.General, "Size and position", "CloudAdminCommon.Controls.BaseSizePositionControl", new SizeAndPositionProperties(), PropertiesAllowedUsageTypes.OnlyPersonal),
                 Page(NodeRolePropertyIds.CredentialProperties, new List<Guid> { NodeTypeIds.Credential }, NodeRoleIds.Credentials, "Credential", "CloudAdminCommon.Controls.CredentialPropertiesControl", new CredentialsProperties()),
                 Page(NodeRolePropertyIds.ExtAppProperties, new List<Guid> { NodeTypeIds.Application }, NodeRoleIds.General, "Application", "CloudAdminCommon.Controls.ExtAppPropertiesControl", new ExtAppProperties())
             };
@@ -124,7 +124,8 @@ namespace CloudAdminCommon
         /// <summary>The pages of the global settings item (BasePlugIn.Settings.cs).</summary>
         partial void AddSettingsPages(List<INodeRoleProperties> pages);
 
-        private static NodeRoleProperties Page(Guid pageId, List<Guid> nodeTypeIds, Guid roleId, string text, string controlName, object dataObject)
+        /// <summary>allowedUsage: personal credentials of a connection, the window position per user.</summary>
+        private static NodeRoleProperties Page(Guid pageId, List<Guid> nodeTypeIds, Guid roleId, string text, string controlName, object dataObject, PropertiesAllowedUsageTypes allowedUsage = PropertiesAllowedUsageTypes.DefaultInherit)
         {
             NodeRoleProperties page = new NodeRoleProperties();
             page.RolePropertiesId = pageId;
@@ -139,6 +140,7 @@ namespace CloudAdminCommon
             page.PropertyControlAssemblyName = typeof(BasePlugIn).Assembly.Location;
             page.PropertyDataObject = dataObject;
             page.ShowAlways = true;
+            page.AllowedUsageType = allowedUsage;
             return page;
         }
     }
