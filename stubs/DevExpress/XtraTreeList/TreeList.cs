@@ -672,7 +672,8 @@ namespace DevExpress.XtraTreeList
 
         private void View_BeforeSelect(object sender, TreeViewCancelEventArgs e)
         {
-            if (m_Syncing > 0 || e.Node == null)
+            // the view selecting the focused node again (e.g. when it is shown) is no focus change
+            if (m_Syncing > 0 || e.Node == null || e.Node.Tag == m_FocusedNode)
             {
                 return;
             }
