@@ -16,6 +16,8 @@ namespace CloudAdminCommon
         private readonly TextEdit m_Name = new TextEdit();
         private readonly TextBox m_Description = new TextBox();
         private readonly CheckEdit m_Private = new CheckEdit();
+        /// <summary>In multi-edit: the description is given to all edited items (MultiEditHelper).</summary>
+        private readonly CheckEdit m_MultiEditDescription = new CheckEdit { Tag = "MultiEdit:BaseDescription", Visible = false };
         private bool m_Loading;
 
         public BaseProperties()
@@ -31,6 +33,7 @@ namespace CloudAdminCommon
             m_Description.Multiline = true;
             m_Description.SetBounds(120, 40, 300, 80);
             m_Description.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
+            m_MultiEditDescription.SetBounds(96, 40, 20, 20);
             m_Private.Text = "Personal (visible only to me)";
             m_Private.SetBounds(120, 128, 300, 20);
             m_Private.CheckedChanged += (s, e) =>
@@ -42,6 +45,7 @@ namespace CloudAdminCommon
             Controls.Add(m_Name);
             Controls.Add(labelDescription);
             Controls.Add(m_Description);
+            Controls.Add(m_MultiEditDescription);
             Controls.Add(m_Private);
             Size = new Size(432, 160);
         }

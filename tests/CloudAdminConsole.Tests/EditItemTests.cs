@@ -75,6 +75,48 @@ namespace CloudAdminConsole.Tests
             timer.Start();
         }
 
+        /// <summary>Opens the properties of the selected items and answers the dialog on one page.</summary>
+        private static void EditProperties(object navigation, Guid pageId, Action<Control> fill)
+        {
+            MainWindow.WhenShown<CloudAdminUI.Dialogs.CustomPropertiesDialog>(dialog =>
+            {
+                TreeList pageTree = MainWindow.Field<TreeList>(dialog, "treeList1");
+                pageTree.FocusedNode = pageTree.Nodes.Cast<TreeListNode>().SelectMany(cp => new[] { cp }.Concat(cp.Nodes.Cast<TreeListNode>())).First(cp => cp.Tag is INodeRoleProperties page && page.RolePropertiesId == pageId);
+                fill(MainWindow.Field<Panel>(dialog, "panelDetailControl").Controls[0]);
+                MainWindow.Field<DevExpress.XtraEditors.SimpleButton>(dialog, "simpleButtonOK").PerformClick();
+            });
+            MainWindow.Call(navigation, "MenuItemProperties_Click", null, EventArgs.Empty);
+        }
+
+        [Fact]
+        public void PropertiesOfOneAndOfSeveralConnectionsAreEdited()
+        {
+            MainWindow.Open("Properties", desktop =>
+            {
+                object navigation = MainWindow.Field<object>(desktop, "m_NavigationControl");
+                BaseItem web = Add(ConnectionManager.ID_CONNECTIONS_ROOT, NodeTypeIds.Connection, "web01");
+                BaseItem db = Add(ConnectionManager.ID_CONNECTIONS_ROOT, NodeTypeIds.Connection, "db01");
+                MainWindow.Call(navigation, "RefreshData", true, true);
+                TreeList tree = desktop.NavigationTreeList;
+
+                Select(tree, web.ItemId);
+                EditProperties(navigation, NodeRolePropertyIds.BaseProperties, page => MainWindow.Field<DevExpress.XtraEditors.TextEdit>(page, "m_Name").Text = "web02");
+                Assert.Equal("web02", DataAccessor.BaseItemGet(web.ItemId).Text);
+
+                // multi-edit: the description marked for all selected connections
+                Select(tree, web.ItemId);
+                tree.SelectNode(CloudAdminCommon.Helper.TreeListHelper.GetNodeById(tree.Nodes, db.ItemId));
+                EditProperties(navigation, NodeRolePropertyIds.BaseProperties, page =>
+                {
+                    MainWindow.Field<DevExpress.XtraEditors.CheckEdit>(page, "m_MultiEditDescription").Checked = true;
+                    MainWindow.Field<TextBox>(page, "m_Description").Text = "rack 4";
+                });
+                Assert.Equal("rack 4", DataAccessor.BaseItemGet(web.ItemId).Description);
+                Assert.Equal("rack 4", DataAccessor.BaseItemGet(db.ItemId).Description);
+                Assert.Equal("web02", DataAccessor.BaseItemGet(web.ItemId).Text);
+            });
+        }
+
         [Fact]
         public void DragAndDropMovesAnItemIntoAFolder()
         {

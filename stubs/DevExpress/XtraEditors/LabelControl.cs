@@ -105,7 +105,12 @@ namespace DevExpress.XtraEditors
         protected override void OnSizeChanged(EventArgs e)
         {
             base.OnSizeChanged(e);
-            FitHeight();
+            // only a new width changes the wrapping; refitting on a height change never settles
+            // when the parent's layout answers it
+            if (Width != m_FittedWidth)
+            {
+                FitHeight();
+            }
         }
 
         private void ApplyAppearance()
@@ -122,12 +127,15 @@ namespace DevExpress.XtraEditors
         }
 
         /// <summary>With LabelAutoSizeMode.Vertical the height follows the wrapped text at the current width.</summary>
+        private int m_FittedWidth = -1;
+
         private void FitHeight()
         {
             if (m_AutoSizeMode != LabelAutoSizeMode.Vertical || Width <= 0)
             {
                 return;
             }
+            m_FittedWidth = Width;
             Size size = TextRenderer.MeasureText(base.Text, Font, new Size(Width, int.MaxValue), TextFormatFlags.WordBreak);
             int height = size.Height + Padding.Vertical;
             if (Height != height)
