@@ -26,6 +26,6 @@ namespace CloudAdminDataAccess
         public BaseItem GlobalSettingsBaseItem;
         public BaseItem GlobalDefaultConnectionBaseItem;
         public BaseItem GlobalQuickConnectBaseItem;
-        public BaseItem GlobalSecurityBaseItem;
+        public BaseItem GlobalSecurityBaseItem = new BaseItem();
     }
 }

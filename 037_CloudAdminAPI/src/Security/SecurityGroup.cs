@@ -7,7 +7,7 @@ namespace CloudAdminAPI.Security
     /// One security group with its members.
     /// </summary>
     [Serializable]
-    public class SecurityGroup
+    public class SecurityGroup : IComparable
     {
         /// <summary>
         /// Fixed id of the built-in administrators group.
@@ -20,5 +20,13 @@ namespace CloudAdminAPI.Security
         public bool BuiltInGroup { get; set; }
         public string ExtraTag { get; set; } = string.Empty;
         public List<SecurityGroupUsers> GroupUsers { get; set; } = new List<SecurityGroupUsers>();
+
+        /// <summary>
+        /// Groups sort by name.
+        /// </summary>
+        public int CompareTo(object obj)
+        {
+            return string.Compare(Groupname, (obj as SecurityGroup)?.Groupname, StringComparison.CurrentCulture);
+        }
     }
 }

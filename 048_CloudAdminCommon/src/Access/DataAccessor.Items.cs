@@ -76,6 +76,7 @@ namespace CloudAdminCommon.Access
 
             if (permissions)
             {
+                SecurityGroupGetAll();
                 List<Guid> notReadable = new List<Guid>();
                 foreach (IBaseItem item in m_Cache.Values)
                 {

@@ -26,10 +26,28 @@ namespace CloudAdminCommon.Access
         {
             if (m_SecurityGroups == null)
             {
-                List<SecurityGroup> groups = m_DataAccessor.SecurityGroupGetAll();
-                m_SecurityGroups = groups != null ? new List<SecurityGroup>(groups) : new List<SecurityGroup>();
+                // the data source's own list: a file environment keeps its groups in it
+                m_SecurityGroups = m_DataAccessor.SecurityGroupGetAll() ?? new List<SecurityGroup>();
+                if (!m_SecurityGroups.Exists(cp => cp.GroupId == SecurityGroup.AdminGroupId))
+                {
+                    AdministratorsGroupAdd();
+                }
             }
             return new List<SecurityGroup>(m_SecurityGroups);
+        }
+
+        /// <summary>
+        /// The built-in administrators group exists in every environment; where it is missing it
+        /// is added with the current user as its first member.
+        /// </summary>
+        private static void AdministratorsGroupAdd()
+        {
+            SecurityGroupSet(new SecurityGroup { GroupId = SecurityGroup.AdminGroupId, Groupname = "Administrators", BuiltInGroup = true });
+            SecurityGroupUsersAdd(new SecurityGroupUsers
+            {
+                Id = UserId, GroupId = SecurityGroup.AdminGroupId, Username = User.Username, Domain = User.Domain, SID = User.Sid,
+                UserType = string.IsNullOrEmpty(User.Sid) ? SecurityGroupUserTypes.InternalUsername : SecurityGroupUserTypes.ActiveDirectory
+            });
         }
 
         public static SecurityGroup SecurityGroupGet(Guid groupId)
@@ -81,6 +99,7 @@ namespace CloudAdminCommon.Access
 
         public static bool SecurityGroupUsersAdd(SecurityGroupUsers groupUsers)
         {
+            if (groupUsers.Id == Guid.Empty) groupUsers.Id = Guid.NewGuid();
             if (!m_DataAccessor.SecurityGroupUsersAdd(groupUsers)) return false;
             SecurityGroup group = SecurityGroupGet(groupUsers.GroupId);
             if (group != null)
@@ -137,8 +156,7 @@ namespace CloudAdminCommon.Access
         /// </summary>
         public static List<SecurityGroupAssignments> SecurityAssignmentsGetAll()
         {
-            List<SecurityGroupAssignments> all = m_DataAccessor.SecurityAssignmentsAllGet();
-            m_SecurityAssignments = all != null ? new List<SecurityGroupAssignments>(all) : new List<SecurityGroupAssignments>();
+            m_SecurityAssignments = m_DataAccessor.SecurityAssignmentsAllGet() ?? new List<SecurityGroupAssignments>();
             return new List<SecurityGroupAssignments>(m_SecurityAssignments);
         }
 

@@ -258,7 +258,7 @@ namespace CloudAdminCommon.Access
             {
                 groups = fileDataAccessor.GetAssignedGroups();
             }
-            AssignedGroups = groups != null ? new List<Guid>(groups) : new List<Guid>();
+            AssignedGroups = groups ?? new List<Guid>();
         }
 
         private static string GetUserFullname()

@@ -1,0 +1,171 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using CloudAdminAPI.Access;
+using CloudAdminAPI.BaseIds;
+using CloudAdminAPI.DataObjects;
+using CloudAdminAPI.Interfaces;
+using CloudAdminAPI.Security;
+using CloudAdminCommon.Access;
+using CloudAdminCommon.Dialogs.BrowseAD;
+using CloudAdminCommon.Helper;
+using CloudAdminCommon.Security;
+using CloudAdminUI.Dialogs;
+using DevExpress.XtraBars;
+using DevExpress.XtraEditors;
+using DevExpress.XtraTreeList;
+using DevExpress.XtraTreeList.Nodes;
+using Xunit;
+
+namespace CloudAdminConsole.Tests
+{
+    public class SecurityTests
+    {
+        /// <summary>
+        /// With permissions on, the administrator creates a group, renames it, adds a local account
+        /// and removes it again, gives the group a global right and a right on a folder, and
+        /// deletes the group.
+        /// </summary>
+        [Fact]
+        public void SecurityGroupsAreAdministeredFromTheMenu()
+        {
+            Guid folder = Guid.Empty;
+            MainWindow.Open("security-groups", desktop =>
+            {
+                folder = NewItem(DataAccessor.GetRootItem(NodeTypeIds.FolderConnections).ItemId, NodeTypeIds.FolderConnections, "Servers");
+                TurnPermissionsOn(desktop);
+            });
+            MainWindow.Restart(desktop =>
+            {
+                Assert.True(MainWindow.Field<BarButtonItem>(desktop, "barButtonItemSecurityGroups").Enabled);
+                GroupsDialog(desktop, (dialog, groups) =>
+                {
+                    MainWindow.Call(dialog, "BarButtonItemSecurityGroup_ItemClick", null, null);
+                    Type(groups, "Ops");
+                    MainWindow.Field<SimpleButton>(dialog, "simpleButtonRename").PerformClick();
+                    Type(groups, "Operators");
+                    MainWindow.WhenShown<DialogUsersAndGroups>(users =>
+                    {
+                        MainWindow.Field<ListView>(users, "m_Available").Items.Cast<ListViewItem>().First(cp => cp.Text == "root").Selected = true;
+                        MainWindow.Field<SimpleButton>(users, "m_ButtonAdd").PerformClick();
+                        MainWindow.Field<SimpleButton>(users, "m_ButtonOK").PerformClick();
+                    });
+                    MainWindow.Call(dialog, "BarButtonItemADUser_ItemClick", null, null);
+                    Assert.Equal(new[] { "root" }, Group("Operators").GroupUsers.Select(cp => cp.Username));
+                    Select(groups, groups.Nodes.Cast<TreeListNode>().Single(cp => (string)cp.GetValue("Name") == "Operators").Nodes[0]);
+                    Click(MainWindow.Field<SimpleButton>(dialog, "simpleButtonRemove"));
+                    Assert.Empty(Group("Operators").GroupUsers);
+
+                    Select(groups, groups.Nodes.Cast<TreeListNode>().Single(cp => (string)cp.GetValue("Name") == "Operators"));
+                    MainWindow.WhenShown<SecurityGlobalAssignments>(rights =>
+                    {
+                        TreeList tree = MainWindow.Field<TreeList>(rights, "treeList1");
+                        tree.Nodes.Cast<TreeListNode>().SelectMany(cp => cp.Nodes.Cast<TreeListNode>()).First(cp => ((ItemSecurityType)cp.Tag).SecurityIdent == SecurityIdents.QuickConnect).Checked = true;
+                        MainWindow.Field<SimpleButton>(rights, "simpleButtonOK").PerformClick();
+                    });
+                    MainWindow.Field<SimpleButton>(dialog, "simpleButtonDetails").PerformClick();
+                });
+                Guid operators = Group("Operators").GroupId;
+                Assert.Equal(new[] { SecurityIdents.QuickConnect }, DataAccessor.SecurityAssignmentsGroupItemGet(operators, DataAccessor.GlobalSecurityBaseItem));
+
+                desktop.NavigationTreeList.FocusedNode = TreeListHelper.GetNodeById(desktop.NavigationTreeList.Nodes, folder);
+                desktop.NavigationTreeList.SelectNode(desktop.NavigationTreeList.FocusedNode);
+                MainWindow.WhenShown<CustomPropertiesDialog>(dialog =>
+                {
+                    TreeList pages = MainWindow.Field<TreeList>(dialog, "treeList1");
+                    pages.FocusedNode = Nodes(pages.Nodes).First(cp => (cp.Tag as INodeRoleProperties)?.RolePropertiesId == NodeRolePropertyIds.BaseSecurity);
+                    CheckedListBox rights = MainWindow.Field<CheckedListBox>(MainWindow.Field<Panel>(dialog, "panelDetailControl").Controls[0], "m_Rights");
+                    rights.SetItemChecked(rights.Items.Cast<object>().ToList().FindIndex(cp => cp.ToString() == "Operators: Read"), true);
+                    MainWindow.Field<SimpleButton>(dialog, "simpleButtonOK").PerformClick();
+                });
+                MainWindow.Call(MainWindow.Field<object>(desktop, "m_NavigationControl"), "MenuItemProperties_Click", null, EventArgs.Empty);
+                Assert.Equal(new[] { StandardSecurityIdents.READ }, DataAccessor.GetSecurityIdentsForItem(DataAccessor.BaseItemGet(folder), operators));
+
+                GroupsDialog(desktop, (dialog, groups) =>
+                {
+                    Select(groups, groups.Nodes.Cast<TreeListNode>().Single(cp => (string)cp.GetValue("Name") == "Operators"));
+                    Click(MainWindow.Field<SimpleButton>(dialog, "simpleButtonRemove"));
+                });
+                Assert.Null(DataAccessor.SecurityGroupGetAll().Find(cp => cp.Groupname == "Operators"));
+            });
+        }
+
+        private static Guid NewItem(Guid parentId, Guid nodeTypeId, string text)
+        {
+            BaseItem item = new BaseItem { ItemId = Guid.NewGuid(), ParentItemId = parentId, NodeTypeId = nodeTypeId, ImageId = NodeTypesAccessor.GetNodeType(nodeTypeId).ImageId, Text = text };
+            Assert.True(DataAccessor.BaseItemSet(item));
+            return item.ItemId;
+        }
+
+        /// <summary>Tools > Settings, page Permissions: "Activate Permissions" on, OK.</summary>
+        private static void TurnPermissionsOn(Desktop desktop)
+        {
+            MainWindow.WhenShown<CustomPropertiesDialog>(dialog =>
+            {
+                TreeList pages = MainWindow.Field<TreeList>(dialog, "treeList1");
+                pages.FocusedNode = Nodes(pages.Nodes).First(cp => (cp.Tag as INodeRoleProperties)?.RolePropertiesId == NodeRolePropertyIds.EnvironmentSettings_Permissions);
+                MainWindow.Field<Panel>(dialog, "panelDetailControl").Controls[0].Controls.OfType<CheckEdit>().Single(cp => cp.Text == "Activate Permissions").Checked = true;
+                MainWindow.Field<SimpleButton>(dialog, "simpleButtonOK").PerformClick();
+            });
+            MainWindow.Call(desktop, "barButtonItemSettings_ItemClick", null, null);
+            Assert.True(ConfigDataAccessor.PermissionsSettings.ActivatePermissions);
+        }
+
+        /// <summary>Administration > Security groups; the steps run on the open dialog, then it is closed.</summary>
+        private static void GroupsDialog(Desktop desktop, Action<SecurityGroupsAdministration, TreeList> steps)
+        {
+            MainWindow.WhenShown<SecurityGroupsAdministration>(dialog =>
+            {
+                steps(dialog, MainWindow.Field<TreeList>(dialog, "treeList1"));
+                MainWindow.Field<SimpleButton>(dialog, "simpleButtonClose").PerformClick();
+            });
+            MainWindow.Call(desktop, "barButtonItemSecurityGroups_ItemClick", null, null);
+        }
+
+        private static SecurityGroup Group(string name)
+        {
+            return DataAccessor.SecurityGroupGetAll().Single(cp => cp.Groupname == name);
+        }
+
+        /// <summary>Types the name into the open cell editor and presses Enter.</summary>
+        private static void Type(TreeList tree, string text)
+        {
+            tree.ActiveEditor.EditValue = text;
+            MainWindow.Call(tree, "CloseEditor", true);
+        }
+
+        private static void Select(TreeList tree, TreeListNode node)
+        {
+            tree.ClearSelection();
+            tree.FocusedNode = node;
+            tree.SelectNode(node);
+        }
+
+        /// <summary>Clicks the button and answers the question it asks with Yes.</summary>
+        private static void Click(SimpleButton button)
+        {
+            Timer timer = new Timer { Interval = 200 };
+            timer.Tick += (sender, e) =>
+            {
+                foreach (Form form in Application.OpenForms.Cast<Form>().Where(cp => cp.GetType().Name == "MessageBoxForm").ToArray())
+                {
+                    form.DialogResult = DialogResult.Yes;
+                    timer.Stop();
+                }
+            };
+            timer.Start();
+            button.PerformClick();
+        }
+
+        private static IEnumerable<TreeListNode> Nodes(TreeListNodes nodes)
+        {
+            foreach (TreeListNode node in nodes)
+            {
+                yield return node;
+                foreach (TreeListNode child in Nodes(node.Nodes))
+                    yield return child;
+            }
+        }
+    }
+}
