@@ -91,6 +91,46 @@ namespace CloudAdminConsole.Tests
             });
         }
 
+        /// <summary>
+        /// The administrator hands the administrators group to a local account and leaves it: after
+        /// a restart the folder without a right for the user is not in the tree, and the Security
+        /// groups and Quick connect menu items are disabled.
+        /// </summary>
+        [Fact]
+        public void TreeAndMenusFollowTheUsersRights()
+        {
+            Guid folder = Guid.Empty;
+            MainWindow.Open("security-rights", desktop =>
+            {
+                folder = NewItem(DataAccessor.GetRootItem(NodeTypeIds.FolderConnections).ItemId, NodeTypeIds.FolderConnections, "Servers");
+                TurnPermissionsOn(desktop);
+            });
+            MainWindow.Restart(desktop =>
+            {
+                Assert.NotNull(TreeListHelper.GetNodeById(desktop.NavigationTreeList.Nodes, folder));
+                GroupsDialog(desktop, (dialog, groups) =>
+                {
+                    TreeListNode administrators = groups.Nodes.Cast<TreeListNode>().Single(cp => ((SecurityGroup)cp.Tag).GroupId == SecurityGroup.AdminGroupId);
+                    Select(groups, administrators);
+                    MainWindow.WhenShown<DialogUsersAndGroups>(users =>
+                    {
+                        MainWindow.Field<ListView>(users, "m_Available").Items.Cast<ListViewItem>().First(cp => cp.Text == "root").Selected = true;
+                        MainWindow.Field<SimpleButton>(users, "m_ButtonAdd").PerformClick();
+                        MainWindow.Field<SimpleButton>(users, "m_ButtonOK").PerformClick();
+                    });
+                    MainWindow.Call(dialog, "BarButtonItemADUser_ItemClick", null, null);
+                    Select(groups, administrators.Nodes.Cast<TreeListNode>().Single(cp => ((SecurityGroupUsers)cp.Tag).Username == "alice"));
+                    Click(MainWindow.Field<SimpleButton>(dialog, "simpleButtonRemove"));
+                });
+            });
+            MainWindow.Restart(desktop =>
+            {
+                Assert.Null(TreeListHelper.GetNodeById(desktop.NavigationTreeList.Nodes, folder));
+                Assert.False(MainWindow.Field<BarButtonItem>(desktop, "barButtonItemSecurityGroups").Enabled);
+                Assert.False(MainWindow.Field<BarButtonItem>(desktop, "barButtonItemQuickConnect").Enabled);
+            });
+        }
+
         private static Guid NewItem(Guid parentId, Guid nodeTypeId, string text)
         {
             BaseItem item = new BaseItem { ItemId = Guid.NewGuid(), ParentItemId = parentId, NodeTypeId = nodeTypeId, ImageId = NodeTypesAccessor.GetNodeType(nodeTypeId).ImageId, Text = text };

@@ -76,7 +76,7 @@ namespace CloudAdminCommon.Access
 
             if (permissions)
             {
-                SecurityGroupGetAll();
+                if (SecurityGroupGetAll().Count == 0) AdministratorsGroupAdd();
                 List<Guid> notReadable = new List<Guid>();
                 foreach (IBaseItem item in m_Cache.Values)
                 {

@@ -28,17 +28,13 @@ namespace CloudAdminCommon.Access
             {
                 // the data source's own list: a file environment keeps its groups in it
                 m_SecurityGroups = m_DataAccessor.SecurityGroupGetAll() ?? new List<SecurityGroup>();
-                if (!m_SecurityGroups.Exists(cp => cp.GroupId == SecurityGroup.AdminGroupId))
-                {
-                    AdministratorsGroupAdd();
-                }
             }
             return new List<SecurityGroup>(m_SecurityGroups);
         }
 
         /// <summary>
-        /// The built-in administrators group exists in every environment; where it is missing it
-        /// is added with the current user as its first member.
+        /// Adds the built-in administrators group with the current user as its first member (for
+        /// an environment whose permissions are on and that has no security group yet).
         /// </summary>
         private static void AdministratorsGroupAdd()
         {
@@ -124,6 +120,7 @@ namespace CloudAdminCommon.Access
             {
                 AssignedGroups.Remove(groupUsers.GroupId);
             }
+            SaveFileIfNeeded();
             return true;
         }
 
