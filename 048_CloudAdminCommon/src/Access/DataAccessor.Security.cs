@@ -26,10 +26,24 @@ namespace CloudAdminCommon.Access
         {
             if (m_SecurityGroups == null)
             {
-                List<SecurityGroup> groups = m_DataAccessor.SecurityGroupGetAll();
-                m_SecurityGroups = groups != null ? new List<SecurityGroup>(groups) : new List<SecurityGroup>();
+                // the data source's own list: a file environment keeps its groups in it
+                m_SecurityGroups = m_DataAccessor.SecurityGroupGetAll() ?? new List<SecurityGroup>();
             }
             return new List<SecurityGroup>(m_SecurityGroups);
+        }
+
+        /// <summary>
+        /// Adds the built-in administrators group with the current user as its first member (for
+        /// an environment whose permissions are on and that has no security group yet).
+        /// </summary>
+        private static void AdministratorsGroupAdd()
+        {
+            SecurityGroupSet(new SecurityGroup { GroupId = SecurityGroup.AdminGroupId, Groupname = "Administrators", BuiltInGroup = true });
+            SecurityGroupUsersAdd(new SecurityGroupUsers
+            {
+                Id = UserId, GroupId = SecurityGroup.AdminGroupId, Username = User.Username, Domain = User.Domain, SID = User.Sid,
+                UserType = string.IsNullOrEmpty(User.Sid) ? SecurityGroupUserTypes.InternalUsername : SecurityGroupUserTypes.ActiveDirectory
+            });
         }
 
         public static SecurityGroup SecurityGroupGet(Guid groupId)
@@ -81,6 +95,7 @@ namespace CloudAdminCommon.Access
 
         public static bool SecurityGroupUsersAdd(SecurityGroupUsers groupUsers)
         {
+            if (groupUsers.Id == Guid.Empty) groupUsers.Id = Guid.NewGuid();
             if (!m_DataAccessor.SecurityGroupUsersAdd(groupUsers)) return false;
             SecurityGroup group = SecurityGroupGet(groupUsers.GroupId);
             if (group != null)
@@ -105,6 +120,7 @@ namespace CloudAdminCommon.Access
             {
                 AssignedGroups.Remove(groupUsers.GroupId);
             }
+            SaveFileIfNeeded();
             return true;
         }
 
@@ -137,8 +153,7 @@ namespace CloudAdminCommon.Access
         /// </summary>
         public static List<SecurityGroupAssignments> SecurityAssignmentsGetAll()
         {
-            List<SecurityGroupAssignments> all = m_DataAccessor.SecurityAssignmentsAllGet();
-            m_SecurityAssignments = all != null ? new List<SecurityGroupAssignments>(all) : new List<SecurityGroupAssignments>();
+            m_SecurityAssignments = m_DataAccessor.SecurityAssignmentsAllGet() ?? new List<SecurityGroupAssignments>();
             return new List<SecurityGroupAssignments>(m_SecurityAssignments);
         }
 
