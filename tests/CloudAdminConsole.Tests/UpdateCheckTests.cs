@@ -1,0 +1,139 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Security;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Security.Cryptography;
+using System.Security.Cryptography.X509Certificates;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using CloudAdminCommon.Access;
+using Xunit;
+
+namespace CloudAdminConsole.Tests
+{
+    /// <summary>
+    /// Help > Check for updates asks the update server through the profile's proxy.
+    /// </summary>
+    public class UpdateCheckTests
+    {
+        [Fact]
+        public void CheckForUpdatesAsksThroughTheProfilesProxyAndReportsTheOutcome()
+        {
+            string version = null;
+            TcpListener proxy = StartProxy(path => path == "/update/version.txt" ? version : "01.01.2000", out Action untrust);
+            try
+            {
+                MainWindow.Open("update", desktop =>
+                {
+                    ProfileAccessor.Profile.UseProxy = true;
+                    ProfileAccessor.Profile.ProxyUrl = "http://127.0.0.1:" + ((IPEndPoint)proxy.LocalEndpoint).Port + "/";
+                    ProfileAccessor.Profile.ProxyUser = "proxyuser";
+                    ProfileAccessor.Profile.ProxyPwd = prileno.vSIT2.vSecureIT2.Encrypt("proxypwd");
+                    ProfileAccessor.SaveProfile();
+
+                    // (a later published version reads the licence's maintenance end; tests have no licence)
+                    version = typeof(Desktop).Assembly.GetName().Version.ToString();
+                    Assert.Equal("No update available", CheckForUpdates(desktop));
+                    version = "0.9.0.0";
+                    Assert.Equal("Newer version", CheckForUpdates(desktop));
+                    proxy.Stop();
+                    Assert.Equal("Update check failed", CheckForUpdates(desktop));
+                });
+            }
+            finally
+            {
+                proxy.Stop();
+                untrust();
+            }
+        }
+
+        /// <summary>Clicks Help > Check for updates and closes its message box; returns its title.</summary>
+        private static string CheckForUpdates(Desktop desktop)
+        {
+            string title = null;
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 200 };
+            timer.Tick += (sender, e) =>
+            {
+                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(cp => cp.Modal && cp.Visible);
+                if (box == null)
+                    return;
+                timer.Dispose();
+                title = box.Text;
+                box.Close();
+            };
+            timer.Start();
+            MainWindow.Call(desktop, "barButtonItemCheckForUpdates_ItemClick", null, null);
+            return title;
+        }
+
+        /// <summary>
+        /// A proxy on a free local port that intercepts https like a company proxy whose
+        /// certificate the user trusts: it opens the tunnel a request asks for and answers there
+        /// itself with the text for the requested path. untrust removes the trust again.
+        /// </summary>
+        private static TcpListener StartProxy(Func<string, string> answer, out Action untrust)
+        {
+            // Mono's own certificate tools (Mono does not support CertificateRequest)
+            Assembly mono = Assembly.Load("Mono.Security, Version=4.0.0.0, Culture=neutral, PublicKeyToken=0738eb9f132ed756");
+            RSA key = RSA.Create(2048);
+            dynamic builder = Activator.CreateInstance(mono.GetType("Mono.Security.X509.X509CertificateBuilder"));
+            builder.SerialNumber = new byte[] { 1 };
+            builder.IssuerName = builder.SubjectName = "CN=www.rocketremotedesktop.com";
+            builder.NotBefore = DateTime.Now.AddDays(-1);
+            builder.NotAfter = DateTime.Now.AddDays(1);
+            builder.SubjectPublicKey = key;
+            builder.Hash = "SHA256";
+            dynamic issued = Activator.CreateInstance(mono.GetType("Mono.Security.X509.X509Certificate"), (byte[])builder.Sign(key));
+            dynamic pfx = Activator.CreateInstance(mono.GetType("Mono.Security.X509.PKCS12"));
+            pfx.Password = "pfx";
+            pfx.AddCertificate(issued);
+            pfx.AddPkcs8ShroudedKeyBag(key);
+            X509Certificate2 certificate = new X509Certificate2((byte[])pfx.GetBytes(), "pfx");
+            dynamic trusted = ((dynamic)mono.GetType("Mono.Security.X509.X509StoreManager").GetProperty("NewCurrentUser").GetValue(null)).TrustedRoot;
+            trusted.Import(issued);
+            untrust = () => trusted.Remove(issued);
+
+            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            new Thread(() =>
+            {
+                try
+                {
+                    while (true)
+                        using (TcpClient client = listener.AcceptTcpClient())
+                        {
+                            NetworkStream stream = client.GetStream();
+                            ReadHeader(stream);
+                            byte[] established = Encoding.ASCII.GetBytes("HTTP/1.1 200 Connection established\r\n\r\n");
+                            stream.Write(established, 0, established.Length);
+                            using (SslStream tunnel = new SslStream(stream))
+                            {
+                                tunnel.AuthenticateAsServer(certificate);
+                                string body = answer(ReadHeader(tunnel).Split(' ')[1]);
+                                byte[] reply = Encoding.ASCII.GetBytes("HTTP/1.1 200 OK\r\nContent-Length: " + body.Length + "\r\nConnection: close\r\n\r\n" + body);
+                                tunnel.Write(reply, 0, reply.Length);
+                            }
+                        }
+                }
+                catch (SocketException)
+                {
+                    // the listener was stopped
+                }
+            }) { IsBackground = true }.Start();
+            return listener;
+        }
+
+        /// <summary>Reads a request's header byte by byte (nothing beyond it) and returns its first line.</summary>
+        private static string ReadHeader(Stream stream)
+        {
+            string header = string.Empty;
+            while (!header.EndsWith("\r\n\r\n"))
+                header += (char)stream.ReadByte();
+            return header.Substring(0, header.IndexOf('\r'));
+        }
+    }
+}
