@@ -30,6 +30,8 @@ namespace CloudAdminConsole.Tests
             EnvironmentAccessor.CustomizedConfigurationFile = Path.Combine(Folder, "Environments.xml");
             EnvironmentAccessor.AddEnvironment(new EnvironmentData { EnvironmentName = name, ConnectionString = Path.Combine(Folder, "Environment.rrd") });
             ProfileAccessor.Profile.CurrentEnvironment = name;
+            // no test reaches the update server; UpdateCheckTests answers through a local proxy
+            ProfileAccessor.Profile.CheckForUpdates = false;
             ProfileAccessor.SaveProfile();
             Restart(steps);
         }
