@@ -133,7 +133,11 @@ namespace DevExpress.XtraBars.Docking
             else
             {
                 base.Visible = true;
-                BringToFront();
+                // a side panel stays behind the filling content, which is laid out beside it
+                if (m_Dock == DockingStyle.Fill)
+                {
+                    BringToFront();
+                }
             }
             Manager?.SetActivePanel(this);
         }
