@@ -43,7 +43,7 @@ namespace CloudAdminCommon.DataObjects
         public int ImageSize { get; set; } = 16;
         public bool OpenMainWindowMaximized { get; set; }
         public bool LoadAllFindProperties { get; set; }
-        public int ObjectOverviewY { get; set; }
+        public int ObjectOverviewY { get; set; } = 252;
 
         public WindowProperties MainWindow { get; set; }
         public WindowProperties LoginWindow { get; set; }
