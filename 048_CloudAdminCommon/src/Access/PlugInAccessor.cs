@@ -184,7 +184,8 @@ namespace CloudAdminCommon.Access
         }
 
         /// <summary>
-        /// Lets the plug-ins handle a double-click on the item; true when one did.
+        /// Lets the plug-ins handle a double-click on the item; when none did, a connection is
+        /// connected and an application started. True when the item was handled.
         /// </summary>
         public static bool ExecuteDoubleClickOnNode(Guid itemId, Guid nodeTypeId)
         {
@@ -193,7 +194,7 @@ namespace CloudAdminCommon.Access
                 if (plugIn.DoubleClick(itemId, nodeTypeId))
                     return true;
             }
-            return false;
+            return ConnectionManagerAccessor.ConnectionManager.Connect(itemId);
         }
 
         #endregion

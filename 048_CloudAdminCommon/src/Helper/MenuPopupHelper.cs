@@ -52,7 +52,7 @@ namespace CloudAdminCommon.Helper
                     Guid linkedId;
                     IBaseItem linked = Guid.TryParse(item.ExternalId, out linkedId) ? DataAccessor.BaseItemGet(linkedId) : null;
                     if (linked != null)
-                        menu.AddItem(CreateItem(menu, item, linked));
+                        menu.AddItem(CreateItem(menu, linked, linked));
                 }
             }
         }

@@ -222,6 +222,13 @@ namespace CloudAdminCommon.Helper
             if (item.NodeTypeId == NodeTypeIds.FavoritesLink && Guid.TryParse(item.ExternalId, out Guid linkedId))
             {
                 m_LinkedItems[item.ItemId] = linkedId;
+                // a link shows the name and image of the item it points at
+                IBaseItem linked = DataAccessor.BaseItemGet(linkedId);
+                if (linked != null)
+                {
+                    node.SetValue("Text", GetNodeText(linked));
+                    imageId = linked.ImageId;
+                }
             }
             node.ImageIndex = GetImageIndex(imageId);
             node.SelectImageIndex = node.ImageIndex;
