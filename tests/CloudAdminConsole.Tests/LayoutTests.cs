@@ -7,6 +7,7 @@ using CloudAdminAPI.Interfaces;
 using CloudAdminCommon.Access;
 using CloudAdminUI.Dialogs;
 using CloudAdminUI.DockControls;
+using DevExpress.XtraBars;
 using DevExpress.XtraBars.Docking;
 using DevExpress.XtraEditors;
 using DevExpress.XtraTreeList;
@@ -48,6 +49,16 @@ namespace CloudAdminConsole.Tests
             {
                 Assert.False(FindShown(desktop));
                 Desktop.StartActionCommand(new[] { "-loadlayout:Work" });
+                Assert.True(FindShown(desktop));
+            });
+
+            // the layout menu loads it as well
+            DataAccessor.ResetUserLayout = true;
+            MainWindow.Restart(desktop =>
+            {
+                BarSubItem menu = MainWindow.Field<BarSubItem>(desktop, "barSubItemLayouts");
+                MainWindow.Call(menu, "OnPopup");
+                menu.ItemLinks.Cast<BarItemLink>().Single(cp => cp.Item.Caption == "Work").Item.PerformClick();
                 Assert.True(FindShown(desktop));
             });
         }

@@ -184,8 +184,8 @@ namespace CloudAdminCommon.Access
         }
 
         /// <summary>
-        /// Lets the plug-ins handle a double-click on the item; when none did, a connection is
-        /// connected and an application started. True when the item was handled.
+        /// Lets the plug-ins handle a double-click on the item; when none did, a layout is loaded,
+        /// a connection is connected and an application started. True when the item was handled.
         /// </summary>
         public static bool ExecuteDoubleClickOnNode(Guid itemId, Guid nodeTypeId)
         {
@@ -193,6 +193,11 @@ namespace CloudAdminCommon.Access
             {
                 if (plugIn.DoubleClick(itemId, nodeTypeId))
                     return true;
+            }
+            if (nodeTypeId == CloudAdminAPI.BaseIds.NodeTypeIds.Layout)
+            {
+                LayoutViewManager.LoadLayout(DataAccessor.BaseItemGet(itemId));
+                return true;
             }
             return ConnectionManagerAccessor.ConnectionManager.Connect(itemId);
         }
