@@ -11,10 +11,10 @@ namespace CloudAdminCommon.Access
     /// </summary>
     public partial class ConnectionManager
     {
-        public static readonly Guid ID_CONNECTIONS_ROOT = new Guid("2D12D826-CB98-49B5-B054-9802FED29903");
-        public static readonly Guid ID_CREDENTIALS_ROOT = new Guid("0B2D883D-8F58-46C4-8C7D-2AD5959C2479");
-        public static readonly Guid ID_APPLICATIONS_ROOT = new Guid("DFFC21C1-A7BB-4949-9D9E-886DC54C2DA6");
-        public static readonly Guid ID_FAVORITES_ROOT = new Guid("272BB917-D16A-4817-BA92-96131E84329E");
+        public static readonly Guid ID_CONNECTIONS_ROOT = new Guid("A49EC8A7-829D-4F7B-93CC-45212E2C2A0C");
+        public static readonly Guid ID_CREDENTIALS_ROOT = new Guid("16C28A47-16AD-42B9-85BA-9DE886E1A1C9");
+        public static readonly Guid ID_APPLICATIONS_ROOT = new Guid("547F8066-BB00-45C0-85B7-98B4F73B9477");
+        public static readonly Guid ID_FAVORITES_ROOT = new Guid("DD8F83D8-5F59-4F4D-A164-71D47FD8ABF2");
         public static readonly Guid ID_LAYOUTS_ROOT = new Guid("6EA85799-307E-47EA-8150-D9ADDF5FBFA4");
         public static readonly Guid ID_VIEWS_ROOT = new Guid("B7059FAC-61A9-4DFA-9D21-D1D2E02DA2AB");
         /// <summary>Item id of the connections that open internal web pages.</summary>
