@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Drawing;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using CloudAdminAPI.Access;
 using CloudAdminAPI.BaseIds;
@@ -33,7 +32,6 @@ namespace CloudAdminConsole.Tests
                 NewItem(ConnectionManager.ID_CONNECTIONS_ROOT, NodeTypeIds.Connection, ImageIds.Connection, "web-srv01", NodeRolePropertyIds.ConnectionProperties, new ConnectionProperties { Destination = "10.1.2.3" });
                 NewItem(ConnectionManager.ID_CONNECTIONS_ROOT, NodeTypeIds.Connection, ImageIds.Connection, "db-srv02", NodeRolePropertyIds.ConnectionProperties, new ConnectionProperties { Destination = "10.9.8.7" });
             });
-            NewDesktopInterface();
             MainWindow.Restart(desktop =>
             {
                 MainWindow.Call(desktop, "barButtonItemFind_ItemClick", null, null);
@@ -58,15 +56,6 @@ namespace CloudAdminConsole.Tests
             Assert.True(DataAccessor.BaseItemSet(item));
             Assert.True(DataAccessor.PropertiesSet(item, new PropertiesItemData { PropertiesId = page, XmlData = SerializerFunctions.GetXmlStringForObject(properties.GetType(), properties) }));
             return item.ItemId;
-        }
-
-        /// <summary>
-        /// DesktopAccessor keeps the first desktop of the process (write once); a window started
-        /// again in the same test process must be the one the find panel talks to, as after a new start.
-        /// </summary>
-        private static void NewDesktopInterface()
-        {
-            typeof(DesktopAccessor).GetField("m_Desktop", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
         }
 
         /// <summary>Types the text into the search box and waits for the search it starts; the names found.</summary>
