@@ -15,7 +15,7 @@ namespace CloudAdminCommon.Helper
     /// <summary>
     /// Turns a popup container edit into an item picker: the popup shows a tree of items
     /// (credentials, or the folders of one kind), and picking an item (double click or Enter)
-    /// puts its id into the edit's EditValue.
+    /// puts the item into the edit's EditValue (the callers read an IBaseItem there, or an id they set themselves).
     /// </summary>
     public class PopupEditTreeListHelper
     {
@@ -87,7 +87,7 @@ namespace CloudAdminCommon.Helper
             if (node == null)
                 return;
             m_TreeList.FocusedNode = node;
-            m_PopupEdit.EditValue = itemId;
+            m_PopupEdit.EditValue = node.Tag;
         }
 
         private void AddFolders(TreeListNode parentNode, Guid parentId, Guid folderTypeId)
@@ -121,7 +121,7 @@ namespace CloudAdminCommon.Helper
             IBaseItem item = node != null ? node.Tag as IBaseItem : null;
             if (item == null || !m_SelectableTypes.Contains(item.NodeTypeId))
                 return;
-            m_PopupEdit.EditValue = item.ItemId;
+            m_PopupEdit.EditValue = item;
             m_PopupEdit.ClosePopup();
         }
     }

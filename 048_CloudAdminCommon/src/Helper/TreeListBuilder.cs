@@ -73,6 +73,13 @@ namespace CloudAdminCommon.Helper
             treeList.OptionsView.ShowIndicator = false;
             treeList.OptionsView.ShowHorzLines = false;
             treeList.OptionsView.ShowVertLines = false;
+            // the item name column the nodes' text goes to (the wizards' trees have no columns of their own)
+            if (treeList.Columns["Text"] == null)
+            {
+                DevExpress.XtraTreeList.Columns.TreeListColumn column = treeList.Columns.Add();
+                column.FieldName = "Text";
+                column.Visible = true;
+            }
         }
 
         public void SetPopoupTreeListProps(TreeList treeList)
