@@ -1,0 +1,71 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using CloudAdminUI.Dialogs;
+using DevExpress.XtraEditors;
+using DevExpress.XtraWizard;
+using Xunit;
+
+namespace CloudAdminConsole.Tests
+{
+    public class PortableTests
+    {
+        /// <summary>Clicks the wizard's button that shows the given text (Next or Finish).</summary>
+        private static void Click(WizardControl wizard, string text)
+        {
+            wizard.Controls.Cast<Control>().SelectMany(cp => cp.Controls.Cast<Control>()).OfType<Button>().First(cp => cp.Text == text && cp.Enabled).PerformClick();
+        }
+
+        [Fact]
+        public void PortableVersionWritesThePortableFileThatTheNextStartReads()
+        {
+            // the program is on the stick already; the wizard adds profile, environment and portable file
+            string bin = Path.GetDirectoryName(typeof(PortableTests).Assembly.Location);
+            string stick = Path.Combine(Path.GetTempPath(), "rrd-stick-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(stick);
+            foreach (string file in Directory.GetFiles(bin))
+                File.Copy(file, Path.Combine(stick, Path.GetFileName(file)));
+
+            MainWindow.Open("portable", desktop =>
+            {
+                MainWindow.WhenShown<PortableVersionForm>(form =>
+                {
+                    WizardControl wizard = MainWindow.Field<WizardControl>(form, "wizardControl1");
+                    if (wizard.SelectedPage is WelcomeWizardPage)
+                        Click(wizard, wizard.NextText);
+                    MainWindow.Field<ButtonEdit>(form, "buttonEditDestinationDir").Text = stick;
+                    MainWindow.Field<CheckEdit>(form, "checkBoxCopyProgramFiles").Checked = false;
+                    Click(wizard, wizard.NextText);
+                    Timer copied = new Timer { Interval = 200 };
+                    copied.Tick += (sender, e) =>
+                    {
+                        if (!wizard.SelectedPage.AllowNext)
+                            return;
+                        copied.Dispose();
+                        Click(wizard, wizard.NextText);
+                        Click(wizard, wizard.FinishText);
+                    };
+                    copied.Start();
+                });
+                MainWindow.Call(desktop, "barButtonItemPortableVersion_ItemClick", null, null);
+            });
+
+            Assert.Equal(new[] { "ProfileFile=Profile.xml", "SettingsFile=Environment.rrd", "DCS=", "EncryptionMode=WindowsLogon" }, File.ReadAllLines(Path.Combine(stick, "Portable.ini")));
+
+            // started from the stick by a user without any profile of his own: the portable
+            // profile and environment are opened, the start stops only at the licence check
+            string home = Path.Combine(stick, "home");
+            Directory.CreateDirectory(home);
+            ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + Path.Combine(stick, "CloudAdminConsole.exe") + "\" -LoginSubmit -RunSilent") { UseShellExecute = false, WorkingDirectory = stick };
+            start.EnvironmentVariables["HOME"] = home;
+            using (Process process = Process.Start(start))
+            {
+                Assert.True(process.WaitForExit(120000));
+                Assert.Equal(-31, (sbyte)process.ExitCode);
+            }
+            Directory.Delete(stick, true);
+        }
+    }
+}
