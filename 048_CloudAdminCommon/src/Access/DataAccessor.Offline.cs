@@ -130,13 +130,16 @@ namespace CloudAdminCommon.Access
         }
 
         /// <summary>
-        /// Saves the current data to the offline file and continues on it.
+        /// Saves the current data to the offline file and continues on it; the main window
+        /// shows the offline state.
         /// </summary>
         public static void SwitchToOffline()
         {
             SaveCurrentDataToOfflineFile();
             InitializeOfflineData();
             LoadAllData(m_PermissionsActive, 0);
+            if (CloudAdminAPI.Access.DesktopAccessor.DesktopInterface != null)
+                CloudAdminAPI.Access.DesktopAccessor.DesktopInterface.SwitchOfflineMode(true);
         }
 
         /// <summary>
