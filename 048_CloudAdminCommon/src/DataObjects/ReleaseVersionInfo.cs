@@ -5,5 +5,7 @@ namespace CloudAdminCommon.DataObjects
     {
         public string MainRelease { get; set; } = string.Empty;
         public string ReleaseName { get; set; } = string.Empty;
+        /// <summary>The text of the release's row in the list (the release notes grid's column).</summary>
+        public string DisplayText => ReleaseName;
     }
 }

@@ -1,0 +1,121 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using CloudAdminAPI.Access;
+using CloudAdminAPI.BaseIds;
+using CloudAdminAPI.DataObjects;
+using CloudAdminCommon.Access;
+using CloudAdminUI.Dialogs;
+using CloudAdminUI.DockControls;
+using DevExpress.Utils.Layout;
+using DevExpress.XtraEditors;
+using DevExpress.XtraGrid;
+using Xunit;
+
+namespace CloudAdminConsole.Tests
+{
+    /// <summary>
+    /// The overview of open sessions, the components check, the data optimizer, the about dialog
+    /// and the release notes of the main window.
+    /// </summary>
+    public class ToolPanelTests
+    {
+        [Fact]
+        public void ToolPanelsAndDialogsShowTheirContent()
+        {
+            MainWindow.Open("tools", desktop =>
+            {
+                // no protocol plug-in can connect here: the overview lists no session
+                MainWindow.Call(desktop, "barButtonItemOverview_ItemClick", null, null);
+                OverviewControl overview = MainWindow.Field<OverviewControl>(desktop, "m_OverviewControl");
+                Assert.True(overview.Visible);
+                Assert.Empty(MainWindow.Field<ListView>(overview, "lvThumbnails").Items);
+
+                // the check lists the program's settings and the display setup (PlugInSync has no check of its own)
+                MainWindow.Call(desktop, "barButtonItemComponentsCheck_ItemClick", null, null);
+                ComponentsCheckControl check = MainWindow.Field<ComponentsCheckControl>(desktop, "m_ComponentCheckControl");
+                TablePanel table = MainWindow.Field<TablePanel>(check, "tablePanel1");
+                Assert.True(table.Visible);
+                List<string> texts = All(table).OfType<LabelControl>().Select(cp => cp.Text).ToList();
+                Assert.Contains("Components Check", texts);
+                Assert.Contains("Display Setup", texts);
+                Assert.Contains(texts, cp => cp.Contains("Total Monitors"));
+
+                // a personal item whose folder is gone (no security groups: the user is no administrator)
+                // the optimizer's second step finds it and removes it
+                BaseItem lost = new BaseItem { ItemId = Guid.NewGuid(), ParentItemId = Guid.NewGuid(), UserId = DataAccessor.UserId, NodeTypeId = NodeTypeIds.Connection, Text = "orphan" };
+                Assert.True(DataAccessor.BaseItemSet(lost));
+                MainWindow.WhenShown<DataOptimizerDialog>(dlg =>
+                {
+                    MainWindow.Field<SimpleButton>(dlg, "simpleButtonNext").PerformClick();
+                    LabelControl analysed = MainWindow.Field<LabelControl>(dlg, "labelAnalyseDetails");
+                    Assert.Equal("Orphaned Items", MainWindow.Field<LabelControl>(dlg, "labelTaskHeader").Text);
+                    Run(dlg, "simpleButtonAnalyse");
+                    Assert.Equal("Orphaned Items", analysed.Text);
+                    Run(dlg, "simpleButtonFix");
+                    Assert.Equal("Lost Items Removed", MainWindow.Field<LabelControl>(dlg, "labelFixDetails").Text);
+                    MainWindow.Field<SimpleButton>(dlg, "simpleButtonClose").PerformClick();
+                });
+                MainWindow.Call(desktop, "barButtonItemDataOptimizer_ItemClick", null, null);
+                Assert.Null(DataAccessor.BaseItemGet(lost.ItemId));
+
+                // no licence is stored: reading it fails, the about dialog says so and still opens
+                string company = null;
+                MainWindow.WhenShown<DialogInfoAbout>(dlg =>
+                {
+                    company = MainWindow.Field<LabelControl>(dlg, "labelCompany").Text;
+                    MainWindow.Field<SimpleButton>(dlg, "buttonClose").PerformClick();
+                });
+                AnswerMessageBox();
+                MainWindow.Call(desktop, "barButtonItemAbout_ItemClick", null, null);
+                Assert.Equal("Company", company);
+                Assert.Contains(MessagesAccessor.Messages.GetAllMessages(), cp => cp.Type == MessageTypes.Warning && cp.Text.Contains("Error reading LicenseFile"));
+
+                // the release notes shipped in CloudAdminResources, loaded from the folder the program starts in
+                string started = Environment.CurrentDirectory;
+                Environment.CurrentDirectory = Path.GetDirectoryName(typeof(Desktop).Assembly.Location);
+                MainWindow.Call(desktop, "barButtonItemReleaseNotes_ItemClick", null, null);
+                ReleaseNotesControl notes = MainWindow.Field<ReleaseNotesControl>(desktop, "m_ReleaseNotesControl");
+                Assert.Equal("Patch5", All(notes).OfType<GridControl>().Single().Rows[0].Cells[0].FormattedValue);
+                Assert.Contains("Rocket Remote Desktop 2025 - Patch5", All(notes).OfType<TextBox>().Single().Text);
+                Environment.CurrentDirectory = started;
+            });
+        }
+
+        /// <summary>Clicks the optimizer's button and waits until its work is done (Close is enabled again).</summary>
+        private static void Run(DataOptimizerDialog dlg, string button)
+        {
+            MainWindow.Field<SimpleButton>(dlg, button).PerformClick();
+            DateTime end = DateTime.Now.AddSeconds(30);
+            while (!MainWindow.Field<SimpleButton>(dlg, "simpleButtonClose").Enabled && DateTime.Now < end)
+                Application.DoEvents();
+        }
+
+        /// <summary>Closes the next message box with OK.</summary>
+        private static void AnswerMessageBox()
+        {
+            Timer timer = new Timer { Interval = 200 };
+            timer.Tick += (sender, e) =>
+            {
+                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(cp => cp.GetType().Name == "MessageBoxForm");
+                if (box == null)
+                    return;
+                timer.Stop();
+                box.DialogResult = DialogResult.OK;
+            };
+            timer.Start();
+        }
+
+        private static IEnumerable<Control> All(Control parent)
+        {
+            foreach (Control control in parent.Controls)
+            {
+                yield return control;
+                foreach (Control child in All(control))
+                    yield return child;
+            }
+        }
+    }
+}
