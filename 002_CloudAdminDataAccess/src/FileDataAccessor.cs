@@ -1175,6 +1175,9 @@ namespace CloudAdminDataAccess
 
         public bool UserSet2FA(ConsoleUser user)
         {
+            // The file keeps its user from the first second-factor setting on.
+            if (xmlData.User == null)
+                xmlData.User = user;
             xmlData.User.Extension = user.Extension;
             return true;
         }

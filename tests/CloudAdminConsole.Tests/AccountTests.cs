@@ -1,0 +1,84 @@
+using System.Data;
+using System.Linq;
+using System.Windows.Forms;
+using CloudAdminAPI.Security;
+using CloudAdminCommon.Access;
+using CloudAdminUI.Dialogs;
+using DevExpress.XtraBars.Navigation;
+using DevExpress.XtraEditors;
+using DevExpress.XtraGrid.Views.Grid;
+using Xunit;
+
+namespace CloudAdminConsole.Tests
+{
+    /// <summary>
+    /// Tools > User Accounts lists the environment's users and sets their two-factor use; the
+    /// account settings switch the log-in type.
+    /// </summary>
+    public class AccountTests
+    {
+        [Fact]
+        public void TheUsersDialogSetsTwoFactorUseAndTheAccountSettingsSwitchTheLogInType()
+        {
+            MainWindow.Open("accounts", desktop =>
+            {
+                MainWindow.WhenShown<UsersAdministrationDialog>(dialog =>
+                {
+                    GridView view = MainWindow.Field<GridView>(dialog, "gridView");
+                    DataTable users = (DataTable)MainWindow.Field<DevExpress.XtraGrid.GridControl>(dialog, "gridControl").DataSource;
+                    view.FocusedRowHandle = users.Rows.IndexOf(users.Rows.Cast<DataRow>().Single(cp => (string)cp["Username"] == "DOMAIN\\alice"));
+                    Click(dialog, "Activate 2FA...");
+                    Assert.True((bool)view.GetFocusedDataRow()["Use2FA"]);
+                    dialog.DialogResult = DialogResult.Cancel;
+                });
+                MainWindow.Call(desktop, "barButtonItemUserAccounts_ItemClick", null, null);
+                Assert.True(DataAccessor.ConsoleUserGetAll().Single(cp => cp.Username == "alice").Use2FA);
+
+                // the log-in becomes the internal user "alice" with a password of the environment
+                MainWindow.WhenShown<DialogAccountSettings>(dialog =>
+                {
+                    MainWindow.Field<CheckButton>(dialog, "checkButtonChangeSettings").Checked = true;
+                    MainWindow.Field<TabPane>(dialog, "tabPane1").SelectedPage = MainWindow.Field<TabNavigationPage>(dialog, "tabNavigationPageInternalUser");
+                    MainWindow.Field<TextEdit>(dialog, "textEditInternalUsername").Text = "alice";
+                    MainWindow.Field<TextEdit>(dialog, "textEditInternalUserPassword").Text = "Secret-1";
+                    MainWindow.Field<TextEdit>(dialog, "textEditInternalUserConfirmPassword").Text = "Secret-1";
+                    AnswerNextMessageBox(DialogResult.Yes);
+                    MainWindow.Field<SimpleButton>(dialog, "simpleButtonOK").PerformClick();
+                });
+                MainWindow.Call(desktop, "barButtonItemEnvUserAccount_ItemClick", null, null);
+            });
+
+            MainWindow.Restart(desktop =>
+            {
+                Assert.True(DataAccessor.User.Use2FA);
+                Assert.Equal(SecurityUserTypes.InternalUsername, DataAccessor.User.UserType);
+                Assert.Equal(1, ProfileAccessor.Profile.LastLoginType);
+            });
+        }
+
+        private static void AnswerNextMessageBox(DialogResult answer)
+        {
+            Timer timer = new Timer { Interval = 200 };
+            timer.Tick += (sender, e) =>
+            {
+                Form box = Application.OpenForms.Cast<Form>().LastOrDefault(cp => cp.Modal && cp.Visible && cp.GetType().Name == "MessageBoxForm");
+                if (box == null)
+                    return;
+                timer.Dispose();
+                box.DialogResult = answer;
+            };
+            timer.Start();
+        }
+
+        private static void Click(Control parent, string text)
+        {
+            foreach (Control control in parent.Controls)
+            {
+                if (control is SimpleButton button && button.Text == text)
+                    button.PerformClick();
+                else
+                    Click(control, text);
+            }
+        }
+    }
+}
