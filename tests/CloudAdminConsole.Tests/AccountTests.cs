@@ -1,8 +1,10 @@
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
+using CloudAdminAPI.DataObjects;
 using CloudAdminAPI.Security;
 using CloudAdminCommon.Access;
+using CloudAdminDataAccess;
 using CloudAdminUI.Dialogs;
 using DevExpress.XtraBars.Navigation;
 using DevExpress.XtraEditors;
@@ -13,7 +15,8 @@ namespace CloudAdminConsole.Tests
 {
     /// <summary>
     /// Tools > User Accounts lists the environment's users and sets their two-factor use; the
-    /// account settings switch the log-in type.
+    /// account settings switch the log-in type; the protection items protect a file environment
+    /// with a password.
     /// </summary>
     public class AccountTests
     {
@@ -53,6 +56,34 @@ namespace CloudAdminConsole.Tests
                 Assert.True(DataAccessor.User.Use2FA);
                 Assert.Equal(SecurityUserTypes.InternalUsername, DataAccessor.User.UserType);
                 Assert.Equal(1, ProfileAccessor.Profile.LastLoginType);
+            });
+        }
+
+        [Fact]
+        public void AnEnvironmentProtectedWithAPasswordOpensOnlyWithItUntilTheProtectionIsRemoved()
+        {
+            MainWindow.Open("protection", desktop =>
+            {
+                AnswerNextMessageBox(DialogResult.Yes);
+                MainWindow.WhenShown<DialogChangePwd>(dialog =>
+                {
+                    foreach (TextEdit edit in dialog.Controls.OfType<TextEdit>())
+                        edit.Text = "Env-Pwd-1";
+                    dialog.AcceptButton.PerformClick();
+                });
+                MainWindow.Call(desktop, "barCheckItemProtectionModeEnvironmentPwd_CheckedChanged", null, null);
+                Assert.Equal(EnvironmentProtectionTypes.EnvironmentPassword, EnvironmentAccessor.CurrentEnvironment.EnvironmentProtection);
+
+                // the log-in of a password-protected file environment reads it with the password entered
+                bool openedWithWrongPassword = DataAccessor.InitializeWithPassword("wrong");
+                Assert.True(DataAccessor.InitializeWithPassword("Env-Pwd-1"));
+                Assert.False(openedWithWrongPassword);
+                Assert.NotNull(DataAccessor.BaseItemGet(GlobalIds.ID_DEFAULT_CONNECTION));
+
+                AnswerNextMessageBox(DialogResult.Yes);
+                MainWindow.Call(desktop, "barCheckItemProtectionModeWindowsAccount_CheckedChanged", null, null);
+                Assert.Equal(EnvironmentProtectionTypes.WindowsAccount, EnvironmentAccessor.CurrentEnvironment.EnvironmentProtection);
+                Assert.True(DataAccessor.InitializeWithPassword(string.Empty));
             });
         }
 
