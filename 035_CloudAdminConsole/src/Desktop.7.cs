@@ -628,7 +628,7 @@ namespace CloudAdminConsole
                 if (dlgResult == DialogResult.OK)
                 {
                     CloseCurrentEnvironment();
-                    if (EnvironmentLogin.Login(false, null))
+                    if (EnvironmentLogin.Login(false, new CmdLineArguments()))
                     {
                         InitializeCurrentEnvironment();
                     }
