@@ -30,7 +30,7 @@ namespace CloudAdminConsole.Tests
                     GridView view = MainWindow.Field<GridView>(dialog, "gridView");
                     DataTable users = (DataTable)MainWindow.Field<DevExpress.XtraGrid.GridControl>(dialog, "gridControl").DataSource;
                     view.FocusedRowHandle = users.Rows.IndexOf(users.Rows.Cast<DataRow>().Single(cp => (string)cp["Username"] == "DOMAIN\\alice"));
-                    Click(dialog, "Activate 2FA...");
+                    MainWindow.Click(dialog, "Activate 2FA...");
                     Assert.True((bool)view.GetFocusedDataRow()["Use2FA"]);
                     dialog.DialogResult = DialogResult.Cancel;
                 });
@@ -45,7 +45,7 @@ namespace CloudAdminConsole.Tests
                     MainWindow.Field<TextEdit>(dialog, "textEditInternalUsername").Text = "alice";
                     MainWindow.Field<TextEdit>(dialog, "textEditInternalUserPassword").Text = "Secret-1";
                     MainWindow.Field<TextEdit>(dialog, "textEditInternalUserConfirmPassword").Text = "Secret-1";
-                    AnswerNextMessageBox(DialogResult.Yes);
+                    MainWindow.AnswerMessageBox(DialogResult.Yes);
                     MainWindow.Field<SimpleButton>(dialog, "simpleButtonOK").PerformClick();
                 });
                 MainWindow.Call(desktop, "barButtonItemEnvUserAccount_ItemClick", null, null);
@@ -64,7 +64,7 @@ namespace CloudAdminConsole.Tests
         {
             MainWindow.Open("protection", desktop =>
             {
-                AnswerNextMessageBox(DialogResult.Yes);
+                MainWindow.AnswerMessageBox(DialogResult.Yes);
                 MainWindow.WhenShown<DialogChangePwd>(dialog =>
                 {
                     foreach (TextEdit edit in dialog.Controls.OfType<TextEdit>())
@@ -80,36 +80,11 @@ namespace CloudAdminConsole.Tests
                 Assert.False(openedWithWrongPassword);
                 Assert.NotNull(DataAccessor.BaseItemGet(GlobalIds.ID_DEFAULT_CONNECTION));
 
-                AnswerNextMessageBox(DialogResult.Yes);
+                MainWindow.AnswerMessageBox(DialogResult.Yes);
                 MainWindow.Call(desktop, "barCheckItemProtectionModeWindowsAccount_CheckedChanged", null, null);
                 Assert.Equal(EnvironmentProtectionTypes.WindowsAccount, EnvironmentAccessor.CurrentEnvironment.EnvironmentProtection);
                 Assert.True(DataAccessor.InitializeWithPassword(string.Empty));
             });
-        }
-
-        private static void AnswerNextMessageBox(DialogResult answer)
-        {
-            Timer timer = new Timer { Interval = 200 };
-            timer.Tick += (sender, e) =>
-            {
-                Form box = Application.OpenForms.Cast<Form>().LastOrDefault(cp => cp.Modal && cp.Visible && cp.GetType().Name == "MessageBoxForm");
-                if (box == null)
-                    return;
-                timer.Dispose();
-                box.DialogResult = answer;
-            };
-            timer.Start();
-        }
-
-        private static void Click(Control parent, string text)
-        {
-            foreach (Control control in parent.Controls)
-            {
-                if (control is SimpleButton button && button.Text == text)
-                    button.PerformClick();
-                else
-                    Click(control, text);
-            }
         }
     }
 }

@@ -10,20 +10,12 @@ using CloudAdminUI.Dialogs;
 using CloudAdminUI.DockControls;
 using DevExpress.XtraEditors;
 using DevExpress.XtraTreeList;
-using DevExpress.XtraTreeList.Nodes;
 using Xunit;
 
 namespace CloudAdminConsole.Tests
 {
     public class CredentialAssignmentTests
     {
-        private static BaseItem Add(Guid parentId, Guid nodeTypeId, string text)
-        {
-            BaseItem item = new BaseItem { ItemId = Guid.NewGuid(), ParentItemId = parentId, NodeTypeId = nodeTypeId, Text = text };
-            Assert.True(DataAccessor.BaseItemSet(item));
-            return item;
-        }
-
         /// <summary>
         /// Opens the item's properties from the tree and picks the credential on its Credentials
         /// page with the item's own values.
@@ -31,15 +23,11 @@ namespace CloudAdminConsole.Tests
         private static void AssignCredential(Desktop desktop, Guid itemId, Guid credentialId)
         {
             NavigationControl navigation = MainWindow.Field<NavigationControl>(desktop, "m_NavigationControl");
-            TreeList tree = desktop.NavigationTreeList;
-            TreeListNode node = TreeListHelper.GetNodeById(tree.Nodes, itemId);
-            tree.ClearSelection();
-            tree.FocusedNode = node;
-            tree.SelectNode(node);
+            MainWindow.Select(desktop.NavigationTreeList, itemId);
             MainWindow.WhenShown<CustomPropertiesDialog>(dialog =>
             {
                 TreeList pageTree = MainWindow.Field<TreeList>(dialog, "treeList1");
-                pageTree.FocusedNode = pageTree.Nodes.Cast<TreeListNode>().SelectMany(cp => cp.Nodes.Cast<TreeListNode>()).First(cp => ((INodeRoleProperties)cp.Tag).RolePropertiesId == NodeRolePropertyIds.CredAssignment);
+                pageTree.FocusedNode = MainWindow.AllNodes(pageTree.Nodes).First(cp => (cp.Tag as INodeRoleProperties)?.RolePropertiesId == NodeRolePropertyIds.CredAssignment);
                 // the item's own values instead of the inherited ones
                 MainWindow.Call(dialog, "dropDownButtonDefault_Click", null, EventArgs.Empty);
                 Control page = MainWindow.Field<Panel>(dialog, "panelDetailControl").Controls[0];
@@ -59,11 +47,11 @@ namespace CloudAdminConsole.Tests
         {
             MainWindow.Open("Credentials", desktop =>
             {
-                BaseItem folder = Add(ConnectionManager.ID_CONNECTIONS_ROOT, NodeTypeIds.FolderConnections, "Servers");
-                BaseItem web = Add(folder.ItemId, NodeTypeIds.Connection, "web01");
-                BaseItem db = Add(folder.ItemId, NodeTypeIds.Connection, "db01");
-                BaseItem admin = Add(ConnectionManager.ID_CREDENTIALS_ROOT, NodeTypeIds.Credential, "Admin");
-                BaseItem dba = Add(ConnectionManager.ID_CREDENTIALS_ROOT, NodeTypeIds.Credential, "DBA");
+                BaseItem folder = MainWindow.AddItem(ConnectionManager.ID_CONNECTIONS_ROOT, NodeTypeIds.FolderConnections, "Servers");
+                BaseItem web = MainWindow.AddItem(folder.ItemId, NodeTypeIds.Connection, "web01");
+                BaseItem db = MainWindow.AddItem(folder.ItemId, NodeTypeIds.Connection, "db01");
+                BaseItem admin = MainWindow.AddItem(ConnectionManager.ID_CREDENTIALS_ROOT, NodeTypeIds.Credential, "Admin");
+                BaseItem dba = MainWindow.AddItem(ConnectionManager.ID_CREDENTIALS_ROOT, NodeTypeIds.Credential, "DBA");
                 desktop.RefreshTreeLists();
                 desktop.NavigationTreeList.ExpandAll();
 

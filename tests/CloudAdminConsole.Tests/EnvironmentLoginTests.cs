@@ -47,28 +47,6 @@ namespace CloudAdminConsole.Tests
             MessagesAccessor.Messages = new MessageHandler();
         }
 
-        private static void Click(Form form, string text)
-        {
-            foreach (Control control in AllControls(form))
-            {
-                if (control is IButtonControl button && control.Text == text && control.Enabled && control.Visible)
-                {
-                    button.PerformClick();
-                    return;
-                }
-            }
-        }
-
-        private static IEnumerable<Control> AllControls(Control parent)
-        {
-            foreach (Control control in parent.Controls)
-            {
-                yield return control;
-                foreach (Control child in AllControls(control))
-                    yield return child;
-            }
-        }
-
         [Fact]
         public void FirstStartCreatesAFileEnvironmentWithTheWizardAndSelectsIt()
         {
@@ -89,14 +67,14 @@ namespace CloudAdminConsole.Tests
                 if (form is EnvironmentManager)
                 {
                     // clicked after this tick, as the button opens the wizard's modal loop
-                    form.BeginInvoke((Action)(() => Click(form, resources.GetString("EnvironmentManager_ButtonFile"))));
+                    form.BeginInvoke((Action)(() => MainWindow.Click(form, resources.GetString("EnvironmentManager_ButtonFile"))));
                 }
                 else if (form is FileEnvWizard)
                 {
                     form.Controls.Find("textEditEnvironmentName", true)[0].Text = "Team";
                     form.Controls.Find("buttonEditFilename", true)[0].Text = file;
                     ((DevExpress.XtraEditors.ComboBoxEdit)form.Controls.Find("comboBoxEditProtectionMode", true)[0]).SelectedIndex = 3;
-                    form.BeginInvoke((Action)(() => { Click(form, "&Next >"); Click(form, "&Finish"); }));
+                    form.BeginInvoke((Action)(() => { MainWindow.Click(form, "&Next >"); MainWindow.Click(form, "&Finish"); }));
                 }
                 else
                 {

@@ -1,4 +1,3 @@
-using System;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -9,10 +8,7 @@ using CloudAdminCommon.Access;
 using CloudAdminCommon.DataObjects;
 using CloudAdminCommon.Helper;
 using CloudAdminUI.Dialogs;
-using CommonHelper.Helper;
 using DevExpress.XtraEditors;
-using DevExpress.XtraTreeList;
-using DevExpress.XtraTreeList.Nodes;
 using DevExpress.XtraWizard;
 using Xunit;
 
@@ -24,15 +20,6 @@ namespace CloudAdminConsole.Tests
     /// </summary>
     public class ExportImportTests
     {
-        private static BaseItem Add(Guid parentId, Guid nodeTypeId, string text, Guid propertiesId, object properties)
-        {
-            BaseItem item = new BaseItem { ItemId = Guid.NewGuid(), ParentItemId = parentId, NodeTypeId = nodeTypeId, Text = text };
-            Assert.True(DataAccessor.BaseItemSet(item));
-            if (properties != null)
-                Assert.True(DataAccessor.PropertiesSet(item, new PropertiesItemData { PropertiesId = propertiesId, XmlData = SerializerFunctions.GetXmlStringForObject(properties.GetType(), properties) }));
-            return item;
-        }
-
         /// <summary>Clicks the wizard's Next until it shows the page (Finish when it is null).</summary>
         private static void NextTo(Form wizard, string page)
         {
@@ -47,30 +34,6 @@ namespace CloudAdminConsole.Tests
                 Assert.Same(target, control.SelectedPage);
         }
 
-        private static void SelectInTree(Desktop desktop, Guid itemId)
-        {
-            MainWindow.Call(MainWindow.Field<object>(desktop, "m_NavigationControl"), "RefreshData", true, true);
-            TreeList tree = desktop.NavigationTreeList;
-            TreeListNode node = TreeListHelper.GetNodeById(tree.Nodes, itemId);
-            tree.FocusedNode = node;
-            tree.SelectNode(node);
-        }
-
-        /// <summary>Answers the next message box (the import's "finished" message) with OK.</summary>
-        private static void CloseNextMessageBox()
-        {
-            Timer timer = new Timer { Interval = 200 };
-            timer.Tick += (sender, e) =>
-            {
-                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(cp => cp.Modal && cp.Visible && !(cp is ImportWizard));
-                if (box == null)
-                    return;
-                timer.Dispose();
-                box.Close();
-            };
-            timer.Start();
-        }
-
         [Fact]
         public void AnEnvironmentFileIsImportedIntoAFolder()
         {
@@ -78,16 +41,17 @@ namespace CloudAdminConsole.Tests
             string file = null;
             MainWindow.Open("ImportSource", desktop =>
             {
-                BaseItem source = Add(ConnectionManager.ID_CONNECTIONS_ROOT, NodeTypeIds.FolderConnections, "Source", Guid.Empty, null);
-                Add(source.ItemId, NodeTypeIds.Connection, "Server", NodeRolePropertyIds.ConnectionProperties, new ConnectionProperties { Destination = "srv01.example.local" });
-                Add(ConnectionManager.ID_CREDENTIALS_ROOT, NodeTypeIds.Credential, "Admin", NodeRolePropertyIds.CredentialProperties, new CredentialsProperties { Username = "administrator" });
+                BaseItem source = MainWindow.AddItem(ConnectionManager.ID_CONNECTIONS_ROOT, NodeTypeIds.FolderConnections, "Source");
+                MainWindow.AddItem(source.ItemId, NodeTypeIds.Connection, "Server", NodeRolePropertyIds.ConnectionProperties, new ConnectionProperties { Destination = "srv01.example.local" });
+                MainWindow.AddItem(ConnectionManager.ID_CREDENTIALS_ROOT, NodeTypeIds.Credential, "Admin", NodeRolePropertyIds.CredentialProperties, new CredentialsProperties { Username = "administrator" });
                 file = Path.Combine(MainWindow.Folder, "Environment.rrd");
             });
 
             MainWindow.Open("ImportRde", desktop =>
             {
-                BaseItem target = Add(ConnectionManager.ID_CONNECTIONS_ROOT, NodeTypeIds.FolderConnections, "Target", Guid.Empty, null);
-                SelectInTree(desktop, target.ItemId);
+                BaseItem target = MainWindow.AddItem(ConnectionManager.ID_CONNECTIONS_ROOT, NodeTypeIds.FolderConnections, "Target");
+                MainWindow.Call(MainWindow.Field<object>(desktop, "m_NavigationControl"), "RefreshData", true, true);
+                MainWindow.Select(desktop.NavigationTreeList, target.ItemId);
                 MainWindow.WhenShown<ImportWizard>(wizard =>
                 {
                     NextTo(wizard, "wizardPageSource");                         // type: rde
@@ -116,15 +80,16 @@ namespace CloudAdminConsole.Tests
                 string file = Path.Combine(MainWindow.Folder, "connections.csv");
                 File.WriteAllLines(file, new[] { "ConnectionName;ConnectionDestination;FolderName", "Server;srv01.example.local;Site" });
                 // a folder whose settings give new connections the SSH protocol
-                BaseItem target = Add(ConnectionManager.ID_CONNECTIONS_ROOT, NodeTypeIds.FolderConnections, "Target", NodeRolePropertyIds.FolderConnection, new FolderConnectionProperties { Protocol = ConnectionProtocols.SSH });
-                SelectInTree(desktop, target.ItemId);
+                BaseItem target = MainWindow.AddItem(ConnectionManager.ID_CONNECTIONS_ROOT, NodeTypeIds.FolderConnections, "Target", NodeRolePropertyIds.FolderConnection, new FolderConnectionProperties { Protocol = ConnectionProtocols.SSH });
+                MainWindow.Call(MainWindow.Field<object>(desktop, "m_NavigationControl"), "RefreshData", true, true);
+                MainWindow.Select(desktop.NavigationTreeList, target.ItemId);
                 MainWindow.WhenShown<ImportWizard>(wizard =>
                 {
                     NextTo(wizard, "wizardPageSelectAction");
                     MainWindow.Field<RadioGroup>(wizard, "radioGroupAction").EditValue = "csv";
                     NextTo(wizard, "wizardPageSource");
                     MainWindow.Field<ButtonEdit>(wizard, "buttonEditSource").Text = file;
-                    CloseNextMessageBox();
+                    MainWindow.AnswerMessageBox(DialogResult.OK);
                     NextTo(wizard, "wizardPageStatus");                         // imports
                     NextTo(wizard, null);
                 });

@@ -5,11 +5,9 @@ using System.Linq;
 using System.Windows.Forms;
 using CloudAdminAPI.Access;
 using CloudAdminAPI.BaseIds;
-using CloudAdminAPI.DataObjects;
 using CloudAdminCommon.Access;
 using CloudAdminCommon.DataObjects;
 using CloudAdminUI.DockControls;
-using CommonHelper.Helper;
 using CommonUIHelper.KeyValue;
 using DevExpress.Utils;
 using DevExpress.XtraEditors;
@@ -28,9 +26,9 @@ namespace CloudAdminConsole.Tests
             Guid admin = Guid.Empty;
             MainWindow.Open("find", desktop =>
             {
-                admin = NewItem(ConnectionManager.ID_CREDENTIALS_ROOT, NodeTypeIds.Credential, ImageIds.Credential, "web-admin", NodeRolePropertyIds.CredentialProperties, new CredentialsProperties { Username = "administrator" });
-                NewItem(ConnectionManager.ID_CONNECTIONS_ROOT, NodeTypeIds.Connection, ImageIds.Connection, "web-srv01", NodeRolePropertyIds.ConnectionProperties, new ConnectionProperties { Destination = "10.1.2.3" });
-                NewItem(ConnectionManager.ID_CONNECTIONS_ROOT, NodeTypeIds.Connection, ImageIds.Connection, "db-srv02", NodeRolePropertyIds.ConnectionProperties, new ConnectionProperties { Destination = "10.9.8.7" });
+                admin = MainWindow.AddItem(ConnectionManager.ID_CREDENTIALS_ROOT, NodeTypeIds.Credential, "web-admin", NodeRolePropertyIds.CredentialProperties, new CredentialsProperties { Username = "administrator" }).ItemId;
+                MainWindow.AddItem(ConnectionManager.ID_CONNECTIONS_ROOT, NodeTypeIds.Connection, "web-srv01", NodeRolePropertyIds.ConnectionProperties, new ConnectionProperties { Destination = "10.1.2.3" });
+                MainWindow.AddItem(ConnectionManager.ID_CONNECTIONS_ROOT, NodeTypeIds.Connection, "db-srv02", NodeRolePropertyIds.ConnectionProperties, new ConnectionProperties { Destination = "10.9.8.7" });
             });
             MainWindow.Restart(desktop =>
             {
@@ -48,14 +46,6 @@ namespace CloudAdminConsole.Tests
                     new DXMouseEventArgs(new MouseEventArgs(MouseButtons.Left, 2, cell.X + 2, cell.Y + 2, 0)));
                 Assert.Equal(admin, desktop.FocusedNodeId);
             });
-        }
-
-        private static Guid NewItem(Guid parentId, Guid nodeTypeId, Guid imageId, string name, Guid page, object properties)
-        {
-            BaseItem item = new BaseItem { ItemId = Guid.NewGuid(), ParentItemId = parentId, NodeTypeId = nodeTypeId, ImageId = imageId, Text = name };
-            Assert.True(DataAccessor.BaseItemSet(item));
-            Assert.True(DataAccessor.PropertiesSet(item, new PropertiesItemData { PropertiesId = page, XmlData = SerializerFunctions.GetXmlStringForObject(properties.GetType(), properties) }));
-            return item.ItemId;
         }
 
         /// <summary>Types the text into the search box and waits for the search it starts; the names found.</summary>

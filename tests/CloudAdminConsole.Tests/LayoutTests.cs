@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using CloudAdminAPI.Access;
@@ -11,7 +10,6 @@ using DevExpress.XtraBars;
 using DevExpress.XtraBars.Docking;
 using DevExpress.XtraEditors;
 using DevExpress.XtraTreeList;
-using DevExpress.XtraTreeList.Nodes;
 using Xunit;
 
 namespace CloudAdminConsole.Tests
@@ -31,12 +29,12 @@ namespace CloudAdminConsole.Tests
                 MainWindow.Call(desktop, "barButtonItemFind_ItemClick", null, null);
                 MainWindow.Call(desktop, "barButtonItemLayoutsViews_ItemClick", null, null);
                 LayoutsViewsControl layouts = MainWindow.Field<LayoutsViewsControl>(desktop, "m_LayoutsViewsControl");
-                layouts.TreeList.FocusedNode = Nodes(layouts.TreeList.Nodes).First(cp => ((IBaseItem)cp.Tag).NodeTypeId == NodeTypeIds.FolderLayouts);
+                layouts.TreeList.FocusedNode = MainWindow.AllNodes(layouts.TreeList.Nodes).First(cp => ((IBaseItem)cp.Tag).NodeTypeId == NodeTypeIds.FolderLayouts);
                 MainWindow.WhenShown<CustomPropertiesDialog>(dialog =>
                 {
                     TreeList pages = MainWindow.Field<TreeList>(dialog, "treeList1");
                     MainWindow.Field<TextEdit>(Page(pages, NodeRolePropertyIds.BaseProperties).PropertyControl, "m_Name").Text = "Work";
-                    pages.FocusedNode = Nodes(pages.Nodes).First(cp => cp.Tag == Page(pages, NodeRolePropertyIds.Layout_General));
+                    pages.FocusedNode = MainWindow.AllNodes(pages.Nodes).First(cp => cp.Tag == Page(pages, NodeRolePropertyIds.Layout_General));
                     MainWindow.Field<SimpleButton>(dialog, "simpleButtonOK").PerformClick();
                 });
                 layouts.NewItemClick(NodeTypesAccessor.GetNodeType(NodeTypeIds.Layout));
@@ -71,17 +69,7 @@ namespace CloudAdminConsole.Tests
 
         private static INodeRoleProperties Page(TreeList pages, System.Guid pageId)
         {
-            return Nodes(pages.Nodes).Select(cp => cp.Tag).OfType<INodeRoleProperties>().First(cp => cp.RolePropertiesId == pageId);
-        }
-
-        private static IEnumerable<TreeListNode> Nodes(TreeListNodes nodes)
-        {
-            foreach (TreeListNode node in nodes)
-            {
-                yield return node;
-                foreach (TreeListNode child in Nodes(node.Nodes))
-                    yield return child;
-            }
+            return MainWindow.AllNodes(pages.Nodes).Select(cp => cp.Tag).OfType<INodeRoleProperties>().First(cp => cp.RolePropertiesId == pageId);
         }
     }
 }

@@ -14,7 +14,6 @@ using CloudAdminCommon.Helper;
 using CloudAdminUI.DockControls;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;
-using DevExpress.XtraTreeList.Nodes;
 using Xunit;
 
 namespace CloudAdminConsole.Tests
@@ -36,7 +35,7 @@ namespace CloudAdminConsole.Tests
                 ConfigDataAccessor.LogSettings = settings;
 
                 MessagesAccessor.Messages.AddMessage(desktop, MessageTypes.Error, "Sync", "share unreachable", false);
-                BaseItem web = NewConnection("web01");
+                BaseItem web = MainWindow.AddItem(DataAccessor.GetRootItem(NodeTypeIds.FolderConnections).ItemId, NodeTypeIds.Connection, "web01", description: "build server");
                 web.Text = "web02";
                 DataAccessor.BaseItemSet(web);
                 // as EnvironmentLogin.Login after the log-in and the connection manager once connected
@@ -54,7 +53,7 @@ namespace CloudAdminConsole.Tests
                     DateTimePicker from = MainWindow.Field<DateTimePicker>(log, "dateFrom");
                     from.Value = DateTime.Today.AddDays(1);
                     from.Checked = true;
-                    All(log).OfType<SimpleButton>().Single().PerformClick();
+                    MainWindow.AllControls(log).OfType<SimpleButton>().Single().PerformClick();
                     Assert.Empty(Cells(log));
                 }
 
@@ -68,12 +67,10 @@ namespace CloudAdminConsole.Tests
         {
             MainWindow.Open("objectdetails", desktop =>
             {
-                BaseItem web = NewConnection("web01");
+                BaseItem web = MainWindow.AddItem(DataAccessor.GetRootItem(NodeTypeIds.FolderConnections).ItemId, NodeTypeIds.Connection, "web01", description: "build server");
                 DataAccessor.AddConnectionHistoryItem(StandardItemHelper.GetConnection(web.ItemId, false), false);
                 desktop.RefreshTreeLists();
-                TreeListNode node = TreeListHelper.GetNodeById(desktop.NavigationTreeList.Nodes, web.ItemId);
-                node.ParentNode.Expanded = true;
-                desktop.NavigationTreeList.FocusedNode = node;
+                MainWindow.Select(desktop.NavigationTreeList, web.ItemId);
 
                 MainWindow.Call(desktop, "barButtonItemObjectDetails_ItemClick", null, null);
                 ObjectOverviewControl details = MainWindow.Field<ObjectOverviewControl>(desktop, "m_ObjectDetailsControl");
@@ -87,29 +84,11 @@ namespace CloudAdminConsole.Tests
             });
         }
 
-        private static BaseItem NewConnection(string text)
-        {
-            Guid root = DataAccessor.GetRootItem(NodeTypeIds.FolderConnections).ItemId;
-            BaseItem item = new BaseItem { ItemId = Guid.NewGuid(), ParentItemId = root, NodeTypeId = NodeTypeIds.Connection, Text = text, Description = "build server" };
-            Assert.True(DataAccessor.BaseItemSet(item));
-            return item;
-        }
-
         /// <summary>The texts of the cells the panel's grid shows.</summary>
         private static List<string> Cells(Control panel)
         {
-            GridControl grid = All(panel).OfType<GridControl>().Single();
+            GridControl grid = MainWindow.AllControls(panel).OfType<GridControl>().Single();
             return grid.Rows.Cast<DataGridViewRow>().SelectMany(cp => cp.Cells.Cast<DataGridViewCell>()).Select(cp => Convert.ToString(cp.FormattedValue)).ToList();
-        }
-
-        private static IEnumerable<Control> All(Control parent)
-        {
-            foreach (Control control in parent.Controls)
-            {
-                yield return control;
-                foreach (Control child in All(control))
-                    yield return child;
-            }
         }
     }
 }

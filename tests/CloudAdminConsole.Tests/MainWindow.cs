@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -9,6 +11,10 @@ using CloudAdminAPI.DataObjects;
 using CloudAdminCommon.Access;
 using CloudAdminCommon.Config;
 using CloudAdminCommon.Helper;
+using CommonHelper.Helper;
+using DevExpress.XtraTreeList;
+using DevExpress.XtraTreeList.Nodes;
+using Xunit;
 
 namespace CloudAdminConsole.Tests
 {
@@ -101,6 +107,100 @@ namespace CloudAdminConsole.Tests
                 answer(form);
             };
             timer.Start();
+        }
+
+        /// <summary>Stores a new item under the parent, with one properties page's data when given.</summary>
+        public static BaseItem AddItem(Guid parentId, Guid nodeTypeId, string text, Guid propertiesId = default(Guid), object properties = null, string description = "")
+        {
+            BaseItem item = new BaseItem { ItemId = Guid.NewGuid(), ParentItemId = parentId, NodeTypeId = nodeTypeId, ImageId = NodeTypesAccessor.GetNodeType(nodeTypeId).ImageId, Text = text, Description = description };
+            Assert.True(DataAccessor.BaseItemSet(item));
+            if (properties != null)
+                Assert.True(DataAccessor.PropertiesSet(item, new PropertiesItemData { PropertiesId = propertiesId, XmlData = SerializerFunctions.GetXmlStringForObject(properties.GetType(), properties) }));
+            return item;
+        }
+
+        /// <summary>The nodes and all their child nodes, each before its children.</summary>
+        public static IEnumerable<TreeListNode> AllNodes(TreeListNodes nodes)
+        {
+            foreach (TreeListNode node in nodes)
+            {
+                yield return node;
+                foreach (TreeListNode child in AllNodes(node.Nodes))
+                    yield return child;
+            }
+        }
+
+        /// <summary>The controls inside the parent and all their child controls, each before its children.</summary>
+        public static IEnumerable<Control> AllControls(Control parent)
+        {
+            foreach (Control control in parent.Controls)
+            {
+                yield return control;
+                foreach (Control child in AllControls(control))
+                    yield return child;
+            }
+        }
+
+        /// <summary>Clicks the first enabled, visible button with that text inside the parent (none: nothing happens).</summary>
+        public static void Click(Control parent, string text)
+        {
+            AllControls(parent).OfType<IButtonControl>().FirstOrDefault(cp => ((Control)cp).Text == text && ((Control)cp).Enabled && ((Control)cp).Visible)?.PerformClick();
+        }
+
+        /// <summary>Answers the next message box that opens with the answer (call it before the step that shows it).</summary>
+        public static void AnswerMessageBox(DialogResult answer)
+        {
+            Timer timer = new Timer { Interval = 200 };
+            timer.Tick += (sender, e) =>
+            {
+                Form box = Application.OpenForms.Cast<Form>().LastOrDefault(cp => cp.Modal && cp.Visible && cp.GetType().Name == "MessageBoxForm");
+                if (box == null)
+                    return;
+                timer.Dispose();
+                box.DialogResult = answer;
+            };
+            timer.Start();
+        }
+
+        /// <summary>Selects the item's node alone, its parents expanded; returns the node.</summary>
+        public static TreeListNode Select(TreeList tree, Guid itemId)
+        {
+            TreeListNode node = TreeListHelper.GetNodeById(tree.Nodes, itemId);
+            for (TreeListNode parent = node.ParentNode; parent != null; parent = parent.ParentNode)
+                parent.Expanded = true;
+            Select(tree, node);
+            return node;
+        }
+
+        /// <summary>Focuses and selects the node alone.</summary>
+        public static void Select(TreeList tree, TreeListNode node)
+        {
+            tree.ClearSelection();
+            tree.FocusedNode = node;
+            tree.SelectNode(node);
+        }
+
+        /// <summary>
+        /// Drags the node (with the selection it belongs to) onto the middle of the target as the mouse
+        /// does: the tree's view raises DragOver, then DragDrop.
+        /// </summary>
+        public static void Drag(TreeList tree, TreeListNode node, TreeListNode target)
+        {
+            FieldInfo dragNodes = typeof(TreeList).GetField("m_DragNodes", BindingFlags.Instance | BindingFlags.NonPublic);
+            dragNodes.SetValue(tree, tree.Selection.Contains(node) ? tree.Selection.ToList() : new List<TreeListNode> { node });
+            TreeNode targetView = (TreeNode)typeof(TreeListNode).GetProperty("ViewNode", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target);
+            Rectangle bounds = targetView.Bounds;
+            Point point = targetView.TreeView.PointToScreen(new Point(bounds.X + bounds.Width / 2, bounds.Y + bounds.Height / 2));
+            DragEventArgs args = new DragEventArgs(new DataObject(typeof(TreeListNode).FullName, node), 0, point.X, point.Y, DragDropEffects.All, DragDropEffects.None);
+            try
+            {
+                Call(tree, "View_DragOver", targetView.TreeView, args);
+                Call(tree, "View_DragDrop", targetView.TreeView, args);
+            }
+            finally
+            {
+                dragNodes.SetValue(tree, null);
+            }
         }
     }
 }

@@ -1,8 +1,6 @@
 using System;
 using System.Linq;
 using CloudAdminAPI.BaseIds;
-using CloudAdminAPI.Access;
-using CloudAdminAPI.DataObjects;
 using CloudAdminAPI.Interfaces;
 using CloudAdminCommon.Access;
 using CloudAdminCommon.Helper;
@@ -14,13 +12,6 @@ namespace CloudAdminConsole.Tests
 {
     public class NavigationTreeTests
     {
-        private static Guid NewItem(Guid parentId, Guid nodeTypeId, string text)
-        {
-            BaseItem item = new BaseItem { ItemId = Guid.NewGuid(), ParentItemId = parentId, NodeTypeId = nodeTypeId, ImageId = NodeTypesAccessor.GetNodeType(nodeTypeId).ImageId, Text = text };
-            Assert.True(DataAccessor.BaseItemSet(item));
-            return item.ItemId;
-        }
-
         [Fact]
         public void TreeShowsChildrenAndRemembersSelectedAndExpandedNodesAfterRestart()
         {
@@ -28,10 +19,10 @@ namespace CloudAdminConsole.Tests
             MainWindow.Open("tree", desktop =>
             {
                 Guid root = DataAccessor.GetRootItem(NodeTypeIds.FolderConnections).ItemId;
-                servers = NewItem(root, NodeTypeIds.FolderConnections, "Servers");
-                web01 = NewItem(servers, NodeTypeIds.Connection, "web01");
-                old = NewItem(root, NodeTypeIds.FolderConnections, "Old");
-                NewItem(old, NodeTypeIds.Connection, "db01");
+                servers = MainWindow.AddItem(root, NodeTypeIds.FolderConnections, "Servers").ItemId;
+                web01 = MainWindow.AddItem(servers, NodeTypeIds.Connection, "web01").ItemId;
+                old = MainWindow.AddItem(root, NodeTypeIds.FolderConnections, "Old").ItemId;
+                MainWindow.AddItem(old, NodeTypeIds.Connection, "db01");
                 desktop.RefreshTreeLists();
 
                 TreeList tree = desktop.NavigationTreeList;

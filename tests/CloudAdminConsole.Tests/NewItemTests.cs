@@ -15,7 +15,6 @@ using DevExpress.Utils.Menu;
 using DevExpress.XtraEditors;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Menu;
-using DevExpress.XtraTreeList.Nodes;
 using Xunit;
 
 namespace CloudAdminConsole.Tests
@@ -39,7 +38,7 @@ namespace CloudAdminConsole.Tests
                 Panel pages = MainWindow.Field<Panel>(dialog, "panelDetailControl");
                 MainWindow.Field<TextEdit>(pages.Controls[0], "m_Name").Text = name;
                 TreeList pageTree = MainWindow.Field<TreeList>(dialog, "treeList1");
-                pageTree.FocusedNode = pageTree.Nodes.Cast<TreeListNode>().SelectMany(cp => cp.Nodes.Cast<TreeListNode>()).First(cp => ((INodeRoleProperties)cp.Tag).RolePropertiesId == pageId);
+                pageTree.FocusedNode = MainWindow.AllNodes(pageTree.Nodes).First(cp => (cp.Tag as INodeRoleProperties)?.RolePropertiesId == pageId);
                 fill(pages.Controls[0]);
                 created = dialog.LastCreatedGuid;
                 MainWindow.Field<SimpleButton>(dialog, "simpleButtonOK").PerformClick();

@@ -1,7 +1,6 @@
 using System;
 using System.Diagnostics;
 using System.IO;
-using System.Linq;
 using System.Windows.Forms;
 using CloudAdminUI.Dialogs;
 using DevExpress.XtraEditors;
@@ -12,12 +11,6 @@ namespace CloudAdminConsole.Tests
 {
     public class PortableTests
     {
-        /// <summary>Clicks the wizard's button that shows the given text (Next or Finish).</summary>
-        private static void Click(WizardControl wizard, string text)
-        {
-            wizard.Controls.Cast<Control>().SelectMany(cp => cp.Controls.Cast<Control>()).OfType<Button>().First(cp => cp.Text == text && cp.Enabled).PerformClick();
-        }
-
         [Fact]
         public void PortableVersionWritesThePortableFileThatTheNextStartReads()
         {
@@ -34,18 +27,18 @@ namespace CloudAdminConsole.Tests
                 {
                     WizardControl wizard = MainWindow.Field<WizardControl>(form, "wizardControl1");
                     if (wizard.SelectedPage is WelcomeWizardPage)
-                        Click(wizard, wizard.NextText);
+                        MainWindow.Click(wizard, wizard.NextText);
                     MainWindow.Field<ButtonEdit>(form, "buttonEditDestinationDir").Text = stick;
                     MainWindow.Field<CheckEdit>(form, "checkBoxCopyProgramFiles").Checked = false;
-                    Click(wizard, wizard.NextText);
+                    MainWindow.Click(wizard, wizard.NextText);
                     Timer copied = new Timer { Interval = 200 };
                     copied.Tick += (sender, e) =>
                     {
                         if (!wizard.SelectedPage.AllowNext)
                             return;
                         copied.Dispose();
-                        Click(wizard, wizard.NextText);
-                        Click(wizard, wizard.FinishText);
+                        MainWindow.Click(wizard, wizard.NextText);
+                        MainWindow.Click(wizard, wizard.FinishText);
                     };
                     copied.Start();
                 });

@@ -30,7 +30,7 @@ namespace CloudAdminConsole.Tests
                 MainWindow.Field<LookUpEdit>(quickConnect, "lookUpEditServername").Text = "srv-build";
                 ImageComboBoxEdit protocol = MainWindow.Field<ImageComboBoxEdit>(quickConnect, "imageComboBoxEditProtocol");
                 protocol.SelectedIndex = protocol.Properties.Items.Cast<ImageComboBoxItem>().ToList().FindIndex(cp => cp.Description == "SSH");
-                CloseNextMessageBox();
+                MainWindow.AnswerMessageBox(DialogResult.OK);
                 MainWindow.Field<SimpleButton>(quickConnect, "simpleButtonConnect").PerformClick();
 
                 QuickConnectItem saved = Assert.Single(ConfigDataAccessor.InternalSettings.QuickConnectItems);
@@ -45,21 +45,6 @@ namespace CloudAdminConsole.Tests
                 Assert.Equal("srv-build", offered.Server);
                 Assert.Equal("SSH", MainWindow.Field<ImageComboBoxEdit>(quickConnect, "imageComboBoxEditProtocol").Text);
             });
-        }
-
-        /// <summary>Closes the next message box (no client plug-in can start the connection here).</summary>
-        private static void CloseNextMessageBox()
-        {
-            Timer timer = new Timer { Interval = 200 };
-            timer.Tick += (sender, e) =>
-            {
-                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(cp => cp.Modal && cp.Visible);
-                if (box == null)
-                    return;
-                timer.Dispose();
-                box.Close();
-            };
-            timer.Start();
         }
 
         private static QuickConnectControl OpenQuickConnect(Desktop desktop)

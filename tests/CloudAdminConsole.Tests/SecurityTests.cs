@@ -1,10 +1,7 @@
 using System;
-using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using CloudAdminAPI.Access;
 using CloudAdminAPI.BaseIds;
-using CloudAdminAPI.DataObjects;
 using CloudAdminAPI.Interfaces;
 using CloudAdminAPI.Security;
 using CloudAdminCommon.Access;
@@ -33,7 +30,7 @@ namespace CloudAdminConsole.Tests
             Guid folder = Guid.Empty;
             MainWindow.Open("security-groups", desktop =>
             {
-                folder = NewItem(DataAccessor.GetRootItem(NodeTypeIds.FolderConnections).ItemId, NodeTypeIds.FolderConnections, "Servers");
+                folder = MainWindow.AddItem(DataAccessor.GetRootItem(NodeTypeIds.FolderConnections).ItemId, NodeTypeIds.FolderConnections, "Servers").ItemId;
                 TurnPermissionsOn(desktop);
             });
             MainWindow.Restart(desktop =>
@@ -53,15 +50,16 @@ namespace CloudAdminConsole.Tests
                     });
                     MainWindow.Call(dialog, "BarButtonItemADUser_ItemClick", null, null);
                     Assert.Equal(new[] { "root" }, Group("Operators").GroupUsers.Select(cp => cp.Username));
-                    Select(groups, groups.Nodes.Cast<TreeListNode>().Single(cp => (string)cp.GetValue("Name") == "Operators").Nodes[0]);
-                    Click(MainWindow.Field<SimpleButton>(dialog, "simpleButtonRemove"));
+                    MainWindow.Select(groups, groups.Nodes.Cast<TreeListNode>().Single(cp => (string)cp.GetValue("Name") == "Operators").Nodes[0]);
+                    MainWindow.AnswerMessageBox(DialogResult.Yes);
+                    MainWindow.Field<SimpleButton>(dialog, "simpleButtonRemove").PerformClick();
                     Assert.Empty(Group("Operators").GroupUsers);
 
-                    Select(groups, groups.Nodes.Cast<TreeListNode>().Single(cp => (string)cp.GetValue("Name") == "Operators"));
+                    MainWindow.Select(groups, groups.Nodes.Cast<TreeListNode>().Single(cp => (string)cp.GetValue("Name") == "Operators"));
                     MainWindow.WhenShown<SecurityGlobalAssignments>(rights =>
                     {
                         TreeList tree = MainWindow.Field<TreeList>(rights, "treeList1");
-                        tree.Nodes.Cast<TreeListNode>().SelectMany(cp => cp.Nodes.Cast<TreeListNode>()).First(cp => ((ItemSecurityType)cp.Tag).SecurityIdent == SecurityIdents.QuickConnect).Checked = true;
+                        MainWindow.AllNodes(tree.Nodes).First(cp => (cp.Tag as ItemSecurityType)?.SecurityIdent == SecurityIdents.QuickConnect).Checked = true;
                         MainWindow.Field<SimpleButton>(rights, "simpleButtonOK").PerformClick();
                     });
                     MainWindow.Field<SimpleButton>(dialog, "simpleButtonDetails").PerformClick();
@@ -69,12 +67,11 @@ namespace CloudAdminConsole.Tests
                 Guid operators = Group("Operators").GroupId;
                 Assert.Equal(new[] { SecurityIdents.QuickConnect }, DataAccessor.SecurityAssignmentsGroupItemGet(operators, DataAccessor.GlobalSecurityBaseItem));
 
-                desktop.NavigationTreeList.FocusedNode = TreeListHelper.GetNodeById(desktop.NavigationTreeList.Nodes, folder);
-                desktop.NavigationTreeList.SelectNode(desktop.NavigationTreeList.FocusedNode);
+                MainWindow.Select(desktop.NavigationTreeList, folder);
                 MainWindow.WhenShown<CustomPropertiesDialog>(dialog =>
                 {
                     TreeList pages = MainWindow.Field<TreeList>(dialog, "treeList1");
-                    pages.FocusedNode = Nodes(pages.Nodes).First(cp => (cp.Tag as INodeRoleProperties)?.RolePropertiesId == NodeRolePropertyIds.BaseSecurity);
+                    pages.FocusedNode = MainWindow.AllNodes(pages.Nodes).First(cp => (cp.Tag as INodeRoleProperties)?.RolePropertiesId == NodeRolePropertyIds.BaseSecurity);
                     CheckedListBox rights = MainWindow.Field<CheckedListBox>(MainWindow.Field<Panel>(dialog, "panelDetailControl").Controls[0], "m_Rights");
                     rights.SetItemChecked(rights.Items.Cast<object>().ToList().FindIndex(cp => cp.ToString() == "Operators: Read"), true);
                     MainWindow.Field<SimpleButton>(dialog, "simpleButtonOK").PerformClick();
@@ -84,8 +81,9 @@ namespace CloudAdminConsole.Tests
 
                 GroupsDialog(desktop, (dialog, groups) =>
                 {
-                    Select(groups, groups.Nodes.Cast<TreeListNode>().Single(cp => (string)cp.GetValue("Name") == "Operators"));
-                    Click(MainWindow.Field<SimpleButton>(dialog, "simpleButtonRemove"));
+                    MainWindow.Select(groups, groups.Nodes.Cast<TreeListNode>().Single(cp => (string)cp.GetValue("Name") == "Operators"));
+                    MainWindow.AnswerMessageBox(DialogResult.Yes);
+                    MainWindow.Field<SimpleButton>(dialog, "simpleButtonRemove").PerformClick();
                 });
                 Assert.Null(DataAccessor.SecurityGroupGetAll().Find(cp => cp.Groupname == "Operators"));
             });
@@ -102,7 +100,7 @@ namespace CloudAdminConsole.Tests
             Guid folder = Guid.Empty;
             MainWindow.Open("security-rights", desktop =>
             {
-                folder = NewItem(DataAccessor.GetRootItem(NodeTypeIds.FolderConnections).ItemId, NodeTypeIds.FolderConnections, "Servers");
+                folder = MainWindow.AddItem(DataAccessor.GetRootItem(NodeTypeIds.FolderConnections).ItemId, NodeTypeIds.FolderConnections, "Servers").ItemId;
                 TurnPermissionsOn(desktop);
             });
             MainWindow.Restart(desktop =>
@@ -111,7 +109,7 @@ namespace CloudAdminConsole.Tests
                 GroupsDialog(desktop, (dialog, groups) =>
                 {
                     TreeListNode administrators = groups.Nodes.Cast<TreeListNode>().Single(cp => ((SecurityGroup)cp.Tag).GroupId == SecurityGroup.AdminGroupId);
-                    Select(groups, administrators);
+                    MainWindow.Select(groups, administrators);
                     MainWindow.WhenShown<DialogUsersAndGroups>(users =>
                     {
                         MainWindow.Field<ListView>(users, "m_Available").Items.Cast<ListViewItem>().First(cp => cp.Text == "root").Selected = true;
@@ -119,8 +117,9 @@ namespace CloudAdminConsole.Tests
                         MainWindow.Field<SimpleButton>(users, "m_ButtonOK").PerformClick();
                     });
                     MainWindow.Call(dialog, "BarButtonItemADUser_ItemClick", null, null);
-                    Select(groups, administrators.Nodes.Cast<TreeListNode>().Single(cp => ((SecurityGroupUsers)cp.Tag).Username == "alice"));
-                    Click(MainWindow.Field<SimpleButton>(dialog, "simpleButtonRemove"));
+                    MainWindow.Select(groups, administrators.Nodes.Cast<TreeListNode>().Single(cp => ((SecurityGroupUsers)cp.Tag).Username == "alice"));
+                    MainWindow.AnswerMessageBox(DialogResult.Yes);
+                    MainWindow.Field<SimpleButton>(dialog, "simpleButtonRemove").PerformClick();
                 });
             });
             MainWindow.Restart(desktop =>
@@ -131,20 +130,13 @@ namespace CloudAdminConsole.Tests
             });
         }
 
-        private static Guid NewItem(Guid parentId, Guid nodeTypeId, string text)
-        {
-            BaseItem item = new BaseItem { ItemId = Guid.NewGuid(), ParentItemId = parentId, NodeTypeId = nodeTypeId, ImageId = NodeTypesAccessor.GetNodeType(nodeTypeId).ImageId, Text = text };
-            Assert.True(DataAccessor.BaseItemSet(item));
-            return item.ItemId;
-        }
-
         /// <summary>Tools > Settings, page Permissions: "Activate Permissions" on, OK.</summary>
         private static void TurnPermissionsOn(Desktop desktop)
         {
             MainWindow.WhenShown<CustomPropertiesDialog>(dialog =>
             {
                 TreeList pages = MainWindow.Field<TreeList>(dialog, "treeList1");
-                pages.FocusedNode = Nodes(pages.Nodes).First(cp => (cp.Tag as INodeRoleProperties)?.RolePropertiesId == NodeRolePropertyIds.EnvironmentSettings_Permissions);
+                pages.FocusedNode = MainWindow.AllNodes(pages.Nodes).First(cp => (cp.Tag as INodeRoleProperties)?.RolePropertiesId == NodeRolePropertyIds.EnvironmentSettings_Permissions);
                 MainWindow.Field<Panel>(dialog, "panelDetailControl").Controls[0].Controls.OfType<CheckEdit>().Single(cp => cp.Text == "Activate Permissions").Checked = true;
                 MainWindow.Field<SimpleButton>(dialog, "simpleButtonOK").PerformClick();
             });
@@ -173,39 +165,6 @@ namespace CloudAdminConsole.Tests
         {
             tree.ActiveEditor.EditValue = text;
             MainWindow.Call(tree, "CloseEditor", true);
-        }
-
-        private static void Select(TreeList tree, TreeListNode node)
-        {
-            tree.ClearSelection();
-            tree.FocusedNode = node;
-            tree.SelectNode(node);
-        }
-
-        /// <summary>Clicks the button and answers the question it asks with Yes.</summary>
-        private static void Click(SimpleButton button)
-        {
-            Timer timer = new Timer { Interval = 200 };
-            timer.Tick += (sender, e) =>
-            {
-                foreach (Form form in Application.OpenForms.Cast<Form>().Where(cp => cp.GetType().Name == "MessageBoxForm").ToArray())
-                {
-                    form.DialogResult = DialogResult.Yes;
-                    timer.Stop();
-                }
-            };
-            timer.Start();
-            button.PerformClick();
-        }
-
-        private static IEnumerable<TreeListNode> Nodes(TreeListNodes nodes)
-        {
-            foreach (TreeListNode node in nodes)
-            {
-                yield return node;
-                foreach (TreeListNode child in Nodes(node.Nodes))
-                    yield return child;
-            }
         }
     }
 }

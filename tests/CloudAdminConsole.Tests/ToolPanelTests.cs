@@ -38,7 +38,7 @@ namespace CloudAdminConsole.Tests
                 ComponentsCheckControl check = MainWindow.Field<ComponentsCheckControl>(desktop, "m_ComponentCheckControl");
                 TablePanel table = MainWindow.Field<TablePanel>(check, "tablePanel1");
                 Assert.True(table.Visible);
-                List<string> texts = All(table).OfType<LabelControl>().Select(cp => cp.Text).ToList();
+                List<string> texts = MainWindow.AllControls(table).OfType<LabelControl>().Select(cp => cp.Text).ToList();
                 Assert.Contains("Components Check", texts);
                 Assert.Contains("Display Setup", texts);
                 Assert.Contains(texts, cp => cp.Contains("Total Monitors"));
@@ -68,7 +68,7 @@ namespace CloudAdminConsole.Tests
                     company = MainWindow.Field<LabelControl>(dlg, "labelCompany").Text;
                     MainWindow.Field<SimpleButton>(dlg, "buttonClose").PerformClick();
                 });
-                AnswerMessageBox();
+                MainWindow.AnswerMessageBox(DialogResult.OK);
                 MainWindow.Call(desktop, "barButtonItemAbout_ItemClick", null, null);
                 Assert.Equal("Company", company);
                 Assert.Contains(MessagesAccessor.Messages.GetAllMessages(), cp => cp.Type == MessageTypes.Warning && cp.Text.Contains("Error reading LicenseFile"));
@@ -78,8 +78,8 @@ namespace CloudAdminConsole.Tests
                 Environment.CurrentDirectory = Path.GetDirectoryName(typeof(Desktop).Assembly.Location);
                 MainWindow.Call(desktop, "barButtonItemReleaseNotes_ItemClick", null, null);
                 ReleaseNotesControl notes = MainWindow.Field<ReleaseNotesControl>(desktop, "m_ReleaseNotesControl");
-                Assert.Equal("Patch5", All(notes).OfType<GridControl>().Single().Rows[0].Cells[0].FormattedValue);
-                Assert.Contains("Rocket Remote Desktop 2025 - Patch5", All(notes).OfType<TextBox>().Single().Text);
+                Assert.Equal("Patch5", MainWindow.AllControls(notes).OfType<GridControl>().Single().Rows[0].Cells[0].FormattedValue);
+                Assert.Contains("Rocket Remote Desktop 2025 - Patch5", MainWindow.AllControls(notes).OfType<TextBox>().Single().Text);
                 Environment.CurrentDirectory = started;
             });
         }
@@ -91,31 +91,6 @@ namespace CloudAdminConsole.Tests
             DateTime end = DateTime.Now.AddSeconds(30);
             while (!MainWindow.Field<SimpleButton>(dlg, "simpleButtonClose").Enabled && DateTime.Now < end)
                 Application.DoEvents();
-        }
-
-        /// <summary>Closes the next message box with OK.</summary>
-        private static void AnswerMessageBox()
-        {
-            Timer timer = new Timer { Interval = 200 };
-            timer.Tick += (sender, e) =>
-            {
-                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(cp => cp.GetType().Name == "MessageBoxForm");
-                if (box == null)
-                    return;
-                timer.Stop();
-                box.DialogResult = DialogResult.OK;
-            };
-            timer.Start();
-        }
-
-        private static IEnumerable<Control> All(Control parent)
-        {
-            foreach (Control control in parent.Controls)
-            {
-                yield return control;
-                foreach (Control child in All(control))
-                    yield return child;
-            }
         }
     }
 }

@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using CloudAdminCommon;
@@ -14,22 +13,6 @@ namespace CloudAdminConsole.Tests
 {
     public class WorkingProfileTests
     {
-        private static IEnumerable<Control> AllControls(Control parent)
-        {
-            foreach (Control control in parent.Controls)
-            {
-                yield return control;
-                foreach (Control child in AllControls(control))
-                    yield return child;
-            }
-        }
-
-        /// <summary>Clicks the dialog's command button with that text.</summary>
-        private static void Click(Form form, string text)
-        {
-            AllControls(form).OfType<SimpleButton>().First(cp => cp.Text == text).PerformClick();
-        }
-
         [Fact]
         public void AProfileIsCreatedSwitchedToAndDeleted()
         {
@@ -43,10 +26,10 @@ namespace CloudAdminConsole.Tests
                 {
                     MainWindow.WhenShown<CustomPropertiesDialog>(properties =>
                     {
-                        AllControls(properties).OfType<BaseProperties>().Single().Controls.OfType<TextEdit>().Single().Text = "Lab";
+                        MainWindow.AllControls(properties).OfType<BaseProperties>().Single().Controls.OfType<TextEdit>().Single().Text = "Lab";
                         MainWindow.Field<SimpleButton>(properties, "simpleButtonOK").PerformClick();
                     });
-                    Click(dialog, CloudAdminResources.Resources.ButtonAddWithDots);
+                    MainWindow.Click(dialog, CloudAdminResources.Resources.ButtonAddWithDots);
                     dialog.DialogResult = DialogResult.Cancel;
                 });
                 menu.PerformClick();
@@ -63,17 +46,8 @@ namespace CloudAdminConsole.Tests
                 // then deletes it, answering the question with Yes
                 MainWindow.WhenShown<WorkingProfilesDialog>(dialog =>
                 {
-                    Timer answer = new Timer { Interval = 200 };
-                    answer.Tick += (sender, e) =>
-                    {
-                        Form question = Application.OpenForms.Cast<Form>().LastOrDefault(cp => cp.Modal && cp != dialog);
-                        if (question == null)
-                            return;
-                        answer.Dispose();
-                        question.DialogResult = DialogResult.Yes;
-                    };
-                    answer.Start();
-                    Click(dialog, CloudAdminResources.Resources.ButtonRemove);
+                    MainWindow.AnswerMessageBox(DialogResult.Yes);
+                    MainWindow.Click(dialog, CloudAdminResources.Resources.ButtonRemove);
                     dialog.DialogResult = DialogResult.Cancel;
                 });
                 menu.PerformClick();
