@@ -55,25 +55,7 @@ namespace CloudAdminConsole.Tests
         }
 
         [Fact]
-        public void DragAndDropMovesAnItemIntoAFolder()
-        {
-            MainWindow.Open("Drag", desktop =>
-            {
-                object navigation = MainWindow.Field<object>(desktop, "m_NavigationControl");
-                BaseItem source = MainWindow.AddItem(ConnectionManager.ID_CONNECTIONS_ROOT, NodeTypeIds.FolderConnections, "Source");
-                BaseItem target = MainWindow.AddItem(ConnectionManager.ID_CONNECTIONS_ROOT, NodeTypeIds.FolderConnections, "Target");
-                BaseItem server = MainWindow.AddItem(source.ItemId, NodeTypeIds.Connection, "Server");
-                MainWindow.Call(navigation, "RefreshData", true, true);
-                TreeList tree = desktop.NavigationTreeList;
-
-                MainWindow.Drag(tree, MainWindow.Select(tree, server.ItemId), CloudAdminCommon.Helper.TreeListHelper.GetNodeById(tree.Nodes, target.ItemId));
-                Assert.Equal(target.ItemId, DataAccessor.BaseItemGet(server.ItemId).ParentItemId);
-                Assert.Empty(DataAccessor.BaseItemGetChilds(source.ItemId));
-            });
-        }
-
-        [Fact]
-        public void RenameCopyCutPasteAndDeleteInTheTree()
+        public void RenameCopyCutPasteDragAndDeleteInTheTree()
         {
             MainWindow.Open("Edit", desktop =>
             {
@@ -105,13 +87,17 @@ namespace CloudAdminConsole.Tests
                 MainWindow.Call(navigation, "MenuItemPaste_Click", null, EventArgs.Empty);
                 Assert.Equal(target.ItemId, DataAccessor.BaseItemGet(server.ItemId).ParentItemId);
 
+                // drag it back into the source folder
+                MainWindow.Drag(tree, MainWindow.Select(tree, server.ItemId), CloudAdminCommon.Helper.TreeListHelper.GetNodeById(tree.Nodes, source.ItemId));
+                Assert.Equal(source.ItemId, DataAccessor.BaseItemGet(server.ItemId).ParentItemId);
+
                 // delete the target folder with its children
                 MainWindow.Select(tree, target.ItemId);
                 MainWindow.AnswerMessageBox(DialogResult.Yes);
                 MainWindow.Call(navigation, "MenuItemDelete_Click", null, EventArgs.Empty);
                 for (int i = 0; i < 50 && DataAccessor.BaseItemGet(target.ItemId) != null; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(100); }
                 Assert.Null(DataAccessor.BaseItemGet(target.ItemId));
-                Assert.Null(DataAccessor.BaseItemGet(server.ItemId));
+                Assert.Equal(new[] { "Server 1" }, DataAccessor.BaseItemGetAll().Where(cp => cp.NodeTypeId == NodeTypeIds.Connection).Select(cp => cp.Text));
             });
         }
     }
