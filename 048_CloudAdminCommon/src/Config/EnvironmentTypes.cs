@@ -34,11 +34,11 @@ namespace CloudAdminCommon.Config
         Private = File,
         Client = File,
         Standard = File,
+        CloudAdmin = File,
         MultiUser = Database,
         Shared = Database,
         Organization = Database,
         CenterManagement = Database,
-        CloudAdmin = Database,
         Production = Database,
     }
 }
