@@ -1,6 +1,10 @@
 // Stand-in for Microsoft.Data.SqlClient.SqlCommand: runs text commands and stored procedures
 // (MySQL CALL through MySqlConnector's CommandType.StoredProcedure support) on MariaDB.
+// A procedure parameter the caller leaves out takes its declared default as on SQL Server: NULL,
+// which the procedures read as "not given" (MariaDB has no parameter defaults).
 using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
 using System.Data;
 using System.Threading.Tasks;
 using MySqlConnector;
@@ -44,13 +48,63 @@ namespace Microsoft.Data.SqlClient
 
         public SqlParameterCollection Parameters { get; }
 
-        public int ExecuteNonQuery() => m_Inner.ExecuteNonQuery();
+        public int ExecuteNonQuery()
+        {
+            AddOmittedParameters();
+            return m_Inner.ExecuteNonQuery();
+        }
 
-        public SqlDataReader ExecuteReader() => new SqlDataReader(m_Inner.ExecuteReader());
+        public SqlDataReader ExecuteReader()
+        {
+            AddOmittedParameters();
+            return new SqlDataReader(m_Inner.ExecuteReader());
+        }
 
-        public Task<int> ExecuteNonQueryAsync() => m_Inner.ExecuteNonQueryAsync();
+        public Task<int> ExecuteNonQueryAsync()
+        {
+            AddOmittedParameters();
+            return m_Inner.ExecuteNonQueryAsync();
+        }
 
-        public async Task<SqlDataReader> ExecuteReaderAsync() => new SqlDataReader(await m_Inner.ExecuteReaderAsync().ConfigureAwait(false));
+        public async Task<SqlDataReader> ExecuteReaderAsync()
+        {
+            AddOmittedParameters();
+            return new SqlDataReader(await m_Inner.ExecuteReaderAsync().ConfigureAwait(false));
+        }
+
+        private static readonly ConcurrentDictionary<string, List<string>> m_ProcedureParameters = new ConcurrentDictionary<string, List<string>>();
+
+        private void AddOmittedParameters()
+        {
+            if (CommandType != CommandType.StoredProcedure)
+            {
+                return;
+            }
+            string key = m_Inner.Connection.Database + "." + CommandText;
+            if (!m_ProcedureParameters.TryGetValue(key, out List<string> names))
+            {
+                names = new List<string>();
+                using (MySqlCommand query = new MySqlCommand("SELECT PARAMETER_NAME FROM information_schema.PARAMETERS WHERE SPECIFIC_SCHEMA = DATABASE() AND SPECIFIC_NAME = @name AND ROUTINE_TYPE = 'PROCEDURE' AND PARAMETER_MODE = 'IN'", m_Inner.Connection, m_Inner.Transaction))
+                {
+                    query.Parameters.AddWithValue("@name", CommandText);
+                    using (MySqlDataReader reader = query.ExecuteReader())
+                    {
+                        while (reader.Read())
+                        {
+                            names.Add(reader.GetString(0));
+                        }
+                    }
+                }
+                m_ProcedureParameters[key] = names;
+            }
+            foreach (string name in names)
+            {
+                if (!m_Inner.Parameters.Contains(name) && !m_Inner.Parameters.Contains("@" + name))
+                {
+                    Parameters.AddWithValue("@" + name, DBNull.Value);
+                }
+            }
+        }
 
         public void Dispose() => m_Inner.Dispose();
     }

@@ -22,13 +22,15 @@ namespace CloudAdminConsole.Tests
         /// <summary>Profile folder of the last Open; Restart keeps it.</summary>
         public static string Folder { get; private set; }
 
-        public static void Open(string name, Action<Desktop> steps)
+        /// <summary>A database environment is opened when its (encrypted) connection string is given.</summary>
+        public static void Open(string name, Action<Desktop> steps, string databaseConnectionString = null)
         {
             Folder = Path.Combine(Path.GetTempPath(), "rrd-" + name + "-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(Folder);
             ProfileAccessor.ProfileFilePath = Path.Combine(Folder, "Profile.xml");
             EnvironmentAccessor.CustomizedConfigurationFile = Path.Combine(Folder, "Environments.xml");
-            EnvironmentAccessor.AddEnvironment(new EnvironmentData { EnvironmentName = name, ConnectionString = Path.Combine(Folder, "Environment.rrd") });
+            EnvironmentAccessor.AddEnvironment(databaseConnectionString == null ? new EnvironmentData { EnvironmentName = name, ConnectionString = Path.Combine(Folder, "Environment.rrd") }
+                : new EnvironmentData { EnvironmentName = name, EnvironmentType = EnvironmentTypes.Database, ConnectionString = databaseConnectionString });
             ProfileAccessor.Profile.CurrentEnvironment = name;
             // no test reaches the update server; UpdateCheckTests answers through a local proxy
             ProfileAccessor.Profile.CheckForUpdates = false;

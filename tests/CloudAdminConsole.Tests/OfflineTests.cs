@@ -5,6 +5,10 @@ using CloudAdminAPI.BaseIds;
 using CloudAdminAPI.Access;
 using CloudAdminAPI.DataObjects;
 using CloudAdminCommon.Access;
+using CloudAdminCommon.DataObjects;
+using CloudAdminCommon.Helper;
+using CloudAdminDataAccess;
+using CommonHelper.Helper;
 using CloudAdminUI.Dialogs;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
@@ -27,6 +31,34 @@ namespace CloudAdminConsole.Tests
                 box.DialogResult = DialogResult.Yes;
             };
             timer.Start();
+        }
+
+        /// <summary>
+        /// Creates a new database environment on the MariaDB server at 127.0.0.1 as DatabaseEnvWizard
+        /// does (with the login rrd/rrd that .ci/run creates): database, access login, tables and
+        /// procedures; returns the environment's encrypted connection string.
+        /// </summary>
+        private static string CreateDatabaseEnvironment()
+        {
+            string database = "rrd_" + Guid.NewGuid().ToString("N").Substring(0, 12);
+            ScriptExecuter executer = new ScriptExecuter
+            {
+                AssemblyName = "CloudAdminDataAccess.dll",
+                RootNamespace = "CloudAdminDataAccess.",
+                DatabaseServer = "127.0.0.1",
+                DatabaseName = database,
+                DatabaseCreateUser = "rrd",
+                DatabaseCreatePassword = "rrd",
+                DatabaseCreateAuth = SqlAuthTypes.SqlAuthentication,
+                DatabaseAccessUser = database,
+                DatabaseAccessPassword = database,
+                DatabaseAccessAuth = SqlAuthTypes.SqlAuthentication,
+                ExecuteCreateDatabase = true
+            };
+            executer.ExecuteCreateDatabaseScripts.AddRange(new[] { "Scripts.Main.CreateDatabase.sql", "Scripts.Main.CreateAccessSqlUser.sql" });
+            executer.ExecuteScripts.AddRange(CloudAdminDataAccess.Scripts.DatabaseScripts.CreateDatabaseCurrent);
+            Assert.True(executer.Start(null) == ScriptExecuteResults.NoError, executer.ExecutionException?.ToString());
+            return ConnectionHelper.EncryptConnectionString(SqlHelper.GetConnectionString("127.0.0.1", database, database, database, SqlAuthTypes.SqlAuthentication));
         }
 
         [Fact]
@@ -58,7 +90,7 @@ namespace CloudAdminConsole.Tests
                 });
                 MainWindow.Call(desktop, "barButtonItemOffline_ItemClick", null, null);
                 Assert.False(DataAccessor.Offline);
-            });
+            }, CreateDatabaseEnvironment());
             MainWindow.Restart(desktop => Assert.Equal("offline01", DataAccessor.BaseItemGet(added).Text));
         }
     }

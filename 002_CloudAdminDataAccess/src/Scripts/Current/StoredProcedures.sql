@@ -353,10 +353,13 @@ END$$
 
 -- Logs (timestamps in UTC)
 
--- Without Timestamp the server's current UTC time is taken.
+-- Without Timestamp the server's current UTC time is taken; without LogId a new one.
 CREATE OR REPLACE PROCEDURE LogsAdd(IN LogId CHAR(36), IN LogType INT, IN Username VARCHAR(255), IN ItemName VARCHAR(1024), IN Computer VARCHAR(255),
     IN ItemId CHAR(36), IN Details LONGTEXT, IN `Timestamp` DATETIME(3))
 BEGIN
+    IF LogId IS NULL OR LogId = '00000000-0000-0000-0000-000000000000' THEN
+        SET LogId = UUID();
+    END IF;
     INSERT INTO Logs (LogId, LogType, Timestamp, Username, ItemId, ItemName, Computer, Details)
         VALUES (LogId, LogType, IFNULL(`Timestamp`, UTC_TIMESTAMP(3)), Username, ItemId, ItemName, Computer, Details);
 END$$
