@@ -106,16 +106,23 @@ namespace CloudAdminConsole.Tests
                     while (true)
                         using (TcpClient client = listener.AcceptTcpClient())
                         {
-                            NetworkStream stream = client.GetStream();
-                            ReadHeader(stream);
-                            byte[] established = Encoding.ASCII.GetBytes("HTTP/1.1 200 Connection established\r\n\r\n");
-                            stream.Write(established, 0, established.Length);
-                            using (SslStream tunnel = new SslStream(stream))
+                            try
                             {
-                                tunnel.AuthenticateAsServer(certificate);
-                                string body = answer(ReadHeader(tunnel).Split(' ')[1]);
-                                byte[] reply = Encoding.ASCII.GetBytes("HTTP/1.1 200 OK\r\nContent-Length: " + body.Length + "\r\nConnection: close\r\n\r\n" + body);
-                                tunnel.Write(reply, 0, reply.Length);
+                                NetworkStream stream = client.GetStream();
+                                ReadHeader(stream);
+                                byte[] established = Encoding.ASCII.GetBytes("HTTP/1.1 200 Connection established\r\n\r\n");
+                                stream.Write(established, 0, established.Length);
+                                using (SslStream tunnel = new SslStream(stream))
+                                {
+                                    tunnel.AuthenticateAsServer(certificate);
+                                    string body = answer(ReadHeader(tunnel).Split(' ')[1]);
+                                    byte[] reply = Encoding.ASCII.GetBytes("HTTP/1.1 200 OK\r\nContent-Length: " + body.Length + "\r\nConnection: close\r\n\r\n" + body);
+                                    tunnel.Write(reply, 0, reply.Length);
+                                }
+                            }
+                            catch (IOException)
+                            {
+                                // the client gave up on this connection; the next one is served
                             }
                         }
                 }
