@@ -27,12 +27,7 @@ namespace CloudAdminConsole.Tests
         [Fact]
         public void SecurityGroupsAreAdministeredFromTheMenu()
         {
-            Guid folder = Guid.Empty;
-            MainWindow.Open("security-groups", desktop =>
-            {
-                folder = MainWindow.AddItem(DataAccessor.GetRootItem(NodeTypeIds.FolderConnections).ItemId, NodeTypeIds.FolderConnections, "Servers").ItemId;
-                TurnPermissionsOn(desktop);
-            });
+            Guid folder = OpenWithPermissions("security-groups");
             MainWindow.Restart(desktop =>
             {
                 Assert.True(MainWindow.Field<BarButtonItem>(desktop, "barButtonItemSecurityGroups").Enabled);
@@ -97,12 +92,7 @@ namespace CloudAdminConsole.Tests
         [Fact]
         public void TreeAndMenusFollowTheUsersRights()
         {
-            Guid folder = Guid.Empty;
-            MainWindow.Open("security-rights", desktop =>
-            {
-                folder = MainWindow.AddItem(DataAccessor.GetRootItem(NodeTypeIds.FolderConnections).ItemId, NodeTypeIds.FolderConnections, "Servers").ItemId;
-                TurnPermissionsOn(desktop);
-            });
+            Guid folder = OpenWithPermissions("security-rights");
             MainWindow.Restart(desktop =>
             {
                 Assert.NotNull(TreeListHelper.GetNodeById(desktop.NavigationTreeList.Nodes, folder));
@@ -128,6 +118,18 @@ namespace CloudAdminConsole.Tests
                 Assert.False(MainWindow.Field<BarButtonItem>(desktop, "barButtonItemSecurityGroups").Enabled);
                 Assert.False(MainWindow.Field<BarButtonItem>(desktop, "barButtonItemQuickConnect").Enabled);
             });
+        }
+
+        /// <summary>A new environment with the folder "Servers" and permissions turned on; the folder's id.</summary>
+        private static Guid OpenWithPermissions(string name)
+        {
+            Guid folder = Guid.Empty;
+            MainWindow.Open(name, desktop =>
+            {
+                folder = MainWindow.AddItem(DataAccessor.GetRootItem(NodeTypeIds.FolderConnections).ItemId, NodeTypeIds.FolderConnections, "Servers").ItemId;
+                TurnPermissionsOn(desktop);
+            });
+            return folder;
         }
 
         /// <summary>Tools > Settings, page Permissions: "Activate Permissions" on, OK.</summary>
