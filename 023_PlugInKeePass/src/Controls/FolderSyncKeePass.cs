@@ -1,13 +1,13 @@
 namespace PlugInKeePass.Controls
 {
-    using PlugInKeePass.DataObjects;
-    using PlugInKeePass.Properties;
+    using global::PlugInKeePass.DataObjects;
+    using global::PlugInKeePass.Properties;
 
     using CloudAdminAPI;
     using CloudAdminAPI.Access;
     using CloudAdminAPI.Interfaces;
     using CloudAdminCommon.DataObjects;
-    using CloudAdminCommon.Helper.SyncOptions;
+    using static CloudAdminCommon.Helper.SyncOptions;
     using CloudAdminCommon.Security;
     using DevExpress.XtraEditors;
     using DevExpress.XtraEditors.Controls;
@@ -17,7 +17,7 @@ namespace PlugInKeePass.Controls
     using System.Windows.Forms;
     using CloudAdminCommon;
     using CommonHelper.License;
-    using PlugInKeePass.Helper;
+    using global::PlugInKeePass.Helper;
     using CloudAdminCommon.Interfaces;
     using CloudAdminCommon.Access;
 

@@ -1,0 +1,168 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using CloudAdminAPI.Access;
+using CloudAdminAPI.BaseIds;
+using CloudAdminAPI.DataObjects;
+using CloudAdminAPI.Interfaces;
+using CloudAdminCommon.Access;
+using CloudAdminCommon.DataObjects;
+using CloudAdminCommon.Helper;
+using CommonHelper.Helper;
+using prileno.vSIT2;
+using Xunit;
+using CloudAdminConsole;
+using CloudAdminConsole.Tests;
+using CloudAdminUI.Dialogs;
+using CloudAdminUI.DockControls;
+using CommonHelper.License;
+using DevExpress.XtraEditors;
+using DevExpress.XtraTreeList;
+
+namespace SyncPlugIns.Tests
+{
+    /// <summary>
+    /// A sync folder's property page, opened from the navigation tree as the user opens it.
+    /// </summary>
+    internal static class SyncPage
+    {
+        /// <summary>
+        /// The runner's folder is the process's start-up folder, so PlugInAccessor loads the
+        /// plug-ins from the folder of the program's assemblies, as it does for the PowerShell module.
+        /// </summary>
+        static SyncPage()
+        {
+            PlugInAccessor.InitializeForPS();
+        }
+
+        /// <summary>Opens the main window (MainWindow.Open) with the sync plug-ins loaded.</summary>
+        public static void Open(string name, Action<Desktop> steps)
+        {
+            MainWindow.Open(name, steps);
+        }
+
+        /// <summary>
+        /// Stands behind the licence check: the licence object a passed check leaves in memory,
+        /// with the product type the job needs (DESIGN.md, Licence).
+        /// </summary>
+        public static void Licence(ProductType type)
+        {
+            LicenseClass licence = new LicenseClass("Tests", string.Empty, string.Empty, DateTime.Now, string.Empty, type, int.MaxValue, DateTime.MaxValue, false, null);
+            typeof(ConfigDataAccessor).GetField("m_License", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, licence);
+            typeof(ConfigDataAccessor).GetField("m_LicenseSource", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, ConfigDataAccessor.LicenseText);
+        }
+
+        /// <summary>
+        /// Opens the item's properties on the page, runs the steps on it and closes the dialog
+        /// with OK (saving the page) or Cancel.
+        /// </summary>
+        public static void Open(Desktop desktop, Guid itemId, Guid rolePropertiesId, Action<Control> steps, bool save = true)
+        {
+            desktop.RefreshTreeLists();
+            MainWindow.Select(desktop.NavigationTreeList, itemId);
+            Exception failure = null;
+            MainWindow.WhenShown<CustomPropertiesDialog>(dialog =>
+            {
+                try
+                {
+                    TreeList pageTree = MainWindow.Field<TreeList>(dialog, "treeList1");
+                    pageTree.FocusedNode = MainWindow.AllNodes(pageTree.Nodes).First(cp => (cp.Tag as INodeRoleProperties)?.RolePropertiesId == rolePropertiesId);
+                    steps(MainWindow.Field<Panel>(dialog, "panelDetailControl").Controls[0]);
+                }
+                catch (Exception ex) { failure = ex; }
+                finally { MainWindow.Field<SimpleButton>(dialog, failure == null && save ? "simpleButtonOK" : "simpleButtonCancel").PerformClick(); }
+            });
+            MainWindow.Call(MainWindow.Field<NavigationControl>(desktop, "m_NavigationControl"), "MenuItemProperties_Click", null, EventArgs.Empty);
+            if (failure != null)
+                throw new TargetInvocationException(failure);
+        }
+
+        /// <summary>A sync folder of the role, with the page's properties stored as the page stores them.</summary>
+        public static BaseItem AddFolder(Guid parentId, Guid nodeTypeId, Guid roleId, string text, Guid propertiesId, object properties)
+        {
+            BaseItem item = new BaseItem { ItemId = Guid.NewGuid(), ParentItemId = parentId, NodeTypeId = nodeTypeId, ImageId = NodeTypesAccessor.GetNodeType(nodeTypeId).ImageId, Text = text, RoleIds = new List<Guid> { roleId } };
+            Assert.True(DataAccessor.BaseItemSet(item));
+            Assert.True(DataAccessor.PropertiesSet(item, new PropertiesItemData { PropertiesId = propertiesId, XmlData = SerializerFunctions.GetXmlStringForObject(properties.GetType(), properties) }));
+            return item;
+        }
+
+        /// <summary>The sync properties stored on the folder.</summary>
+        public static T Stored<T>(Guid folderId)
+        {
+            return (T)PropertiesHelper.GetPropertyObjectFromList_OnlyExisting(DataAccessor.PropertiesItemGet(DataAccessor.BaseItemGet(folderId), NodeTypeIds.FolderCredentials), typeof(T));
+        }
+
+        /// <summary>Names of the items below the folder (all levels), sorted.</summary>
+        public static string[] Below(Guid folderId)
+        {
+            return DataAccessor.BaseItemGetAllChilds(folderId).Select(cp => cp.Text).OrderBy(cp => cp).ToArray();
+        }
+
+        /// <summary>The clear-text password of the credential below the folder.</summary>
+        public static string Password(Guid folderId, string name)
+        {
+            IBaseItem item = DataAccessor.BaseItemGetAllChilds(folderId).Single(cp => cp.Text == name && cp.NodeTypeId == NodeTypeIds.Credential);
+            return vSecureIT2.GetClearTextPassword(StandardItemHelper.GetCredentials(item.ItemId).CredentialsProperties.Password);
+        }
+
+        /// <summary>
+        /// Connects a new connection that uses the credential below the folder, as a double click
+        /// does; returns the credential the connect resolved.
+        /// </summary>
+        public static CredentialsProperties ConnectWith(Guid folderId, string credential)
+        {
+            IBaseItem item = DataAccessor.BaseItemGetAllChilds(folderId).Single(cp => cp.Text == credential && cp.NodeTypeId == NodeTypeIds.Credential);
+            BaseItem connection = MainWindow.AddItem(ConnectionManager.ID_CONNECTIONS_ROOT, NodeTypeIds.Connection, "srv-" + credential, NodeRolePropertyIds.CredAssignment, new AssignedCredentialsProperties { CredentialsId = item.ItemId });
+            ConnectionParameter parameters = StandardItemHelper.GetConnection(connection.ItemId, false);
+            using (new MessageBoxes())
+                ConnectionManagerAccessor.ConnectionManager.Connect(parameters, new ConnectionOptions(), null);
+            return parameters.CredentialsParameter.CredentialsProperties;
+        }
+
+        /// <summary>Runs a command-line sync of the folder, as Program.Main does for -SyncAction/-SyncId.</summary>
+        public static int CommandLine(string syncType, Guid folderId, string outputFile)
+        {
+            ConfigDataAccessor.RunInSilentMode = true;
+            ConfigDataAccessor.SilentModeOutputFile = outputFile;
+            try
+            {
+                return PlugInAccessor.SyncSilent(folderId, syncType, new Dictionary<string, string>(), new List<Guid>());
+            }
+            finally
+            {
+                ConfigDataAccessor.RunInSilentMode = false;
+                ConfigDataAccessor.SilentModeOutputFile = null;
+            }
+        }
+    }
+
+    /// <summary>
+    /// Answers every message box that opens with OK while it lives, and keeps their texts.
+    /// </summary>
+    internal sealed class MessageBoxes : IDisposable
+    {
+        public readonly List<string> Texts = new List<string>();
+        private readonly Timer m_Timer = new Timer { Interval = 200 };
+
+        public MessageBoxes()
+        {
+            m_Timer.Tick += (sender, e) =>
+            {
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(cp => cp.Modal && cp.Visible && cp.GetType().Name == "MessageBoxForm").ToList())
+                {
+                    FieldInfo text = box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+                    Texts.Add(box.Text + ": " + text?.GetValue(box));
+                    box.DialogResult = DialogResult.OK;
+                }
+            };
+            m_Timer.Start();
+        }
+
+        public void Dispose()
+        {
+            m_Timer.Dispose();
+        }
+    }
+}
