@@ -63,11 +63,7 @@ namespace SyncPlugIns.Tests
 
         private static string[] SyncFromPage(Desktop desktop, Guid folderId)
         {
-            using (MessageBoxes boxes = new MessageBoxes())
-            {
-                SyncPage.Open(desktop, folderId, NodeRolePropertyIds.Sync_CredFolder_KeePass, page => MainWindow.Field<SimpleButton>(page, "simpleButtonSync").PerformClick());
-                return boxes.Texts.ToArray();
-            }
+            return SyncPage.Click(desktop, folderId, NodeRolePropertyIds.Sync_CredFolder_KeePass, "simpleButtonSync");
         }
 
         [Fact]

@@ -62,6 +62,17 @@ namespace SyncPlugIns.Tests
         {
             desktop.RefreshTreeLists();
             MainWindow.Select(desktop.NavigationTreeList, itemId);
+            OnPage(rolePropertiesId, steps, save, () => MainWindow.Call(MainWindow.Field<NavigationControl>(desktop, "m_NavigationControl"), "MenuItemProperties_Click", null, EventArgs.Empty));
+        }
+
+        /// <summary>Opens Tools > Settings on the page, as Open does for an item.</summary>
+        public static void Settings(Desktop desktop, Guid rolePropertiesId, Action<Control> steps, bool save = true)
+        {
+            OnPage(rolePropertiesId, steps, save, () => MainWindow.Call(desktop, "barButtonItemSettings_ItemClick", null, null));
+        }
+
+        private static void OnPage(Guid rolePropertiesId, Action<Control> steps, bool save, Action open)
+        {
             Exception failure = null;
             MainWindow.WhenShown<CustomPropertiesDialog>(dialog =>
             {
@@ -74,9 +85,19 @@ namespace SyncPlugIns.Tests
                 catch (Exception ex) { failure = ex; }
                 finally { MainWindow.Field<SimpleButton>(dialog, failure == null && save ? "simpleButtonOK" : "simpleButtonCancel").PerformClick(); }
             });
-            MainWindow.Call(MainWindow.Field<NavigationControl>(desktop, "m_NavigationControl"), "MenuItemProperties_Click", null, EventArgs.Empty);
+            open();
             if (failure != null)
                 throw new TargetInvocationException(failure);
+        }
+
+        /// <summary>Clicks the page's button and returns the texts of the message boxes it showed.</summary>
+        public static string[] Click(Desktop desktop, Guid itemId, Guid rolePropertiesId, string button)
+        {
+            using (MessageBoxes boxes = new MessageBoxes())
+            {
+                Open(desktop, itemId, rolePropertiesId, page => MainWindow.Field<SimpleButton>(page, button).PerformClick());
+                return boxes.Texts.ToArray();
+            }
         }
 
         /// <summary>A sync folder of the role, with the page's properties stored as the page stores them.</summary>

@@ -8,11 +8,10 @@ namespace PlugInBitwarden.Controls {
 	using CommonHelper;
 	using CommonUIHelper.KeyValue;
 	using DevExpress.XtraEditors.Controls;
-	using DevExpress.XtraEditors.DXErrorProvider;
 	using DevExpress.XtraEditors.Repository;
-	using PlugInBitwarden.DataObjects;
-	using PlugInBitwarden.Helper;
-	using PlugInBitwarden.Properties;
+	using global::PlugInBitwarden.DataObjects;
+	using global::PlugInBitwarden.Helper;
+	using global::PlugInBitwarden.Properties;
 	using System;
 	using System.ComponentModel;
 	using System.Windows.Forms;

@@ -10,7 +10,7 @@ namespace PlugInBitwarden.DataObjects
     using CloudAdminAPI.Interfaces;
     using CommonHelper.Helper;
     using System.Windows.Forms;
-    using PlugInBitwarden.Helper;
+    using global::PlugInBitwarden.Helper;
     using CloudAdminAPI.BaseIds;
     using CloudAdminAPI.DataObjects;
 

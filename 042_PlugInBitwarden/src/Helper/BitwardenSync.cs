@@ -128,7 +128,7 @@ namespace PlugInBitwarden.Helper
                 props.LastSync = DateTime.UtcNow;
                 PropertiesItemData props1 = new PropertiesItemData();
                 props1.ItemId = startItemId;
-                props1.PropertiesId = NodeRolePropertyIds.Sync_CredFolder_Delinea;
+                props1.PropertiesId = NodeRolePropertyIds.Sync_CredFolder_Bitwarden;
                 props1.XmlData = SerializerFunctions.GetXmlStringForObject(typeof(BitwardenSyncProperties), props);
                 DataAccessor.PropertiesSet(startItem, props1);
 
