@@ -1,6 +1,5 @@
 using CloudAdminResources;
 using DevExpress.Utils;
-using DevExpress.XtraDialogs;
 using DevExpress.XtraEditors.Repository;
 using PlugInEnpass.DataObjects;
 using PlugInEnpass.Helper;

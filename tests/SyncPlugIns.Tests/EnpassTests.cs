@@ -1,0 +1,129 @@
+using System;
+using System.IO;
+using CloudAdminAPI.BaseIds;
+using CloudAdminAPI.DataObjects;
+using CloudAdminCommon.Access;
+using CloudAdminCommon.DataObjects;
+using CloudAdminCommon.Helper;
+using CloudAdminConsole.Tests;
+using CommonHelper.License;
+using DevExpress.XtraEditors;
+using Newtonsoft.Json.Linq;
+using PlugInEnpass.DataObjects;
+using prileno.vSIT2;
+using Xunit;
+
+namespace SyncPlugIns.Tests
+{
+    /// <summary>
+    /// Enpass sync folders: the source is an Enpass JSON export written here.
+    /// </summary>
+    public class EnpassTests
+    {
+        /// <summary>
+        /// Writes the export: folder "Servers" with sub-folder "Linux", the logins (title,
+        /// password, folder uuid or null) and a note without a password.
+        /// </summary>
+        private static string Export(params string[] logins)
+        {
+            JArray items = new JArray(new JObject { ["uuid"] = "note-1", ["title"] = "a note", ["category"] = "note", ["trashed"] = 0, ["fields"] = new JArray() });
+            for (int i = 0; i < logins.Length; i += 3)
+                items.Add(new JObject { ["uuid"] = "uuid-" + logins[i], ["title"] = logins[i], ["category"] = "login", ["note"] = "", ["trashed"] = 0, ["folders"] = logins[i + 2] == null ? new JArray() : new JArray(logins[i + 2]),
+                    ["fields"] = new JArray(new JObject { ["label"] = "Username", ["type"] = "username", ["value"] = @"CORP\" + logins[i] }, new JObject { ["label"] = "Password", ["type"] = "password", ["value"] = logins[i + 1], ["sensitive"] = 1 }) });
+            JObject export = new JObject { ["folders"] = new JArray(new JObject { ["uuid"] = "f-servers", ["title"] = "Servers", ["parent_uuid"] = "" }, new JObject { ["uuid"] = "f-linux", ["title"] = "Linux", ["parent_uuid"] = "f-servers" }), ["items"] = items };
+            string file = Path.Combine(MainWindow.Folder, "enpass.json");
+            File.WriteAllText(file, export.ToString());
+            return file;
+        }
+
+        private static BaseItem Folder(string file, int syncType)
+        {
+            EnpassSyncProperties properties = new EnpassSyncProperties { ExportFile = file, SyncType = syncType, DeleteOption = SyncOptions.SyncDeleteOptions.Delete };
+            return SyncPage.AddFolder(ConnectionManager.ID_CREDENTIALS_ROOT, NodeTypeIds.FolderCredentials, NodeRoleIds.CredFolder_Enpass, "Enpass", NodeRolePropertyIds.Sync_CredFolder_Enpass, properties);
+        }
+
+        [Fact]
+        public void SynchronizeNowFillsTheFolderFromTheExportBehindTheFreewareCheck()
+        {
+            SyncPage.Open("enpass-page", desktop =>
+            {
+                BaseItem folder = Folder(Export("root", "pw1", "f-linux", "mail", "pw2", null), (int)SyncOptions.SyncTypes.Import);
+
+                SyncPage.Licence(ProductType.Freeware);
+                Assert.Contains(SyncPage.Click(desktop, folder.ItemId, NodeRolePropertyIds.Sync_CredFolder_Enpass, "simpleButtonSync"), cp => cp.Contains(CloudAdminResources.Resources.Sync_Freeware_NotAllowed));
+                Assert.Empty(SyncPage.Below(folder.ItemId));
+
+                SyncPage.Licence(ProductType.Enterprise);
+                SyncPage.Click(desktop, folder.ItemId, NodeRolePropertyIds.Sync_CredFolder_Enpass, "simpleButtonSync");
+                Assert.Equal(new[] { "Linux", "mail", "root", "Servers" }, SyncPage.Below(folder.ItemId));
+                Assert.Equal("Linux", DataAccessor.BaseItemGet(DataAccessor.BaseItemGetAllChilds(folder.ItemId).Find(cp => cp.Text == "root").ParentItemId).Text);
+                Assert.Equal("pw1", SyncPage.Password(folder.ItemId, "root"));
+                Assert.NotEqual(DateTime.MinValue, SyncPage.Stored<EnpassSyncProperties>(folder.ItemId).LastSync);
+            });
+        }
+
+        [Fact]
+        public void CommandLineSyncUpdatesChangedAndDeletesRemovedItems()
+        {
+            SyncPage.Open("enpass-cmd", desktop =>
+            {
+                BaseItem folder = Folder(Export("root", "pw1", "f-servers", "backup", "pw2", "f-servers"), (int)SyncOptions.SyncTypes.Import);
+                Assert.Equal(1, SyncPage.CommandLine("Enpass", folder.ItemId, null));
+                Assert.Equal("pw2", SyncPage.Password(folder.ItemId, "backup"));
+
+                Export("root", "pw1-new", "f-servers", "web", "pw3", "f-servers");
+                Assert.Equal(1, SyncPage.CommandLine("Enpass", folder.ItemId, null));
+                Assert.Equal(new[] { "Linux", "root", "Servers", "web" }, SyncPage.Below(folder.ItemId));
+                Assert.Equal("pw1-new", SyncPage.Password(folder.ItemId, "root"));
+            });
+        }
+
+        [Fact]
+        public void AnExternalCredentialIsReadFromTheExportWhenItConnects()
+        {
+            SyncPage.Open("enpass-connect", desktop =>
+            {
+                BaseItem folder = Folder(Export("root", "pw1", null), (int)SyncOptions.SyncTypes.External);
+                Assert.Equal(1, SyncPage.CommandLine("Enpass", folder.ItemId, null));
+                Assert.Equal(string.Empty, SyncPage.Password(folder.ItemId, "root"));
+
+                CredentialsProperties resolved = SyncPage.ConnectWith(folder.ItemId, "root");
+                Assert.Equal("pw1", vSecureIT2.GetClearTextPassword(resolved.Password));
+                Assert.Equal("root", resolved.Username);
+                Assert.Equal("CORP", resolved.Domain);
+            });
+        }
+
+        [Fact]
+        public void TheExportFileSetOnThePageIsSavedAndReadBack()
+        {
+            SyncPage.Open("enpass-settings", desktop =>
+            {
+                string file = Export("root", "pw1", null);
+                BaseItem folder = Folder(string.Empty, (int)SyncOptions.SyncTypes.Import);
+                SyncPage.Open(desktop, folder.ItemId, NodeRolePropertyIds.Sync_CredFolder_Enpass, page => MainWindow.Field<ButtonEdit>(page, "buttonEditPathExportFile").Text = file);
+                SyncPage.Open(desktop, folder.ItemId, NodeRolePropertyIds.Sync_CredFolder_Enpass, page => Assert.Equal(file, MainWindow.Field<ButtonEdit>(page, "buttonEditPathExportFile").Text), false);
+                Assert.Equal(1, SyncPage.CommandLine("Enpass", folder.ItemId, null));
+                Assert.Equal("pw1", SyncPage.Password(folder.ItemId, "root"));
+            });
+        }
+
+        [Fact]
+        public void AMissingOrUnreadableExportIsReportedAndDeletesNothing()
+        {
+            SyncPage.Open("enpass-errors", desktop =>
+            {
+                SyncPage.Licence(ProductType.Enterprise);
+                string file = Path.Combine(MainWindow.Folder, "enpass.json");
+                BaseItem folder = Folder(file, (int)SyncOptions.SyncTypes.Import);
+                MainWindow.AddItem(folder.ItemId, NodeTypeIds.Credential, "kept");
+
+                Assert.Contains(SyncPage.Click(desktop, folder.ItemId, NodeRolePropertyIds.Sync_CredFolder_Enpass, "simpleButtonSync"), cp => cp.Contains("export file is not specified or was not found"));
+                File.WriteAllText(file, "<html>not an export</html>");
+                Assert.Contains(SyncPage.Click(desktop, folder.ItemId, NodeRolePropertyIds.Sync_CredFolder_Enpass, "simpleButtonSync"), cp => cp.Contains("Error reading the Enpass export file"));
+                Assert.Equal(-100, SyncPage.CommandLine("Enpass", folder.ItemId, null));
+                Assert.Equal(new[] { "kept" }, SyncPage.Below(folder.ItemId));
+            });
+        }
+    }
+}
