@@ -55,9 +55,9 @@ namespace PlugInKeeper.Controls
         /// </summary>
         private void LocalizeControls()
         {
-            this.labelGeneral.Text = PlugInKeeper.Properties.Resources.Properties_General_Caption;
+            this.labelGeneral.Text = global::PlugInKeeper.Properties.Resources.Properties_General_Caption;
 
-            this.labelPath.Text = PlugInKeeper.Properties.Resources.Properties_PathBwExe;
+            this.labelPath.Text = global::PlugInKeeper.Properties.Resources.Properties_PathBwExe;
 
         }
 
@@ -157,11 +157,11 @@ namespace PlugInKeeper.Controls
                         // throws here and is reported by the catch below, not later.
                         await SecretsManagerClient.GetSecrets(new SecretsManagerOptions(storage, null, false, null));
 
-                        DevExpress.XtraEditors.XtraMessageBox.Show(this, PlugInKeeper.Properties.Resources.InitializeSuccessful, "Rocket Remote Desktop 2025 (ARM64)", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                        DevExpress.XtraEditors.XtraMessageBox.Show(this, global::PlugInKeeper.Properties.Resources.InitializeSuccessful, "Rocket Remote Desktop 2025 (ARM64)", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     }
                     catch (Exception ex)
                     {
-                        DevExpress.XtraEditors.XtraMessageBox.Show(this, PlugInKeeper.Properties.Resources.InitializeFailed + Environment.NewLine + ex.Message, "Rocket Remote Desktop 2025 (ARM64)", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                        DevExpress.XtraEditors.XtraMessageBox.Show(this, global::PlugInKeeper.Properties.Resources.InitializeFailed + Environment.NewLine + ex.Message, "Rocket Remote Desktop 2025 (ARM64)", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     }
                 }
             }
