@@ -10,7 +10,7 @@ using CloudAdminAPI.Access;
 using DevExpress.XtraEditors;
 using CloudAdminResources;
 using CloudAdminCommon.Access;
-using CloudAdminCommon.Helper.SyncOptions;
+using static CloudAdminCommon.Helper.SyncOptions;
 using CommonHelper;
 using PlugInTeamPassword.Helper;
 
@@ -62,12 +62,12 @@ namespace PlugInTeamPassword.Controls
 
         private void LocalizeControls()
         {
-            labelGeneral.Text = PlugInTeamPassword.Properties.Resources.Properties_General_Caption;
+            labelGeneral.Text = global::PlugInTeamPassword.Properties.Resources.Properties_General_Caption;
             labelOptions.Text = Resources.Properties_Options_Caption;
 
-            labelAPIUrl.Text = PlugInTeamPassword.Properties.Resources.Properties_ApiUrl;
-            labelCredentials.Text = PlugInTeamPassword.Properties.Resources.Properties_Credentials;
-            labelType.Text = PlugInTeamPassword.Properties.Resources.Properties_SyncType;
+            labelAPIUrl.Text = global::PlugInTeamPassword.Properties.Resources.Properties_ApiUrl;
+            labelCredentials.Text = global::PlugInTeamPassword.Properties.Resources.Properties_Credentials;
+            labelType.Text = global::PlugInTeamPassword.Properties.Resources.Properties_SyncType;
 
             checkEditFlat.Text = Resources.Sync_SyncFlat;
 
@@ -80,7 +80,7 @@ namespace PlugInTeamPassword.Controls
             CredSyncHelper.SetSyncTypeComboBox(comboBoxEditType);
 
             // The '&' mnemonic marker is stripped so screen readers don't announce it.
-            comboBoxEditType.Properties.AccessibleName = PlugInTeamPassword.Properties.Resources.Properties_SyncType.Replace("&", string.Empty);
+            comboBoxEditType.Properties.AccessibleName = global::PlugInTeamPassword.Properties.Resources.Properties_SyncType.Replace("&", string.Empty);
             comboBoxEditDeleteObjects.Properties.AccessibleName = Resources.Sync_DeleteOptions.Replace("&", string.Empty);
         }
 
@@ -241,7 +241,7 @@ namespace PlugInTeamPassword.Controls
         private void simpleButtonSync_Click(object sender, EventArgs e)
         {
             // A freeware license stops a manual sync before anything is saved.
-            if (ConfigDataAccessor.License.ProdLicType == License.ProductType.Freeware)
+            if (ConfigDataAccessor.License.ProdLicType == CommonHelper.License.ProductType.Freeware)
             {
                 XtraMessageBox.Show(this, Resources.Sync_Freeware_NotAllowed, ProgramName.Fullname, MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;
