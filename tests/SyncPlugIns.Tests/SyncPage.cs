@@ -160,7 +160,8 @@ namespace SyncPlugIns.Tests
     }
 
     /// <summary>
-    /// Answers every message box that opens with OK while it lives, and keeps their texts.
+    /// Answers every message box that opens with Yes (which closes an OK box too) while it lives, and
+    /// keeps their texts.
     /// </summary>
     internal sealed class MessageBoxes : IDisposable
     {
@@ -175,7 +176,7 @@ namespace SyncPlugIns.Tests
                 {
                     FieldInfo text = box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
                     Texts.Add(box.Text + ": " + text?.GetValue(box));
-                    box.DialogResult = DialogResult.OK;
+                    box.DialogResult = DialogResult.Yes;
                 }
             };
             m_Timer.Start();

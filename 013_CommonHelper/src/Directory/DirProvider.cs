@@ -3,12 +3,12 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.DirectoryServices;
-using System.DirectoryServices.Protocols;
 using System.Net;
 using System.Security;
 using System.Security.Principal;
 using System.Text;
 using System.Xml;
+using CommonHelper.Helper;
 
 namespace CommonHelper.Directory
 {
@@ -29,20 +29,14 @@ namespace CommonHelper.Directory
         private readonly string m_domain;
         private readonly string m_user;
         private readonly SecureString m_password;
-        private readonly LdapConnection m_connection;
-        private SearchResponse m_response;
+        private readonly bool m_useSsl;
+        private List<SearchResult> m_response;
         private DirProviderLDAP m_ldap;
 
-        /// <summary>
-        /// For subclasses, which bind themselves.
-        /// </summary>
         protected DirProvider()
         {
         }
 
-        /// <summary>
-        /// Binds to the domain with the current Windows credentials.
-        /// </summary>
         public DirProvider(string domain) : this(domain, null, null, false)
         {
         }
@@ -51,48 +45,59 @@ namespace CommonHelper.Directory
         {
         }
 
+        /// <summary>
+        /// The directory server of the domain (host or host:port). Searches run through
+        /// System.DirectoryServices (as Mono ships it, over its own LDAP client), bound with the
+        /// user when given, anonymously otherwise.
+        /// </summary>
         public DirProvider(string domain, string user, SecureString password, bool useSsl)
         {
             m_domain = domain;
             m_user = user;
             m_password = password;
-            m_connection = new LdapConnection(new LdapDirectoryIdentifier(domain));
-            m_connection.SessionOptions.ProtocolVersion = 3;
-            m_connection.SessionOptions.SecureSocketLayer = useSsl;
-            if (user != null)
-                m_connection.Credential = new NetworkCredential(user, password);
+            m_useSsl = useSsl;
         }
 
-        /// <summary>
-        /// The error of a failed initialization (see DirProviderInitError).
-        /// </summary>
         public Exception InitializationException { get; protected set; }
 
-        #region LDAP search (Protocols)
+        #region LDAP search
 
         /// <summary>
         /// Runs the search and keeps its response for the Get...FromResponse members.
         /// </summary>
         /// <returns>number of entries found</returns>
+        private DirectoryEntry Entry(string path)
+        {
+            string adsPath = "LDAP://" + m_domain + (string.IsNullOrEmpty(path) ? string.Empty : "/" + path);
+            AuthenticationTypes auth = m_useSsl ? AuthenticationTypes.SecureSocketsLayer : AuthenticationTypes.None;
+            return m_user == null ? new DirectoryEntry(adsPath, null, null, auth) : new DirectoryEntry(adsPath, m_user, SecureStringConvert.SecureStrToString(m_password), auth);
+        }
+
         public int ExecuteSearch(string filter, string searchBase, System.DirectoryServices.Protocols.SearchScope scope, string[] attributes)
         {
-            m_response = (SearchResponse)m_connection.SendRequest(new SearchRequest(searchBase, filter, scope, attributes));
-            return m_response.Entries.Count;
+            using (DirectoryEntry entry = Entry(searchBase))
+            using (DirectorySearcher searcher = new DirectorySearcher(entry, filter, attributes, (System.DirectoryServices.SearchScope)(int)scope))
+            using (SearchResultCollection results = searcher.FindAll())
+            {
+                m_response = new List<SearchResult>();
+                foreach (SearchResult result in results)
+                    m_response.Add(result);
+            }
+            return m_response.Count;
         }
 
-        private DirectoryAttribute GetAttribute(string attributeName, int entryIndex)
+        private ResultPropertyValueCollection GetAttribute(string attributeName, int entryIndex)
         {
-            SearchResultEntry entry = m_response.Entries[entryIndex];
-            return entry.Attributes.Contains(attributeName) ? entry.Attributes[attributeName] : null;
+            SearchResult entry = m_response[entryIndex];
+            return entry.Properties.Contains(attributeName) ? entry.Properties[attributeName] : null;
         }
 
-        /// <returns>empty string if the entry has no such value</returns>
         public string GetStringFromResponse(string attributeName, int entryIndex, int valueIndex)
         {
-            DirectoryAttribute attr = GetAttribute(attributeName, entryIndex);
+            ResultPropertyValueCollection attr = GetAttribute(attributeName, entryIndex);
             if (attr == null || valueIndex >= attr.Count)
                 return String.Empty;
-            return (string)attr.GetValues(typeof(string))[valueIndex];
+            return Convert.ToString(attr[valueIndex]);
         }
 
         /// <returns>0 if the entry has no such value</returns>
@@ -105,10 +110,11 @@ namespace CommonHelper.Directory
         /// <returns>null if the entry has no such value</returns>
         public byte[] GetByteArrayFromResponse(string attributeName, int entryIndex, int valueIndex)
         {
-            DirectoryAttribute attr = GetAttribute(attributeName, entryIndex);
+            ResultPropertyValueCollection attr = GetAttribute(attributeName, entryIndex);
             if (attr == null || valueIndex >= attr.Count)
                 return null;
-            return (byte[])attr.GetValues(typeof(byte[]))[valueIndex];
+            // Mono's client hands binary values on as text.
+            return attr[valueIndex] as byte[] ?? Encoding.UTF8.GetBytes(Convert.ToString(attr[valueIndex]));
         }
 
         /// <summary>
@@ -130,10 +136,10 @@ namespace CommonHelper.Directory
         public List<string> GetStringCollectionFromResponse(string attributeName, int entryIndex)
         {
             List<string> values = new List<string>();
-            DirectoryAttribute attr = GetAttribute(attributeName, entryIndex);
+            ResultPropertyValueCollection attr = GetAttribute(attributeName, entryIndex);
             if (attr != null)
-                foreach (string value in attr.GetValues(typeof(string)))
-                    values.Add(value);
+                foreach (object value in attr)
+                    values.Add(Convert.ToString(value));
             return values;
         }
 
@@ -194,8 +200,8 @@ namespace CommonHelper.Directory
         {
             get
             {
-                SearchResponse root = (SearchResponse)m_connection.SendRequest(new SearchRequest(null, "(objectClass=*)", System.DirectoryServices.Protocols.SearchScope.Base, "defaultNamingContext"));
-                return (string)root.Entries[0].Attributes["defaultNamingContext"].GetValues(typeof(string))[0];
+                using (DirectoryEntry root = Entry("RootDSE"))
+                    return Convert.ToString(root.Properties["defaultNamingContext"].Value);
             }
         }
 
@@ -242,8 +248,6 @@ namespace CommonHelper.Directory
         /// </summary>
         public virtual bool closeProvider()
         {
-            if (m_connection != null)
-                m_connection.Dispose();
             return m_ldap == null || m_ldap.closeProvider();
         }
 
