@@ -214,7 +214,7 @@ namespace CloudAdminPSModule
                 // nothing is run.
                 if (UpgradeNeeded)
                 {
-                    SqlCustomConnectionStringBuilder dataSource = new SqlCustomConnectionStringBuilder(EnvironmentAccessor.CurrentEnvironment.ConnectionString);
+                    SqlCustomConnectionStringBuilder dataSource = new SqlCustomConnectionStringBuilder(CommonHelper.Helper.ConnectionHelper.DecryptConnectionString(EnvironmentAccessor.CurrentEnvironment.ConnectionString));
                     // Without an explicit -DatabaseAuth, the authentication type comes from the
                     // current environment's connection string.
                     if (!MyInvocation.BoundParameters.ContainsKey("DatabaseAuth"))

@@ -6,7 +6,7 @@ using System.Data;
 using CloudAdminCommon.Helper;
 using CloudAdminPSModule.PSDataObjects;
 using CloudAdminPSModule.Properties;
-using static CloudAdminAPI.Interfaces;
+using CloudAdminAPI.Interfaces;
 
 namespace CloudAdminPSModule
 {

@@ -2,7 +2,6 @@ using System;
 
 using System.Management.Automation;
 using CommonHelper.Helper;
-using CommonHelper.PSHelper;
 using CloudAdminAPI;
 using CloudAdminAPI.BaseIds;
 using CloudAdminAPI.DataObjects;

@@ -1,7 +1,6 @@
 using System;
 using System.Management.Automation;
 using CommonHelper.Helper;
-using CommonHelper.PSHelper;
 using CloudAdminAPI.BaseIds;
 using CloudAdminAPI.DataObjects;
 using CloudAdminAPI.Interfaces;

@@ -1,7 +1,6 @@
 using System;
 using CloudAdminCommon.DataObjects;
 using CloudAdminAPI;
-using CloudAdminAPI.Commands;
 using CloudAdminAPI.DataObjects;
 using CloudAdminAPI.Interfaces;
 using CloudAdminPSModule.PSDataObjects;
