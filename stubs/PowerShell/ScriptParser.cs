@@ -2,7 +2,7 @@
 // this project's scripts and command lines are written in: statements parted by ';' or new lines, pipelines
 // ('|'), commands with -Parameter[:value] and arguments, the call operator '&', quoted strings ('...' as is,
 // "..." with `-escapes, $variables and $(...) expanded), $variables and $env:NAME, assignments ($x = ...),
-// (...) and $(...), and # comments.
+// (...) and $(...), reading a property ($item.ItemId), and # comments.
 using System.Collections.Generic;
 using System.Text;
 
@@ -49,6 +49,10 @@ namespace System.Management.Automation
         internal ScriptValueKind Kind;
         internal string Text;
         internal List<Statement> Statements;
+        /// <summary>
+        /// The properties read from the value in turn ($item.ItemId).
+        /// </summary>
+        internal readonly List<string> Members = new List<string>();
     }
 
     internal sealed class ScriptParser
@@ -205,6 +209,26 @@ namespace System.Management.Automation
         }
 
         private ScriptValue ParseValue()
+        {
+            ScriptValue value = ParseSimpleValue();
+            if (value.Kind == ScriptValueKind.Variable || value.Kind == ScriptValueKind.SubExpression)
+            {
+                while (Peek() == '.' && char.IsLetter(Peek(1)))
+                {
+                    int start = ++m_Pos;
+                    while (char.IsLetterOrDigit(Peek()) || Peek() == '_')
+                    {
+                        m_Pos++;
+                    }
+
+                    value.Members.Add(m_Text.Substring(start, m_Pos - start));
+                }
+            }
+
+            return value;
+        }
+
+        private ScriptValue ParseSimpleValue()
         {
             switch (Peek())
             {

@@ -467,6 +467,17 @@ namespace System.Management.Automation
 
         private object Evaluate(ScriptValue value)
         {
+            object result = EvaluateSimple(value);
+            foreach (string member in value.Members)
+            {
+                result = result == null ? null : PSObject.AsPSObject(result).Properties[member]?.Value;
+            }
+
+            return result;
+        }
+
+        private object EvaluateSimple(ScriptValue value)
+        {
             switch (value.Kind)
             {
                 case ScriptValueKind.Literal:
