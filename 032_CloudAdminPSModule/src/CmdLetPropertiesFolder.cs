@@ -32,9 +32,7 @@ namespace CloudAdminPSModule
           WriteObject(string.Format(Properties.Resources.ItemNotExists, ItemId), true);
           return;
         }
-        // This command accepts only connections, yet it reads the folder-level credential
-        // assignment under the FolderConnections node type for that connection.
-        if (result.NodeTypeId != CloudAdminAPI.BaseIds.NodeTypeIds.Connection)
+        if (result.NodeTypeId != CloudAdminAPI.BaseIds.NodeTypeIds.FolderConnections)
         {
           WriteObject(string.Format(Properties.Resources.ItemNoConnectionFolder, ItemId), true);
           return;
