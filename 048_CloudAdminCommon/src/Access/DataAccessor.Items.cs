@@ -146,6 +146,10 @@ namespace CloudAdminCommon.Access
                 IBaseItemRoleAssignments assignment = roles?.Find(cp => cp.ItemId == item.ItemId);
                 item.RoleIds = assignment != null ? new List<Guid>(assignment.RoleIds) : new List<Guid>();
             }
+            if (item.SecurityAssignments == null)
+            {
+                item.SecurityAssignments = SecurityAssignments.FindAll(cp => cp.ItemId == item.ItemId);
+            }
             item.PropertiesData = ChangeCredentialPropertiesEncryption(item.PropertiesData, false);
             return item;
         }
@@ -166,7 +170,15 @@ namespace CloudAdminCommon.Access
 
         public static BaseItem GlobalSecurityBaseItem
         {
-            get { return m_DataAccessor.GlobalSecurityBaseItem; }
+            get
+            {
+                BaseItem item = m_DataAccessor.GlobalSecurityBaseItem;
+                if (item != null && item.SecurityAssignments == null)
+                {
+                    item.SecurityAssignments = SecurityAssignments.FindAll(cp => cp.ItemId == item.ItemId);
+                }
+                return item;
+            }
         }
 
         #endregion

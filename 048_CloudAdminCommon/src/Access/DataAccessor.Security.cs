@@ -181,7 +181,9 @@ namespace CloudAdminCommon.Access
         public static bool SecurityIdentsOfGroupSet(IBaseItem item, SecurityGroupAssignments assignments)
         {
             assignments.ItemId = item.ItemId;
-            return SecurityIdentsOfGroupSet(assignments);
+            if (!SecurityIdentsOfGroupSet(assignments)) return false;
+            item.SecurityAssignments = SecurityAssignments.FindAll(cp => cp.ItemId == item.ItemId);
+            return true;
         }
 
         /// <summary>
