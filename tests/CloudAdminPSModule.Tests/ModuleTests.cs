@@ -143,7 +143,7 @@ namespace CloudAdminPSModule.Tests
         public void UsersGroupsAndAssignmentsOfADatabaseEnvironment()
         {
             Module.Connect("ps-security", Module.NewDatabase());
-            // the root folder of connections, as a new database environment gets it
+            // the test seeds the root folder of connections the new database lacks
             Assert.True(DataAccessor.BaseItemSet(new BaseItem { ItemId = ConnectionManager.ID_CONNECTIONS_ROOT, NodeTypeId = NodeTypeIds.FolderConnections, Text = "Connections" }));
             Guid group = Guid.NewGuid();
             Result result = Module.Run(@"
