@@ -78,7 +78,7 @@ namespace System.Management.Automation
                 Collection<PSObject> output = new Collection<PSObject>();
                 foreach (object obj in input ?? new List<object>())
                 {
-                    output.Add(PSObject.AsPSObject(obj));
+                    output.Add(obj == null ? null : PSObject.AsPSObject(obj));
                 }
 
                 return output;
