@@ -140,11 +140,9 @@ namespace CloudAdminPSModule.Tests
         }
 
         [Fact]
-        public void UsersGroupsAndAssignmentsOfADatabaseEnvironment()
+        public void UsersGroupsAndAssignments()
         {
-            Module.Connect("ps-security", Module.NewDatabase());
-            // the test seeds the root folder of connections the new database lacks
-            Assert.True(DataAccessor.BaseItemSet(new BaseItem { ItemId = ConnectionManager.ID_CONNECTIONS_ROOT, NodeTypeId = NodeTypeIds.FolderConnections, Text = "Connections" }));
+            Module.Connect("ps-security");
             Guid group = Guid.NewGuid();
             Result result = Module.Run(@"
                 $alice = Get-RDUser -Username alice
