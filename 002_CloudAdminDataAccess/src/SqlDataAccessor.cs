@@ -127,10 +127,8 @@ namespace CloudAdminDataAccess
             // stops opening connections and attaches m_Transaction to every command until
             // EndTransaction clears it.
             m_ActiveTransaction = true;
-            // Only an existing connection that is not open is replaced. When m_Connection is null
-            // nothing is opened, BeginTransaction is skipped, and m_Transaction keeps whatever
-            // value it had before.
-            if (m_Connection != null && m_Connection.State != ConnectionState.Open)
+            // A missing connection (EndTransaction drops it) or one that is not open is replaced.
+            if (m_Connection == null || m_Connection.State != ConnectionState.Open)
             {
                 m_Connection = new SqlConnection(m_ConnectionString);
                 m_Connection.Open();

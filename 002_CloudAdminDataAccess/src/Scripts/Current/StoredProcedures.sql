@@ -322,32 +322,38 @@ END$$
 CREATE OR REPLACE PROCEDURE BaseItemGetAll(IN UserId CHAR(36))
 BEGIN
     SELECT b.ItemId, b.ParentItemId, b.UserId, b.NodeTypeId, b.ImageId, b.Text, b.Description, b.ExternalId, b.Private,
-           s.Sort, ps.Sort AS ParentSort, s.Sequence
+           COALESCE(s.Sort, ds.Sort) AS Sort, COALESCE(ps.Sort, dps.Sort) AS ParentSort, COALESCE(s.Sequence, ds.Sequence) AS Sequence
         FROM BaseItems b
         LEFT JOIN BaseItemUserSettings s ON s.ItemId = b.ItemId AND s.UserId = UserId
         LEFT JOIN BaseItemUserSettings ps ON ps.ItemId = b.ParentItemId AND ps.UserId = UserId
+        LEFT JOIN BaseItemUserSettings ds ON ds.ItemId = b.ItemId AND ds.UserId = '00000000-0000-0000-0000-000000000000'
+        LEFT JOIN BaseItemUserSettings dps ON dps.ItemId = b.ParentItemId AND dps.UserId = '00000000-0000-0000-0000-000000000000'
         WHERE b.Private = 0 OR b.UserId = UserId
-        ORDER BY b.ParentItemId, s.Sequence, b.Text;
+        ORDER BY b.ParentItemId, Sequence, b.Text;
 END$$
 
 CREATE OR REPLACE PROCEDURE BaseItemGetChilds(IN ParentItemId CHAR(36), IN UserId CHAR(36))
 BEGIN
     SELECT b.ItemId, b.ParentItemId, b.UserId, b.NodeTypeId, b.ImageId, b.Text, b.Description, b.ExternalId, b.Private,
-           s.Sort, ps.Sort AS ParentSort, s.Sequence
+           COALESCE(s.Sort, ds.Sort) AS Sort, COALESCE(ps.Sort, dps.Sort) AS ParentSort, COALESCE(s.Sequence, ds.Sequence) AS Sequence
         FROM BaseItems b
         LEFT JOIN BaseItemUserSettings s ON s.ItemId = b.ItemId AND s.UserId = UserId
         LEFT JOIN BaseItemUserSettings ps ON ps.ItemId = b.ParentItemId AND ps.UserId = UserId
+        LEFT JOIN BaseItemUserSettings ds ON ds.ItemId = b.ItemId AND ds.UserId = '00000000-0000-0000-0000-000000000000'
+        LEFT JOIN BaseItemUserSettings dps ON dps.ItemId = b.ParentItemId AND dps.UserId = '00000000-0000-0000-0000-000000000000'
         WHERE b.ParentItemId = ParentItemId AND (b.Private = 0 OR b.UserId = UserId)
-        ORDER BY s.Sequence, b.Text;
+        ORDER BY Sequence, b.Text;
 END$$
 
 CREATE OR REPLACE PROCEDURE BaseItemGet(IN ItemId CHAR(36), IN UserId CHAR(36))
 BEGIN
     SELECT b.ItemId, b.ParentItemId, b.UserId, b.NodeTypeId, b.ImageId, b.Text, b.Description, b.ExternalId, b.Private,
-           s.Sort, ps.Sort AS ParentSort, s.Sequence
+           COALESCE(s.Sort, ds.Sort) AS Sort, COALESCE(ps.Sort, dps.Sort) AS ParentSort, COALESCE(s.Sequence, ds.Sequence) AS Sequence
         FROM BaseItems b
         LEFT JOIN BaseItemUserSettings s ON s.ItemId = b.ItemId AND s.UserId = UserId
         LEFT JOIN BaseItemUserSettings ps ON ps.ItemId = b.ParentItemId AND ps.UserId = UserId
+        LEFT JOIN BaseItemUserSettings ds ON ds.ItemId = b.ItemId AND ds.UserId = '00000000-0000-0000-0000-000000000000'
+        LEFT JOIN BaseItemUserSettings dps ON dps.ItemId = b.ParentItemId AND dps.UserId = '00000000-0000-0000-0000-000000000000'
         WHERE b.ItemId = ItemId AND (b.Private = 0 OR b.UserId = UserId);
 END$$
 

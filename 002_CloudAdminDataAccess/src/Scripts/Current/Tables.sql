@@ -106,3 +106,18 @@ CREATE TABLE IF NOT EXISTS ItemStates (
     ExtraTag TEXT NULL,
     INDEX IX_ItemStates_Item (ItemId)
 );
+
+-- The fixed root folders of the tree (credentials, connections, applications, favorites and the
+-- layouts), shared by all users, in this order.
+INSERT IGNORE INTO BaseItems (ItemId, ParentItemId, UserId, Text, NodeTypeId, ImageId, Private) VALUES
+    ('16c28a47-16ad-42b9-85ba-9de886e1a1c9', '00000000-0000-0000-0000-000000000000', '00000000-0000-0000-0000-000000000000', 'Credentials', '06952e90-f9e1-4243-ba07-632c56ab05dc', 'cfec3ad2-3fd8-4f43-b0eb-de71e2c5949f', 0),
+    ('a49ec8a7-829d-4f7b-93cc-45212e2c2a0c', '00000000-0000-0000-0000-000000000000', '00000000-0000-0000-0000-000000000000', 'Connections', '09edda48-3dd6-42d6-861c-9d34ed72497d', '5ce4f004-5d7b-41cc-92c6-b5f44fb3d0db', 0),
+    ('547f8066-bb00-45c0-85b7-98b4f73b9477', '00000000-0000-0000-0000-000000000000', '00000000-0000-0000-0000-000000000000', 'Applications', '0bc4cb7e-1f94-438f-9777-628a28260bd1', '4372b065-0e1c-488f-a913-c353c1e16431', 0),
+    ('dd8f83d8-5f59-4f4d-a164-71d47fd8abf2', '00000000-0000-0000-0000-000000000000', '00000000-0000-0000-0000-000000000000', 'Favorites', '0c754856-e7d5-4620-8eed-dbc9279956d1', 'cebe0c92-edfe-420e-b861-39abd9bbdb15', 0),
+    ('6ea85799-307e-47ea-8150-d9addf5fbfa4', '00000000-0000-0000-0000-000000000000', '00000000-0000-0000-0000-000000000000', 'Layouts', 'fd701679-e848-4a6a-8990-27f3094ad72b', '7cf680f8-281b-46e3-b48f-233b9ecf7778', 0);
+INSERT IGNORE INTO BaseItemUserSettings (ItemId, UserId, Sort, Sequence) VALUES
+    ('16c28a47-16ad-42b9-85ba-9de886e1a1c9', '00000000-0000-0000-0000-000000000000', 0, 0),
+    ('a49ec8a7-829d-4f7b-93cc-45212e2c2a0c', '00000000-0000-0000-0000-000000000000', 0, 1),
+    ('547f8066-bb00-45c0-85b7-98b4f73b9477', '00000000-0000-0000-0000-000000000000', 0, 2),
+    ('dd8f83d8-5f59-4f4d-a164-71d47fd8abf2', '00000000-0000-0000-0000-000000000000', 0, 3),
+    ('6ea85799-307e-47ea-8150-d9addf5fbfa4', '00000000-0000-0000-0000-000000000000', 0, 4);
