@@ -396,14 +396,16 @@ BEGIN
     END IF;
 END$$
 
--- Empty filter values match everything; the text filters match parts of the text.
+-- Empty filter values match everything; the text filters match parts of the text. A date of
+-- 9999-12-31 (DateTime.MaxValue) leaves that end of the range open.
 CREATE OR REPLACE PROCEDURE LogsGet(IN LogType INT, IN ItemId CHAR(36), IN WhereDateStart DATETIME(3), IN WhereDateEnd DATETIME(3),
     IN WhereItemName VARCHAR(1024), IN WhereUsername VARCHAR(255), IN WhereComputer VARCHAR(255))
 BEGIN
     SELECT l.LogId, l.LogType, l.Timestamp, l.Username, l.ItemId, l.ItemName, l.Computer, l.Details FROM Logs l
         WHERE l.LogType = LogType
           AND (ItemId = '00000000-0000-0000-0000-000000000000' OR l.ItemId = ItemId)
-          AND l.Timestamp BETWEEN WhereDateStart AND WhereDateEnd
+          AND (WhereDateStart >= '9999-12-31' OR l.Timestamp >= WhereDateStart)
+          AND (WhereDateEnd >= '9999-12-31' OR l.Timestamp < WhereDateEnd)
           AND (IFNULL(WhereItemName, '') = '' OR l.ItemName LIKE CONCAT('%', WhereItemName, '%'))
           AND (IFNULL(WhereUsername, '') = '' OR l.Username LIKE CONCAT('%', WhereUsername, '%'))
           AND (IFNULL(WhereComputer, '') = '' OR l.Computer LIKE CONCAT('%', WhereComputer, '%'))
