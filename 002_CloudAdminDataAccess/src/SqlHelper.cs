@@ -191,8 +191,19 @@ namespace CloudAdminDataAccess
             return SqlAuthTypes.SqlAuthentication;
         }
 
+        /// <summary>
+        /// A value of the connection string, which may be given as an environment stores it (encrypted).
+        /// </summary>
         private static string GetValue(string connectionString, params string[] keys)
         {
+            try
+            {
+                connectionString = ConnectionHelper.DecryptConnectionString(connectionString);
+            }
+            catch (Exception)
+            {
+                // not encrypted
+            }
             DbConnectionStringBuilder builder = new DbConnectionStringBuilder { ConnectionString = connectionString };
             foreach (string key in keys)
             {

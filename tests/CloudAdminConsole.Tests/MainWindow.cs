@@ -28,9 +28,13 @@ namespace CloudAdminConsole.Tests
         /// <summary>Profile folder of the last Open; Restart keeps it.</summary>
         public static string Folder { get; private set; }
 
+        /// <summary>While set, Open makes each new environment a database environment of the connection string it gives.</summary>
+        public static Func<string> NewDatabase { get; set; }
+
         /// <summary>A database environment is opened when its (encrypted) connection string is given.</summary>
         public static void Open(string name, Action<Desktop> steps, string databaseConnectionString = null)
         {
+            databaseConnectionString = databaseConnectionString ?? NewDatabase?.Invoke();
             Folder = Path.Combine(Path.GetTempPath(), "rrd-" + name + "-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(Folder);
             ProfileAccessor.ProfileFilePath = Path.Combine(Folder, "Profile.xml");
@@ -149,8 +153,11 @@ namespace CloudAdminConsole.Tests
             AllControls(parent).OfType<IButtonControl>().FirstOrDefault(cp => ((Control)cp).Text == text && ((Control)cp).Enabled && ((Control)cp).Visible)?.PerformClick();
         }
 
-        /// <summary>Answers the next message box that opens with the answer (call it before the step that shows it).</summary>
-        public static void AnswerMessageBox(DialogResult answer)
+        /// <summary>
+        /// Answers the next message box that opens with the answer (call it before the step that shows it);
+        /// its caption and text are added to shown.
+        /// </summary>
+        public static void AnswerMessageBox(DialogResult answer, List<string> shown = null)
         {
             Timer timer = new Timer { Interval = 200 };
             timer.Tick += (sender, e) =>
@@ -159,6 +166,7 @@ namespace CloudAdminConsole.Tests
                 if (box == null)
                     return;
                 timer.Dispose();
+                shown?.Add(box.Text + ": " + Field<string>(box, "msgbox_text"));
                 box.DialogResult = answer;
             };
             timer.Start();

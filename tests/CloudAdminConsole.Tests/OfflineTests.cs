@@ -20,7 +20,7 @@ namespace CloudAdminConsole.Tests
         /// does (with the login rrd/rrd that .ci/run creates): database, access login, tables and
         /// procedures; returns the environment's encrypted connection string.
         /// </summary>
-        private static string CreateDatabaseEnvironment()
+        internal static string CreateDatabaseEnvironment()
         {
             string database = "rrd_" + Guid.NewGuid().ToString("N").Substring(0, 12);
             ScriptExecuter executer = new ScriptExecuter

@@ -27,7 +27,7 @@ namespace DevExpress.XtraWizard
         public new bool Visible
         {
             get { return m_PageVisible; }
-            set { m_PageVisible = value; }
+            set { m_PageVisible = value; Owner?.OnPageVisibleChanged(this); }
         }
 
         public bool AllowNext

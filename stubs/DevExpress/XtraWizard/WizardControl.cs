@@ -131,6 +131,16 @@ namespace DevExpress.XtraWizard
             }
         }
 
+        /// <summary>A hidden page is not shown: hiding the selected one selects the first visible page.</summary>
+        internal void OnPageVisibleChanged(BaseWizardPage page)
+        {
+            BaseWizardPage first = Pages.FirstOrDefault(p => p.Visible);
+            if (page == m_SelectedPage && !page.Visible && first != null)
+            {
+                SetSelected(first);
+            }
+        }
+
         private void SetSelected(BaseWizardPage page)
         {
             if (m_SelectedPage != null)
