@@ -2,10 +2,12 @@
 // (MySQL CALL through MySqlConnector's CommandType.StoredProcedure support) on MariaDB.
 // A procedure parameter the caller leaves out takes its declared default as on SQL Server: NULL,
 // which the procedures read as "not given" (MariaDB has no parameter defaults).
+// Text commands in SQL Server's dialect are handed on in MariaDB's: getutcdate() and sysobjects.
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Data;
+using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using MySqlConnector;
 
@@ -76,6 +78,10 @@ namespace Microsoft.Data.SqlClient
 
         private void AddOmittedParameters()
         {
+            if (CommandType == CommandType.Text)
+            {
+                m_Inner.CommandText = ToMariaDb(m_Inner.CommandText);
+            }
             if (CommandType != CommandType.StoredProcedure)
             {
                 return;
@@ -104,6 +110,13 @@ namespace Microsoft.Data.SqlClient
                     Parameters.AddWithValue("@" + name, DBNull.Value);
                 }
             }
+        }
+
+        // sysobjects lists the tables of the database with their names and creation dates.
+        private static string ToMariaDb(string text)
+        {
+            text = Regex.Replace(text, @"\bgetutcdate\(\)", "UTC_TIMESTAMP(3)", RegexOptions.IgnoreCase);
+            return Regex.Replace(text, @"\bsysobjects\b", "(SELECT TABLE_NAME AS name, CREATE_TIME AS crDate FROM information_schema.TABLES WHERE TABLE_SCHEMA = DATABASE()) sysobjects", RegexOptions.IgnoreCase);
         }
 
         public void Dispose() => m_Inner.Dispose();

@@ -139,6 +139,8 @@ namespace CloudAdminConsole.Tests
                 Guid connections = DataAccessor.GetRootItem(NodeTypeIds.FolderConnections).ItemId;
                 Guid web = MainWindow.AddItem(connections, NodeTypeIds.Connection, "web01").ItemId;
                 Assert.Equal("web01", DataAccessor.BaseItemGet(web).Text);
+                // the server's clock in UTC, which the licence's time bomb reads
+                Assert.InRange(DataAccessor.GetCurrentDate(), DateTime.UtcNow.AddMinutes(-5), DateTime.UtcNow.AddMinutes(5));
             }, created.ConnectionString);
         }
 
