@@ -238,7 +238,7 @@ namespace PlugIn1Password.Controls
 
             // The caption depends on a global setting, so it is re-evaluated on every call. The
             // same call can overwrite the text set in LocalizeControls.
-            if (OnePasswordConfigDataAccessor.OnePasswordSettings.Version == OnePasswordPassSecretCommands.PassSecretVersions.Capital) 
+            if (OnePasswordConfigDataAccessor.OnePasswordSettings.Version == OnePasswordCliVersion.Version1x) 
             {
                 this.labelSecret.Text = Resources.Properties_Secret;
             }

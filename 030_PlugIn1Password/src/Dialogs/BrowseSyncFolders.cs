@@ -108,7 +108,7 @@ namespace PlugIn1Password.Dialogs
 
                             // Only the 1.x setting picks the 1.x syntax. Every other value falls
                             // through to 2.x.
-                            if (m_Settings.Version == OnePasswordCliVersion.OnePasswordCliVersion_1x)
+                            if (m_Settings.Version == OnePasswordCliVersion.Version1x)
                             {
                                 syncer = new SyncVersion1x(this, powerShell, m_Settings, m_Properties, null);
                             }
@@ -205,12 +205,12 @@ namespace PlugIn1Password.Dialogs
                 // ShowFoldersInTreeView carry a FolderItem, so their key is the item's Id.
                 var key = "-1";
 
-                if (node.Tag is PlugIn1Password.DataObjects.Version1x.Vault version1xVault)
+                if (node.Tag is global::PlugIn1Password.DataObjects.Version1x.Vault version1xVault)
                 {
                     key = version1xVault.uuid!;
                 }
 
-                if (node.Tag is PlugIn1Password.DataObjects.Version2x.Vault version2xVault)
+                if (node.Tag is global::PlugIn1Password.DataObjects.Version2x.Vault version2xVault)
                 {
                     key = version2xVault.id!;
                 }

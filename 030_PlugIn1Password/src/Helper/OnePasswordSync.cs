@@ -14,7 +14,6 @@ using System.Management.Automation.Runspaces;
 using System.Windows.Forms;
 using CloudAdminCommon.DataObjects;
 using CloudAdminAPI.Interfaces;
-using CloudAdminResources.CaAPI;
 
 
 namespace PlugIn1Password.Helper
@@ -124,7 +123,7 @@ namespace PlugIn1Password.Helper
                 options.ExcludePersonalFolder = !m_SyncProperties.SyncPrivateVault;
                 options.ExcludePublicFolders = !m_SyncProperties.SyncSharedVault;
                 // Any type other than CredObjects sets ResolveCredExternal.
-                options.ResolveCredExternal = m_SyncProperties.SyncType != CloudAdminCommon.DataObjects.SyncExternalType.CredObjects;
+                options.ResolveCredExternal = m_SyncProperties.SyncType != (int)SyncOptions.SyncTypes.Import;
                 options.PersonalFolderExternalIdentifier = m_ExternalIdPrivateFolder;
                 IBaseItem startBaseItem = DataAccessor.BaseItemGet(startItemId);
                 // The write runs as one transaction, and an exception rolls it back in the catch.
@@ -196,7 +195,7 @@ namespace PlugIn1Password.Helper
 
                         SyncHelper syncHelper;
                         // Any version other than V1x uses the 2.x helper.
-                        if (m_Settings.Version == OnePasswordVersions.V1x)
+                        if (m_Settings.Version == OnePasswordCliVersion.Version1x)
                         {
                             syncHelper = new SyncVersion1x(m_Owner, powershell, m_Settings, m_SyncProperties, m_Progress);
                         }
@@ -293,7 +292,7 @@ namespace PlugIn1Password.Helper
                     {
                         SyncHelper syncHelper;
                         // Uses the same version choice as CreateOnePasswordSourceStructureList.
-                        if (m_Settings.Version == OnePasswordVersions.V1x)
+                        if (m_Settings.Version == OnePasswordCliVersion.Version1x)
                         {
                             syncHelper = new SyncVersion1x(m_Owner, powershell, m_Settings, m_SyncProperties, null);
                         }

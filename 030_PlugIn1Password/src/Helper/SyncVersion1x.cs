@@ -2,7 +2,6 @@ using CloudAdminCommon.Dialogs;
 using CommonHelper.Helper;
 using PlugIn1Password.DataObjects;
 using PlugIn1Password.DataObjects.Version2x;
-using PlugIn1Password.Helper.SyncExport;
 using System.Collections.Generic;
 using System.Text;
 using System.Windows.Forms;

@@ -46,6 +46,18 @@ namespace CloudAdminCommon.Dialogs
             Controls.Add(m_ButtonCancel);
         }
 
+        /// <summary>Whether the details list is shown; the dialog grows to hold it.</summary>
+        public bool ShowDetails
+        {
+            get { return m_Details.Visible; }
+            set
+            {
+                m_Details.Visible = value;
+                ClientSize = new Size(420, value ? 300 : 110);
+                m_ButtonCancel.Top = ClientSize.Height - 35;
+            }
+        }
+
         /// <summary>The worker that runs the action; Cancel asks it to stop.</summary>
         public BackgroundWorker AssignedBackgroundWorker { get; set; }
 

@@ -12,23 +12,22 @@ using System;
 using System.Collections.Generic;
 using System.Drawing.Imaging;
 using System.Windows.Forms;
-using CloudAdminResources.CaAPI;
 using CloudAdminAPI.Access;
 
-namespace PlugInKeePass
+namespace PlugIn1Password
 {
     /// <summary>
     /// Registers the 1Password node role, its two property pages and its icon, and runs folder
     /// syncs and single credential lookups. The literal "1Password" must stay identical in
     /// SupportSyncType, SyncSilent and GetCredentials.
     /// </summary>
-    public class PlugInKeePass : IPlugIn, IPlugInNodeRoles, IPlugInNodeRoleProperties, IPlugInImages, IPlugInSync, 
+    public class PlugIn1Password : IPlugIn, IPlugInNodeRoles, IPlugInNodeRoleProperties, IPlugInImages, IPlugInSync, 
                                  CloudAdminCommon.Interfaces.IPlugInResolveCredExternal
     {
         public string PlugInName
         {
             get { 
-                return PlugIn1Password.Properties.Resources.PlugIn_Name; 
+                return global::PlugIn1Password.Properties.Resources.PlugIn_Name; 
             }
         }
         
@@ -50,7 +49,7 @@ namespace PlugInKeePass
         {
             get
             {
-                return PlugIn1Password.Properties.Resources.OnePasswordSvg;
+                return global::PlugIn1Password.Properties.Resources.OnePasswordSvg;
             }
         }
 
@@ -62,7 +61,7 @@ namespace PlugInKeePass
             props = new CloudAdminAPI.DataObjects.NodeRoleProperties();
             props.NodeTypeIdList = new List<Guid>() { NodeTypeIds.FolderCredentials };
             props.RolePropertiesId = NodeRolePropertyIds.Sync_CredFolder_1Password;
-            props.Text = PlugIn1Password.Properties.Resources.NodeRoleProperty_1Password_General;
+            props.Text = global::PlugIn1Password.Properties.Resources.NodeRoleProperty_1Password_General;
             // Ties this page to the role registered in GetPlugInNodeRoles.
             props.NodeRoleId = NodeRoleIds.CredFolder_OnePassword;
             // The control is named by its full type name as a string, so renaming or moving that
@@ -79,7 +78,7 @@ namespace PlugInKeePass
             props.RolePropertiesId = NodeRolePropertyIds.EnvironmentSettings_OnePassword;
             props.PropertyControlFullname = "PlugIn1Password.Controls.OnePasswordSettingsControl";
             props.AllowedUsageType = PropertiesAllowedUsageTypes.ForGlobalSettings;
-            props.Text = PlugIn1Password.Properties.Resources.NodeRole_1Password;
+            props.Text = global::PlugIn1Password.Properties.Resources.NodeRole_1Password;
             props.PropertyDataObject = new OnePasswordSettings();
             props.NodeRoleId = NodeRoleIds.EnvironmentSettings;
             props.ShowAlways = true;
@@ -96,7 +95,7 @@ namespace PlugInKeePass
             NodeRole role = new NodeRole();
             role.NodeRoleId = NodeRoleIds.CredFolder_OnePassword;
             role.NodeRoleGroupId = NodeRoleGroupIds.CredFolder_PasswordSource;
-            role.Text = PlugIn1Password.Properties.Resources.NodeRole_1Password;
+            role.Text = global::PlugIn1Password.Properties.Resources.NodeRole_1Password;
             // Must match the ImageId registered in GetPlugInImages.
             role.ImageId = ImageIds.OnePassword;
             ret.Add(role);
@@ -110,9 +109,9 @@ namespace PlugInKeePass
             BaseImage img;
 
             img = new BaseImage();
-            img.SvgImage = PlugIn1Password.Properties.Resources.OnePasswordSvg;
+            img.SvgImage = global::PlugIn1Password.Properties.Resources.OnePasswordSvg;
             img.ImageId = ImageIds.OnePassword;
-            img.Name = PlugIn1Password.Properties.Resources.NodeRole_1Password;
+            img.Name = global::PlugIn1Password.Properties.Resources.NodeRole_1Password;
             ret.Add(img);
 
             return ret;
@@ -144,7 +143,7 @@ namespace PlugInKeePass
             {
                 // The stored XmlData becomes a new properties object, and the sync saves it back
                 // with an updated LastSync. Any other property id is ignored without a message.
-                using (PlugIn1Password.Helper.OnePasswordSync sync = new PlugIn1Password.Helper.OnePasswordSync((PlugIn1Password.DataObjects.OnePasswordSyncProperties)SerializerFunctions.GetObjectFromXmlString(typeof(PlugIn1Password.DataObjects.OnePasswordSyncProperties), props.XmlData)))
+                using (global::PlugIn1Password.Helper.OnePasswordSync sync = new global::PlugIn1Password.Helper.OnePasswordSync((global::PlugIn1Password.DataObjects.OnePasswordSyncProperties)SerializerFunctions.GetObjectFromXmlString(typeof(global::PlugIn1Password.DataObjects.OnePasswordSyncProperties), props.XmlData)))
                 {
                     sync.SyncOnePassword(parentWin, id, showMessage);
                 }
@@ -183,7 +182,7 @@ namespace PlugInKeePass
                     return -71;
                 }
 
-                using (PlugIn1Password.Helper.OnePasswordSync sync = new PlugIn1Password.Helper.OnePasswordSync(syncProperties))
+                using (global::PlugIn1Password.Helper.OnePasswordSync sync = new global::PlugIn1Password.Helper.OnePasswordSync(syncProperties))
                 {
                     if (sync.SyncOnePassword(null, baseItem.ItemId))
                     {
@@ -222,7 +221,7 @@ namespace PlugInKeePass
                     props = (OnePasswordSyncProperties)PropertiesHelper.GetPropertyObjectFromList_OnlyExisting(singleProps, typeof(OnePasswordSyncProperties));
                     if (props != null)
                     {
-                        using (PlugIn1Password.Helper.OnePasswordSync sync = new PlugIn1Password.Helper.OnePasswordSync(props))
+                        using (global::PlugIn1Password.Helper.OnePasswordSync sync = new global::PlugIn1Password.Helper.OnePasswordSync(props))
                         {
                             // Returns "!" when the credential was found and "?" otherwise.
                             return sync.GetCredentialsFromOnePassword(ref credProps, ident, ref errorMessage);
