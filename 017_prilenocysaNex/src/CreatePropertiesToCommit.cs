@@ -105,6 +105,11 @@ namespace prileno.cysaNex
             this.Clear();
         }
 
+        public CreatePropertiesToCommit(VirtualEnvironmentType VEType) : this()
+        {
+            this.Initialize4VEType(VEType);
+        }
+
         /// <summary>
         /// Resets to neutral values. Lists and structure items become null, memory becomes 512 MB,
         /// processors become 1, and CoresPerSocket becomes -1. VEType and GuestOsFamilyID keep

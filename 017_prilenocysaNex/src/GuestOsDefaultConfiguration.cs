@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using VMware.Vim;
 using System.Xml.Serialization;
 using Microsoft.Win32;
 

@@ -31,6 +31,11 @@ namespace prileno.cysaNex
             Clear();
         }
 
+        public NetworkAdapterOptions(string SerializedClass)
+        {
+            FromString(SerializedClass);
+        }
+
         // String Converters
         public void FromString(string SerializedClass)
         {

@@ -1,4 +1,3 @@
-using VMware.Vim;
 
 namespace prileno.cysaNex
 {

@@ -52,7 +52,7 @@ namespace prileno.cysaNex
             bool result;
             switch (CurrentToolsStatus)
             {
-                case VMToolsStatus.Current:
+                case VMToolsStatus.ToolsOk:
                 case VMToolsStatus.NotInstalled:
                     result = true;
                     break;
@@ -114,6 +114,31 @@ namespace prileno.cysaNex
                 System.Xml.Serialization.XmlSerializer serializer = new System.Xml.Serialization.XmlSerializer(typeof(List<T>));
                 result = (List<T>)serializer.Deserialize(xmlReader);
             }
+            return result;
+        }
+
+        public static string DictionaryToString<TKey, TValue>(Dictionary<TKey, TValue> dict)
+        {
+            if (dict == null)
+                return null;
+            System.IO.StringWriter sw = new System.IO.StringWriter();
+            System.Xml.XmlTextWriter writer = new System.Xml.XmlTextWriter(sw);
+            writer.WriteStartElement("Dictionary");
+            XmlSerializerForDictionary.WriteXml(writer, dict);
+            writer.WriteEndElement();
+            return sw.ToString();
+        }
+
+        public static Dictionary<TKey, TValue> StringToDictionary<TKey, TValue>(string dictSerialized)
+        {
+            if (string.IsNullOrEmpty(dictSerialized))
+                return null;
+            System.Xml.XmlTextReader xmlReader = new System.Xml.XmlTextReader(new System.IO.StringReader(dictSerialized));
+            xmlReader.DtdProcessing = System.Xml.DtdProcessing.Prohibit;
+            xmlReader.XmlResolver = null;
+            xmlReader.MoveToContent();
+            var result = new Dictionary<TKey, TValue>();
+            XmlSerializerForDictionary.ReadXml(xmlReader, result);
             return result;
         }
         #endregion SyntHelper for CSVFile Underscore Replacements in the Datagridview

@@ -55,6 +55,10 @@ namespace prileno.cysaNex
 		TemplateHostType = 173,
 		TemplateVMFolderDisplayName = 174,
 		TemplateResourcePoolType = 175,
+		CloneTemplateNetworkIdentifier = TemplateNetworkIdentifier,
+		CloneTemplateNetworkName = TemplateNetworkName,
+		CloneTemplateWakeOnLanEnabled = TemplateEnableWakeOnLan,
+		CloneTemplateUseMACAddress = TemplateUseMACAddress,
 
 		// General Settings, SCVMM VM Template (Wizard) related
 		SCVMMStoreInLibrary = 180,

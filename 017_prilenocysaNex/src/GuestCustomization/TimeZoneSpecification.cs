@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using VMware.Vim;
 using System.Xml.Serialization;
 using Microsoft.Win32;
 
@@ -161,6 +160,23 @@ namespace prileno.cysaNex.GuestCustomization {
         public int Index
         {
             get { return this.m_Index; }
+        }
+
+        public string Name
+        {
+            get { return this.m_Name; }
+        }
+
+        /// <summary>
+        /// Returns the entry whose Name equals tzName, or null.
+        /// </summary>
+        public static TimeZoneSpecification GetTimeZone(string tzName)
+        {
+            if ((m_TimeZoneList == null))
+            {
+                InitializeClass();
+            }
+            return m_TimeZoneList.Find(tz => tz.Name == tzName);
         }
     }
 
