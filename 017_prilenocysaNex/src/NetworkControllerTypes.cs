@@ -14,6 +14,9 @@ namespace prileno.cysaNex
 		HyperVLegacy = 5,
 		HyperV = 6,
 		E1000e = 7,
-		VMXNET = 8
+		VMXNET = 8,
+		SYNTHETIC = HyperV,
+		EMULATED = HyperVLegacy,
+		Unknown = None
 	}
 }

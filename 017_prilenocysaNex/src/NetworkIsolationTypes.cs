@@ -8,6 +8,12 @@ namespace prileno.cysaNex
 		Unspecified = 0,
 		NoIsolation = 10,
 		VLANNetwork = 11,
-		WindowsNetworkVirtualization = 12
+		WindowsNetworkVirtualization = 12,
+		ExternalVirtualSwitch = 13,
+		None = Unspecified,
+		VirtualizationPlatformDefault = NoIsolation,
+		VLAN = VLANNetwork,
+		VlanIsolation = VLANNetwork,
+		NetworkVirtualization = WindowsNetworkVirtualization
 	}
 }

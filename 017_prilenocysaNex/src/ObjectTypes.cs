@@ -9,6 +9,10 @@ namespace prileno.cysaNex
 		VirtualMachines = 1,
 		Templates = 2,
 		VEObjects = 1001,
-		NoVEObjects = 1002
+		NoVEObjects = 1002,
+		DefaultContent = All,
+		VM = VirtualMachines,
+		VMTemplate = Templates,
+		Template = Templates
 	}
 }

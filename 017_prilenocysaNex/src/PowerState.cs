@@ -34,6 +34,14 @@ namespace prileno.cysaNex
 		UnderLiveCloning = 25,
 		UnderReplacement = 26,
 		UnderTemplateCreation = 27,
-		UnderUpdate = 28
+		UnderUpdate = 28,
+		PoweredOn = PowerOn,
+		PoweredOff = PowerOff,
+		NotRunning = PowerOff,
+		TurningOff = PoweringOff,
+		DiscardingSavedState = DiscardSavedState,
+		Disconnected = Stored,
+		Saving = Suspending,
+		VMStateUNKNOWN = Unknown
 	}
 }

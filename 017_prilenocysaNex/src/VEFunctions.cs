@@ -28,6 +28,14 @@ namespace prileno.cysaNex
 		CreateTemplate = 19,
 		EditCloneObject = 20,
 		EditCreateObject = 21,
-		DeployStoredVM = 22
+		DeployStoredVM = 22,
+		CreateSnapShot = 23,
+		ApplySnapShot = 24,
+		DeleteSnapShot = 25,
+		DeleteVM = 26,
+		Pause = 27,
+		Resume = 28,
+		TriggerNMIAlarm = 29,
+		RestartVM = GuestSystemReboot
 	}
 }

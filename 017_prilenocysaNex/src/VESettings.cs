@@ -82,6 +82,7 @@ namespace prileno.cysaNex
 		ClientServerCreateTaskFollowUpID = 205,
 		ClientServerCreateTaskFollowUpDescription = 206,
 		ClientServerCreateTaskSuccessEvent = 207,
+		MSHRunningTaskFollowUpScript = ClientServerCreateTaskFollowUpScript,
 
 		// General Settings, Standard Library specific
 		ResourceStoreDatacenterIdentifier = 301,

@@ -20,6 +20,8 @@ namespace prileno.cysaNex
 		/// <summary>
 		/// The member name is spelled HyperVGenertaion2; references must match it.
 		/// </summary>
-		HyperVGenertaion2 = 201
+		HyperVGenertaion2 = 201,
+		MSH_Generation_1 = HyperVGeneration1,
+		MSH_Generation_2 = HyperVGenertaion2
 	}
 }

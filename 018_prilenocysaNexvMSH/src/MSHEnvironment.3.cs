@@ -7,8 +7,6 @@ using System.Management.Automation.Runspaces;
 
 using prileno.cysaNex;
 using prileno.welroNo;
-using prileno.welroNo.PowerShellHelper;
-using prileno.welroNo.Security;
 using prileno.cysaNex.GuestCustomization;
 
 namespace prileno.cysaNex.vMSH
@@ -300,20 +298,20 @@ namespace prileno.cysaNex.vMSH
                 SetStringFromPSPropertyInfo(VMObjectProperties["HostType"], ref temptype);
                 if (string.Equals(temptype, "LibraryServer", StringComparison.InvariantCultureIgnoreCase))
                 {
-                    vm.VMHost.HostType = VEStructureTypes.LibraryServerTypeID;
+                    vm.VMHost.HostType = VEStructureTypes.LibraryServer;
                 }
                 else
                 {
                     if (string.Equals(temptype, "VMHost", StringComparison.InvariantCultureIgnoreCase))
                     {
-                        vm.VMHost.HostType = VEStructureTypes.HostTypeID;
+                        vm.VMHost.HostType = VEStructureTypes.HostSystem;
                     }
                     else
                     {
                         // Any host type other than library server or host also replaces a name
                         // that was read, so the record falls into the template group.
                         vm.VMHost.Name = "## TEMPLATES ##";
-                        vm.VMHost.HostType = VEStructureTypes.Unknown;
+                        vm.VMHost.HostType = VEStructureTypes.UnKnown;
                     }
                 }
 
@@ -330,7 +328,7 @@ namespace prileno.cysaNex.vMSH
                 }
                 else
                 {
-                    vm.ToolsStatus = VMToolsStatus.ToolsNotInstalled;
+                    vm.ToolsStatus = VMToolsStatus.NotInstalled;
                 }
 
                 SetStringFromPSPropertyInfo(VMObjectProperties["VMAddition"], ref vm.ToolsVersion);
@@ -449,7 +447,7 @@ namespace prileno.cysaNex.vMSH
                                         {
                                             TempVENetworkAdapter.NetworkName = TempNet.Name;
                                             TempVENetworkAdapter.NetworkId = TempNet.ID;
-                                            TempVENetworkAdapter.NetworkType = VEStructureTypes.VMNetworkTypeID;
+                                            TempVENetworkAdapter.NetworkType = VEStructureTypes.Network;
                                         }
                                     }
                                 }
@@ -539,12 +537,12 @@ namespace prileno.cysaNex.vMSH
                                     // any other host type, no datastore is set.
                                     if (string.Equals(TempMSHVirtualHardDisk.HostType, "VMHost", StringComparison.InvariantCultureIgnoreCase))
                                     {
-                                        var TempDatastore = new VEStructureItem(TempMSHVirtualHardDisk.HostVolume, TempMSHVirtualHardDisk.HostVolumeId, VEStructureTypes.DatastoreTypeID) { VEType = VirtualEnvironmentType.MicrosoftSCVMM };
+                                        var TempDatastore = new VEStructureItem(TempMSHVirtualHardDisk.HostVolume, TempMSHVirtualHardDisk.HostVolumeId, VEStructureTypes.Datastore) { VEType = VirtualEnvironmentType.MicrosoftSCVMM };
                                         tempvimvd.Datastore = TempDatastore;
                                     }
                                     else if (string.Equals(TempMSHVirtualHardDisk.HostType, "LibraryServer", StringComparison.InvariantCultureIgnoreCase))
                                     {
-                                        var TempDatastore = new VEStructureItem(TempMSHVirtualHardDisk.LibraryShareName, TempMSHVirtualHardDisk.LibraryShareId, VEStructureTypes.DatastoreTypeID) { VEType = VirtualEnvironmentType.MicrosoftSCVMM };
+                                        var TempDatastore = new VEStructureItem(TempMSHVirtualHardDisk.LibraryShareName, TempMSHVirtualHardDisk.LibraryShareId, VEStructureTypes.Datastore) { VEType = VirtualEnvironmentType.MicrosoftSCVMM };
                                         tempvimvd.Datastore = TempDatastore;
                                     }
 

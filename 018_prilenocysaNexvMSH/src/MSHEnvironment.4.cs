@@ -241,7 +241,7 @@ public partial class MSHEnvironment : VEConnector
         {
             if (!ConnectEnvironment())
             {
-                return VEFunctionsResult.FAILED_NO_CONNECTION;
+                return VEFunctionsResult.ConnectionFailed;
             }
         }
 
@@ -252,7 +252,7 @@ public partial class MSHEnvironment : VEConnector
     {
         if (p_PowershellHelper is null)
         {
-            return VEFunctionsResult.FAILED_NO_CONNECTION;
+            return VEFunctionsResult.ConnectionFailed;
         }
 
         string strVMIdentifierPSCommand;
@@ -274,18 +274,18 @@ public partial class MSHEnvironment : VEConnector
         }
         else
         {
-            return VEFunctionsResult.FAILED;
+            return VEFunctionsResult.ErrorOccurred;
         }
 
         if (RequestedChange == VMRequestedStateChange.RebootVM || RequestedChange == VMRequestedStateChange.ShutdownVM)
         {
             if (string.IsNullOrEmpty(VMObject.Identifier) == false)
             {
-                ExistingVM = GetVirtualMachineOrTemplateViaPSHelper(p_PowershellHelper: p_PowershellHelper, strVMIDOrName: VMObject.Identifier, blnSearchMinimumInfo: true, blnSearchShellInfo: false);
+                ExistingVM = GetVirtualMachineOrTemplateViaPSHelper(p_PowershellHelper: p_PowershellHelper, p_VMIdentifier: VMObject.Identifier, p_AllProperties: true, p_RefreshFromHost: false);
             }
             else
             {
-                ExistingVM = GetVirtualMachineOrTemplateByNameViaPSHelper(p_PowershellHelper: p_PowershellHelper, strVMIDOrName: VMObject.Name, blnSearchMinimumInfo: true);
+                ExistingVM = GetVirtualMachineOrTemplateByNameViaPSHelper(p_PowershellHelper: p_PowershellHelper, VMName: VMObject.Name, AllProperties: true);
             }
 
             if (ExistingVM is object)
@@ -293,22 +293,22 @@ public partial class MSHEnvironment : VEConnector
                 VMObject.ToolsStatus = ExistingVM.ToolsStatus;
                 switch (ExistingVM.ToolsStatus)
                 {
-                    case VMToolsStatus.guestToolsCurrent:
-                    case VMToolsStatus.guestToolsNeedUpgrade:
-                    case VMToolsStatus.NoToolsDetected:
+                    case VMToolsStatus.ToolsOk:
+                    case VMToolsStatus.ToolsOld:
+                    case VMToolsStatus.NotInstalled:
                         {
                             break;
                         }
 
                     default:
                         {
-                            return VEFunctionsResult.FAILED_INSUFFICIENT_IPTOOLSFORTHISACTION;
+                            return VEFunctionsResult.VMToolsFailed;
                         }
                 }
             }
             else
             {
-                return VEFunctionsResult.FAILED;
+                return VEFunctionsResult.ErrorOccurred;
             }
         }
 
@@ -318,7 +318,7 @@ public partial class MSHEnvironment : VEConnector
                 {
                     if (VMObject.PowerStatus != PowerState.PoweredOn)
                     {
-                        return VEFunctionsResult.FAILED_ACTIONNOTONVMINTHISVESTATE;
+                        return VEFunctionsResult.PowerStateFailed;
                     }
 
                     psCommandsStateChange = new[] { strVMIdentifierPSCommand };
@@ -330,7 +330,7 @@ public partial class MSHEnvironment : VEConnector
                 {
                     if (VMObject.PowerStatus != PowerState.PoweredOn)
                     {
-                        return VEFunctionsResult.FAILED_ACTIONNOTONVMINTHISVESTATE;
+                        return VEFunctionsResult.PowerStateFailed;
                     }
 
                     psCommandsStateChange = new[] { strVMSearchPSCommand, My.Resources.Resources.PSSC_Shutdown_VM_Asynchron };
@@ -358,7 +358,7 @@ public partial class MSHEnvironment : VEConnector
 
                         default:
                             {
-                                return VEFunctionsResult.FAILED_ACTIONNOTONVMINTHISVESTATE;
+                                return VEFunctionsResult.PowerStateFailed;
                             }
                     }
 
@@ -370,7 +370,7 @@ public partial class MSHEnvironment : VEConnector
                 {
                     if (VMObject.PowerStatus != PowerState.PoweredOn)
                     {
-                        return VEFunctionsResult.FAILED_ACTIONNOTONVMINTHISVESTATE;
+                        return VEFunctionsResult.PowerStateFailed;
                     }
 
                     psCommandsStateChange = new[] { strVMSearchPSCommand, My.Resources.Resources.PSSC_Stop_VM_Asynchron };
@@ -382,7 +382,7 @@ public partial class MSHEnvironment : VEConnector
                 {
                     if (VMObject.PowerStatus != PowerState.PoweredOn)
                     {
-                        return VEFunctionsResult.FAILED_ACTIONNOTONVMINTHISVESTATE;
+                        return VEFunctionsResult.PowerStateFailed;
                     }
 
                     psCommandsStateChange = new[] { strVMSearchPSCommand, My.Resources.Resources.PSSC_Suspend_VM_Asynchron };
@@ -395,7 +395,7 @@ public partial class MSHEnvironment : VEConnector
                     // the Reset action is only valid for Virtual Machines that are powered on
                     if (VMObject.PowerStatus != PowerState.PoweredOn)
                     {
-                        return VEFunctionsResult.FAILED_ACTIONNOTONVMINTHISVESTATE;
+                        return VEFunctionsResult.PowerStateFailed;
                     }
 
                     psCommandsStateChange = new[] { strVMSearchPSCommand, My.Resources.Resources.PSSC_Reset_VM_Asynchron };
@@ -408,7 +408,7 @@ public partial class MSHEnvironment : VEConnector
                     // save state is only valid for Virtual Machines that are powered on
                     if (VMObject.PowerStatus != PowerState.PoweredOn)
                     {
-                        return VEFunctionsResult.FAILED_ACTIONNOTONVMINTHISVESTATE;
+                        return VEFunctionsResult.PowerStateFailed;
                     }
 
                     psCommandsStateChange = new[] { strVMSearchPSCommand, My.Resources.Resources.PSSC_SaveState_VM_Asynchron };
@@ -446,8 +446,8 @@ public partial class MSHEnvironment : VEConnector
                             strJobID = withBlock[withBlock.Count - 1].Properties["ID"].Value.ToString();
                             if (string.IsNullOrEmpty(strJobID) == false && s_bSendEvents)
                             {
-                                EventCloneVMTaskIdentifier(strJobID: strJobID, VirtualEnvironmentType.HyperV);
-                                StartMonitoringJob(new TaskEntry(strTaskIdentifier: strJobID, strVMIdentifier: VMObject.Identifier, strVMName: VMObject.Name, intVMDBIndex: VMObject.DBIndex, tVirtualEnvironment: p_PowershellHelper.VirtualEnvironment, tTaskSuccesEvent: TaskSuccessEvent.VMStateChangeComplete));
+                                EventCloneVMTaskIdentifier(TaskIdentifier: strJobID, VirtualEnvironmentType.HyperV);
+                                StartMonitoringJob(new TaskEntry(IdentifierTask: strJobID, IdentifierVM: VMObject.Identifier, Name: VMObject.Name, DBIndex: VMObject.DBIndex, p_VirtualEnvironment: p_PowershellHelper.VirtualEnvironment, EventBySuccess: TaskSuccessEvent.PowerStateRefresh));
                             }
                         }
                     }
@@ -457,7 +457,7 @@ public partial class MSHEnvironment : VEConnector
         catch (Exception ex)
         {
             LastErrorDescription = ex.Message;
-            return VEFunctionsResult.FAILED_UNKNOWN_ERROR_FROM_HYPERV_MANAGEMENT;
+            return VEFunctionsResult.ErrorOccurred;
         }
 
         // if the action was done asynchronously, return the success code
@@ -465,7 +465,7 @@ public partial class MSHEnvironment : VEConnector
         // a success
         if (Asynchron)
         {
-            return VEFunctionsResult.SUCCESS;
+            return VEFunctionsResult.Complete;
         }
 
         // if the action was performed synchronously, wait until the VM reaches the expected power state
@@ -476,16 +476,16 @@ public partial class MSHEnvironment : VEConnector
             {
                 if (string.IsNullOrEmpty(VMObject.Identifier) == false)
                 {
-                    ExistingVM = GetVirtualMachineOrTemplateViaPSHelper(p_PowershellHelper: p_PowershellHelper, strVMIDOrName: VMObject.Identifier, blnSearchMinimumInfo: true, blnSearchShellInfo: false);
+                    ExistingVM = GetVirtualMachineOrTemplateViaPSHelper(p_PowershellHelper: p_PowershellHelper, p_VMIdentifier: VMObject.Identifier, p_AllProperties: true, p_RefreshFromHost: false);
                 }
                 else
                 {
-                    ExistingVM = GetVirtualMachineOrTemplateByNameViaPSHelper(p_PowershellHelper: p_PowershellHelper, strVMIDOrName: VMObject.Name, blnSearchMinimumInfo: true);
+                    ExistingVM = GetVirtualMachineOrTemplateByNameViaPSHelper(p_PowershellHelper: p_PowershellHelper, VMName: VMObject.Name, AllProperties: true);
                 }
 
                 if (ExistingVM is object && ExistingVM.PowerStatus == psExpectedState)
                 {
-                    return VEFunctionsResult.SUCCESS;
+                    return VEFunctionsResult.Complete;
                 }
                 else
                 {
@@ -496,13 +496,13 @@ public partial class MSHEnvironment : VEConnector
                         // 30 seconds have expired and the VM has not reached
                         // the expected power state, meaning that the state change
                         // did not succeed
-                        return VEFunctionsResult.FAILED;
+                        return VEFunctionsResult.ErrorOccurred;
                     }
                 }
             }
             catch (Exception)
             {
-                return VEFunctionsResult.FAILED;
+                return VEFunctionsResult.ErrorOccurred;
             }
         }
     }

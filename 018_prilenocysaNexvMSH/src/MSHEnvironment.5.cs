@@ -37,7 +37,7 @@ namespace prileno.cysaNex.vMSH {
                     result = null;
                 }
                 else {
-                    VEStructureItem newItem = new VEStructureItem(hostName, hostID, VEStructureTypes.Host) { VEType = VirtualEnvironmentType.Hyper_V };
+                    VEStructureItem newItem = new VEStructureItem(hostName, hostID, VEStructureTypes.HostSystem) { VEType = VirtualEnvironmentType.Hyper_V };
                     ulong maximumCapacity = 0L;
                     SetULongFromPSPropertyInfo(psProperties["TotalStorageCapacity"], ref maximumCapacity);
                     // The comparison is in decimal, so only a positive byte count sets
@@ -256,7 +256,7 @@ namespace prileno.cysaNex.vMSH {
                         SetStringFromPSPropertyInfo(psProperties["Name"], ref libraryName);
                         SetGuidStringFromPSPropertyInfo(psProperties["ID"], ref libraryID);
                         if (!string.IsNullOrEmpty(libraryName) && !string.IsNullOrEmpty(libraryID)) {
-                            VEStructureItem newItem = new VEStructureItem(libraryName, libraryID, VEStructureTypes.Library) { VEType = VirtualEnvironmentType.Hyper_V };
+                            VEStructureItem newItem = new VEStructureItem(libraryName, libraryID, VEStructureTypes.LibraryServer) { VEType = VirtualEnvironmentType.Hyper_V };
                             // Servers are indexed by their lower-cased name so that shares can
                             // find them case-insensitively. When two servers have the same name,
                             // the later one replaces the earlier one in the index, but both stay
@@ -508,7 +508,7 @@ namespace prileno.cysaNex.vMSH {
                 }
                 List<VEStructureItem> enumeratedVMNetworkStructureItems = new List<VEStructureItem>();
                 foreach (MSHVMNetwork vmNetwork2 in vmNetworks) {
-                    VEStructureItem newVMNetworkItem = new VEStructureItem(vmNetwork2.Name, vmNetwork2.ID, VEStructureTypes.VMNetwork);
+                    VEStructureItem newVMNetworkItem = new VEStructureItem(vmNetwork2.Name, vmNetwork2.ID, VEStructureTypes.Network);
                     newVMNetworkItem.DisplayName = newVMNetworkItem.Name;
                     newVMNetworkItem.VEType = VirtualEnvironmentType.Hyper_V;
                     newVMNetworkItem.Properties = new Dictionary<string, object> {
@@ -529,7 +529,7 @@ namespace prileno.cysaNex.vMSH {
                     if (vmNetwork2.IsolationType == NetworkIsolationTypes.NoIsolation) {
                         MSHLogicalNetwork logicalNetwork = vmNetwork2.LogicalNetwork;
                         if (logicalNetwork != null) {
-                            VEStructureItem vmNetworkLogicalNetworkItem = new VEStructureItem(logicalNetwork.Name, logicalNetwork.ID, VEStructureTypes.VMNetworkLogicalNetwork) { VEType = VirtualEnvironmentType.Hyper_V };
+                            VEStructureItem vmNetworkLogicalNetworkItem = new VEStructureItem(logicalNetwork.Name, logicalNetwork.ID, VEStructureTypes.LogicalNetwork) { VEType = VirtualEnvironmentType.Hyper_V };
                             vmNetworkLogicalNetworkItem.DisplayName = vmNetworkLogicalNetworkItem.Name;
                             vmNetworkLogicalNetworkItem.Properties = new Dictionary<string, object> {
                                 {
@@ -557,7 +557,7 @@ namespace prileno.cysaNex.vMSH {
                         if (vmSubnets != null) {
                             newVMNetworkItem.Subnets = new SortedList<string, VEStructureItem>();
                             foreach (MSHVMSubnet vmSubnet3 in vmSubnets) {
-                                VEStructureItem vmNetworkSubnetItem = new VEStructureItem(vmSubnet3.Name, vmSubnet3.ID, VEStructureTypes.VMNetworkSubnet) { VEType = VirtualEnvironmentType.Hyper_V };
+                                VEStructureItem vmNetworkSubnetItem = new VEStructureItem(vmSubnet3.Name, vmSubnet3.ID, VEStructureTypes.SubNet) { VEType = VirtualEnvironmentType.Hyper_V };
                                 vmNetworkSubnetItem.DisplayName = vmNetworkSubnetItem.Name;
                                 vmNetworkSubnetItem.Properties = new Dictionary<string, object> {
                                     {

@@ -489,11 +489,11 @@ namespace prileno.cysaNex.vMSH
 
             System.Collections.ObjectModel.Collection<System.Management.Automation.PSObject> psQueryResults = null;
 
-            if (host.MyType == VEStructureTypes.MSHVmHost)
+            if (host.MyType == VEStructureTypes.HostSystem)
             {
                 psQueryResults = m_PowerShellHelper.ExecuteCommand(string.Format(prileno.My.Resources.Resources.PSSC_Get_SubFoldersOfVMHost, EscapeForPowerShellString(host.Identifier), EscapeForPowerShellString(folderPath)), false);
             }
-            else if (host.MyType == VEStructureTypes.MSHLibraryServer)
+            else if (host.MyType == VEStructureTypes.LibraryServer)
             {
                 psQueryResults = m_PowerShellHelper.ExecuteCommand(string.Format(prileno.My.Resources.Resources.PSSC_Get_SubFoldersOfLibraryServer, EscapeForPowerShellString(host.Identifier), EscapeForPowerShellString(folderPath)), false);
             }

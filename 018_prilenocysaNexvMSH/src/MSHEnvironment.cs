@@ -12,7 +12,6 @@ using System.Management.Automation.Runspaces;
 using System.Security.Authentication;
 using prileno.My.Resources;
 using prileno.cysaNex;
-using prileno.cysaNex.vSCVMM;
 
 namespace prileno.cysaNex.vMSH
 {

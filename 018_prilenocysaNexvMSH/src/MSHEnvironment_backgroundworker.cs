@@ -106,7 +106,7 @@ namespace prileno.cysaNex.vMSH
               VirtualMachine vm = null;
 
               // ---------------------------------------------------------------------------------
-              if (taskItem.State == TaskStatus.StatusFailed || taskItem.State == TaskStatus.StatusCancelled)
+              if (taskItem.State == TaskStatus.ErrorOccurred || taskItem.State == TaskStatus.Cancelled)
               {
                 if (string.IsNullOrEmpty(taskEntry.VMIdentifier))
                 {
@@ -115,13 +115,13 @@ namespace prileno.cysaNex.vMSH
                   taskEntry.VMIdentifier = taskItem.EntityIdentifier;
                 }
                 object[] userState = new object[] { taskItem, taskEntry };
-                if (taskItem.State == TaskStatus.StatusFailed)
+                if (taskItem.State == TaskStatus.ErrorOccurred)
                 {
                   monitor.ReportProgress(30, userState);
                 }
                 else
                 {
-                  if (taskItem.State == TaskStatus.StatusCancelled)
+                  if (taskItem.State == TaskStatus.Cancelled)
                     monitor.ReportProgress(40, userState);
                 }
 
@@ -146,9 +146,9 @@ namespace prileno.cysaNex.vMSH
                 vm.DBIndex = taskEntry.VMDBIndex;
                 // A failed or cancelled follow-up job is reported as CloneVM, so the handler
                 // raises clone completion instead of queuing the next follow-up command.
-                if (taskEntry.SuccessEvent == TaskSuccessEvent.FollowupPowerJob)
+                if (taskEntry.SuccessEvent == TaskSuccessEvent.StartFollowUp)
                 {
-                  e.Result = new KeyValuePair<TaskSuccessEvent, VirtualMachine>(TaskSuccessEvent.CloneVM, vm);
+                  e.Result = new KeyValuePair<TaskSuccessEvent, VirtualMachine>(TaskSuccessEvent.SendVMPropertiesAfterClone, vm);
                 }
                 else
                 {
@@ -166,7 +166,7 @@ namespace prileno.cysaNex.vMSH
               }
 
               // ---------------------------------------------------------------------------------
-              if (taskItem.State == TaskStatus.StatusNotFound)
+              if (taskItem.State == TaskStatus.TaskNotFound)
               {
                 // A job that is not found is tolerated for 10 minutes (600000 ms) after the
                 // entry's last timestamp before it is reported and removed. A timestamp of 0 means
@@ -197,7 +197,7 @@ namespace prileno.cysaNex.vMSH
                 continue;
               }
               // ---------------------------------------------------------------------------------
-              if (taskItem.State == TaskStatus.StatusCompleted)
+              if (taskItem.State == TaskStatus.Success)
               {
                 // SCVMM does not guarantee that the id that is returned before executing the 
                 // complete task is actually the id for the object that was created.  So make a copy of this
@@ -206,9 +206,9 @@ namespace prileno.cysaNex.vMSH
                 {
                   // For create and clone the result object identifier from the job is preferred;
                   // otherwise the machine is looked up by name.
-                  case TaskSuccessEvent.CloneVM:
-                  case TaskSuccessEvent.CreateVM:
-                  case TaskSuccessEvent.FollowupPowerJob:
+                  case TaskSuccessEvent.SendVMPropertiesAfterClone:
+                  case TaskSuccessEvent.SendVMPropertiesAfterCreate:
+                  case TaskSuccessEvent.StartFollowUp:
                     {
                       if (taskItem.EntityIdentifier != null)
                       {
@@ -220,12 +220,12 @@ namespace prileno.cysaNex.vMSH
                       }
                       break;
                     }
-                  case TaskSuccessEvent.StartVM:
+                  case TaskSuccessEvent.PowerOnAndRefreshProperties:
                     {
                       vm = GetVirtualMachineOrTemplateByNameViaPSHelper(previousPSHelper, taskEntry.VMName, true);
                       break;
                     }
-                  case TaskSuccessEvent.DeleteVM:
+                  case TaskSuccessEvent.NotifyDeleted:
                     {
                       vm = new VirtualMachine(taskEntry.VMName, false) { Identifier = taskEntry.VMIdentifier };
                       break;
@@ -302,9 +302,9 @@ namespace prileno.cysaNex.vMSH
                     vm = new VirtualMachine(taskEntry.VMName, false);
                   }
                   vm.DBIndex = taskEntry.VMDBIndex;
-                  if (taskEntry.SuccessEvent == TaskSuccessEvent.FollowupPowerJob)
+                  if (taskEntry.SuccessEvent == TaskSuccessEvent.StartFollowUp)
                   {
-                    e.Result = new KeyValuePair<TaskSuccessEvent, VirtualMachine>(TaskSuccessEvent.CloneVM, vm);
+                    e.Result = new KeyValuePair<TaskSuccessEvent, VirtualMachine>(TaskSuccessEvent.SendVMPropertiesAfterClone, vm);
                   }
                   else
                   {
@@ -444,7 +444,7 @@ namespace prileno.cysaNex.vMSH
                 VirtualMachine vm = eventPair.Value.Copy();
                 switch (eventPair.Key)
                 {
-                  case TaskSuccessEvent.FollowupPowerJob:
+                  case TaskSuccessEvent.StartFollowUp:
                     string followupJobIdentifier = null;
                     string cloneJobIdentifier = null;
                     string logDescription = null;
@@ -452,7 +452,7 @@ namespace prileno.cysaNex.vMSH
                     // The follow-up identifier, command list and log text start as null here, so
                     // only the branches that guard on them being empty are reached in this shown
                     // code.
-                    TaskSuccessEvent followupJobSuccessEvent = TaskSuccessEvent.CloneVM;
+                    TaskSuccessEvent followupJobSuccessEvent = TaskSuccessEvent.SendVMPropertiesAfterClone;
                     if (!string.IsNullOrEmpty(logDescription))
                     {
                       try
@@ -556,7 +556,7 @@ namespace prileno.cysaNex.vMSH
                               if (followupCommands != null && followupCommands.Count > 0)
                               {
                                 logDescription = VELogicHelperClass.ListToString<string>(followupCommands);
-                                jobSuccessEvent = TaskSuccessEvent.FollowupPowerJob;
+                                jobSuccessEvent = TaskSuccessEvent.StartFollowUp;
                               }
                               else
                               {
@@ -580,13 +580,13 @@ namespace prileno.cysaNex.vMSH
                     }
 
                     break;
-                  case TaskSuccessEvent.CloneVM:
+                  case TaskSuccessEvent.SendVMPropertiesAfterClone:
                     EventCloneVMTaskComplete(vm, VirtualEnvironmentType.MSH);
                     break;
-                  case TaskSuccessEvent.CreateVM:
+                  case TaskSuccessEvent.SendVMPropertiesAfterCreate:
                     EventCreateVMTaskComplete(vm, VirtualEnvironmentType.MSH);
                     break;
-                  case TaskSuccessEvent.StartVM:
+                  case TaskSuccessEvent.PowerOnAndRefreshProperties:
                     // The helper is disposed after the start request; this runs on the thread that
                     // raised ProgressChanged.
                     using (CPowershellHelper psHelper = new CPowershellHelper(vm.VMVirtualEnvironment))
@@ -596,13 +596,13 @@ namespace prileno.cysaNex.vMSH
                     }
 
                     break;
-                  case TaskSuccessEvent.ShutDownVM:
+                  case TaskSuccessEvent.PowerStateRefresh:
                     EventRefreshVMPowerStatus(vm, VirtualEnvironmentType.MSH);
                     break;
-                  case TaskSuccessEvent.RefreshVMs:
+                  case TaskSuccessEvent.RefreshVMProperties:
                     EventRefreshChildProperties(vm, VirtualEnvironmentType.MSH);
                     break;
-                  case TaskSuccessEvent.DeleteVM:
+                  case TaskSuccessEvent.NotifyDeleted:
                     EventObjectChildDeleted(vm, VirtualEnvironmentType.MSH);
                     break;
                 }

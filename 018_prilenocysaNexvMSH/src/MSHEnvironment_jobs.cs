@@ -53,7 +53,7 @@ namespace prileno.cysaNex.vMSH
           // server.
           if (t_psReturnMessage == null || t_psReturnMessage.Count == 0 || t_psReturnMessage[t_psReturnMessage.Count - 1] == null)
           {
-            t_TaskItem.State = TaskStatus.StatusNotFound;
+            t_TaskItem.State = TaskStatus.TaskNotFound;
           }
           else
           {
@@ -99,22 +99,22 @@ namespace prileno.cysaNex.vMSH
                     // SucceedWithInfo counts as success so jobs that finish with warnings are not
                     // reported as failures.
                     case "SucceedWithInfo": // this is used in some occassions
-                      t_TaskItem.State = TaskStatus.StatusCompleted;
+                      t_TaskItem.State = TaskStatus.Success;
                       break;
                     case "Failed":
-                      t_TaskItem.State = TaskStatus.StatusFailed;
+                      t_TaskItem.State = TaskStatus.ErrorOccurred;
                       break;
                     case "Running":
-                      t_TaskItem.State = TaskStatus.StatusRunning;
+                      t_TaskItem.State = TaskStatus.Running;
                       break;
                     case "Canceled":
-                      t_TaskItem.State = TaskStatus.StatusCancelled;
+                      t_TaskItem.State = TaskStatus.Cancelled;
                       break;
                     case "Canceling":
-                      t_TaskItem.State = TaskStatus.StatusCancelling;
+                      t_TaskItem.State = TaskStatus.Canceling;
                       break;
                     default:
-                      t_TaskItem.State = TaskStatus.TaskUnknown;
+                      t_TaskItem.State = TaskStatus.Unknown;
                       break;
                   }
                 }
@@ -149,7 +149,7 @@ namespace prileno.cysaNex.vMSH
           // With no helper there is no connection, so the task is reported as failed rather than
           // not found, which makes the monitor remove it at once.
           t_TaskItem.ErrorMessage = string.Format(MainResources.GetString("ErrorConnectEnvironment"), string.Empty);
-          t_TaskItem.State = TaskStatus.StatusFailed;
+          t_TaskItem.State = TaskStatus.ErrorOccurred;
           return t_TaskItem;
         }
       }
@@ -160,7 +160,7 @@ namespace prileno.cysaNex.vMSH
         // Any query exception also marks the task failed, so one failed query ends monitoring of
         // that task.
         t_TaskItem.ErrorMessage = ex.Message;
-        t_TaskItem.State = TaskStatus.StatusFailed;
+        t_TaskItem.State = TaskStatus.ErrorOccurred;
         ProjectData.ClearProjectError();
       }
 

@@ -25,7 +25,7 @@ namespace prileno.cysaNex.vMSH
         private string[] _DiskVolumes;
         private string[] _VMPaths;
         /// <summary>
-        /// Always VEStructureTypes.VMHost after construction unless a caller overwrites it.
+        /// Always VEStructureTypes.HostSystem after construction unless a caller overwrites it.
         /// </summary>
         private VEStructureTypes _MyType;
 
@@ -108,7 +108,7 @@ namespace prileno.cysaNex.vMSH
             this.VMs = null;
             this.DiskVolumes = null;
             this.VMPaths = null;
-            this.MyType = VEStructureTypes.VMHost;
+            this.MyType = VEStructureTypes.HostSystem;
         }
     }
 }
