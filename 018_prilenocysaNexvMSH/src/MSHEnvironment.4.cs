@@ -386,7 +386,7 @@ public partial class MSHEnvironment : VEConnector
                     }
 
                     psCommandsStateChange = new[] { strVMSearchPSCommand, My.Resources.Resources.PSSC_Suspend_VM_Asynchron };
-                    psExpectedState = PowerState.Suspended;
+                    psExpectedState = PowerState.Paused;
                     break;
                 }
 

@@ -101,6 +101,8 @@ namespace System.Management.Automation
         public bool ValueFromPipeline { get; set; }
 
         public string ParameterSetName { get; set; }
+
+        public int Position { get; set; } = int.MinValue;
     }
 
     /// <summary>

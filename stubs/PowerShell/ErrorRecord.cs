@@ -7,6 +7,7 @@ namespace System.Management.Automation
         NotSpecified = 0,
         InvalidArgument = 5,
         ObjectNotFound = 13,
+        OpenError = 14,
         ParserError = 17,
     }
 

@@ -15,6 +15,22 @@ namespace System.Management.Automation
             BaseObject = obj;
         }
 
+        /// <summary>
+        /// A property bag (what Select-Object makes and what arrives from a remote runspace): its properties by
+        /// name and the text of the object it was made from.
+        /// </summary>
+        internal PSObject(Dictionary<string, object> properties, string text)
+        {
+            BaseObject = properties;
+            m_Notes = properties;
+            m_Text = text;
+        }
+
+        private readonly Dictionary<string, object> m_Notes;
+        private readonly string m_Text;
+
+        internal bool IsPropertyBag => m_Notes != null;
+
         public object BaseObject { get; }
 
         public PSMemberInfoCollection<PSPropertyInfo> Properties
@@ -22,6 +38,11 @@ namespace System.Management.Automation
             get
             {
                 List<PSPropertyInfo> properties = new List<PSPropertyInfo>();
+                if (m_Notes != null)
+                {
+                    return new PSMemberInfoCollection<PSPropertyInfo>(m_Notes.Select(n => new PSPropertyInfo(n.Key, () => n.Value)).ToList());
+                }
+
                 Type type = BaseObject.GetType();
                 foreach (PropertyInfo property in type.GetProperties(BindingFlags.Public | BindingFlags.Instance).Where(p => p.GetIndexParameters().Length == 0))
                 {
@@ -37,7 +58,54 @@ namespace System.Management.Automation
             }
         }
 
-        public override string ToString() => BaseObject == null ? string.Empty : BaseObject.ToString();
+        public override string ToString() => m_Notes != null ? m_Text : BaseObject == null ? string.Empty : BaseObject.ToString();
+
+        /// <summary>
+        /// An object as it arrives from a remote runspace: a property bag of its values, nested objects as
+        /// property bags, collections as an ArrayList of them and a dictionary as a Hashtable, three levels deep;
+        /// deeper objects arrive as their text.
+        /// </summary>
+        internal static object Deserialize(object obj, int depth)
+        {
+            if (obj is PSObject psObject && !psObject.IsPropertyBag)
+            {
+                obj = psObject.BaseObject;
+            }
+
+            if (obj == null || obj is string || obj is Guid || obj is DateTime || obj is decimal || obj is Enum || obj.GetType().IsPrimitive)
+            {
+                return obj;
+            }
+
+            if (depth > 3)
+            {
+                return obj.ToString();
+            }
+
+            if (obj is IDictionary dictionary)
+            {
+                Hashtable table = new Hashtable();
+                foreach (DictionaryEntry entry in dictionary)
+                {
+                    table[entry.Key] = Deserialize(entry.Value, depth + 1);
+                }
+
+                return new PSObject(table);
+            }
+
+            if (obj is IEnumerable items && !(obj is PSObject))
+            {
+                ArrayList list = new ArrayList();
+                foreach (object item in items)
+                {
+                    list.Add(Deserialize(item, depth + 1));
+                }
+
+                return new PSObject(list);
+            }
+
+            return new PSObject(AsPSObject(obj).Properties.ToDictionary(p => p.Name, p => Deserialize(p.Value, depth + 1)), obj.ToString());
+        }
 
         internal static PSObject AsPSObject(object obj) => obj as PSObject ?? new PSObject(obj);
 

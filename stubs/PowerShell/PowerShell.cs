@@ -65,6 +65,7 @@ namespace System.Management.Automation
                 runspace = m_OwnRunspace;
             }
 
+            Runspace.DefaultRunspace = runspace;
             int errors = Streams.Error.Count;
             try
             {
@@ -78,7 +79,7 @@ namespace System.Management.Automation
                 Collection<PSObject> output = new Collection<PSObject>();
                 foreach (object obj in input ?? new List<object>())
                 {
-                    output.Add(obj == null ? null : PSObject.AsPSObject(obj));
+                    output.Add(obj == null ? null : PSObject.AsPSObject(runspace.ConnectionInfo != null ? PSObject.Deserialize(obj, 0) : obj));
                 }
 
                 return output;

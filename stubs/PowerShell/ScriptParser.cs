@@ -255,8 +255,11 @@ namespace System.Management.Automation
         private string ReadBareword(bool parameterName)
         {
             int start = m_Pos;
-            while (m_Pos < m_Text.Length && !char.IsWhiteSpace(m_Text[m_Pos]) && ";|()".IndexOf(m_Text[m_Pos]) < 0 && !(parameterName && m_Text[m_Pos] == ':'))
+            int depth = 0;
+            while (m_Pos < m_Text.Length && (depth > 0 || !char.IsWhiteSpace(m_Text[m_Pos]) && ";|()".IndexOf(m_Text[m_Pos]) < 0 && !(parameterName && m_Text[m_Pos] == ':')))
             {
+                // Braces (a hashtable or script block within a word) are taken whole.
+                depth += m_Text[m_Pos] == '{' ? 1 : m_Text[m_Pos] == '}' ? -1 : 0;
                 m_Pos++;
             }
 

@@ -1,9 +1,9 @@
 // Part of the System.Management.Automation stand-in: runs what a runspace is given. A command is, in this
 // order, one of the built-in commands this project's scripts use (Import-Module, Set-Variable, Out-String,
-// Invoke-Expression, Write-Output/echo), a cmdlet class imported into the runspace (run in-process with its
-// parameters bound), or a native executable (started as a process; each output line is one object, each error
-// line one error record). Anything else, and anything in a runspace on another computer, fails as an unknown
-// command does.
+// Invoke-Expression, Write-Output/echo, Select-Object, Get-Date, Get-ExecutionPolicy), a cmdlet class imported
+// into the runspace (run in-process with its parameters bound), or a native executable (started as a process;
+// each output line is one object, each error line one error record; not in a runspace on another computer).
+// Anything else fails as an unknown command does.
 using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -103,11 +103,6 @@ namespace System.Management.Automation
         internal List<object> RunCommand(string name, List<KeyValuePair<string, object>> arguments, List<object> input)
         {
             m_CurrentCommand = name;
-            if (m_Runspace.ConnectionInfo != null)
-            {
-                throw new CommandNotFoundException(name);
-            }
-
             switch (name.ToLowerInvariant())
             {
                 case "import-module":
@@ -130,6 +125,14 @@ namespace System.Management.Automation
                 case "write-output":
                 case "echo":
                     return arguments.SelectMany(a => a.Value is object[] values ? values : new[] { a.Value }).ToList();
+                case "select-object":
+                    object[] select = BindBuiltin(name, arguments, "Property", "ExpandProperty");
+                    return (input ?? new List<object>()).Select(o => select[1] != null ? Member(o, ToText(select[1])) : SelectProperties(o, ToText(select[0]))).ToList();
+                case "get-date":
+                    return new List<object> { DateTime.Now };
+                case "get-executionpolicy":
+                    // PowerShell off Windows reports no policy other than this one.
+                    return new List<object> { "Unrestricted" };
             }
 
             if (m_Runspace.Cmdlets.TryGetValue(name, out Type cmdletType))
@@ -137,7 +140,7 @@ namespace System.Management.Automation
                 return RunCmdlet(cmdletType, name, arguments, input);
             }
 
-            string path = FindExecutable(name);
+            string path = m_Runspace.ConnectionInfo == null ? FindExecutable(name) : null;
             if (path != null)
             {
                 return RunNative(path, arguments, input);
@@ -148,6 +151,13 @@ namespace System.Management.Automation
 
         private void ImportModule(string path)
         {
+            // A module named without a path is the assembly <name>.dll beside the program.
+            string byName = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, path + ".dll");
+            if (!File.Exists(path) && File.Exists(byName))
+            {
+                path = byName;
+            }
+
             if (!File.Exists(path))
             {
                 throw new RuntimeException(string.Format("The specified module '{0}' was not loaded because no valid module file was found in any module directory.", path));
@@ -217,11 +227,26 @@ namespace System.Management.Automation
             Cmdlet cmdlet = (Cmdlet)Activator.CreateInstance(type);
             CommandContext context = new CommandContext { Streams = m_Streams, Runspace = m_Runspace, CommandName = name };
             cmdlet.Context = context;
+            List<CmdletParameter> positional = parameters.Where(p => p.Position >= 0).OrderBy(p => p.Position).ToList();
             for (int i = 0; i < arguments.Count; i++)
             {
                 if (arguments[i].Key == null)
                 {
-                    throw PositionalParameterNotFound(name, arguments[i].Value);
+                    CmdletParameter next = positional.FirstOrDefault(p => !context.Invocation.BoundParameters.ContainsKey(p.Name));
+                    if (next == null)
+                    {
+                        throw PositionalParameterNotFound(name, arguments[i].Value);
+                    }
+
+                    next.Bind(cmdlet, arguments[i].Value, name);
+                    continue;
+                }
+
+                if (string.Equals(arguments[i].Key, "ErrorAction", StringComparison.OrdinalIgnoreCase))
+                {
+                    // A common parameter: an error here always ends the command.
+                    i += arguments[i].Value == NoValue && i + 1 < arguments.Count && arguments[i + 1].Key == null ? 1 : 0;
+                    continue;
                 }
 
                 CmdletParameter parameter = parameters.FirstOrDefault(p => string.Equals(p.Name, arguments[i].Key, StringComparison.OrdinalIgnoreCase));
@@ -303,6 +328,7 @@ namespace System.Management.Automation
             internal Type Type;
             internal bool Mandatory;
             internal bool FromPipeline;
+            internal int Position;
 
             internal static List<CmdletParameter> Of(Type type)
             {
@@ -318,6 +344,7 @@ namespace System.Management.Automation
                             Type = member is FieldInfo field ? field.FieldType : ((PropertyInfo)member).PropertyType,
                             Mandatory = attributes.Any(a => a.Mandatory),
                             FromPipeline = attributes.Any(a => a.ValueFromPipeline),
+                            Position = attributes.Max(a => a.Position),
                         });
                     }
                 }
@@ -388,6 +415,56 @@ namespace System.Management.Automation
 
                 return System.Convert.ChangeType(value, type, CultureInfo.InvariantCulture);
             }
+        }
+
+        /// <summary>
+        /// A member of an object, or of each object of a collection (their values as one array).
+        /// </summary>
+        private static object Member(object obj, string member)
+        {
+            if (!(obj is PSObject bag && bag.IsPropertyBag))
+            {
+                obj = PSObject.Unwrap(obj);
+                if (obj is IEnumerable items && !(obj is string))
+                {
+                    object[] values = items.Cast<object>().Select(i => Member(i, member)).Where(v => v != null).ToArray();
+                    return values.Length == 0 ? null : values.Length == 1 ? values[0] : values;
+                }
+            }
+
+            return obj == null ? null : PSObject.AsPSObject(obj).Properties[member]?.Value;
+        }
+
+        /// <summary>
+        /// Select-Object's property list: names and calculated properties (@{Name="X"; Expression = {$_.A.B}}).
+        /// </summary>
+        private static PSObject SelectProperties(object obj, string list)
+        {
+            Dictionary<string, object> selected = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
+            int depth = 0;
+            int start = 0;
+            for (int i = 0; i <= list.Length; i++)
+            {
+                if (i < list.Length && (list[i] != ',' || depth > 0))
+                {
+                    depth += list[i] == '{' ? 1 : list[i] == '}' ? -1 : 0;
+                    continue;
+                }
+
+                string item = list.Substring(start, i - start).Trim();
+                start = i + 1;
+                System.Text.RegularExpressions.Match calculated = System.Text.RegularExpressions.Regex.Match(item, @"^@\{\s*Name\s*=\s*[""']([^""']*)[""']\s*;\s*Expression\s*=\s*\{\s*\$_\.([\w.]+)\s*\}\s*\}$");
+                if (calculated.Success)
+                {
+                    selected[calculated.Groups[1].Value] = calculated.Groups[2].Value.Split('.').Aggregate(obj, Member);
+                }
+                else if (item.Length > 0)
+                {
+                    selected[item] = Member(obj, item);
+                }
+            }
+
+            return new PSObject(selected, PSObject.Unwrap(obj)?.ToString());
         }
 
         private static string FindExecutable(string name)

@@ -1,6 +1,7 @@
 // Stands in for System.Management.Automation.Runspaces: the runspace that holds a session's variables and
 // imported cmdlets, runspace pools and the WSMan connection of a remote one. No remoting is had here: a runspace
-// on another computer knows no command, so whatever runs there fails as an unknown command does.
+// on another computer opens when its name resolves and runs the modules imported into it (by name, from beside
+// the program) in-process; it starts no executable.
 using System.Collections.Generic;
 
 namespace System.Management.Automation.Runspaces
@@ -52,7 +53,13 @@ namespace System.Management.Automation.Runspaces
     {
         public WSManConnectionInfo(Uri uri, string shellUri, PSCredential credential)
         {
+            ComputerName = uri.Host;
+            Credential = credential;
         }
+
+        public string ComputerName { get; }
+
+        public PSCredential Credential { get; }
 
         public AuthenticationMechanism AuthenticationMechanism { get; set; }
 
@@ -66,7 +73,13 @@ namespace System.Management.Automation.Runspaces
             ConnectionInfo = connectionInfo;
         }
 
-        internal WSManConnectionInfo ConnectionInfo { get; }
+        public WSManConnectionInfo ConnectionInfo { get; }
+
+        /// <summary>
+        /// The runspace the pipeline on this thread runs in.
+        /// </summary>
+        [ThreadStatic]
+        public static Runspace DefaultRunspace;
 
         /// <summary>
         /// The session's variables ($name), by name regardless of case.
@@ -82,6 +95,18 @@ namespace System.Management.Automation.Runspaces
 
         public void Open()
         {
+            if (ConnectionInfo != null)
+            {
+                try
+                {
+                    System.Net.Dns.GetHostAddresses(ConnectionInfo.ComputerName);
+                }
+                catch (Exception ex)
+                {
+                    throw new RuntimeException(string.Format("Connecting to remote server {0} failed with the following error message : The WinRM client cannot process the request because the server name cannot be resolved.", ConnectionInfo.ComputerName), ex, "PSSessionStateBroken", ErrorCategory.OpenError);
+                }
+            }
+
             RunspaceStateInfo = new RunspaceStateInfo(RunspaceState.Opened);
         }
 
