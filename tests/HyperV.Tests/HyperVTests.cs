@@ -16,41 +16,10 @@ namespace HyperV.Tests
     /// </summary>
     public class HyperVTests
     {
-        private static readonly string Web = "11111111-1111-1111-1111-000000000001";
-        private static readonly string Db = "11111111-1111-1111-1111-000000000002";
+        private static readonly string Web = Scvmm.Web;
+        private static readonly string Db = Scvmm.Db;
 
-        private readonly string m_Inventory;
-
-        public HyperVTests()
-        {
-            m_Inventory = Path.Combine(Path.GetTempPath(), "scvmm-" + Guid.NewGuid().ToString("N") + ".json");
-            JObject inventory = new JObject
-            {
-                ["server"] = "localhost",
-                ["userName"] = "CONTOSO\\vmmadmin",
-                ["password"] = "Secret1",
-                ["hosts"] = new JArray(new JObject { ["name"] = "hv01.contoso.local", ["id"] = "22222222-2222-2222-2222-000000000001" },
-                                       new JObject { ["name"] = "hv02.contoso.local", ["id"] = "22222222-2222-2222-2222-000000000002" }),
-                ["vms"] = new JArray(
-                    new JObject
-                    {
-                        ["name"] = "web01", ["id"] = Web, ["host"] = "hv01.contoso.local", ["location"] = "D:\\VMs\\web01", ["status"] = "PowerOff",
-                        ["operatingSystem"] = "Windows Server 2019 Datacenter", ["computerName"] = "web01.contoso.local", ["cpuCount"] = 2, ["memory"] = 4096,
-                        ["generation"] = 2, ["description"] = "Web server", ["hasVMAdditions"] = true,
-                        ["networks"] = new JArray(new JObject { ["vmNetwork"] = "LAN", ["macAddress"] = "00:15:5D:01:02:03", ["ipv4Addresses"] = new JArray("10.0.0.11") }),
-                    },
-                    new JObject
-                    {
-                        ["name"] = "db01", ["id"] = Db, ["host"] = "hv02.contoso.local", ["location"] = "D:\\VMs\\db01", ["status"] = "Running",
-                        ["operatingSystem"] = "Ubuntu Linux (64 bit)", ["computerName"] = "db01", ["cpuCount"] = 4, ["memory"] = 8192,
-                        ["generation"] = 1, ["description"] = "", ["hasVMAdditions"] = false,
-                        ["networks"] = new JArray(new JObject { ["vmNetwork"] = "LAN", ["macAddress"] = "00:15:5D:01:02:04", ["ipv4Addresses"] = new JArray("10.0.0.12") },
-                                                  new JObject { ["vmNetwork"] = "Backup", ["macAddress"] = "00:15:5D:01:02:05", ["ipv4Addresses"] = new JArray("192.168.5.12") }),
-                    }),
-            };
-            File.WriteAllText(m_Inventory, inventory.ToString());
-            Environment.SetEnvironmentVariable("SCVMM_INVENTORY", m_Inventory);
-        }
+        private readonly string m_Inventory = Scvmm.Seed();
 
         private static VirtualEnvironment Server(string address = "localhost", string password = "Secret1") =>
             new VirtualEnvironment { ServerAddress = address, Username = "CONTOSO\\vmmadmin", Password = password };
@@ -63,9 +32,7 @@ namespace HyperV.Tests
             return environment;
         }
 
-        private string StatusOf(string id) =>
-            (string)((JObject)JObject.Parse(File.ReadAllText(m_Inventory)).GetValue("vms", StringComparison.OrdinalIgnoreCase)
-                .First(v => (string)((JObject)v).GetValue("id", StringComparison.OrdinalIgnoreCase) == id)).GetValue("status", StringComparison.OrdinalIgnoreCase);
+        private static string StatusOf(string id) => Scvmm.Status(id);
 
         [Fact]
         public void SyncReadsTheMachinesWithHostGuestAndAddresses()
@@ -124,9 +91,7 @@ namespace HyperV.Tests
 
             // A machine removed from the server is not found by its identifier.
             MSHEnvironment environment = Connected();
-            JObject inventory = JObject.Parse(File.ReadAllText(m_Inventory));
-            inventory["vms"].First(v => (string)v["id"] == Web).Remove();
-            File.WriteAllText(m_Inventory, inventory.ToString());
+            Scvmm.Remove(Web);
             Assert.Null(environment.GetVirtualMachineOrTemplate(Web, false));
         }
     }
