@@ -7,9 +7,7 @@ using PlugInRDP.Properties;
 using PlugInRDP.RDPControl;
 using PlugInRDP.Helper;
 using DevExpress.XtraEditors;
-using CloudAdmin.Common;
 using DevExpress.Utils;
-using DevExpress.Utils.VisualEffects;
 using System.Reflection;
 using DevExpress.XtraTreeList.Nodes;
 

@@ -78,8 +78,8 @@ namespace PlugInRDP.Controls
 			
             comboBoxEditLogonMethod.Properties.AccessibleName = Resources.Properties_RDG_LogonMethod.Replace("&", string.Empty);
 			comboBoxEditLogonMethod.Properties.Items.Clear();
-			comboBoxEditLogonMethod.Properties.Items.Add(new CommonUIHelper.KeyValue.KeyValueIntString((int) DataObjects.RDGatewayLogonTypes.Automatic, Resources.LogonMethod_Automatic));
-			comboBoxEditLogonMethod.Properties.Items.Add(new CommonUIHelper.KeyValue.KeyValueIntString((int) DataObjects.RDGatewayLogonTypes.Password, Resources.LogonMethod_UsernamePassword));
+			comboBoxEditLogonMethod.Properties.Items.Add(new CommonUIHelper.KeyValue.KeyValueIntString((int) DataObjects.RDGatewayLogonTypes.Auto, Resources.LogonMethod_Automatic));
+			comboBoxEditLogonMethod.Properties.Items.Add(new CommonUIHelper.KeyValue.KeyValueIntString((int) DataObjects.RDGatewayLogonTypes.UsernamePassword, Resources.LogonMethod_UsernamePassword));
 			comboBoxEditLogonMethod.Properties.Items.Add(new CommonUIHelper.KeyValue.KeyValueIntString((int) DataObjects.RDGatewayLogonTypes.SmartCard, Resources.LogonMethod_Smartcard));
 		}
 		

@@ -21,7 +21,6 @@ using System.Management.Automation.Runspaces;
 using System.Security;
 using System.Runtime.InteropServices.ComTypes;
 using System.Drawing;
-using CloudAdminDataAccess.Tables;
 using CloudAdminCommon.Dialogs;
 using PlugInRDP.RDPControl;
 using PlugInRDP.DataObjects;
@@ -1669,7 +1668,7 @@ namespace PlugInRDP.Controls
                     m_rdpControl.TSGatewayUsageMethod = RdpControl.TSGUsageMethod.UseTheseBypassLocal;
                 }
                 
-                if (rdpGatewayProps.ProfileMethod == RDGatewayProfileMethods.UseDefine)
+                if (rdpGatewayProps.ProfileMethod == RDGatewayProfileMethodTypes.Default)
                 {
                     m_rdpControl.TSGatewayProfileUsageMethod = RdpControl.TSGProfileUsageMethod.Default;
                 }

@@ -1,5 +1,4 @@
 using System;
-using clAdminDataObjects;
 using PlugInRDP.DataObjects;
 
 namespace PlugInRDP.Helper

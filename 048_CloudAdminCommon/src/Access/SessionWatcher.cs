@@ -88,6 +88,17 @@ namespace CloudAdminCommon.Access
             });
         }
 
+        /// <summary>
+        /// Reads the sessions of one connection, as RefreshMultiple does; userParam (e.g. the id of
+        /// the session to show) is handed on to completed. With showErrors set the error is also
+        /// reported as a message. The sessions are always read with their details (client,
+        /// state, protocol), so detailed asks for nothing more.
+        /// </summary>
+        public void RefreshOne(Guid connId, SessionWatcherRefreshCompletedDelegate completed, bool showErrors, object userParam, bool detailed)
+        {
+            RefreshMultiple(new List<Guid> { connId }, completed, showErrors, userParam);
+        }
+
         private Hashtable Refresh(List<Guid> connIds)
         {
             Hashtable errors = new Hashtable();

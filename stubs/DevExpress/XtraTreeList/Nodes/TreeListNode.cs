@@ -18,6 +18,12 @@ namespace DevExpress.XtraTreeList.Nodes
         private int m_ImageIndex = -1;
         private int m_SelectImageIndex = -1;
 
+        /// <summary>A node that belongs to no tree yet.</summary>
+        public TreeListNode()
+        {
+            Nodes = new TreeListNodes(null, this);
+        }
+
         internal TreeListNode(TreeList treeList, TreeListNode parentNode, TreeListNodes owner)
         {
             TreeList = treeList;
