@@ -2,7 +2,8 @@
 // control that keeps every setting it is given and, on Connect, opens a TCP connection to the
 // server's RDP port. When the port answers, the control is connected (OnConnected, then
 // OnLoginComplete) and shows the server's name; when it does not, or on Disconnect, it raises
-// OnDisconnected with the reason code. No RDP protocol is spoken.
+// OnDisconnected with the reason code: from the message loop, or at the latest when the control
+// is disposed. No RDP protocol is spoken.
 using System;
 using System.ComponentModel;
 using System.Drawing;
@@ -65,6 +66,7 @@ namespace AxMSTSCLib
         private readonly Label m_Screen = new Label { Dock = DockStyle.Fill, TextAlign = ContentAlignment.MiddleCenter, BackColor = Color.Black, ForeColor = Color.White };
         private TcpClient m_Client;
         private short m_Connected;
+        private int m_PendingDisconnect;
 
         public AxMsRdpClientNotSafeForScripting()
         {
@@ -222,7 +224,17 @@ namespace AxMSTSCLib
             if (m_Connected == 0)
                 return;
             CloseClient();
-            RaiseDisconnected(LocalDisconnection);
+            m_Connected = 0;
+            m_PendingDisconnect = LocalDisconnection;
+            BeginInvoke((Action)RaisePendingDisconnect);
+        }
+
+        private void RaisePendingDisconnect()
+        {
+            int reason = m_PendingDisconnect;
+            m_PendingDisconnect = 0;
+            if (reason != 0)
+                RaiseDisconnected(reason);
         }
 
         /// <summary>Connects again to the same server with the new desktop size.</summary>
@@ -266,7 +278,10 @@ namespace AxMSTSCLib
         protected override void Dispose(bool disposing)
         {
             if (disposing)
+            {
                 CloseClient();
+                RaisePendingDisconnect();
+            }
             base.Dispose(disposing);
         }
     }

@@ -218,6 +218,9 @@ namespace CloudAdminCommon.Access
         /// <summary>
         /// Connects the document again: with the given credentials, otherwise (when the settings
         /// say so) with the credentials assigned to the item now, and with the options applied.
+        /// A client that reconnects itself (IClientControlReconnect) does so in its window, with
+        /// the credentials, when the settings keep the window (ReconnectUseSameWindow); otherwise
+        /// its document is closed and the connection opened anew.
         /// </summary>
         public void Reconnect(IConnectionDocument connDoc, CredentialsParameter credentials, ConnectionOptions options)
         {
@@ -242,6 +245,21 @@ namespace CloudAdminCommon.Access
                 return;
             try
             {
+                IClientControlReconnect client = connDoc.ClientControl as IClientControlReconnect;
+                if (client != null && ConfigDataAccessor.ConnectionSettings.ReconnectUseSameWindow)
+                {
+                    if (connDoc.ClientControl is IClientControlReconnectSetCreds)
+                        ((IClientControlReconnectSetCreds)connDoc.ClientControl).ReconnectCredentials = connParams.CredentialsParameter;
+                    client.Reconnect();
+                    return;
+                }
+                if (client != null)
+                {
+                    connDoc.Disconnect();
+                    IConnectionDocument reopened;
+                    Connect(connParams, null, out reopened, null);
+                    return;
+                }
                 connDoc.Disconnect();
                 connDoc.Connect(connParams);
             }

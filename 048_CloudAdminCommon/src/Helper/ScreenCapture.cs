@@ -39,7 +39,11 @@ namespace CloudAdminCommon.Helper
                 Bitmap image = new Bitmap(control.Width, control.Height);
                 using (Graphics g = Graphics.FromImage(image))
                 {
-                    g.CopyFromScreen(control.PointToScreen(Point.Empty), Point.Empty, control.Size);
+                    // only the part on the screen is copied (X11 refuses a region beyond it)
+                    Point origin = control.PointToScreen(Point.Empty);
+                    Rectangle shown = Rectangle.Intersect(new Rectangle(origin, control.Size), SystemInformation.VirtualScreen);
+                    if (!shown.IsEmpty)
+                        g.CopyFromScreen(shown.Location, new Point(shown.X - origin.X, shown.Y - origin.Y), shown.Size);
                 }
                 return image;
             }

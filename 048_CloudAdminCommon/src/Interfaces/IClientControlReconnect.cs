@@ -5,5 +5,8 @@ namespace CloudAdminCommon.Interfaces
     {
         bool CloseOnDisconnect { get; }
         bool ConnectUsingExistingPosition { get; set; }
+
+        /// <summary>Connects the session again in this control; false when it could not be started.</summary>
+        bool Reconnect();
     }
 }
