@@ -5,6 +5,7 @@ using System.Net;
 using System.Net.Sockets;
 using System.Threading;
 using System.Windows.Forms;
+using AxMSTSCLib;
 using CloudAdminAPI.BaseIds;
 using CloudAdminAPI.DataObjects;
 using CloudAdminAPI.Interfaces;
@@ -77,6 +78,12 @@ namespace PlugInRDP.Tests
             RdpControl control = ((RdpClientControl)document.ClientControl).RdpControl;
             WaitFor(() => control.IsConnected);
             return control;
+        }
+
+        /// <summary>The Remote Desktop control inside the document's RDP control.</summary>
+        public static AxMsRdpClientNotSafeForScripting ActiveX(IConnectionDocument document)
+        {
+            return ((RdpClientControl)document.ClientControl).RdpControl.Controls.OfType<AxMsRdpClientNotSafeForScripting>().Single();
         }
 
         public static void WaitFor(Func<bool> condition)

@@ -1654,7 +1654,7 @@ namespace PlugInRDP.Controls
             //
             // Gateway Settings
             //
-            m_rdpControl.TSGatewayUsageMethod = (RdpControl.TSGUsageMethod)rdpGatewayProps.UsageType;
+            m_rdpControl.TSGatewayUsageMethod = (RdpControl.TSGUsageMethod)Enum.Parse(typeof(RdpControl.TSGUsageMethod), rdpGatewayProps.UsageType.ToString());
                       
             // The gateway details below are applied only in UseThese mode. That mode may itself be
             // changed to bypass the gateway for local addresses.
