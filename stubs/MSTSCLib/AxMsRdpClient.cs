@@ -86,7 +86,20 @@ namespace AxMSTSCLib
         public event IMsTscAxEvents_OnLogonErrorEventHandler OnLogonError;
         public event IMsTscAxEvents_OnAutoReconnectingEventHandler OnAutoReconnecting;
 
-        public string Server { get; set; } = string.Empty;
+        private string m_Server = string.Empty;
+
+        /// <summary>The remote computer: a host name or address; anything else is refused.</summary>
+        public string Server
+        {
+            get { return m_Server; }
+            set
+            {
+                if (string.IsNullOrWhiteSpace(value) || Uri.CheckHostName(value.Trim('[', ']')) == UriHostNameType.Unknown)
+                    throw new ArgumentException("Not a valid name of a remote computer: " + value, "Server");
+                m_Server = value;
+            }
+        }
+
         public string UserName { get; set; } = string.Empty;
         public string Domain { get; set; } = string.Empty;
         public int ColorDepth { get; set; } = 32;
