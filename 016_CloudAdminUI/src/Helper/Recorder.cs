@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.Runtime.InteropServices;
 using System.Threading;
+using System.Windows.Forms;
 using SharpAvi.Output;
 
 namespace CloudAdminUI.Helper
@@ -70,7 +71,10 @@ namespace CloudAdminUI.Helper
          {
             using (Graphics graphics = Graphics.FromImage(bitmap))
             {
-               graphics.CopyFromScreen(m_Params.X, m_Params.Y, 0, 0, new Size(m_Params.Width, m_Params.Height), CopyPixelOperation.SourceCopy);
+               // only the part on the screen is copied (X11 refuses a region beyond it)
+               Rectangle shown = Rectangle.Intersect(new Rectangle(m_Params.X, m_Params.Y, m_Params.Width, m_Params.Height), SystemInformation.VirtualScreen);
+               if (!shown.IsEmpty)
+                  graphics.CopyFromScreen(shown.X, shown.Y, shown.X - m_Params.X, shown.Y - m_Params.Y, shown.Size, CopyPixelOperation.SourceCopy);
             }
 
             BitmapData bits = bitmap.LockBits(new Rectangle(0, 0, m_Params.Width, m_Params.Height), ImageLockMode.ReadOnly, PixelFormat.Format32bppRgb);
