@@ -123,12 +123,13 @@ namespace CloudAdminUI.DockControls
         /// <summary>
         /// When the settings ask for it, waits at least MinWaitTimeIntegrate and at most
         /// MaxWaitTimeIntegrate seconds for the program's main window and takes it into this
-        /// control, without its frame.
+        /// control, without its frame. Where the window manager does not let another program's
+        /// window be taken (outside Windows), the program keeps its own window.
         /// </summary>
         public void Grab(ExtAppParameter extappParams)
         {
             ExtAppProperties props = extappParams.ExtAppProperties;
-            if (!props.TryToIntegrate || m_Process == null)
+            if (!props.TryToIntegrate || m_Process == null || Environment.OSVersion.Platform != PlatformID.Win32NT)
             {
                 return;
             }

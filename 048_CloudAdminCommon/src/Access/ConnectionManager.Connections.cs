@@ -385,6 +385,7 @@ namespace CloudAdminCommon.Access
             connDoc.OnConnected += Document_Connected;
             connDoc.OnDisconnected += Document_Disconnected;
             connDoc.DocumentRefreshThumbnail += Document_RefreshThumbnail;
+            StartPrePostApp(connParams, false);
             try
             {
                 if (connDoc.Connect(connParams))
@@ -412,10 +413,25 @@ namespace CloudAdminCommon.Access
         private void Document_Connected(IConnectionDocument connDoc)
         {
             DataAccessor.AddConnectionHistoryItem(connDoc.ConnectionParameter, false);
+            StartPrePostApp(connDoc.ConnectionParameter, true);
             if (DesktopAccessor.DesktopInterface != null)
                 DesktopAccessor.DesktopInterface.AddLastConnectedDisconnected(connDoc, true);
             if (m_OverviewDocument != null)
                 m_OverviewDocument.RefreshThumbnail(connDoc);
+        }
+
+        /// <summary>
+        /// Starts the application set to start before the connection (or, with post, once it is
+        /// connected): the one of its pre/post applications page, else the one of its connection page.
+        /// </summary>
+        private static void StartPrePostApp(ConnectionParameter connParams, bool post)
+        {
+            ConnectionPrePostAppProperties prePost = connParams.ConnectionPrePostAppProperties;
+            Guid appId = prePost == null ? Guid.Empty : post ? prePost.PostStartAppId : prePost.PreStartAppId;
+            if (appId == Guid.Empty && connParams.ConnectionProperties != null)
+                appId = post ? connParams.ConnectionProperties.PostStartAppId : connParams.ConnectionProperties.PreStartAppId;
+            if (appId != Guid.Empty)
+                ExtAppManagerAccessor.ExtAppManager.Start(appId, connParams.BaseItem.ItemId, false);
         }
 
         private void Document_Disconnected(IConnectionDocument connDoc)
