@@ -1,7 +1,8 @@
 // Part of the System.Management.Automation stand-in: runs what a runspace is given. A command is, in this
 // order, one of the built-in commands this project's scripts use (Import-Module, Set-Variable, Out-String,
 // Invoke-Expression, Write-Output/echo), a cmdlet class imported into the runspace (run in-process with its
-// parameters bound), or a native executable (started as a process; each output line is one object, each error
+// parameters bound; a module assembly below a folder of PSModulePath that has the cmdlet is imported on its
+// first use), or a native executable (started as a process; each output line is one object, each error
 // line one error record). Anything else, and anything in a runspace on another computer, fails as an unknown
 // command does.
 using System.Collections;
@@ -132,7 +133,7 @@ namespace System.Management.Automation
                     return arguments.SelectMany(a => a.Value is object[] values ? values : new[] { a.Value }).ToList();
             }
 
-            if (m_Runspace.Cmdlets.TryGetValue(name, out Type cmdletType))
+            if (m_Runspace.Cmdlets.TryGetValue(name, out Type cmdletType) || (ImportModuleOf(name) && m_Runspace.Cmdlets.TryGetValue(name, out cmdletType)))
             {
                 return RunCmdlet(cmdletType, name, arguments, input);
             }
@@ -161,6 +162,27 @@ namespace System.Management.Automation
                     m_Runspace.Cmdlets[attribute.VerbName + "-" + attribute.NounName] = type;
                 }
             }
+        }
+
+        /// <summary>
+        /// Module auto-loading: imports the first module assembly below the folders of PSModulePath that
+        /// has a cmdlet of that name; false when there is none.
+        /// </summary>
+        private bool ImportModuleOf(string name)
+        {
+            foreach (string directory in (Environment.GetEnvironmentVariable("PSModulePath") ?? string.Empty).Split(Path.PathSeparator).Where(Directory.Exists))
+            {
+                foreach (string file in Directory.GetFiles(directory, "*.dll", SearchOption.AllDirectories))
+                {
+                    ImportModule(file);
+                    if (m_Runspace.Cmdlets.ContainsKey(name))
+                    {
+                        return true;
+                    }
+                }
+            }
+
+            return false;
         }
 
         private static object[] BindBuiltin(string command, List<KeyValuePair<string, object>> arguments, params string[] names)
