@@ -73,6 +73,13 @@ namespace PlugInRDP.Tests
                     Rdp.Connected(window);
                     Assert.NotNull(window.DockPanel.FloatForm);
 
+                    // without keeping the window, a reconnect closes it and connects anew
+                    settings.ReconnectUseSameWindow = false;
+                    ConfigDataAccessor.ConnectionSettings = settings;
+                    MainWindow.Call(window, "barButtonItemReconnect_ItemClick", null, null);
+                    Rdp.WaitFor(() => Rdp.Documents(db.ItemId).Length == 1 && Rdp.Documents(db.ItemId)[0] != window);
+                    Rdp.Connected(Rdp.Documents(db.ItemId)[0]);
+
                     // disconnecting closes the documents and the tree shows the connection's own image again
                     foreach (IConnectionDocument document in ConnectionManagerAccessor.ConnectionManager.ConnectionDocuments)
                         MainWindow.Call(document, "barButtonItemDisconnect_ItemClick", null, null);

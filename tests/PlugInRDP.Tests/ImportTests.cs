@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -18,7 +19,7 @@ using Xunit;
 
 namespace PlugInRDP.Tests
 {
-    /// <summary>Connections imported from .rdp files and the RDP columns of a CSV file (the import wizard).</summary>
+    /// <summary>Connections imported from .rdp files and the RDP columns of a CSV file (the import wizard), and exported to CSV.</summary>
     public class ImportTests
     {
         private static void NextTo(Form wizard, string page)
@@ -55,7 +56,7 @@ namespace PlugInRDP.Tests
         }
 
         [Fact]
-        public void AnRdpFileAndTheRdpColumnsOfACsvFileAreImported()
+        public void AnRdpFileAndTheRdpColumnsOfACsvFileAreImportedAndExported()
         {
             Rdp.Open("rdp-import", desktop =>
             {
@@ -110,6 +111,11 @@ namespace PlugInRDP.Tests
                 Assert.True(program.StartProgram);
                 Assert.Equal("cmd.exe", program.ExecutablePath);
                 Assert.Equal("C:\\temp", program.StartFolder);
+
+                // and exported again (as the console's CSV export writes them)
+                string exported = Path.Combine(MainWindow.Folder, "exported.csv");
+                new CsvExportHelper().ExportCsv(exported, new List<Guid> { connection.ItemId }, new List<string> { "ConnectionName", "RdpStartProgram", "RdpExecutablePath", "RdpStartFolder" });
+                Assert.Equal("web01;True;cmd.exe;C:\\temp", File.ReadAllLines(exported)[1]);
             });
         }
     }
