@@ -1,0 +1,56 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using CloudAdminAPI.Access;
+using CloudAdminAPI.BaseIds;
+using CloudAdminAPI.DataObjects;
+using CloudAdminAPI.Interfaces;
+using CloudAdminCommon.Access;
+using CloudAdminCommon.Helper;
+using CloudAdminConsole.Tests;
+using CloudAdminUI.Dialogs;
+using CloudAdminUI.DockControls;
+using DevExpress.XtraEditors;
+using DevExpress.XtraTreeList;
+using PlugInRDP.DataObjects;
+using Xunit;
+
+namespace PlugInRDP.Tests
+{
+    /// <summary>The RDP property pages in the properties dialog of a connection.</summary>
+    public class PropertyPagesTests
+    {
+        [Fact]
+        public void TheRdpPagesOpenInTheItemsPropertiesAndTheirChangesAreStored()
+        {
+            Rdp.Open("rdp-pages", desktop =>
+            {
+                // the pages are loaded from the plug-in's file (the program looks beside itself, the test runner elsewhere)
+                foreach (INodeRoleProperties page in NodeRolePropertiesAccessor.GetNodeTypeProperties(NodeTypeIds.Connection).Where(cp => cp.NodeRoleId == NodeRoleIds.RemoteAccessRDP))
+                    ((NodeRoleProperties)page).PropertyControlAssemblyName = typeof(PlugInRdp.PlugInRdp).Assembly.Location;
+                BaseItem web = Rdp.AddConnection(ConnectionManager.ID_CONNECTIONS_ROOT, "web01", 3389);
+                desktop.RefreshTreeLists();
+                MainWindow.Select(desktop.NavigationTreeList, web.ItemId);
+                string[] shown = null;
+                MainWindow.WhenShown<CustomPropertiesDialog>(dialog =>
+                {
+                    TreeList pageTree = MainWindow.Field<TreeList>(dialog, "treeList1");
+                    shown = MainWindow.AllNodes(pageTree.Nodes).Select(cp => cp.Tag as INodeRoleProperties).Where(cp => cp?.NodeRoleId == NodeRoleIds.RemoteAccessRDP)
+                        .Select(cp =>
+                        {
+                            pageTree.FocusedNode = MainWindow.AllNodes(pageTree.Nodes).First(node => node.Tag == cp);
+                            return MainWindow.Field<Panel>(dialog, "panelDetailControl").Controls[0].GetType().Name;
+                        }).ToArray();
+                    pageTree.FocusedNode = MainWindow.AllNodes(pageTree.Nodes).First(cp => (cp.Tag as INodeRoleProperties)?.RolePropertiesId == NodeRolePropertyIds.RDP_Connection);
+                    Control page = MainWindow.Field<Panel>(dialog, "panelDetailControl").Controls[0];
+                    MainWindow.Field<TextEdit>(page, "textEditPort").Text = "3390";
+                    MainWindow.Field<SimpleButton>(dialog, "simpleButtonOK").PerformClick();
+                });
+                MainWindow.Call(MainWindow.Field<NavigationControl>(desktop, "m_NavigationControl"), "MenuItemProperties_Click", null, EventArgs.Empty);
+                Assert.Equal(new[] { "ConnectionPropertiesControl", "ExperiencePropertiesControl", "LocalResourcesPropertiesControl", "RemoteProgramPropertiesControl", "RDGatewayPropertiesControl", "LogonSendKeysPropertiesControl", "LAPSPropertiesControl" }, shown);
+                RDPConnectionProperties stored = (RDPConnectionProperties)PropertiesHelper.GetPropertyObjectFromList(StandardItemHelper.GetConnection(web.ItemId, false).Properties, typeof(RDPConnectionProperties));
+                Assert.Equal(3390, stored.Port);
+            });
+        }
+    }
+}
