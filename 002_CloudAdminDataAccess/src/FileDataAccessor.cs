@@ -297,7 +297,7 @@ namespace CloudAdminDataAccess
                             ItemId = property.ItemId,
                             PropertiesId = property.PropertiesId,
                             UserId = System.Guid.Empty, 
-                            UsageType = PropertiesUsageTypes.AssignRole
+                            UsageType = PropertiesUsageTypes.Default
                         };
                         PropertiesUsageSet(usageData);
                     }

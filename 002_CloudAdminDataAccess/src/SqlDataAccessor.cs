@@ -1894,7 +1894,7 @@ namespace CloudAdminDataAccess
                 ItemId = copyItemId,
                 PropertiesId = NodeRolePropertyIds.BaseSecurity,
                 UserId = baseItem.UserId,
-                UsageType = PropertiesUsageTypes.UseInheritance
+                UsageType = PropertiesUsageTypes.Inherit
             };
             PropertiesUsageRemove(old);
             return true;

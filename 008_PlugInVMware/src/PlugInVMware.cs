@@ -189,7 +189,7 @@ namespace PlugInVMware
 
             ConnectionOptions connectionOptions = new ConnectionOptions();
             connectionOptions.SetProtocol = true;
-            connectionOptions.Protocol = ConnectionProtocols.ESX;
+            connectionOptions.Protocol = ConnectionProtocols.VMware;
             connectionOptions.ConnectUsingHtml = bUseHtmlClient;
 
             CloudAdminCommon.Access.ConnectionManagerAccessor.ConnectionManager.Connect(ContextMenuHelper.GetSelectedIdsFromSender(sender), connectionOptions);
@@ -344,7 +344,7 @@ namespace PlugInVMware
             List<IConnectionProtocol> protocols = new List<IConnectionProtocol>();
 
             // Only ESX is registered as a protocol; the Hyper-V console goes through RDP.
-            protocols.Add(new ConnectionProtocolProperties(ConnectionProtocols.ESX, "VMware", Properties.Resources.VMware, false, NodeRoleIds.Virtualization_VMware, true));
+            protocols.Add(new ConnectionProtocolProperties(ConnectionProtocols.VMware, "VMware", Properties.Resources.VMware, false, NodeRoleIds.Virtualization_VMware, true));
 
             return protocols;
 
@@ -401,7 +401,7 @@ namespace PlugInVMware
         /// </summary>
         public CloudAdminCommon.Interfaces.IClientControl GetClientControl(CloudAdminAPI.DataObjects.ConnectionProtocols protocol)
         {
-            if (protocol == ConnectionProtocols.ESX)
+            if (protocol == ConnectionProtocols.VMware)
                 return new global::PlugInVMware.Controls.EsxConsoleControl();
 
             return null;

@@ -199,7 +199,7 @@ namespace PlugInTopicus
             {
                 sync.SaveRotatingPwdinCreds(newpwd);
 
-                CloudAdminAPI.Access.MessagesAccessor.Messages.AddMessage(CloudAdminAPI.Access.DesktopAccessor.DesktopInterface.MainWindow, CloudAdminAPI.Access.MessageTypes.Success, Properties.Resources.Sync_Finished, Properties.Resources.Sync_Successful);
+                CloudAdminAPI.Access.MessagesAccessor.Messages.AddMessage(CloudAdminAPI.Access.DesktopAccessor.DesktopInterface.MainWindow, CloudAdminAPI.Access.MessageTypes.Information, Properties.Resources.Sync_Finished, Properties.Resources.Sync_Successful);
 
                 // Only the first selected item gets the change log entry.
                 if (idList.Count > 0)

@@ -51,7 +51,7 @@ namespace UpgradeHelper2012
 
         public string oldUPConfig = String.Empty;
         public string oldProtectionInfo = String.Empty;
-        private EnvironmentProtectionTypes oldProtectionType = EnvironmentProtectionTypes.Password;
+        private EnvironmentProtectionTypes oldProtectionType = EnvironmentProtectionTypes.EnvironmentPassword;
 
         public bool MigrateFromFileToDatabase = false;
         public bool MigrateFromDatabaseToFile = false;
@@ -75,13 +75,13 @@ namespace UpgradeHelper2012
             EnvironmentProtection type = (EnvironmentProtection)GetPreferences.GetValueAsInt32(PreferencesTypes.ProtectionMode, 1);
             if (EnvironmentAccessor.CurrentEnvironment.EnvironmentType == EnvironmentTypes.LocalFile)
             {
-                if (type == EnvironmentProtection.WindowsSID && EnvironmentAccessor.CurrentEnvironment.EnvironmentProtection !=  EnvironmentProtectionTypes.Profile)
+                if (type == EnvironmentProtection.WindowsSID && EnvironmentAccessor.CurrentEnvironment.EnvironmentProtection !=  EnvironmentProtectionTypes.WindowsAccount)
                     return false;
 
-                if (type == EnvironmentProtection.Password && EnvironmentAccessor.CurrentEnvironment.EnvironmentProtection != EnvironmentProtectionTypes.Password)
+                if (type == EnvironmentProtection.Password && EnvironmentAccessor.CurrentEnvironment.EnvironmentProtection != EnvironmentProtectionTypes.EnvironmentPassword)
                     return false;
 
-                if (type == EnvironmentProtection.Standard && EnvironmentAccessor.CurrentEnvironment.EnvironmentProtection != EnvironmentProtectionTypes.None)
+                if (type == EnvironmentProtection.Standard && EnvironmentAccessor.CurrentEnvironment.EnvironmentProtection != EnvironmentProtectionTypes.WindowsAccount)
                     return false;
             }
 
@@ -1021,14 +1021,14 @@ namespace UpgradeHelper2012
                     DataAccessor.PropertiesSet(transform.TransformAssignedFolderCredentials(folder, folder.CredentialsId));
                 }
 
-                PropertiesUsageTypes usage = PropertiesUsageTypes.Current;
+                PropertiesUsageTypes usage = PropertiesUsageTypes.Default;
                 if (folder.CredentialsUsage == CredentialsUsage.Default)
                 {
                     usage = PropertiesUsageTypes.Default;
                 }
                 else if (folder.CredentialsUsage == CredentialsUsage.Inherit)
                 {
-                    usage = PropertiesUsageTypes.Inherite;
+                    usage = PropertiesUsageTypes.Inherit;
                 }
 
                 DataAccessor.PropertiesUsageSet(transform.TransformUsageData(fp.BaseItem.ItemId, NodeRolePropertyIds.CredAssignment, usage, Guid.Empty));
@@ -1049,7 +1049,7 @@ namespace UpgradeHelper2012
 
                         if (usage.CredUsage != CredentialsUsage.None)
                         {
-                            PropertiesUsageTypes usageSave = PropertiesUsageTypes.Current;
+                            PropertiesUsageTypes usageSave = PropertiesUsageTypes.Default;
                             if (usage.CredUsage == CredentialsUsage.Default)
                             {
                                 usageSave = PropertiesUsageTypes.Default;
@@ -1065,7 +1065,7 @@ namespace UpgradeHelper2012
                                 }
                                 else
                                 {
-                                    usageSave = PropertiesUsageTypes.Inherite;
+                                    usageSave = PropertiesUsageTypes.Inherit;
                                 }
                             }
 
@@ -1074,14 +1074,14 @@ namespace UpgradeHelper2012
                         else
                         {
                             // set default
-                            PropertiesUsageTypes only = PropertiesUsageTypes.Current;
+                            PropertiesUsageTypes only = PropertiesUsageTypes.Default;
                             // With no explicit usage, an assigned credential means Inherit
                             // (Default for a file target). Without one, a default host credential
                             // on the connection or folder means Default, and Current is used
                             // otherwise.
                             if (usage.CredId > 0)
                             {
-                                only = PropertiesUsageTypes.Inherite;
+                                only = PropertiesUsageTypes.Inherit;
                                 if (MigrateFromDatabaseToFile)
                                     only = PropertiesUsageTypes.Default;
                             }
@@ -1239,14 +1239,14 @@ namespace UpgradeHelper2012
                 {
                     if (usage.CredId > 0)
                     {
-                        PropertiesUsageTypes only = PropertiesUsageTypes.Current;
+                        PropertiesUsageTypes only = PropertiesUsageTypes.Default;
                         if (usage.CredUsage == CredentialsUsage.Default)
                         {
                             only = PropertiesUsageTypes.Default;
                         }
                         else if (usage.CredUsage == CredentialsUsage.Inherit)
                         {
-                            only = PropertiesUsageTypes.Inherite;
+                            only = PropertiesUsageTypes.Inherit;
                         }
 
                         // The connection's credential fields are overwritten by each user's entry
@@ -1264,7 +1264,7 @@ namespace UpgradeHelper2012
 
                     if (usage.CredUsage != CredentialsUsage.None)
                     {
-                        PropertiesUsageTypes curUsage = PropertiesUsageTypes.Current;
+                        PropertiesUsageTypes curUsage = PropertiesUsageTypes.Default;
                         if (conn.CredentialsParams.CredentialsUsage == CredentialsUsage.Default)
                         {
                             curUsage = PropertiesUsageTypes.Default;
@@ -1278,7 +1278,7 @@ namespace UpgradeHelper2012
                             }
                             else
                             {
-                                curUsage = PropertiesUsageTypes.Inherite;
+                                curUsage = PropertiesUsageTypes.Inherit;
                             }
                         }
                         DataAccessor.PropertiesUsageSet(transform.TransformUsageData(cp.BaseItem.ItemId, NodeRolePropertyIds.CredAssignment, curUsage, transform.GetUserId(usage.Username)));
@@ -1286,10 +1286,10 @@ namespace UpgradeHelper2012
                     else
                     {
                         // set default
-                        PropertiesUsageTypes only = PropertiesUsageTypes.Current;
+                        PropertiesUsageTypes only = PropertiesUsageTypes.Default;
                         if (usage.CredId > 0)
                         {
-                            only = PropertiesUsageTypes.Inherite;
+                            only = PropertiesUsageTypes.Inherit;
                             if (MigrateFromDatabaseToFile)
                                 only = PropertiesUsageTypes.Default;
                         }
@@ -1337,14 +1337,14 @@ namespace UpgradeHelper2012
                     DataAccessor.PropertiesSet(prop);
                 }
 
-                PropertiesUsageTypes usage = PropertiesUsageTypes.Current;
+                PropertiesUsageTypes usage = PropertiesUsageTypes.Default;
                 if (conn.CredentialsParams.CredentialsUsage == CredentialsUsage.Default)
                 {
                     usage = PropertiesUsageTypes.Default;
                 }
                 else if (conn.CredentialsParams.CredentialsUsage == CredentialsUsage.Inherit)
                 {
-                    usage = PropertiesUsageTypes.Inherite;
+                    usage = PropertiesUsageTypes.Inherit;
                 }
 
                 DataAccessor.PropertiesUsageSet(transform.TransformUsageData(cp.BaseItem.ItemId, NodeRolePropertyIds.CredAssignment, usage, NodeTypeIds.Connection));

@@ -35,7 +35,7 @@ namespace CloudAdminPSModule
             /// vary with it.
             /// </summary>
             [Parameter(Mandatory = false, ValueFromPipeline = false)]
-            public PropertiesUsageTypes UsageType = PropertiesUsageTypes.NonUser;
+            public PropertiesUsageTypes UsageType = PropertiesUsageTypes.Default;
 
             protected override void ProcessRecord()
             {
@@ -160,7 +160,7 @@ namespace CloudAdminPSModule
                 // loaded first so unspecified fields keep their values.
                 if (Props == null)
                 {
-                    String xmlPropData = DataAccessor.PropertiesGet(baseItem, NodeTypeIds.Connection, NodeRolePropertyIds.ConnectionProperties, PropertiesUsageTypes.NonUser);
+                    String xmlPropData = DataAccessor.PropertiesGet(baseItem, NodeTypeIds.Connection, NodeRolePropertyIds.ConnectionProperties, PropertiesUsageTypes.Default);
                     if (string.IsNullOrEmpty(xmlPropData))
                     {
                         connectionProperties = new ConnectionProperties();
@@ -243,7 +243,7 @@ namespace CloudAdminPSModule
             public Guid ItemId;
 
             [Parameter(Mandatory = false, ValueFromPipeline = false)]
-            public PropertiesUsageTypes UsageType = PropertiesUsageTypes.NonUser;
+            public PropertiesUsageTypes UsageType = PropertiesUsageTypes.Default;
 
             protected override void ProcessRecord()
             {
@@ -297,7 +297,7 @@ namespace CloudAdminPSModule
             /// user.
             /// </summary>
             [Parameter(Mandatory = false, ValueFromPipeline = true)]
-            public PropertiesUsageTypes UsageType = PropertiesUsageTypes.User;
+            public PropertiesUsageTypes UsageType = PropertiesUsageTypes.Personal;
 
             [Parameter(Mandatory = false, ValueFromPipeline = true)]
             public Guid CredentialsItemId;
@@ -335,7 +335,7 @@ namespace CloudAdminPSModule
                 // further down both see the same value.
                 if (UsageType == PropertiesUsageTypes.NonUserNeutral)
                 {
-                    UsageType = PropertiesUsageTypes.NonUser;
+                    UsageType = PropertiesUsageTypes.Default;
                 }
 
                 AssignedCredentialsProperties assignedCredentialsProperties = null;
@@ -370,7 +370,7 @@ namespace CloudAdminPSModule
                 props.PropertiesId = NodeRolePropertyIds.CredAssignment;
                 // Only NonUser stores with Guid.Empty; every other usage type, including the
                 // default User, is keyed to the logged-on user's id.
-                if (UsageType == PropertiesUsageTypes.NonUser)
+                if (UsageType == PropertiesUsageTypes.Default)
                 {
                     props.UserId = Guid.Empty;
                 }

@@ -195,7 +195,7 @@ namespace CloudAdminPSModule
                 propsItem.UserId = Guid.Empty;
 
                 // Check what the properties should do: Default for all users or user specific properties
-                if (MyInvocation.BoundParameters.ContainsKey("UsageType") && UsageType == CloudAdminAPI.DataObjects.PropertiesUsageTypes.User)
+                if (MyInvocation.BoundParameters.ContainsKey("UsageType") && UsageType == CloudAdminAPI.DataObjects.PropertiesUsageTypes.Personal)
                 {
                     propsItem.UserId = CloudAdminCommon.Access.DataAccessor.UserId;
                 }
@@ -449,7 +449,7 @@ namespace CloudAdminPSModule
                 propsItem.UserId = Guid.Empty;
 
                 // Check what the properties should do: Default for all users or user specific properties
-                if (MyInvocation.BoundParameters.ContainsKey("UsageType") && UsageType == CloudAdminAPI.DataObjects.PropertiesUsageTypes.User)
+                if (MyInvocation.BoundParameters.ContainsKey("UsageType") && UsageType == CloudAdminAPI.DataObjects.PropertiesUsageTypes.Personal)
                 {
                     propsItem.UserId = CloudAdminCommon.Access.DataAccessor.UserId;
                 }

@@ -235,7 +235,7 @@ namespace CloudAdminPSModule
                 propsItem.UserId = Guid.Empty;
 
                 // Check what the properties should do: Default for all users or user specific properties
-                if (MyInvocation.BoundParameters.ContainsKey("UsageType") && UsageType == CloudAdminAPI.DataObjects.PropertiesUsageTypes.User)
+                if (MyInvocation.BoundParameters.ContainsKey("UsageType") && UsageType == CloudAdminAPI.DataObjects.PropertiesUsageTypes.Personal)
                 {
                     // Both conditions are needed because the unbound UsageType still holds the
                     // enum default, which must not select user scope.

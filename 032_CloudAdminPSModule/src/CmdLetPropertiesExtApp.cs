@@ -158,7 +158,7 @@ namespace CloudAdminPSModule
                 {
                     // Settings are read with NonUser so the merge starts from the shared values
                     // that are written back below with an empty UserId.
-                    String xmlPropData = DataAccessor.PropertiesGet(baseItem, NodeTypeIds.Application, NodeRolePropertyIds.ExtAppProperties, PropertiesUsageTypes.NonUser);
+                    String xmlPropData = DataAccessor.PropertiesGet(baseItem, NodeTypeIds.Application, NodeRolePropertyIds.ExtAppProperties, PropertiesUsageTypes.Default);
                     if (string.IsNullOrEmpty(xmlPropData))
                     {
                         extAppProps = new ExtAppProperties();

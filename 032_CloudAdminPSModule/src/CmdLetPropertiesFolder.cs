@@ -66,7 +66,7 @@ namespace CloudAdminPSModule
       [Parameter(Mandatory = false, ValueFromPipeline = true)]
       public Guid CredentialsItemId;
       [Parameter(Mandatory = false, ValueFromPipeline = true)]
-      public CloudAdminAPI.DataObjects.PropertiesUsageTypes UsageType = CloudAdminAPI.DataObjects.PropertiesUsageTypes.User;
+      public CloudAdminAPI.DataObjects.PropertiesUsageTypes UsageType = CloudAdminAPI.DataObjects.PropertiesUsageTypes.Personal;
       #endregion
 
       protected override void ProcessRecord()

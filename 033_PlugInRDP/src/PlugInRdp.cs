@@ -210,7 +210,7 @@ namespace PlugInRdp
 		{
 			var protocols = new List<CloudAdminAPI.Interfaces.IConnectionProtocol>();
 
-			var protocol = new CloudAdminAPI.DataObjects.ConnectionProtocolProperties(CloudAdminAPI.DataObjects.ConnectionProtocols.Rdp, "RDP", PlugInRDP.Properties.Resources.Protocol_Rdp, true, CloudAdminAPI.BaseIds.NodeRoleIds.RemoteAccessRDP, true);
+			var protocol = new CloudAdminAPI.DataObjects.ConnectionProtocolProperties(CloudAdminAPI.DataObjects.ConnectionProtocols.RDP, "RDP", PlugInRDP.Properties.Resources.Protocol_Rdp, true, CloudAdminAPI.BaseIds.NodeRoleIds.RemoteAccessRDP, true);
 			protocols.Add(protocol);
 
 			return protocols;
@@ -284,7 +284,7 @@ namespace PlugInRdp
 		/// </summary>
 		public CloudAdminCommon.Interfaces.IClientControl GetClientControl(CloudAdminAPI.DataObjects.ConnectionProtocols protocol)
 		{
-			if (protocol == CloudAdminAPI.DataObjects.ConnectionProtocols.Rdp)
+			if (protocol == CloudAdminAPI.DataObjects.ConnectionProtocols.RDP)
 			{
 				return new PlugInRDP.Controls.RdpClientControl();
 			}
@@ -298,7 +298,7 @@ namespace PlugInRdp
 		/// </summary>
 		public string GetPort(CloudAdminAPI.DataObjects.ConnectionProtocols protocol, List<object> properties)
 		{
-			if (protocol == CloudAdminAPI.DataObjects.ConnectionProtocols.Rdp)
+			if (protocol == CloudAdminAPI.DataObjects.ConnectionProtocols.RDP)
 			{
 				var prop = (PlugInRDP.DataObjects.RDPConnectionProperties)CloudAdminCommon.Helper.PropertiesHelper.GetPropertyObjectFromList(properties, typeof(PlugInRDP.DataObjects.RDPConnectionProperties));
 				if (prop == null)
@@ -317,7 +317,7 @@ namespace PlugInRdp
 		/// </summary>
 		public object SetPort(CloudAdminAPI.DataObjects.ConnectionProtocols protocol, int port, ref Type propType, ref Guid propertiesId, List<object> oldProps)
 		{
-			if (protocol == CloudAdminAPI.DataObjects.ConnectionProtocols.Rdp)
+			if (protocol == CloudAdminAPI.DataObjects.ConnectionProtocols.RDP)
 			{
 				var props = (PlugInRDP.DataObjects.RDPConnectionProperties)CloudAdminCommon.Helper.PropertiesHelper.GetPropertyObjectFromList(oldProps, typeof(PlugInRDP.DataObjects.RDPConnectionProperties));
 				if (props == null)
@@ -406,7 +406,7 @@ namespace PlugInRdp
 		/// </summary>
 		public string GetParameterValue(List<object> properties, CloudAdminAPI.DataObjects.ConnectionProtocols protocol, string columnName)
 		{
-			if (protocol == CloudAdminAPI.DataObjects.ConnectionProtocols.Rdp)
+			if (protocol == CloudAdminAPI.DataObjects.ConnectionProtocols.RDP)
 			{
 				var propProg = (PlugInRDP.DataObjects.RDPStartProgramProperties)CloudAdminCommon.Helper.PropertiesHelper.GetPropertyObjectFromList(properties, typeof(PlugInRDP.DataObjects.RDPStartProgramProperties));
 
@@ -435,7 +435,7 @@ namespace PlugInRdp
 		/// </summary>
 		public string SetParameterValue(List<object> properties, CloudAdminAPI.DataObjects.ConnectionProtocols protocol, string columnName, string val)
 		{
-			if (protocol == CloudAdminAPI.DataObjects.ConnectionProtocols.Rdp)
+			if (protocol == CloudAdminAPI.DataObjects.ConnectionProtocols.RDP)
 			{
 				var propProg = (PlugInRDP.DataObjects.RDPStartProgramProperties)CloudAdminCommon.Helper.PropertiesHelper.GetPropertyObjectFromList_OnlyExisting(properties, typeof(PlugInRDP.DataObjects.RDPStartProgramProperties));
 

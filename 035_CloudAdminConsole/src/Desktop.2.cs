@@ -264,7 +264,7 @@ namespace CloudAdminConsole
 
             //Remove obsolete setting - Only EnvironmentTypes.External
             if (EnvironmentAccessor.CurrentEnvironment.EnvironmentType == EnvironmentTypes.External &&
-                !string.IsNullOrEmpty(DataAccessor.PropertiesGet(DataAccessor.GlobalSettingsBaseItem, BaseIds.NodeTypeIds.Settings, BaseIds.NodeRolePropertyIds.UserSettings_Internal, PropertiesUsageTypes.System)))
+                !string.IsNullOrEmpty(DataAccessor.PropertiesGet(DataAccessor.GlobalSettingsBaseItem, BaseIds.NodeTypeIds.Settings, BaseIds.NodeRolePropertyIds.UserSettings_Internal, PropertiesUsageTypes.Default)))
             {
                 // The property is identified by item, property id and Guid.Empty as the user. Only
                 // the global entry is removed, and per-user entries with the same id are left

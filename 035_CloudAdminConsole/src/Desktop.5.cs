@@ -447,7 +447,7 @@ namespace CloudAdminConsole
                         // A failure in one panel removes only that panel and records an info
                         // message. The loop then continues with the remaining panels.
                         dockPanelRemovals.Add(dockPanel);
-                        MessagesAccessor.Messages.AddMessage(this, MessageTypes.Info,
+                        MessagesAccessor.Messages.AddMessage(this, MessageTypes.Information,
                                          Resources.Error_Restore_DockingLayout_Panel, ex);
                     }
                 }
@@ -896,7 +896,7 @@ namespace CloudAdminConsole
             }
             catch (Exception ex)
             {
-                MessagesAccessor.Messages.AddMessage(this, MessageTypes.Info,
+                MessagesAccessor.Messages.AddMessage(this, MessageTypes.Information,
                                  Resources.Error_Restore_DockingLayout, ex);
             }
             finally
@@ -956,7 +956,7 @@ namespace CloudAdminConsole
                 }
                 catch (Exception ex)
                 {
-                    MessagesAccessor.Messages.AddMessage(this, MessageTypes.Info,
+                    MessagesAccessor.Messages.AddMessage(this, MessageTypes.Information,
                                      Resources.Error_Restore_DockingLayout, ex);
                 }
                 finally

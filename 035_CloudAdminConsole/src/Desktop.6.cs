@@ -322,10 +322,10 @@ namespace CloudAdminConsole
 			m_SetProtectionModeButtonsByCode = true;
 
 			CloudAdminAPI.DataObjects.EnvironmentProtectionTypes currProtType = CloudAdminCommon.Access.EnvironmentAccessor.CurrentEnvironment.EnvironmentProtection;
-			barCheckItemProtectionModeEnvironmentPwd.Checked = currProtType == CloudAdminAPI.DataObjects.EnvironmentProtectionTypes.DefaultProtected;
-			barCheckItemProtectionModeWindowsAccount.Checked = currProtType == CloudAdminAPI.DataObjects.EnvironmentProtectionTypes.IntegratedWindowsAccount;
+			barCheckItemProtectionModeEnvironmentPwd.Checked = currProtType == CloudAdminAPI.DataObjects.EnvironmentProtectionTypes.EnvironmentPassword;
+			barCheckItemProtectionModeWindowsAccount.Checked = currProtType == CloudAdminAPI.DataObjects.EnvironmentProtectionTypes.WindowsAccount;
 			barCheckItemProtectionModeUsernamePwd.Checked = currProtType == CloudAdminAPI.DataObjects.EnvironmentProtectionTypes.UsernamePassword;
-			barCheckItemProtectionModeStandardPwd.Checked = currProtType == CloudAdminAPI.DataObjects.EnvironmentProtectionTypes.PasswordOnly;
+			barCheckItemProtectionModeStandardPwd.Checked = currProtType == CloudAdminAPI.DataObjects.EnvironmentProtectionTypes.StandardPassword;
 
 			m_SetProtectionModeButtonsByCode = false;
 		}
@@ -597,9 +597,9 @@ namespace CloudAdminConsole
 					int diffX = dockPanel.FloatForm.Width - ucContainer.Width;
 					int diffY = dockPanel.FloatForm.Height - ucContainer.Height;
 
-					if ((connectionParams.ConnPlace == ConnectionPlace.Connection && ConfigDataAccessor.LayoutSettings.ToolbarPositionWindow != ToolbarPosition.Hide) ||
+					if ((connectionParams.ConnPlace == ConnectionPlace.Connection && ConfigDataAccessor.LayoutSettings.ToolbarPositionWindow != ToolbarPosition.Hidden) ||
 						(connectionParams.ConnPlace == ConnectionPlace.Window &&
-						 ConfigDataAccessor.LayoutSettings.ToolbarPositionTab != ToolbarPosition.Hide))
+						 ConfigDataAccessor.LayoutSettings.ToolbarPositionTab != ToolbarPosition.Hidden))
 						diffY += ConnectionManager.CurrentToolbarHeight;
 
 					dockPanel.ControlContainer.Controls.Remove(ucContainer);

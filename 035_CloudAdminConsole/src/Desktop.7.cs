@@ -424,16 +424,16 @@ namespace CloudAdminConsole
                             DataAccessor.ChangeEnvPassword(string.Empty);
                         }
 
-                        if (val == EnvironmentProtectionTypes.Automatic)
+                        if (val == EnvironmentProtectionTypes.WindowsAccount)
                         {
                             vSecureIT2.Initialize();
                         }
-                        else if (val == EnvironmentProtectionTypes.ApplicationPassword)
+                        else if (val == EnvironmentProtectionTypes.StandardPassword)
                         {
                             vSecureIT2.InitializeWithStandardPwd();
                             newInfo = string.Empty;
                         }
-                        else if (val == EnvironmentProtectionTypes.UserPassword || val == EnvironmentProtectionTypes.EnvironmentPassword)
+                        else if (val == EnvironmentProtectionTypes.UsernamePassword || val == EnvironmentProtectionTypes.EnvironmentPassword)
                         {
                             using (DialogChangePwd dialog = new DialogChangePwd())
                             {

@@ -451,8 +451,8 @@ namespace CloudAdminConsole {
 		/// mode that is already active does nothing.
 		/// </summary>
 		private void barCheckItemProtectionModeEnvironmentPwd_CheckedChanged(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
-			if (EnvironmentAccessor.CurrentEnvironment.EnvironmentProtection != EnvironmentProtectionTypes.Password) {
-				ChangeProtectionMode(EnvironmentProtectionTypes.Password);
+			if (EnvironmentAccessor.CurrentEnvironment.EnvironmentProtection != EnvironmentProtectionTypes.EnvironmentPassword) {
+				ChangeProtectionMode(EnvironmentProtectionTypes.EnvironmentPassword);
 			}
 		}
 		private void barCheckItemProtectionModeWindowsAccount_CheckedChanged(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
@@ -461,13 +461,13 @@ namespace CloudAdminConsole {
 			}
 		}
 		private void barCheckItemProtectionModeUsernamePwd_CheckedChanged(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
-			if (EnvironmentAccessor.CurrentEnvironment.EnvironmentProtection != EnvironmentProtectionTypes.UsernameAndPassword) {
-				ChangeProtectionMode(EnvironmentProtectionTypes.UsernameAndPassword);
+			if (EnvironmentAccessor.CurrentEnvironment.EnvironmentProtection != EnvironmentProtectionTypes.UsernamePassword) {
+				ChangeProtectionMode(EnvironmentProtectionTypes.UsernamePassword);
 			}
 		}
 		private void barCheckItemProtectionModeStandardPwd_CheckedChanged(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
-			if (EnvironmentAccessor.CurrentEnvironment.EnvironmentProtection != EnvironmentProtectionTypes.StandardLogin) {
-				ChangeProtectionMode(EnvironmentProtectionTypes.StandardLogin);
+			if (EnvironmentAccessor.CurrentEnvironment.EnvironmentProtection != EnvironmentProtectionTypes.StandardPassword) {
+				ChangeProtectionMode(EnvironmentProtectionTypes.StandardPassword);
 			}
 		}
 

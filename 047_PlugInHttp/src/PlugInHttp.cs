@@ -145,7 +145,7 @@ namespace PlugInHttp
             catch (Exception exception)
             {
                 CloudAdminAPI.Access.MessagesAccessor.Messages.AddMessage(button.FindForm(),
-                                                                          CloudAdminAPI.Access.MessageTypes.Critical,
+                                                                          CloudAdminAPI.Access.MessageTypes.Error,
                                                                           PlugInHttpIE.Properties.Resources.ErrorFixingCompatibilityMode,
                                                                           exception);
             }

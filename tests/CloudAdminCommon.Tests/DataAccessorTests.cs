@@ -121,7 +121,7 @@ namespace CloudAdminCommon.Tests
             Login("bob");
             IBaseItem connForBob = DataAccessor.BaseItemGet(conn.ItemId);
             Assert.Equal("<own/>", DataAccessor.PropertiesGet(connForBob, NodeTypeIds.Connection, page));
-            DataAccessor.PropertiesUsageSet(connForBob, new PropertiesItemUsage { PropertiesId = page, UserId = DataAccessor.UserId, UsageType = PropertiesUsageTypes.Inherited });
+            DataAccessor.PropertiesUsageSet(connForBob, new PropertiesItemUsage { PropertiesId = page, UserId = DataAccessor.UserId, UsageType = PropertiesUsageTypes.Inherit });
             Assert.Equal("<folder/>", DataAccessor.PropertiesGet(connForBob, NodeTypeIds.Connection, page));
 
             LogSettings logSettings = ConfigDataAccessor.LogSettings;

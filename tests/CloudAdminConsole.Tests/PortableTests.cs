@@ -45,7 +45,7 @@ namespace CloudAdminConsole.Tests
                 MainWindow.Call(desktop, "barButtonItemPortableVersion_ItemClick", null, null);
             });
 
-            Assert.Equal(new[] { "ProfileFile=Profile.xml", "SettingsFile=Environment.rrd", "DCS=", "EncryptionMode=WindowsLogon" }, File.ReadAllLines(Path.Combine(stick, "Portable.ini")));
+            Assert.Equal(new[] { "ProfileFile=Profile.xml", "SettingsFile=Environment.rrd", "DCS=", "EncryptionMode=WindowsAccount" }, File.ReadAllLines(Path.Combine(stick, "Portable.ini")));
 
             // started from the stick by a user without any profile of his own: the portable
             // profile and environment are opened, the start stops only at the licence check

@@ -125,7 +125,7 @@ public class KeyFilesDialog : XtraForm
 		// disables the private checkbox, so every upload goes to the shared list.
 		if (EnvironmentAccessor.CurrentEnvironment.EnvironmentType != EnvironmentTypes.Standard)
 		{
-			m_KeyFilesPrivate = (List<KeyFileItem>)SerializerFunctions.GetObjectFromXmlString(typeof(List<KeyFileItem>), DataAccessor.PropertiesGet(DataAccessor.GlobalSettingsBaseItem, NodeTypeIds.Settings, NodeRolePropertyIds.EnvironmentSettings_KeyFiles, PropertiesUsageTypes.UserOwnSettings));
+			m_KeyFilesPrivate = (List<KeyFileItem>)SerializerFunctions.GetObjectFromXmlString(typeof(List<KeyFileItem>), DataAccessor.PropertiesGet(DataAccessor.GlobalSettingsBaseItem, NodeTypeIds.Settings, NodeRolePropertyIds.EnvironmentSettings_KeyFiles, PropertiesUsageTypes.Personal));
 		}
 		if (m_KeyFilesPrivate == null)
 		{

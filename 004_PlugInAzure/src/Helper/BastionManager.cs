@@ -69,7 +69,7 @@ namespace PlugInAzure.Helper
             int localPort;
 
             // Linux tunnels via the bastion are numbered from 5000, all others from 3390.
-            if (protocol == ConnectionProtocols.RemoteDesktopLinux_ViaBastion)
+            if (protocol == ConnectionProtocols.SSH)
             {
                 localPort = GetNextAvailablePort(5000);
             }

@@ -33,19 +33,19 @@ namespace PlugInVMware.Helper
             // the host.
             if (CloudAdminCommon.Access.ConfigDataAccessor.License.ProdLicType == CommonHelper.License.ProductType.Freeware)
             {
-                MessagesAccessor.Messages.AddMessage(owner, MessageTypes.Info, CloudAdminResources.Resources.Information, CloudAdminResources.Resources.Sync_Freeware_NotAllowed);
+                MessagesAccessor.Messages.AddMessage(owner, MessageTypes.Information, CloudAdminResources.Resources.Information, CloudAdminResources.Resources.Sync_Freeware_NotAllowed);
                 return false;
             }
 
 
             // The start message goes out before validation, so a sync that fails validation still
             // shows it as started.
-            MessagesAccessor.Messages.AddMessage(owner, MessageTypes.Info, string.Empty, 
+            MessagesAccessor.Messages.AddMessage(owner, MessageTypes.Information, string.Empty, 
                 string.Format(PlugInVMware.Properties.Resources.SyncEsxStart, folderParams.Text), false);
             
             if (string.IsNullOrEmpty(props.EsxHost))
             {
-                MessagesAccessor.Messages.AddMessage(owner, MessageTypes.Info, Properties.Resources.SyncTitle_NotPossible,
+                MessagesAccessor.Messages.AddMessage(owner, MessageTypes.Information, Properties.Resources.SyncTitle_NotPossible,
                     Properties.Resources.NoEsxHostSpecified);
                 return false;
             }
@@ -55,7 +55,7 @@ namespace PlugInVMware.Helper
             // not resolve anything.
             if (g.Equals(props.CredId))
             {
-                MessagesAccessor.Messages.AddMessage(owner, MessageTypes.Info, Properties.Resources.SyncTitle_NotPossible,
+                MessagesAccessor.Messages.AddMessage(owner, MessageTypes.Information, Properties.Resources.SyncTitle_NotPossible,
                     Properties.Resources.NoCredsSpecified);
                 return false;
             }
@@ -63,7 +63,7 @@ namespace PlugInVMware.Helper
             CredentialsParameter creds = CloudAdminCommon.Helper.StandardItemHelper.GetCredentials(props.CredId);
             if (creds == null)
             {
-                MessagesAccessor.Messages.AddMessage(owner, MessageTypes.Info, Properties.Resources.SyncTitle_NotPossible,
+                MessagesAccessor.Messages.AddMessage(owner, MessageTypes.Information, Properties.Resources.SyncTitle_NotPossible,
                     Properties.Resources.NoCredsSpecified);
                 return false;
             }
@@ -71,7 +71,7 @@ namespace PlugInVMware.Helper
             // without asking and has no stored password to send.
             if (creds.CredentialsProperties.AlwaysPromptForPassword)
             {
-                MessagesAccessor.Messages.AddMessage(owner, MessageTypes.Info, Properties.Resources.SyncTitle_NotPossible,
+                MessagesAccessor.Messages.AddMessage(owner, MessageTypes.Information, Properties.Resources.SyncTitle_NotPossible,
                     Properties.Resources.CredsWithPasswordPromptSpecified);
                 return false;
             }
@@ -127,16 +127,16 @@ namespace PlugInVMware.Helper
         {
             if (CloudAdminCommon.Access.ConfigDataAccessor.License.ProdLicType == CommonHelper.License.ProductType.Freeware)
             {
-                MessagesAccessor.Messages.AddMessage(owner, MessageTypes.Info, CloudAdminResources.Resources.Information, CloudAdminResources.Resources.Sync_Freeware_NotAllowed);
+                MessagesAccessor.Messages.AddMessage(owner, MessageTypes.Information, CloudAdminResources.Resources.Information, CloudAdminResources.Resources.Sync_Freeware_NotAllowed);
                 return false;
             }
             
-            MessagesAccessor.Messages.AddMessage(owner, MessageTypes.Info, string.Empty,
+            MessagesAccessor.Messages.AddMessage(owner, MessageTypes.Information, string.Empty,
                 string.Format(PlugInVMware.Properties.Resources.SyncHyperVStart, folderParams.Text), false);
             
             if (string.IsNullOrEmpty(props.HyperVHost))
             {
-                MessagesAccessor.Messages.AddMessage(owner, MessageTypes.Info, Properties.Resources.SyncTitle_NotPossible,
+                MessagesAccessor.Messages.AddMessage(owner, MessageTypes.Information, Properties.Resources.SyncTitle_NotPossible,
                     Properties.Resources.NoHyperVHostSpecified);
                 return false;
             }
@@ -144,7 +144,7 @@ namespace PlugInVMware.Helper
             Guid g = Guid.Empty;
             if (g.Equals(props.CredId))
             {
-                MessagesAccessor.Messages.AddMessage(owner, MessageTypes.Info, Properties.Resources.SyncTitle_NotPossible,
+                MessagesAccessor.Messages.AddMessage(owner, MessageTypes.Information, Properties.Resources.SyncTitle_NotPossible,
                     Properties.Resources.NoCredsSpecified);
                 return false;
             }
@@ -152,13 +152,13 @@ namespace PlugInVMware.Helper
             CredentialsParameter creds = CloudAdminCommon.Helper.StandardItemHelper.GetCredentials(props.CredId);
             if (creds == null)
             {
-                MessagesAccessor.Messages.AddMessage(owner, MessageTypes.Info, Properties.Resources.SyncTitle_NotPossible,
+                MessagesAccessor.Messages.AddMessage(owner, MessageTypes.Information, Properties.Resources.SyncTitle_NotPossible,
                     Properties.Resources.NoCredsSpecified);
                 return false;
             }
             if (creds.CredentialsProperties.AlwaysPromptForPassword)
             {
-                MessagesAccessor.Messages.AddMessage(owner, MessageTypes.Info, Properties.Resources.SyncTitle_NotPossible,
+                MessagesAccessor.Messages.AddMessage(owner, MessageTypes.Information, Properties.Resources.SyncTitle_NotPossible,
                     Properties.Resources.CredsWithPasswordPromptSpecified);
                 return false;
             }
@@ -304,7 +304,7 @@ namespace PlugInVMware.Helper
                     // and syncs zero machines.
                     if (allMachines == null)
                     {
-                        MessagesAccessor.Messages.AddMessage(owner, MessageTypes.Info, Properties.Resources.NoObjectsInVirtualSystem);
+                        MessagesAccessor.Messages.AddMessage(owner, MessageTypes.Information, Properties.Resources.NoObjectsInVirtualSystem);
                         return false;
                     }
                     
@@ -391,7 +391,7 @@ namespace PlugInVMware.Helper
 
                             if (esxProps != null)
                             {
-                                source.Protocol = ConnectionProtocols.vSPEED;
+                                source.Protocol = ConnectionProtocols.RDP;
                                 if (((DataObjects.EsxSyncProperties)props).ProtocolMapping ==
                                     DataObjects.ProtocolMapping.WindowsOthers)
                                 {
@@ -400,11 +400,11 @@ namespace PlugInVMware.Helper
                                     // or empty OS falls back to vSPEED.
                                     if (!string.IsNullOrEmpty(vm.OSSystemname) &&
                                         vm.OSSystemname.ToLower().Contains("windows"))
-                                        source.Protocol = ConnectionProtocols.vSPEED;
+                                        source.Protocol = ConnectionProtocols.RDP;
                                     else if (!string.IsNullOrEmpty(vm.OSSystemname))
-                                        source.Protocol = ConnectionProtocols.vSocket;
+                                        source.Protocol = ConnectionProtocols.SSH;
                                     else
-                                        source.Protocol = ConnectionProtocols.vSPEED;
+                                        source.Protocol = ConnectionProtocols.RDP;
                                 }
                                 if (customFields != null && customFields.UseForESXSync)
                                 {
@@ -439,7 +439,7 @@ namespace PlugInVMware.Helper
                     // is loaded there.
                     if (vStr == null)
                     {
-                        MessagesAccessor.Messages.AddMessage(owner, MessageTypes.Info, Properties.Resources.NoValidEsxServer);
+                        MessagesAccessor.Messages.AddMessage(owner, MessageTypes.Information, Properties.Resources.NoValidEsxServer);
                         return false;
                     }
 
@@ -626,15 +626,15 @@ namespace PlugInVMware.Helper
 
                                 if (props != null && props is DataObjects.EsxSyncProperties)
                                 {
-                                    paConn.Protocol = ConnectionProtocols.vSPEED;
+                                    paConn.Protocol = ConnectionProtocols.RDP;
                                     if (((DataObjects.EsxSyncProperties) props).ProtocolMapping == DataObjects.ProtocolMapping.WindowsOthers)
                                     {
                                         if (!string.IsNullOrEmpty(vm.OSSystemname) && vm.OSSystemname.ToLower().Contains("windows"))
-                                            paConn.Protocol = ConnectionProtocols.vSPEED;
+                                            paConn.Protocol = ConnectionProtocols.RDP;
                                         else if (!string.IsNullOrEmpty(vm.OSSystemname))
-                                            paConn.Protocol = ConnectionProtocols.vSocket;
+                                            paConn.Protocol = ConnectionProtocols.SSH;
                                         else
-                                            paConn.Protocol = ConnectionProtocols.vSPEED;
+                                            paConn.Protocol = ConnectionProtocols.RDP;
                                     }
                                     if (customFields != null && customFields.UseForESXSync)
                                     {

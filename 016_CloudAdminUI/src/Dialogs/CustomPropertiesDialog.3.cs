@@ -115,10 +115,10 @@ namespace CloudAdminUI.Dialogs
                         if (role.AllowedUsageType != CloudAdminAPI.DataObjects.PropertiesAllowedUsageTypes.None)
                         {
                             if (!(role.AllowedUsageType == CloudAdminAPI.DataObjects.PropertiesAllowedUsageTypes.GlobalOnly &&
-                                  data.UsageType == CloudAdminAPI.DataObjects.PropertiesUsageTypes.Private))
+                                  data.UsageType == CloudAdminAPI.DataObjects.PropertiesUsageTypes.Personal))
                             {
                                 if (!(role.AllowedUsageType == CloudAdminAPI.DataObjects.PropertiesAllowedUsageTypes.UserOnly &&
-                                      (data.UsageType == CloudAdminAPI.DataObjects.PropertiesUsageTypes.NotAllowed || data.UsageType == CloudAdminAPI.DataObjects.PropertiesUsageTypes.Global)))
+                                      (data.UsageType == CloudAdminAPI.DataObjects.PropertiesUsageTypes.Invalid || data.UsageType == CloudAdminAPI.DataObjects.PropertiesUsageTypes.Default)))
                                 {
                                     CloudAdminCommon.Access.DataAccessor.PropertiesUsageSet(itemEditing, data);
                                 }
@@ -142,15 +142,15 @@ namespace CloudAdminUI.Dialogs
                         if (role.AllowedUsageType != CloudAdminAPI.DataObjects.PropertiesAllowedUsageTypes.None)
                         {
                             if (!(role.AllowedUsageType == CloudAdminAPI.DataObjects.PropertiesAllowedUsageTypes.GlobalOnly &&
-                                  data.UsageType == CloudAdminAPI.DataObjects.PropertiesUsageTypes.Private))
+                                  data.UsageType == CloudAdminAPI.DataObjects.PropertiesUsageTypes.Personal))
                             {
                                 if (!(role.AllowedUsageType == CloudAdminAPI.DataObjects.PropertiesAllowedUsageTypes.UserOnly &&
-                                      (data.UsageType == CloudAdminAPI.DataObjects.PropertiesUsageTypes.NotAllowed || data.UsageType == CloudAdminAPI.DataObjects.PropertiesUsageTypes.Global)))
+                                      (data.UsageType == CloudAdminAPI.DataObjects.PropertiesUsageTypes.Invalid || data.UsageType == CloudAdminAPI.DataObjects.PropertiesUsageTypes.Default)))
                                 {
                                     // DeleteUsage is a marker value from the multi-edit dialog. It
                                     // removes the global usage row instead of being stored as a
                                     // usage type.
-                                    if (data.UsageType == CloudAdminAPI.DataObjects.PropertiesUsageTypes.DeleteUsage)
+                                    if (data.UsageType == CloudAdminAPI.DataObjects.PropertiesUsageTypes.Invalid)
                                     {
                                         CloudAdminCommon.Access.DataAccessor.PropertiesUsageRemove(itemEditing, data);
                                     }
@@ -252,7 +252,7 @@ namespace CloudAdminUI.Dialogs
                                     // The stored value is read in the same scope it will be
                                     // written back to: an empty UserId selects the Global usage
                                     // type, any other UserId selects Private.
-                                    string propXmlData = CloudAdminCommon.Access.DataAccessor.PropertiesGet(itemEditing, data.NodeRole.NodeRoleId, data.PropertiesId, data.UserId.Equals(Guid.Empty) ? CloudAdminAPI.DataObjects.PropertiesUsageTypes.Global : CloudAdminAPI.DataObjects.PropertiesUsageTypes.Private);
+                                    string propXmlData = CloudAdminCommon.Access.DataAccessor.PropertiesGet(itemEditing, data.NodeRole.NodeRoleId, data.PropertiesId, data.UserId.Equals(Guid.Empty) ? CloudAdminAPI.DataObjects.PropertiesUsageTypes.Default : CloudAdminAPI.DataObjects.PropertiesUsageTypes.Personal);
                                     object propObject = CommonHelper.Helper.SerializerFunctions.GetObjectFromXmlString(data.NodeRole.PropertyDataType, propXmlData);
 
                                     object dataObject;
@@ -341,7 +341,7 @@ namespace CloudAdminUI.Dialogs
             {
                 CloudAdminCommon.Access.DataAccessor.EndTransaction(false);
 
-                CloudAdminAPI.Access.MessagesAccessor.Messages.AddMessage(this, CloudAdminAPI.Access.MessageTypes.Failure,
+                CloudAdminAPI.Access.MessagesAccessor.Messages.AddMessage(this, CloudAdminAPI.Access.MessageTypes.Error,
                     Properties.Resources.MultiEditError, showex);
 
                 returnBool = false;

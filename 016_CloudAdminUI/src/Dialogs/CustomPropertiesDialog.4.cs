@@ -328,8 +328,8 @@ namespace CloudAdminUI.Dialogs
                 (cp.PropertiesId == nodeRole.RolePropertiesId) &&
                 (cp.UserId == Guid.Empty));
 
-            var usageType = PropertiesUsageTypes.Standard;
-            var usageTypeForAll = PropertiesUsageTypes.None;
+            var usageType = PropertiesUsageTypes.Inherit;
+            var usageTypeForAll = PropertiesUsageTypes.Invalid;
 
             // The three button Tags act as exclusive toggles read in priority order: Default, then
             // Inherit, then Personal. If none is set the usage is Standard. A null Tag throws on
@@ -340,7 +340,7 @@ namespace CloudAdminUI.Dialogs
             }
             else if ((bool)simpleButtonInherit.Tag)
             {
-                usageType = PropertiesUsageTypes.Standard;
+                usageType = PropertiesUsageTypes.Inherit;
             }
             else if ((bool)dropDownButtonPersonal.Tag)
             {

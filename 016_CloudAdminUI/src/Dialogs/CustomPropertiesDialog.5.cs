@@ -62,11 +62,11 @@ namespace CloudAdminUI.Dialogs
             }
 
             var assignedRoles = new List<Guid>();
-            if (usage == PropertiesUsageTypes.Inherited)
+            if (usage == PropertiesUsageTypes.Inherit)
             {
                 nodeRole.PropertyControl.ReadOnly = true;
                 if (nodeRole.PropertyControl is IPropertiesControlItemUsage ipciuInherited)
-                    ipciuInherited.CurrentUsageSelection = PropertiesUsageTypes.Inherited;
+                    ipciuInherited.CurrentUsageSelection = PropertiesUsageTypes.Inherit;
                 nodeRole.PropertyControl.Properties = SerializerFunctions.GetObjectFromXmlString(nodeRole.PropertyDataType, m_CurrentInheritedData);
 
 

@@ -548,7 +548,7 @@ namespace CloudAdminUI.Dialogs
 			}
 			else if (this.simpleButtonInherit.Enabled)
 			{
-				this.SetButtons(PropertiesUsageTypes.Inherited);
+				this.SetButtons(PropertiesUsageTypes.Inherit);
 			}
 			else
 			{
@@ -558,7 +558,7 @@ namespace CloudAdminUI.Dialogs
 				{
 					this.simpleButtonInherit.Enabled = true;
 					this.m_DoNotSaveUsage = true;
-					SetButtons(PropertiesUsageTypes.Inherited);
+					SetButtons(PropertiesUsageTypes.Inherit);
 				}
 				else
 				{
@@ -655,7 +655,7 @@ namespace CloudAdminUI.Dialogs
 			if (Convert.ToBoolean(
 				((object)this.simpleButtonInherit.Tag)))
 			{
-				return PropertiesUsageTypes.Inherited;
+				return PropertiesUsageTypes.Inherit;
 			}
 
 			return (PropertiesUsageTypes)(-1);

@@ -17,7 +17,7 @@ namespace CloudAdminUI.Dialogs
 			// Each Tag holds a bool marking the active usage button. The click handlers and the
 			// highlight below cast it, so it must be set before any click.
 			dropDownButtonDefault.Tag = usage == CloudAdminAPI.DataObjects.PropertiesUsageTypes.Default;
-			simpleButtonInherit.Tag = usage == CloudAdminAPI.DataObjects.PropertiesUsageTypes.Inherited;
+			simpleButtonInherit.Tag = usage == CloudAdminAPI.DataObjects.PropertiesUsageTypes.Inherit;
 			dropDownButtonPersonal.Tag = usage == CloudAdminAPI.DataObjects.PropertiesUsageTypes.Personal;
 			// The property tree must have a selected node whose Tag is an INodeRoleProperties;
 			// Selection[0] throws when nothing is selected.
@@ -64,7 +64,7 @@ namespace CloudAdminUI.Dialogs
 			}
 			if (nodeRole.AllowedUsageType == CloudAdminAPI.DataObjects.PropertiesAllowedUsageTypes.Inherited || nodeRole.AllowedUsageType == CloudAdminAPI.DataObjects.PropertiesAllowedUsageTypes.InheritedOrPersonal)
 			{
-				comboBoxEditUsage.Properties.Items.Add(new KeyValueIntString((int)CloudAdminAPI.DataObjects.PropertiesUsageTypes.Inherited, Resources.PropertiesUsage_Inherited));
+				comboBoxEditUsage.Properties.Items.Add(new KeyValueIntString((int)CloudAdminAPI.DataObjects.PropertiesUsageTypes.Inherit, Resources.PropertiesUsage_Inherited));
 			}
 			// PersonalUsage alone offers Personal only in a multi-user environment. In other
 			// environments it adds no entry unless None was inserted.
@@ -398,7 +398,7 @@ namespace CloudAdminUI.Dialogs
 			{
 				return;
 			}
-			this.ActionOnUsageButtonClick(CloudAdminAPI.DataObjects.PropertiesUsageTypes.Inherited);
+			this.ActionOnUsageButtonClick(CloudAdminAPI.DataObjects.PropertiesUsageTypes.Inherit);
 		}
 		private void dropDownButtonPersonal_Click(object sender, EventArgs e)
 		{

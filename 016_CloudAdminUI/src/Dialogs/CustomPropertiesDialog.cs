@@ -489,7 +489,7 @@ namespace CloudAdminUI.Dialogs
                         }
 
                         FolderConnectionProperties folderProps = (FolderConnectionProperties)SerializerFunctions.GetObjectFromXmlString(typeof(FolderConnectionProperties), folderPropXmlData);
-                        if(folderProps != null && folderProps.Protocol != ConnectionProtocols.None)
+                        if(folderProps != null && folderProps.Protocol != ConnectionProtocols.Default)
                         {
                             // The entry is looked up in the global default properties. A new entry
                             // for this item is made only when the defaults hold none, and its

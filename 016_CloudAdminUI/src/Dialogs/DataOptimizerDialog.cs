@@ -1360,11 +1360,11 @@ namespace CloudAdminUI.Dialogs
 				if (itemUsage != null)
 				{
 					// Das mal so deaktivieren da ChildUsage auf ParentUsage verweist wenn diese nicht gefunden werden kann
-					if (itemUsage.UsageType == PropertiesUsageTypes.ChildUsage)
+					if (itemUsage.UsageType == PropertiesUsageTypes.Default)
 					{
 						// Switched to CustomUsage because ChildUsage refers to the parent's usage
 						// once the child's own value is removed.
-						itemUsage.UsageType = PropertiesUsageTypes.CustomUsage;
+						itemUsage.UsageType = PropertiesUsageTypes.Inherit;
 						DataAccessor.PropertiesUsageSet(item, itemUsage);
 					}
 				}
@@ -1622,9 +1622,9 @@ namespace CloudAdminUI.Dialogs
 											// property goes away, because ChildUsage refers to the
 											// parent's usage when the child's value cannot be
 											// found.
-											if (usage.UsageType == PropertiesUsageTypes.ChildUsage)
+											if (usage.UsageType == PropertiesUsageTypes.Default)
 											{
-												usage.UsageType = PropertiesUsageTypes.CustomUsage;
+												usage.UsageType = PropertiesUsageTypes.Inherit;
 												DataAccessor.PropertiesUsageSet(item, usage);
 											}
 										}
@@ -1651,9 +1651,9 @@ namespace CloudAdminUI.Dialogs
 											// The user-level counterpart of the base case above.
 											// UserChildUsage becomes CustomUsage before the user
 											// property is removed.
-											if (usage.UsageType == PropertiesUsageTypes.UserChildUsage)
+											if (usage.UsageType == PropertiesUsageTypes.Personal)
 											{
-												usage.UsageType = PropertiesUsageTypes.CustomUsage;
+												usage.UsageType = PropertiesUsageTypes.Inherit;
 												DataAccessor.PropertiesUsageSet(item, usage);
 											}
 										}
@@ -1975,7 +1975,7 @@ namespace CloudAdminUI.Dialogs
 				}
 				else
 				{
-					MessagesAccessor.Messages.AddMessage(null, MessageTypes.Extended, string.Format("Error in DataOptimizer on step {0} - ", m_CurrentStep), ex);
+					MessagesAccessor.Messages.AddMessage(null, MessageTypes.Error, string.Format("Error in DataOptimizer on step {0} - ", m_CurrentStep), ex);
 				}
 				return false;
 			}

@@ -55,7 +55,7 @@ namespace CloudAdminUI.Dialogs
                 {
                     EnvironmentName = textEditEnvironmentName.Text,
                     EnvironmentType = EnvironmentTypes.Database,
-                    EnvironmentProtection = EnvironmentProtectionTypes.None,
+                    EnvironmentProtection = EnvironmentProtectionTypes.WindowsAccount,
                     AllUsersEnvironment = checkEditUseForAllProfiles.Checked,
                     AccessAuthType = (SqlAuthTypes)((KeyValueIntString)comboBoxEditAccessAuthentication.SelectedItem).Key
                 };

@@ -159,7 +159,7 @@ namespace CloudAdminUI.Dialogs
 
                     FileDataAccessor fileAccess = null;
 
-                    if (protectType == EnvironmentProtectionTypes.Password)
+                    if (protectType == EnvironmentProtectionTypes.EnvironmentPassword)
                     {
                         // Opens the file with the password from the Set Password dialog. If no
                         // password was set, m_LastPwd is still empty.
@@ -203,10 +203,10 @@ namespace CloudAdminUI.Dialogs
                     // written here; only the log settings below go into the file.
                     switch (protectType)
                     {
-                        case EnvironmentProtectionTypes.Password:
+                        case EnvironmentProtectionTypes.EnvironmentPassword:
                             break;
 
-                        case EnvironmentProtectionTypes.WindowsSID:
+                        case EnvironmentProtectionTypes.WindowsAccount:
                             break;
 
                         default:
@@ -333,15 +333,15 @@ namespace CloudAdminUI.Dialogs
                     // selection.
                     InternalSettings settings = (InternalSettings)obj;
 
-                    if (settings.ProtectionType == EnvironmentProtectionTypes.Standard)
+                    if (settings.ProtectionType == EnvironmentProtectionTypes.StandardPassword)
                     {
                         comboBoxEditProtectionMode.SelectedIndex = 3;
                     }
-                    else if (settings.ProtectionType == EnvironmentProtectionTypes.WindowsSID)
+                    else if (settings.ProtectionType == EnvironmentProtectionTypes.WindowsAccount)
                     {
                         comboBoxEditProtectionMode.SelectedIndex = 1;
                     }
-                    else if (settings.ProtectionType == EnvironmentProtectionTypes.CloudPassword)
+                    else if (settings.ProtectionType == EnvironmentProtectionTypes.UsernamePassword)
                     {
                         comboBoxEditProtectionMode.SelectedIndex = 2;
                     }
@@ -402,10 +402,10 @@ namespace CloudAdminUI.Dialogs
             // The order of these items is relied on by index in VerifySettings and
             // WizardPage1_PageValidating, so keep it unchanged.
             this.comboBoxEditProtectionMode.Properties.Items.Clear();
-            this.comboBoxEditProtectionMode.Properties.Items.Add(new KeyValueIntString((int)EnvironmentProtectionTypes.Password, Resources.FileEnvironment_ProtectEnvironmentPassword));
-            this.comboBoxEditProtectionMode.Properties.Items.Add(new KeyValueIntString((int)EnvironmentProtectionTypes.WindowsSID, Resources.FileEnvironment_ProtectWindowsSID));
-            this.comboBoxEditProtectionMode.Properties.Items.Add(new KeyValueIntString((int)EnvironmentProtectionTypes.CloudPassword, Resources.FileEnvironment_ProtectPassword));
-            this.comboBoxEditProtectionMode.Properties.Items.Add(new KeyValueIntString((int)EnvironmentProtectionTypes.Standard, Resources.FileEnvironment_ProtectStandard));
+            this.comboBoxEditProtectionMode.Properties.Items.Add(new KeyValueIntString((int)EnvironmentProtectionTypes.EnvironmentPassword, Resources.FileEnvironment_ProtectEnvironmentPassword));
+            this.comboBoxEditProtectionMode.Properties.Items.Add(new KeyValueIntString((int)EnvironmentProtectionTypes.WindowsAccount, Resources.FileEnvironment_ProtectWindowsSID));
+            this.comboBoxEditProtectionMode.Properties.Items.Add(new KeyValueIntString((int)EnvironmentProtectionTypes.UsernamePassword, Resources.FileEnvironment_ProtectPassword));
+            this.comboBoxEditProtectionMode.Properties.Items.Add(new KeyValueIntString((int)EnvironmentProtectionTypes.StandardPassword, Resources.FileEnvironment_ProtectStandard));
         }
 
         private void FileEnvironmentDialog_HelpRequested(object sender, HelpEventArgs hlpevent)
@@ -469,19 +469,19 @@ namespace CloudAdminUI.Dialogs
 
             EnvironmentProtectionTypes protectionMode = (EnvironmentProtectionTypes)((KeyValueIntString)comboBoxEditProtectionMode.SelectedItem).Key;
 
-            if (protectionMode == EnvironmentProtectionTypes.Password)
+            if (protectionMode == EnvironmentProtectionTypes.EnvironmentPassword)
             {
                 this.labelProtectInfo.ImageOptions.SvgImage = CloudAdminResources.SvgImages.lock_ok;
                 this.labelProtectInfo.Text = Resources.FileEnvironment_DetailsProtectEnvironmentPassword;
                 this.simpleButtonSetPassword.Enabled = true;
             }
-            else if (protectionMode == EnvironmentProtectionTypes.WindowsSID)
+            else if (protectionMode == EnvironmentProtectionTypes.WindowsAccount)
             {
                 this.labelProtectInfo.ImageOptions.SvgImage = CloudAdminResources.SvgImages.lock_ok;
                 this.labelProtectInfo.Text = Resources.FileEnvironment_DetailsProtectWindowsSID;
                 this.simpleButtonSetPassword.Enabled = false;
             }
-            else if (protectionMode == EnvironmentProtectionTypes.CloudPassword)
+            else if (protectionMode == EnvironmentProtectionTypes.UsernamePassword)
             {
                 this.labelProtectInfo.ImageOptions.SvgImage = CloudAdminResources.SvgImages.lock_ok;
                 this.labelProtectInfo.Text = Resources.FileEnvironment_DetailsProtectPassword;
@@ -489,7 +489,7 @@ namespace CloudAdminUI.Dialogs
                 // here.
                 this.simpleButtonSetPassword.Enabled = !this.EditExistingFile;
             }
-            else if (protectionMode == EnvironmentProtectionTypes.Standard)
+            else if (protectionMode == EnvironmentProtectionTypes.StandardPassword)
             {
                 this.labelProtectInfo.ImageOptions.SvgImage = CloudAdminResources.SvgImages.lock_warning;
                 this.labelProtectInfo.Text = Resources.FileEnvironment_DetailsProtectStandard;

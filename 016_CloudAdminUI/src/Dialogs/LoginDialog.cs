@@ -226,13 +226,13 @@ namespace CloudAdminUI.Dialogs
 			// Removes the "&" mnemonic marker so the accessible name reads as plain text.
 			comboBoxEditLoginType.Properties.AccessibleName = CloudAdminUI.Properties.Resources.Login_LoginType.Replace("&", string.Empty);
             comboBoxEditLoginType.Properties.Items.Clear();
-			comboBoxEditLoginType.Properties.Items.Add(new KeyValueIntString((int)EnvironmentProtectionTypes.WindowsLogon, CloudAdminUI.Properties.Resources.LoginType_WindowsAccount));
-			comboBoxEditLoginType.Properties.Items.Add(new KeyValueIntString((int)EnvironmentProtectionTypes.UsernameAndPassword, CloudAdminUI.Properties.Resources.LoginType_UsernamePassword));
-			comboBoxEditLoginType.Properties.Items.Add(new KeyValueIntString((int)EnvironmentProtectionTypes.MicrosoftEntraId, CloudAdminUI.Properties.Resources.LoginType_AzureAccount));
+			comboBoxEditLoginType.Properties.Items.Add(new KeyValueIntString((int)EnvironmentProtectionTypes.WindowsAccount, CloudAdminUI.Properties.Resources.LoginType_WindowsAccount));
+			comboBoxEditLoginType.Properties.Items.Add(new KeyValueIntString((int)EnvironmentProtectionTypes.UsernamePassword, CloudAdminUI.Properties.Resources.LoginType_UsernamePassword));
+			comboBoxEditLoginType.Properties.Items.Add(new KeyValueIntString((int)EnvironmentProtectionTypes.EntraID, CloudAdminUI.Properties.Resources.LoginType_AzureAccount));
             // The smart card option is offered only for AD_LDS environments.
             if (EnvironmentAccessor.CurrentEnvironment != null && EnvironmentAccessor.CurrentEnvironment.EnvironmentType == EnvironmentTypes.AD_LDS)
             {
-                comboBoxEditLoginType.Properties.Items.Add(new KeyValueIntString((int)EnvironmentProtectionTypes.SmartCard, CloudAdminUI.Properties.Resources.LoginType_Smartcard));
+                comboBoxEditLoginType.Properties.Items.Add(new KeyValueIntString((int)EnvironmentProtectionTypes.Smartcard, CloudAdminUI.Properties.Resources.LoginType_Smartcard));
             }
         }
 
@@ -275,7 +275,7 @@ namespace CloudAdminUI.Dialogs
                     // A non-numeric value throws here and is ignored, which keeps the stored type.
                     // Numbers outside 0 to MicrosoftEntraId are also ignored.
                     int loginMethod = Convert.ToInt32(cmdArgs.LoginMethod);
-                    if (loginMethod >= 0 && loginMethod <= (int)EnvironmentProtectionTypes.MicrosoftEntraId)
+                    if (loginMethod >= 0 && loginMethod <= (int)EnvironmentProtectionTypes.EntraID)
                     {
                         KeyValueComboHelper.SetComboEditIndexKeyString(comboBoxEditLoginType, loginMethod);
                     }
@@ -301,7 +301,7 @@ namespace CloudAdminUI.Dialogs
             checkBoxIntegrated_CheckedChanged(null, null);
 
             // last selected user and domain
-            if (loginType == (int)EnvironmentProtectionTypes.SmartCard)
+            if (loginType == (int)EnvironmentProtectionTypes.Smartcard)
 			{
 				// For SmartCard the integrated checkbox means "use last smart card" and is
 				// restored from its own setting.
@@ -383,7 +383,7 @@ namespace CloudAdminUI.Dialogs
 			try
 			{
 				ProfileAccessor.Profile.LastLoginType = ((KeyValueIntString)comboBoxEditLoginType.SelectedItem).Key;
-				if (ProfileAccessor.Profile.LastLoginType == (int)EnvironmentProtectionTypes.SmartCard)
+				if (ProfileAccessor.Profile.LastLoginType == (int)EnvironmentProtectionTypes.Smartcard)
 				{
 					ProfileAccessor.Profile.UseLastSmartcard = checkBoxIntegrated.Checked;
 				}
@@ -410,7 +410,7 @@ namespace CloudAdminUI.Dialogs
 		private void SetIntegratedState(bool setLastUser)
 		{
 			int loginType = ((KeyValueIntString)comboBoxEditLoginType.SelectedItem).Key;
-			if (loginType == (int)EnvironmentProtectionTypes.SmartCard || loginType == (int)EnvironmentProtectionTypes.MicrosoftEntraId)
+			if (loginType == (int)EnvironmentProtectionTypes.Smartcard || loginType == (int)EnvironmentProtectionTypes.EntraID)
 			{
 				return;
 			}
@@ -445,7 +445,7 @@ namespace CloudAdminUI.Dialogs
 				textEditPassword.Enabled = true;
 				if (comboBoxEditLoginType.SelectedItem != null)
 				{
-					if (loginType == (int)EnvironmentProtectionTypes.WindowsLogon)
+					if (loginType == (int)EnvironmentProtectionTypes.WindowsAccount)
 					{
 						comboBoxEditDomain.Enabled = true;
 						if (setLastUser)
@@ -476,7 +476,7 @@ namespace CloudAdminUI.Dialogs
 		private void textEditUser_EditValueChanged(object sender, EventArgs e)
 		{
 			CustomizeLoginButton();
-			if (comboBoxEditLoginType.SelectedItem != null && ((KeyValueIntString)comboBoxEditLoginType.SelectedItem).Key == (int)EnvironmentProtectionTypes.WindowsLogon)
+			if (comboBoxEditLoginType.SelectedItem != null && ((KeyValueIntString)comboBoxEditLoginType.SelectedItem).Key == (int)EnvironmentProtectionTypes.WindowsAccount)
 			{
 				if (textEditUser.Text.IndexOf("@") >= 0 || textEditUser.Text.IndexOf(@"\") >= 0)
 				{
@@ -514,12 +514,12 @@ namespace CloudAdminUI.Dialogs
 					{
 						simpleButtonLogin.Enabled = true;
 					}
-					else if (loginType == EnvironmentProtectionTypes.UsernameAndPassword)
+					else if (loginType == EnvironmentProtectionTypes.UsernamePassword)
 					{
 						simpleButtonLogin.Enabled = !(string.IsNullOrEmpty(textEditUser.Text)) &&
 							!(string.IsNullOrEmpty(textEditPassword.Text));
 					}
-					else if (loginType == EnvironmentProtectionTypes.WindowsLogon)
+					else if (loginType == EnvironmentProtectionTypes.WindowsAccount)
 					{
 						simpleButtonLogin.Enabled = (
 							(checkBoxIntegrated.Checked) ||
@@ -527,11 +527,11 @@ namespace CloudAdminUI.Dialogs
 							(!string.IsNullOrEmpty(textEditPassword.Text) &&
 							(!string.IsNullOrEmpty(comboBoxEditDomain.Text)))));
 					}
-					else if (loginType == EnvironmentProtectionTypes.SmartCard)
+					else if (loginType == EnvironmentProtectionTypes.Smartcard)
 					{
 						simpleButtonLogin.Enabled = true;
 					}
-					else if (loginType == EnvironmentProtectionTypes.MicrosoftEntraId)
+					else if (loginType == EnvironmentProtectionTypes.EntraID)
 					{
 						simpleButtonLogin.Enabled = true;
 					}
@@ -545,7 +545,7 @@ namespace CloudAdminUI.Dialogs
 
 			EnvironmentProtectionTypes loginType = (EnvironmentProtectionTypes)((KeyValueIntString)comboBoxEditLoginType.SelectedItem).Key;
 			if (EnvironmentAccessor.CurrentEnvironment.EnvironmentType == EnvironmentTypes.AD_LDS
-				&& loginType != EnvironmentProtectionTypes.SmartCard && loginType != EnvironmentProtectionTypes.MicrosoftEntraId)
+				&& loginType != EnvironmentProtectionTypes.Smartcard && loginType != EnvironmentProtectionTypes.EntraID)
 			{
 				labelPassword.Enabled = !checkBoxIntegrated.Checked;
 				textEditPassword.Enabled = !checkBoxIntegrated.Checked;
@@ -556,7 +556,7 @@ namespace CloudAdminUI.Dialogs
 			}
 
             if (EnvironmentAccessor.CurrentEnvironment.EnvironmentType == EnvironmentTypes.AD_LDS
-                && loginType == EnvironmentProtectionTypes.MicrosoftEntraId)
+                && loginType == EnvironmentProtectionTypes.EntraID)
             {
                 // For Entra the user field is shown only when the cached account is used. It is
                 // read-only and just displays that account.
@@ -576,7 +576,7 @@ namespace CloudAdminUI.Dialogs
 				EnvironmentProtectionTypes loginType = (EnvironmentProtectionTypes)((KeyValueIntString)comboBoxEditLoginType.SelectedItem).Key;
 				switch(loginType)
 				{
-					case EnvironmentProtectionTypes.WindowsLogon:
+					case EnvironmentProtectionTypes.WindowsAccount:
 						labelDomain.Visible = true;
 						comboBoxEditDomain.Visible = true;
 						checkBoxChangePassword.Visible = true;
@@ -600,7 +600,7 @@ namespace CloudAdminUI.Dialogs
 						// Row 4 holds the tenant id, which is hidden for every login type.
 						tablePanel1.Rows[4].Visible = false;
 						break;
-					case EnvironmentProtectionTypes.UsernameAndPassword:
+					case EnvironmentProtectionTypes.UsernamePassword:
 						labelDomain.Visible = false;
 						labelUsername.Visible = true;
 						labelUsername.Text = CloudAdminUI.Properties.Resources.Login_Username;
@@ -629,7 +629,7 @@ namespace CloudAdminUI.Dialogs
 						tablePanel1.SetRow(checkBoxChangePassword, 7);
 						tablePanel1.Rows[4].Visible = false;
 						break;
-                    case EnvironmentProtectionTypes.SmartCard:
+                    case EnvironmentProtectionTypes.Smartcard:
                         labelDomain.Visible = false;
                         labelUsername.Visible = false;
                         labelPassword.Visible = false;
@@ -650,7 +650,7 @@ namespace CloudAdminUI.Dialogs
                         tablePanel1.SetRow(checkBoxChangePassword, 7);
 						tablePanel1.Rows[4].Visible = false;
 						break;
-					case EnvironmentProtectionTypes.MicrosoftEntraId:
+					case EnvironmentProtectionTypes.EntraID:
                         labelDomain.Visible = false;
                         labelUsername.Visible = true;
                         labelPassword.Visible = false;
@@ -734,7 +734,7 @@ namespace CloudAdminUI.Dialogs
 
 				// Initialize with password if locked profile
 				if (EnvironmentAccessor.CurrentEnvironment.EnvironmentType == EnvironmentTypes.Local &&
-					EnvironmentAccessor.CurrentEnvironment.EnvironmentProtection == EnvironmentProtectionTypes.LockedProfile)
+					EnvironmentAccessor.CurrentEnvironment.EnvironmentProtection == EnvironmentProtectionTypes.EnvironmentPassword)
 				{
 					if (!DataAccessor.InitializeWithPassword(textEditPassword.Text))
 					{
@@ -809,7 +809,7 @@ namespace CloudAdminUI.Dialogs
 							}
 							else
 							{
-								MessagesAccessor.Messages.AddMessage(null, MessageTypes.MessageBox, CloudAdminUI.Properties.Resources.LoginOkta_InvalidSettings, CloudAdminUI.Properties.Resources.LoginOkta_InvalidSettingsDetails, true);
+								MessagesAccessor.Messages.AddMessage(null, MessageTypes.Information, CloudAdminUI.Properties.Resources.LoginOkta_InvalidSettings, CloudAdminUI.Properties.Resources.LoginOkta_InvalidSettingsDetails, true);
 								result = DialogResult.None;
 							}
 						}
@@ -860,7 +860,7 @@ namespace CloudAdminUI.Dialogs
 				return;
 			}
 
-			if (((KeyValueIntString)comboBoxEditLoginType.SelectedItem).Key != (int)EnvironmentProtectionTypes.WindowsLogon)
+			if (((KeyValueIntString)comboBoxEditLoginType.SelectedItem).Key != (int)EnvironmentProtectionTypes.WindowsAccount)
 			{
 				return;
 			}

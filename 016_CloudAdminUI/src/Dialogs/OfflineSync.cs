@@ -181,9 +181,9 @@ namespace CloudAdminUI.Dialogs
 								if (checkitem != null)
 								{
 									if (propertiesItemData.UserId.Equals(Guid.Empty))
-										originalvalue = CloudAdminCommon.Access.DataAccessor.PropertiesGet(checkitem, Guid.Empty, propertiesItemData.PropertiesId, CloudAdminAPI.DataObjects.PropertiesUsageTypes.ItemPropertiesItemType);
+										originalvalue = CloudAdminCommon.Access.DataAccessor.PropertiesGet(checkitem, Guid.Empty, propertiesItemData.PropertiesId, CloudAdminAPI.DataObjects.PropertiesUsageTypes.Default);
 									else
-										originalvalue = CloudAdminCommon.Access.DataAccessor.PropertiesGet(checkitem, Guid.Empty, propertiesItemData.PropertiesId, CloudAdminAPI.DataObjects.PropertiesUsageTypes.ClassPropertiesSpecificItem);
+										originalvalue = CloudAdminCommon.Access.DataAccessor.PropertiesGet(checkitem, Guid.Empty, propertiesItemData.PropertiesId, CloudAdminAPI.DataObjects.PropertiesUsageTypes.Personal);
 									
 									// controleer of oldvalue nog wel klopt met de oude waarde in de db
 									if (!originalvalue.Equals(item.OldData))

@@ -259,7 +259,7 @@ namespace CloudAdminUI.Dialogs
                 // reported record having a usage entry.
                 if(itemUsage.UsageType == 0 /* default */)
                 {
-                    itemUsage.UsageType = PropertiesUsageTypes.StandardFixed;
+                    itemUsage.UsageType = PropertiesUsageTypes.Inherit;
                     DataAccessor.PropertiesUsageSet(itemUsage);
                 }
             }

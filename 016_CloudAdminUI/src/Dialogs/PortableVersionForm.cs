@@ -176,22 +176,22 @@ namespace CloudAdminUI.Dialogs
 
 
                 // Upgrade data + compatibility
-                if (type == CloudAdminAPI.DataObjects.EnvironmentProtectionTypes.NotSet)
-                    type = CloudAdminAPI.DataObjects.EnvironmentProtectionTypes.None;
+                if (type == CloudAdminAPI.DataObjects.EnvironmentProtectionTypes.WindowsAccount)
+                    type = CloudAdminAPI.DataObjects.EnvironmentProtectionTypes.WindowsAccount;
 
 
                 // Any protection type not matched below leaves the label with its designer text.
-                if (type == CloudAdminAPI.DataObjects.EnvironmentProtectionTypes.PublicKeyInfrastructureDPAPI_FileBased)
+                if (type == CloudAdminAPI.DataObjects.EnvironmentProtectionTypes.StandardPassword)
                 {
                     this.labelInfo.Text = Resources.PortableVersion_Info_FileStandard;
                     this.labelInfo.ImageOptions.SvgImage = SvgImages.warning;
                 }
-                else if (type == CloudAdminAPI.DataObjects.EnvironmentProtectionTypes.None)
+                else if (type == CloudAdminAPI.DataObjects.EnvironmentProtectionTypes.WindowsAccount)
                 {
                     this.labelInfo.Text = Resources.PortableVersion_Info_FileUserAccount;
                     this.labelInfo.ImageOptions.SvgImage = SvgImages.warning;
                 }
-                else if (type == CloudAdminAPI.DataObjects.EnvironmentProtectionTypes.PBKDF2 || type == CloudAdminAPI.DataObjects.EnvironmentProtectionTypes.PublicKeyInfrastructureDPAPI_PasswordBased)
+                else if (type == CloudAdminAPI.DataObjects.EnvironmentProtectionTypes.EnvironmentPassword || type == CloudAdminAPI.DataObjects.EnvironmentProtectionTypes.UsernamePassword)
                 {
                     this.labelInfo.Text = Resources.PortableVersion_Info_FilePassword;
                     this.labelInfo.ImageOptions.SvgImage = SvgImages.about;

@@ -606,7 +606,7 @@ namespace CloudAdminUI.DockControls
 		private void TogglePropertiesAddConnectionButton()
 		{
 			// NONE-protocol connections keep the toolbar exactly as designed.
-			if (m_ConnectionParameter.ConnectionProperties.Protocol == ConnectionProtocols.NONE)
+			if (m_ConnectionParameter.ConnectionProperties.Protocol == ConnectionProtocols.Default)
 			{
 				return;
 			}
@@ -1489,7 +1489,7 @@ namespace CloudAdminUI.DockControls
 				}
 				else
 				{
-					MessagesAccessor.Messages.AddMessage(this, MessageTypes.Info, Properties.Resources.MessageBox_SpanNotPossible);
+					MessagesAccessor.Messages.AddMessage(this, MessageTypes.Information, Properties.Resources.MessageBox_SpanNotPossible);
 				}
 			}
 		}
@@ -1793,7 +1793,7 @@ namespace CloudAdminUI.DockControls
 				// has no matching node, and no tree refresh follows.
 				if (parent != null && parent.NodeTypeId != NodeTypeIds.FolderConnections)
 				{
-					MessagesAccessor.Messages.AddMessage(this, MessageTypes.Info, Properties.Resources.MessageBox_QCConnectionNoFolderSelected);
+					MessagesAccessor.Messages.AddMessage(this, MessageTypes.Information, Properties.Resources.MessageBox_QCConnectionNoFolderSelected);
 					return;
 				}
 
@@ -1839,7 +1839,7 @@ namespace CloudAdminUI.DockControls
 					DesktopAccessor.DesktopInterface.RefreshNodeChilds(parent);
 				}
 
-				MessagesAccessor.Messages.AddMessage(this, MessageTypes.Success, Properties.Resources.MessageBox_QCConnectionAdded);
+				MessagesAccessor.Messages.AddMessage(this, MessageTypes.Information, Properties.Resources.MessageBox_QCConnectionAdded);
 			}
 		}
 

@@ -599,7 +599,7 @@ namespace CloudAdminUI.DockControls
 					propertiesItemUsage.UserId = CloudAdminCommon.Access.DataAccessor.UserId;
 				}
 				// The entire-branch setting is stored per user before the config value is written.
-				propertiesItemUsage.UsageType = PropertiesUsageTypes.CurrentUserOnly;
+				propertiesItemUsage.UsageType = PropertiesUsageTypes.Personal;
 				CloudAdminCommon.Access.DataAccessor.PropertiesUsageSet(CloudAdminCommon.Access.DataAccessor.GlobalSettingsBaseItem, propertiesItemUsage);
 				FilterSettings filterSettings = CloudAdminCommon.Access.ConfigDataAccessor.FilterSettings;
 				filterSettings.ShowEntireBranch = dXMenuCheckItem.Checked;
@@ -815,7 +815,7 @@ namespace CloudAdminUI.DockControls
 			}
 			catch (Exception ex)
 			{
-				CloudAdminAPI.Access.MessagesAccessor.Messages.AddMessage(this, MessageTypes.ErrorMessage, CloudAdminUI.Properties.Resources.PasteNodes_ErrorDetails, ex);
+				CloudAdminAPI.Access.MessagesAccessor.Messages.AddMessage(this, MessageTypes.Error, CloudAdminUI.Properties.Resources.PasteNodes_ErrorDetails, ex);
 				// Any failure while copying rolls back the whole paste. Nodes already added to the
 				// tree stay until the next refresh.
 				DataAccessor.EndTransaction(transactionSucessful: false);
@@ -2682,30 +2682,30 @@ namespace CloudAdminUI.DockControls
 				string text3 = itemStateProperties.ExtraTag.Replace("Client:", string.Empty);
 				if (itemStateProperties.UserId == CloudAdminCommon.Access.DataAccessor.UserId)
 				{
-					if (itemStateProperties.StateType == ItemStateTypes.ConnectionActive)
+					if (itemStateProperties.StateType == ItemStateTypes.Connected)
 					{
 						text = string.Format(CloudAdminUI.Properties.Resources.Tooltip_ItemState_Connected, text2);
 					}
-					else if (itemStateProperties.StateType == ItemStateTypes.CheckOut)
+					else if (itemStateProperties.StateType == ItemStateTypes.Checkout)
 					{
 						text = string.Format(CloudAdminUI.Properties.Resources.Tooltip_ItemState_Checkout, text2);
 					}
-					else if (itemStateProperties.StateType == ItemStateTypes.CheckOutAndConnectionActive)
+					else if (itemStateProperties.StateType == ItemStateTypes.CheckoutAndConnected)
 					{
 						text = string.Format(CloudAdminUI.Properties.Resources.Tooltip_ItemState_CheckoutAndConnected, text2);
 					}
 				}
 				else
 				{
-					if (itemStateProperties.StateType == ItemStateTypes.ConnectionActive)
+					if (itemStateProperties.StateType == ItemStateTypes.Connected)
 					{
 						text = string.Format(CloudAdminUI.Properties.Resources.Tooltip_ItemState_OtherUser_Connected, text2, itemStateProperties.UserName);
 					}
-					else if (itemStateProperties.StateType == ItemStateTypes.CheckOut)
+					else if (itemStateProperties.StateType == ItemStateTypes.Checkout)
 					{
 						text = string.Format(CloudAdminUI.Properties.Resources.Tooltip_ItemState_OtherUser_Checkout, text2, itemStateProperties.UserName);
 					}
-					else if (itemStateProperties.StateType == ItemStateTypes.CheckOutAndConnectionActive)
+					else if (itemStateProperties.StateType == ItemStateTypes.CheckoutAndConnected)
 					{
 						text = string.Format(CloudAdminUI.Properties.Resources.Tooltip_ItemState_OtherUser_CheckoutAndConnected, text2, itemStateProperties.UserName);
 					}

@@ -591,7 +591,7 @@ namespace PlugInICA.Controls
             {
                 message.Append("\n\n" + ClientErrorMessage);
             }
-            MessagesAccessor.Messages.AddMessage(this, MessageTypes.ERROR, axICAClient.Address + ": " + message.ToString());
+            MessagesAccessor.Messages.AddMessage(this, MessageTypes.Error, axICAClient.Address + ": " + message.ToString());
 
             if (OnDisconnected != null)
             {

@@ -68,7 +68,7 @@ namespace CloudAdminPSModule.CmdLet {
             /// another usage type is chosen.
             /// </summary>
             [Parameter(Mandatory = false, ValueFromPipeline = true)]
-            public PropertiesUsageTypes UsageType = PropertiesUsageTypes.Usage_User;
+            public PropertiesUsageTypes UsageType = PropertiesUsageTypes.Personal;
 
             protected override void ProcessRecord() {
                 if (!CmdLetEnvironment.Connected) {
@@ -125,7 +125,7 @@ namespace CloudAdminPSModule.CmdLet {
                 // The user id is set only for user-scoped usage. Other usage types store
                 // Guid.Empty.
                 itemData.UserId = Guid.Empty;
-                if (UsageType == PropertiesUsageTypes.Usage_User) itemData.UserId = CloudAdminCommon.Access.DataAccessor.UserId;
+                if (UsageType == PropertiesUsageTypes.Personal) itemData.UserId = CloudAdminCommon.Access.DataAccessor.UserId;
                 itemData.XmlData = xmlData;
 
                 // Failure is reported as a warning. Success is written only as command detail.

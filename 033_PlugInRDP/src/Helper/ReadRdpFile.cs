@@ -265,7 +265,7 @@ namespace PlugInRDP.Helper
 				// option is not Do_Not_Save.
 				propertiesItemData.XmlData = SerializerFunctions.GetXmlStringForObject(typeof(ConnectionProperties), connProps);
 				DataAccessor.PropertiesSet(baseItem, propertiesItemData);
-				if (importOptionsRdp.Credentials != PropertiesUsageTypes.Do_Not_Save)
+				if (importOptionsRdp.Credentials != PropertiesUsageTypes.Invalid)
 				{
 					propertiesItemData = new PropertiesItemData();
 					propertiesItemData.ItemId = baseItem.ItemId;
@@ -274,7 +274,7 @@ namespace PlugInRDP.Helper
 					SetPrivatePublicProps(propertiesItemData, importOptionsRdp.Credentials);
 					DataAccessor.PropertiesSet(baseItem, propertiesItemData);
 				}
-				if (importOptionsRdp.Display != PropertiesUsageTypes.Do_Not_Save)
+				if (importOptionsRdp.Display != PropertiesUsageTypes.Invalid)
 				{
 					propertiesItemData = new PropertiesItemData();
 					propertiesItemData.ItemId = baseItem.ItemId;
@@ -283,7 +283,7 @@ namespace PlugInRDP.Helper
 					SetPrivatePublicProps(propertiesItemData, importOptionsRdp.Display);
 					DataAccessor.PropertiesSet(baseItem, propertiesItemData);
 				}
-				if (importOptionsRdp.Connection != PropertiesUsageTypes.Do_Not_Save)
+				if (importOptionsRdp.Connection != PropertiesUsageTypes.Invalid)
 				{
 					propertiesItemData = new PropertiesItemData();
 					propertiesItemData.ItemId = baseItem.ItemId;
@@ -292,7 +292,7 @@ namespace PlugInRDP.Helper
 					SetPrivatePublicProps(propertiesItemData, importOptionsRdp.Connection);
 					DataAccessor.PropertiesSet(baseItem, propertiesItemData);
 				}
-				if (importOptionsRdp.Experience != PropertiesUsageTypes.Do_Not_Save)
+				if (importOptionsRdp.Experience != PropertiesUsageTypes.Invalid)
 				{
 					propertiesItemData = new PropertiesItemData();
 					propertiesItemData.ItemId = baseItem.ItemId;
@@ -301,7 +301,7 @@ namespace PlugInRDP.Helper
 					SetPrivatePublicProps(propertiesItemData, importOptionsRdp.Experience);
 					DataAccessor.PropertiesSet(baseItem, propertiesItemData);
 				}
-				if (importOptionsRdp.Gateway != PropertiesUsageTypes.Do_Not_Save)
+				if (importOptionsRdp.Gateway != PropertiesUsageTypes.Invalid)
 				{
 					propertiesItemData = new PropertiesItemData();
 					propertiesItemData.ItemId = baseItem.ItemId;
@@ -310,7 +310,7 @@ namespace PlugInRDP.Helper
 					SetPrivatePublicProps(propertiesItemData, importOptionsRdp.Gateway);
 					DataAccessor.PropertiesSet(baseItem, propertiesItemData);
 				}
-				if (importOptionsRdp.Programs != PropertiesUsageTypes.Do_Not_Save)
+				if (importOptionsRdp.Programs != PropertiesUsageTypes.Invalid)
 				{
 					propertiesItemData = new PropertiesItemData();
 					propertiesItemData.ItemId = baseItem.ItemId;
@@ -319,7 +319,7 @@ namespace PlugInRDP.Helper
 					SetPrivatePublicProps(propertiesItemData, importOptionsRdp.Programs);
 					DataAccessor.PropertiesSet(baseItem, propertiesItemData);
 				}
-				if (importOptionsRdp.Resources != PropertiesUsageTypes.Do_Not_Save)
+				if (importOptionsRdp.Resources != PropertiesUsageTypes.Invalid)
 				{
 					propertiesItemData = new PropertiesItemData();
 					propertiesItemData.ItemId = baseItem.ItemId;
@@ -338,7 +338,7 @@ namespace PlugInRDP.Helper
 		/// </summary>
 		private void SetPrivatePublicProps(PropertiesItemData props, PropertiesUsageTypes usage)
 		{
-			if (usage == PropertiesUsageTypes.Public)
+			if (usage == PropertiesUsageTypes.Default)
 			{
 				props.UserId = Guid.Empty;
 			}

@@ -143,9 +143,9 @@ namespace CloudAdminConsole.Helper
                      ProfileAccessor.Profile.PassThroughLogin) ||
                     (EnvironmentAccessor.CurrentEnvironment.EnvironmentType == EnvironmentTypes.File &&
                      (EnvironmentAccessor.CurrentEnvironment.EnvironmentProtection ==
-                      EnvironmentProtectionTypes.WinNTLogin ||
+                      EnvironmentProtectionTypes.WindowsAccount ||
                       EnvironmentAccessor.CurrentEnvironment.EnvironmentProtection ==
-                      EnvironmentProtectionTypes.WinKeyCardLogin)))
+                      EnvironmentProtectionTypes.Smartcard)))
                 {
                     Cursor.Current = Cursors.WaitCursor;
                     if (!UserLogin.InitPassThrough())
@@ -453,9 +453,9 @@ namespace CloudAdminConsole.Helper
                 usePassThroughLogin = DataAccessor.StartPassThrough;
             if ((EnvironmentAccessor.CurrentEnvironment.EnvironmentType == EnvironmentTypes.Database && usePassThroughLogin)
                 || (EnvironmentAccessor.CurrentEnvironment.EnvironmentType == EnvironmentTypes.File &&
-                    (EnvironmentAccessor.CurrentEnvironment.EnvironmentProtection == EnvironmentProtectionTypes.WinNTLogin
+                    (EnvironmentAccessor.CurrentEnvironment.EnvironmentProtection == EnvironmentProtectionTypes.WindowsAccount
                      || EnvironmentAccessor.CurrentEnvironment.EnvironmentProtection ==
-                     EnvironmentProtectionTypes.WinKeyCardLogin)))
+                     EnvironmentProtectionTypes.Smartcard)))
             {
                 if (!UserLogin.InitPassThrough())
                     return -21;
@@ -464,7 +464,7 @@ namespace CloudAdminConsole.Helper
             {
                 // LoginMethod must parse to 0, 1 or 5 to take effect. Any other number, or text
                 // that does not convert, leaves WinNTLogin in place.
-                var envLoginType = EnvironmentProtectionTypes.WinNTLogin;
+                var envLoginType = EnvironmentProtectionTypes.WindowsAccount;
                 if (!String.IsNullOrEmpty(cmd.LoginMethod))
                 {
                     try
@@ -494,7 +494,7 @@ namespace CloudAdminConsole.Helper
                     }
                 }
                 var useProfileWithoutDmain = false;
-                if (envLoginType == EnvironmentProtectionTypes.WinNTLogin && cmd.LoginProfileWithoutDomain)
+                if (envLoginType == EnvironmentProtectionTypes.WindowsAccount && cmd.LoginProfileWithoutDomain)
                 {
                     useProfileWithoutDmain = true;
                 }

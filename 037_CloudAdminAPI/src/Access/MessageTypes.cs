@@ -10,8 +10,6 @@ namespace CloudAdminAPI.Access
         Error,
         Question,
         Debug,
-        System,
-        Info = Information, Success = Information, MessageBox = Information,
-        ERROR = Error, ErrorMessage = Error, Exception = Error, Failure = Error, Critical = Error, Extended = Error
+        System
     }
 }

@@ -8,9 +8,6 @@ namespace CloudAdminAPI.BaseIds
         None = -1,
         Connected,
         Checkout,
-        CheckoutAndConnected,
-        ConnectionActive = Connected,
-        CheckOut = Checkout,
-        CheckOutAndConnectionActive = CheckoutAndConnected
+        CheckoutAndConnected
     }
 }

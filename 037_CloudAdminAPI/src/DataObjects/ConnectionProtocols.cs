@@ -15,13 +15,6 @@ namespace CloudAdminAPI.DataObjects
         FreeRDP,
         Default,
         VMware,
-        Explorer,
-        Rdp = RDP,
-        ESX = VMware,
-        // No protocol of its own: the default applies.
-        None = Default, NONE = Default, Unknown = Default,
-        ExternalHttp = HTTP,
-        // Synced machines: Windows via RDP, others via SSH; Linux through a bastion via SSH.
-        vSPEED = RDP, vSocket = SSH, RemoteDesktopLinux_ViaBastion = SSH
+        Explorer
     }
 }

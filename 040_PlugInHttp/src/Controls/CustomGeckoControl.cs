@@ -84,7 +84,7 @@ namespace PlugInHttp.Controls
             baseItem.Text          = m_ConnectionParams.BaseItem.Text;
 
             ConnectionProperties       connProps = new ConnectionProperties();
-            connProps.Protocol       = ConnectionProtocols.ExternalHttp;
+            connProps.Protocol       = ConnectionProtocols.HTTP;
             connProps.Destination    = e.Uri;
 
             HttpConnectionProperties httpConnProps = new HttpConnectionProperties();

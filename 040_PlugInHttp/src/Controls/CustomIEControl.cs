@@ -50,7 +50,7 @@ namespace PlugInHttp.Controls
             baseItem.Text           = m_ConnectionParams.BaseItem.Text;
 
             ConnectionProperties       connProps  = new ConnectionProperties();
-            connProps.Protocol        = ConnectionProtocols.ExternalHttp;
+            connProps.Protocol        = ConnectionProtocols.HTTP;
             connProps.Destination     = "NewIeWindow";
 
             HttpConnectionProperties httpConnProps = new HttpConnectionProperties();

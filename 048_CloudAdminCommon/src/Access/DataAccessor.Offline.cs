@@ -120,7 +120,7 @@ namespace CloudAdminCommon.Access
             Offline = true;
             ClearCache();
             ReadOfflineChanges();
-            ConsoleUser user = offlineFile.InitializeUser(string.Empty, string.Empty, string.Empty, EnvironmentProtectionTypes.WinNTLogin, string.Empty);
+            ConsoleUser user = offlineFile.InitializeUser(string.Empty, string.Empty, string.Empty, EnvironmentProtectionTypes.WindowsAccount, string.Empty);
             if (user != null && user.Id != Guid.Empty)
             {
                 User = user;

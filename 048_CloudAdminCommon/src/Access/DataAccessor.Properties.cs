@@ -49,17 +49,16 @@ namespace CloudAdminCommon.Access
         {
             if (item == null) return string.Empty;
             PropertiesItemData data;
-            if (usageType == PropertiesUsageTypes.Inherited)
+            if (usageType == PropertiesUsageTypes.Inherit)
             {
                 ActiveDataForItemProperties inherited = GetActiveDataForItemProperties(item.ParentItemId, propertiesId);
                 return inherited != null ? inherited.XmlData : string.Empty;
             }
-            if (usageType == PropertiesUsageTypes.System)
+            if (usageType == PropertiesUsageTypes.Default)
             {
                 return PropertiesGet(item, nodeTypeId, propertiesId);
             }
-            if (usageType == PropertiesUsageTypes.Personal || usageType == PropertiesUsageTypes.User ||
-                usageType == PropertiesUsageTypes.Usage_User || usageType == PropertiesUsageTypes.UserOwnSettings)
+            if (usageType == PropertiesUsageTypes.Personal)
             {
                 data = FindData(item, propertiesId, UserId);
             }
@@ -94,7 +93,7 @@ namespace CloudAdminCommon.Access
         {
             PropertiesItemUsage usage = FindActiveUsage(item, propertiesId);
             PropertiesItemData data = null;
-            if (usage != null && usage.UsageType == PropertiesUsageTypes.Inherited)
+            if (usage != null && usage.UsageType == PropertiesUsageTypes.Inherit)
             {
                 return null;
             }

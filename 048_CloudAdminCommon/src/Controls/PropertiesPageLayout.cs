@@ -50,10 +50,10 @@ namespace CloudAdminCommon.Controls
         public static void FillProtocols(ImageComboBoxEdit combo)
         {
             combo.Properties.Items.Clear();
-            combo.Properties.Items.Add(new ImageComboBoxItem("None", ConnectionProtocols.None, -1));
+            combo.Properties.Items.Add(new ImageComboBoxItem("None", ConnectionProtocols.Default, -1));
             foreach (IConnectionProtocol protocol in ConnectionProtocolsAccessor.GetAllProtocols())
             {
-                if (protocol.Protocol != ConnectionProtocols.None)
+                if (protocol.Protocol != ConnectionProtocols.Default)
                     combo.Properties.Items.Add(new ImageComboBoxItem(protocol.ProtocolName, protocol.Protocol, -1));
             }
             if (combo.Properties.Items.Count > 1)

@@ -10,6 +10,6 @@ namespace CloudAdminCommon.DataObjects
     [Serializable]
     public class FolderConnectionProperties
     {
-        public ConnectionProtocols Protocol { get; set; } = ConnectionProtocols.None;
+        public ConnectionProtocols Protocol { get; set; } = ConnectionProtocols.Default;
     }
 }

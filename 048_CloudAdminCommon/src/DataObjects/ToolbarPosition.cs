@@ -7,7 +7,6 @@ namespace CloudAdminCommon.DataObjects
     {
         Top,
         Bottom,
-        Hidden,
-        Hide = Hidden
+        Hidden
     }
 }

@@ -39,7 +39,7 @@ namespace CloudAdminCommon.User
             EnforcePwd = false;
             LastSid = GetCurrentSid();
             vSecureIT2.Initialize();
-            if (DataAccessor.InitializeUser(Environment.UserName, Environment.UserDomainName, LastSid, EnvironmentProtectionTypes.WinNTLogin, string.Empty))
+            if (DataAccessor.InitializeUser(Environment.UserName, Environment.UserDomainName, LastSid, EnvironmentProtectionTypes.WindowsAccount, string.Empty))
                 return true;
             EnforcePwd = DataAccessor.PwdReadError;
             return false;
@@ -91,7 +91,7 @@ namespace CloudAdminCommon.User
                 else if (string.IsNullOrEmpty(DataAccessor.User.ExtraTag) && !DataAccessor.TryFirstLogin)
                     error = "Wrong user name or password.";
             }
-            else if (loginType == EnvironmentProtectionTypes.MicrosoftEntraId)
+            else if (loginType == EnvironmentProtectionTypes.EntraID)
             {
                 // the login dialog has signed the user in and set LastSid to the account's id
                 if (string.IsNullOrEmpty(LastSid))
