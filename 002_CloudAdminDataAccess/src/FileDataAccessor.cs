@@ -635,8 +635,8 @@ namespace CloudAdminDataAccess
         }
 
         /// <summary>
-        /// The four fixed root folders are created on first access and saved right away. Sequence 0
-        /// to 3 sets their order.
+        /// The five fixed root folders are created on first access and saved right away. Sequence 0
+        /// to 4 sets their order.
         /// </summary>
         public List<IBaseItem> BaseItemGetAll(Guid userId)
         {

@@ -916,7 +916,7 @@ namespace CloudAdminUI.Dialogs
 
                 // get protocol for new connections
                 string propXml = DataAccessor.PropertiesGet(DataAccessor.BaseItemGet(orderAD.RootConnectionsId), CloudAdminAPI.BaseIds.NodeTypeIds.FolderConnections, CloudAdminAPI.BaseIds.NodeRolePropertyIds.FolderConnection);
-                FolderConnectionProperties folderProps = (FolderConnectionProperties)CommonHelper.Helper.SerializerFunctions.GetObjectFromXmlString(typeof(FolderConnectionProperties), propXml);
+                FolderConnectionProperties folderProps = (FolderConnectionProperties)CommonHelper.Helper.SerializerFunctions.GetObjectFromXmlString(typeof(FolderConnectionProperties), propXml) ?? new FolderConnectionProperties();
 
                 List<SyncParameter> items = new List<SyncParameter>();
                 foreach (SecurityListViewItem item in m_ADServerList.Values)

@@ -50,7 +50,7 @@ namespace PlugInSync.Helper
       IBaseItem item = DataAccessor.BaseItemGet(startItemId);
 
       string xmlString = DataAccessor.PropertiesGet(item, NodeTypeIds.FolderConnections, NodeRolePropertyIds.FolderConnection);
-      FolderConnectionProperties folderConnProps = (FolderConnectionProperties)CommonHelper.Helper.SerializerFunctions.GetObjectFromXmlString(typeof(FolderConnectionProperties), xmlString);
+      FolderConnectionProperties folderConnProps = (FolderConnectionProperties)CommonHelper.Helper.SerializerFunctions.GetObjectFromXmlString(typeof(FolderConnectionProperties), xmlString) ?? new FolderConnectionProperties();
 
       MessagesAccessor.Messages.AddMessage(owner, MessageTypes.Information, string.Empty, string.Format(global::PlugInSync.Properties.Resources.SyncCsvStart, item.Text), false);
 
@@ -333,13 +333,13 @@ namespace PlugInSync.Helper
             {
               try
               {
-                // Enum.Parse is case-sensitive here; a name that does not match becomes Unknown
+                // Enum.Parse is case-sensitive here; a name that does not match becomes Default
                 // instead of rejecting the row.
                 csvConn.Protocol = (ConnectionProtocols)Enum.Parse(typeof(ConnectionProtocols), lineCells[protocolIndex]);
               }
               catch (Exception)
               {
-                csvConn.Protocol = ConnectionProtocols.Unknown;
+                csvConn.Protocol = ConnectionProtocols.Default;
               }
             }
             else if (syncColumns.ConnectionProtocolForNew)

@@ -103,7 +103,7 @@ namespace CloudAdminCommon.Access
                 if (group.GroupUsers == null) group.GroupUsers = new List<SecurityGroupUsers>();
                 group.GroupUsers.Add(groupUsers);
             }
-            if (groupUsers.Id == UserId && UserId != Guid.Empty && !AssignedGroups.Contains(groupUsers.GroupId))
+            if (MemberUserId(groupUsers) == UserId && UserId != Guid.Empty && !AssignedGroups.Contains(groupUsers.GroupId))
             {
                 AssignedGroups.Add(groupUsers.GroupId);
             }
@@ -116,12 +116,22 @@ namespace CloudAdminCommon.Access
             if (!SecurityGroupUsersRemoveWithoutCache(groupUsers)) return false;
             SecurityGroup group = SecurityGroupGet(groupUsers.GroupId);
             group?.GroupUsers?.RemoveAll(cp => cp.Id == groupUsers.Id);
-            if (groupUsers.Id == UserId)
+            if (MemberUserId(groupUsers) == UserId)
             {
                 AssignedGroups.Remove(groupUsers.GroupId);
             }
             SaveFileIfNeeded();
             return true;
+        }
+
+        /// <summary>
+        /// The id of the console user the member stands for (the same account: name, domain and
+        /// SID); Guid.Empty when it is no user of the environment.
+        /// </summary>
+        private static Guid MemberUserId(SecurityGroupUsers member)
+        {
+            ConsoleUser user = ConsoleUserGetAll().Find(cp => member.Equals(new SecurityGroupUsers { Username = cp.Username, Domain = cp.Domain, SID = cp.Sid }));
+            return user != null ? user.Id : Guid.Empty;
         }
 
         /// <summary>

@@ -83,6 +83,9 @@ namespace CloudAdminCommon.Access
 
         private DialogResult Handle(IWin32Window owner, MessageTypes type, string header, string text, string details, Exception ex, bool show, bool logError, MessageBoxButtons buttons)
         {
+            // a header with a place for it ("…: {0}") takes the exception's message
+            if (ex != null && header != null)
+                header = header.Replace("{0}", ex.Message);
             m_Messages.Add(new MessageData { Timestamp = DateTime.Now, Type = type, Header = header, Text = text, Details = details, Exception = ex });
 
             if (logError && type == MessageTypes.Error)

@@ -1,3 +1,5 @@
+using CloudAdminAPI.Access;
+using CloudAdminAPI.Interfaces;
 using CloudAdminCommon.Config;
 using CloudAdminCommon.DataObjects;
 
@@ -65,9 +67,16 @@ namespace CloudAdminCommon.Controls
         public LogSettingsControl() : base(typeof(LogSettings)) { }
     }
 
-    public class PermissionsSettingsControl : SettingsControlBase
+    public class PermissionsSettingsControl : SettingsControlBase, IPropertiesControlSave
     {
         public PermissionsSettingsControl() : base(typeof(PermissionsSettings)) { }
+
+        /// <summary>The saved setting takes effect at once: the window gets it and the trees are read again under it.</summary>
+        public void AfterSave()
+        {
+            DesktopAccessor.DesktopInterface.SetPermissionsActive(((PermissionsSettings)Properties).ActivatePermissions);
+            DesktopAccessor.DesktopInterface.RefreshTreeLists(true);
+        }
     }
 
     public class TfaSettingsControl : SettingsControlBase
