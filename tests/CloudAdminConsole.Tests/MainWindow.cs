@@ -12,6 +12,7 @@ using CloudAdminCommon.Access;
 using CloudAdminCommon.Config;
 using CloudAdminCommon.Helper;
 using CommonHelper.Helper;
+using CommonHelper.License;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
 using Xunit;
@@ -66,6 +67,19 @@ namespace CloudAdminConsole.Tests
             Application.Run(desktop);
             if (failure != null)
                 throw new TargetInvocationException(failure);
+        }
+
+        /// <summary>
+        /// Stands behind the licence check for a job that reads the licence again in its middle
+        /// (DESIGN.md, Licence): ConfigDataAccessor keeps the licence object a passed check leaves
+        /// in memory, of the product type given, until ConfigDataAccessor.ResetCachedSettings.
+        /// </summary>
+        public static LicenseClass PassedLicense(ProductType productType)
+        {
+            LicenseClass license = new LicenseClass(string.Empty, string.Empty, string.Empty, DateTime.Now, string.Empty, productType, int.MaxValue, DateTime.MaxValue, false, new List<string>());
+            typeof(ConfigDataAccessor).GetField("m_License", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, license);
+            typeof(ConfigDataAccessor).GetField("m_LicenseSource", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, ConfigDataAccessor.LicenseText);
+            return license;
         }
 
         public static T Field<T>(object owner, string name)

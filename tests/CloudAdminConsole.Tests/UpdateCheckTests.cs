@@ -11,6 +11,7 @@ using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using CloudAdminCommon.Access;
+using CommonHelper.License;
 using Xunit;
 
 namespace CloudAdminConsole.Tests
@@ -29,19 +30,13 @@ namespace CloudAdminConsole.Tests
             {
                 MainWindow.Open("update", desktop =>
                 {
-                    ProfileAccessor.Profile.UseProxy = true;
-                    ProfileAccessor.Profile.ProxyUrl = "http://127.0.0.1:" + ((IPEndPoint)proxy.LocalEndpoint).Port + "/";
-                    ProfileAccessor.Profile.ProxyUser = "proxyuser";
-                    ProfileAccessor.Profile.ProxyPwd = prileno.vSIT2.vSecureIT2.Encrypt("proxypwd");
-                    ProfileAccessor.SaveProfile();
-
-                    // (a later published version reads the licence's maintenance end; tests have no licence)
+                    UseProxy(proxy);
                     version = typeof(Desktop).Assembly.GetName().Version.ToString();
-                    Assert.Equal("No update available", CheckForUpdates(desktop));
+                    Assert.Equal("No update available", CheckForUpdates(desktop, out _));
                     version = "0.9.0.0";
-                    Assert.Equal("Newer version", CheckForUpdates(desktop));
+                    Assert.Equal("Newer version", CheckForUpdates(desktop, out _));
                     proxy.Stop();
-                    Assert.Equal("Update check failed", CheckForUpdates(desktop));
+                    Assert.Equal("Update check failed", CheckForUpdates(desktop, out _));
                 });
             }
             finally
@@ -51,10 +46,59 @@ namespace CloudAdminConsole.Tests
             }
         }
 
-        /// <summary>Clicks Help > Check for updates and closes its message box; returns its title.</summary>
-        private static string CheckForUpdates(Desktop desktop)
+        /// <summary>
+        /// A version published later is offered; its offer reads the licence's maintenance end,
+        /// so the test stands behind the licence check with the licence a passed check leaves.
+        /// </summary>
+        [Fact]
+        public void ALaterVersionIsOfferedAndSaysWhenTheMaintenanceHasEnded()
         {
-            string title = null;
+            TcpListener proxy = StartProxy(path => path == "/update/version.txt" ? "99.0.0.0" : "01.01.2020", out Action untrust);
+            try
+            {
+                MainWindow.Open("update-available", desktop =>
+                {
+                    UseProxy(proxy);
+                    try
+                    {
+                        LicenseClass license = MainWindow.PassedLicense(ProductType.Standard);
+                        license.MaintenanceEnd = new DateTime(2021, 1, 1);
+                        Assert.Equal("Update available", CheckForUpdates(desktop, out string text));
+                        Assert.Equal("An update is available. Do you want to open the update page?", text);
+                        license.MaintenanceEnd = new DateTime(2019, 12, 31);
+                        Assert.Equal("Update available", CheckForUpdates(desktop, out text));
+                        Assert.Equal("An update is available, but your maintenance has ended. Do you want to open the update page?", text);
+                    }
+                    finally
+                    {
+                        ConfigDataAccessor.ResetCachedSettings();
+                    }
+                });
+            }
+            finally
+            {
+                proxy.Stop();
+                untrust();
+            }
+        }
+
+        /// <summary>The profile's proxy (with its login) is the local proxy.</summary>
+        private static void UseProxy(TcpListener proxy)
+        {
+            ProfileAccessor.Profile.UseProxy = true;
+            ProfileAccessor.Profile.ProxyUrl = "http://127.0.0.1:" + ((IPEndPoint)proxy.LocalEndpoint).Port + "/";
+            ProfileAccessor.Profile.ProxyUser = "proxyuser";
+            ProfileAccessor.Profile.ProxyPwd = prileno.vSIT2.vSecureIT2.Encrypt("proxypwd");
+            ProfileAccessor.SaveProfile();
+        }
+
+        /// <summary>
+        /// Clicks Help > Check for updates and closes its message box (no download page is
+        /// opened); returns its title and its text.
+        /// </summary>
+        private static string CheckForUpdates(Desktop desktop, out string text)
+        {
+            string title = null, shown = null;
             System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 200 };
             timer.Tick += (sender, e) =>
             {
@@ -63,10 +107,12 @@ namespace CloudAdminConsole.Tests
                     return;
                 timer.Dispose();
                 title = box.Text;
+                shown = MainWindow.Field<string>(box, "msgbox_text");
                 box.Close();
             };
             timer.Start();
             MainWindow.Call(desktop, "barButtonItemCheckForUpdates_ItemClick", null, null);
+            text = shown;
             return title;
         }
 
