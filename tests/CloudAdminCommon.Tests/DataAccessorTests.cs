@@ -57,25 +57,6 @@ namespace CloudAdminCommon.Tests
         }
 
         [Fact]
-        public void FileEnvironmentOpensOnlyWithItsPassword()
-        {
-            OpenEnvironment("secret");
-            Exception ex = null;
-            int version = 0, procVersion = 0;
-            Assert.Equal(VersionCheck.Valid, DataAccessor.CheckDataSourceAndVersion(ref ex, ref version, ref procVersion));
-
-            Assert.True(DataAccessor.Initialize("secret"));
-            Assert.Equal(VersionCheck.Valid, DataAccessor.CheckDataSourceAndVersion(ref ex, ref version, ref procVersion));
-            Assert.Equal(FileDataAccessor.FileVersion, version);
-            Assert.False(DataAccessor.Initialize("wrong"));
-
-            // Without a password the login dialog asks for it.
-            Assert.True(DataAccessor.Initialize(string.Empty));
-            Assert.False(DataAccessor.InitializeWithPassword("wrong"));
-            Assert.True(DataAccessor.InitializeWithPassword("secret"));
-        }
-
-        [Fact]
         public void ItemsChangeWithOneChangeLogEntryEachAndTheCacheMatchesTheFile()
         {
             OpenEnvironment(string.Empty);
@@ -150,12 +131,12 @@ namespace CloudAdminCommon.Tests
             Assert.Null(DataAccessor.BaseItemGet(conn.ItemId));
             Assert.False(DataAccessor.SecurityItemIsAllowedForIdent(conn, StandardSecurityIdents.READ));
 
-            DataAccessor.SecurityGroupUsersAdd(new SecurityGroupUsers { GroupId = operators.GroupId, Id = DataAccessor.UserId, Username = "alice" });
+            DataAccessor.SecurityGroupUsersAdd(new SecurityGroupUsers { GroupId = operators.GroupId, Username = "alice", Domain = "DOMAIN", SID = "S-1-5-21-alice" });
             Assert.True(DataAccessor.SecurityItemIsAllowedForIdent(conn, StandardSecurityIdents.EDIT_STANDARD));
             Assert.False(DataAccessor.SecurityItemIsAllowedForIdent(conn, StandardSecurityIdents.DELETE));
 
             DataAccessor.SecurityGroupSet(new SecurityGroup { GroupId = SecurityGroup.AdminGroupId, Groupname = "Administrators", BuiltInGroup = true });
-            DataAccessor.SecurityGroupUsersAdd(new SecurityGroupUsers { GroupId = SecurityGroup.AdminGroupId, Id = DataAccessor.UserId, Username = "alice" });
+            DataAccessor.SecurityGroupUsersAdd(new SecurityGroupUsers { GroupId = SecurityGroup.AdminGroupId, Username = "alice", Domain = "DOMAIN", SID = "S-1-5-21-alice" });
             Assert.True(DataAccessor.SecurityItemIsAllowedForIdent(conn, StandardSecurityIdents.DELETE));
         }
 

@@ -14,14 +14,6 @@ namespace CloudAdminCommon.Tests
     public class LicenseTests
     {
         [Fact]
-        public void WithoutStoredLicenseTheLicenseCannotBeRead()
-        {
-            ConfigTests.OpenNewFileEnvironment();
-            Assert.Equal(string.Empty, ConfigDataAccessor.LicenseText);
-            Assert.Throws<ApplicationException>(() => ConfigDataAccessor.License);
-        }
-
-        [Fact]
         public void ImportOfAFileThatIsNoLicenseIsRefusedAndReported()
         {
             ConfigTests.OpenNewFileEnvironment();

@@ -20,17 +20,15 @@ namespace CloudAdminConsole.Tests
     public class SecurityTests
     {
         /// <summary>
-        /// With permissions on, the administrator creates a group, renames it, adds a local account
-        /// and removes it again, gives the group a global right and a right on a folder, and
-        /// deletes the group.
+        /// Once permissions are turned on (no restart), the administrator creates a group, renames
+        /// it, adds a local account and removes it again, gives the group a global right and a
+        /// right on a folder, and deletes the group.
         /// </summary>
         [Fact]
         public void SecurityGroupsAreAdministeredFromTheMenu()
         {
-            Guid folder = OpenWithPermissions("security-groups");
-            MainWindow.Restart(desktop =>
+            OpenWithPermissions("security-groups", (desktop, folder) =>
             {
-                Assert.True(MainWindow.Field<BarButtonItem>(desktop, "barButtonItemSecurityGroups").Enabled);
                 GroupsDialog(desktop, (dialog, groups) =>
                 {
                     MainWindow.Call(dialog, "BarButtonItemSecurityGroup_ItemClick", null, null);
@@ -85,16 +83,17 @@ namespace CloudAdminConsole.Tests
         }
 
         /// <summary>
-        /// The administrator hands the administrators group to a local account and leaves it: after
-        /// a restart the folder without a right for the user is not in the tree, and the Security
-        /// groups and Quick connect menu items are disabled.
+        /// The administrator hands the administrators group to a local account and leaves it: at
+        /// once the reloaded tree lacks the folder without a right for the user, and after a
+        /// restart the Security groups and Quick connect menu items are disabled.
         /// </summary>
         [Fact]
         public void TreeAndMenusFollowTheUsersRights()
         {
-            Guid folder = OpenWithPermissions("security-rights");
-            MainWindow.Restart(desktop =>
+            Guid folder = Guid.Empty;
+            OpenWithPermissions("security-rights", (desktop, servers) =>
             {
+                folder = servers;
                 Assert.NotNull(TreeListHelper.GetNodeById(desktop.NavigationTreeList.Nodes, folder));
                 GroupsDialog(desktop, (dialog, groups) =>
                 {
@@ -111,6 +110,8 @@ namespace CloudAdminConsole.Tests
                     MainWindow.AnswerMessageBox(DialogResult.Yes);
                     MainWindow.Field<SimpleButton>(dialog, "simpleButtonRemove").PerformClick();
                 });
+                desktop.RefreshTreeLists(true);
+                Assert.Null(TreeListHelper.GetNodeById(desktop.NavigationTreeList.Nodes, folder));
             });
             MainWindow.Restart(desktop =>
             {
@@ -120,19 +121,25 @@ namespace CloudAdminConsole.Tests
             });
         }
 
-        /// <summary>A new environment with the folder "Servers" and permissions turned on; the folder's id.</summary>
-        private static Guid OpenWithPermissions(string name)
+        /// <summary>
+        /// A new environment with the folder "Servers" whose window turns permissions on; the steps
+        /// run on in the same window with the folder's id.
+        /// </summary>
+        private static void OpenWithPermissions(string name, Action<Desktop, Guid> steps)
         {
-            Guid folder = Guid.Empty;
             MainWindow.Open(name, desktop =>
             {
-                folder = MainWindow.AddItem(DataAccessor.GetRootItem(NodeTypeIds.FolderConnections).ItemId, NodeTypeIds.FolderConnections, "Servers").ItemId;
+                Guid folder = MainWindow.AddItem(DataAccessor.GetRootItem(NodeTypeIds.FolderConnections).ItemId, NodeTypeIds.FolderConnections, "Servers").ItemId;
                 TurnPermissionsOn(desktop);
+                steps(desktop, folder);
             });
-            return folder;
         }
 
-        /// <summary>Tools > Settings, page Permissions: "Activate Permissions" on, OK.</summary>
+        /// <summary>
+        /// Tools > Settings, page Permissions: "Activate Permissions" on, OK. It takes effect at
+        /// once: the Security groups menu item is enabled, and the reloaded tree made the user the
+        /// administrators group's first member.
+        /// </summary>
         private static void TurnPermissionsOn(Desktop desktop)
         {
             MainWindow.WhenShown<CustomPropertiesDialog>(dialog =>
@@ -144,6 +151,8 @@ namespace CloudAdminConsole.Tests
             });
             MainWindow.Call(desktop, "barButtonItemSettings_ItemClick", null, null);
             Assert.True(ConfigDataAccessor.PermissionsSettings.ActivatePermissions);
+            Assert.True(MainWindow.Field<BarButtonItem>(desktop, "barButtonItemSecurityGroups").Enabled);
+            Assert.Equal(new[] { "alice" }, Group("Administrators").GroupUsers.Select(cp => cp.Username));
         }
 
         /// <summary>Administration > Security groups; the steps run on the open dialog, then it is closed.</summary>

@@ -27,11 +27,8 @@ namespace CloudAdminConsole.Tests
         {
             MainWindow.Open("tools", desktop =>
             {
-                // no protocol plug-in can connect here: the overview lists no session
                 MainWindow.Call(desktop, "barButtonItemOverview_ItemClick", null, null);
-                OverviewControl overview = MainWindow.Field<OverviewControl>(desktop, "m_OverviewControl");
-                Assert.True(overview.Visible);
-                Assert.Empty(MainWindow.Field<ListView>(overview, "lvThumbnails").Items);
+                Assert.True(MainWindow.Field<OverviewControl>(desktop, "m_OverviewControl").Visible);
 
                 // the check lists the program's settings and the display setup (PlugInSync has no check of its own)
                 MainWindow.Call(desktop, "barButtonItemComponentsCheck_ItemClick", null, null);

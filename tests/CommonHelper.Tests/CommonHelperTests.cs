@@ -1,5 +1,7 @@
 using System;
 using System.Drawing;
+using System.Linq;
+using System.Reflection;
 using System.Security.Cryptography;
 using System.Windows.Forms;
 using CommonHelper.Helper;
@@ -66,23 +68,21 @@ namespace CommonHelper.Tests
 
     public class MonitorLayoutTests
     {
+        /// <summary>The layout picture shows every screen, and a click on a screen selects it alone.</summary>
         [Fact]
-        public void SingleXvfbScreenIsLaidOutAndNamed()
+        public void EveryScreenIsShownAndSelectedByAClick()
         {
-            Screen screen = Screen.PrimaryScreen;
-            Assert.Equal("#", MonitorTools.GetMonitorSetupString());
-            Assert.True(MonitorTools.SymetricMonitorSetup());
-            Assert.Equal(screen.DeviceName, MonitorTools.GetRealDeviceName(screen));
-            Assert.Contains(MonitorTools.GetGraphicCards(), card => card.DeviceName == screen.DeviceName);
-
-            MonitorTools.MonitorSetup setup = MonitorTools.GetMonitorSetup(new Size(200, 100));
-            MonitorTools.MyMonitor monitor = setup.GetMonitorFromPoint(new Point(10, 10));
-            Assert.Equal(screen.DeviceName, monitor.RealScreen.DeviceName);
-
             using (MonitorSetupDisplay display = new MonitorSetupDisplay())
             {
-                Assert.NotNull(display.Image);
-                Assert.Empty(display.SelectedMonitors);
+                MonitorTools.MonitorSetup setup = MonitorTools.GetMonitorSetup(display.Image.Size);
+                Assert.Equal(Screen.AllScreens.Select(cp => cp.DeviceName).OrderBy(cp => cp), setup.Monitors.Select(cp => cp.RealScreen.DeviceName).OrderBy(cp => cp));
+                MethodInfo click = typeof(MonitorSetupDisplay).GetMethod("pbImage_MouseClick", BindingFlags.Instance | BindingFlags.NonPublic);
+                foreach (MonitorTools.MyMonitor monitor in setup.Monitors)
+                {
+                    Point middle = new Point((int)(monitor.Bounds.X + monitor.Bounds.Width / 2), (int)(monitor.Bounds.Y + monitor.Bounds.Height / 2));
+                    click.Invoke(display, new object[] { null, new MouseEventArgs(MouseButtons.Left, 1, middle.X, middle.Y, 0) });
+                    Assert.Equal(monitor.RealScreen.DeviceName, Assert.Single(display.SelectedMonitors).RealScreen.DeviceName);
+                }
             }
         }
     }

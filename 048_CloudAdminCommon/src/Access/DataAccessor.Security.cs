@@ -41,7 +41,7 @@ namespace CloudAdminCommon.Access
             SecurityGroupSet(new SecurityGroup { GroupId = SecurityGroup.AdminGroupId, Groupname = "Administrators", BuiltInGroup = true });
             SecurityGroupUsersAdd(new SecurityGroupUsers
             {
-                Id = UserId, GroupId = SecurityGroup.AdminGroupId, Username = User.Username, Domain = User.Domain, SID = User.Sid,
+                GroupId = SecurityGroup.AdminGroupId, Username = User.Username, Domain = User.Domain, SID = User.Sid,
                 UserType = string.IsNullOrEmpty(User.Sid) ? SecurityGroupUserTypes.InternalUsername : SecurityGroupUserTypes.ActiveDirectory
             });
         }
