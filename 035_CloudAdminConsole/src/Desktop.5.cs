@@ -190,6 +190,8 @@ namespace CloudAdminConsole
         public void SetPermissionsActive(bool active)
         {
             barButtonItemSecurityGroups.Enabled = active;
+            // the trees are read again under the new setting once the settings are stored
+            BeginInvoke((Action)(() => RefreshTreeLists()));
         }
 
         private void InitializeCurrentEnvironment()

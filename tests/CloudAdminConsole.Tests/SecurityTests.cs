@@ -150,6 +150,7 @@ namespace CloudAdminConsole.Tests
                 MainWindow.Field<SimpleButton>(dialog, "simpleButtonOK").PerformClick();
             });
             MainWindow.Call(desktop, "barButtonItemSettings_ItemClick", null, null);
+            Application.DoEvents();
             Assert.True(ConfigDataAccessor.PermissionsSettings.ActivatePermissions);
             Assert.True(MainWindow.Field<BarButtonItem>(desktop, "barButtonItemSecurityGroups").Enabled);
             Assert.Equal(new[] { "alice" }, Group("Administrators").GroupUsers.Select(cp => cp.Username));

@@ -71,11 +71,10 @@ namespace CloudAdminCommon.Controls
     {
         public PermissionsSettingsControl() : base(typeof(PermissionsSettings)) { }
 
-        /// <summary>The saved setting takes effect at once: the window gets it and the trees are read again under it.</summary>
+        /// <summary>The saved setting takes effect at once: the window gets it.</summary>
         public void AfterSave()
         {
             DesktopAccessor.DesktopInterface.SetPermissionsActive(((PermissionsSettings)Properties).ActivatePermissions);
-            DesktopAccessor.DesktopInterface.RefreshTreeLists(true);
         }
     }
 
