@@ -27,6 +27,7 @@ namespace PlugInRDP.Tests
             {
                 Rdp.Open("rdp-extapp", desktop =>
                 {
+                    int messages = MessagesAccessor.Messages.GetAllMessages().Count;
                     string pre = Path.Combine(MainWindow.Folder, "pre"), post = Path.Combine(MainWindow.Folder, "post");
                     BaseItem vpn = AddApplication("vpn", pre, false);
                     // to be integrated: the window manager here cannot, so it keeps its own window
@@ -37,7 +38,7 @@ namespace PlugInRDP.Tests
                     Rdp.Connected(Assert.Single(Rdp.Documents(web.ItemId)));
                     Rdp.WaitFor(() => File.Exists(pre) && File.Exists(post));
                     Assert.True(ConnectionManagerAccessor.ConnectionManager.HasOpenedConnection(true));
-                    Assert.DoesNotContain(MessagesAccessor.Messages.GetAllMessages(), cp => cp.Type == MessageTypes.Error);
+                    Assert.DoesNotContain(MessagesAccessor.Messages.GetAllMessages().Skip(messages), cp => cp.Type == MessageTypes.Error);
                 });
             }
         }

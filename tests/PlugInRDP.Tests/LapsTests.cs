@@ -17,7 +17,7 @@ namespace PlugInRDP.Tests
 {
     /// <summary>
     /// The local administrator's password read with LAPS: from Entra ID through the PowerShell
-    /// runspace (the module below is found on PSModulePath), from the directory where none answers.
+    /// runspace (the module below is found on PSModulePath), from a directory that is no domain.
     /// </summary>
     public class LapsTests
     {
@@ -49,9 +49,11 @@ namespace PlugInRDP.Tests
                         Assert.Equal("localhost", control.Domain);
                         Assert.Equal("Laps-Pwd-1", control.AdvancedSettings2.ClearTextPassword);
 
-                        // legacy LAPS asks the directory of the credential's domain: none answers here
+                        // legacy LAPS asks the directory of the credential's domain: the test directory of .ci/run is no domain
+                        // (no naming context), so reading the password fails with the program's message and the connection stops
+                        BaseItem directoryUser = MainWindow.AddItem(ConnectionManager.ID_CREDENTIALS_ROOT, NodeTypeIds.Credential, "directory", NodeRolePropertyIds.CredentialProperties, new CredentialsProperties { Username = "cn=admin,dc=localhost", Domain = "127.0.0.1", Password = vSecureIT2.SetClearTextPassword("admin-pw") });
                         BaseItem legacy = Rdp.AddConnection(ConnectionManager.ID_CONNECTIONS_ROOT, "legacy", server.Port, NodeRolePropertyIds.RDP_LAPS, new RDPLAPSProperties { ActivateLAPS = true, Version = 0 });
-                        Rdp.SetProperties(legacy, NodeRolePropertyIds.CredAssignment, new AssignedCredentialsProperties { CredentialsId = user.ItemId });
+                        Rdp.SetProperties(legacy, NodeRolePropertyIds.CredAssignment, new AssignedCredentialsProperties { CredentialsId = directoryUser.ItemId });
                         int accepted = server.Accepted;
                         using (Rdp.AnswerMessageBoxes())
                             Rdp.DoubleClick(desktop, legacy.ItemId);
