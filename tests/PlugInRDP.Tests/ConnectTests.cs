@@ -22,7 +22,7 @@ namespace PlugInRDP.Tests
     public class ConnectTests
     {
         [Fact]
-        public void ConnectionsOpenInATabAWindowAndFullScreenAndAreReconnectedDuplicatedAndDisconnected()
+        public void ConnectionsOpenFromTheTreeTheMenusAndAFavouriteInATabAWindowAndFullScreenAndAreReconnectedDuplicatedAndDisconnected()
         {
             using (Server server = new Server())
             {
@@ -63,6 +63,12 @@ namespace PlugInRDP.Tests
                     MainWindow.Call(tab, "barButtonItemDuplicate_ItemClick", null, null);
                     Assert.Equal(2, Rdp.Documents(web.ItemId).Length);
                     Rdp.Connected(Rdp.Documents(web.ItemId)[1]);
+
+                    // the Connections menu of the main window
+                    MainWindow.Call(desktop, "BarSubItemConnections_Popup", null, EventArgs.Empty);
+                    MainWindow.Field<BarSubItem>(desktop, "barSubItemConnections").ItemLinks.Cast<BarItemLink>().Single(cp => cp.Item.Caption == "web01").Item.PerformClick();
+                    Assert.Equal(3, Rdp.Documents(web.ItemId).Length);
+                    Rdp.Connected(Rdp.Documents(web.ItemId)[2]);
 
                     // the favourite of a connection set to open in a window
                     DataAccessor.AddFavoriteItem(db, DataAccessor.GetRootItem(NodeTypeIds.FolderFavorites), false);
