@@ -50,6 +50,18 @@ namespace PlugInRDP.Tests
                 Assert.StartsWith("Some error occurred during connect to server.", MainWindow.Field<LabelControl>(client, "labelMsg1").Text);
                 Assert.Equal("Windows Sockets connect failed", MainWindow.Field<LabelControl>(client, "labelMsg2").Text);
                 Assert.True(MainWindow.Field<SimpleButton>(client, "buttonReconnect").Visible);
+                // the server answers now: the button connects again in the tab
+                TcpListener started = new TcpListener(IPAddress.Loopback, port);
+                started.Start();
+                try
+                {
+                    MainWindow.Field<SimpleButton>(client, "buttonReconnect").PerformClick();
+                    Rdp.Connected(Assert.Single(Rdp.Documents(web.ItemId)));
+                }
+                finally
+                {
+                    started.Stop();
+                }
 
                 // quick connect to a blank server name
                 MainWindow.Call(desktop, "barButtonItemQuickConnect_ItemClick", null, null);
