@@ -353,7 +353,7 @@ namespace PlugInVNC
                 // AxHost keeps the license key in a private field and hands it to the licensed
                 // ActiveX class factory when the control is created. The field must be set before
                 // BeginInit/CreateControl, or creation runs without a key.
-                typeof(System.Windows.Forms.AxHost).GetField("licenseKey", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(viewerXAX, VNCLICENSEKEY);
+                typeof(System.Windows.Forms.AxHost).GetField("licenseKey", BindingFlags.Instance | BindingFlags.NonPublic)?.SetValue(viewerXAX, VNCLICENSEKEY);
                 
                 ((System.ComponentModel.ISupportInitialize)(viewerXAX)).BeginInit();
                 ((System.Windows.Forms.Control)(viewerXAX)).CreateControl();

@@ -46,43 +46,43 @@ namespace PlugInVNC.Controls
 
         private void LocalizeControls()
         {
-            labelAppearance.Text = PlugInVNC.Properties.Resources.Properties_Appearance_Caption;
-            labelCompressionAndQuality.Text = PlugInVNC.Properties.Resources.Properties_CompressQuality_Caption;
-            labelEncryption.Text = PlugInVNC.Properties.Resources.Properties_Encryption_Caption;
-            labelDSMPlugin.Text = PlugInVNC.Properties.Resources.Properties_DSM_Plugin;
-            labelSecureVNCKeyPath.Text = PlugInVNC.Properties.Resources.Properties_SecureVNC_KeyPath;
-            labelMSRC4KeyPath.Text = PlugInVNC.Properties.Resources.Properties_MSRC4_KeyPath;
-            labelAutoSizeMode.Text = PlugInVNC.Properties.Resources.Properties_AutoSizeMode;
-            checkEditViewOnly.Text = PlugInVNC.Properties.Resources.Properties_ViewOnly;
-            checkEdit8BitColorMode.Text = PlugInVNC.Properties.Resources.Properties_8BitColorMode;
-            checkEditCustomCompression.Text = PlugInVNC.Properties.Resources.Properties_CustomCompression;
-            checkEditJpegQuality.Text = PlugInVNC.Properties.Resources.Properties_JpegCompression;
-            labelColorDepth.Text = PlugInVNC.Properties.Resources.Properties_ColorDepth;
+            labelAppearance.Text = global::PlugInVNC.Properties.Resources.Properties_Appearance_Caption;
+            labelCompressionAndQuality.Text = global::PlugInVNC.Properties.Resources.Properties_CompressQuality_Caption;
+            labelEncryption.Text = global::PlugInVNC.Properties.Resources.Properties_Encryption_Caption;
+            labelDSMPlugin.Text = global::PlugInVNC.Properties.Resources.Properties_DSM_Plugin;
+            labelSecureVNCKeyPath.Text = global::PlugInVNC.Properties.Resources.Properties_SecureVNC_KeyPath;
+            labelMSRC4KeyPath.Text = global::PlugInVNC.Properties.Resources.Properties_MSRC4_KeyPath;
+            labelAutoSizeMode.Text = global::PlugInVNC.Properties.Resources.Properties_AutoSizeMode;
+            checkEditViewOnly.Text = global::PlugInVNC.Properties.Resources.Properties_ViewOnly;
+            checkEdit8BitColorMode.Text = global::PlugInVNC.Properties.Resources.Properties_8BitColorMode;
+            checkEditCustomCompression.Text = global::PlugInVNC.Properties.Resources.Properties_CustomCompression;
+            checkEditJpegQuality.Text = global::PlugInVNC.Properties.Resources.Properties_JpegCompression;
+            labelColorDepth.Text = global::PlugInVNC.Properties.Resources.Properties_ColorDepth;
 
             // Strips the mnemonic ampersand so screen readers get plain text, e.g. "Auto Si&ze
             // Mode" becomes "Auto Size Mode".
-            comboBoxEditAutoSizeMode.Properties.AccessibleName = PlugInVNC.Properties.Resources.Properties_AutoSizeMode.Replace("&", String.Empty);
+            comboBoxEditAutoSizeMode.Properties.AccessibleName = global::PlugInVNC.Properties.Resources.Properties_AutoSizeMode.Replace("&", String.Empty);
             // Cleared first so a repeat call does not add the items twice and shift the indexes.
             comboBoxEditAutoSizeMode.Properties.Items.Clear();
             // Indexes 0 to 2 map to VNCAutoSizeTypes values.
-            comboBoxEditAutoSizeMode.Properties.Items.Add(PlugInVNC.Properties.Resources.AutoSizeMode_FreeAutoSize);
-            comboBoxEditAutoSizeMode.Properties.Items.Add(PlugInVNC.Properties.Resources.AutoSizeMode_AspectAutoSize);
-            comboBoxEditAutoSizeMode.Properties.Items.Add(PlugInVNC.Properties.Resources.AutoSizeMode_NoAutoSize);
+            comboBoxEditAutoSizeMode.Properties.Items.Add(global::PlugInVNC.Properties.Resources.AutoSizeMode_FreeAutoSize);
+            comboBoxEditAutoSizeMode.Properties.Items.Add(global::PlugInVNC.Properties.Resources.AutoSizeMode_AspectAutoSize);
+            comboBoxEditAutoSizeMode.Properties.Items.Add(global::PlugInVNC.Properties.Resources.AutoSizeMode_NoAutoSize);
 
-            comboBoxEditColorDepth.Properties.AccessibleName = PlugInVNC.Properties.Resources.Properties_ColorDepth.Replace("&", String.Empty);
+            comboBoxEditColorDepth.Properties.AccessibleName = global::PlugInVNC.Properties.Resources.Properties_ColorDepth.Replace("&", String.Empty);
             comboBoxEditColorDepth.Properties.Items.Clear();
             // Indexes 0 to 3 map to VNCColorDepth values, in this order.
-            comboBoxEditColorDepth.Properties.Items.Add(PlugInVNC.Properties.Resources.ColorDepth_8);
-            comboBoxEditColorDepth.Properties.Items.Add(PlugInVNC.Properties.Resources.ColorDepth_64);
-            comboBoxEditColorDepth.Properties.Items.Add(PlugInVNC.Properties.Resources.ColorDepth_256);
-            comboBoxEditColorDepth.Properties.Items.Add(PlugInVNC.Properties.Resources.ColorDepth_Full);
+            comboBoxEditColorDepth.Properties.Items.Add(global::PlugInVNC.Properties.Resources.ColorDepth_8);
+            comboBoxEditColorDepth.Properties.Items.Add(global::PlugInVNC.Properties.Resources.ColorDepth_64);
+            comboBoxEditColorDepth.Properties.Items.Add(global::PlugInVNC.Properties.Resources.ColorDepth_256);
+            comboBoxEditColorDepth.Properties.Items.Add(global::PlugInVNC.Properties.Resources.ColorDepth_Full);
 
-            comboBoxEditDSMPlugin.Properties.AccessibleName = PlugInVNC.Properties.Resources.Properties_DSM_Plugin.Replace("&", String.Empty);
+            comboBoxEditDSMPlugin.Properties.AccessibleName = global::PlugInVNC.Properties.Resources.Properties_DSM_Plugin.Replace("&", String.Empty);
             comboBoxEditDSMPlugin.Properties.Items.Clear();
             // Indexes 0 to 2 map to VNCDSMPlugin values.
-            comboBoxEditDSMPlugin.Properties.Items.Add(PlugInVNC.Properties.Resources.DSMPlugin_None);
-            comboBoxEditDSMPlugin.Properties.Items.Add(PlugInVNC.Properties.Resources.DSMPlugin_MSRC);
-            comboBoxEditDSMPlugin.Properties.Items.Add(PlugInVNC.Properties.Resources.DSMPlugin_SecureVNC);
+            comboBoxEditDSMPlugin.Properties.Items.Add(global::PlugInVNC.Properties.Resources.DSMPlugin_None);
+            comboBoxEditDSMPlugin.Properties.Items.Add(global::PlugInVNC.Properties.Resources.DSMPlugin_MSRC);
+            comboBoxEditDSMPlugin.Properties.Items.Add(global::PlugInVNC.Properties.Resources.DSMPlugin_SecureVNC);
         }
 
         /// <summary>

@@ -7,7 +7,6 @@ using AxViewerX;
 using DevExpress.Utils;
 using DevExpress.Utils.Menu;
 using DevExpress.XtraBars;
-using DevExpress.XtraDialogs;
 using PlugInVNC.DataObjects;
 using PlugInVNC.Properties;
 using CloudAdminResources;
@@ -19,6 +18,7 @@ using CloudAdminCommon.Helper;
 using CloudAdminCommon.Interfaces;
 using ViewerX;
 using prileno.vSIT2;
+using Resources = PlugInVNC.Properties.Resources;
 
 namespace PlugInVNC.Controls
 {
@@ -170,7 +170,7 @@ namespace PlugInVNC.Controls
 				tempCtrl = new AxViewerX.AxCSC_ViewerXControl();
 				// AxHost keeps its license key in a non-public field; it is set by reflection
 				// before BeginInit/CreateControl so the ActiveX is created as a licensed instance.
-				typeof(AxHost).GetField("licenseKey", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(tempCtrl, VNCLICENSEKEY);
+				typeof(AxHost).GetField("licenseKey", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)?.SetValue(tempCtrl, VNCLICENSEKEY);
 
 				// do initialize
 				tempCtrl.BeginInit();
@@ -216,7 +216,7 @@ namespace PlugInVNC.Controls
 				this.axVNCClient = new MyAxCSC_ViewerXControl();
 
 				// flag: set license key manually since the Win7-workaround do not allow the license key in the form of the client
-				typeof(AxHost).GetField("licenseKey", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(axVNCClient, VNCLICENSEKEY);
+				typeof(AxHost).GetField("licenseKey", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)?.SetValue(axVNCClient, VNCLICENSEKEY);
 
 				((System.ComponentModel.ISupportInitialize)(this.axVNCClient)).BeginInit();
 				this.SuspendLayout();

@@ -14,6 +14,20 @@ namespace DevExpress.XtraBars
 
         public event ItemClickEventHandler CheckedChanged;
 
+        public BarCheckItem()
+        {
+        }
+
+        public BarCheckItem(BarManager manager) : this(manager, false)
+        {
+        }
+
+        public BarCheckItem(BarManager manager, bool check)
+        {
+            m_Checked = check;
+            manager?.Items.Add(this);
+        }
+
         public bool Checked
         {
             get { return m_Checked; }

@@ -5,6 +5,16 @@ namespace DevExpress.XtraBars
     {
         public BarSubItemMenuAppearance MenuAppearance { get; } = new BarSubItemMenuAppearance();
 
+        public BarSubItem()
+        {
+        }
+
+        public BarSubItem(BarManager manager, string caption)
+        {
+            Caption = caption;
+            manager?.Items.Add(this);
+        }
+
         protected internal override BarItemLink CreateLink()
         {
             return new BarSubItemLink(this);
