@@ -67,9 +67,9 @@ namespace PlugInICA.Controls
 
         private void LocalizeControls()
         {
-            labelAppearance.Text = PlugInICA.Properties.Resources.Properties_Appearance_Caption;
-            labelGeneral.Text = PlugInICA.Properties.Resources.Properties_General_Caption;
-            labelAdvanced.Text = PlugInICA.Properties.Resources.Properties_Advanced_Caption;
+            labelAppearance.Text = global::PlugInICA.Properties.Resources.Properties_Appearance_Caption;
+            labelGeneral.Text = global::PlugInICA.Properties.Resources.Properties_General_Caption;
+            labelAdvanced.Text = global::PlugInICA.Properties.Resources.Properties_Advanced_Caption;
 
             labelPort.Text = Resources.Properties_Port;
             labelEncryption.Text = Resources.Properties_Encryption;
@@ -86,18 +86,18 @@ namespace PlugInICA.Controls
             // straight to and from the enum, so each list must follow the enum's ordinal order.
             // Clearing first keeps a second call from doubling the items.
             comboBoxEditEncryption.Properties.Items.Clear();
-            comboBoxEditEncryption.Properties.Items.Add(PlugInICA.Properties.Resources.Encryption_Basic);
-            comboBoxEditEncryption.Properties.Items.Add(PlugInICA.Properties.Resources.Encryption_128BitLogon);
-            comboBoxEditEncryption.Properties.Items.Add(PlugInICA.Properties.Resources.Encryption_40Bit);
-            comboBoxEditEncryption.Properties.Items.Add(PlugInICA.Properties.Resources.Encryption_56Bit);
-            comboBoxEditEncryption.Properties.Items.Add(PlugInICA.Properties.Resources.Encryption_128Bit);
+            comboBoxEditEncryption.Properties.Items.Add(global::PlugInICA.Properties.Resources.Encryption_Basic);
+            comboBoxEditEncryption.Properties.Items.Add(global::PlugInICA.Properties.Resources.Encryption_128BitLogon);
+            comboBoxEditEncryption.Properties.Items.Add(global::PlugInICA.Properties.Resources.Encryption_40Bit);
+            comboBoxEditEncryption.Properties.Items.Add(global::PlugInICA.Properties.Resources.Encryption_56Bit);
+            comboBoxEditEncryption.Properties.Items.Add(global::PlugInICA.Properties.Resources.Encryption_128Bit);
 
             comboBoxEditColorDepth.Properties.AccessibleName = Resources.Properties_ColorDepth.Replace("&", string.Empty);
             comboBoxEditColorDepth.Properties.Items.Clear();
-            comboBoxEditColorDepth.Properties.Items.Add(PlugInICA.Properties.Resources.ColorDepth_16);
-            comboBoxEditColorDepth.Properties.Items.Add(PlugInICA.Properties.Resources.ColorDepth_256);
-            comboBoxEditColorDepth.Properties.Items.Add(PlugInICA.Properties.Resources.ColorDepth_16Bit);
-            comboBoxEditColorDepth.Properties.Items.Add(PlugInICA.Properties.Resources.ColorDepth_24Bit);
+            comboBoxEditColorDepth.Properties.Items.Add(global::PlugInICA.Properties.Resources.ColorDepth_16);
+            comboBoxEditColorDepth.Properties.Items.Add(global::PlugInICA.Properties.Resources.ColorDepth_256);
+            comboBoxEditColorDepth.Properties.Items.Add(global::PlugInICA.Properties.Resources.ColorDepth_16Bit);
+            comboBoxEditColorDepth.Properties.Items.Add(global::PlugInICA.Properties.Resources.ColorDepth_24Bit);
         }
 
         public object Properties

@@ -67,7 +67,7 @@ namespace PlugInICA.Controls
         {
             btnIcaSmartSizing = new BarCheckItem(barManager);
             btnIcaSmartSizing.Name = "btnIcaSmartSizing";
-            btnIcaSmartSizing.Caption = PlugInICA.Properties.Resources.Connection_MenuExtension_SmartSizing;
+            btnIcaSmartSizing.Caption = global::PlugInICA.Properties.Resources.Connection_MenuExtension_SmartSizing;
             btnIcaSmartSizing.CheckedChanged += new ItemClickEventHandler(btnIcaSmartSizing_Click);
             
             btnIca.Name = "btnIca";
@@ -132,7 +132,7 @@ namespace PlugInICA.Controls
                 // A new menu is built on every get. Its check state is copied from the bar item,
                 // so CreateMenuItems must already have run through GetAdministrationBarItems, or
                 // btnIcaSmartSizing is null.
-                DXMenuCheckItem icaSmartsizingItem = new DXMenuCheckItem(PlugInICA.Properties.Resources.Connection_MenuExtension_SmartSizing, this.btnIcaSmartSizing.Checked);
+                DXMenuCheckItem icaSmartsizingItem = new DXMenuCheckItem(global::PlugInICA.Properties.Resources.Connection_MenuExtension_SmartSizing, this.btnIcaSmartSizing.Checked);
                 icaSmartsizingItem.CheckedChanged += new System.EventHandler(btnIcaSmartSizing_Click);
                 menuItemICA.Items.Add(icaSmartsizingItem);
                 retSet.Add(menuItemICA);
@@ -207,7 +207,7 @@ namespace PlugInICA.Controls
 
                 if (icaVersion == null)
                 {
-                    throw new ProtocolNotFoundException(String.Format(PlugInICA.Properties.Resources.VersionUnsupported_Error,icaVersion) , ConnectionProtocols.ICA);
+                    throw new ProtocolNotFoundException(String.Format(global::PlugInICA.Properties.Resources.VersionUnsupported_Error,icaVersion) , ConnectionProtocols.ICA);
                 }
 
                 // For example "10.200.1" splits into "10", "200" and "1". Major 9, or major 10
@@ -220,7 +220,7 @@ namespace PlugInICA.Controls
                     if (Convert.ToInt32(minorVersionParts[0]) < 10 || (Convert.ToInt32(minorVersionParts[0]) == 10 && Convert.ToInt32(minorVersionParts[1]) < 200))
                     {
                         //version lower than 10.200 is not supported
-                        throw new ProtocolNotFoundException(String.Format(PlugInICA.Properties.Resources.VersionUnsupported_Error, icaVersion), ConnectionProtocols.ICA);
+                        throw new ProtocolNotFoundException(String.Format(global::PlugInICA.Properties.Resources.VersionUnsupported_Error, icaVersion), ConnectionProtocols.ICA);
                     }
                 }
 
@@ -265,7 +265,7 @@ namespace PlugInICA.Controls
                 this.Controls.Clear();
                 if (ex is System.Runtime.InteropServices.COMException)
                 {
-                    throw new ProtocolNotFoundException(PlugInICA.Properties.Resources.Message_Warning_WficaNotRegistered, ex, ConnectionProtocols.ICA);
+                    throw new ProtocolNotFoundException(global::PlugInICA.Properties.Resources.Message_Warning_WficaNotRegistered, ex, ConnectionProtocols.ICA);
                 }
             }
             finally

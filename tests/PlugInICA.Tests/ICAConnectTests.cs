@@ -1,0 +1,57 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using AxWFICALib;
+using CloudAdminAPI.BaseIds;
+using CloudAdminAPI.DataObjects;
+using CloudAdminCommon.Access;
+using CloudAdminUI.DockControls;
+using CommonHelper.Helper;
+using DevExpress.Utils.Layout;
+using DevExpress.XtraEditors;
+using PlugInICA.DataObjects;
+using Xunit;
+
+namespace CloudAdminConsole.Tests
+{
+    /// <summary>
+    /// ICA connections from the main window, to a local server on the connection's port.
+    /// </summary>
+    public class ICAConnectTests
+    {
+        [Fact]
+        public void AnICAConnectionConnectsToItsAddressAndPortAndTheComponentsCheckReportsTheClient()
+        {
+            using (Listener server = new Listener(string.Empty))
+            {
+                // the plug-ins beside the program's assemblies (the runner's folder is the start path)
+                PlugInAccessor.InitializeForPS();
+                MainWindow.Open("ica", desktop =>
+                {
+                    MainWindow.Call(desktop, "barButtonItemComponentsCheck_ItemClick", null, null);
+                    TablePanel table = MainWindow.Field<TablePanel>(MainWindow.Field<ComponentsCheckControl>(desktop, "m_ComponentCheckControl"), "tablePanel1");
+                    List<string> texts = MainWindow.AllControls(table).OfType<LabelControl>().Select(cp => cp.Text).ToList();
+                    Assert.Contains("ICA client version 14.0.0 is TESTED AND OK", texts);
+
+                    BaseItem item = MainWindow.AddItem(ConnectionManager.ID_CONNECTIONS_ROOT, NodeTypeIds.Connection, "ica01", NodeRolePropertyIds.ConnectionProperties,
+                        new CloudAdminCommon.DataObjects.ConnectionProperties { Destination = "127.0.0.1", Protocol = ConnectionProtocols.ICA });
+                    ICAConnectionProperties properties = new ICAConnectionProperties { Port = server.Port.ToString(), SmartSizing = false };
+                    Assert.True(DataAccessor.PropertiesSet(item, new PropertiesItemData { PropertiesId = NodeRolePropertyIds.ICA_Connection, XmlData = SerializerFunctions.GetXmlStringForObject(typeof(ICAConnectionProperties), properties) }));
+                    desktop.RefreshTreeLists();
+
+                    MainWindow.Select(desktop.NavigationTreeList, item.ItemId);
+                    MainWindow.Call(MainWindow.Field<NavigationControl>(desktop, "m_NavigationControl"), "TreeList_DoubleClick", null, EventArgs.Empty);
+                    ConnectionControl connection = (ConnectionControl)Assert.Single(ConnectionManagerAccessor.ConnectionManager.GetOpenedConnections(item.ItemId));
+                    AxICAClient client = MainWindow.AllControls(connection).OfType<AxICAClient>().Single();
+                    Listener.Wait(() => client.Connected && server.Accepted == 1);
+                    Assert.Equal("127.0.0.1", client.Address);
+                    Assert.Equal(server.Port, client.ICAPortNumber);
+                    Assert.False(client.AutoScale);
+
+                    MainWindow.Call(connection, "barButtonItemDisconnect_ItemClick", null, null);
+                    Listener.Wait(() => ConnectionManagerAccessor.ConnectionManager.GetOpenedConnections(item.ItemId).Count == 0);
+                });
+            }
+        }
+    }
+}
