@@ -1,0 +1,103 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using CloudAdminAPI.BaseIds;
+using CloudAdminAPI.DataObjects;
+using CloudAdminCommon.Access;
+using CloudAdminCommon.DataObjects;
+using CloudAdminUI.DockControls;
+using CommonHelper.Helper;
+using DevExpress.XtraBars;
+using DevExpress.XtraEditors;
+using Microsoft.Win32;
+using PlugInSSHTelnet.Controls;
+using PlugInSSHTelnet.DataObjects;
+using PlugInSSHTelnet.Dialogs;
+using prileno.vSIT2;
+using Xunit;
+
+namespace CloudAdminConsole.Tests
+{
+    /// <summary>
+    /// SSH connections through PuTTY to the local sshd that .ci/sshd starts: its account rrdssh
+    /// records each session ("shell") and what is typed into it in ~rrdssh/record.
+    /// </summary>
+    public class SSHConnectTests
+    {
+        internal const string Record = "/home/rrdssh/record";
+
+        [Fact]
+        public void SSHConnectionsLogOnWithPasswordAndKeyFileUseAStoredPuttySessionAndTakeSentCommands()
+        {
+            File.WriteAllText(Record, string.Empty);
+            using (RegistryKey session = Registry.CurrentUser.CreateSubKey(@"Software\SimonTatham\PuTTY\Sessions\rrd%20test"))
+                session.SetValue("HostName", "127.0.0.1");
+            // the plug-ins beside the program's assemblies (the runner's folder is the start path)
+            PlugInAccessor.InitializeForPS();
+            MainWindow.Open("ssh", desktop =>
+            {
+                // the SSH page lists the stored session
+                using (SSHConnectionPropertiesControl page = new SSHConnectionPropertiesControl())
+                    Assert.Contains("rrd test", MainWindow.Field<ComboBoxEdit>(page, "comboBoxEditSession").Properties.Items.Cast<object>().Select(cp => cp.ToString()));
+
+                BaseItem password = Connection("ssh-password", "rrdssh", new SSHConnectionProperties { Port = "2222", PuTTYSession = "rrd test" });
+                BaseItem keyFile = Connection("ssh-key", null, new SSHConnectionProperties { Port = "2222" });
+                Assert.True(DataAccessor.PropertiesSet(keyFile, Page(NodeRolePropertyIds.KeyFileProperties, new KeyFileProperties { Filename = "/etc/rrd-ssh/id_rsa.ppk" })));
+                desktop.RefreshTreeLists();
+
+                SSHClientControl passwordClient = Open(desktop, password);
+                Assert.Contains("-load\0rrd test\0", File.ReadAllText("/proc/" + passwordClient.PuttyProcess.Id + "/cmdline"));
+                SSHClientControl keyFileClient = Open(desktop, keyFile);
+                Listener.Wait(() => File.ReadAllLines(Record).Count(cp => cp == "shell") == 2);
+
+                // "send commands" of the administration menu, to both sessions
+                MainWindow.WhenShown<SendCommandsDialog>(dlg =>
+                {
+                    CheckedListBoxControl sessions = MainWindow.Field<CheckedListBoxControl>(dlg, "checkedListBoxControlSessions");
+                    Assert.Equal(2, sessions.Items.Count);
+                    for (int i = 0; i < sessions.Items.Count; i++)
+                        sessions.SetItemChecked(i, true);
+                    MainWindow.Field<MemoEdit>(dlg, "memoEditCommands").Text = "echo sent\r";
+                    MainWindow.Field<SimpleButton>(dlg, "simpleButtonSendCommands").PerformClick();
+                    dlg.Close();
+                });
+                MainWindow.Field<BarManager>(desktop, "barManager1").Items.OfType<BarItem>().Single(cp => cp.Name == "CustomBarItemSend Commands").PerformClick();
+                Listener.Wait(() => File.ReadAllLines(Record).Count(cp => cp == "echo sent") == 2);
+
+                foreach (BaseItem item in new[] { password, keyFile })
+                    MainWindow.Call(ConnectionManagerAccessor.ConnectionManager.GetOpenedConnections(item.ItemId).Single(), "barButtonItemDisconnect_ItemClick", null, null);
+                Listener.Wait(() => ConnectionManagerAccessor.ConnectionManager.ConnectionDocuments.Count == 0);
+                Assert.Null(passwordClient.PuttyProcess);
+            });
+        }
+
+        /// <summary>An SSH connection to 127.0.0.1 as rrdssh (with the password when given).</summary>
+        internal static BaseItem Connection(string name, string password, SSHConnectionProperties ssh)
+        {
+            BaseItem credential = MainWindow.AddItem(ConnectionManager.ID_CREDENTIALS_ROOT, NodeTypeIds.Credential, name, NodeRolePropertyIds.CredentialProperties,
+                new CredentialsProperties { Username = "rrdssh", Password = password == null ? null : vSecureIT2.SetClearTextPassword(password) });
+            BaseItem item = MainWindow.AddItem(ConnectionManager.ID_CONNECTIONS_ROOT, NodeTypeIds.Connection, name, NodeRolePropertyIds.ConnectionProperties,
+                new ConnectionProperties { Destination = "127.0.0.1", Protocol = ConnectionProtocols.SSH });
+            Assert.True(DataAccessor.PropertiesSet(item, Page(NodeRolePropertyIds.SSH_Connection, ssh)));
+            Assert.True(DataAccessor.PropertiesSet(item, Page(NodeRolePropertyIds.CredAssignment, new AssignedCredentialsProperties { CredentialsId = credential.ItemId })));
+            return item;
+        }
+
+        internal static PropertiesItemData Page(Guid propertiesId, object properties)
+        {
+            return new PropertiesItemData { PropertiesId = propertiesId, XmlData = SerializerFunctions.GetXmlStringForObject(properties.GetType(), properties) };
+        }
+
+        /// <summary>Connects the item from the tree and waits for PuTTY's window.</summary>
+        internal static SSHClientControl Open(Desktop desktop, BaseItem item)
+        {
+            MainWindow.Select(desktop.NavigationTreeList, item.ItemId);
+            MainWindow.Call(MainWindow.Field<NavigationControl>(desktop, "m_NavigationControl"), "TreeList_DoubleClick", null, EventArgs.Empty);
+            ConnectionControl connection = (ConnectionControl)Assert.Single(ConnectionManagerAccessor.ConnectionManager.GetOpenedConnections(item.ItemId));
+            SSHClientControl client = MainWindow.AllControls(connection).OfType<SSHClientControl>().Single();
+            Listener.Wait(() => client.ClientControlWndHandle != IntPtr.Zero);
+            return client;
+        }
+    }
+}
