@@ -64,8 +64,9 @@ namespace PlugInSSHTelnet
         #region IPlugInNodeRoleProperties
 
         /// <summary>
-        /// The SSH page of SSH connections and the key file page (the key file PuTTY logs on
-        /// with) of connections with the key file role.
+        /// The SSH page of SSH connections, the key file page (the key file PuTTY logs on with) of
+        /// connections with the key file role, and the Telnet data (port and session, as SetPort
+        /// stores them) of Telnet connections, which have no page of their own.
         /// </summary>
         public List<INodeRoleProperties> GetPlugInNodeRoleProperties()
         {
@@ -88,6 +89,14 @@ namespace PlugInSSHTelnet
             prop.NodeRoleId = NodeRoleIds.KeyFiles;
             prop.PropertyControlFullname = "PlugInSSHTelnet.Controls.KeyFilePropertiesControl";
             prop.PropertyDataObject = new KeyFileProperties();
+            prop.AllowedUsageType = PropertiesAllowedUsageTypes.FolderConnection;
+            result.Add(prop);
+
+            prop = new NodeRoleProperties();
+            prop.NodeTypeIdList = new List<Guid> { NodeTypeIds.FolderConnections, NodeTypeIds.Connection };
+            prop.RolePropertiesId = NodeRolePropertyIds.Telnet_Connection;
+            prop.NodeRoleId = NodeRoleIds.RemoteAccessTelnet;
+            prop.PropertyDataObject = new TelnetConnectionProperties();
             prop.AllowedUsageType = PropertiesAllowedUsageTypes.FolderConnection;
             result.Add(prop);
 

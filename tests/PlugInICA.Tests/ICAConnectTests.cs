@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Windows.Forms;
+using CloudAdminAPI.Access;
 using AxWFICALib;
 using CloudAdminAPI.BaseIds;
 using CloudAdminAPI.DataObjects;
@@ -52,6 +54,26 @@ namespace CloudAdminConsole.Tests
                     Listener.Wait(() => ConnectionManagerAccessor.ConnectionManager.GetOpenedConnections(item.ItemId).Count == 0);
                 });
             }
+        }
+
+        [Fact]
+        public void ARefusedPortIsReportedWithTheServersAddress()
+        {
+            int closedPort = Listener.ClosedPort();
+            PlugInAccessor.InitializeForPS();
+            MainWindow.Open("icarefused", desktop =>
+            {
+                BaseItem item = MainWindow.AddItem(ConnectionManager.ID_CONNECTIONS_ROOT, NodeTypeIds.Connection, "ica02", NodeRolePropertyIds.ConnectionProperties,
+                    new CloudAdminCommon.DataObjects.ConnectionProperties { Destination = "127.0.0.1", Protocol = ConnectionProtocols.ICA });
+                Assert.True(DataAccessor.PropertiesSet(item, new PropertiesItemData { PropertiesId = NodeRolePropertyIds.ICA_Connection, XmlData = SerializerFunctions.GetXmlStringForObject(typeof(ICAConnectionProperties), new ICAConnectionProperties { Port = closedPort.ToString() }) }));
+                desktop.RefreshTreeLists();
+
+                MainWindow.AnswerMessageBox(DialogResult.OK);
+                MainWindow.Select(desktop.NavigationTreeList, item.ItemId);
+                MainWindow.Call(MainWindow.Field<NavigationControl>(desktop, "m_NavigationControl"), "TreeList_DoubleClick", null, EventArgs.Empty);
+                Listener.Wait(() => ConnectionManagerAccessor.ConnectionManager.GetOpenedConnections(item.ItemId).Count == 0);
+                Assert.Contains(MessagesAccessor.Messages.GetAllMessages(), cp => cp.Type == MessageTypes.Error && cp.Text.StartsWith("127.0.0.1: ") && cp.Text.Contains("refused"));
+            });
         }
     }
 }

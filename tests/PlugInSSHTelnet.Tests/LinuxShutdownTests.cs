@@ -46,9 +46,7 @@ namespace CloudAdminConsole.Tests
             PlugInAccessor.InitializeForPS();
             MainWindow.Open("linuxerrors", desktop =>
             {
-                int closedPort;
-                using (Listener closed = new Listener(string.Empty))
-                    closedPort = closed.Port;
+                int closedPort = Listener.ClosedPort();
                 BaseItem refused = SSHConnectTests.Connection("refused", "rrdssh", new SSHConnectionProperties { Port = closedPort.ToString() });
                 BaseItem wrongPassword = SSHConnectTests.Connection("wrong", "not-the-password", new SSHConnectionProperties { Port = "2222" });
                 desktop.RefreshTreeLists();

@@ -72,6 +72,28 @@ namespace CloudAdminConsole.Tests
             });
         }
 
+        [Fact]
+        public void ATelnetConnectionOpensPuttyOnItsPort()
+        {
+            using (Listener server = new Listener(string.Empty))
+            {
+                PlugInAccessor.InitializeForPS();
+                MainWindow.Open("telnet", desktop =>
+                {
+                    BaseItem item = MainWindow.AddItem(ConnectionManager.ID_CONNECTIONS_ROOT, NodeTypeIds.Connection, "telnet01", NodeRolePropertyIds.ConnectionProperties,
+                        new ConnectionProperties { Destination = "127.0.0.1", Protocol = ConnectionProtocols.Telnet });
+                    Assert.True(DataAccessor.PropertiesSet(item, Page(NodeRolePropertyIds.Telnet_Connection, new TelnetConnectionProperties { Port = server.Port.ToString() })));
+                    desktop.RefreshTreeLists();
+
+                    SSHClientControl client = Open(desktop, item);
+                    Listener.Wait(() => server.Accepted == 1);
+                    Assert.Contains("-telnet\0", File.ReadAllText("/proc/" + client.PuttyProcess.Id + "/cmdline"));
+                    MainWindow.Call(ConnectionManagerAccessor.ConnectionManager.GetOpenedConnections(item.ItemId).Single(), "barButtonItemDisconnect_ItemClick", null, null);
+                    Listener.Wait(() => ConnectionManagerAccessor.ConnectionManager.ConnectionDocuments.Count == 0);
+                });
+            }
+        }
+
         /// <summary>An SSH connection to 127.0.0.1 as rrdssh (with the password when given).</summary>
         internal static BaseItem Connection(string name, string password, SSHConnectionProperties ssh)
         {

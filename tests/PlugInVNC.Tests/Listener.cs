@@ -36,10 +36,21 @@ namespace CloudAdminConsole.Tests
                         Interlocked.Increment(ref m_Accepted);
                     }
                 }
-                catch (SocketException)
+                catch (Exception)
                 {
+                    // stopped
                 }
             }) { IsBackground = true }.Start();
+        }
+
+        /// <summary>A port on 127.0.0.1 that nobody listens on.</summary>
+        public static int ClosedPort()
+        {
+            TcpListener server = new TcpListener(IPAddress.Loopback, 0);
+            server.Start();
+            int port = ((IPEndPoint)server.LocalEndpoint).Port;
+            server.Stop();
+            return port;
         }
 
         public int Port
