@@ -1,5 +1,11 @@
 using System;
 using System.Linq;
+using System.Windows.Forms;
+using CloudAdminAPI.Interfaces;
+using CloudAdminCommon.Helper;
+using CloudAdminUI.Dialogs;
+using DevExpress.XtraEditors;
+using DevExpress.XtraTreeList;
 using AxViewerX;
 using CloudAdminAPI.BaseIds;
 using CloudAdminAPI.DataObjects;
@@ -52,6 +58,65 @@ namespace CloudAdminConsole.Tests
                     Assert.False(viewer.Connected);
                 });
             }
+        }
+
+        [Fact]
+        public void TheExperiencePageEditsOneConnectionAndSeveralAtOnce()
+        {
+            PlugInAccessor.InitializeForPS();
+            MainWindow.Open("vncpages", desktop =>
+            {
+                NavigationControl navigation = MainWindow.Field<NavigationControl>(desktop, "m_NavigationControl");
+                BaseItem first = MainWindow.AddItem(ConnectionManager.ID_CONNECTIONS_ROOT, NodeTypeIds.Connection, "vnc01", NodeRolePropertyIds.ConnectionProperties,
+                    new CloudAdminCommon.DataObjects.ConnectionProperties { Destination = "vnc01", Protocol = ConnectionProtocols.VNC });
+                BaseItem second = MainWindow.AddItem(ConnectionManager.ID_CONNECTIONS_ROOT, NodeTypeIds.Connection, "vnc02", NodeRolePropertyIds.ConnectionProperties,
+                    new CloudAdminCommon.DataObjects.ConnectionProperties { Destination = "vnc02", Protocol = ConnectionProtocols.VNC });
+                Assert.True(DataAccessor.PropertiesSet(first, Page(NodeRolePropertyIds.VNC_Experience, new VNCExperienceProperties { ViewOnly = true })));
+                Assert.True(DataAccessor.PropertiesSet(second, Page(NodeRolePropertyIds.VNC_Experience, new VNCExperienceProperties())));
+                desktop.RefreshTreeLists();
+                TreeList tree = desktop.NavigationTreeList;
+
+                // multi-edit: only the marked auto size mode reaches both
+                MainWindow.Select(tree, first.ItemId);
+                tree.SelectNode(TreeListHelper.GetNodeById(tree.Nodes, second.ItemId));
+                EditExperience(navigation, page =>
+                {
+                    MainWindow.Field<CheckEdit>(page, "checkEdit4").Checked = true;
+                    MainWindow.Field<ComboBoxEdit>(page, "comboBoxEditAutoSizeMode").SelectedIndex = (int)VNCAutoSizeTypes.AspectAutoSize;
+                });
+                Assert.Equal(VNCAutoSizeTypes.AspectAutoSize, Experience(first).AutoSizeMode);
+                Assert.Equal(VNCAutoSizeTypes.AspectAutoSize, Experience(second).AutoSizeMode);
+                Assert.True(Experience(first).ViewOnly);
+                Assert.False(Experience(second).ViewOnly);
+
+                // one connection: its page shows and keeps its values
+                MainWindow.Select(tree, second.ItemId);
+                EditExperience(navigation, page =>
+                {
+                    Assert.Equal((int)VNCAutoSizeTypes.AspectAutoSize, MainWindow.Field<ComboBoxEdit>(page, "comboBoxEditAutoSizeMode").SelectedIndex);
+                    MainWindow.Field<CheckEdit>(page, "checkEditViewOnly").Checked = true;
+                });
+                Assert.True(Experience(second).ViewOnly);
+                Assert.Equal(VNCAutoSizeTypes.AspectAutoSize, Experience(second).AutoSizeMode);
+            });
+        }
+
+        /// <summary>Opens the properties of the selected items and answers the dialog on the VNC experience page.</summary>
+        private static void EditExperience(NavigationControl navigation, Action<Control> fill)
+        {
+            MainWindow.WhenShown<CustomPropertiesDialog>(dialog =>
+            {
+                TreeList pageTree = MainWindow.Field<TreeList>(dialog, "treeList1");
+                pageTree.FocusedNode = MainWindow.AllNodes(pageTree.Nodes).First(cp => cp.Tag is INodeRoleProperties page && page.RolePropertiesId == NodeRolePropertyIds.VNC_Experience);
+                fill(MainWindow.Field<Panel>(dialog, "panelDetailControl").Controls[0]);
+                MainWindow.Field<SimpleButton>(dialog, "simpleButtonOK").PerformClick();
+            });
+            MainWindow.Call(navigation, "MenuItemProperties_Click", null, EventArgs.Empty);
+        }
+
+        private static VNCExperienceProperties Experience(BaseItem item)
+        {
+            return (VNCExperienceProperties)PropertiesHelper.GetPropertyObjectFromList(StandardItemHelper.GetConnection(item.ItemId, false).Properties, typeof(VNCExperienceProperties));
         }
 
         internal static PropertiesItemData Page(Guid propertiesId, object properties)
