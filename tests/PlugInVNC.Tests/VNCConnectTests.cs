@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using CloudAdminAPI.Interfaces;
 using CloudAdminCommon.Helper;
 using CloudAdminUI.Dialogs;
+using DevExpress.Utils.Layout;
 using DevExpress.XtraEditors;
 using DevExpress.XtraTreeList;
 using AxViewerX;
@@ -20,7 +21,7 @@ namespace CloudAdminConsole.Tests
 {
     /// <summary>
     /// VNC connections from the main window, to a local server that answers as a VNC server does
-    /// first: with its RFB version line.
+    /// first: with its RFB version line; the components check and the VNC pages.
     /// </summary>
     public class VNCConnectTests
     {
@@ -33,8 +34,15 @@ namespace CloudAdminConsole.Tests
                 PlugInAccessor.InitializeForPS();
                 MainWindow.Open("vnc", desktop =>
                 {
+                    MainWindow.Call(desktop, "barButtonItemComponentsCheck_ItemClick", null, null);
+                    TablePanel table = MainWindow.Field<TablePanel>(MainWindow.Field<ComponentsCheckControl>(desktop, "m_ComponentCheckControl"), "tablePanel1");
+                    Assert.Contains("VNC ActiveX component registered correct.", MainWindow.AllControls(table).OfType<LabelControl>().Select(cp => cp.Text));
+
                     BaseItem item = MainWindow.AddItem(ConnectionManager.ID_CONNECTIONS_ROOT, NodeTypeIds.Connection, "vnc01", NodeRolePropertyIds.ConnectionProperties,
                         new CloudAdminCommon.DataObjects.ConnectionProperties { Destination = "127.0.0.1", Protocol = ConnectionProtocols.VNC });
+                    BaseItem credential = MainWindow.AddItem(ConnectionManager.ID_CREDENTIALS_ROOT, NodeTypeIds.Credential, "viewer", NodeRolePropertyIds.CredentialProperties,
+                        new CloudAdminCommon.DataObjects.CredentialsProperties { Password = prileno.vSIT2.vSecureIT2.SetClearTextPassword("vnc-secret") });
+                    Assert.True(DataAccessor.PropertiesSet(item, Page(NodeRolePropertyIds.CredAssignment, new CloudAdminCommon.DataObjects.AssignedCredentialsProperties { CredentialsId = credential.ItemId })));
                     Assert.True(DataAccessor.PropertiesSet(item, Page(NodeRolePropertyIds.VNC_Connection, new VNCConnectionProperties { Port = server.Port.ToString() })));
                     Assert.True(DataAccessor.PropertiesSet(item, Page(NodeRolePropertyIds.VNC_Experience, new VNCExperienceProperties { ViewOnly = true, AutoSizeMode = VNCAutoSizeTypes.FreeAutoSize })));
                     desktop.RefreshTreeLists();
@@ -46,6 +54,7 @@ namespace CloudAdminConsole.Tests
                     AxCSC_ViewerXControl viewer = MainWindow.AllControls(connection).OfType<AxCSC_ViewerXControl>().Single();
                     Listener.Wait(() => viewer.Connected);
                     Assert.Equal("127.0.0.1", viewer.HostIP);
+                    Assert.Equal("vnc-secret", viewer.Password);
                     Assert.True(viewer.ViewOnly);
                     Assert.Equal(ScreenStretchMode.smFreeAutoSize, viewer.StretchMode);
 
