@@ -39,6 +39,9 @@ namespace CloudAdminConsole.Tests
                         new CloudAdminCommon.DataObjects.ConnectionProperties { Destination = "127.0.0.1", Protocol = ConnectionProtocols.ICA });
                     ICAConnectionProperties properties = new ICAConnectionProperties { Port = server.Port.ToString(), SmartSizing = false };
                     Assert.True(DataAccessor.PropertiesSet(item, new PropertiesItemData { PropertiesId = NodeRolePropertyIds.ICA_Connection, XmlData = SerializerFunctions.GetXmlStringForObject(typeof(ICAConnectionProperties), properties) }));
+                    // in a window of its own
+                    CloudAdminCommon.DataObjects.DisplayProperties display = new CloudAdminCommon.DataObjects.DisplayProperties { ConnectionPlace = ConnectionPlace.Window, ResolutionX = 800, ResolutionY = 600 };
+                    Assert.True(DataAccessor.PropertiesSet(item, new PropertiesItemData { PropertiesId = NodeRolePropertyIds.BaseDisplay, XmlData = SerializerFunctions.GetXmlStringForObject(display.GetType(), display) }));
                     desktop.RefreshTreeLists();
 
                     MainWindow.Select(desktop.NavigationTreeList, item.ItemId);
@@ -49,6 +52,9 @@ namespace CloudAdminConsole.Tests
                     Assert.Equal("127.0.0.1", client.Address);
                     Assert.Equal(server.Port, client.ICAPortNumber);
                     Assert.False(client.AutoScale);
+                    Assert.False(connection.DockPanel.IsMdiDocument);
+                    Assert.NotNull(connection.DockPanel.FloatForm);
+                    Assert.Equal(800, client.DesiredHRes);
 
                     MainWindow.Call(connection, "barButtonItemDisconnect_ItemClick", null, null);
                     Listener.Wait(() => ConnectionManagerAccessor.ConnectionManager.GetOpenedConnections(item.ItemId).Count == 0);
