@@ -58,6 +58,12 @@ namespace CloudAdminConsole.Tests
                     Assert.True(viewer.ViewOnly);
                     Assert.Equal(ScreenStretchMode.smFreeAutoSize, viewer.StretchMode);
 
+                    // full screen from the connection's bar, back by the viewer's request
+                    MainWindow.Call(connection, "barButtonItemFullscreen_ItemClick", null, null);
+                    Listener.Wait(() => connection.FullscreenActive);
+                    MainWindow.Field<CloudAdminCommon.Interfaces.IClientControl>(connection, "m_clientCtrl").LeaveFullScreen();
+                    Listener.Wait(() => !connection.FullscreenActive);
+
                     MainWindow.Call(connection, "barButtonItemReconnect_ItemClick", null, null);
                     Listener.Wait(() => server.Accepted == 2 && viewer.Connected);
                     Assert.Same(connection, Assert.Single(ConnectionManagerAccessor.ConnectionManager.GetOpenedConnections(item.ItemId)));
