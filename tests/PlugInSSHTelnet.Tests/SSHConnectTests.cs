@@ -6,7 +6,10 @@ using CloudAdminAPI.BaseIds;
 using CloudAdminAPI.DataObjects;
 using CloudAdminCommon.Access;
 using CloudAdminCommon.DataObjects;
+using CloudAdminAPI.Interfaces;
+using CloudAdminUI.Dialogs;
 using CloudAdminUI.DockControls;
+using DevExpress.XtraTreeList;
 using CommonHelper.Helper;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
@@ -92,6 +95,57 @@ namespace CloudAdminConsole.Tests
                     Listener.Wait(() => ConnectionManagerAccessor.ConnectionManager.ConnectionDocuments.Count == 0);
                 });
             }
+        }
+
+        [Fact]
+        public void ThePuttyStoreOfTheSSHPageCopiesASessionToTheEnvironmentAndBack()
+        {
+            const string sessions = @"Software\SimonTatham\PuTTY\Sessions";
+            using (RegistryKey session = Registry.CurrentUser.CreateSubKey(sessions + @"\rrd%20store"))
+                session.SetValue("HostName", "127.0.0.1");
+            PlugInAccessor.InitializeForPS();
+            MainWindow.Open("puttystore", desktop =>
+            {
+                BaseItem item = Connection("ssh-store", "rrdssh", new SSHConnectionProperties { Port = "2222" });
+                desktop.RefreshTreeLists();
+
+                // registry to environment
+                Store(desktop, item, "Registry", "rrd store");
+                Assert.Contains(PuttyStoreDialog.PuttySessions, cp => cp.Name == "rrd%20store" && cp.Items.Any(value => value.Name == "HostName" && (string)value.Value == "127.0.0.1"));
+
+                // environment back to the registry
+                Registry.CurrentUser.DeleteSubKeyTree(sessions + @"\rrd%20store");
+                Store(desktop, item, "Datastore", "rrd store");
+                using (RegistryKey session = Registry.CurrentUser.OpenSubKey(sessions + @"\rrd%20store"))
+                    Assert.Equal("127.0.0.1", session.GetValue("HostName"));
+            });
+        }
+
+        /// <summary>
+        /// Opens the PuTTY store from the SSH page of the item's properties and copies the session
+        /// from the source to the other store.
+        /// </summary>
+        private static void Store(Desktop desktop, BaseItem item, string source, string sessionName)
+        {
+            MainWindow.Select(desktop.NavigationTreeList, item.ItemId);
+            MainWindow.WhenShown<CustomPropertiesDialog>(dialog =>
+            {
+                TreeList pageTree = MainWindow.Field<TreeList>(dialog, "treeList1");
+                pageTree.FocusedNode = MainWindow.AllNodes(pageTree.Nodes).First(cp => cp.Tag is INodeRoleProperties page && page.RolePropertiesId == NodeRolePropertyIds.SSH_Connection);
+                Control sshPage = MainWindow.Field<Panel>(dialog, "panelDetailControl").Controls[0];
+                MainWindow.WhenShown<PuttyStoreDialog>(store =>
+                {
+                    MainWindow.Field<RadioGroup>(store, "radioGroupSource").EditValue = source;
+                    ListView list = MainWindow.Field<ListView>(store, "listView1");
+                    list.Items.Cast<ListViewItem>().Single(cp => cp.Text == sessionName).Checked = true;
+                    MainWindow.AnswerMessageBox(DialogResult.OK);
+                    MainWindow.Field<SimpleButton>(store, "simpleButtonCopyTo").PerformClick();
+                    MainWindow.Field<SimpleButton>(store, "simpleButtonClose").PerformClick();
+                });
+                MainWindow.Field<SimpleButton>(sshPage, "simpleButtonPuttyStore").PerformClick();
+                MainWindow.Field<SimpleButton>(dialog, "simpleButtonOK").PerformClick();
+            });
+            MainWindow.Call(MainWindow.Field<NavigationControl>(desktop, "m_NavigationControl"), "MenuItemProperties_Click", null, EventArgs.Empty);
         }
 
         /// <summary>An SSH connection to 127.0.0.1 as rrdssh (with the password when given).</summary>
