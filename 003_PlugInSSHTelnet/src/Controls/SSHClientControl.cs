@@ -78,7 +78,11 @@ namespace PlugInSSHTelnet.Controls
 
             ProcessStartInfo startInfo = new ProcessStartInfo(filename, GetArguments(connParams, credParams)) { UseShellExecute = false };
             Process putty = new Process { StartInfo = startInfo, EnableRaisingEvents = true };
-            putty.Exited += (sender, e) => BeginInvoke((Action)(() => Putty_Exited(putty)));
+            putty.Exited += (sender, e) =>
+            {
+                if (!IsDisposed)
+                    BeginInvoke((Action)(() => Putty_Exited(putty)));
+            };
             putty.Start();
             m_Putty = putty;
             m_WndHandle = IntPtr.Zero;
@@ -202,10 +206,14 @@ namespace PlugInSSHTelnet.Controls
             get { return null; }
         }
 
+        /// <summary>A closed connection window ends its PuTTY.</summary>
         protected override void Dispose(bool disposing)
         {
             if (disposing)
+            {
                 m_WindowTimer.Dispose();
+                Disconnect();
+            }
             base.Dispose(disposing);
         }
     }
