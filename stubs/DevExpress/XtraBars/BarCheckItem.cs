@@ -18,6 +18,10 @@ namespace DevExpress.XtraBars
         {
         }
 
+        public BarCheckItem(BarManager manager) : this(manager, false)
+        {
+        }
+
         public BarCheckItem(BarManager manager, bool check)
         {
             m_Checked = check;
