@@ -171,7 +171,7 @@ namespace PlugInPasswordstate.Controls
             // with these enum values, so this order must match them.
             comboBoxEditAuthentication.Properties.Items.Clear();
             comboBoxEditAuthentication.Properties.Items.Add(new CommonUIHelper.KeyValue.KeyValueIntString((int)PasswordstateAuthTypes.Windows, PlugInPasswordstate.Properties.Resources.Properties_Sync_AuthWindows));
-            comboBoxEditAuthentication.Properties.Items.Add(new CommonUIHelper.KeyValue.KeyValueIntString((int)PasswordstateAuthTypes.ApiKey, PlugInPasswordstate.Properties.Resources.Properties_Sync_AuthAPIKey));
+            comboBoxEditAuthentication.Properties.Items.Add(new CommonUIHelper.KeyValue.KeyValueIntString((int)PasswordstateAuthTypes.APIKey, PlugInPasswordstate.Properties.Resources.Properties_Sync_AuthAPIKey));
             // Guarantees a selected item, which GetProperties casts without a null check.
             comboBoxEditAuthentication.SelectedIndex = 0;
         }
@@ -285,8 +285,8 @@ namespace PlugInPasswordstate.Controls
 
             // The API key fields are enabled only for ApiKey auth, and the credential picker
             // further down only for Windows auth.
-            labelControlApiKey.Enabled = !m_ReadOnly && comboBoxEditAuthentication.SelectedIndex == (int)PasswordstateAuthTypes.ApiKey;
-            textEditApiKey.Enabled = !m_ReadOnly && comboBoxEditAuthentication.SelectedIndex == (int)PasswordstateAuthTypes.ApiKey;
+            labelControlApiKey.Enabled = !m_ReadOnly && comboBoxEditAuthentication.SelectedIndex == (int)PasswordstateAuthTypes.APIKey;
+            textEditApiKey.Enabled = !m_ReadOnly && comboBoxEditAuthentication.SelectedIndex == (int)PasswordstateAuthTypes.APIKey;
 
             labelType.Enabled = !m_ReadOnly;
 

@@ -58,7 +58,7 @@ namespace PlugInPasswordstate.Dialogs
 			CredentialsParameter passwordstateCredentials = null;
 			labelInfo.Text = Resources.BrowseSyncFolders_Info;
 
-			if (this.m_Properties.AuthType == PasswordstateAuthTypes.APIKey)
+			if (this.m_Properties.AuthType == PasswordstateAuthTypes.Windows)
 			{
 				passwordstateCredentials = StandardItemHelper.GetCredentials(this.m_Properties.CredentialsId);
 				if (passwordstateCredentials == null)

@@ -71,7 +71,7 @@ namespace PlugInPasswordstate.Helper
             }
 
             CredentialsParameter creds = null;
-            if (props.AuthType == PasswordstateAuthTypes.CustomCredentials)
+            if (props.AuthType == PasswordstateAuthTypes.Windows)
             {
                 creds = StandardItemHelper.GetCredentials(props.CredentialsId);
                 if (creds == null)
@@ -212,7 +212,7 @@ namespace PlugInPasswordstate.Helper
             }
             // Windows-authenticated access uses the "winapi/" base with network credentials. Every
             // other auth type uses "api/".
-            if (props.AuthType == PasswordstateAuthTypes.CustomCredentials)
+            if (props.AuthType == PasswordstateAuthTypes.Windows)
             {
                 var sCreds = new NetworkCredential(
                   creds.CredentialsProperties.Username,
@@ -490,13 +490,13 @@ namespace PlugInPasswordstate.Helper
             };
 
             var creds = StandardItemHelper.GetCredentials(props.CredentialsId);
-            if (creds == null)
+            if (creds == null && props.AuthType == PasswordstateAuthTypes.Windows)
             {
                 MessagesAccessor.Messages.AddMessage(m_Owner, MessageTypes.Error, CloudAdminResources.Resources.Sync_SaveFailedTitle, CloudAdminResources.Resources.SyncErrorReadingCreds);
                 return null;
             }
 
-            if (creds.CredentialsProperties.AlwaysPromptForPassword)
+            if (creds != null && creds.CredentialsProperties.AlwaysPromptForPassword)
             {
                 // This depends on m_Owner, which only SyncPasswordstate sets. On a fresh instance
                 // it is null, and a credential that always prompts then returns null.

@@ -56,6 +56,7 @@ namespace CloudAdminCommon.Helper
             comboBox.Properties.Items.Add(Resources.Sync_DeleteOptionDelete);
             comboBox.Properties.Items.Add(Resources.Sync_DeleteOptionShowDeleteIcon);
             comboBox.Properties.Items.Add(Resources.Sync_DeleteOptionIgnore);
+            comboBox.Properties.Items.Add("Ask before deleting");
         }
 
         /// <summary>
