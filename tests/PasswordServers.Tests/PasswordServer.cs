@@ -7,8 +7,12 @@ using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
 using System.Windows.Forms;
+using CloudAdminAPI.BaseIds;
+using CloudAdminAPI.DataObjects;
 using CloudAdminAPI.Interfaces;
 using CloudAdminCommon.Access;
+using CloudAdminCommon.DataObjects;
+using CloudAdminCommon.Helper;
 using CloudAdminConsole;
 using CloudAdminConsole.Tests;
 using CloudAdminUI.Dialogs;
@@ -16,6 +20,7 @@ using CloudAdminUI.DockControls;
 using CommonHelper.License;
 using DevExpress.XtraTreeList;
 using Newtonsoft.Json;
+using prileno.vSIT2;
 
 namespace PasswordServers.Tests
 {
@@ -133,6 +138,70 @@ namespace PasswordServers.Tests
                 ConfigDataAccessor.RunInSilentMode = false;
                 ConfigDataAccessor.SilentModeOutputFile = null;
             }
+        }
+
+        /// <summary>A stored credential (e.g. the one a plug-in signs in with).</summary>
+        public static Guid Credential(string name, string username, string password)
+        {
+            return MainWindow.AddItem(ConnectionManager.ID_CREDENTIALS_ROOT, NodeTypeIds.Credential, name, NodeRolePropertyIds.CredentialProperties,
+                new CredentialsProperties { Username = username, Password = vSecureIT2.SetClearTextPassword(password) }).ItemId;
+        }
+
+        /// <summary>
+        /// Connects a new connection that uses the credential, as a double click does (the client
+        /// itself is not there: its message is answered); returns the connection as it was connected.
+        /// </summary>
+        public static ConnectionParameter ConnectWith(Guid credentialId, string destination = "srv01")
+        {
+            BaseItem connection = MainWindow.AddItem(ConnectionManager.ID_CONNECTIONS_ROOT, NodeTypeIds.Connection, destination, NodeRolePropertyIds.CredAssignment, new AssignedCredentialsProperties { CredentialsId = credentialId });
+            ConnectionParameter connParams = StandardItemHelper.GetConnection(connection.ItemId, false);
+            connParams.ConnectionProperties.Destination = destination;
+            using (new MessageBoxes())
+                ConnectionManagerAccessor.ConnectionManager.Connect(connParams, new ConnectionOptions(), null);
+            return connParams;
+        }
+
+        public static string Password(CredentialsProperties credential)
+        {
+            return vSecureIT2.GetClearTextPassword(credential.Password);
+        }
+
+        /// <summary>The credential (all levels) below the folder.</summary>
+        public static CredentialsProperties CredentialBelow(Guid folderId, string name)
+        {
+            IBaseItem item = DataAccessor.BaseItemGetAllChilds(folderId).Single(cp => cp.Text == name && cp.NodeTypeId == NodeTypeIds.Credential);
+            return StandardItemHelper.GetCredentials(item.ItemId).CredentialsProperties;
+        }
+
+        /// <summary>Names of the items below the folder (all levels), sorted.</summary>
+        public static string[] Below(Guid folderId)
+        {
+            return DataAccessor.BaseItemGetAllChilds(folderId).Select(cp => cp.Text).OrderBy(cp => cp, StringComparer.Ordinal).ToArray();
+        }
+    }
+
+    /// <summary>Answers every message box that opens with OK while it lives, and keeps their texts.</summary>
+    internal sealed class MessageBoxes : IDisposable
+    {
+        public readonly List<string> Texts = new List<string>();
+        private readonly Timer m_Timer = new Timer { Interval = 200 };
+
+        public MessageBoxes()
+        {
+            m_Timer.Tick += (sender, e) =>
+            {
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(cp => cp.Modal && cp.Visible && cp.GetType().Name == "MessageBoxForm").ToList())
+                {
+                    Texts.Add(box.Text + ": " + box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(box));
+                    box.DialogResult = DialogResult.OK;
+                }
+            };
+            m_Timer.Start();
+        }
+
+        public void Dispose()
+        {
+            m_Timer.Dispose();
         }
     }
 }

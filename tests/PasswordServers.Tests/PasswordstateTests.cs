@@ -95,13 +95,10 @@ namespace PasswordServers.Tests
                     IBaseItem root = DataAccessor.BaseItemGetChilds(Servers(folder).ItemId).Single();
                     Assert.Equal(string.Empty, Credential(Servers(folder), "root").Username);
 
-                    BaseItem connection = MainWindow.AddItem(ConnectionManager.ID_CONNECTIONS_ROOT, NodeTypeIds.Connection, "srv01");
-                    ConnectionParameter connParams = StandardItemHelper.GetConnection(connection.ItemId, false);
-                    MainWindow.AnswerMessageBox(System.Windows.Forms.DialogResult.OK);
-                    ConnectionManagerAccessor.ConnectionManager.Connect(connParams, new ConnectionOptions { SetCreds = true, CredentialsId = root.ItemId }, null);
-                    Assert.Equal("root", connParams.CredentialsParameter.CredentialsProperties.Username);
-                    Assert.Equal("CORP", connParams.CredentialsParameter.CredentialsProperties.Domain);
-                    Assert.Equal("pw1", vSecureIT2.GetClearTextPassword(connParams.CredentialsParameter.CredentialsProperties.Password));
+                    CredentialsProperties used = Program.ConnectWith(root.ItemId).CredentialsParameter.CredentialsProperties;
+                    Assert.Equal("root", used.Username);
+                    Assert.Equal("CORP", used.Domain);
+                    Assert.Equal("pw1", Program.Password(used));
                 });
             }
         }

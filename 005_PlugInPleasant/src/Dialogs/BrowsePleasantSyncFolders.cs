@@ -143,7 +143,7 @@ namespace PlugInPleasant.Dialogs
       // On an error or a cancel, the folders read so far are still shown.
       if (e.Error != null)
       {
-        MessageBox.Show(this, e.Error.Message, $"{vSIT2.ApplicationControl.ProductName} ({vSIT2.ApplicationControl.ProductVersion}) ({vSIT2.ApplicationControl.Platform})", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+        MessageBox.Show(this, e.Error.Message, CloudAdminAPI.Access.ProgramName.FriendlyName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
       }
       this.ShowFoldersInTreeView(this.treeList1.Nodes, this.m_Items);
       this.treeList1.ExpandAll();
