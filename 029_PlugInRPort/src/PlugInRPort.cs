@@ -12,7 +12,6 @@ using DevExpress.Utils.Svg;
 using PlugInRPort.DataObjects;
 using PlugInRPort.Helper;
 using CloudAdminAPI.Access;
-using CommonHelper.Window;
 using CloudAdminResources;
 using CloudAdminCommon.Interfaces;
 using CloudAdminCommon.DataObjects;
@@ -123,18 +122,18 @@ namespace PlugInRPort
         #region sync
 
         /// <summary>
-        /// Only the "Beyond" sync type is claimed here, while SyncSilent acts only on "RPort".
+        /// The "RPort" sync type, the one SyncSilent acts on.
         /// </summary>
         public bool SupportSyncType(string type)
         {
-            if (type == "Beyond")
+            if (type == "RPort")
                 return true;
             return false;
         }
 
         public bool SupportSyncProperties(PropertiesItemData props)
         {
-            if (props.PropertiesId == NodeRolePropertyIds.Sync_CredFolder_Beyond)
+            if (props.PropertiesId == NodeRolePropertyIds.RPort_ConnectionFolder)
                 return true;
             if (props.PropertiesId == NodeRolePropertyIds.Sync_ConnectionFolder_Beyond)
                 return true;
@@ -163,12 +162,12 @@ namespace PlugInRPort
         /// </summary>
         public int SyncSilent(string type, Guid id, Dictionary<string, string> commands, List<Guid> excludeIds)
         {
-            // An empty id means "sync everything". Each folder found by the two Beyond property
-            // types is passed back through this method with a real id.
+            // An empty id means "sync everything". Each folder found by the RPort folder property
+            // type (and the Beyond connection folder type) is passed back through this method with a real id.
             if (type == "RPort" && id == Guid.Empty)
             {
                 //sync all folders
-                List<PropertiesItemData> arr = DataAccessor.PropertiesGetAllByType(NodeRolePropertyIds.Sync_CredFolder_Beyond);
+                List<PropertiesItemData> arr = DataAccessor.PropertiesGetAllByType(NodeRolePropertyIds.RPort_ConnectionFolder);
                 if (arr != null)
                 {
                     foreach (var item in arr)

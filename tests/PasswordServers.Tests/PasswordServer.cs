@@ -54,6 +54,9 @@ namespace PasswordServers.Tests
             File.WriteAllText(m_DataFile, JsonConvert.SerializeObject(data));
         }
 
+        /// <summary>The data as the stand-in keeps it now.</summary>
+        public Newtonsoft.Json.Linq.JObject Data => Newtonsoft.Json.Linq.JObject.Parse(File.ReadAllText(m_DataFile));
+
         public void Dispose()
         {
             if (!m_Process.HasExited)
@@ -131,7 +134,8 @@ namespace PasswordServers.Tests
             ConfigDataAccessor.SilentModeOutputFile = outputFile;
             try
             {
-                return PlugInAccessor.SyncSilent(id, type, new Dictionary<string, string>(), new List<Guid>());
+                // on a thread without the window's synchronization context, as in Program.Main
+                return System.Threading.Tasks.Task.Run(() => PlugInAccessor.SyncSilent(id, type, new Dictionary<string, string>(), new List<Guid>())).Result;
             }
             finally
             {

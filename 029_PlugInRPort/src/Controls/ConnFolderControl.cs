@@ -131,11 +131,11 @@ namespace PlugInRPort.Controls
 
 		private void LocalizeControls()
 		{
-			labelCredentials.Text = PlugInRPort.Properties.Resources.Properties_Credentials;
+			labelCredentials.Text = global::PlugInRPort.Properties.Resources.Properties_Credentials;
 			labelDeleteObjects.Text = CloudAdminResources.Resources.Sync_DeleteOptions;
-			labelOptions.Text = PlugInRPort.Properties.Resources.Properties_Options;
-			labelControlUrl.Text = PlugInRPort.Properties.Resources.Properties_Url;
-			labelControlCustomClientId.Text = PlugInRPort.Properties.Resources.Properties_CustomClientId;
+			labelOptions.Text = global::PlugInRPort.Properties.Resources.Properties_Options;
+			labelControlUrl.Text = global::PlugInRPort.Properties.Resources.Properties_Url;
+			labelControlCustomClientId.Text = global::PlugInRPort.Properties.Resources.Properties_CustomClientId;
 			checkEditIgnoreDestinationStructure.Text = CloudAdminResources.Resources.Sync_IgnoreDestination;
 			simpleButtonSync.Text = CloudAdminResources.Resources.Sync_SynchNow;
 			simpleButtonCommandLine.Text = CloudAdminResources.Resources.Button_CommandLineSync;
@@ -182,7 +182,7 @@ namespace PlugInRPort.Controls
 			textEditUrl.Text = props.Url;
 			comboBoxEditDeleteObjects.SelectedIndex = (int)props.DeleteOption;
 			checkEditIgnoreDestinationStructure.Checked = props.IgnoreDestination;
-			popupContainerEditCreds.EditValue = props.CredentialsId;
+			popupContainerEditCreds.EditValue = DataAccessor.BaseItemGet(props.CredentialsId);
 			textEditCustomClientId.Text = props.CustomClientId;
 			m_LastSynced = props.LastSync;
 			CommonSyncHelper.SetLastSyncLabel(labelControlLastSync, props.LastSync);

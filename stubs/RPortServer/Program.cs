@@ -1,0 +1,136 @@
+// Stands in for an RPort server (its REST API below "api/v1"): the log-in, the clients (paged) and
+// the tunnels to them, kept in a JSON data file. The file is read again on every request, so a
+// test may change it, and written back when a tunnel is created or removed.
+// Usage: RPortServer.exe <port> <data file>
+// Data file: { "Users": { "<name>": "<password>" },
+//   "Clients": [ { "id", "name", "hostname", "os_kernel" } ],
+//   "Tunnels": [ { "id", "client_id", "lport", "rhost", "rport", "scheme" } ] }
+using System;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Text;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+
+namespace RPortServer
+{
+    public static class Program
+    {
+        public static void Main(string[] args)
+        {
+            HttpListener listener = new HttpListener();
+            listener.Prefixes.Add("http://127.0.0.1:" + args[0] + "/");
+            listener.Start();
+            Console.WriteLine("listening");
+            while (true)
+            {
+                HttpListenerContext context = listener.GetContext();
+                int status = 200;
+                JToken answer;
+                try
+                {
+                    JObject data = JObject.Parse(File.ReadAllText(args[1]));
+                    answer = Answer(context.Request, data, ref status);
+                    if (status == 200 && context.Request.HttpMethod != "GET")
+                        File.WriteAllText(args[1], data.ToString());
+                }
+                catch (Exception ex)
+                {
+                    status = 500;
+                    answer = Error(status, ex.Message);
+                }
+                byte[] body = Encoding.UTF8.GetBytes(answer.ToString(Formatting.None));
+                context.Response.StatusCode = status;
+                context.Response.ContentType = "application/json";
+                context.Response.OutputStream.Write(body, 0, body.Length);
+                context.Response.Close();
+            }
+        }
+
+        private static JObject Error(int status, string detail)
+        {
+            return new JObject { ["errors"] = new JArray(new JObject { ["code"] = status.ToString(), ["title"] = detail }) };
+        }
+
+        private static string Token(string user)
+        {
+            return Convert.ToBase64String(Encoding.UTF8.GetBytes("token:" + user));
+        }
+
+        /// <summary>The signed-in user: by password (Basic) or by the token of the log-in (Bearer); null when neither fits.</summary>
+        private static string User(HttpListenerRequest request, JObject data)
+        {
+            string auth = request.Headers["Authorization"] ?? string.Empty;
+            foreach (JProperty user in ((JObject)data["Users"]).Properties())
+            {
+                if (auth == "Basic " + Convert.ToBase64String(Encoding.ASCII.GetBytes(user.Name + ":" + (string)user.Value)) || auth == "Bearer " + Token(user.Name))
+                    return user.Name;
+            }
+            return null;
+        }
+
+        private static string Query(HttpListenerRequest request, string name)
+        {
+            string pair = request.Url.Query.TrimStart('?').Split('&').Select(Uri.UnescapeDataString).FirstOrDefault(cp => cp.StartsWith(name + "="));
+            return pair?.Substring(name.Length + 1);
+        }
+
+        private static JToken Answer(HttpListenerRequest request, JObject data, ref int status)
+        {
+            string user = User(request, data);
+            if (user == null)
+            {
+                status = 401;
+                return Error(status, "unauthorized");
+            }
+            string[] path = request.Url.AbsolutePath.Trim('/').Split('/');
+            if (path.Length < 3 || path[0] != "api" || path[1] != "v1")
+            {
+                status = 404;
+                return Error(status, "not found");
+            }
+            if (path[2] == "login" && request.HttpMethod == "GET")
+                return new JObject { ["data"] = new JObject { ["token"] = Token(user), ["two_fa"] = null } };
+            JArray clients = (JArray)data["Clients"];
+            if (path[2] == "clients" && path.Length == 3 && request.HttpMethod == "GET")
+            {
+                int offset = int.Parse(Query(request, "page[offset]") ?? "0"), limit = int.Parse(Query(request, "page[limit]") ?? "50");
+                return new JObject
+                {
+                    ["data"] = new JArray(clients.Skip(offset).Take(limit).Select(cp => new JObject { ["id"] = cp["id"], ["name"] = cp["name"], ["hostname"] = cp["hostname"] })),
+                    ["meta"] = new JObject { ["count"] = clients.Count }
+                };
+            }
+            JToken client = path[2] == "clients" && path.Length > 3 ? clients.FirstOrDefault(cp => (string)cp["id"] == path[3]) : null;
+            if (client == null)
+            {
+                status = 404;
+                return Error(status, "client not found");
+            }
+            if (path.Length == 4 && request.HttpMethod == "GET")
+                return new JObject { ["data"] = client };
+            JArray tunnels = (JArray)(data["Tunnels"] ?? (data["Tunnels"] = new JArray()));
+            if (path.Length == 5 && path[4] == "tunnels" && request.HttpMethod == "PUT")
+            {
+                string[] remote = (Query(request, "remote") ?? string.Empty).Split(':');
+                int lport = 20000 + tunnels.Select(cp => (int)cp["lport"] - 20000 + 1).DefaultIfEmpty(0).Max();
+                JObject tunnel = new JObject
+                {
+                    ["id"] = "t" + lport, ["client_id"] = client["id"], ["lhost"] = "0.0.0.0", ["lport"] = lport,
+                    ["rhost"] = remote[0], ["rport"] = remote.Length > 1 ? remote[1] : string.Empty, ["scheme"] = Query(request, "scheme")
+                };
+                tunnels.Add(tunnel);
+                return new JObject { ["data"] = tunnel };
+            }
+            JToken existing = path.Length == 6 && path[4] == "tunnels" ? tunnels.FirstOrDefault(cp => (string)cp["id"] == path[5] && (string)cp["client_id"] == (string)client["id"]) : null;
+            if (existing != null && request.HttpMethod == "DELETE")
+            {
+                existing.Remove();
+                return new JObject();
+            }
+            status = 404;
+            return Error(status, "not found");
+        }
+    }
+}

@@ -1,0 +1,147 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using CloudAdminAPI.BaseIds;
+using CloudAdminAPI.DataObjects;
+using CloudAdminAPI.Interfaces;
+using CloudAdminCommon.Access;
+using CloudAdminCommon.DataObjects;
+using CloudAdminCommon.Helper;
+using CloudAdminConsole.Tests;
+using DevExpress.XtraEditors;
+using PlugInRPort.DataObjects;
+using Xunit;
+
+namespace PasswordServers.Tests
+{
+    /// <summary>
+    /// PlugInRPort against the RPort stand-in (stubs/RPortServer).
+    /// </summary>
+    public class RPortTests
+    {
+        private static object Data(params object[] clients)
+        {
+            return new { Users = new { admin = "rport-pw" }, Clients = clients, Tunnels = new object[0] };
+        }
+
+        private static object Client(string id, string name, string hostname, string kernel)
+        {
+            return new { id, name, hostname, os_kernel = kernel };
+        }
+
+        private static BaseItem RPortFolder(PasswordServer server, string password)
+        {
+            RPortFolderProperties props = new RPortFolderProperties { Url = server.Url, CredentialsId = Program.Credential("RPort sign-in", "admin", password), DeleteOption = SyncOptions.SyncDeleteOptions.Delete };
+            BaseItem folder = MainWindow.AddItem(ConnectionManager.ID_CONNECTIONS_ROOT, NodeTypeIds.FolderConnections, "RPort", NodeRolePropertyIds.RPort_ConnectionFolder, props);
+            Assert.True(DataAccessor.BaseItemRolesAdd(folder.ItemId, NodeRoleIds.RPort));
+            return folder;
+        }
+
+        private static ConnectionProperties Connection(BaseItem folder, string name)
+        {
+            return StandardItemHelper.GetConnectionOnlyWithConnectionProps(DataAccessor.BaseItemGetChilds(folder.ItemId).Single(cp => cp.Text == name).ItemId).ConnectionProperties;
+        }
+
+        [Fact]
+        public void SyncNowOnThePageAndTheCommandLineFollowTheServer()
+        {
+            using (PasswordServer server = new PasswordServer("RPortServer", Data(Client("c1", "web01", "web01.lan", "Linux 6.1"), Client("c2", "dc01", "dc01.lan", "Windows Server 2022"))))
+            {
+                Program.Open("rport-sync", desktop =>
+                {
+                    Program.BehindLicenceCheck();
+                    BaseItem folder = RPortFolder(server, "rport-pw");
+                    Program.OnPage(desktop, folder.ItemId, NodeRolePropertyIds.RPort_ConnectionFolder, page =>
+                    {
+                        MainWindow.AnswerMessageBox(DialogResult.Yes);
+                        MainWindow.Field<SimpleButton>(page, "simpleButtonSync").PerformClick();
+                        for (int i = 0; i < 100 && DataAccessor.BaseItemGetChilds(folder.ItemId).Count < 2; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(100); }
+                    });
+                    Assert.Equal(new[] { "dc01", "web01" }, Program.Below(folder.ItemId));
+                    Assert.Equal("web01.lan", Connection(folder, "web01").Destination);
+                    Assert.Equal(ConnectionProtocols.SSH, Connection(folder, "web01").Protocol);
+                    Assert.Equal(ConnectionProtocols.RDP, Connection(folder, "dc01").Protocol);
+
+                    server.Seed(Data(Client("c1", "web01", "web01.example", "Linux 6.1"), Client("c3", "db01", "db01.lan", "Linux 6.1")));
+                    Assert.Equal(1, Program.CommandLineSync("RPort", folder.ItemId));
+                    Assert.Equal(new[] { "db01", "web01" }, Program.Below(folder.ItemId));
+                    Assert.Equal("web01.example", Connection(folder, "web01").Destination);
+                });
+            }
+        }
+
+        [Fact]
+        public void AConnectionGoesThroughATunnelThatIsRemovedWhenItEnds()
+        {
+            using (PasswordServer server = new PasswordServer("RPortServer", Data(Client("c1", "web01", "web01.lan", "Linux 6.1"))))
+            {
+                Program.Open("rport-connect", desktop =>
+                {
+                    BaseItem folder = RPortFolder(server, "rport-pw");
+                    Assert.Equal(1, Program.CommandLineSync("RPort", folder.ItemId));
+                    IBaseItem web = DataAccessor.BaseItemGetChilds(folder.ItemId).Single();
+
+                    ConnectionParameter connParams = StandardItemHelper.GetConnection(web.ItemId, false);
+                    using (new MessageBoxes())
+                        ConnectionManagerAccessor.ConnectionManager.Connect(connParams, new ConnectionOptions(), null);
+                    Assert.Equal("127.0.0.1:" + server.Port, connParams.ConnectionProperties.Destination);
+                    Assert.Equal(20000, connParams.Port);
+
+                    var tunnel = Assert.Single(server.Data["Tunnels"]);
+                    Assert.Equal("web01.lan", (string)tunnel["rhost"]);
+                    Assert.Equal("22", (string)tunnel["rport"]);
+                    Assert.Equal("c1", (string)tunnel["client_id"]);
+                    connParams.OnExtendedDisconnect(connParams);
+                    Assert.Empty(server.Data["Tunnels"]);
+                });
+            }
+        }
+
+        [Fact]
+        public void TheFolderPageIsSavedAndReadBack()
+        {
+            Guid folderId = Guid.Empty, credentialId = Guid.Empty;
+            Program.Open("rport-page", desktop =>
+            {
+                credentialId = Program.Credential("RPort sign-in", "admin", "rport-pw");
+                BaseItem folder = MainWindow.AddItem(ConnectionManager.ID_CONNECTIONS_ROOT, NodeTypeIds.FolderConnections, "RPort", NodeRolePropertyIds.RPort_ConnectionFolder, new RPortFolderProperties { CredentialsId = credentialId });
+                Assert.True(DataAccessor.BaseItemRolesAdd(folder.ItemId, NodeRoleIds.RPort));
+                folderId = folder.ItemId;
+                Program.OnPage(desktop, folder.ItemId, NodeRolePropertyIds.RPort_ConnectionFolder, page =>
+                {
+                    MainWindow.Field<TextEdit>(page, "textEditUrl").Text = "https://rport.example/";
+                    MainWindow.Field<TextEdit>(page, "textEditCustomClientId").Text = "c9";
+                    MainWindow.Field<CheckEdit>(page, "checkEditIgnoreDestinationStructure").Checked = true;
+                });
+            });
+            MainWindow.Restart(desktop =>
+            {
+                RPortFolderProperties props = (RPortFolderProperties)PropertiesHelper.GetPropertyObjectFromList_OnlyExisting(
+                    DataAccessor.PropertiesItemGet(DataAccessor.BaseItemGet(folderId), NodeTypeIds.FolderConnections), typeof(RPortFolderProperties));
+                Assert.Equal("https://rport.example/", props.Url);
+                Assert.Equal("c9", props.CustomClientId);
+                Assert.True(props.IgnoreDestination);
+                Assert.Equal(credentialId, props.CredentialsId);
+            });
+        }
+
+        [Fact]
+        public void AWrongPasswordOrNoServerLeavesTheSyncedConnections()
+        {
+            using (PasswordServer server = new PasswordServer("RPortServer", Data(Client("c1", "web01", "web01.lan", "Linux 6.1"))))
+            {
+                Program.Open("rport-errors", desktop =>
+                {
+                    BaseItem folder = RPortFolder(server, "rport-pw");
+                    Assert.Equal(1, Program.CommandLineSync("RPort", folder.ItemId));
+
+                    server.Seed(new { Users = new { admin = "changed" }, Clients = new object[0] });
+                    Assert.Equal(-100, Program.CommandLineSync("RPort", folder.ItemId));
+                    server.Dispose();
+                    Assert.Equal(-100, Program.CommandLineSync("RPort", folder.ItemId));
+                    Assert.Equal(new[] { "web01" }, Program.Below(folder.ItemId));
+                });
+            }
+        }
+    }
+}
