@@ -3,7 +3,6 @@ using CloudAdminAPI.DataObjects;
 using CloudAdminAPI.Interfaces;
 using CloudAdminCommon;
 using CloudAdminCommon.DataObjects;
-using CommonHelper.Dialogs;
 using Newtonsoft.Json;
 using PlugInPasswordDepot.DataObjects;
 using PlugInPasswordDepot.Helper;

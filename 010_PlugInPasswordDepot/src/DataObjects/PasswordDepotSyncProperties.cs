@@ -19,6 +19,15 @@ namespace PlugInPasswordDepot.DataObjects
         public int SyncType;
         public DateTime LastSync = DateTime.MinValue;
 
+        /// <summary>
+        /// The values of SyncType: the indexes of the sync type combo box (CredSyncHelper.SetSyncTypeComboBox).
+        /// </summary>
+        public static class SyncTypes
+        {
+            /// <summary>Only name and description are kept; the rest is read from the server when used.</summary>
+            public const int External = 1;
+        }
+
         public override bool Equals(object obj)
         {
             if (!(obj is PasswordDepotSyncProperties)) return false;

@@ -1,7 +1,6 @@
 using CloudAdminAPI;
 using CloudAdminCommon;
 using CloudAdminCommon.Access;
-using CommonHelper.Dialogs;
 using PlugInPasswordDepot.DataObjects;
 using System;
 namespace PlugInPasswordDepot.Helper
