@@ -9,7 +9,6 @@ using CloudAdminAPI.Interfaces;
 
 using DevExpress.Utils.Svg;
 
-using CommonHelper.DataObjects;
 using CommonHelper.Helper;
 
 using CloudAdminCommon.Helper;

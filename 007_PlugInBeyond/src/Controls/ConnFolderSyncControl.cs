@@ -7,8 +7,6 @@ using CloudAdminAPI.Interfaces;
 using CloudAdminAPI.Access;
 using CommonUIHelper.KeyValue;
 using CommonUIHelper.KeyValue;
-using CommonHelper.HttpRequest;
-using CommonHelper.Tools;
 using CloudAdminCommon.Security;
 using PlugInBeyond.DataObjects;
 using PlugInBeyond.Helper;
@@ -106,10 +104,10 @@ namespace PlugInBeyond.Controls
       comboBoxEditMapping.Properties.Items.Clear();
       // Each entry keeps the enum value as its key, so the order of the list does not matter when
       // saving.
-      comboBoxEditMapping.Properties.Items.Add(new KeyValueIntString((int)BeyondFieldMapping.NameDns, PlugInBeyond.Properties.Resources.Properties_Mapping_Name));
-      comboBoxEditMapping.Properties.Items.Add(new KeyValueIntString((int)BeyondFieldMapping.NameAlias, PlugInBeyond.Properties.Resources.Properties_Mapping_NameDomain));
-      comboBoxEditMapping.Properties.Items.Add(new KeyValueIntString((int)BeyondFieldMapping.Name_NameAlias, PlugInBeyond.Properties.Resources.Properties_Mapping_Name_NameDomain));
-      comboBoxEditMapping.Properties.Items.Add(new KeyValueIntString((int)BeyondFieldMapping.Name_DomainDescription, PlugInBeyond.Properties.Resources.Properties_Mapping_Name_DomainDescription));   
+      comboBoxEditMapping.Properties.Items.Add(new KeyValueIntString((int)BeyondFieldMapping.NameName, global::PlugInBeyond.Properties.Resources.Properties_Mapping_Name));
+      comboBoxEditMapping.Properties.Items.Add(new KeyValueIntString((int)BeyondFieldMapping.NameDomain_Name, global::PlugInBeyond.Properties.Resources.Properties_Mapping_NameDomain));
+      comboBoxEditMapping.Properties.Items.Add(new KeyValueIntString((int)BeyondFieldMapping.Name_DomainDestination, global::PlugInBeyond.Properties.Resources.Properties_Mapping_Name_NameDomain));
+      comboBoxEditMapping.Properties.Items.Add(new KeyValueIntString((int)BeyondFieldMapping.Name_DomainDescription, global::PlugInBeyond.Properties.Resources.Properties_Mapping_Name_DomainDescription));   
     }
 
 
@@ -173,7 +171,7 @@ namespace PlugInBeyond.Controls
       m_LastSyncedAccountDetails = props.LastSyncAccountDetails;
 
       CommonSyncHelper.SetLastSyncLabel(labelControlLastSync, props.LastSync);
-      labelControlLastSyncedCount.Text = string.Format(PlugInBeyond.Properties.Resources.Properties_LastSyncedCount, props.LastSyncCount);
+      labelControlLastSyncedCount.Text = string.Format(global::PlugInBeyond.Properties.Resources.Properties_LastSyncedCount, props.LastSyncCount);
       labelControlLastSyncAccountDetails.Text = props.LastSyncAccountDetails;
 
       CustomizeControls();
@@ -317,7 +315,7 @@ namespace PlugInBeyond.Controls
       // count is shown but m_LastSyncedCount keeps its old value until SetProperties runs again.
       m_LastSynced = props.LastSync;
       CommonSyncHelper.SetLastSyncLabel(labelControlLastSync, props.LastSync);
-      labelControlLastSyncedCount.Text = string.Format(PlugInBeyond.Properties.Resources.Properties_LastSyncedCount, props.LastSyncCount);
+      labelControlLastSyncedCount.Text = string.Format(global::PlugInBeyond.Properties.Resources.Properties_LastSyncedCount, props.LastSyncCount);
       m_LastSyncedAccountDetails = props.LastSyncAccountDetails;
       labelControlLastSyncAccountDetails.Text = props.LastSyncAccountDetails;
 

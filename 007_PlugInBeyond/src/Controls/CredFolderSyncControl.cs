@@ -56,14 +56,14 @@ namespace PlugInBeyond.Controls
         private void LocalizeControls()
         {
             
-            this.labelGeneral.Text = PlugInBeyond.Properties.Resources.Properties_General_Caption;
+            this.labelGeneral.Text = global::PlugInBeyond.Properties.Resources.Properties_General_Caption;
             this.labelOptions.Text = CloudAdminResources.Resources.Properties_Options_Caption;
-            this.labelCredentials.Text = PlugInBeyond.Properties.Resources.Properties_Username;
-            this.labelType.Text = PlugInBeyond.Properties.Resources.Properties_SyncType;
+            this.labelCredentials.Text = global::PlugInBeyond.Properties.Resources.Properties_Username;
+            this.labelType.Text = global::PlugInBeyond.Properties.Resources.Properties_SyncType;
             this.simpleButtonSync.Text = CloudAdminResources.Resources.Sync_SynchNow;
             this.simpleButtonCommandLine.Text = CloudAdminResources.Resources.Button_CommandLineSync;
             this.labelDeleteObjects.Text = CloudAdminResources.Resources.Sync_DeleteOptions;
-            checkEditExecuteCheckIn.Text = PlugInBeyond.Properties.Resources.Properties_ExecuteCheckIn;
+            checkEditExecuteCheckIn.Text = global::PlugInBeyond.Properties.Resources.Properties_ExecuteCheckIn;
 
             // Items are filled after the texts are set and before any Properties assignment
             // selects an index.

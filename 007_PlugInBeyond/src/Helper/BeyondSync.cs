@@ -526,6 +526,9 @@ namespace PlugInBeyond.Helper
 				// The method still returns true when the sign-in status is not a success. That is
 				// why callers check both the return value and LogonSuccessful.
 				BeyondCacheAccessor.LogonSuccessful = signInResponse.IsSuccessStatusCode;
+				// a refused sign-in leaves no client behind that later calls would take as signed in
+				if (!BeyondCacheAccessor.LogonSuccessful)
+					BeyondCacheAccessor.HttpClient = null;
 			}
 			catch (Exception ex)
 			{
@@ -1232,7 +1235,7 @@ namespace PlugInBeyond.Helper
 						string.Format("accesstype={0}&systemid={1}&accountid={2}&durationminutes={3}",
 						new string[] {"View",  acc.SystemId.ToString(), acc.AccountId.ToString(), "1"}), Encoding.UTF8, "application/x-www-form-urlencoded");
 
-			HttpResponseMessage postResponse = this.ExecutePostRequest(m_Settings.BaseUrl + "/BeyondTrust/api/public/v3/Requests", requestContent).Result;
+			HttpResponseMessage postResponse = await this.ExecutePostRequest(m_Settings.BaseUrl + "/BeyondTrust/api/public/v3/Requests", requestContent);
 
             if (postResponse != null && postResponse.IsSuccessStatusCode)
 			{
