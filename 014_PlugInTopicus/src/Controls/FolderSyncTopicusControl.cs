@@ -69,9 +69,9 @@ namespace PlugInTopicus.Controls
         void LocalizeControls()
         {
             labelOptions.Text = Resources.Properties_Options_Caption;
-            checkEditSyncPublic.Text = PlugInTopicus.Properties.Resources.Properties_SyncPublic;
-            checkEditSyncPrivate.Text = PlugInTopicus.Properties.Resources.Properties_SyncPrivate;
-            checkEditRotatingPwd.Text = PlugInTopicus.Properties.Resources.Properties_RotatingPwd;
+            checkEditSyncPublic.Text = global::PlugInTopicus.Properties.Resources.Properties_SyncPublic;
+            checkEditSyncPrivate.Text = global::PlugInTopicus.Properties.Resources.Properties_SyncPrivate;
+            checkEditRotatingPwd.Text = global::PlugInTopicus.Properties.Resources.Properties_RotatingPwd;
             checkEditFlat.Text = Resources.Sync_SyncFlat;
             simpleButtonSync.Text = Resources.Sync_SynchNow;
 
@@ -249,7 +249,7 @@ namespace PlugInTopicus.Controls
                 // added only for a password-only run.
                 if (!m_Properties.SyncPublicObjects && !m_Properties.SyncPrivateObjects)
                 {
-                    MessagesAccessor.Messages.AddMessage(this, CloudAdminAPI.Access.MessageTypes.Information, PlugInTopicus.Properties.Resources.Sync_Finished, PlugInTopicus.Properties.Resources.Sync_Successful);
+                    MessagesAccessor.Messages.AddMessage(this, CloudAdminAPI.Access.MessageTypes.Information, global::PlugInTopicus.Properties.Resources.Sync_Finished, global::PlugInTopicus.Properties.Resources.Sync_Successful);
                 }
 
                 // Log the Sync

@@ -8,7 +8,6 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using CommonHelper.CustomException;
 using PlugInTopicus.DataObjects;
 
 
@@ -120,24 +119,24 @@ namespace PlugInTopicus.Controls
             }
             set
             {
-                var settingsFormatted = value as PlugInTopicus.DataObjects.TopicusSettings;
+                var settingsFormatted = value as global::PlugInTopicus.DataObjects.TopicusSettings;
                 if (settingsFormatted != null)
                 {
                     // Keeps a clone, so edits in the panel leave the caller's object as it was.
                     // Anything that is not TopicusSettings, including null, is replaced by a fresh
                     // default instance.
-                    m_OrgProperties = (PlugInTopicus.DataObjects.TopicusSettings)((PlugInTopicus.DataObjects.TopicusSettings)value).Clone();
+                    m_OrgProperties = (global::PlugInTopicus.DataObjects.TopicusSettings)((global::PlugInTopicus.DataObjects.TopicusSettings)value).Clone();
                 }
                 else
                 {
-                    m_OrgProperties = new PlugInTopicus.DataObjects.TopicusSettings();
+                    m_OrgProperties = new global::PlugInTopicus.DataObjects.TopicusSettings();
                 }
 
                 SetProperties(m_OrgProperties);
             }
         }
 
-        private void SetProperties(PlugInTopicus.DataObjects.TopicusSettings props)
+        private void SetProperties(global::PlugInTopicus.DataObjects.TopicusSettings props)
         {
             textEditHostIp.Text = props.HostIp;
             textEditClientId.Text = props.ClientId;
