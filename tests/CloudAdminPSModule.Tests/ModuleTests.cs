@@ -9,6 +9,8 @@ using CloudAdminCommon.Access;
 using CloudAdminCommon.Config;
 using CloudAdminCommon.DataObjects;
 using CloudAdminPSModule.PSDataObjects;
+using PlugInRDP.DataObjects;
+using PlugInSSHTelnet.DataObjects;
 using Xunit;
 
 namespace CloudAdminPSModule.Tests
@@ -113,11 +115,17 @@ namespace CloudAdminPSModule.Tests
                 Set-RDPropertiesConnectionAssignedCreds -ItemId $web.ItemId -UsageType Default -CredentialsItemId $admin.ItemId
                 Set-RDPropertiesConnectionFolderAssignedCreds -ItemId $folder.ItemId -CredentialsItemId $admin.ItemId
                 Set-RDPropertiesExtApp -ItemId $editor.ItemId -Filename '/usr/bin/editor' -Arguments '-n'
+                Set-RDPropertiesConnectionRdpConnection -ItemId $web.ItemId -Port 3390 -ConnectToConsole $true
+                Set-RDPropertiesConnectionRdpPrograms -ItemId $web.ItemId -StartProgram $true -ExecutablePath 'C:\tools\app.exe'
+                Set-RDPropertiesConnectionSSHConnection -ItemId $web.ItemId -Port 2222 -RemoteCommand uptime -LogMode SSHLog
                 Get-RDPropertiesConnection -ItemId $web.ItemId
                 Get-RDPropertiesCredential -ItemId $admin.ItemId
                 Get-RDPropertiesConnectionAssignedCreds -ItemId $web.ItemId
                 Get-RDPropertiesConnectionFolderAssignedCreds -ItemId $folder.ItemId
                 Get-RDPropertiesExtApp -ItemId $editor.ItemId
+                Get-RDPropertiesConnectionRdpConnection -ItemId $web.ItemId
+                Get-RDPropertiesConnectionRdpPrograms -ItemId $web.ItemId
+                Get-RDPropertiesConnectionSSHConnection -ItemId $web.ItemId
                 Remove-RDProperties -ItemId $web.ItemId -RolePropertyId " + NodeRolePropertyIds.ConnectionProperties + @"
                 Get-RDPropertiesConnection -ItemId $web.ItemId
                 Set-RDBaseItemPropertiesUsage -ItemId $web.ItemId -PropertiesId " + NodeRolePropertyIds.ConnectionProperties + @" -UsageType Inherit
@@ -135,8 +143,14 @@ namespace CloudAdminPSModule.Tests
             Assert.Equal(admin, ((AssignedCredentialsProperties)result.Objects[2]).CredentialsId);
             Assert.Equal(admin, ((AssignedCredentialsProperties)result.Objects[3]).CredentialsId);
             Assert.Equal("/usr/bin/editor -n", ((ExtAppProperties)result.Objects[4]).Filename + " " + ((ExtAppProperties)result.Objects[4]).Arguments);
-            Assert.Equal(string.Empty, ((ConnectionProperties)result.Objects[5]).Destination);
-            Assert.Equal(PropertiesUsageTypes.Inherit, ((RDPropertiesItemUsage)result.Objects[6]).UsageType);
+            RDPConnectionProperties rdp = (RDPConnectionProperties)result.Objects[5];
+            Assert.Equal(3390, rdp.Port);
+            Assert.True(rdp.ConnectToConsole);
+            Assert.Equal("C:\\tools\\app.exe", ((RDPStartProgramProperties)result.Objects[6]).ExecutablePath);
+            SSHConnectionProperties ssh = (SSHConnectionProperties)result.Objects[7];
+            Assert.Equal(new[] { "2222", "uptime" }, new[] { ssh.Port, ssh.RemoteCommand });
+            Assert.Equal(string.Empty, ((ConnectionProperties)result.Objects[8]).Destination);
+            Assert.Equal(PropertiesUsageTypes.Inherit, ((RDPropertiesItemUsage)result.Objects[9]).UsageType);
         }
 
         [Fact]
