@@ -1,6 +1,7 @@
 #!/usr/bin/env bash
 # Builds every project of RocketRemoteDesktop.sln and runs all xunit test assemblies under Mono and Xvfb.
-# Ends with the line "N passed, N failed"; exits non-zero when the build or a test fails.
+# Ends with the line "N passed, N failed"; exits non-zero when the build or a test fails (an assembly still
+# running after 15 minutes, e.g. stopped at a dialog, counts as failed).
 set -uo pipefail
 cd "$(dirname "$0")"
 export MONO_IOMAP=all
@@ -9,7 +10,7 @@ runner=$(ls "${NUGET_PACKAGES:-$HOME/.nuget/packages}"/xunit.runner.console/2.9.
 passed=0; failed=0
 for proj in $(dotnet sln RocketRemoteDesktop.sln list | tr '\\' / | grep -E '^tests/.*\.csproj$'); do
   name=$(basename "$proj" .csproj); dll="tests/bin/$name/$name.dll"
-  out=$(xvfb-run -a mono "$runner" "$dll" -noshadow -parallel none 2>&1); rc=$?
+  out=$(timeout 900 xvfb-run -a mono "$runner" "$dll" -noshadow -parallel none 2>&1); rc=$?
   echo "$out"
   line=$(echo "$out" | grep -E "Total: [0-9]+, Errors: [0-9]+, Failed: [0-9]+, Skipped: [0-9]+" | tail -1)
   if [ -z "$line" ]; then failed=$((failed + 1)); continue; fi

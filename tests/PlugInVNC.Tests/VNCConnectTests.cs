@@ -64,9 +64,12 @@ namespace CloudAdminConsole.Tests
                     MainWindow.Field<CloudAdminCommon.Interfaces.IClientControl>(connection, "m_clientCtrl").LeaveFullScreen();
                     Listener.Wait(() => !connection.FullscreenActive);
 
+                    // without "reconnect in the same window" the connection opens anew
                     MainWindow.Call(connection, "barButtonItemReconnect_ItemClick", null, null);
-                    Listener.Wait(() => server.Accepted == 2 && viewer.Connected);
-                    Assert.Same(connection, Assert.Single(ConnectionManagerAccessor.ConnectionManager.GetOpenedConnections(item.ItemId)));
+                    Listener.Wait(() => server.Accepted == 2);
+                    connection = (ConnectionControl)Assert.Single(ConnectionManagerAccessor.ConnectionManager.GetOpenedConnections(item.ItemId));
+                    viewer = MainWindow.AllControls(connection).OfType<AxCSC_ViewerXControl>().Single();
+                    Listener.Wait(() => viewer.Connected);
 
                     MainWindow.Call(connection, "barButtonItemDisconnect_ItemClick", null, null);
                     Listener.Wait(() => ConnectionManagerAccessor.ConnectionManager.GetOpenedConnections(item.ItemId).Count == 0);
