@@ -10,7 +10,7 @@ runner=$(ls "${NUGET_PACKAGES:-$HOME/.nuget/packages}"/xunit.runner.console/2.9.
 passed=0; failed=0
 for proj in $(dotnet sln RocketRemoteDesktop.sln list | tr '\\' / | grep -E '^tests/.*\.csproj$'); do
   name=$(basename "$proj" .csproj); dll="tests/bin/$name/$name.dll"
-  out=$(timeout 900 xvfb-run -a mono "$runner" "$dll" -noshadow -parallel none 2>&1); rc=$?
+  out=$(xvfb-run -a timeout 900 mono "$runner" "$dll" -noshadow -parallel none 2>&1); rc=$?
   echo "$out"
   line=$(echo "$out" | grep -E "Total: [0-9]+, Errors: [0-9]+, Failed: [0-9]+, Skipped: [0-9]+" | tail -1)
   if [ -z "$line" ]; then failed=$((failed + 1)); continue; fi
