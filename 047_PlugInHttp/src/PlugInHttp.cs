@@ -5,7 +5,7 @@ using CloudAdminCommon.DataObjects;
 using System;
 using System.Collections.Generic;
 
-namespace PlugInHttp
+namespace PlugInHttpIE
 {
     /// <summary>
     /// Plug-in class for the plug-in to run on the main form.
@@ -18,6 +18,14 @@ namespace PlugInHttp
         public string PlugInName
         {
             get { return PlugInHttpIE.Properties.Resources.PlugIn_Name; }
+        }
+
+        /// <summary>
+        /// Get the image of the plug-in.
+        /// </summary>
+        public DevExpress.Utils.Svg.SvgImage PlugInImage
+        {
+            get { return PlugInHttpIE.Properties.Resources.Protocol_Http; }
         }
 
         /// <summary>
@@ -197,8 +205,8 @@ namespace PlugInHttp
             // assembly and full type name.
             Access.HttpPlugInAccessor.AddHttpPlugIn(BrowserTypes.InternetExplorer,
                                                     PlugInHttpIE.Properties.Resources.BrowserControl_Name,
-                                                    "PlugInHttpIE.dll",
-                                                    "PlugInHttpIE.Controls.CustomIEControl");
+                                                    "PlugInHttp.dll",
+                                                    "PlugInHttp.Controls.CustomIEControl");
         }
     }
 }

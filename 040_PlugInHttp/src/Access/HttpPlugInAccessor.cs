@@ -61,14 +61,14 @@ namespace PlugInHttp.Access
 		/// </summary>
 		/// <param name="browserType"></param>
 		/// <returns></returns>
-		public static PlugInHttp.Interfaces.ICustomBrowser GetCustomBrowserControl(BrowserTypes browserType)
+		public static global::PlugInHttp.Interfaces.ICustomBrowser GetCustomBrowserControl(BrowserTypes browserType)
 		{
 
 			HttpPlugInData data = HttpPlugIns.Find(delegate(HttpPlugInData cp) { return cp.BrowserType == browserType; });
 			// Unknown engine types return null without a message.
 			if (data == null) return null;
 
-			PlugInHttp.Interfaces.ICustomBrowser customHttpControl = null;
+			global::PlugInHttp.Interfaces.ICustomBrowser customHttpControl = null;
 
 			Assembly assembly = null;
 
@@ -96,9 +96,9 @@ namespace PlugInHttp.Access
 
 			// An object that does not implement ICustomBrowser yields null, as does a type name
 			// that is not found.
-			if (typeof(PlugInHttp.Interfaces.ICustomBrowser).IsInstanceOfType(retObj))
+			if (typeof(global::PlugInHttp.Interfaces.ICustomBrowser).IsInstanceOfType(retObj))
 			{
-				customHttpControl = (PlugInHttp.Interfaces.ICustomBrowser)retObj;
+				customHttpControl = (global::PlugInHttp.Interfaces.ICustomBrowser)retObj;
 			}
 
 			return customHttpControl;

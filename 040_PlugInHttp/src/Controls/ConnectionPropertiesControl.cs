@@ -7,8 +7,6 @@ using PlugInHttp.Properties;
 using CloudAdminAPI.Access;
 using CloudAdminCommon.Helper;
 using CommonUIHelper.KeyValue;
-using CommonUIHelper.Layout;
-using CommonUIHelper.CommonUI;
 using DevExpress.XtraEditors;
 using PlugInHttp.Access;
 using CloudAdminCommon.DataObjects;

@@ -18,9 +18,7 @@ using DevExpress.Utils;
 using CloudAdminResources;
 using CloudAdminAPI;
 using CloudAdminAPI.Access;
-using CloudAdminAPI.Common;
 using CloudAdminAPI.Interfaces;
-using CloudAdminAPI.Enums;
 using CommonHelper;
 using CommonUIHelper;
 
@@ -41,10 +39,10 @@ namespace PlugInHttp.Controls
 	/// <summary>
 	/// Summary description for HttpClientControl.
 	/// </summary>
-	public class HttpClientControl : UserControl, IClientControl, IClientControlReconnect, IClientControlSaveProperties, IDockControlClose
+	public partial class HttpClientControl : UserControl, IClientControl, IClientControlReconnect, IClientControlSaveProperties, IDockControlClose
 	{
 		private bool m_BrowserInitialized = false;
-		public PlugInHttp.Interfaces.ICustomBrowser m_CustomBrowser = null;
+		public global::PlugInHttp.Interfaces.ICustomBrowser m_CustomBrowser = null;
 
 		private int SizeX = 0;
 		private int SizeY = 0;
@@ -52,7 +50,7 @@ namespace PlugInHttp.Controls
 		public ConnectionParameter m_ConnectionParams = null;
 		public CredentialsParameter m_CredentialsParams = null;
 
-		private PlugInHttp.DataObjects.HttpConnectionProperties m_HttpProperties = null;
+		private global::PlugInHttp.DataObjects.HttpConnectionProperties m_HttpProperties = null;
 
 		private bool m_connectedSent = false;
 
@@ -122,7 +120,7 @@ namespace PlugInHttp.Controls
 			this.btnAquireFields.Name = "btnAquireFields";
 			this.btnAquireFields.ItemClick += new ItemClickEventHandler(this.btnAquireFields_Click);
 
-			this.btnFillFields = new DevExpress.XtraBars.BarButtonItem(barManager, PlugInHttp.Properties.Resources.Connection_MenuExtension_FillFields);
+			this.btnFillFields = new DevExpress.XtraBars.BarButtonItem(barManager, global::PlugInHttp.Properties.Resources.Connection_MenuExtension_FillFields);
             this.btnFillFields.ImageOptions.SvgImage = CloudAdminResources.SvgImages.FillDown;
             this.btnFillFields.Name = "btnFillFields";
 			this.btnFillFields.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(btnFillFields_Click);
@@ -171,7 +169,7 @@ namespace PlugInHttp.Controls
 				// per-connection BrowserType and take the global default engine.
 				if (m_ConnectionParams.BaseItem.ItemId == ConnectionManager.ID_FOR_INTERNAL_HELPLINKS || m_HttpProperties.UseStandardBrowser)
                 {
-					type = PlugInHttp.Helper.HttpConfigDataAccessor.HttpSettings.StandardBrowser;
+					type = global::PlugInHttp.Helper.HttpConfigDataAccessor.HttpSettings.StandardBrowser;
                 }
 				else
                 {
@@ -213,7 +211,7 @@ namespace PlugInHttp.Controls
 					{
 						// Engines that do not implement ICustomBrowserGuacamole ignore the
 						// Guacamole parameter and keep the normal toolbar.
-						PlugInHttp.Interfaces.ICustomBrowserGuacamole guacBrowserAccess = m_CustomBrowser as PlugInHttp.Interfaces.ICustomBrowserGuacamole;
+						global::PlugInHttp.Interfaces.ICustomBrowserGuacamole guacBrowserAccess = m_CustomBrowser as global::PlugInHttp.Interfaces.ICustomBrowserGuacamole;
 						if (guacBrowserAccess != null)
 						{
 							// when using guacamole we don't want to support extensions
@@ -334,10 +332,10 @@ namespace PlugInHttp.Controls
 
 			// Any HttpProperties changes below (kiosk mode, forced engine) are written into the
 			// object taken from connParams.Properties.
-			m_HttpProperties = (PlugInHttp.DataObjects.HttpConnectionProperties)PropertiesHelper.GetPropertyObjectFromList(connParams.Properties, typeof(PlugInHttp.DataObjects.HttpConnectionProperties));
+			m_HttpProperties = (global::PlugInHttp.DataObjects.HttpConnectionProperties)PropertiesHelper.GetPropertyObjectFromList(connParams.Properties, typeof(global::PlugInHttp.DataObjects.HttpConnectionProperties));
 
 			// The global kiosk setting can only switch kiosk mode on, never off.
-			if (PlugInHttp.Helper.HttpConfigDataAccessor.HttpSettings.KioskModeForAll)
+			if (global::PlugInHttp.Helper.HttpConfigDataAccessor.HttpSettings.KioskModeForAll)
 			{
 				m_HttpProperties.KioskMode = true;
 			}
@@ -736,9 +734,9 @@ namespace PlugInHttp.Controls
 
 		#endregion
 
-		public async Task<PlugInHttp.DataObjects.HtmlDocumentData> ParseDocument()
+		public async Task<global::PlugInHttp.DataObjects.HtmlDocumentData> ParseDocument()
         {
-			PlugInHttp.DataObjects.HtmlDocumentData openPage = new PlugInHttp.DataObjects.HtmlDocumentData();
+			global::PlugInHttp.DataObjects.HtmlDocumentData openPage = new global::PlugInHttp.DataObjects.HtmlDocumentData();
 			openPage.Fields = new List<string>();
 
             // non async field access

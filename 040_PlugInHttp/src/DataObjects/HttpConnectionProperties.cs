@@ -17,3 +17,35 @@ namespace PlugInHttp.DataObjects
 		Basic
 	}
 }
+
+namespace PlugInHttp.DataObjects
+{
+	/// <summary>
+	/// Properties of an HTTP/S connection (NodeRolePropertyIds.HTTP_General): the browser engine,
+	/// the kind of log-in and the page fields filled at log-in.
+	/// </summary>
+	[System.Serializable]
+	public class HttpConnectionProperties : System.ICloneable
+	{
+		public bool UseStandardBrowser { get; set; } = true;
+		public CloudAdminCommon.DataObjects.BrowserTypes BrowserType { get; set; } = CloudAdminCommon.DataObjects.BrowserTypes.Chromium;
+		public HttpAuthTypes AuthType { get; set; } = HttpAuthTypes.None;
+		public bool IgnoreSecurityCertGecko { get; set; }
+		public bool AutoSubmit { get; set; }
+		public bool AutoSubmitPage { get; set; }
+		public int DelayInSec { get; set; }
+		public string Language { get; set; } = string.Empty;
+		public bool KioskMode { get; set; }
+		/// <summary>Address of a page opened as sub-window of another connection.</summary>
+		public string Url { get; set; } = string.Empty;
+		/// <summary>The assigned page fields, filled in this order.</summary>
+		public System.Collections.Generic.List<HtmlRowData> Arguments { get; set; } = new System.Collections.Generic.List<HtmlRowData>();
+
+		public object Clone()
+		{
+			HttpConnectionProperties clone = (HttpConnectionProperties)MemberwiseClone();
+			clone.Arguments = Arguments == null ? null : Arguments.ConvertAll(cp => (HtmlRowData)cp.Clone());
+			return clone;
+		}
+	}
+}

@@ -17,6 +17,16 @@ namespace DevExpress.XtraBars
 
         public event EventHandler EditValueChanged;
 
+        public BarEditItem()
+        {
+        }
+
+        public BarEditItem(BarManager manager, RepositoryItem edit)
+        {
+            Edit = edit;
+            manager?.Items.Add(this);
+        }
+
         public RepositoryItem Edit { get; set; }
 
         public int EditWidth { get; set; } = 100;
