@@ -209,7 +209,7 @@ namespace PlugInHttpGecko.Controls
         {
             foreach (var row in m_HttpConnectionProps.Arguments)
             {
-                if (row.FieldType == HtmlRowType.Text || row.FieldType == HtmlRowType.DropDown)
+                if (row.FieldType == HtmlRowType.Input || row.FieldType == HtmlRowType.Select)
                 {
                     SetHtmlElementValue(row.FieldId, VariableParser.ParseArgs(row.FieldContent, m_ConnectionParams.BaseItem.ItemId, m_CredParams), row.EmulateSetFocus, row.EmulateKeyboardInput);
                 }
@@ -327,7 +327,7 @@ namespace PlugInHttpGecko.Controls
 
             ConnectionManagerAccessor.ConnectionManager.Connect(cp, ref connDoc);
 
-            ((HttpClientControl)connDoc.ClientControl).Connect(cp);
+            ((HttpClientControl)connDoc.ClientControl).Connect(cp, null);
 
             e.Cancel = true;
             m_subWindows.Add(connDoc);
@@ -464,11 +464,11 @@ namespace PlugInHttpGecko.Controls
                 // Checkout the tag type
                 if (x.TagName.ToLower().Contains("input"))
                 {
-                    rowData.FieldType = HtmlRowType.Text;
+                    rowData.FieldType = HtmlRowType.Input;
                 }
                 else if (x.TagName.ToLower().Contains("select"))
                 {
-                    rowData.FieldType = HtmlRowType.DropDown;
+                    rowData.FieldType = HtmlRowType.Select;
                     rowData.FieldContent = (x as GeckoSelectElement).Value;
                 }
                 else

@@ -216,7 +216,10 @@ namespace PageHelper
                 Action done = () =>
                 {
                     if (navigation != m_Navigation || IsDisposed) return;
-                    Show(task.Result.Item1, addToHistory, task.Result.Item2);
+                    if (task.IsFaulted)
+                        Show(ErrorPage(uri, task.Exception.InnerException.Message), addToHistory, 0);
+                    else
+                        Show(task.Result.Item1, addToHistory, task.Result.Item2);
                 };
                 if (context != null) context.Post(cp => done(), null); else done();
             });

@@ -193,6 +193,8 @@ namespace PageHelper
             int position = 0;
             foreach (Match match in TokenRegex.Matches(html))
             {
+                if (match.Index < position)
+                    continue;
                 AddText(open, html.Substring(position, match.Index - position));
                 position = match.Index + match.Length;
                 if (!match.Groups[2].Success)
