@@ -21,7 +21,7 @@ namespace PlugInHttpChromium.Controls
         private string m_GuacamoleString = string.Empty;
         private bool m_GuacamoleSession, m_GuacamoleCloseOnError;
         private ChromiumWebBrowser chromiumBrowser;
-        private readonly bool m_Initialized = false;
+        private bool m_Initialized = false;
         #endregion { Variables }
 
         private List<IConnectionDocument> m_subWindows = new List<IConnectionDocument>();
@@ -115,6 +115,7 @@ namespace PlugInHttpChromium.Controls
                 }
 
                 AddEvents(chromiumBrowser);
+                m_Initialized = true;
 
                 chromiumBrowser.InitializeLifetimeService();
             }
@@ -163,7 +164,7 @@ namespace PlugInHttpChromium.Controls
 
             SetIsLoading(!args.CanReload);
 
-            if (!args.IsLoading && m_HttpConnectionProps != null && m_HttpConnectionProps.AuthType == HttpAuthTypes.HtmlFormSubmit && !FormBasedAuthDone)
+            if (!args.IsLoading && m_HttpConnectionProps != null && m_HttpConnectionProps.AuthType == HttpAuthTypes.FormBased && !FormBasedAuthDone)
             {
                 if (m_HttpConnectionProps.Arguments != null)
                 {
@@ -196,7 +197,7 @@ namespace PlugInHttpChromium.Controls
         {
             foreach (HtmlRowData arg in m_HttpConnectionProps.Arguments)
             {
-                if (arg.FieldType == HtmlRowType.InputField || arg.FieldType == HtmlRowType.SelectList)
+                if (arg.FieldType == HtmlRowType.Input || arg.FieldType == HtmlRowType.Select)
                 {
                     SetHtmlElementValue(arg.FieldId, VariableParser.ParseArgs(arg.FieldContent, m_ConnectionParams.BaseItem.ItemId, m_CredParams, null), arg.EmulateSetFocus, arg.EmulateKeyboardInput);
                 }
@@ -206,7 +207,7 @@ namespace PlugInHttpChromium.Controls
             {
                 foreach (HtmlRowData arg in m_HttpConnectionProps.Arguments)
                 {
-                    if (arg.FieldType == HtmlRowType.SubmitButton)
+                    if (arg.FieldType == HtmlRowType.Button)
                     {
                         string script = "var elem = '" + EscapeScriptString(arg.FieldId) + "';\r\n\r\nvar splitToProcessFrames = elem.split(';');\r\nvar elementIdOrName = splitToProcessFrames[splitToProcessFrames.length-1];\r\n\r\nvar finalFrameDoc = window.document;\r\n\r\nif(splitToProcessFrames.length > 1){\r\n\tfor (var frmIndex=0;frmIndex<splitToProcessFrames.length-1;frmIndex++)\r\n\t{\r\n\t\tvar frameName = splitToProcessFrames[frmIndex].substring(6);\r\n\t\t\r\n\t\tvar nextFrame = finalFrameDoc.getElementsByName(frameName);\r\n\t\t\r\n\t\tif(nextFrame !== undefined && nextFrame.length > 0)\r\n\t\t{\r\n\t\t\tfinalFrameDoc = finalFrameDoc.getElementsByName(frameName)[0].contentDocument;\r\n\t\t}\r\n\t}\r\n}\r\n\r\nif(finalFrameDoc.getElementById(elementIdOrName) !== undefined \r\n&& finalFrameDoc.getElementById(elementIdOrName) !== null)\r\n{\r\n\tfinalFrameDoc.getElementById(elementIdOrName).click();\r\n}\r\nelse if(finalFrameDoc.getElementsByName(elementIdOrName) !== undefined \r\n&& finalFrameDoc.getElementsByName(elementIdOrName) !== null \r\n&& finalFrameDoc.getElementsByName(elementIdOrName).length > 0)\r\n{\r\n\tfinalFrameDoc.getElementsByName(elementIdOrName)[0].click();\r\n}";
                         this.chromiumBrowser.GetMainFrame().EvaluateScriptAsync(script).ContinueWith(x =>
@@ -344,7 +345,7 @@ namespace PlugInHttpChromium.Controls
                 {
                     var result = response.Result;
                     field.FieldId = result.ToString();
-                    field.FieldType = HtmlRowType.InputField;
+                    field.FieldType = HtmlRowType.Input;
                 }
                 finish = true;
             });
@@ -367,15 +368,15 @@ namespace PlugInHttpChromium.Controls
                     var result = response.Result;
                     if (result.ToString().ToLower() == "input")
                     {
-                        field.FieldType = HtmlRowType.InputField;
+                        field.FieldType = HtmlRowType.Input;
                     }
                     else if (result.ToString().ToLower() == "select")
                     {
-                        field.FieldType = HtmlRowType.SelectList;
+                        field.FieldType = HtmlRowType.Select;
                     }
                     else
                     {
-                        field.FieldType = HtmlRowType.SubmitButton;
+                        field.FieldType = HtmlRowType.Button;
                     }
 
                 }
@@ -388,7 +389,7 @@ namespace PlugInHttpChromium.Controls
             #endregion
 
             #region Get Value if Select List
-            if (field.FieldType == HtmlRowType.SelectList)
+            if (field.FieldType == HtmlRowType.Select)
             {
                 command = "document.activeElement.value";
                 finish = false;

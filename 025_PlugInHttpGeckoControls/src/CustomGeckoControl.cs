@@ -328,6 +328,7 @@ namespace PlugInHttpGecko.Controls
             ConnectionManagerAccessor.ConnectionManager.Connect(cp, ref connDoc);
 
             ((HttpClientControl)connDoc.ClientControl).Connect(cp, null);
+            ((HttpClientControl)connDoc.ClientControl).CurrentUrl = connectionProps.Destination;
 
             e.Cancel = true;
             m_subWindows.Add(connDoc);

@@ -18,7 +18,6 @@ using System.Linq;
 using CloudAdminCommon.Interfaces;
 using CloudAdminCommon.Access;
 using PlugInHttp.Interfaces;
-using CloudAdminAPI.MessageCollector;
 
 namespace PlugInHttpEdge.Controls
 {
@@ -420,7 +419,7 @@ namespace PlugInHttpEdge.Controls
             //fill up the fields
             foreach (var field in m_HttpConnectionProps.Arguments)
             {
-                if (field.FieldType == HtmlRowType.InputTextbox || field.FieldType == HtmlRowType.DropDown)
+                if (field.FieldType == HtmlRowType.Input || field.FieldType == HtmlRowType.Select)
                 {
                     await SetHtmlElementValue(field.FieldId, VariableParser.ParseArgs(field.FieldContent, m_ConnectionParams.BaseItem.ItemId, m_CredParams), field.EmulateSetFocus, field.EmulateKeyboardInput);
                 }
@@ -656,7 +655,7 @@ else if(finalFrameDoc.getElementsByName(elementIdOrName) !== undefined
                 var retVal = JsonConvert.DeserializeObject(returnVal)?.ToString() ?? string.Empty;
 
                 field.FieldId = retVal.ToString();
-                field.FieldType = HtmlRowType.InputTextbox;
+                field.FieldType = HtmlRowType.Input;
             }
 
             script = "document.activeElement.tagName";
@@ -671,11 +670,11 @@ else if(finalFrameDoc.getElementsByName(elementIdOrName) !== undefined
                 // treated as a button.
                 if (retVal.ToString().ToLower() == "input")
                 {
-                    field.FieldType = HtmlRowType.InputTextbox;
+                    field.FieldType = HtmlRowType.Input;
                 }
                 else if (retVal.ToString().ToLower() == "select")
                 {
-                    field.FieldType = HtmlRowType.DropDown;
+                    field.FieldType = HtmlRowType.Select;
                 }
                 else
                 {
@@ -685,7 +684,7 @@ else if(finalFrameDoc.getElementsByName(elementIdOrName) !== undefined
 
             // Only dropdowns record their current value, so the selected option can be replayed
             // later.
-            if (field.FieldType == HtmlRowType.DropDown)
+            if (field.FieldType == HtmlRowType.Select)
             {
                 script = "document.activeElement.value";
                 returnVal = await edgeBrowser.ExecuteScriptAsync(script);

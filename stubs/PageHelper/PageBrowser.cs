@@ -124,6 +124,13 @@ namespace PageHelper
                 Navigate(Document.Url, "GET", null, false);
         }
 
+        /// <summary>Stops loading: the page being fetched is not shown.</summary>
+        public void Stop()
+        {
+            Interlocked.Increment(ref m_Navigation);
+            SetLoading(false);
+        }
+
         /// <summary>Puts the focus on the element, as a click into it does.</summary>
         public void Focus(PageElement element)
         {

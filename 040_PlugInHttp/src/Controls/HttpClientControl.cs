@@ -187,6 +187,7 @@ namespace PlugInHttp.Controls
 
 				// build the browser control
 				m_CustomBrowser = Access.HttpPlugInAccessor.GetCustomBrowserControl(type);
+				m_CustomBrowser.SupressJavaScriptMessages = global::PlugInHttp.Helper.HttpConfigDataAccessor.HttpSettings.SupressJavaScriptMessages;
 
 				// Should javascript-errors be supressed?
 				if (m_ConnectionParams.SpecialParameters != null)

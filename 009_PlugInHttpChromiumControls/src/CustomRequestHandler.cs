@@ -1,0 +1,46 @@
+using System;
+using CefSharp;
+using CloudAdminCommon.Access;
+using CloudAdminCommon.DataObjects;
+
+namespace PlugInHttpChromium.Controls
+{
+    /// <summary>
+    /// Answers a server's log-in with the given user name and password (none when empty) and, in
+    /// kiosk mode, lets the browser go to no address outside the connection's destination.
+    /// </summary>
+    public class CustomRequestHandler : CefSharp.Handler.RequestHandler
+    {
+        private readonly string m_Username;
+        private readonly string m_Password;
+        private readonly ConnectionParameter m_ConnectionParams;
+        private readonly string m_KioskDestination;
+
+        public CustomRequestHandler(string username, string password, ConnectionParameter connParams, string kioskDestination)
+        {
+            m_Username = username;
+            m_Password = password;
+            m_ConnectionParams = connParams;
+            m_KioskDestination = kioskDestination;
+        }
+
+        public override bool OnBeforeBrowse(IWebBrowser chromiumWebBrowser, IFrame frame, IRequest request, bool userGesture, bool isRedirect)
+        {
+            if (string.IsNullOrEmpty(m_KioskDestination) || m_ConnectionParams.BaseItem.ItemId == ConnectionManager.ID_FOR_INTERNAL_HELPLINKS)
+            {
+                return false;
+            }
+            return !request.Url.StartsWith(m_KioskDestination, StringComparison.OrdinalIgnoreCase);
+        }
+
+        public override bool GetAuthCredentials(IWebBrowser chromiumWebBrowser, string originUrl, bool isProxy, string host, int port, string realm, string scheme, IAuthCallback callback)
+        {
+            if (string.IsNullOrEmpty(m_Username))
+            {
+                return false;
+            }
+            callback.Continue(m_Username, m_Password);
+            return true;
+        }
+    }
+}
