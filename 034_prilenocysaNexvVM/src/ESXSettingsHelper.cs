@@ -1,4 +1,4 @@
-using com.solretor.shared;
+using Settings = prileno.cysaNex;
 
 namespace prileno.cysaNex.vVM
 {
@@ -7,7 +7,7 @@ namespace prileno.cysaNex.vVM
 		/// <summary>
 		/// Fixes the environment type to ESX, so callers supply only the VM index and data access.
 		/// </summary>
-		public ESXSettingsHelper(int vmDBIndex, IDataAccess dataAccess) : base(vmDBIndex, dataAccess, Settings.VirtualEnvironmentType.ESX) { }
+		public ESXSettingsHelper(int vmDBIndex, IDataAccess dataAccess) : base(vmDBIndex, dataAccess, Settings.VirtualEnvironmentType.VMware) { }
 
 	}
 }

@@ -97,6 +97,9 @@ namespace Vim25Api
     public class DiskChangeInfo { public long startOffset, length; public DiskChangeExtent[] changedArea; }
     public class DiskChangeExtent { public long start, length; }
 
+    public class GuestNicInfo { public string network, macAddress; public string[] ipAddress; public bool connected; }
+    public class VirtualMachineTicket { public string ticket, host, cfgFile; public int port; }
+
     public class DatastoreSummary { public ManagedObjectReference datastore; public string name, url, type; public long capacity, freeSpace; public bool accessible; }
     public class DatastoreHostMount { public ManagedObjectReference key; }
     public class ScsiLun { public string uuid, canonicalName, deviceName; }

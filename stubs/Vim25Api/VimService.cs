@@ -223,6 +223,64 @@ namespace Vim25Api
             });
         }
 
+        public ManagedObjectReference PowerOnVM_Task(ManagedObjectReference _this, ManagedObjectReference host)
+        {
+            return Task(_this, vm => Power(vm, VirtualMachinePowerState.poweredOn, VirtualMachinePowerState.poweredOff, VirtualMachinePowerState.suspended));
+        }
+
+        public ManagedObjectReference PowerOffVM_Task(ManagedObjectReference _this)
+        {
+            return Task(_this, vm => Power(vm, VirtualMachinePowerState.poweredOff, VirtualMachinePowerState.poweredOn, VirtualMachinePowerState.suspended));
+        }
+
+        public ManagedObjectReference SuspendVM_Task(ManagedObjectReference _this)
+        {
+            return Task(_this, vm => Power(vm, VirtualMachinePowerState.suspended, VirtualMachinePowerState.poweredOn));
+        }
+
+        public ManagedObjectReference ResetVM_Task(ManagedObjectReference _this)
+        {
+            return Task(_this, vm => Power(vm, VirtualMachinePowerState.poweredOn, VirtualMachinePowerState.poweredOn));
+        }
+
+        // The guest operations need a running guest; a shut-down guest leaves the machine powered off.
+        public void ShutdownGuest(ManagedObjectReference _this)
+        {
+            lock (Session())
+                Power(inv.Get(_this), VirtualMachinePowerState.poweredOff, VirtualMachinePowerState.poweredOn);
+        }
+
+        public void RebootGuest(ManagedObjectReference _this)
+        {
+            lock (Session())
+                Power(inv.Get(_this), VirtualMachinePowerState.poweredOn, VirtualMachinePowerState.poweredOn);
+        }
+
+        // A console ticket of a running machine, for the WebMKS connection to the host that runs it.
+        public VirtualMachineTicket AcquireTicket(ManagedObjectReference _this, string ticketType)
+        {
+            lock (Session())
+            {
+                MObject vm = inv.Get(_this);
+                object state;
+                inv.TryGet(vm, "runtime.powerState", out state);
+                if (!VirtualMachinePowerState.poweredOn.Equals(state))
+                    throw Fault("InvalidPowerState", "The attempted operation cannot be performed in the current state (" + state + ").");
+                return new VirtualMachineTicket { ticket = Guid.NewGuid().ToString("N"), host = new Uri(Url).Host, port = 443 };
+            }
+        }
+
+        private object Power(MObject vm, VirtualMachinePowerState to, params VirtualMachinePowerState[] from)
+        {
+            object state;
+            inv.TryGet(vm, "runtime.powerState", out state);
+            if (!from.Contains(state is VirtualMachinePowerState s ? s : VirtualMachinePowerState.poweredOff))
+                throw Fault("InvalidPowerState", "The attempted operation cannot be performed in the current state (" + state + ").");
+            vm.props["runtime.powerState"] = to;
+            Monitor.PulseAll(inv);
+            return null;
+        }
+
         // Adds and removes devices: a new device gets a free key, its controller lists it, a new controller is
         // labelled by its bus, a raw-mapped disk takes the uuid of the host's LUN it maps.
         public ManagedObjectReference ReconfigVM_Task(ManagedObjectReference _this, VirtualMachineConfigSpec spec)

@@ -11,10 +11,6 @@ using PlugInVMware.DataObjects;
 using PlugInVMware.Helper;
 using CloudAdminAPI.Interfaces;
 using CloudAdminCommon.Interfaces;
-using DataObjectsCredential;
-using CloudAdminAPI.Invoke;
-using DataObjectsNodeBase;
-using DataObjectsCluster;
 using CloudAdminCommon.DataObjects;
 using PlugInVMware.Properties;
 
@@ -108,12 +104,12 @@ namespace PlugInVMware.Controls
             comboBoxEditMapping.Properties.AccessibleName = Resources.Properties_NameMapping.Replace("&", string.Empty);
             comboBoxEditMapping.Properties.Items.Clear();
             comboBoxEditMapping.Properties.Items.Add(new KeyValueIntString((int)DataObjects.SyncMapping.NameName, Resources.SyncMapping_NameName));
-            comboBoxEditMapping.Properties.Items.Add(new KeyValueIntString((int)DataObjects.SyncMapping.IPv4Name, Resources.SyncMapping_IPv4Name));
+            comboBoxEditMapping.Properties.Items.Add(new KeyValueIntString((int)DataObjects.SyncMapping.NameIPv4, Resources.SyncMapping_IPv4Name));
 
             comboBoxEditProtocol.Properties.AccessibleName = Resources.Properties_Protocol.Replace("&", string.Empty);
             comboBoxEditProtocol.Properties.Items.Clear();
             comboBoxEditProtocol.Properties.Items.Add(new KeyValueIntString((int)DataObjects.ProtocolMapping.AlwaysRDP, Resources.VMwareSettings_UseProtocolAlwaysRDP));
-            comboBoxEditProtocol.Properties.Items.Add(new KeyValueIntString((int)DataObjects.ProtocolMapping.WindowsRDPOthers, Resources.VMwareSettings_UseProtocolWindowsOthers));
+            comboBoxEditProtocol.Properties.Items.Add(new KeyValueIntString((int)DataObjects.ProtocolMapping.WindowsOthers, Resources.VMwareSettings_UseProtocolWindowsOthers));
 
             // Row 12 holds the compare field label, combo and multi-edit box, and this row is
             // always hidden.

@@ -65,9 +65,9 @@ namespace PlugInVMware.Controls
         /// </summary>
         private void LocalizeControls()
         {
-            labelEnvironment.Text = PlugInVMware.Properties.Resources.Properties_HyperVHost;
-            labelIdentifier.Text = PlugInVMware.Properties.Resources.Properties_Identifier;
-            labelConsoleIdentifier.Text = PlugInVMware.Properties.Resources.Properties_ConsoleIdentifier;
+            labelEnvironment.Text = global::PlugInVMware.Properties.Resources.Properties_HyperVHost;
+            labelIdentifier.Text = global::PlugInVMware.Properties.Resources.Properties_Identifier;
+            labelConsoleIdentifier.Text = global::PlugInVMware.Properties.Resources.Properties_ConsoleIdentifier;
         }
 
         /// <summary>
@@ -92,7 +92,7 @@ namespace PlugInVMware.Controls
             }
             else
             {
-                textEditHost.Text = PlugInVMware.Properties.Resources.Host_Unknown;
+                textEditHost.Text = global::PlugInVMware.Properties.Resources.Host_Unknown;
             }
 
             textEditIdentifier.Text = m_BaseItem.ExternalId;

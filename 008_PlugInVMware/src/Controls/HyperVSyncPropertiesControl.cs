@@ -95,21 +95,21 @@ namespace PlugInVMware.Controls
         private void LocalizeControls()
         {
             // General
-            this.labelHost.Text = PlugInVMware.Properties.Resources.Properties_HyperVHost;
-            this.labelCredentials.Text = PlugInVMware.Properties.Resources.Properties_Credentials;
+            this.labelHost.Text = global::PlugInVMware.Properties.Resources.Properties_HyperVHost;
+            this.labelCredentials.Text = global::PlugInVMware.Properties.Resources.Properties_Credentials;
             this.labelDeleteObjects.Text = CloudAdminResources.Resources.Sync_DeleteOptions;
-            this.labelCompareField.Text = PlugInVMware.Properties.Resources.Properties_CompareField;
+            this.labelCompareField.Text = global::PlugInVMware.Properties.Resources.Properties_CompareField;
             this.simpleButtonSync.Text = CloudAdminResources.Resources.Sync_SynchNow;
             this.checkEditStructure.Text = CloudAdminResources.Resources.Sync_SynchSubFolders;
             this.checkEditFlat.Text = CloudAdminResources.Resources.Sync_SyncFlat;
-            this.checkEditIgnoreDestination.Text = PlugInVMware.Properties.Resources.Properties_IgnoreDestination;
+            this.checkEditIgnoreDestination.Text = global::PlugInVMware.Properties.Resources.Properties_IgnoreDestination;
 
             // Headers
-            this.labelGeneral.Text = PlugInVMware.Properties.Resources.Properties_General;
-            this.labelOptions.Text = PlugInVMware.Properties.Resources.Properties_Options;
+            this.labelGeneral.Text = global::PlugInVMware.Properties.Resources.Properties_General;
+            this.labelOptions.Text = global::PlugInVMware.Properties.Resources.Properties_Options;
 
             // Drop lists
-            this.labelSyncType.Text = PlugInVMware.Properties.Resources.Properties_SyncType;
+            this.labelSyncType.Text = global::PlugInVMware.Properties.Resources.Properties_SyncType;
             this.simpleButtonCommandLine.Text = CloudAdminResources.Resources.Button_CommandLineSync;
 
             // Combo: Delete options
@@ -122,11 +122,11 @@ namespace PlugInVMware.Controls
             this.comboBoxEditDeleteObjects.Properties.Items.Add(new CommonUIHelper.KeyValue.KeyValueIntString(2, CloudAdminResources.Resources.Sync_DeleteOptionIgnore));
 
             // Combo: Sync type
-            this.comboBoxEditSyncType.Properties.AccessibleName = PlugInVMware.Properties.Resources.Properties_SyncType.Replace("&", string.Empty);
+            this.comboBoxEditSyncType.Properties.AccessibleName = global::PlugInVMware.Properties.Resources.Properties_SyncType.Replace("&", string.Empty);
             this.comboBoxEditSyncType.Properties.Items.Clear();
             // Key 0 is the only sync type offered, and GetProperties casts it directly to
             // SyncType.
-            this.comboBoxEditSyncType.Properties.Items.Add(new CommonUIHelper.KeyValue.KeyValueIntString(0, PlugInVMware.Properties.Resources.SyncType_HostAndClusters));
+            this.comboBoxEditSyncType.Properties.Items.Add(new CommonUIHelper.KeyValue.KeyValueIntString(0, global::PlugInVMware.Properties.Resources.SyncType_HostAndClusters));
 
             // Rows 6, 8 and 9 hold the compare field, flat sync and folder structure editors.
             // Hiding them leaves the controls in place, and GetProperties still reads
@@ -296,7 +296,7 @@ namespace PlugInVMware.Controls
                     return;
                 }
             }
-            if (XtraMessageBox.Show(this, PlugInVMware.Properties.Resources.RunSyncAreYouSure, CloudAdminAPI.Access.ProgramName.Fullname, MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
+            if (XtraMessageBox.Show(this, global::PlugInVMware.Properties.Resources.RunSyncAreYouSure, CloudAdminAPI.Access.ProgramName.Fullname, MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
             {
                 return;
             }

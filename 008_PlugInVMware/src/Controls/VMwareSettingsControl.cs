@@ -32,12 +32,12 @@ namespace PlugInVMware.Controls
 
         private void LocalizeControls()
         {
-            this.labelConsoleSettings.Text = PlugInVMware.Properties.Resources.VMwareSettings_Console;
-            this.labelBrowser.Text = PlugInVMware.Properties.Resources.VMwareSettings_Browser;
-            this.checkEditUseHTML5.Text = PlugInVMware.Properties.Resources.VMwareSettings_UseHTML5;
-            this.checkEditIgnoreCertificateWarnings.Text = PlugInVMware.Properties.Resources.VMwareSettings_IgnoreCertWarnings;
+            this.labelConsoleSettings.Text = global::PlugInVMware.Properties.Resources.VMwareSettings_Console;
+            this.labelBrowser.Text = global::PlugInVMware.Properties.Resources.VMwareSettings_Browser;
+            this.checkEditUseHTML5.Text = global::PlugInVMware.Properties.Resources.VMwareSettings_UseHTML5;
+            this.checkEditIgnoreCertificateWarnings.Text = global::PlugInVMware.Properties.Resources.VMwareSettings_IgnoreCertWarnings;
             // The "&" mnemonic marker is removed so screen readers don't announce it.
-            this.comboBoxEditBrowser.Properties.AccessibleName = PlugInVMware.Properties.Resources.VMwareSettings_Browser.Replace("&", string.Empty);
+            this.comboBoxEditBrowser.Properties.AccessibleName = global::PlugInVMware.Properties.Resources.VMwareSettings_Browser.Replace("&", string.Empty);
 
             // Clearing first means a repeated call doesn't duplicate the entries.
             this.comboBoxEditBrowser.Properties.Items.Clear();

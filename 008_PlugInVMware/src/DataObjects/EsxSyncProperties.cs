@@ -1,5 +1,5 @@
 using CloudAdminAPI.Interfaces;
-using CloudAdminCommon.Helper.SyncOptions;
+using static CloudAdminCommon.Helper.SyncOptions;
 using System;
 using System.Collections.Generic;
 

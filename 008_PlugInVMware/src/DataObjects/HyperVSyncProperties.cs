@@ -1,5 +1,5 @@
 using System;
-using CloudAdminCommon.Helper.SyncOptions;
+using static CloudAdminCommon.Helper.SyncOptions;
 
 namespace PlugInVMware.DataObjects
 {

@@ -92,7 +92,7 @@ namespace PlugInVMware.Helper
 
 					// Only an OK result records a change-log entry, keyed by connection and tagged
 					// with the command name and the machine name.
-					if (answerCommand != prileno.cysaNex.VEFunctionsResult.VEFunctionsResult_OK)
+					if (answerCommand != prileno.cysaNex.VEFunctionsResult.Complete)
 						MessagesAccessor.Messages.AddMessage(null, MessageTypes.Error, string.Format(Properties.Resources.HyperVActionFailed, answerCommand.ToString()));
 					else
 						CloudAdminCommon.Access.DataAccessor.AddChangeLogItem(connectionId, connectionItem.Text, commandText, new System.Collections.Generic.List<string>() { virtualMachine.Name });

@@ -10,7 +10,6 @@ using CloudAdminCommon.DataObjects;
 using CommonHelper.Helper;
 using CloudAdminAPI.Access;
 using CloudAdminCommon.Helper;
-using CommonUIHelper.Helper;
 
 namespace PlugInVMware.Helper
 {
@@ -41,7 +40,7 @@ namespace PlugInVMware.Helper
             // The start message goes out before validation, so a sync that fails validation still
             // shows it as started.
             MessagesAccessor.Messages.AddMessage(owner, MessageTypes.Information, string.Empty, 
-                string.Format(PlugInVMware.Properties.Resources.SyncEsxStart, folderParams.Text), false);
+                string.Format(global::PlugInVMware.Properties.Resources.SyncEsxStart, folderParams.Text), false);
             
             if (string.IsNullOrEmpty(props.EsxHost))
             {
@@ -132,7 +131,7 @@ namespace PlugInVMware.Helper
             }
             
             MessagesAccessor.Messages.AddMessage(owner, MessageTypes.Information, string.Empty,
-                string.Format(PlugInVMware.Properties.Resources.SyncHyperVStart, folderParams.Text), false);
+                string.Format(global::PlugInVMware.Properties.Resources.SyncHyperVStart, folderParams.Text), false);
             
             if (string.IsNullOrEmpty(props.HyperVHost))
             {
@@ -263,7 +262,7 @@ namespace PlugInVMware.Helper
                     
                     // A Hosts sync needs only the flat machine list. Every other sync type loads
                     // the full VM-and-templates inventory tree.
-                    if (esxProps.SyncType == DataObjects.SyncType.Hosts)
+                    if (esxProps.SyncType == DataObjects.SyncType.HostAndClusters)
                     {
                         allMachines = vVMW.GetVirtualMachines(true);
                     }
@@ -291,14 +290,14 @@ namespace PlugInVMware.Helper
                     vVMW.ConnectEnvironment4Job(ve);
                     // No inventory tree is loaded for Hyper-V. Any sync type other than Hosts
                     // leaves vStr null and ends with the "no valid server" message.
-                    if (hvProps.SyncType == DataObjects.SyncType.Hosts)
+                    if (hvProps.SyncType == DataObjects.SyncType.HostAndClusters)
                     {
                         allMachines = vVMW.GetVirtualMachines(true);
                     }
                 }
 
                 #region lese esx server
-                if (syncType == DataObjects.SyncType.Hosts)
+                if (syncType == DataObjects.SyncType.HostAndClusters)
                 {
                     // A null list means nothing was read and the sync stops. An empty list goes on
                     // and syncs zero machines.
@@ -546,8 +545,8 @@ namespace PlugInVMware.Helper
             object props, ConnectionCustomFieldsSettings customFields)
         {
             // Whatver it is, it's a folder, so we add it to the folder collection and the treeview (if it's root)
-            if (child.MyType == prileno.cysaNex.VEStructureTypes.Folder || child.MyType == prileno.cysaNex.VEStructureTypes.Cluster ||
-                child.MyType == prileno.cysaNex.VEStructureTypes.Datacenter || child.MyType == prileno.cysaNex.VEStructureTypes.Host ||
+            if (child.MyType == prileno.cysaNex.VEStructureTypes.VMFolder || child.MyType == prileno.cysaNex.VEStructureTypes.Cluster ||
+                child.MyType == prileno.cysaNex.VEStructureTypes.Datacenter || child.MyType == prileno.cysaNex.VEStructureTypes.HostSystem ||
                 child.MyType == prileno.cysaNex.VEStructureTypes.ResourcePool)
             {
                 // Search for folder already existing

@@ -91,7 +91,7 @@ namespace PlugInVMware.Helper
 					}
 
 					// A failure posts the result code. Only success writes a change-log entry.
-					if (answer != prileno.cysaNex.VEFunctionsResult.VEFunctionsResult_OK)
+					if (answer != prileno.cysaNex.VEFunctionsResult.Complete)
 						MessagesAccessor.Messages.AddMessage(null, MessageTypes.Error, string.Format(Properties.Resources.EsxActionFailed, answer.ToString()));
 					else
 						CloudAdminCommon.Access.DataAccessor.AddChangeLogItem(connectionId, connectionItem.Text, commandText, new List<string>() { virtualMachine.Name });
