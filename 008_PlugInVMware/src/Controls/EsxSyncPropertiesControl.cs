@@ -304,7 +304,7 @@ namespace PlugInVMware.Controls
             KeyValueComboHelper.SetComboEditIndexKeyString(comboBoxEditProtocol, (int)props.ProtocolMapping);
 
             // Credentials
-            popupContainerEditCreds.EditValue = props.CredId;
+            popupCredHelper.SetFocusedNode(props.CredId);
 
             // Last sync
             CommonSyncHelper.SetLastSyncLabel(labelLastSync, props.LastSync);

@@ -40,7 +40,7 @@ namespace PlugInVMware.Helper
             // The start message goes out before validation, so a sync that fails validation still
             // shows it as started.
             MessagesAccessor.Messages.AddMessage(owner, MessageTypes.Information, string.Empty, 
-                string.Format(global::PlugInVMware.Properties.Resources.SyncEsxStart, folderParams.Text), false);
+                string.Format(global::PlugInVMware.Properties.Resources.SyncEsxStart, folderParams.Text, props.ProtocolMapping, props.SyncType, props.EsxHost, CloudAdminCommon.Access.DataAccessor.BaseItemGet(props.CredId)?.Text), false);
             
             if (string.IsNullOrEmpty(props.EsxHost))
             {
@@ -131,7 +131,7 @@ namespace PlugInVMware.Helper
             }
             
             MessagesAccessor.Messages.AddMessage(owner, MessageTypes.Information, string.Empty,
-                string.Format(global::PlugInVMware.Properties.Resources.SyncHyperVStart, folderParams.Text), false);
+                string.Format(global::PlugInVMware.Properties.Resources.SyncHyperVStart, folderParams.Text, ConnectionProtocols.RDP, props.SyncType, props.HyperVHost, CloudAdminCommon.Access.DataAccessor.BaseItemGet(props.CredId)?.Text), false);
             
             if (string.IsNullOrEmpty(props.HyperVHost))
             {
