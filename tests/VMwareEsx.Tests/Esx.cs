@@ -7,6 +7,7 @@ using CloudAdminAPI.Interfaces;
 using CloudAdminCommon.Access;
 using CloudAdminCommon.DataObjects;
 using CloudAdminCommon.Helper;
+using CloudAdminCommon.Access;
 using CloudAdminConsole.Tests;
 using PlugInVMware.DataObjects;
 using prileno.vSIT2;
@@ -85,6 +86,37 @@ namespace VMwareEsx.Tests
             } });
             service.Logout(content.sessionManager);
             return (VirtualMachinePowerState)vm[0].propSet[0].val;
+        }
+    }
+}
+
+namespace VMwareEsx.Tests
+{
+    internal static class EsxMenu
+    {
+        /// <summary>
+        /// Selects the connection in the navigation tree and clicks the item of its VMware
+        /// administration menu, answering the confirmation with Yes; returns the boxes' texts.
+        /// </summary>
+        public static string[] Click(CloudAdminConsole.Desktop desktop, IBaseItem item, string caption)
+        {
+            desktop.RefreshTreeLists();
+            MainWindow.Select(desktop.NavigationTreeList, item.ItemId);
+            DevExpress.Utils.Menu.DXSubMenuItem administration = PlugInAccessor.GetExtensionMenuItemsForNode(item, desktop.NavigationTreeList)
+                .OfType<DevExpress.Utils.Menu.DXSubMenuItem>().Single(cp => cp.Caption == Resources.MenuItem_EsxAdministration);
+            using (MessageBoxes boxes = new MessageBoxes())
+            {
+                administration.Items.OfType<DevExpress.Utils.Menu.DXMenuItem>().Single(cp => cp.Caption == caption).PerformClick();
+                return boxes.Texts.ToArray();
+            }
+        }
+
+        /// <summary>The plug-in's strings (PlugInVMware.Properties.Resources is internal).</summary>
+        public static class Resources
+        {
+            private static readonly System.Resources.ResourceManager Manager = new System.Resources.ResourceManager("PlugInVMware.Properties.Resources", typeof(EsxSyncProperties).Assembly);
+            public static string MenuItem_EsxAdministration => Manager.GetString("MenuItem_EsxAdministration");
+            public static string Get(string name) => Manager.GetString(name);
         }
     }
 }
