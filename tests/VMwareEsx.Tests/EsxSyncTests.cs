@@ -36,6 +36,13 @@ namespace VMwareEsx.Tests
                 Assert.Equal("vm-31", Esx.Item(folder.ItemId, "web01").ExternalId);
 
 
+                // the machine's page names the host folder it came from (inherited from the folder of its host)
+                SyncPage.Open(desktop, Esx.Item(folder.ItemId, "web01").ItemId, NodeRolePropertyIds.VMware_Connection, page =>
+                {
+                    Assert.Equal("vCenter", MainWindow.Field<DevExpress.XtraEditors.TextEdit>(page, "textEditHost").Text);
+                    Assert.Equal("vm-31", MainWindow.Field<DevExpress.XtraEditors.TextEdit>(page, "textEditIdentifier").Text);
+                }, false);
+
                 Esx.Remove("vm-32");
                 Assert.Equal(1, SyncPage.CommandLine("VM", folder.ItemId, null));
                 Assert.Equal(new[] { "esx01.lab", "web01" }, SyncPage.Below(folder.ItemId));

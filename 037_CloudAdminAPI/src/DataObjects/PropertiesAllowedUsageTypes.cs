@@ -28,7 +28,8 @@ namespace CloudAdminAPI.DataObjects
         AddPropertiesFromNodeRole = Default, ShowPropertiesAsOnlyProperty = Default, Sync = Default,
         Settings = Default, GeneralOnly = Default, CredFolder = Default, Connection = Default,
         ExternalSync = Default, Credential = Default, ExternalCredential = Default,
-        AddOnly = Default, AddModifyRead = Default,
+        // AddOnly pages are written by a sync; the machines below a synced folder inherit them.
+        AddOnly = DefaultInherit, AddModifyRead = Default,
         ConnectionOnly = DefaultInheritPersonal, UserRights = DefaultInheritPersonal,
         FolderConnection = DefaultInheritPersonal
     }
