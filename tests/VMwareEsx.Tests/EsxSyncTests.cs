@@ -35,17 +35,28 @@ namespace VMwareEsx.Tests
                 Assert.Equal(ConnectionProtocols.SSH, StandardItemHelper.GetConnection(Esx.Item(folder.ItemId, "db01").ItemId, false).Protocol);
                 Assert.Equal("vm-31", Esx.Item(folder.ItemId, "web01").ExternalId);
 
+                Esx.Remove("vm-32");
+                Assert.Equal(1, SyncPage.CommandLine("VM", folder.ItemId, null));
+                Assert.Equal(new[] { "esx01.lab", "web01" }, SyncPage.Below(folder.ItemId));
+            });
+        }
 
-                // the machine's page names the host folder it came from (inherited from the folder of its host)
+        [Fact]
+        public void TheMachinePageOfASyncedConnectionNamesTheFolderItCameFrom()
+        {
+            SyncPage.Open("esx-page", desktop =>
+            {
+                Esx.Seed();
+                SyncPage.Licence(ProductType.Enterprise);
+                BaseItem folder = Esx.Folder(Esx.Properties(SyncType.HostAndClusters));
+                Assert.Equal(1, SyncPage.CommandLine("VM", folder.ItemId, null));
+
+                // the page the sync stored on the folder of the machine's host names the sync folder
                 SyncPage.Open(desktop, Esx.Item(folder.ItemId, "web01").ItemId, NodeRolePropertyIds.VMware_Connection, page =>
                 {
                     Assert.Equal("vCenter", MainWindow.Field<DevExpress.XtraEditors.TextEdit>(page, "textEditHost").Text);
                     Assert.Equal("vm-31", MainWindow.Field<DevExpress.XtraEditors.TextEdit>(page, "textEditIdentifier").Text);
                 }, false);
-
-                Esx.Remove("vm-32");
-                Assert.Equal(1, SyncPage.CommandLine("VM", folder.ItemId, null));
-                Assert.Equal(new[] { "esx01.lab", "web01" }, SyncPage.Below(folder.ItemId));
             });
         }
     }
