@@ -210,15 +210,12 @@ namespace PageHelper
         {
             if (!RaiseNavigating(uri)) return;
             int navigation = Interlocked.Increment(ref m_Navigation);
-            if (uri.Scheme == "about")
-            {
-                Show(new PageDocument(uri, string.Empty), addToHistory, 200);
-                return;
-            }
             SetLoading(true);
             SynchronizationContext context = SynchronizationContext.Current;
             string language = Language;
-            Task.Run(() => Fetch(uri, method, body, language, context)).ContinueWith(task =>
+            // as a browser does, the page is shown later (a navigation started meanwhile replaces it)
+            Task<Tuple<PageDocument, int>> load = uri.Scheme == "about" ? Task.FromResult(Tuple.Create(new PageDocument(uri, string.Empty), 200)) : Task.Run(() => Fetch(uri, method, body, language, context));
+            load.ContinueWith(task =>
             {
                 Action done = () =>
                 {

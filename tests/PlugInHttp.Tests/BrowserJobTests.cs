@@ -1,23 +1,39 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Windows.Forms;
+using CloudAdminAPI.BaseIds;
 using CloudAdminAPI.DataObjects;
+using CloudAdminCommon.Access;
 using CloudAdminCommon.DataObjects;
 using CloudAdminCommon.Interfaces;
 using CloudAdminConsole.Tests;
+using CloudAdminUI.DockControls;
+using CommonHelper.Helper;
+using DevExpress.Utils.Layout;
 using DevExpress.XtraBars;
+using DevExpress.XtraEditors;
+using Microsoft.Win32;
+using PageHelper;
 using PlugInHttp.Controls;
 using PlugInHttp.DataObjects;
+using PlugInHttp.Dialogs;
 using Xunit;
 
 namespace PlugInHttp.Tests
 {
     /// <summary>
-    /// Web connections opened from the main window in the browser engines that load here.
+    /// Web connections opened from the main window in the browser engines that load here (GeckoFX,
+    /// Chromium and WebView2 on their stand-ins; Internet Explorer needs Windows' browser).
     /// </summary>
     public class BrowserJobTests
     {
+        private static readonly BrowserTypes[] Engines = { BrowserTypes.GeckoFX, BrowserTypes.Chromium, BrowserTypes.Edge };
+
         [Fact]
-        public void AWebConnectionOpensItsPageInTheChosenEngineAndTheAddressBarBackAndForwardFollow()
+        public void AWebConnectionShowsItsPageInTheChosenEngineWithAddressBarHistoryRefreshAndSubWindows()
         {
             if (Web.RunBesideProgram())
                 return;
@@ -25,28 +41,206 @@ namespace PlugInHttp.Tests
             {
                 MainWindow.Open("web-navigation", Web.Steps(desktop =>
                 {
-                    BaseItem item = Web.AddConnection("Intranet", server.Root + "/login", new HttpConnectionProperties { UseStandardBrowser = false, BrowserType = BrowserTypes.GeckoFX });
-                    IConnectionDocument document = Web.Open(desktop, item);
-                    HttpClientControl client = Web.Client(document);
-                    Web.WaitFor(() => client.CurrentUrl == server.Root + "/login" && Web.Text(client).Contains("Log-in"), () => client.CurrentUrl + " " + Web.Text(client));
-                    Assert.Equal("Intranet", document.Title);
-                    Assert.Equal("PlugInHttpGecko.Controls.CustomGeckoControl", client.m_CustomBrowser.GetType().FullName);
-                    BarEditItem address = MainWindow.Field<BarEditItem>(client, "txtHttpUrl");
-                    Assert.Equal(server.Root + "/login", address.EditValue);
-                    Assert.False(MainWindow.Field<BarButtonItem>(client, "btnHttpBack").Enabled);
+                    foreach (BrowserTypes engine in Engines)
+                    {
+                        BaseItem item = Web.AddConnection("Intranet " + engine, server.Root + "/login", new HttpConnectionProperties { UseStandardBrowser = false, BrowserType = engine });
+                        IConnectionDocument document = Web.Open(desktop, item);
+                        HttpClientControl client = Web.Client(document);
+                        BarEditItem address = MainWindow.Field<BarEditItem>(client, "txtHttpUrl");
+                        Web.WaitFor(() => Equals(address.EditValue, server.Root + "/login") && Web.Text(client).Contains("Log-in"), () => engine + " " + address.EditValue);
+                        Assert.Equal("Intranet " + engine, document.Title);
+                        Assert.False(MainWindow.Field<BarButtonItem>(client, "btnHttpBack").Enabled);
 
-                    client.CurrentUrl = server.Root + "/about";
-                    Web.WaitFor(() => Equals(address.EditValue, server.Root + "/about"));
-                    Assert.Contains("About this site.", Web.Text(client));
-                    Assert.True(MainWindow.Field<BarButtonItem>(client, "btnHttpBack").Enabled);
+                        // an address typed into the address bar
+                        MainWindow.Call(client, "RepositoryItemTextEdit1_KeyDown", new TextEdit { EditValue = server.Root + "/about" }, new KeyEventArgs(Keys.Return));
+                        Web.WaitFor(() => Equals(address.EditValue, server.Root + "/about") && Web.Text(client).Contains("About this site."));
+                        Assert.True(MainWindow.Field<BarButtonItem>(client, "btnHttpBack").Enabled);
 
-                    MainWindow.Call(client, "btnHttpBack_Click", null, EventArgs.Empty);
-                    Web.WaitFor(() => Equals(address.EditValue, server.Root + "/login"));
-                    Assert.True(MainWindow.Field<BarButtonItem>(client, "btnHttpForward").Enabled);
-                    MainWindow.Call(client, "btnHttpForward_Click", null, EventArgs.Empty);
-                    Web.WaitFor(() => Equals(address.EditValue, server.Root + "/about"));
+                        MainWindow.Call(client, "btnHttpBack_Click", null, EventArgs.Empty);
+                        Web.WaitFor(() => Equals(address.EditValue, server.Root + "/login"));
+                        Assert.True(MainWindow.Field<BarButtonItem>(client, "btnHttpForward").Enabled);
+                        MainWindow.Call(client, "btnHttpForward_Click", null, EventArgs.Empty);
+                        Web.WaitFor(() => Equals(address.EditValue, server.Root + "/about"));
+                        int hits = server.Hits("/about");
+                        MainWindow.Call(client, "btnHttpRefresh_Click", null, EventArgs.Empty);
+                        Web.WaitFor(() => server.Hits("/about") == hits + 1);
+
+                        // a link that opens a new window: GeckoFX and WebView2 show it in a sub-window, Chromium in its own page
+                        int documents = ConnectionManagerAccessor.ConnectionManager.ConnectionDocuments.Count;
+                        PageBrowser page = Web.Page(client);
+                        page.Click(page.Document.GetElementById("help"));
+                        if (engine == BrowserTypes.Chromium)
+                        {
+                            Web.WaitFor(() => Equals(address.EditValue, server.Root + "/help") && Web.Text(client).Contains("Help for this site."));
+                            continue;
+                        }
+                        Web.WaitFor(() => ConnectionManagerAccessor.ConnectionManager.ConnectionDocuments.Count == documents + 1);
+                        HttpClientControl sub = Web.Client(ConnectionManagerAccessor.ConnectionManager.ConnectionDocuments.Last());
+                        Web.WaitFor(() => Web.Text(sub).Contains("Help for this site."), () => engine + ": " + Web.Text(sub));
+                        Assert.Equal(server.Root + "/help", sub.CurrentUrl);
+                        Assert.Contains("About this site.", Web.Text(client));
+                    }
                 }));
             }
+        }
+
+        [Fact]
+        public void FieldsPickedFromTheLogInPageAreFilledWithTheCredentialsAndSubmittedOnTheNextConnect()
+        {
+            if (Web.RunBesideProgram())
+                return;
+            using (WebServer server = new WebServer())
+            {
+                MainWindow.Open("web-formlogin", Web.Steps(desktop =>
+                {
+                    BaseItem credentials = Web.AddCredentials(WebServer.User, WebServer.Password);
+                    BaseItem item = Web.AddConnection("Portal", server.Root + "/login", new HttpConnectionProperties { UseStandardBrowser = false, BrowserType = BrowserTypes.GeckoFX, AuthType = HttpAuthTypes.FormBased, AutoSubmit = true }, credentials.ItemId);
+                    IConnectionDocument document = Web.Open(desktop, item);
+                    HttpClientControl client = Web.Client(document);
+                    Web.WaitFor(() => Web.Text(client).Contains("Log-in"));
+
+                    // the field picker reads the log-in fields of the page and stores them with the connection
+                    MainWindow.Call(client, "btnAquireFields_Click", null, EventArgs.Empty);
+                    AquireHtmlFields picker = Application.OpenForms.OfType<AquireHtmlFields>().Single();
+                    MainWindow.Click(picker, "Read fields from page");
+                    MainWindow.Click(picker, CloudAdminResources.Resources.ButtonSave);
+                    List<HtmlRowData> fields = Stored(item).Arguments;
+                    Assert.Equal(new[] { "username:Input:<username>", "password:Input:<password>", "submit:Button:" }, fields.Select(cp => cp.FieldId + ":" + cp.FieldType + ":" + cp.FieldContent));
+                    document.CloseDocument();
+
+                    document = Web.Open(desktop, item);
+                    client = Web.Client(document);
+                    Web.WaitFor(() => client.CurrentUrl == server.Root + "/home", () => client.CurrentUrl + " " + Web.Text(client));
+                    Assert.Contains("Welcome, " + WebServer.User + ".", Web.Text(client));
+                }));
+            }
+        }
+
+        [Fact]
+        public void BasicAuthenticationIsAnsweredWithTheConnectionsCredentials()
+        {
+            if (Web.RunBesideProgram())
+                return;
+            using (WebServer server = new WebServer())
+            {
+                MainWindow.Open("web-basic", Web.Steps(desktop =>
+                {
+                    BaseItem credentials = Web.AddCredentials(WebServer.User, WebServer.Password);
+                    foreach (BrowserTypes engine in new[] { BrowserTypes.GeckoFX, BrowserTypes.Edge })
+                    {
+                        BaseItem item = Web.AddConnection("Protected " + engine, server.Root + "/basic", new HttpConnectionProperties { UseStandardBrowser = false, BrowserType = engine, AuthType = HttpAuthTypes.Basic }, credentials.ItemId);
+                        HttpClientControl client = Web.Client(Web.Open(desktop, item));
+                        Web.WaitFor(() => Web.Text(client).Contains("Basic authentication passed."), () => engine + ": " + Web.Text(client));
+                    }
+                }));
+            }
+        }
+
+        [Fact]
+        public void CertificateWarningsAreIgnoredOnlyWhenTheConnectionSaysSoAndJavaScriptMessagesAreSuppressedAsSet()
+        {
+            if (Web.RunBesideProgram())
+                return;
+            MainWindow.Open("web-certificate", Web.Steps(desktop =>
+            {
+                StoreSettings(new HttpSettings { ActivateGecko = true, ActivateEdge = true, SupressJavaScriptMessages = true });
+                foreach (BrowserTypes engine in new[] { BrowserTypes.GeckoFX, BrowserTypes.Edge })
+                {
+                    using (WebServer server = new WebServer(true))
+                    {
+                        BaseItem strict = Web.AddConnection("Strict " + engine, server.Root + "/about", new HttpConnectionProperties { UseStandardBrowser = false, BrowserType = engine });
+                        HttpClientControl client = Web.Client(Web.Open(desktop, strict));
+                        Web.WaitFor(() => Web.Text(client).Contains("not trusted"), () => engine + ": " + Web.Text(client));
+                        Assert.True(client.m_CustomBrowser.SupressJavaScriptMessages);
+
+                        BaseItem lenient = Web.AddConnection("Lenient " + engine, server.Root + "/about", new HttpConnectionProperties { UseStandardBrowser = false, BrowserType = engine, IgnoreSecurityCertGecko = true });
+                        client = Web.Client(Web.Open(desktop, lenient));
+                        Web.WaitFor(() => Web.Text(client).Contains("About this site."), () => engine + ": " + Web.Text(client));
+                    }
+                }
+            }));
+        }
+
+        [Fact]
+        public void TheComponentCheckTellsWhetherInternetExplorerShowsPagesInItsStandardsMode()
+        {
+            if (Web.RunBesideProgram())
+                return;
+            const string emulation = @"Software\Microsoft\Internet Explorer\Main\FeatureControl\FEATURE_BROWSER_EMULATION";
+            string program = Application.ExecutablePath.Substring(Application.ExecutablePath.LastIndexOf("\\") + 1);
+            MainWindow.Open("web-iecheck", Web.Steps(desktop =>
+            {
+                Assert.Contains("Internet Explorer is not installed.", CheckTexts(desktop));
+                try
+                {
+                    Registry.LocalMachine.CreateSubKey(@"Software\Microsoft\Internet Explorer").SetValue("Version", "9.11.19041.0");
+                    Assert.Contains("Internet Explorer 9.11.19041.0 is installed, but the program shows pages in its compatibility mode.", CheckTexts(desktop));
+
+                    ComponentsCheckControl check = MainWindow.Field<ComponentsCheckControl>(desktop, "m_ComponentCheckControl");
+                    MainWindow.Click(check, "Turn off compatibility mode");
+                    Assert.Equal(9000, Registry.CurrentUser.OpenSubKey(emulation).GetValue(program));
+                    Assert.Contains("Internet Explorer 9.11.19041.0 is installed and the program uses its standards mode.", CheckTexts(desktop));
+                }
+                finally
+                {
+                    Registry.LocalMachine.OpenSubKey(@"Software\Microsoft\Internet Explorer", true)?.DeleteValue("Version", false);
+                    Registry.CurrentUser.OpenSubKey(emulation, true)?.DeleteValue(program, false);
+                }
+            }));
+        }
+
+        [Fact]
+        public void AnUnreachableAddressARefusedLogInAndAMissingAddressAreShownAsErrors()
+        {
+            if (Web.RunBesideProgram())
+                return;
+            TcpListener closed = new TcpListener(IPAddress.Loopback, 0);
+            closed.Start();
+            int port = ((IPEndPoint)closed.LocalEndpoint).Port;
+            closed.Stop();
+            using (WebServer server = new WebServer())
+            {
+                MainWindow.Open("web-errors", Web.Steps(desktop =>
+                {
+                    HttpConnectionProperties gecko = new HttpConnectionProperties { UseStandardBrowser = false, BrowserType = BrowserTypes.GeckoFX };
+                    HttpClientControl client = Web.Client(Web.Open(desktop, Web.AddConnection("Gone", "http://127.0.0.1:" + port + "/", gecko)));
+                    Web.WaitFor(() => Web.Text(client).Contains("refused"), () => Web.Text(client));
+
+                    BaseItem wrong = Web.AddCredentials(WebServer.User, "wrong");
+                    client = Web.Client(Web.Open(desktop, Web.AddConnection("Refused", server.Root + "/basic", gecko, wrong.ItemId)));
+                    Web.WaitFor(() => Web.Text(client).Contains("Log-in refused."), () => Web.Text(client));
+
+                    MainWindow.AnswerMessageBox(DialogResult.OK);
+                    BaseItem empty = Web.AddConnection("Empty", string.Empty, gecko);
+                    Assert.Throws<InvalidOperationException>(() => Web.Open(desktop, empty));
+                    Assert.Contains("Empty: The connection could not be started (protocol HTTP).", Web.Messages());
+                }));
+            }
+        }
+
+        private static HttpConnectionProperties Stored(BaseItem item)
+        {
+            return (HttpConnectionProperties)SerializerFunctions.GetObjectFromXmlString(typeof(HttpConnectionProperties),
+                DataAccessor.PropertiesGet(DataAccessor.BaseItemGet(item.ItemId), NodeTypeIds.Connection, NodeRolePropertyIds.HTTP_General));
+        }
+
+        private static void StoreSettings(HttpSettings settings)
+        {
+            Assert.True(DataAccessor.PropertiesSet(DataAccessor.GlobalSettingsBaseItem, new PropertiesItemData
+            {
+                ItemId = ConfigDataAccessor.SettingsId,
+                PropertiesId = NodeRolePropertyIds.UserSettings_Http,
+                UserId = DataAccessor.UserId,
+                XmlData = SerializerFunctions.GetXmlStringForObject(typeof(HttpSettings), settings)
+            }));
+        }
+
+        /// <summary>Opens the components check of the main window; returns its texts.</summary>
+        private static List<string> CheckTexts(CloudAdminConsole.Desktop desktop)
+        {
+            MainWindow.Call(desktop, "barButtonItemComponentsCheck_ItemClick", null, null);
+            ComponentsCheckControl check = MainWindow.Field<ComponentsCheckControl>(desktop, "m_ComponentCheckControl");
+            return MainWindow.AllControls(MainWindow.Field<TablePanel>(check, "tablePanel1")).OfType<LabelControl>().Select(cp => cp.Text).ToList();
         }
     }
 }

@@ -123,6 +123,12 @@ namespace PlugInHttp.Tests
             }
         }
 
+        /// <summary>The page the connection's browser shows (where the user clicks).</summary>
+        public static PageHelper.PageBrowser Page(HttpClientControl client)
+        {
+            return MainWindow.AllControls(client).OfType<PageHelper.PageBrowser>().Single();
+        }
+
         /// <summary>The text the connection's browser shows.</summary>
         public static string Text(HttpClientControl client)
         {

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Security;
 using System.Net.Sockets;
@@ -95,8 +96,17 @@ namespace PlugInHttp.Tests
             }
         }
 
-        private static string Page(string method, string path, Dictionary<string, string> headers, string body)
+        /// <summary>How often the path was asked for.</summary>
+        public int Hits(string path)
         {
+            lock (m_Hits) return m_Hits.Count(cp => cp == path);
+        }
+
+        private readonly List<string> m_Hits = new List<string>();
+
+        private string Page(string method, string path, Dictionary<string, string> headers, string body)
+        {
+            lock (m_Hits) m_Hits.Add(path.Split('?')[0]);
             bool session = headers.ContainsKey("Cookie") && headers["Cookie"].Contains("session=ok");
             switch (path.Split('?')[0])
             {
@@ -112,9 +122,9 @@ namespace PlugInHttp.Tests
                 case "/home":
                     if (!session)
                         return "HTTP/1.1 302 Found\r\nLocation: /login\r\nContent-Length: 0\r\nConnection: close\r\n\r\n";
-                    return Html("200 OK", "Welcome", "<p>Welcome, " + User + ".</p><a id=\"about\" href=\"/about\">About</a> <a id=\"help\" href=\"/help\" target=\"_blank\">Help</a>");
+                    return Html("200 OK", "Welcome", "<p>Welcome, " + User + ".</p>");
                 case "/about":
-                    return Html("200 OK", "About", "<p>About this site.</p>");
+                    return Html("200 OK", "About", "<p>About this site.</p><a id=\"help\" href=\"/help\" target=\"_blank\">Help</a>");
                 case "/help":
                     return Html("200 OK", "Help", "<p>Help for this site.</p>");
                 case "/basic":

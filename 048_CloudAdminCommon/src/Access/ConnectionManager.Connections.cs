@@ -101,6 +101,9 @@ namespace CloudAdminCommon.Access
 
         public bool Connect(ConnectionParameter connParams, ref IConnectionDocument connDoc)
         {
+            // a connection a plug-in opens (e.g. a browser's new window) names its protocol in its connection properties
+            if (connParams != null)
+                connParams.Protocol = connParams.ConnectionProperties.Protocol;
             return Connect(connParams, new ConnectionOptions(), out connDoc, null);
         }
 
