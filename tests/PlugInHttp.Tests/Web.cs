@@ -45,9 +45,13 @@ namespace PlugInHttp.Tests
             };
             using (Process process = Process.Start(start))
             {
-                string output = process.StandardOutput.ReadToEnd();
-                Assert.True(process.WaitForExit(300000), output);
-                Assert.True(process.ExitCode == 0 && output.Contains("Failed: 0"), output);
+                System.Threading.Tasks.Task<string> output = process.StandardOutput.ReadToEndAsync();
+                if (!process.WaitForExit(240000))
+                {
+                    process.Kill();
+                    Assert.True(false, method + " did not end");
+                }
+                Assert.True(process.ExitCode == 0 && output.Result.Contains("Failed: 0"), output.Result);
             }
             return true;
         }
