@@ -153,7 +153,7 @@ namespace PlugInHttpIE
             catch (Exception exception)
             {
                 CloudAdminAPI.Access.MessagesAccessor.Messages.AddMessage(button.FindForm(),
-                                                                          CloudAdminAPI.Access.MessageTypes.Critical,
+                                                                          CloudAdminAPI.Access.MessageTypes.Error,
                                                                           PlugInHttpIE.Properties.Resources.ErrorFixingCompatibilityMode,
                                                                           exception);
             }

@@ -12,6 +12,7 @@ using CloudAdminCommon.Access;
 using CloudAdminCommon.Config;
 using CloudAdminCommon.Helper;
 using CommonHelper.Helper;
+using CommonHelper.License;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
 using Xunit;
@@ -28,9 +29,13 @@ namespace CloudAdminConsole.Tests
         /// <summary>Profile folder of the last Open; Restart keeps it.</summary>
         public static string Folder { get; private set; }
 
+        /// <summary>While set, Open makes each new environment a database environment of the connection string it gives.</summary>
+        public static Func<string> NewDatabase { get; set; }
+
         /// <summary>A database environment is opened when its (encrypted) connection string is given.</summary>
         public static void Open(string name, Action<Desktop> steps, string databaseConnectionString = null)
         {
+            databaseConnectionString = databaseConnectionString ?? NewDatabase?.Invoke();
             Folder = Path.Combine(Path.GetTempPath(), "rrd-" + name + "-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(Folder);
             ProfileAccessor.ProfileFilePath = Path.Combine(Folder, "Profile.xml");
@@ -66,6 +71,19 @@ namespace CloudAdminConsole.Tests
             Application.Run(desktop);
             if (failure != null)
                 throw new TargetInvocationException(failure);
+        }
+
+        /// <summary>
+        /// Stands behind the licence check for a job that reads the licence again in its middle
+        /// (DESIGN.md, Licence): ConfigDataAccessor keeps the licence object a passed check leaves
+        /// in memory, of the product type given, until ConfigDataAccessor.ResetCachedSettings.
+        /// </summary>
+        public static LicenseClass PassedLicense(ProductType productType)
+        {
+            LicenseClass license = new LicenseClass(string.Empty, string.Empty, string.Empty, DateTime.Now, string.Empty, productType, int.MaxValue, DateTime.MaxValue, false, new List<string>());
+            typeof(ConfigDataAccessor).GetField("m_License", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, license);
+            typeof(ConfigDataAccessor).GetField("m_LicenseSource", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, ConfigDataAccessor.LicenseText);
+            return license;
         }
 
         public static T Field<T>(object owner, string name)
@@ -149,8 +167,11 @@ namespace CloudAdminConsole.Tests
             AllControls(parent).OfType<IButtonControl>().FirstOrDefault(cp => ((Control)cp).Text == text && ((Control)cp).Enabled && ((Control)cp).Visible)?.PerformClick();
         }
 
-        /// <summary>Answers the next message box that opens with the answer (call it before the step that shows it).</summary>
-        public static void AnswerMessageBox(DialogResult answer)
+        /// <summary>
+        /// Answers the next message box that opens with the answer (call it before the step that shows it);
+        /// its caption and text are added to shown.
+        /// </summary>
+        public static void AnswerMessageBox(DialogResult answer, List<string> shown = null)
         {
             Timer timer = new Timer { Interval = 200 };
             timer.Tick += (sender, e) =>
@@ -159,6 +180,7 @@ namespace CloudAdminConsole.Tests
                 if (box == null)
                     return;
                 timer.Dispose();
+                shown?.Add(box.Text + ": " + Field<string>(box, "msgbox_text"));
                 box.DialogResult = answer;
             };
             timer.Start();

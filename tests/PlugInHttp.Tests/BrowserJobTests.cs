@@ -105,7 +105,7 @@ namespace PlugInHttp.Tests
                     MainWindow.Click(picker, "Read fields from page");
                     MainWindow.Click(picker, CloudAdminResources.Resources.ButtonSave);
                     List<HtmlRowData> fields = Stored(item).Arguments;
-                    Assert.Equal(new[] { "username:Input:<username>", "password:Input:<password>", "submit:Button:" }, fields.Select(cp => cp.FieldId + ":" + cp.FieldType + ":" + cp.FieldContent));
+                    Assert.Equal(new[] { "username:Input:%Username%", "password:Input:%Password%", "submit:Button:" }, fields.Select(cp => cp.FieldId + ":" + cp.FieldType + ":" + cp.FieldContent));
                     document.CloseDocument();
 
                     document = Web.Open(desktop, item);

@@ -28,7 +28,7 @@ namespace PlugInHttp.Helper
 
 		/// <summary>
 		/// Replaces the listed input fields by the fields read from the page, a user name field
-		/// filled with &lt;username&gt; and a password field with &lt;password&gt;, and adds the
+		/// filled with %Username% and a password field with %Password%, and adds the
 		/// submit button when the table has none with that id.
 		/// </summary>
 		public void FillDataGridWithFieldNames(DataTable table, List<string> fields, string submitButton, List<string> fillableFieldsToDelete)
@@ -50,7 +50,7 @@ namespace PlugInHttp.Helper
 						continue;
 					}
 					string lower = field.ToLower();
-					string content = lower.Contains("pass") || lower.Contains("pwd") ? "<password>" : "<username>";
+					string content = lower.Contains("pass") || lower.Contains("pwd") ? "%Password%" : "%Username%";
 					table.Rows.Add(field, HtmlRowType.Input, content, false, false);
 				}
 			}

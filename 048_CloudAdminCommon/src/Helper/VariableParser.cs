@@ -1,47 +1,50 @@
 using System;
+using System.Collections.Generic;
 using CloudAdminCommon.DataObjects;
+using prileno.vSIT2;
 
 namespace CloudAdminCommon.Helper
 {
     /// <summary>
-    /// Replaces the variables in a connection's arguments and page field contents: &lt;username&gt;,
-    /// &lt;password&gt; and &lt;domain&gt; from the credentials, &lt;destination&gt; from the connection, and
-    /// environment variables (%NAME%).
+    /// Replaces the variables in a text given for a connection (a start program, a web form
+    /// field, SSH parameters): %Destination%, %Name%, %IpAddress%, %Username%, %Domain% and
+    /// %Password% of the connection and its credentials, the given variables, then the
+    /// environment variables. Names are matched without regard to case.
     /// </summary>
-    public class VariableParser
+    public static class VariableParser
     {
-        public static string ParseArgs(string args, Guid itemId, CredentialsParameter credParams = null, ConnectionParameter connParams = null)
+        public static string ParseArgs(string args, Guid itemId, CredentialsParameter credParams = null, Dictionary<string, string> variables = null)
         {
             if (string.IsNullOrEmpty(args))
                 return args;
-            string result = args;
+            Dictionary<string, string> values = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+            ConnectionParameter connParams = itemId == Guid.Empty ? null : StandardItemHelper.GetConnectionOnlyWithConnectionProps(itemId);
+            if (connParams != null)
+            {
+                values["Destination"] = connParams.ConnectionProperties.Destination;
+                values["IpAddress"] = connParams.ConnectionProperties.IpAddress;
+                values["Name"] = connParams.BaseItem.Text;
+            }
             if (credParams != null && credParams.CredentialsProperties != null)
             {
-                CredentialsProperties props = credParams.CredentialsProperties;
-                result = Replace(result, "<username>", props.Username);
-                result = Replace(result, "<domain>", props.Domain);
-                if (result.IndexOf("<password>", StringComparison.OrdinalIgnoreCase) >= 0)
-                    result = Replace(result, "<password>", props.Password == null ? string.Empty : prileno.vSIT2.vSecureIT2.GetClearTextPassword(props.Password));
+                values["Username"] = credParams.CredentialsProperties.Username;
+                values["Domain"] = credParams.CredentialsProperties.Domain;
+                values["Password"] = credParams.CredentialsProperties.Password == null ? string.Empty : vSecureIT2.GetClearTextPassword(credParams.CredentialsProperties.Password);
             }
-            if (result.IndexOf("<destination>", StringComparison.OrdinalIgnoreCase) >= 0)
+            if (variables != null)
             {
-                if (connParams == null)
-                    connParams = StandardItemHelper.GetConnectionOnlyWithConnectionProps(itemId);
-                if (connParams != null && connParams.ConnectionProperties != null)
-                    result = Replace(result, "<destination>", connParams.ConnectionProperties.Destination);
+                foreach (KeyValuePair<string, string> variable in variables)
+                    values[variable.Key] = variable.Value;
             }
-            return Environment.ExpandEnvironmentVariables(result);
+            foreach (KeyValuePair<string, string> value in values)
+                args = Replace(args, "%" + value.Key + "%", value.Value ?? string.Empty);
+            return Environment.ExpandEnvironmentVariables(args);
         }
 
-        private static string Replace(string text, string variable, string value)
+        internal static string Replace(string text, string variable, string value)
         {
-            value = value ?? string.Empty;
-            int index = 0;
-            while ((index = text.IndexOf(variable, index, StringComparison.OrdinalIgnoreCase)) >= 0)
-            {
+            for (int index = text.IndexOf(variable, StringComparison.OrdinalIgnoreCase); index >= 0; index = text.IndexOf(variable, index + value.Length, StringComparison.OrdinalIgnoreCase))
                 text = text.Substring(0, index) + value + text.Substring(index + variable.Length);
-                index += value.Length;
-            }
             return text;
         }
     }
