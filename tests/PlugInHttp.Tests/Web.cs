@@ -45,9 +45,13 @@ namespace PlugInHttp.Tests
             };
             using (Process process = Process.Start(start))
             {
-                string output = process.StandardOutput.ReadToEnd();
-                Assert.True(process.WaitForExit(300000), output);
-                Assert.True(process.ExitCode == 0 && output.Contains("Failed: 0"), output);
+                System.Threading.Tasks.Task<string> output = process.StandardOutput.ReadToEndAsync();
+                if (!process.WaitForExit(240000))
+                {
+                    process.Kill();
+                    Assert.True(false, method + " did not end");
+                }
+                Assert.True(process.ExitCode == 0 && output.Result.Contains("Failed: 0"), output.Result);
             }
             return true;
         }
@@ -121,6 +125,12 @@ namespace PlugInHttp.Tests
                 Application.DoEvents();
                 Thread.Sleep(20);
             }
+        }
+
+        /// <summary>The page the connection's browser shows (where the user clicks).</summary>
+        public static PageHelper.PageBrowser Page(HttpClientControl client)
+        {
+            return MainWindow.AllControls(client).OfType<PageHelper.PageBrowser>().Single();
         }
 
         /// <summary>The text the connection's browser shows.</summary>
