@@ -10,7 +10,6 @@ using CloudAdminCommon.DataObjects;
 using CommonHelper.Helper;
 using CloudAdminAPI.Access;
 using CloudAdminCommon.Helper;
-using CommonUIHelper.Helper;
 
 namespace PlugInVMware.Helper
 {
@@ -33,19 +32,19 @@ namespace PlugInVMware.Helper
             // the host.
             if (CloudAdminCommon.Access.ConfigDataAccessor.License.ProdLicType == CommonHelper.License.ProductType.Freeware)
             {
-                MessagesAccessor.Messages.AddMessage(owner, MessageTypes.Info, CloudAdminResources.Resources.Information, CloudAdminResources.Resources.Sync_Freeware_NotAllowed);
+                MessagesAccessor.Messages.AddMessage(owner, MessageTypes.Information, CloudAdminResources.Resources.Information, CloudAdminResources.Resources.Sync_Freeware_NotAllowed);
                 return false;
             }
 
 
             // The start message goes out before validation, so a sync that fails validation still
             // shows it as started.
-            MessagesAccessor.Messages.AddMessage(owner, MessageTypes.Info, string.Empty, 
-                string.Format(PlugInVMware.Properties.Resources.SyncEsxStart, folderParams.Text), false);
+            MessagesAccessor.Messages.AddMessage(owner, MessageTypes.Information, string.Empty, 
+                string.Format(global::PlugInVMware.Properties.Resources.SyncEsxStart, folderParams.Text, props.ProtocolMapping, props.SyncType, props.EsxHost, CloudAdminCommon.Access.DataAccessor.BaseItemGet(props.CredId)?.Text), false);
             
             if (string.IsNullOrEmpty(props.EsxHost))
             {
-                MessagesAccessor.Messages.AddMessage(owner, MessageTypes.Info, Properties.Resources.SyncTitle_NotPossible,
+                MessagesAccessor.Messages.AddMessage(owner, MessageTypes.Information, Properties.Resources.SyncTitle_NotPossible,
                     Properties.Resources.NoEsxHostSpecified);
                 return false;
             }
@@ -55,7 +54,7 @@ namespace PlugInVMware.Helper
             // not resolve anything.
             if (g.Equals(props.CredId))
             {
-                MessagesAccessor.Messages.AddMessage(owner, MessageTypes.Info, Properties.Resources.SyncTitle_NotPossible,
+                MessagesAccessor.Messages.AddMessage(owner, MessageTypes.Information, Properties.Resources.SyncTitle_NotPossible,
                     Properties.Resources.NoCredsSpecified);
                 return false;
             }
@@ -63,7 +62,7 @@ namespace PlugInVMware.Helper
             CredentialsParameter creds = CloudAdminCommon.Helper.StandardItemHelper.GetCredentials(props.CredId);
             if (creds == null)
             {
-                MessagesAccessor.Messages.AddMessage(owner, MessageTypes.Info, Properties.Resources.SyncTitle_NotPossible,
+                MessagesAccessor.Messages.AddMessage(owner, MessageTypes.Information, Properties.Resources.SyncTitle_NotPossible,
                     Properties.Resources.NoCredsSpecified);
                 return false;
             }
@@ -71,7 +70,7 @@ namespace PlugInVMware.Helper
             // without asking and has no stored password to send.
             if (creds.CredentialsProperties.AlwaysPromptForPassword)
             {
-                MessagesAccessor.Messages.AddMessage(owner, MessageTypes.Info, Properties.Resources.SyncTitle_NotPossible,
+                MessagesAccessor.Messages.AddMessage(owner, MessageTypes.Information, Properties.Resources.SyncTitle_NotPossible,
                     Properties.Resources.CredsWithPasswordPromptSpecified);
                 return false;
             }
@@ -127,16 +126,16 @@ namespace PlugInVMware.Helper
         {
             if (CloudAdminCommon.Access.ConfigDataAccessor.License.ProdLicType == CommonHelper.License.ProductType.Freeware)
             {
-                MessagesAccessor.Messages.AddMessage(owner, MessageTypes.Info, CloudAdminResources.Resources.Information, CloudAdminResources.Resources.Sync_Freeware_NotAllowed);
+                MessagesAccessor.Messages.AddMessage(owner, MessageTypes.Information, CloudAdminResources.Resources.Information, CloudAdminResources.Resources.Sync_Freeware_NotAllowed);
                 return false;
             }
             
-            MessagesAccessor.Messages.AddMessage(owner, MessageTypes.Info, string.Empty,
-                string.Format(PlugInVMware.Properties.Resources.SyncHyperVStart, folderParams.Text), false);
+            MessagesAccessor.Messages.AddMessage(owner, MessageTypes.Information, string.Empty,
+                string.Format(global::PlugInVMware.Properties.Resources.SyncHyperVStart, folderParams.Text, ConnectionProtocols.RDP, props.SyncType, props.HyperVHost, CloudAdminCommon.Access.DataAccessor.BaseItemGet(props.CredId)?.Text), false);
             
             if (string.IsNullOrEmpty(props.HyperVHost))
             {
-                MessagesAccessor.Messages.AddMessage(owner, MessageTypes.Info, Properties.Resources.SyncTitle_NotPossible,
+                MessagesAccessor.Messages.AddMessage(owner, MessageTypes.Information, Properties.Resources.SyncTitle_NotPossible,
                     Properties.Resources.NoHyperVHostSpecified);
                 return false;
             }
@@ -144,7 +143,7 @@ namespace PlugInVMware.Helper
             Guid g = Guid.Empty;
             if (g.Equals(props.CredId))
             {
-                MessagesAccessor.Messages.AddMessage(owner, MessageTypes.Info, Properties.Resources.SyncTitle_NotPossible,
+                MessagesAccessor.Messages.AddMessage(owner, MessageTypes.Information, Properties.Resources.SyncTitle_NotPossible,
                     Properties.Resources.NoCredsSpecified);
                 return false;
             }
@@ -152,13 +151,13 @@ namespace PlugInVMware.Helper
             CredentialsParameter creds = CloudAdminCommon.Helper.StandardItemHelper.GetCredentials(props.CredId);
             if (creds == null)
             {
-                MessagesAccessor.Messages.AddMessage(owner, MessageTypes.Info, Properties.Resources.SyncTitle_NotPossible,
+                MessagesAccessor.Messages.AddMessage(owner, MessageTypes.Information, Properties.Resources.SyncTitle_NotPossible,
                     Properties.Resources.NoCredsSpecified);
                 return false;
             }
             if (creds.CredentialsProperties.AlwaysPromptForPassword)
             {
-                MessagesAccessor.Messages.AddMessage(owner, MessageTypes.Info, Properties.Resources.SyncTitle_NotPossible,
+                MessagesAccessor.Messages.AddMessage(owner, MessageTypes.Information, Properties.Resources.SyncTitle_NotPossible,
                     Properties.Resources.CredsWithPasswordPromptSpecified);
                 return false;
             }
@@ -263,7 +262,7 @@ namespace PlugInVMware.Helper
                     
                     // A Hosts sync needs only the flat machine list. Every other sync type loads
                     // the full VM-and-templates inventory tree.
-                    if (esxProps.SyncType == DataObjects.SyncType.Hosts)
+                    if (esxProps.SyncType == DataObjects.SyncType.HostAndClusters)
                     {
                         allMachines = vVMW.GetVirtualMachines(true);
                     }
@@ -291,20 +290,20 @@ namespace PlugInVMware.Helper
                     vVMW.ConnectEnvironment4Job(ve);
                     // No inventory tree is loaded for Hyper-V. Any sync type other than Hosts
                     // leaves vStr null and ends with the "no valid server" message.
-                    if (hvProps.SyncType == DataObjects.SyncType.Hosts)
+                    if (hvProps.SyncType == DataObjects.SyncType.HostAndClusters)
                     {
                         allMachines = vVMW.GetVirtualMachines(true);
                     }
                 }
 
                 #region lese esx server
-                if (syncType == DataObjects.SyncType.Hosts)
+                if (syncType == DataObjects.SyncType.HostAndClusters)
                 {
                     // A null list means nothing was read and the sync stops. An empty list goes on
                     // and syncs zero machines.
                     if (allMachines == null)
                     {
-                        MessagesAccessor.Messages.AddMessage(owner, MessageTypes.Info, Properties.Resources.NoObjectsInVirtualSystem);
+                        MessagesAccessor.Messages.AddMessage(owner, MessageTypes.Information, Properties.Resources.NoObjectsInVirtualSystem);
                         return false;
                     }
                     
@@ -391,7 +390,7 @@ namespace PlugInVMware.Helper
 
                             if (esxProps != null)
                             {
-                                source.Protocol = ConnectionProtocols.vSPEED;
+                                source.Protocol = ConnectionProtocols.RDP;
                                 if (((DataObjects.EsxSyncProperties)props).ProtocolMapping ==
                                     DataObjects.ProtocolMapping.WindowsOthers)
                                 {
@@ -400,11 +399,11 @@ namespace PlugInVMware.Helper
                                     // or empty OS falls back to vSPEED.
                                     if (!string.IsNullOrEmpty(vm.OSSystemname) &&
                                         vm.OSSystemname.ToLower().Contains("windows"))
-                                        source.Protocol = ConnectionProtocols.vSPEED;
+                                        source.Protocol = ConnectionProtocols.RDP;
                                     else if (!string.IsNullOrEmpty(vm.OSSystemname))
-                                        source.Protocol = ConnectionProtocols.vSocket;
+                                        source.Protocol = ConnectionProtocols.SSH;
                                     else
-                                        source.Protocol = ConnectionProtocols.vSPEED;
+                                        source.Protocol = ConnectionProtocols.RDP;
                                 }
                                 if (customFields != null && customFields.UseForESXSync)
                                 {
@@ -439,7 +438,7 @@ namespace PlugInVMware.Helper
                     // is loaded there.
                     if (vStr == null)
                     {
-                        MessagesAccessor.Messages.AddMessage(owner, MessageTypes.Info, Properties.Resources.NoValidEsxServer);
+                        MessagesAccessor.Messages.AddMessage(owner, MessageTypes.Information, Properties.Resources.NoValidEsxServer);
                         return false;
                     }
 
@@ -546,8 +545,8 @@ namespace PlugInVMware.Helper
             object props, ConnectionCustomFieldsSettings customFields)
         {
             // Whatver it is, it's a folder, so we add it to the folder collection and the treeview (if it's root)
-            if (child.MyType == prileno.cysaNex.VEStructureTypes.Folder || child.MyType == prileno.cysaNex.VEStructureTypes.Cluster ||
-                child.MyType == prileno.cysaNex.VEStructureTypes.Datacenter || child.MyType == prileno.cysaNex.VEStructureTypes.Host ||
+            if (child.MyType == prileno.cysaNex.VEStructureTypes.VMFolder || child.MyType == prileno.cysaNex.VEStructureTypes.Cluster ||
+                child.MyType == prileno.cysaNex.VEStructureTypes.Datacenter || child.MyType == prileno.cysaNex.VEStructureTypes.HostSystem ||
                 child.MyType == prileno.cysaNex.VEStructureTypes.ResourcePool)
             {
                 // Search for folder already existing
@@ -626,15 +625,15 @@ namespace PlugInVMware.Helper
 
                                 if (props != null && props is DataObjects.EsxSyncProperties)
                                 {
-                                    paConn.Protocol = ConnectionProtocols.vSPEED;
+                                    paConn.Protocol = ConnectionProtocols.RDP;
                                     if (((DataObjects.EsxSyncProperties) props).ProtocolMapping == DataObjects.ProtocolMapping.WindowsOthers)
                                     {
                                         if (!string.IsNullOrEmpty(vm.OSSystemname) && vm.OSSystemname.ToLower().Contains("windows"))
-                                            paConn.Protocol = ConnectionProtocols.vSPEED;
+                                            paConn.Protocol = ConnectionProtocols.RDP;
                                         else if (!string.IsNullOrEmpty(vm.OSSystemname))
-                                            paConn.Protocol = ConnectionProtocols.vSocket;
+                                            paConn.Protocol = ConnectionProtocols.SSH;
                                         else
-                                            paConn.Protocol = ConnectionProtocols.vSPEED;
+                                            paConn.Protocol = ConnectionProtocols.RDP;
                                     }
                                     if (customFields != null && customFields.UseForESXSync)
                                     {
