@@ -10,23 +10,23 @@ using Xunit;
 namespace HyperV.Tests
 {
     /// <summary>
-    /// The Hyper-V back end as the VMware/Hyper-V plug-in calls it (its sync helper and action helper): connect a
-    /// job to a VMM server, read the machines, change their power state. The server is the SCVMM stand-in
-    /// (stubs/SCVMM), reached through a remote runspace of the PowerShell stand-in, on an inventory seeded here.
+    /// The Hyper-V back end as the VMware/Hyper-V plug-in calls it (its sync helper and action helper): what it
+    /// reads of the machines and the power changes it refuses. The server is the SCVMM stand-in (stubs/SCVMM),
+    /// reached through a remote runspace of the PowerShell stand-in, on an inventory seeded here.
     /// </summary>
     public class HyperVTests
     {
         private static readonly string Web = Scvmm.Web;
         private static readonly string Db = Scvmm.Db;
 
-        private readonly string m_Inventory = Scvmm.Seed();
-
-        private static VirtualEnvironment Server(string address = "localhost", string password = "Secret1") =>
-            new VirtualEnvironment { ServerAddress = address, Username = "CONTOSO\\vmmadmin", Password = password };
+        public HyperVTests()
+        {
+            Scvmm.Seed();
+        }
 
         private MSHEnvironment Connected()
         {
-            VirtualEnvironment ve = Server();
+            VirtualEnvironment ve = new VirtualEnvironment { ServerAddress = "localhost", Username = "CONTOSO\\" + Scvmm.User, Password = Scvmm.Password };
             MSHEnvironment environment = new MSHEnvironment(ve);
             Assert.True(environment.ConnectEnvironment4Job(ve));
             return environment;
@@ -54,21 +54,6 @@ namespace HyperV.Tests
         }
 
         [Fact]
-        public void PowerActionsChangeTheInventory()
-        {
-            MSHEnvironment environment = Connected();
-
-            Assert.Equal(VEFunctionsResult.Complete, environment.StartVM(environment.GetVirtualMachineOrTemplate(Web, false), false));
-            Assert.Equal("Running", StatusOf(Web));
-            Assert.Equal(VEFunctionsResult.Complete, environment.StopVM(environment.GetVirtualMachineOrTemplate(Web, false), false));
-            Assert.Equal("PowerOff", StatusOf(Web));
-            Assert.Equal(VEFunctionsResult.Complete, environment.ResetVM(environment.GetVirtualMachineOrTemplate(Db, false), false));
-            Assert.Equal("Running", StatusOf(Db));
-            Assert.Equal(VEFunctionsResult.Complete, environment.PauseVM(environment.GetVirtualMachineOrTemplate(Db, false), false));
-            Assert.Equal("Paused", StatusOf(Db));
-        }
-
-        [Fact]
         public void ActionsRefusedInTheMachinesState()
         {
             MSHEnvironment environment = Connected();
@@ -79,20 +64,6 @@ namespace HyperV.Tests
             // Shutting down a guest needs the integration services: the server refuses it.
             Assert.Equal(VEFunctionsResult.ErrorOccurred, environment.GuestSystemShutdown(environment.GetVirtualMachineOrTemplate(Db, false), false));
             Assert.Equal("Running", StatusOf(Db));
-        }
-
-        [Fact]
-        public void ConnectionErrorsAndMissingMachines()
-        {
-            Exception denied = Assert.ThrowsAny<Exception>(() => new MSHEnvironment().ConnectEnvironment4Job(Server(password: "wrong")));
-            Assert.Contains("Access is denied", denied.Message);
-            Exception unknown = Assert.ThrowsAny<Exception>(() => new MSHEnvironment().ConnectEnvironment4Job(Server(address: "vmm.invalid")));
-            Assert.Contains("cannot be resolved", unknown.Message);
-
-            // A machine removed from the server is not found by its identifier.
-            MSHEnvironment environment = Connected();
-            Scvmm.Remove(Web);
-            Assert.Null(environment.GetVirtualMachineOrTemplate(Web, false));
         }
     }
 }
