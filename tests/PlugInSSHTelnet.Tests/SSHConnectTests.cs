@@ -98,6 +98,54 @@ namespace CloudAdminConsole.Tests
         }
 
         [Fact]
+        public void AKeyFileKeptInTheEnvironmentIsWrittenWhereItIsMissingAndLogsOn()
+        {
+            File.WriteAllText(Record, string.Empty);
+            string key = Path.Combine(Path.GetTempPath(), "rrd-key-" + Guid.NewGuid().ToString("N"), "id_rsa.ppk");
+            Directory.CreateDirectory(Path.GetDirectoryName(key));
+            File.Copy("/etc/rrd-ssh/id_rsa.ppk", key);
+            PlugInAccessor.InitializeForPS();
+            MainWindow.Open("keyfiles", desktop =>
+            {
+                BaseItem item = Connection("ssh-keyfiles", null, new SSHConnectionProperties { Port = "2222" });
+                Assert.True(DataAccessor.PropertiesSet(item, Page(NodeRolePropertyIds.KeyFileProperties, new KeyFileProperties { Filename = key })));
+                desktop.RefreshTreeLists();
+
+                // the key files of the SSH page: the file kept in the environment, gone here, then synchronized
+                MainWindow.Select(desktop.NavigationTreeList, item.ItemId);
+                MainWindow.WhenShown<CustomPropertiesDialog>(dialog =>
+                {
+                    TreeList pageTree = MainWindow.Field<TreeList>(dialog, "treeList1");
+                    pageTree.FocusedNode = MainWindow.AllNodes(pageTree.Nodes).First(cp => cp.Tag is INodeRoleProperties page && page.RolePropertiesId == NodeRolePropertyIds.SSH_Connection);
+                    Control sshPage = MainWindow.Field<Panel>(dialog, "panelDetailControl").Controls[0];
+                    MainWindow.WhenShown<KeyFilesDialog>(keyFiles =>
+                    {
+                        // the upload's file dialog chose the key
+                        MainWindow.Call(keyFiles, "UploadFile", key);
+                        MainWindow.Call(keyFiles, "SaveData");
+                        MainWindow.Call(keyFiles, "ShowItems");
+                        File.Delete(key);
+                        Timer answer = new Timer { Interval = 200 };
+                        answer.Tick += (sender, e) => Application.OpenForms.Cast<Form>().Where(cp => cp.Modal && cp.Visible && cp.GetType().Name == "MessageBoxForm").ToList().ForEach(cp => cp.DialogResult = DialogResult.OK);
+                        answer.Start();
+                        MainWindow.Field<SimpleButton>(keyFiles, "simpleButtonSync").PerformClick();
+                        answer.Dispose();
+                        keyFiles.Close();
+                    });
+                    MainWindow.Field<SimpleButton>(sshPage, "simpleButtonKeyFiles").PerformClick();
+                    MainWindow.Field<SimpleButton>(dialog, "simpleButtonOK").PerformClick();
+                });
+                MainWindow.Call(MainWindow.Field<NavigationControl>(desktop, "m_NavigationControl"), "MenuItemProperties_Click", null, EventArgs.Empty);
+                Assert.Equal(File.ReadAllBytes("/etc/rrd-ssh/id_rsa.ppk"), File.ReadAllBytes(key));
+
+                Open(desktop, item);
+                Listener.Wait(() => File.ReadAllLines(Record).Contains("shell"));
+                MainWindow.Call(ConnectionManagerAccessor.ConnectionManager.GetOpenedConnections(item.ItemId).Single(), "barButtonItemDisconnect_ItemClick", null, null);
+                Listener.Wait(() => ConnectionManagerAccessor.ConnectionManager.ConnectionDocuments.Count == 0);
+            });
+        }
+
+        [Fact]
         public void ThePuttyStoreOfTheSSHPageCopiesASessionToTheEnvironmentAndBack()
         {
             const string sessions = @"Software\SimonTatham\PuTTY\Sessions";
