@@ -50,7 +50,7 @@ namespace CloudAdminConsole.Tests
                 desktop.RefreshTreeLists();
 
                 SSHClientControl passwordClient = Open(desktop, password);
-                Assert.Contains("-load\0rrd test\0", File.ReadAllText("/proc/" + passwordClient.PuttyProcess.Id + "/cmdline"));
+                Assert.Contains("-load\0rrd test\0", File.ReadAllText("/proc/" + Putty(passwordClient).Id + "/cmdline"));
                 SSHClientControl keyFileClient = Open(desktop, keyFile);
                 Listener.Wait(() => File.ReadAllLines(Record).Count(cp => cp == "shell") == 2);
 
@@ -71,7 +71,7 @@ namespace CloudAdminConsole.Tests
                 foreach (BaseItem item in new[] { password, keyFile })
                     MainWindow.Call(ConnectionManagerAccessor.ConnectionManager.GetOpenedConnections(item.ItemId).Single(), "barButtonItemDisconnect_ItemClick", null, null);
                 Listener.Wait(() => ConnectionManagerAccessor.ConnectionManager.ConnectionDocuments.Count == 0);
-                Assert.Null(passwordClient.PuttyProcess);
+                Assert.Null(Putty(passwordClient));
             });
         }
 
@@ -90,7 +90,7 @@ namespace CloudAdminConsole.Tests
 
                     SSHClientControl client = Open(desktop, item);
                     Listener.Wait(() => server.Accepted == 1);
-                    Assert.Contains("-telnet\0", File.ReadAllText("/proc/" + client.PuttyProcess.Id + "/cmdline"));
+                    Assert.Contains("-telnet\0", File.ReadAllText("/proc/" + Putty(client).Id + "/cmdline"));
                     MainWindow.Call(ConnectionManagerAccessor.ConnectionManager.GetOpenedConnections(item.ItemId).Single(), "barButtonItemDisconnect_ItemClick", null, null);
                     Listener.Wait(() => ConnectionManagerAccessor.ConnectionManager.ConnectionDocuments.Count == 0);
                 });
@@ -206,6 +206,12 @@ namespace CloudAdminConsole.Tests
             Assert.True(DataAccessor.PropertiesSet(item, Page(NodeRolePropertyIds.SSH_Connection, ssh)));
             Assert.True(DataAccessor.PropertiesSet(item, Page(NodeRolePropertyIds.CredAssignment, new AssignedCredentialsProperties { CredentialsId = credential.ItemId })));
             return item;
+        }
+
+        /// <summary>The PuTTY the client control started (null when it has ended).</summary>
+        private static System.Diagnostics.Process Putty(SSHClientControl client)
+        {
+            return MainWindow.Field<System.Diagnostics.Process>(client, "m_Putty");
         }
 
         internal static PropertiesItemData Page(Guid propertiesId, object properties)

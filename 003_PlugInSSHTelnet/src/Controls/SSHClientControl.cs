@@ -61,12 +61,6 @@ namespace PlugInSSHTelnet.Controls
             get { return m_WndHandle; }
         }
 
-        /// <summary>The PuTTY process of the session (null before Connect).</summary>
-        public Process PuttyProcess
-        {
-            get { return m_Putty; }
-        }
-
         public bool Connect(ConnectionParameter connParams, CredentialsParameter credParams)
         {
             string filename = PuttyFilename;
