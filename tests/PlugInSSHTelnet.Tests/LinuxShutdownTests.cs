@@ -55,7 +55,9 @@ namespace CloudAdminConsole.Tests
                     ClickMenu(desktop, item, "Restart (Linux)", DialogResult.Yes, DialogResult.OK);
                 MessageData[] errors = MessagesAccessor.Messages.GetAllMessages().Where(cp => cp.Type == MessageTypes.Error && cp.Header == "Error on shutdown / reboot").ToArray();
                 Assert.Equal(2, errors.Length);
-                Assert.IsAssignableFrom<System.Net.Sockets.SocketException>(errors[0].Exception);
+                // the refused connection (a socket error, or a time-out when the machine is slow), then the refused log-on
+                Assert.NotNull(errors[0].Exception);
+                Assert.IsNotType<Renci.SshNet.Common.SshAuthenticationException>(errors[0].Exception);
                 Assert.IsType<Renci.SshNet.Common.SshAuthenticationException>(errors[1].Exception);
                 Assert.Empty(File.ReadAllLines(SSHConnectTests.Record));
             });

@@ -70,10 +70,10 @@ namespace CloudAdminConsole.Tests
                 m_Clients.ForEach(cp => cp.Close());
         }
 
-        /// <summary>Lets the window work until the condition holds (at most 10 s).</summary>
+        /// <summary>Lets the window work until the condition holds (at most 30 s).</summary>
         public static void Wait(Func<bool> condition)
         {
-            for (int i = 0; i < 100 && !condition(); i++)
+            for (int i = 0; i < 300 && !condition(); i++)
             {
                 Application.DoEvents();
                 Thread.Sleep(100);

@@ -26,7 +26,7 @@ namespace CloudAdminConsole.Tests
     public class VNCConnectTests
     {
         [Fact]
-        public void AVNCConnectionConnectsWithItsViewSettingsReconnectsAndDisconnects()
+        public void AVNCConnectionConnectsWithItsViewSettingsGoesFullScreenReconnectsAndDisconnects()
         {
             using (Listener server = new Listener("RFB 003.008\n"))
             {
@@ -64,10 +64,14 @@ namespace CloudAdminConsole.Tests
                     MainWindow.Field<CloudAdminCommon.Interfaces.IClientControl>(connection, "m_clientCtrl").LeaveFullScreen();
                     Listener.Wait(() => !connection.FullscreenActive);
 
+                    // reconnect: the connection opens anew (the settings do not keep its window)
                     MainWindow.Call(connection, "barButtonItemReconnect_ItemClick", null, null);
-                    Listener.Wait(() => server.Accepted == 2 && viewer.Connected);
-                    Assert.Same(connection, Assert.Single(ConnectionManagerAccessor.ConnectionManager.GetOpenedConnections(item.ItemId)));
+                    Listener.Wait(() => server.Accepted == 2 && ConnectionManagerAccessor.ConnectionManager.GetOpenedConnections(item.ItemId).Count == 1
+                        && MainWindow.AllControls((Control)ConnectionManagerAccessor.ConnectionManager.GetOpenedConnections(item.ItemId)[0]).OfType<AxCSC_ViewerXControl>().Single().Connected);
+                    Assert.False(viewer.Connected);
 
+                    connection = (ConnectionControl)Assert.Single(ConnectionManagerAccessor.ConnectionManager.GetOpenedConnections(item.ItemId));
+                    viewer = MainWindow.AllControls(connection).OfType<AxCSC_ViewerXControl>().Single();
                     MainWindow.Call(connection, "barButtonItemDisconnect_ItemClick", null, null);
                     Listener.Wait(() => ConnectionManagerAccessor.ConnectionManager.GetOpenedConnections(item.ItemId).Count == 0);
                     Assert.False(viewer.Connected);
