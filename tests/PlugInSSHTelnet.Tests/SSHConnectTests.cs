@@ -50,7 +50,7 @@ namespace CloudAdminConsole.Tests
                 desktop.RefreshTreeLists();
 
                 SSHClientControl passwordClient = Open(desktop, password);
-                Assert.Contains("-load\0rrd test\0", File.ReadAllText("/proc/" + passwordClient.PuttyProcess.Id + "/cmdline"));
+                Assert.Contains("-load\0rrd test\0", File.ReadAllText("/proc/" + Putty(passwordClient).Id + "/cmdline"));
                 SSHClientControl keyFileClient = Open(desktop, keyFile);
                 Listener.Wait(() => File.ReadAllLines(Record).Count(cp => cp == "shell") == 2);
 
@@ -71,7 +71,7 @@ namespace CloudAdminConsole.Tests
                 foreach (BaseItem item in new[] { password, keyFile })
                     MainWindow.Call(ConnectionManagerAccessor.ConnectionManager.GetOpenedConnections(item.ItemId).Single(), "barButtonItemDisconnect_ItemClick", null, null);
                 Listener.Wait(() => ConnectionManagerAccessor.ConnectionManager.ConnectionDocuments.Count == 0);
-                Assert.Null(passwordClient.PuttyProcess);
+                Assert.Null(Putty(passwordClient));
             });
         }
 
@@ -90,11 +90,59 @@ namespace CloudAdminConsole.Tests
 
                     SSHClientControl client = Open(desktop, item);
                     Listener.Wait(() => server.Accepted == 1);
-                    Assert.Contains("-telnet\0", File.ReadAllText("/proc/" + client.PuttyProcess.Id + "/cmdline"));
+                    Assert.Contains("-telnet\0", File.ReadAllText("/proc/" + Putty(client).Id + "/cmdline"));
                     MainWindow.Call(ConnectionManagerAccessor.ConnectionManager.GetOpenedConnections(item.ItemId).Single(), "barButtonItemDisconnect_ItemClick", null, null);
                     Listener.Wait(() => ConnectionManagerAccessor.ConnectionManager.ConnectionDocuments.Count == 0);
                 });
             }
+        }
+
+        [Fact]
+        public void AKeyFileKeptInTheEnvironmentIsWrittenWhereItIsMissingAndLogsOn()
+        {
+            File.WriteAllText(Record, string.Empty);
+            string key = Path.Combine(Path.GetTempPath(), "rrd-key-" + Guid.NewGuid().ToString("N"), "id_rsa.ppk");
+            Directory.CreateDirectory(Path.GetDirectoryName(key));
+            File.Copy("/etc/rrd-ssh/id_rsa.ppk", key);
+            PlugInAccessor.InitializeForPS();
+            MainWindow.Open("keyfiles", desktop =>
+            {
+                BaseItem item = Connection("ssh-keyfiles", null, new SSHConnectionProperties { Port = "2222" });
+                Assert.True(DataAccessor.PropertiesSet(item, Page(NodeRolePropertyIds.KeyFileProperties, new KeyFileProperties { Filename = key })));
+                desktop.RefreshTreeLists();
+
+                // the key files of the SSH page: the file kept in the environment, gone here, then synchronized
+                MainWindow.Select(desktop.NavigationTreeList, item.ItemId);
+                MainWindow.WhenShown<CustomPropertiesDialog>(dialog =>
+                {
+                    TreeList pageTree = MainWindow.Field<TreeList>(dialog, "treeList1");
+                    pageTree.FocusedNode = MainWindow.AllNodes(pageTree.Nodes).First(cp => cp.Tag is INodeRoleProperties page && page.RolePropertiesId == NodeRolePropertyIds.SSH_Connection);
+                    Control sshPage = MainWindow.Field<Panel>(dialog, "panelDetailControl").Controls[0];
+                    MainWindow.WhenShown<KeyFilesDialog>(keyFiles =>
+                    {
+                        // the upload's file dialog chose the key
+                        MainWindow.Call(keyFiles, "UploadFile", key);
+                        MainWindow.Call(keyFiles, "SaveData");
+                        MainWindow.Call(keyFiles, "ShowItems");
+                        File.Delete(key);
+                        Timer answer = new Timer { Interval = 200 };
+                        answer.Tick += (sender, e) => Application.OpenForms.Cast<Form>().Where(cp => cp.Modal && cp.Visible && cp.GetType().Name == "MessageBoxForm").ToList().ForEach(cp => cp.DialogResult = DialogResult.OK);
+                        answer.Start();
+                        MainWindow.Field<SimpleButton>(keyFiles, "simpleButtonSync").PerformClick();
+                        answer.Dispose();
+                        keyFiles.Close();
+                    });
+                    MainWindow.Field<SimpleButton>(sshPage, "simpleButtonKeyFiles").PerformClick();
+                    MainWindow.Field<SimpleButton>(dialog, "simpleButtonOK").PerformClick();
+                });
+                MainWindow.Call(MainWindow.Field<NavigationControl>(desktop, "m_NavigationControl"), "MenuItemProperties_Click", null, EventArgs.Empty);
+                Assert.Equal(File.ReadAllBytes("/etc/rrd-ssh/id_rsa.ppk"), File.ReadAllBytes(key));
+
+                Open(desktop, item);
+                Listener.Wait(() => File.ReadAllLines(Record).Contains("shell"));
+                MainWindow.Call(ConnectionManagerAccessor.ConnectionManager.GetOpenedConnections(item.ItemId).Single(), "barButtonItemDisconnect_ItemClick", null, null);
+                Listener.Wait(() => ConnectionManagerAccessor.ConnectionManager.ConnectionDocuments.Count == 0);
+            });
         }
 
         [Fact]
@@ -158,6 +206,12 @@ namespace CloudAdminConsole.Tests
             Assert.True(DataAccessor.PropertiesSet(item, Page(NodeRolePropertyIds.SSH_Connection, ssh)));
             Assert.True(DataAccessor.PropertiesSet(item, Page(NodeRolePropertyIds.CredAssignment, new AssignedCredentialsProperties { CredentialsId = credential.ItemId })));
             return item;
+        }
+
+        /// <summary>The PuTTY the client control started (null when it has ended).</summary>
+        private static System.Diagnostics.Process Putty(SSHClientControl client)
+        {
+            return MainWindow.Field<System.Diagnostics.Process>(client, "m_Putty");
         }
 
         internal static PropertiesItemData Page(Guid propertiesId, object properties)
