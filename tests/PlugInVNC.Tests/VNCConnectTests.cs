@@ -60,7 +60,8 @@ namespace CloudAdminConsole.Tests
 
                     // full screen from the connection's bar, back by the viewer's request
                     MainWindow.Call(connection, "barButtonItemFullscreen_ItemClick", null, null);
-                    Listener.Wait(() => connection.FullscreenActive);
+                    // the window goes full screen on the connection's timer, after the flag is set
+                    Listener.Wait(() => connection.FullscreenActive && !MainWindow.Field<Timer>(connection, "m_GoFullscreenTimer").Enabled);
                     MainWindow.Field<CloudAdminCommon.Interfaces.IClientControl>(connection, "m_clientCtrl").LeaveFullScreen();
                     Listener.Wait(() => !connection.FullscreenActive);
 
