@@ -1,13 +1,15 @@
 // Stands in for a BeyondTrust Password Safe server (its public API below
 // "BeyondTrust/api/public/v3"): sign-in with the API key and a user (PS-Auth header), the managed
-// accounts (paged), platforms, password requests with their credentials and check-in, kept in a
+// accounts (paged), platforms, password and session requests (the session's connection file) with
+// their credentials and check-in, kept in a
 // JSON data file. The file is read again on every request, so a test may change it, and written
 // back when a request is made or checked in.
 // Usage: BeyondTrustServer.exe <port> <data file>
 // Data file: { "ApiKey": "...", "Users": { "<name>": "<password>" }, "Platforms": [ { "PlatformID", "Name" } ],
 //   "Accounts": [ { "AccountId", "SystemId", "SystemName", "AccountName", "DomainName", "PlatformID",
 //   "UserPrincipalName", "SAMAccountName", "Description", "Password" } ],
-//   "Requests": [ { "RequestID", "AccountId", "SystemId", "CheckedIn" } ] }
+//   "Requests": [ { "RequestID", "AccountId", "SystemId", "CheckedIn" } ],
+//   "SessionHost": "<host>:<port> of the sessions' connection files" }
 using System;
 using System.IO;
 using System.Linq;
@@ -44,7 +46,9 @@ namespace BeyondTrustServer
                     status = 500;
                     answer = ex.Message;
                 }
-                byte[] body = Encoding.UTF8.GetBytes(answer.ToString(Formatting.None));
+                // a session's connection file goes out as the file's text
+                bool file = context.Request.Url.AbsolutePath.EndsWith("/Sessions") && answer.Type == JTokenType.String;
+                byte[] body = Encoding.UTF8.GetBytes(file ? (string)answer : answer.ToString(Formatting.None));
                 context.Response.StatusCode = status;
                 context.Response.ContentType = "application/json";
                 context.Response.OutputStream.Write(body, 0, body.Length);
@@ -118,6 +122,14 @@ namespace BeyondTrustServer
             JToken open = parts.Length >= 2 ? requests.FirstOrDefault(cp => (string)cp["RequestID"] == parts[1] && !(bool)cp["CheckedIn"]) : null;
             if (parts[0] == "Credentials" && parts.Length == 2 && request.HttpMethod == "GET" && open != null)
                 return accounts.First(cp => (string)cp["AccountId"] == (string)open["AccountId"])["Password"];
+            if (parts[0] == "Requests" && parts.Length == 3 && parts[2] == "Sessions" && request.HttpMethod == "POST" && open != null)
+            {
+                // the session's connection file: the session host of the data file and the account it signs in with
+                JToken account = accounts.First(cp => (string)cp["AccountId"] == (string)open["AccountId"]);
+                string type = field(new StreamReader(request.InputStream).ReadToEnd(), "SessionType");
+                open["SessionType"] = type;
+                return string.Join("\n", "full address:s:" + (string)data["SessionHost"], "username:s:" + (string)account["AccountName"] + "@" + (string)account["SystemName"]);
+            }
             if (parts[0] == "Requests" && parts.Length == 3 && parts[2] == "CheckIn" && request.HttpMethod == "PUT" && open != null)
             {
                 open["CheckedIn"] = true;

@@ -31,6 +31,7 @@ namespace PasswordServers.Tests
             BeyondCacheAccessor.HttpClient = null;
             BeyondCacheAccessor.RunInTransaction = false;
             BeyondCacheAccessor.LogonSuccessful = false;
+            BeyondCacheAccessor.SSHPlatformIds = null;
         }
 
         /// <summary>A command-line sync: a process of its own.</summary>
@@ -42,7 +43,7 @@ namespace PasswordServers.Tests
 
         private static object Data(string key, params object[] accounts)
         {
-            return new { ApiKey = key, Users = new { svc = "bt-pw" }, Platforms = new[] { new { PlatformID = 1, Name = "Windows" } }, Accounts = accounts };
+            return new { ApiKey = key, Users = new { svc = "bt-pw" }, Platforms = new[] { new { PlatformID = 1, Name = "Windows" } }, Accounts = accounts, SessionHost = "psm.example:4489" };
         }
 
         private static object Account(int id, string name, string upn, string password)
@@ -108,6 +109,36 @@ namespace PasswordServers.Tests
                     Assert.Equal("pw1", Program.Password(used));
                     var request = Assert.Single(server.Data["Requests"]);
                     Assert.True((bool)request["CheckedIn"]);
+                });
+            }
+        }
+
+        [Fact]
+        public void AConnectionFolderFollowsTheManagedSystemsAndAConnectionGoesToItsSession()
+        {
+            using (PasswordServer server = new PasswordServer("BeyondTrustServer", Data("bt-key", Account(1, "root", "", "pw1"), Account(2, "backup", "", "pw2"))))
+            {
+                Program.Open("beyond-systems", desktop =>
+                {
+                    BeyondConfigDataAccessor.BeyondSettings = new BeyondSettings { BaseUrl = server.Url.TrimEnd('/'), ApiKey = "bt-key" };
+                    BeyondConnSyncProperties props = new BeyondConnSyncProperties { CredentialsId = Program.Credential("Password Safe sign-in", "svc", "bt-pw"), Mapping = BeyondFieldMapping.NameName, DeleteOption = SyncOptions.SyncDeleteOptions.Delete };
+                    BaseItem folder = MainWindow.AddItem(ConnectionManager.ID_CONNECTIONS_ROOT, NodeTypeIds.FolderConnections, "Systems", NodeRolePropertyIds.Sync_ConnectionFolder_Beyond, props);
+                    Assert.True(DataAccessor.BaseItemRolesAdd(folder.ItemId, NodeRoleIds.Sync_Beyond));
+                    Assert.Equal(1, CommandLineSync(folder.ItemId));
+                    Assert.Equal(new[] { "dc01" }, Program.Below(folder.ItemId));
+
+                    // the system has two accounts: the connection asks which one signs in (the first is taken)
+                    MainWindow.WhenShown<PlugInBeyond.Dialogs.SelectAccountForConnect>(dialog => dialog.DialogResult = System.Windows.Forms.DialogResult.OK);
+                    ConnectionParameter connParams = StandardItemHelper.GetConnection(DataAccessor.BaseItemGetChilds(folder.ItemId).Single().ItemId, false);
+                    using (new MessageBoxes())
+                        ConnectionManagerAccessor.ConnectionManager.Connect(connParams, new ConnectionOptions(), null);
+                    Assert.Equal("psm.example", connParams.ConnectionProperties.Destination);
+                    Assert.Equal(4489, connParams.Port);
+                    var session = Assert.Single(server.Data["Requests"]);
+                    Assert.Equal("rdp", (string)session["AccessType"]);
+                    Assert.Equal("rdpfile", (string)session["SessionType"]);
+                    Assert.Equal(1, (int)session["AccountId"]);
+                    Assert.Equal("root@dc01", connParams.CustomCredsUserName);
                 });
             }
         }
