@@ -132,6 +132,43 @@ namespace PasswordServers.Tests
         }
 
         [Fact]
+        public void TheFolderPickerLimitsTheSyncToTheCheckedFolders()
+        {
+            object data = new
+            {
+                ApiKey = "k-1",
+                Folders = new[] { new { FolderID = 1, FolderName = "Infra", Description = "", TreePath = @"\Infra" }, new { FolderID = 2, FolderName = "Office", Description = "", TreePath = @"\Office" } },
+                PasswordLists = new[] { new { PasswordListID = 10, PasswordList = "Servers", Description = "", TreePath = @"\Infra\Servers" }, new { PasswordListID = 20, PasswordList = "Printers", Description = "", TreePath = @"\Office\Printers" } },
+                Passwords = new[] { Password(100, "root", "root", "pw1"), new { PasswordID = 200, PasswordListID = "20", Title = "lp", UserName = "lp", Password = "pw2", Domain = "", Description = "" } }
+            };
+            using (PasswordServer server = new PasswordServer("PasswordstateServer", data))
+            {
+                Program.Open("passwordstate-picker", desktop =>
+                {
+                    BaseItem folder = SyncFolder(server, "k-1", PasswordstateSyncTypes.PasswordCreateCredential);
+                    Program.OnPage(desktop, folder.ItemId, NodeRolePropertyIds.Sync_CredFolder_Passwordstate, page =>
+                    {
+                        MainWindow.WhenShown<PlugInPasswordstate.Dialogs.BrowseSyncFolders>(dialog =>
+                        {
+                            try
+                            {
+                                // the user checks "Infra": its password list is checked with it
+                                DevExpress.XtraTreeList.Nodes.TreeListNode infra = MainWindow.AllNodes(MainWindow.Field<DevExpress.XtraTreeList.TreeList>(dialog, "treeList1").Nodes).Single(cp => ((FolderItem)cp.Tag).Text == "Infra");
+                                infra.CheckState = System.Windows.Forms.CheckState.Checked;
+                                infra.Nodes[0].CheckState = System.Windows.Forms.CheckState.Checked;
+                            }
+                            finally { MainWindow.Field<SimpleButton>(dialog, "simpleButtonOK").PerformClick(); }
+                        });
+                        ButtonEdit browse = MainWindow.Field<ButtonEdit>(page, "buttonEditBrowseFolders");
+                        MainWindow.Call(browse, "OnButtonClick", new DevExpress.XtraEditors.Controls.ButtonPressedEventArgs(browse.Properties.Buttons[0]));
+                    });
+                    Assert.Equal(1, Program.CommandLineSync("Passwordstate", folder.ItemId));
+                    Assert.Equal(new[] { "Infra", "Servers", "root" }, Program.Below(folder.ItemId));
+                });
+            }
+        }
+
+        [Fact]
         public void AWrongKeyOrNoServerLeavesTheSyncedCredentials()
         {
             using (PasswordServer server = new PasswordServer("PasswordstateServer", Data("k-1", Password(100, "root", "root", "pw1"))))

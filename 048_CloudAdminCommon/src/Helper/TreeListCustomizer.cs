@@ -10,13 +10,15 @@ namespace CloudAdminCommon.Helper
     {
         /// <summary>
         /// The folder picker of a password manager: one column with the folder's name (the nodes
-        /// are added with their text alone), a check box on every node that checks its children too.
+        /// are added with their text alone), a check box on every node that checks its children
+        /// too; a partly checked folder shows as indeterminate, which the dialogs count as selected.
         /// </summary>
         public void SetBrowsePasswordManagerFolder(TreeList treeList)
         {
             treeList.OptionsView.CheckBoxStyle = DefaultNodeCheckBoxStyle.Check;
             treeList.OptionsView.RootCheckBoxStyle = NodeCheckBoxStyle.Check;
             treeList.OptionsBehavior.AllowRecursiveNodeChecking = true;
+            treeList.OptionsBehavior.AllowIndeterminateCheckState = true;
             treeList.OptionsBehavior.Editable = false;
             treeList.OptionsView.ShowColumns = false;
             treeList.OptionsView.ShowIndicator = false;
