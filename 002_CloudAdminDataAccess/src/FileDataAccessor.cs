@@ -297,7 +297,7 @@ namespace CloudAdminDataAccess
                             ItemId = property.ItemId,
                             PropertiesId = property.PropertiesId,
                             UserId = System.Guid.Empty, 
-                            UsageType = PropertiesUsageTypes.AssignRole
+                            UsageType = PropertiesUsageTypes.Default
                         };
                         PropertiesUsageSet(usageData);
                     }
@@ -635,8 +635,8 @@ namespace CloudAdminDataAccess
         }
 
         /// <summary>
-        /// The four fixed root folders are created on first access and saved right away. Sequence 0
-        /// to 3 sets their order.
+        /// The five fixed root folders are created on first access and saved right away. Sequence 0
+        /// to 4 sets their order.
         /// </summary>
         public List<IBaseItem> BaseItemGetAll(Guid userId)
         {
