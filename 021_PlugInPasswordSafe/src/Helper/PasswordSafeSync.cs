@@ -51,7 +51,7 @@ namespace PlugInPasswordSafe.Helper
 
             if (String.IsNullOrEmpty(props.HostIp) || String.IsNullOrEmpty(props.Database))
             {
-                MessagesAccessor.Messages.AddMessage(owner, MessageTypes.Information, PlugInPasswordSafe.Properties.Resources.OneOrMoreFieldsNotSpecified);
+                MessagesAccessor.Messages.AddMessage(owner, MessageTypes.Information, global::PlugInPasswordSafe.Properties.Resources.OneOrMoreFieldsNotSpecified);
                 return false;
             }
 
