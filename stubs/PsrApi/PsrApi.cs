@@ -181,12 +181,17 @@ namespace PsrApi.Managers
 
         public Task StartLogin()
         {
-            return Task.Run(() =>
+            try
             {
                 var server = PsrApi.ReadServer(m_Api.Host);
                 if (!server.Databases.TryGetValue(m_Database ?? "", out m_Db))
                     throw new InvalidOperationException("The database " + m_Database + " does not exist.");
-            });
+                return Task.CompletedTask;
+            }
+            catch (Exception ex)
+            {
+                return Task.FromException(ex);
+            }
         }
 
         public PsrRequirement GetNextRequirement()
@@ -200,15 +205,13 @@ namespace PsrApi.Managers
 
         public Task Authenticate(PsrAuthenticationRequirement requirement)
         {
-            return Task.Run(() =>
-            {
-                string password = (requirement as DynamicFillableAuthentication)?.Fields.FirstOrDefault(f => f.Key == "Password")?.Value;
-                if (m_Db == null || !m_Db.Users.TryGetValue(m_Username ?? "", out string known) || known != password)
-                    throw new UnauthorizedAccessException("The login failed: wrong user name or password.");
-                IsAuthenticated = true;
-                m_Api.Database = m_Db;
-                m_Api.SessionState = PsrSessionState.LoggedIn;
-            });
+            string password = (requirement as DynamicFillableAuthentication)?.Fields.FirstOrDefault(f => f.Key == "Password")?.Value;
+            if (m_Db == null || !m_Db.Users.TryGetValue(m_Username ?? "", out string known) || known != password)
+                return Task.FromException(new UnauthorizedAccessException("The login failed: wrong user name or password."));
+            IsAuthenticated = true;
+            m_Api.Database = m_Db;
+            m_Api.SessionState = PsrSessionState.LoggedIn;
+            return Task.CompletedTask;
         }
     }
 

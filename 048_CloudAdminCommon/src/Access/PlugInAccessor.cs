@@ -105,7 +105,7 @@ namespace CloudAdminCommon.Access
                     if (type.IsAbstract || !typeof(IPlugIn).IsAssignableFrom(type) || type.GetConstructor(Type.EmptyTypes) == null)
                         continue;
                     IPlugIn plugIn = (IPlugIn)Activator.CreateInstance(type);
-                    Register(plugIn, name);
+                    Register(plugIn, file);
                     m_PlugIns.Add(plugIn);
                 }
             }
@@ -115,7 +115,7 @@ namespace CloudAdminCommon.Access
             }
         }
 
-        private static void Register(IPlugIn plugIn, string assemblyFileName)
+        private static void Register(IPlugIn plugIn, string assemblyFile)
         {
             if (plugIn is IPlugInNodeTypes nodeTypes)
                 foreach (INodeType nodeType in nodeTypes.GetPlugInNodeTypes() ?? new List<INodeType>())
@@ -135,7 +135,7 @@ namespace CloudAdminCommon.Access
                 {
                     // the page's control is loaded from the plug-in's assembly
                     if (page is NodeRoleProperties nodeRoleProperties && string.IsNullOrEmpty(nodeRoleProperties.PropertyControlAssemblyName))
-                        nodeRoleProperties.PropertyControlAssemblyName = assemblyFileName;
+                        nodeRoleProperties.PropertyControlAssemblyName = assemblyFile;
                     NodeRolePropertiesAccessor.SetNodeTypeProperties(page);
                 }
             }

@@ -1,0 +1,97 @@
+using System;
+using System.IO;
+using CloudAdminAPI.BaseIds;
+using CloudAdminAPI.DataObjects;
+using CloudAdminCommon.Access;
+using CloudAdminCommon.DataObjects;
+using CloudAdminCommon.Helper;
+using CloudAdminConsole.Tests;
+using DevExpress.XtraEditors;
+using Newtonsoft.Json;
+using PlugInPasswordSafe.DataObjects;
+using Xunit;
+
+namespace CloudVaultPlugIns.Tests
+{
+    /// <summary>
+    /// PlugInPasswordSafe against the Password Secure SDK stand-in (stubs/PsrApi), whose server is
+    /// a file the test seeds.
+    /// </summary>
+    public class PasswordSecureTests
+    {
+        private static readonly Guid RootLogin = Guid.NewGuid(), WebLogin = Guid.NewGuid();
+
+        private static string Seed(params object[] containers)
+        {
+            string host = "psr-" + Guid.NewGuid().ToString("N").Substring(0, 8) + ":11016";
+            string folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "PsrApi");
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(Path.Combine(folder, host.Replace(':', '_') + ".json"), JsonConvert.SerializeObject(new
+            {
+                Databases = new { Ops = new { Users = new { sync = "sync-pw" }, Containers = containers } }
+            }));
+            return host;
+        }
+
+        private static object Login(Guid id, string description, string username, string password)
+        {
+            return new
+            {
+                Id = id, Type = "Login",
+                Items = new[]
+                {
+                    new { Name = "Beschreibung", Value = description, Type = "Text" },
+                    new { Name = "Benutzername", Value = username, Type = "Text" },
+                    new { Name = "Domain", Value = "CORP", Type = "Text" },
+                    new { Name = "Passwort", Value = password, Type = "Password" }
+                }
+            };
+        }
+
+        private static BaseItem SyncFolder(string host, string password, int syncType)
+        {
+            PasswordSafeSyncProperties props = new PasswordSafeSyncProperties { HostIp = host, Database = "Ops", CredentialsId = Program.Credential("Password Secure sign-in", "sync", password), SyncType = syncType, DeleteOption = SyncOptions.SyncDeleteOptions.Delete };
+            BaseItem folder = MainWindow.AddItem(ConnectionManager.ID_CREDENTIALS_ROOT, NodeTypeIds.FolderCredentials, "Password Secure", NodeRolePropertyIds.Sync_CredFolder_PasswordSafe, props);
+            Assert.True(DataAccessor.BaseItemRolesAdd(folder.ItemId, NodeRoleIds.CredFolder_PasswordSafe));
+            return folder;
+        }
+
+        [Fact]
+        public void LoginContainersAreSyncedFromThePageAndReadAgainAtConnect()
+        {
+            string host = Seed(Login(RootLogin, "root", "root", "pw1"), Login(WebLogin, "web", "web", "pw2"));
+            Program.Open("psr-sync", desktop =>
+            {
+                Program.BehindLicenceCheck();
+                BaseItem folder = SyncFolder(host, "sync-pw", 0);
+                Program.OnPage(desktop, folder.ItemId, NodeRolePropertyIds.Sync_CredFolder_PasswordSafe, page => MainWindow.Field<SimpleButton>(page, "simpleButtonSync").PerformClick());
+                Assert.Equal(new[] { "root", "web" }, Program.Below(folder.ItemId));
+                CredentialsProperties root = Program.CredentialBelow(folder.ItemId, "root");
+                Assert.Equal("CORP", root.Domain);
+                Assert.Equal("pw1", Program.Password(root));
+
+                BaseItem external = SyncFolder(host, "sync-pw", 1);
+                Assert.Equal(1, Program.CommandLineSync("PasswordSafe", external.ItemId));
+                Guid webId = DataAccessor.BaseItemGetAllChilds(external.ItemId).Find(cp => cp.Text == "web").ItemId;
+                Assert.Equal(string.Empty, Program.CredentialBelow(external.ItemId, "web").Username);
+                CredentialsProperties used = Program.ConnectWith(webId).CredentialsParameter.CredentialsProperties;
+                Assert.Equal("web", used.Username);
+                Assert.Equal("pw2", Program.Password(used));
+            });
+        }
+
+        [Fact]
+        public void AWrongPasswordEndsTheSyncWithTheLogonError()
+        {
+            string output = Path.GetTempFileName();
+            string host = Seed(Login(RootLogin, "root", "root", "pw1"));
+            Program.Open("psr-errors", desktop =>
+            {
+                BaseItem folder = SyncFolder(host, "wrong", 0);
+                Assert.Equal(-100, Program.CommandLineSync("PasswordSafe", folder.ItemId, output));
+                Assert.Contains("Error on logon to Password Secure", File.ReadAllText(output));
+                Assert.Empty(Program.Below(folder.ItemId));
+            });
+        }
+    }
+}
