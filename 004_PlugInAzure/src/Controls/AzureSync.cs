@@ -73,15 +73,15 @@ namespace PlugInAzure.Controls
 
         void LocalizeControls()
         {
-            labelCompareField.Text = PlugInAzure.Properties.Resources.Properties_SynchField;
+            labelCompareField.Text = global::PlugInAzure.Properties.Resources.Properties_SynchField;
             labelDeleteObjects.Text = Resources.Sync_DeleteOptions;
-            labelResourceGroup.Text = PlugInAzure.Properties.Resources.Properties_ResourceGroups;
-            labelSubscription.Text = PlugInAzure.Properties.Resources.Properties_SubscriptionId;
-            labelControlTenantId.Text = PlugInAzure.Properties.Resources.Properties_TenantId;
-            labelControlClientId.Text = PlugInAzure.Properties.Resources.Properties_ClientId;
-            labelFieldMapping.Text = PlugInAzure.Properties.Resources.Properties_FieldMappings;
-            labelOptions.Text = PlugInAzure.Properties.Resources.Properties_Options;
-            labelSource.Text = PlugInAzure.Properties.Resources.Properties_Source;
+            labelResourceGroup.Text = global::PlugInAzure.Properties.Resources.Properties_ResourceGroups;
+            labelSubscription.Text = global::PlugInAzure.Properties.Resources.Properties_SubscriptionId;
+            labelControlTenantId.Text = global::PlugInAzure.Properties.Resources.Properties_TenantId;
+            labelControlClientId.Text = global::PlugInAzure.Properties.Resources.Properties_ClientId;
+            labelFieldMapping.Text = global::PlugInAzure.Properties.Resources.Properties_FieldMappings;
+            labelOptions.Text = global::PlugInAzure.Properties.Resources.Properties_Options;
+            labelSource.Text = global::PlugInAzure.Properties.Resources.Properties_Source;
 
             checkEditFlat.Text = Resources.Sync_SyncFlat;
             checkEditNoDescription.Text = Resources.Sync_NoDescription;
@@ -98,14 +98,14 @@ namespace PlugInAzure.Controls
             comboBoxEditDeleteObjects.Properties.Items.Add(Resources.Sync_DeleteOptionShowDeleteIcon);
             comboBoxEditDeleteObjects.Properties.Items.Add(Resources.Sync_DeleteOptionIgnore);
 
-            comboBoxEditCompare.Properties.AccessibleName = PlugInAzure.Properties.Resources.Properties_SynchField.Replace("&", string.Empty);
+            comboBoxEditCompare.Properties.AccessibleName = global::PlugInAzure.Properties.Resources.Properties_SynchField.Replace("&", string.Empty);
             comboBoxEditCompare.Properties.Items.Clear();
             comboBoxEditCompare.Properties.Items.Add(AzureSyncProperties.SyncField.ResourceId);
 
-            comboBoxEditAuthType.Properties.AccessibleName = PlugInAzure.Properties.Resources.Properties_SynchField.Replace("&", string.Empty);
+            comboBoxEditAuthType.Properties.AccessibleName = global::PlugInAzure.Properties.Resources.Properties_SynchField.Replace("&", string.Empty);
             comboBoxEditAuthType.Properties.Items.Clear();
-            comboBoxEditAuthType.Properties.Items.Add(new KeyValueIntString(0, PlugInAzure.Properties.Resources.AzureAuth_LoginPrompt));
-            comboBoxEditAuthType.Properties.Items.Add(new KeyValueIntString(1, PlugInAzure.Properties.Resources.AzureAuth_UseDefault));
+            comboBoxEditAuthType.Properties.Items.Add(new KeyValueIntString(0, global::PlugInAzure.Properties.Resources.AzureAuth_LoginPrompt));
+            comboBoxEditAuthType.Properties.Items.Add(new KeyValueIntString(1, global::PlugInAzure.Properties.Resources.AzureAuth_UseDefault));
 
             // Rows 5 and 6 hold the Field Mapping header and the ignore-description checkbox, so
             // this whole section is hidden.
@@ -158,7 +158,7 @@ namespace PlugInAzure.Controls
         {
             if (props == null || props.Count == 0)
             {
-                buttonEditResourceGroups.Text = PlugInAzure.Properties.Resources.ResourceGroupsAll;
+                buttonEditResourceGroups.Text = global::PlugInAzure.Properties.Resources.ResourceGroupsAll;
                 return;
             }
 

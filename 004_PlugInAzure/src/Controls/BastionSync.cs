@@ -64,14 +64,14 @@ namespace PlugInAzure.Controls
 
         private void LocalizeControls()
         {
-            this.labelControlCredentials.Text = PlugInAzure.Properties.Resources.Properties_Credentials;
-            this.labelCompareField.Text = PlugInAzure.Properties.Resources.Properties_SynchField;
+            this.labelControlCredentials.Text = global::PlugInAzure.Properties.Resources.Properties_Credentials;
+            this.labelCompareField.Text = global::PlugInAzure.Properties.Resources.Properties_SynchField;
             this.labelDeleteObjects.Text = CloudAdminResources.Resources.Sync_DeleteOptions;
-            this.labelControlWaitTunnel.Text = PlugInAzure.Properties.Resources.Properties_WaitForTunnel;
-            this.labelTenantId.Text = PlugInAzure.Properties.Resources.Properties_SubscriptionId;
-            this.labelControlBastionName.Text = PlugInAzure.Properties.Resources.Properties_BastionName;
-            this.labelOptions.Text = PlugInAzure.Properties.Resources.Properties_Options;
-            this.labelSource.Text = PlugInAzure.Properties.Resources.Properties_Source;
+            this.labelControlWaitTunnel.Text = global::PlugInAzure.Properties.Resources.Properties_WaitForTunnel;
+            this.labelTenantId.Text = global::PlugInAzure.Properties.Resources.Properties_SubscriptionId;
+            this.labelControlBastionName.Text = global::PlugInAzure.Properties.Resources.Properties_BastionName;
+            this.labelOptions.Text = global::PlugInAzure.Properties.Resources.Properties_Options;
+            this.labelSource.Text = global::PlugInAzure.Properties.Resources.Properties_Source;
             this.checkEditIgnoreDestinationStructure.Text = CloudAdminResources.Resources.Sync_IgnoreDestination;
             this.simpleButtonSync.Text = CloudAdminResources.Resources.Sync_SynchNow;
             this.simpleButtonCommandLine.Text = CloudAdminResources.Resources.Button_CommandLineSync;
@@ -87,7 +87,7 @@ namespace PlugInAzure.Controls
             this.comboBoxEditDeleteObjects.Properties.Items.Add(CloudAdminResources.Resources.Sync_DeleteOptionIgnore);
 
             // Combobox Compare
-            this.comboBoxEditCompare.Properties.AccessibleName = PlugInAzure.Properties.Resources.Properties_SynchField.Replace("&", string.Empty);
+            this.comboBoxEditCompare.Properties.AccessibleName = global::PlugInAzure.Properties.Resources.Properties_SynchField.Replace("&", string.Empty);
 
             this.comboBoxEditCompare.Properties.Items.Clear();
             // Each item carries the enum value as its key, so here the list order does not decide
@@ -96,15 +96,15 @@ namespace PlugInAzure.Controls
             this.comboBoxEditCompare.Properties.Items.Add(new CommonUIHelper.KeyValue.KeyValueIntString((int)BastionSyncProperties.SyncField.Name, BastionSyncProperties.SyncField.Name.ToString()));
 
             // Combobox Sign in
-            this.comboBoxEditSignIn.Properties.AccessibleName = PlugInAzure.Properties.Resources.Properties_SynchField.Replace("&", string.Empty);
+            this.comboBoxEditSignIn.Properties.AccessibleName = global::PlugInAzure.Properties.Resources.Properties_SynchField.Replace("&", string.Empty);
 
             this.comboBoxEditSignIn.Properties.Items.Clear();
-            this.comboBoxEditSignIn.Properties.Items.Add(new CommonUIHelper.KeyValue.KeyValueIntString((int)BastionSyncProperties.AuthTypes.LoginPrompt, PlugInAzure.Properties.Resources.BastionAuth_LoginPrompt));
-            this.comboBoxEditSignIn.Properties.Items.Add(new CommonUIHelper.KeyValue.KeyValueIntString((int)BastionSyncProperties.AuthTypes.UsernamePwd, PlugInAzure.Properties.Resources.BastionAuth_UsernamePwd));
-            this.comboBoxEditSignIn.Properties.Items.Add(new CommonUIHelper.KeyValue.KeyValueIntString((int)BastionSyncProperties.AuthTypes.ServicePrincipal, PlugInAzure.Properties.Resources.BastionAuth_ServicePrincipal));
-            this.comboBoxEditSignIn.Properties.Items.Add(new CommonUIHelper.KeyValue.KeyValueIntString((int)BastionSyncProperties.AuthTypes.ManagedIdentity, PlugInAzure.Properties.Resources.BastionAuth_ManagedIdentity));
-            this.comboBoxEditSignIn.Properties.Items.Add(new CommonUIHelper.KeyValue.KeyValueIntString((int)BastionSyncProperties.AuthTypes.ManagedIdentityClientId, PlugInAzure.Properties.Resources.BastionAuth_ManagedIdentityClientId));
-            this.comboBoxEditSignIn.Properties.Items.Add(new CommonUIHelper.KeyValue.KeyValueIntString((int)BastionSyncProperties.AuthTypes.ManagedIdentityResourceId, PlugInAzure.Properties.Resources.BastionAuth_ManagedIdentityResourceId));
+            this.comboBoxEditSignIn.Properties.Items.Add(new CommonUIHelper.KeyValue.KeyValueIntString((int)BastionSyncProperties.AuthTypes.LoginPrompt, global::PlugInAzure.Properties.Resources.BastionAuth_LoginPrompt));
+            this.comboBoxEditSignIn.Properties.Items.Add(new CommonUIHelper.KeyValue.KeyValueIntString((int)BastionSyncProperties.AuthTypes.UsernamePwd, global::PlugInAzure.Properties.Resources.BastionAuth_UsernamePwd));
+            this.comboBoxEditSignIn.Properties.Items.Add(new CommonUIHelper.KeyValue.KeyValueIntString((int)BastionSyncProperties.AuthTypes.ServicePrincipal, global::PlugInAzure.Properties.Resources.BastionAuth_ServicePrincipal));
+            this.comboBoxEditSignIn.Properties.Items.Add(new CommonUIHelper.KeyValue.KeyValueIntString((int)BastionSyncProperties.AuthTypes.ManagedIdentity, global::PlugInAzure.Properties.Resources.BastionAuth_ManagedIdentity));
+            this.comboBoxEditSignIn.Properties.Items.Add(new CommonUIHelper.KeyValue.KeyValueIntString((int)BastionSyncProperties.AuthTypes.ManagedIdentityClientId, global::PlugInAzure.Properties.Resources.BastionAuth_ManagedIdentityClientId));
+            this.comboBoxEditSignIn.Properties.Items.Add(new CommonUIHelper.KeyValue.KeyValueIntString((int)BastionSyncProperties.AuthTypes.ManagedIdentityResourceId, global::PlugInAzure.Properties.Resources.BastionAuth_ManagedIdentityResourceId));
         }
 
         private BastionSyncProperties GetProperties()
@@ -225,9 +225,9 @@ namespace PlugInAzure.Controls
             }
 
             if (s == BastionSyncProperties.AuthTypes.ManagedIdentityClientId)
-                this.labelControlClientResourceId.Text = PlugInAzure.Properties.Resources.Properties_ClientId;
+                this.labelControlClientResourceId.Text = global::PlugInAzure.Properties.Resources.Properties_ClientId;
             else
-                this.labelControlClientResourceId.Text = PlugInAzure.Properties.Resources.Properties_ResourceId;
+                this.labelControlClientResourceId.Text = global::PlugInAzure.Properties.Resources.Properties_ResourceId;
 
             // Credentials apply only to username/password and service principal sign-in.
             bool allow = !m_ReadOnly && (s == BastionSyncProperties.AuthTypes.UsernamePwd || s == BastionSyncProperties.AuthTypes.ServicePrincipal);
@@ -337,7 +337,7 @@ namespace PlugInAzure.Controls
 
             // currently use controls not the saved properties :( m_Properties
             BastionSyncProperties props = GetProperties();
-            var synchelper = new PlugInAzure.Helper.SyncHelper();
+            var synchelper = new global::PlugInAzure.Helper.SyncHelper();
 
             // Requires BaseItem to be set. props is m_Properties itself, so a LastSync set on it
             // during the sync is copied to m_LastSynced. Otherwise the next GetProperties, for

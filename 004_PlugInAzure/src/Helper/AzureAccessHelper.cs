@@ -4,7 +4,6 @@ using Azure.ResourceManager;
 using Azure.ResourceManager.Compute;
 using Azure.ResourceManager.Network;
 using CloudAdminAPI.Access;
-using CommonUIHelper.UserControls;
 using DevExpress.XtraEditors.Controls;
 using Microsoft.Identity.Client;
 using System;

@@ -37,8 +37,8 @@ namespace PlugInAzure.Helper
             Process process = new Process();
             process.StartInfo = new ProcessStartInfo
             {
-                FileName = "cmd.exe",
-                Arguments = $"/c {command}",  // Falls Azure CLI mit cmd.exe laufen soll
+                FileName = Environment.OSVersion.Platform == PlatformID.Unix ? "az" : "cmd.exe",
+                Arguments = Environment.OSVersion.Platform == PlatformID.Unix ? command.Substring("az ".Length) : $"/c {command}",  // Falls Azure CLI mit cmd.exe laufen soll
                 RedirectStandardOutput = true,
                 RedirectStandardError = true,
                 UseShellExecute = false,
@@ -83,8 +83,8 @@ namespace PlugInAzure.Helper
             Process process = new Process();
             process.StartInfo = new ProcessStartInfo
             {
-                FileName = "cmd.exe",
-                Arguments = "/c az account show",
+                FileName = Environment.OSVersion.Platform == PlatformID.Unix ? "az" : "cmd.exe",
+                Arguments = Environment.OSVersion.Platform == PlatformID.Unix ? "account show" : "/c az account show",
                 RedirectStandardOutput = true,
                 RedirectStandardError = true,
                 RedirectStandardInput = true,

@@ -69,7 +69,7 @@ namespace PlugInAzure.Helper
             int localPort;
 
             // Linux tunnels via the bastion are numbered from 5000, all others from 3390.
-            if (protocol == ConnectionProtocols.RemoteDesktopLinux_ViaBastion)
+            if (protocol == ConnectionProtocols.SSH)
             {
                 localPort = GetNextAvailablePort(5000);
             }
@@ -83,8 +83,8 @@ namespace PlugInAzure.Helper
             {
                 ProcessStartInfo startInfo = new ProcessStartInfo
                 {
-                    FileName = "cmd.exe",
-                    Arguments = $"/C az network bastion tunnel --name {QuoteArgument(bastionName)} --resource-group {QuoteArgument(resourceGroup)} --target-resource-id {QuoteArgument(vmResourceId)} --port {localPort} --resource-port {resourcePort}",
+                    FileName = Environment.OSVersion.Platform == PlatformID.Unix ? "az" : "cmd.exe",
+                    Arguments = (Environment.OSVersion.Platform == PlatformID.Unix ? "" : "/C az ") + $"network bastion tunnel --name {QuoteArgument(bastionName)} --resource-group {QuoteArgument(resourceGroup)} --target-resource-id {QuoteArgument(vmResourceId)} --port {localPort} --resource-port {resourcePort}",
                     RedirectStandardOutput = true,
                     RedirectStandardError = true,
                     UseShellExecute = false,

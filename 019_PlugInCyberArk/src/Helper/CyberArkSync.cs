@@ -329,7 +329,7 @@ namespace PlugInCyberArk.Helper
             }
             catch (Exception ex)
             {
-                MessagesAccessor.Messages.AddMessage(this.m_Owner, CloudAdminAPI.Access.MessageTypes.Exception, Resources.SyncErrorReadingFromCyberArk, ex);
+                MessagesAccessor.Messages.AddMessage(this.m_Owner, CloudAdminAPI.Access.MessageTypes.Error, Resources.SyncErrorReadingFromCyberArk, ex);
                 return false;
             }
 
