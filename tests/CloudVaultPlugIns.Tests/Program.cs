@@ -137,7 +137,7 @@ namespace CloudVaultPlugIns.Tests
         }
     }
 
-    /// <summary>Answers every message box that opens with OK while it lives, and keeps their texts.</summary>
+    /// <summary>Answers every message box that opens with Yes (closing one with an OK button too) while it lives, and keeps their texts.</summary>
     internal sealed class MessageBoxes : IDisposable
     {
         public readonly List<string> Texts = new List<string>();
@@ -150,7 +150,7 @@ namespace CloudVaultPlugIns.Tests
                 foreach (Form box in Application.OpenForms.Cast<Form>().Where(cp => cp.Modal && cp.Visible && cp.GetType().Name == "MessageBoxForm").ToList())
                 {
                     Texts.Add(box.Text + ": " + box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(box));
-                    box.DialogResult = DialogResult.OK;
+                    box.DialogResult = DialogResult.Yes;
                 }
             };
             m_Timer.Start();

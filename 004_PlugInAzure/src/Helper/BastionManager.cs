@@ -127,8 +127,8 @@ namespace PlugInAzure.Helper
                 Process process = bastionProcesses[localPort];
                 if (!process.HasExited)
                 {
+                    // the tunnel's thread still waits for its exit: it is killed, not disposed
                     process.Kill();
-                    process.Dispose();
                 }
                 bastionProcesses.Remove(localPort);
             }
