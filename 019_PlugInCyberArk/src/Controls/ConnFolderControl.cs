@@ -13,7 +13,6 @@ using CloudAdminCommon.Helper;
 using CloudAdminCommon.Interfaces;
 using System.Collections.Generic;
 using DevExpress.XtraGrid.Columns;
-using CloudAdminResources.Helper;
 
 namespace PlugInCyberArk.Controls
 {

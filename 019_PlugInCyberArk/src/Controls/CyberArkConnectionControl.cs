@@ -21,7 +21,7 @@ namespace PlugInCyberArk.Controls
         bool m_MultiEdit;
         Guid m_MultiEditItemId;
         CloudAdminAPI.Interfaces.ICustomPropertiesDialogSave m_SaveOperator;
-        CyberArkApiHelper m_CyberarkApi = null;
+        CyberArkSync m_CyberarkApi = null;
 
         public CloudAdminAPI.Interfaces.ICustomPropertiesDialogSave SaveOperator
         {
@@ -122,18 +122,18 @@ namespace PlugInCyberArk.Controls
         
         private void LocalizeControls()
         {
-            this.labelGeneral.Text = PlugInCyberArk.Properties.Resources.Properties_General_Caption;
-            this.labelAccount.Text = PlugInCyberArk.Properties.Resources.Properties_Account;            
-            this.labelConnectionComponent.Text = PlugInCyberArk.Properties.Resources.Properties_ConnectionComponent;
-            this.labelControlPuttyCmdLine.Text = PlugInCyberArk.Properties.Resources.Properties_PuttyCmdLine;
-            this.checkEditHTML5Gateway.Text = PlugInCyberArk.Properties.Resources.Properties_UseHTML5Gateway;
+            this.labelGeneral.Text = global::PlugInCyberArk.Properties.Resources.Properties_General_Caption;
+            this.labelAccount.Text = global::PlugInCyberArk.Properties.Resources.Properties_Account;            
+            this.labelConnectionComponent.Text = global::PlugInCyberArk.Properties.Resources.Properties_ConnectionComponent;
+            this.labelControlPuttyCmdLine.Text = global::PlugInCyberArk.Properties.Resources.Properties_PuttyCmdLine;
+            this.checkEditHTML5Gateway.Text = global::PlugInCyberArk.Properties.Resources.Properties_UseHTML5Gateway;
 
             // Captions are set only for columns that exist, so a renamed column gives no null
             // dereference.
             if (this.lookUpEditComponents.Properties.Columns["ID"] != null)
-                this.lookUpEditComponents.Properties.Columns["ID"].Caption = PlugInCyberArk.Properties.Resources.Properties_Column_ID;
+                this.lookUpEditComponents.Properties.Columns["ID"].Caption = global::PlugInCyberArk.Properties.Resources.Properties_Column_ID;
             if (this.lookUpEditComponents.Properties.Columns["DisplayName"] != null)
-                this.lookUpEditComponents.Properties.Columns["DisplayName"].Caption = PlugInCyberArk.Properties.Resources.Properties_Column_DisplayName;
+                this.lookUpEditComponents.Properties.Columns["DisplayName"].Caption = global::PlugInCyberArk.Properties.Resources.Properties_Column_DisplayName;
 
             // Fill ComboBox with PuttyCommandLines
             this.comboBoxEditPuttyCmdLine.Properties.Items.Clear();
@@ -189,7 +189,7 @@ namespace PlugInCyberArk.Controls
                 this.m_BaseItem = CloudAdminCommon.Access.DataAccessor.BaseItemGet(m_MultiEditItemId);
 
             if (this.m_CyberarkApi == null)
-                this.m_CyberarkApi = new CyberArkApiHelper(this);
+                this.m_CyberarkApi = new CyberArkSync(this);
 
             // Logs on only when the cached token is empty, so one logon is shared by all later
             // calls.
@@ -233,7 +233,7 @@ namespace PlugInCyberArk.Controls
 
             if (accounts == null)
             {
-                MessagesAccessor.Messages.AddMessage(this, MessageTypes.Warning, PlugInCyberArk.Properties.Resources.NoAccountsFound);
+                MessagesAccessor.Messages.AddMessage(this, MessageTypes.Warning, global::PlugInCyberArk.Properties.Resources.NoAccountsFound);
                 return;
             }
             

@@ -63,15 +63,15 @@ namespace PlugInCyberArk.Controls
         /// </summary>
         private void LocalizeControls()
         {
-            labelHost.Text = PlugInCyberArk.Properties.Resources.Properties_Host;
-            labelLogonMethod.Text = PlugInCyberArk.Properties.Resources.Properties_AuthType;
-            checkEditUseUndocumentedAPIConnComp.Text =  PlugInCyberArk.Properties.Resources.Properties_UseExtendedAccountAPI;
-            labelGeneral.Text = PlugInCyberArk.Properties.Resources.Properties_General_Caption;
-            labelControlSSHOptions.Text = PlugInCyberArk.Properties.Resources.Properties_SSHOptions_Caption;
-            labelControlConnectionOptions.Text = PlugInCyberArk.Properties.Resources.Properties_ConnectionOptions_Caption;
-            checkEditUseIPInsteadOfDnsName.Text = PlugInCyberArk.Properties.Resources.Properties_UseIPInsteadOfDnsName;
-            checkEditUseSSHCacheKey.Text = PlugInCyberArk.Properties.Resources.Properties_UseSSHCacheKey;
-            checkEditCloudBased.Text = PlugInCyberArk.Properties.Resources.Properties_UseCloudBased;
+            labelHost.Text = global::PlugInCyberArk.Properties.Resources.Properties_Host;
+            labelLogonMethod.Text = global::PlugInCyberArk.Properties.Resources.Properties_AuthType;
+            checkEditUseUndocumentedAPIConnComp.Text =  global::PlugInCyberArk.Properties.Resources.Properties_UseExtendedAccountAPI;
+            labelGeneral.Text = global::PlugInCyberArk.Properties.Resources.Properties_General_Caption;
+            labelControlSSHOptions.Text = global::PlugInCyberArk.Properties.Resources.Properties_SSHOptions_Caption;
+            labelControlConnectionOptions.Text = global::PlugInCyberArk.Properties.Resources.Properties_ConnectionOptions_Caption;
+            checkEditUseIPInsteadOfDnsName.Text = global::PlugInCyberArk.Properties.Resources.Properties_UseIPInsteadOfDnsName;
+            checkEditUseSSHCacheKey.Text = global::PlugInCyberArk.Properties.Resources.Properties_UseSSHCacheKey;
+            checkEditCloudBased.Text = global::PlugInCyberArk.Properties.Resources.Properties_UseCloudBased;
 
             // The combo must be filled before SetProperties selects the logon method by key.
             CyberarkUiHelper.SetAuthMethodsCombo(comboBoxEditLogonMethod);
@@ -213,7 +213,7 @@ namespace PlugInCyberArk.Controls
             // current edits are part of the state used.
             GetProperties();
 
-            var api = new CyberArkApiHelper(this);
+            var api = new CyberArkSync(this);
 
             // Log on only when no token is cached. A cached token is reused as it is.
             if (string.IsNullOrEmpty(CyberArkCacheAccessor.Token))
@@ -235,7 +235,7 @@ namespace PlugInCyberArk.Controls
             // A null result keeps the earlier list and its binding, and reports an error instead.
             if (this.AllComponents == null)
             {
-                MessagesAccessor.Messages.AddMessage(this, MessageTypes.Error, PlugInCyberArk.Properties.Resources.NoConnectionComponentsFound);
+                MessagesAccessor.Messages.AddMessage(this, MessageTypes.Error, global::PlugInCyberArk.Properties.Resources.NoConnectionComponentsFound);
                 return;
             }
 

@@ -26,7 +26,7 @@ namespace PlugInCyberArk.Controls
                 m_SaveOperator = value;
             }
         }
-        private CyberArkApiHelper m_CyberarkApi;
+        private CyberArkSync m_CyberarkApi;
 
         public CyberArkSIAConnectionControl()
         {
@@ -58,12 +58,12 @@ namespace PlugInCyberArk.Controls
 
         void LocalizeControls()
         {
-            this.labelGeneral.Text = PlugInCyberArk.Properties.Resources.Properties_General_Caption;
-            this.labelControlTargetUser.Text = PlugInCyberArk.Properties.Resources.Properties_SIA_TargetUser;
-            this.labelControlAccessTargetBy.Text = PlugInCyberArk.Properties.Resources.Properties_SIA_TargetBy;
-            this.labelControlTargetType.Text = PlugInCyberArk.Properties.Resources.Properties_SIA_TargetType;
-            this.labelControlDomain.Text = PlugInCyberArk.Properties.Resources.Properties_SIA_Domain;
-            this.labelControlNetwork.Text = PlugInCyberArk.Properties.Resources.Properties_SIA_Network;
+            this.labelGeneral.Text = global::PlugInCyberArk.Properties.Resources.Properties_General_Caption;
+            this.labelControlTargetUser.Text = global::PlugInCyberArk.Properties.Resources.Properties_SIA_TargetUser;
+            this.labelControlAccessTargetBy.Text = global::PlugInCyberArk.Properties.Resources.Properties_SIA_TargetBy;
+            this.labelControlTargetType.Text = global::PlugInCyberArk.Properties.Resources.Properties_SIA_TargetType;
+            this.labelControlDomain.Text = global::PlugInCyberArk.Properties.Resources.Properties_SIA_Domain;
+            this.labelControlNetwork.Text = global::PlugInCyberArk.Properties.Resources.Properties_SIA_Network;
         }
 
         public object Properties

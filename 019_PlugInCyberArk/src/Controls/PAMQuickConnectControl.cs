@@ -32,7 +32,7 @@ namespace PlugInCyberArk.Controls
         private ConnectionParameter m_ConnParams = null;
         private QuickConnectSettings m_QCSettings;
 
-        private CyberArkApiHelper m_CyberarkApi;
+        private CyberArkSync m_CyberarkApi;
 
         // Used to show the available credentials for the accounts
         private PopupEditTreeListHelper popupCredHelper;
@@ -223,7 +223,7 @@ namespace PlugInCyberArk.Controls
         {
             if (m_CyberarkApi == null)
             {
-                m_CyberarkApi = new CyberArkApiHelper(this);
+                m_CyberarkApi = new CyberArkSync(this);
             }
             // Logon runs only when no token is cached. The second check catches a failed logon.
             if (string.IsNullOrEmpty(CyberArkCacheAccessor.Token))
@@ -479,6 +479,62 @@ namespace PlugInCyberArk.Controls
         {
             simpleButtonConnect_Click(null, null);
         }
-    }
+    
+
+        /// <summary>
+        /// Enter in the server name connects, unless the history list is open (Enter then picks
+        /// the entry).
+        /// </summary>
+        private void LookUpEditServername_KeyDown(object sender, KeyEventArgs e)
+        {
+            if (!this.lookUpEditServername.IsPopupOpen && e.KeyCode == Keys.Enter)
+            {
+                if (this.simpleButtonConnect.Enabled)
+                {
+                    this.simpleButtonConnect_Click(null, null);
+                }
+                e.Handled = true;
+            }
+        }
+
+        /// <summary>
+        /// The connection of one entered server, from the default connection: protocol and display
+        /// as chosen, the credential, and the CyberArk properties of the panel, which the plug-in reads when it
+        /// connects.
+        /// </summary>
+        private ConnectionParameter GetConnParams(string servername)
+        {
+            m_ConnParams = new ConnectionParameter(CloudAdminDataAccess.GlobalIds.ID_DEFAULT_CONNECTION);
+            Guid credId = this.popupContainerEditCreds.EditValue is CloudAdminAPI.Interfaces.IBaseItem cred ? cred.ItemId : this.popupContainerEditCreds.EditValue is Guid g ? g : Guid.Empty;
+            var credItem = DataAccessor.BaseItemGet(credId);
+            if (credItem != null && credItem.NodeTypeId == CloudAdminAPI.BaseIds.NodeTypeIds.Credential)
+            {
+                m_ConnParams.CredentialsParameter = StandardItemHelper.GetCredentials(credId);
+                if (m_ConnParams.ConnectionCredentialsProperties == null) { m_ConnParams.ConnectionCredentialsProperties = new AssignedCredentialsProperties(); }
+                m_ConnParams.ConnectionCredentialsProperties.CredentialsId = credId;
+            }
+            m_ConnParams.BaseItem.ItemId = CloudAdminDataAccess.GlobalIds.ID_FOR_QUICKCONNECT;
+            m_ConnParams.BaseItem.Text = servername;
+            m_ConnParams.BaseItem.ImageId = CloudAdminAPI.BaseIds.ImageIds.Connection;
+            if (m_ConnParams.ConnectionProperties == null) { m_ConnParams.ConnectionProperties = new ConnectionProperties(); }
+            CloudAdminAPI.DataObjects.ConnectionProtocols protocol = ((CloudAdminAPI.Interfaces.IConnectionProtocol)((ImageComboBoxItem)this.imageComboBoxEditProtocol.SelectedItem).Value).Protocol;
+            m_ConnParams.ConnectionProperties.Destination = servername;
+            m_ConnParams.Protocol = protocol;
+            m_ConnParams.ConnectionProperties.Protocol = protocol;
+            if (m_ConnParams.DisplayProperties == null) { m_ConnParams.DisplayProperties = new DisplayProperties(); }
+            CloudAdminAPI.DataObjects.ConnectionPlace place = this.comboBoxEditDisplay.SelectedIndex < 0 ? CloudAdminAPI.DataObjects.ConnectionPlace.Window : (CloudAdminAPI.DataObjects.ConnectionPlace)this.comboBoxEditDisplay.SelectedIndex;
+            m_ConnParams.ConnPlace = place;
+            m_ConnParams.DisplayProperties.ConnectionPlace = place;
+            m_ConnParams.Properties.Add(new CyberArkConnectionProperties()
+            {
+                AccountId = this.lookUpEditAccounts.EditValue as string ?? string.Empty,
+                AccountName = this.lookUpEditAccounts.Text,
+                ConnectionComponent = this.lookUpEditComponents.EditValue as string ?? this.lookUpEditComponents.Text,
+                SSHConnectParams = this.comboBoxEditPuttyCmdLine.Text
+            });
+            m_ConnParams.QuickConnect = true;
+            return m_ConnParams;
+        }
+}
 
 }

@@ -26,7 +26,7 @@ namespace PlugInCyberArk.Controls
 
         private ConnectionParameter m_ConnParams;
         private QuickConnectSettings m_QCSettings;
-        private CyberArkApiHelper m_CyberarkApi;
+        private CyberArkSync m_CyberarkApi;
         private IConnectionPanel m_ConnectionPanel;
 
         #endregion
@@ -463,5 +463,52 @@ namespace PlugInCyberArk.Controls
         }
 
         #endregion
-    }
+    
+
+        /// <summary>
+        /// Enter in the server name connects, unless the history list is open (Enter then picks
+        /// the entry).
+        /// </summary>
+        private void LookUpEditServername_KeyDown(object sender, KeyEventArgs e)
+        {
+            if (!this.lookUpEditServername.IsPopupOpen && e.KeyCode == Keys.Enter)
+            {
+                if (this.simpleButtonConnect.Enabled)
+                {
+                    this.simpleButtonConnect_Click(null, null);
+                }
+                e.Handled = true;
+            }
+        }
+
+        /// <summary>
+        /// The connection of one entered server, from the default connection: protocol and display
+        /// as chosen, and the CyberArk properties of the panel, which the plug-in reads when it
+        /// connects.
+        /// </summary>
+        private ConnectionParameter GetConnParams(string servername)
+        {
+            m_ConnParams = new ConnectionParameter(CloudAdminDataAccess.GlobalIds.ID_DEFAULT_CONNECTION);
+            m_ConnParams.BaseItem.ItemId = CloudAdminDataAccess.GlobalIds.ID_FOR_QUICKCONNECT;
+            m_ConnParams.BaseItem.Text = servername;
+            m_ConnParams.BaseItem.ImageId = CloudAdminAPI.BaseIds.ImageIds.Connection;
+            if (m_ConnParams.ConnectionProperties == null) { m_ConnParams.ConnectionProperties = new ConnectionProperties(); }
+            CloudAdminAPI.DataObjects.ConnectionProtocols protocol = ((CloudAdminAPI.Interfaces.IConnectionProtocol)((ImageComboBoxItem)this.imageComboBoxEditProtocol.SelectedItem).Value).Protocol;
+            m_ConnParams.ConnectionProperties.Destination = servername;
+            m_ConnParams.Protocol = protocol;
+            m_ConnParams.ConnectionProperties.Protocol = protocol;
+            if (m_ConnParams.DisplayProperties == null) { m_ConnParams.DisplayProperties = new DisplayProperties(); }
+            CloudAdminAPI.DataObjects.ConnectionPlace place = this.comboBoxEditDisplay.SelectedIndex < 0 ? CloudAdminAPI.DataObjects.ConnectionPlace.Window : (CloudAdminAPI.DataObjects.ConnectionPlace)this.comboBoxEditDisplay.SelectedIndex;
+            m_ConnParams.ConnPlace = place;
+            m_ConnParams.DisplayProperties.ConnectionPlace = place;
+            m_ConnParams.Properties.Add(new global::PlugInCyberArk.DataObjects.CyberArkSIAConnectionProperties()
+            {
+                TargetUser = this.lookUpEditTargetUser.Text,
+                TargetDomain = this.textEditDomain.Text,
+                Network = this.textEditNetwork.Text
+            });
+            m_ConnParams.QuickConnect = true;
+            return m_ConnParams;
+        }
+}
 }

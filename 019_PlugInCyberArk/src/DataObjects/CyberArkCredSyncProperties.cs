@@ -10,6 +10,10 @@ namespace PlugInCyberArk.DataObjects
     /// </summary>
     public class CyberArkCredSyncProperties : ICloneable
     {
+        public string HostIp = string.Empty;
+        public Guid CredentialsId = Guid.Empty;
+        [NonSerialized]
+        public string CredPwd = string.Empty;
         public string Filter = string.Empty;
         public string Reason = string.Empty;
         public int SyncType;

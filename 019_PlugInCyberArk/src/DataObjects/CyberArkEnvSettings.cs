@@ -9,7 +9,9 @@ namespace PlugInCyberArk.DataObjects
         CyberArk,
         LDAP,
         Windows,
-        Radius
+        Radius,
+        SAML,
+        IdentityProvider
     }
     
     /// <summary>

@@ -1,4 +1,3 @@
-using CloudAdminAPI.enums;
 using System;
 using System.Collections.Generic;
 

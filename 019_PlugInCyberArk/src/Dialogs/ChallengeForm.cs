@@ -49,7 +49,7 @@ namespace PlugInCyberArk.Dialogs
 		public ChallengeForm(CyberArkEnvSettings settings, CredentialsParameter creds)
 		{
 			InitializeComponent();
-			this.Text = string.Format(PlugInCyberArk.Properties.Resources.ChallengesTitle, creds.CredentialsProperties.Username);
+			this.Text = string.Format(global::PlugInCyberArk.Properties.Resources.ChallengesTitle, creds.CredentialsProperties.Username);
 			EnvSettings = settings;
 
 			// The identity provider logon method and the other methods use different tenant host
@@ -97,7 +97,7 @@ namespace PlugInCyberArk.Dialogs
 					// this dialog, so the login is refused here.
 					if (!string.IsNullOrEmpty(response.Data.Result.IdpRedirectUrl))
 					{
-						MessagesAccessor.Messages.AddMessage(this, MessageTypes.Error, PlugInCyberArk.Properties.Resources.LoginFailed, "SAML redirect link found - currently not supported");
+						MessagesAccessor.Messages.AddMessage(this, MessageTypes.Error, global::PlugInCyberArk.Properties.Resources.LoginFailed, "SAML redirect link found - currently not supported");
 						DialogResult = DialogResult.Cancel;
 						return;
 					}
@@ -138,7 +138,7 @@ namespace PlugInCyberArk.Dialogs
 				}
 				else
 				{
-					MessagesAccessor.Messages.AddMessage(this, MessageTypes.Error, PlugInCyberArk.Properties.Resources.LoginFailed, response.ErrorMessage != null ? response.ErrorMessage : response.StatusDescription);
+					MessagesAccessor.Messages.AddMessage(this, MessageTypes.Error, global::PlugInCyberArk.Properties.Resources.LoginFailed, response.ErrorMessage != null ? response.ErrorMessage : response.StatusDescription);
 					DialogResult = DialogResult.Cancel;
 					return;
 				}
@@ -230,8 +230,8 @@ namespace PlugInCyberArk.Dialogs
 			DevExpress.XtraEditors.LabelControl infoLabel = new DevExpress.XtraEditors.LabelControl();
 			infoLabel.ImageOptions.Alignment = ContentAlignment.MiddleLeft;
 			infoLabel.ImageAlignToText = DevExpress.XtraEditors.ImageAlignToText.LeftCenter;
-			infoLabel.ImageOptions.Image = PlugInCyberArk.Properties.Resources.cyberarklogosmall;
-			infoLabel.Text = PlugInCyberArk.Properties.Resources.AuthChallengeInfo;
+			infoLabel.ImageOptions.Image = global::PlugInCyberArk.Properties.Resources.cyberarklogosmall;
+			infoLabel.Text = global::PlugInCyberArk.Properties.Resources.AuthChallengeInfo;
 			infoLabel.Height = 70;
 			infoLabel.AutoSizeMode = DevExpress.XtraEditors.LabelAutoSizeMode.Vertical;
 			infoLabel.Appearance.TextOptions.VAlignment = DevExpress.Utils.VertAlignment.Center;
@@ -338,7 +338,7 @@ namespace PlugInCyberArk.Dialogs
 
 			DevExpress.XtraEditors.LabelControl labelChallenge = new DevExpress.XtraEditors.LabelControl();
 			tablePanel1.Controls.Add(labelChallenge);
-			labelChallenge.Text = PlugInCyberArk.Properties.Resources.ChallengeCompleted;
+			labelChallenge.Text = global::PlugInCyberArk.Properties.Resources.ChallengeCompleted;
 			labelChallenge.Width = 500;
 			labelChallenge.AutoSizeMode = DevExpress.XtraEditors.LabelAutoSizeMode.Vertical;
 			tablePanel1.SetCell(labelChallenge, row, 0);
@@ -373,7 +373,7 @@ namespace PlugInCyberArk.Dialogs
 			{
 				DevExpress.XtraEditors.LabelControl labelChallenge = new DevExpress.XtraEditors.LabelControl();
 				tablePanel1.Controls.Add(labelChallenge);
-				labelChallenge.Text = PlugInCyberArk.Properties.Resources.ChallengeOTPWait;
+				labelChallenge.Text = global::PlugInCyberArk.Properties.Resources.ChallengeOTPWait;
 				labelChallenge.Width = 500;
 				labelChallenge.AutoSizeMode = DevExpress.XtraEditors.LabelAutoSizeMode.Vertical;
 				tablePanel1.SetCell(labelChallenge, row, 0);
@@ -385,11 +385,11 @@ namespace PlugInCyberArk.Dialogs
 				tablePanel1.Controls.Add(labelChallenge);
 				if (mechanism.Name.ToLower().Equals("sms"))
 				{
-					labelChallenge.Text = PlugInCyberArk.Properties.Resources.ChallengeEnterSMSPINOrWait;
+					labelChallenge.Text = global::PlugInCyberArk.Properties.Resources.ChallengeEnterSMSPINOrWait;
 				}
 				else
 				{
-					labelChallenge.Text = PlugInCyberArk.Properties.Resources.ChallengeEnterPINOrWait;
+					labelChallenge.Text = global::PlugInCyberArk.Properties.Resources.ChallengeEnterPINOrWait;
 				}
 
 				labelChallenge.Width = 250;

@@ -1,6 +1,5 @@
 using CloudAdminAPI;
 using CloudAdminAPI.Interfaces;
-using CloudAdminAPI.JSONData.Resource;
 using CloudAdminCommon.Access;
 using CloudAdminCommon.Helper;
 using PlugInCyberArk.DataObjects;

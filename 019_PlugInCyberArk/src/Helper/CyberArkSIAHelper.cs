@@ -89,7 +89,7 @@ namespace PlugInCyberArk.Helper
             // each new logon still returns 401.
             if (response.StatusCode == HttpStatusCode.Unauthorized)
             {
-                if (new CyberArkApiHelper(null).AskForLogonAgain())
+                if (new CyberArkSync(null).AskForLogonAgain())
                 {
                     return GetSIASSOToken(targetAddress, targetDomain, targetUser);
                 }
@@ -120,7 +120,7 @@ namespace PlugInCyberArk.Helper
         {
             if (connParams.Protocol == ConnectionProtocols.RDP)
             {
-                CyberArkApiHelper apiHelper = new CyberArkApiHelper(DesktopAccessor.DesktopInterface.MainWindow);
+                CyberArkSync apiHelper = new CyberArkSync(DesktopAccessor.DesktopInterface.MainWindow);
                 if (string.IsNullOrEmpty(CyberArkCacheAccessor.Token))
                     apiHelper.LogonCyberArk();
                 // Logon may be cancelled or fail, leaving the token empty, so it is checked again.

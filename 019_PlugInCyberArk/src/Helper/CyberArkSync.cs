@@ -38,7 +38,7 @@ namespace PlugInCyberArk.Helper
 
         public CyberArkSync(IWin32Window owner)
         {
-            Init(owner, Guid.Empty);
+            Init(owner, CyberArkConfigDataAccessor.CyberArkAccessSettings.CredentialsId);
         }
 
         public CyberArkSync(IWin32Window owner, Guid accessCredId)
@@ -135,7 +135,7 @@ namespace PlugInCyberArk.Helper
                 props.LastSync = DateTime.UtcNow;
                 PropertiesItemData xPropData = new PropertiesItemData();
                 xPropData.ItemId = startItemId;
-                xPropData.PropertiesId = NodeRolePropertyIds.Sync_CredFolder_Thycotic;
+                xPropData.PropertiesId = NodeRolePropertyIds.Sync_CredFolder_CyberArk;
                 xPropData.XmlData = SerializerFunctions.GetXmlStringForObject(typeof(CyberArkCredSyncProperties), props);
                 DataAccessor.PropertiesSet(item, xPropData);
 
@@ -207,7 +207,7 @@ namespace PlugInCyberArk.Helper
 
             // The challenge form performs the identity provider logon itself and hands back the
             // token only when it closes with OK.
-            var f = new PlugInCyberArk.Dialogs.ChallengeForm(this.EnvSettings, cred);
+            var f = new global::PlugInCyberArk.Dialogs.ChallengeForm(this.EnvSettings, cred);
             if (f.ShowDialog() == DialogResult.OK)
             {
                 token = f.Token;
@@ -339,7 +339,7 @@ namespace PlugInCyberArk.Helper
         /// <summary>
         /// In silent mode no question can be asked, so a 401 is treated as final.
         /// </summary>
-        private bool AskForLogonAgain()
+        public bool AskForLogonAgain()
         {
             if (ConfigDataAccessor.RunInSilentMode)
                 return false;
@@ -486,7 +486,7 @@ namespace PlugInCyberArk.Helper
         /// Read all accounts at PSW vault
         /// </summary>
         /// <returns>list of accounts</returns>
-        public List<AccountValue> GetAccounts()
+        public List<AccountValue> GetAccounts(string filter = "")
         {
             List<AccountValue> accountList = null;
             string url = this.BaseUrl + "/Accounts";
@@ -499,7 +499,7 @@ namespace PlugInCyberArk.Helper
             {
                 // Pages through the accounts in blocks of 50; offset is the running count of items
                 // read so far, so the second request uses offset=50.
-                RestRequest request = new RestRequest(url + $"?offset={readItems}&limit={50}", RestSharp.Method.Get);
+                RestRequest request = new RestRequest(url + $"?offset={readItems}&limit={50}" + (string.IsNullOrEmpty(filter) ? string.Empty : "&filter=" + Uri.EscapeDataString(filter)), RestSharp.Method.Get);
                 request.AddHeader("Authorization", "Bearer " + CyberArkCacheAccessor.Token);
 
                 if (ConfigDataAccessor.ActiveSyncLogging)
@@ -548,7 +548,7 @@ namespace PlugInCyberArk.Helper
                     bData = false;
                     if (this.AskForLogonAgain())
                     {
-                        return GetAccounts();
+                        return GetAccounts(filter);
                     }
                 }
                 else

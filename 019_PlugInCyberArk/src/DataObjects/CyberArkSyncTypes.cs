@@ -1,0 +1,13 @@
+namespace PlugInCyberArk.DataObjects
+{
+    /// <summary>
+    /// The values of CyberArkCredSyncProperties.SyncType, the indexes of the sync type combo box
+    /// (CredSyncHelper.SetSyncTypeComboBox): the types after Manually read the credential from
+    /// CyberArk when it is used.
+    /// </summary>
+    public static class CyberArkSyncTypes
+    {
+        /// <summary>The credentials are imported with user, domain and password.</summary>
+        public const int Manually = 0;
+    }
+}

@@ -1,0 +1,179 @@
+using CloudAdminAPI.BaseIds;
+using CloudAdminAPI.DataObjects;
+using CloudAdminAPI.Interfaces;
+using CloudAdminCommon.Access;
+using CloudAdminCommon.DataObjects;
+using CloudAdminCommon.Helper;
+using CommonHelper.Helper;
+using DevExpress.Utils.Svg;
+using PlugInCyberArk.DataObjects;
+using PlugInCyberArk.Helper;
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+
+namespace PlugInCyberArk
+{
+    /// <summary>
+    /// Main plugin class: CyberArk credential folders synced from the vault (PVWA), PSM and SIA
+    /// connections whose properties are read from CyberArk when they connect, and the environment
+    /// settings of the vault.
+    /// </summary>
+    public class PlugInCyberArk : IPlugIn, IPlugInNodeRoles, IPlugInNodeRoleProperties, IPlugInSync, CloudAdminCommon.Interfaces.IPlugInConnectPropertiesOverride
+    {
+        #region IPlugIn
+
+        public string PlugInName { get { return Properties.Resources.PlugIn_Name; } }
+
+        public PlugInTypes PlugInType { get { return PlugInTypes.Credentials; } }
+
+        public bool PlugInDisableAllowed { get { return true; } }
+
+        public SvgImage PlugInImage { get { return Properties.Resources.CyberarkSvg; } }
+
+        #endregion IPlugIn
+
+        #region IPlugInNodeRoleProperties
+
+        public List<INodeRoleProperties> GetPlugInNodeRoleProperties()
+        {
+            List<INodeRoleProperties> list = new List<INodeRoleProperties>();
+
+            // Vault address, logon method and connection components of the environment.
+            list.Add(new NodeRoleProperties()
+            {
+                NodeTypeId = NodeTypeIds.Settings,
+                RolePropertiesId = NodeRolePropertyIds.CyberarkSettings_Environment,
+                PropertyControlFullname = "PlugInCyberArk.Controls.CyberArkEnvSettingsControl",
+                AllowedUsageType = PropertiesAllowedUsageTypes.Nothing,
+                Text = Properties.Resources.NodeRoleProperty_CyberArkEnv,
+                PropertyDataObject = new CyberArkEnvSettings(),
+                NodeRoleId = NodeRoleIds.CyberarkSettings,
+                ShowAlways = true
+            });
+
+            // The PSM connection: account and connection component.
+            list.Add(new NodeRoleProperties()
+            {
+                NodeTypeIdList = new List<Guid> { NodeTypeIds.Connection },
+                RolePropertiesId = NodeRolePropertyIds.Connection_Cyberark_PAM,
+                PropertyControlFullname = "PlugInCyberArk.Controls.CyberArkConnectionControl",
+                AllowedUsageType = PropertiesAllowedUsageTypes.Connection,
+                Text = Properties.Resources.NodeRole_CyberArk_PAM,
+                PropertyDataObject = new CyberArkConnectionProperties(),
+                NodeRoleId = NodeRoleIds.Sync_Cyberark_PAM,
+                DoNotShowOnRootNode = true,
+                AllowConnectionPropertiesOverride = true
+            });
+
+            // The SIA connection: target user, domain and network.
+            list.Add(new NodeRoleProperties()
+            {
+                NodeTypeIdList = new List<Guid> { NodeTypeIds.Connection },
+                RolePropertiesId = NodeRolePropertyIds.Connection_Cyberark_SIA,
+                PropertyControlFullname = "PlugInCyberArk.Controls.CyberArkSIAConnectionControl",
+                AllowedUsageType = PropertiesAllowedUsageTypes.Connection,
+                Text = Properties.Resources.NodeRole_CyberArk_SIA,
+                PropertyDataObject = new CyberArkSIAConnectionProperties(),
+                NodeRoleId = NodeRoleIds.Sync_Cyberark_SIA,
+                DoNotShowOnRootNode = true,
+                AllowConnectionPropertiesOverride = true
+            });
+
+            return list;
+        }
+
+        #endregion IPlugInNodeRoleProperties
+
+        #region IPlugInNodeRoles
+
+        public List<INodeRole> GetPlugInNodeRoles()
+        {
+            return new List<INodeRole>
+            {
+                new NodeRole() { NodeRoleId = NodeRoleIds.CredFolder_Cyberark, NodeRoleGroupId = NodeRoleGroupIds.CredFolder_PasswordSource, Text = Properties.Resources.NodeRole_CyberArk },
+                new NodeRole() { NodeRoleId = NodeRoleIds.Sync_Cyberark_PAM, NodeRoleGroupId = NodeRoleGroupIds.RemoteAccess, Text = Properties.Resources.NodeRole_CyberArk_PAM },
+                new NodeRole() { NodeRoleId = NodeRoleIds.Sync_Cyberark_SIA, NodeRoleGroupId = NodeRoleGroupIds.RemoteAccess, Text = Properties.Resources.NodeRole_CyberArk_SIA },
+                new NodeRole() { NodeRoleId = NodeRoleIds.CyberarkSettings, NodeRoleGroupId = NodeRoleGroupIds.CyberarkSettings, Text = Properties.Resources.NodeRole_CyberArk }
+            };
+        }
+
+        #endregion IPlugInNodeRoles
+
+        #region IPlugInSync
+
+        public bool SupportSyncType(string type)
+        {
+            return type == "CyberArk";
+        }
+
+        public bool SupportSyncProperties(PropertiesItemData props)
+        {
+            return props.PropertiesId == NodeRolePropertyIds.Sync_CredFolder_CyberArk;
+        }
+
+        public void SyncFolder(IWin32Window parentWin, Guid id, PropertiesItemData props, bool showMessage = true)
+        {
+            if (props.PropertiesId == NodeRolePropertyIds.Sync_CredFolder_CyberArk)
+            {
+                CyberArkCredSyncProperties syncProps = (CyberArkCredSyncProperties)SerializerFunctions.GetObjectFromXmlString(typeof(CyberArkCredSyncProperties), props.XmlData);
+                new CyberArkSync(parentWin, syncProps.CredentialsId).SyncCyberArkCreds(id, syncProps);
+            }
+        }
+
+        /// <summary>
+        /// Command line sync: one credential folder, or every CyberArk folder for an empty id;
+        /// -71 for a folder without sync settings, -100 for a failed sync.
+        /// </summary>
+        public int SyncSilent(string type, Guid id, Dictionary<string, string> commands, List<Guid> excludeIds)
+        {
+            if (type != "CyberArk")
+                return -1;
+
+            if (id.Equals(Guid.Empty))
+            {
+                List<PropertiesItemData> allFolderProps = DataAccessor.PropertiesGetAllByType(NodeRolePropertyIds.Sync_CredFolder_CyberArk);
+                if (allFolderProps != null)
+                    foreach (PropertiesItemData prop in allFolderProps)
+                        SyncSilent(type, prop.ItemId, commands, null);
+                return 1;
+            }
+
+            IBaseItem node = DataAccessor.BaseItemGet(id);
+            CyberArkCredSyncProperties syncProps = (CyberArkCredSyncProperties)PropertiesHelper.GetPropertyObjectFromList_OnlyExisting(DataAccessor.PropertiesItemGet(node, NodeTypeIds.FolderCredentials), typeof(CyberArkCredSyncProperties));
+            if (syncProps == null)
+                return -71;
+            return new CyberArkSync(null, syncProps.CredentialsId).SyncCyberArkCreds(node.ItemId, syncProps) ? 1 : -100;
+        }
+
+        #endregion IPlugInSync
+
+        #region IPlugInConnectPropertiesOverride
+
+        /// <summary>
+        /// A PSM connection takes the RDP file or SSH values CyberArk gives for its account, an SIA
+        /// connection the gateway and token of the tenant.
+        /// </summary>
+        public bool ConnectPropertiesOverride(ConnectionParameter connParams, ref bool pluginUsed)
+        {
+            CyberArkConnectionProperties pamProps = (CyberArkConnectionProperties)PropertiesHelper.GetPropertyObjectFromList_OnlyExisting(connParams.Properties, typeof(CyberArkConnectionProperties));
+            if (pamProps != null && !string.IsNullOrEmpty(pamProps.AccountId))
+            {
+                pluginUsed = true;
+                return new CyberArkSync(CloudAdminAPI.Access.DesktopAccessor.DesktopInterface?.MainWindow).GetConnectionProperties(pamProps, ref connParams);
+            }
+
+            CyberArkSIAConnectionProperties siaProps = (CyberArkSIAConnectionProperties)PropertiesHelper.GetPropertyObjectFromList_OnlyExisting(connParams.Properties, typeof(CyberArkSIAConnectionProperties));
+            if (siaProps != null)
+            {
+                pluginUsed = true;
+                return new CyberArkSIAHelper().GetConnectionProperties(siaProps, ref connParams);
+            }
+
+            pluginUsed = false;
+            return false;
+        }
+
+        #endregion IPlugInConnectPropertiesOverride
+    }
+}
