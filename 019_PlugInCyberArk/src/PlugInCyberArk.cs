@@ -140,7 +140,7 @@ namespace PlugInCyberArk
             }
 
             IBaseItem node = DataAccessor.BaseItemGet(id);
-            CyberArkCredSyncProperties syncProps = (CyberArkCredSyncProperties)PropertiesHelper.GetPropertyObjectFromList_OnlyExisting(DataAccessor.PropertiesItemGet(node, NodeTypeIds.FolderCredentials), typeof(CyberArkCredSyncProperties));
+            CyberArkCredSyncProperties syncProps = SerializerFunctions.GetObjectFromXmlString(typeof(CyberArkCredSyncProperties), DataAccessor.PropertiesGet(node, NodeTypeIds.FolderCredentials, NodeRolePropertyIds.Sync_CredFolder_CyberArk)) as CyberArkCredSyncProperties;
             if (syncProps == null)
                 return -71;
             return new CyberArkSync(null, syncProps.CredentialsId).SyncCyberArkCreds(node.ItemId, syncProps) ? 1 : -100;

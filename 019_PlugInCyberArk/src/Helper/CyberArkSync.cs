@@ -181,7 +181,7 @@ namespace PlugInCyberArk.Helper
         /// <returns>True on successful log off session</returns>
         private bool LogoffCyberArk(CyberArkCredSyncProperties props, string token)
         {
-            var client = new RestSharp.RestClient("");
+            var client = new RestSharp.RestClient();
             var request = new RestSharp.RestRequest(props.HostIp + "/PasswordVault/api/Auth/Logoff", RestSharp.Method.Post);
             request.AlwaysMultipartFormData = true;
             var logoffResponse = client.Execute(request);

@@ -1,0 +1,97 @@
+// Stands in for a CyberArk PVWA (PasswordVault/API): the password log-on of a user with its session
+// cookie "sessdata", log-off, the accounts (paged by offset and limit) and the PSM connection
+// components, kept in a JSON data file that is read again on every request so a test may change it.
+// A request with an unknown or expired session answers 401.
+// Usage: CyberArkServer.exe <port> <data file>
+// Data file: { "Users": { "<name>": "<password>" }, "Expired": [ "<session>" ],
+//   "Accounts": [ { "id", "name", "userName", "address", "safeName", "platformId" } ],
+//   "Connectors": [ { "ID", "DisplayName" } ] }
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Text;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+
+namespace CyberArkServer
+{
+    public static class Program
+    {
+        public static void Main(string[] args)
+        {
+            HttpListener listener = new HttpListener();
+            listener.Prefixes.Add("http://127.0.0.1:" + args[0] + "/");
+            listener.Start();
+            Console.WriteLine("listening");
+            while (true)
+            {
+                HttpListenerContext context = listener.GetContext();
+                int status = 200;
+                JToken answer;
+                try
+                {
+                    answer = Answer(context, JObject.Parse(File.ReadAllText(args[1])), ref status);
+                }
+                catch (Exception ex)
+                {
+                    status = 500;
+                    answer = new JObject { ["ErrorMessage"] = ex.Message };
+                }
+                byte[] body = Encoding.UTF8.GetBytes(answer.ToString(Formatting.None));
+                context.Response.StatusCode = status;
+                context.Response.ContentType = "application/json";
+                context.Response.OutputStream.Write(body, 0, body.Length);
+                context.Response.Close();
+            }
+        }
+
+        /// <summary>The session of a user: the same user gets the same session until it is listed as expired.</summary>
+        private static string Session(string user)
+        {
+            return Convert.ToBase64String(Encoding.UTF8.GetBytes("session:" + user));
+        }
+
+        private static JToken Answer(HttpListenerContext context, JObject data, ref int status)
+        {
+            HttpListenerRequest request = context.Request;
+            string path = request.Url.AbsolutePath.Trim('/').ToLowerInvariant();
+            if (request.HttpMethod == "POST" && path.StartsWith("passwordvault/api/auth/") && path.EndsWith("/logon"))
+            {
+                string form = new StreamReader(request.InputStream).ReadToEnd();
+                Dictionary<string, string> fields = form.Split('&').Select(cp => cp.Split('=')).ToDictionary(cp => cp[0], cp => Uri.UnescapeDataString(cp.Length > 1 ? cp[1].Replace('+', ' ') : string.Empty));
+                string user = fields.ContainsKey("username") ? fields["username"] : string.Empty;
+                if (data["Users"]?[user] == null || data["Users"][user].ToString() != (fields.ContainsKey("password") ? fields["password"] : null))
+                {
+                    status = 403;
+                    return new JObject { ["ErrorCode"] = "ITATS004E", ["ErrorMessage"] = "Authentication failure for User [" + user + "]." };
+                }
+                context.Response.SetCookie(new Cookie("sessdata", Session(user), "/"));
+                return new JValue(Session(user));
+            }
+            if (request.HttpMethod == "POST" && path == "passwordvault/api/auth/logoff")
+                return new JObject();
+
+            // every other route needs a session: "Authorization: [Bearer ]sessdata=<session>" or the session itself
+            string authorization = (request.Headers["Authorization"] ?? string.Empty).Replace("Bearer ", string.Empty).Replace("sessdata=", string.Empty);
+            bool known = ((JObject)data["Users"]).Properties().Any(cp => Session(cp.Name) == authorization);
+            if (!known || (data["Expired"] as JArray ?? new JArray()).Any(cp => cp.ToString() == authorization))
+            {
+                status = 401;
+                return new JObject { ["ErrorCode"] = "PASWS013E", ["ErrorMessage"] = "Session token is missing or expired." };
+            }
+            if (request.HttpMethod == "GET" && path == "passwordvault/api/accounts")
+            {
+                JArray accounts = data["Accounts"] as JArray ?? new JArray();
+                int offset = int.TryParse(request.QueryString["offset"], out int o) ? o : 0;
+                int limit = int.TryParse(request.QueryString["limit"], out int l) ? l : accounts.Count;
+                return new JObject { ["value"] = new JArray(accounts.Skip(offset).Take(limit)), ["count"] = accounts.Count };
+            }
+            if (request.HttpMethod == "GET" && path == "passwordvault/api/psm/connectors")
+                return new JObject { ["PSMConnectors"] = data["Connectors"] ?? new JArray() };
+            status = 404;
+            return new JObject { ["ErrorMessage"] = "No route " + request.HttpMethod + " " + path };
+        }
+    }
+}

@@ -1,0 +1,105 @@
+using System;
+using System.IO;
+using System.Linq;
+using CloudAdminAPI.BaseIds;
+using CloudAdminAPI.DataObjects;
+using CloudAdminCommon.Access;
+using CloudAdminCommon.DataObjects;
+using CloudAdminCommon.Helper;
+using CloudAdminConsole.Tests;
+using CommonHelper.Helper;
+using DevExpress.XtraEditors;
+using PlugInCyberArk.DataObjects;
+using PlugInCyberArk.Helper;
+using Xunit;
+
+namespace CloudVaultPlugIns.Tests
+{
+    /// <summary>
+    /// PlugInCyberArk against the PVWA stand-in (stubs/CyberArkServer).
+    /// </summary>
+    public class CyberArkTests
+    {
+        private static object Data(params object[] accounts)
+        {
+            return new
+            {
+                Users = new { vaultadmin = "vault-pw" },
+                Accounts = accounts,
+                Connectors = new[] { new { ID = "PSM-RDP", DisplayName = "Remote Desktop" }, new { ID = "PSM-SSH", DisplayName = "SSH" } }
+            };
+        }
+
+        private static object Account(string id, string name, string userName)
+        {
+            return new { id, name, userName, address = "srv01.corp.example", safeName = "Servers", platformId = "WinDomain" };
+        }
+
+        /// <summary>The vault's address on the settings page, the access credential in the access settings.</summary>
+        private static Guid Vault(CloudAdminConsole.Desktop desktop, Server server, string password)
+        {
+            Guid credential = Program.Credential("CyberArk sign-in", "vaultadmin", password);
+            DataAccessor.PropertiesSet(DataAccessor.GlobalSettingsBaseItem, new PropertiesItemData { ItemId = ConfigDataAccessor.SettingsId, PropertiesId = NodeRolePropertyIds.CyberarkSettings_Access,
+                XmlData = SerializerFunctions.GetXmlStringForObject(typeof(CyberArkAccessSettings), new CyberArkAccessSettings { CredentialsId = credential }) });
+            Program.OnPage(desktop, Guid.Empty, NodeRolePropertyIds.CyberarkSettings_Environment, page => MainWindow.Field<TextEdit>(page, "textEditUrl").Text = server.Url);
+            CyberArkCacheAccessor.Token = string.Empty;
+            return credential;
+        }
+
+        private static BaseItem CredentialFolder(Server server, Guid credential)
+        {
+            CyberArkCredSyncProperties props = new CyberArkCredSyncProperties { HostIp = server.Url, CredentialsId = credential, DeleteOption = SyncOptions.SyncDeleteOptions.Delete };
+            BaseItem folder = MainWindow.AddItem(ConnectionManager.ID_CREDENTIALS_ROOT, NodeTypeIds.FolderCredentials, "CyberArk", NodeRolePropertyIds.Sync_CredFolder_CyberArk, props);
+            Assert.True(DataAccessor.BaseItemRolesAdd(folder.ItemId, NodeRoleIds.CredFolder_Cyberark));
+            return folder;
+        }
+
+        [Fact]
+        public void ThePvwaLogonReadsTheComponentsAndSyncsTheVaultsAccounts()
+        {
+            using (Server server = new Server("CyberArkServer", Data(Account("12_1", "root-srv01", @"CORP\root"), Account("12_2", "backup-srv01", "backup"))))
+            {
+                Program.Open("cyberark-sync", desktop =>
+                {
+                    Guid credential = Vault(desktop, server, "vault-pw");
+
+                    // the settings page logs on and lists the PSM connection components (read from the vault, not per account)
+                    Program.OnPage(desktop, Guid.Empty, NodeRolePropertyIds.CyberarkSettings_Environment, page =>
+                    {
+                        MainWindow.Field<CheckEdit>(page, "checkEditUseUndocumentedAPIConnComp").Checked = false;
+                        MainWindow.Field<SimpleButton>(page, "simpleButtonRefreshComponents").PerformClick();
+                    });
+                    Assert.Equal(new[] { "PSM-RDP", "PSM-SSH" }, CyberArkConfigDataAccessor.CyberArkEnvSettings.ConnectorsAll.Select(cp => cp.ID));
+                    Assert.Equal(server.Url, CyberArkConfigDataAccessor.CyberArkEnvSettings.Url);
+
+                    BaseItem folder = CredentialFolder(server, credential);
+                    Assert.Equal(1, Program.CommandLineSync("CyberArk", folder.ItemId));
+                    Assert.Equal(new[] { "backup-srv01", "root-srv01" }, Program.Below(folder.ItemId));
+                    CredentialsProperties root = Program.CredentialBelow(folder.ItemId, "root-srv01");
+                    Assert.Equal("root", root.Username);
+                    Assert.Equal("CORP", root.Domain);
+
+                    server.Seed(Data(Account("12_1", "root-srv01", @"CORP\root"), Account("12_3", "web-srv02", "web")));
+                    Assert.Equal(1, Program.CommandLineSync("CyberArk", folder.ItemId));
+                    Assert.Equal(new[] { "root-srv01", "web-srv02" }, Program.Below(folder.ItemId));
+                });
+            }
+        }
+
+        [Fact]
+        public void AWrongPasswordEndsTheSyncWithTheVaultsAnswer()
+        {
+            string output = Path.GetTempFileName();
+            using (Server server = new Server("CyberArkServer", Data(Account("12_1", "root-srv01", "root"))))
+            {
+                Program.Open("cyberark-errors", desktop =>
+                {
+                    BaseItem folder = CredentialFolder(server, Vault(desktop, server, "wrong"));
+                    Assert.Equal(-100, Program.CommandLineSync("CyberArk", folder.ItemId, output));
+                    Assert.Contains("Warning: Synchronization failed - Forbidden", File.ReadAllText(output));
+                    Assert.Empty(Program.Below(folder.ItemId));
+                });
+            }
+        }
+    }
+}
