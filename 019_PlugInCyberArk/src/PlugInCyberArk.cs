@@ -160,7 +160,13 @@ namespace PlugInCyberArk
             if (pamProps != null && !string.IsNullOrEmpty(pamProps.AccountId))
             {
                 pluginUsed = true;
-                return new CyberArkSync(CloudAdminAPI.Access.DesktopAccessor.DesktopInterface?.MainWindow).GetConnectionProperties(pamProps, ref connParams);
+                CyberArkSync cyberArk = new CyberArkSync(CloudAdminAPI.Access.DesktopAccessor.DesktopInterface?.MainWindow);
+                // as for SIA: a session is opened first where none is cached
+                if (string.IsNullOrEmpty(CyberArkCacheAccessor.Token))
+                    cyberArk.LogonCyberArk();
+                if (string.IsNullOrEmpty(CyberArkCacheAccessor.Token))
+                    return false;
+                return cyberArk.GetConnectionProperties(pamProps, ref connParams);
             }
 
             CyberArkSIAConnectionProperties siaProps = (CyberArkSIAConnectionProperties)PropertiesHelper.GetPropertyObjectFromList_OnlyExisting(connParams.Properties, typeof(CyberArkSIAConnectionProperties));

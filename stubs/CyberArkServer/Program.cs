@@ -1,11 +1,11 @@
 // Stands in for a CyberArk PVWA (PasswordVault/API): the password log-on of a user with its session
 // cookie "sessdata", log-off, the accounts (paged by offset and limit) and the PSM connection
-// components, kept in a JSON data file that is read again on every request so a test may change it.
+// components, and the RDP file of a PSM connection to an account, kept in a JSON data file that is read again on every request so a test may change it.
 // A request with an unknown or expired session answers 401.
 // Usage: CyberArkServer.exe <port> <data file>
 // Data file: { "Users": { "<name>": "<password>" }, "Expired": [ "<session>" ],
 //   "Accounts": [ { "id", "name", "userName", "address", "safeName", "platformId" } ],
-//   "Connectors": [ { "ID", "DisplayName" } ] }
+//   "Connectors": [ { "ID", "DisplayName" } ], "Psm": { "address", "port", "user" } }
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -87,6 +87,35 @@ namespace CyberArkServer
                 int offset = int.TryParse(request.QueryString["offset"], out int o) ? o : 0;
                 int limit = int.TryParse(request.QueryString["limit"], out int l) ? l : accounts.Count;
                 return new JObject { ["value"] = new JArray(accounts.Skip(offset).Take(limit)), ["count"] = accounts.Count };
+            }
+            string[] parts = path.Split('/');
+            JToken account = parts.Length > 3 && parts[2] == "accounts" ? (data["Accounts"] as JArray ?? new JArray()).FirstOrDefault(cp => cp.Value<string>("id") == parts[3]) : null;
+            if (parts.Length == 5 && parts[2] == "accounts" && request.HttpMethod == "GET" && parts[4] == "prerequisites")
+            {
+                if (account == null) { status = 404; return new JObject { ["ErrorMessage"] = "Account " + parts[3] + " was not found." }; }
+                return new JObject { ["ConnectionComponent"] = request.QueryString["connectionComponent"] };
+            }
+            if (parts.Length == 5 && parts[2] == "accounts" && request.HttpMethod == "POST" && parts[4] == "psmconnect")
+            {
+                // the RDP file of a PSM session: the PSM server, its shadow user and the start of the session for the account and remote machine
+                if (account == null) { status = 404; return new JObject { ["ErrorMessage"] = "Account " + parts[3] + " was not found." }; }
+                JObject body = JObject.Parse(new StreamReader(request.InputStream).ReadToEnd());
+                string machine = body["ConnectionParams"]?["PSMRemoteMachine"]?.Value<string>("value");
+                return new JObject
+                {
+                    ["full address"] = data["Psm"]?.Value<string>("address"),
+                    ["server port"] = data["Psm"]?.Value<string>("port"),
+                    ["username"] = data["Psm"]?.Value<string>("user"),
+                    ["alternate shell"] = "psm /u " + account.Value<string>("userName") + " /a " + (string.IsNullOrEmpty(machine) ? account.Value<string>("address") : machine) + " /c " + body.Value<string>("ConnectionComponent"),
+                    ["remoteapplicationmode"] = "0",
+                    ["enablecredsspsupport"] = "0",
+                    ["redirectdrives"] = "1"
+                };
+            }
+            if (request.HttpMethod == "POST" && path.StartsWith("passwordvault/api/userpreferences/accounts/") && path.EndsWith("/remotemachines"))
+            {
+                status = 201;
+                return new JObject();
             }
             if (request.HttpMethod == "GET" && path == "passwordvault/api/psm/connectors")
                 return new JObject { ["PSMConnectors"] = data["Connectors"] ?? new JArray() };

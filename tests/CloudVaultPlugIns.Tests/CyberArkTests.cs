@@ -22,9 +22,15 @@ namespace CloudVaultPlugIns.Tests
     {
         private static object Data(params object[] accounts)
         {
+            return Data(0, accounts);
+        }
+
+        private static object Data(int psmPort, params object[] accounts)
+        {
             return new
             {
                 Users = new { vaultadmin = "vault-pw" },
+                Psm = new { address = "127.0.0.1", port = psmPort.ToString(), user = "PSMShadow" },
                 Accounts = accounts,
                 Connectors = new[] { new { ID = "PSM-RDP", DisplayName = "Remote Desktop" }, new { ID = "PSM-SSH", DisplayName = "SSH" } }
             };
@@ -84,6 +90,34 @@ namespace CloudVaultPlugIns.Tests
                     Assert.Equal(new[] { "root-srv01", "web-srv02" }, Program.Below(folder.ItemId));
                 });
             }
+        }
+
+        [Fact]
+        public void APsmConnectionConnectsWithTheRdpFileOfTheVault()
+        {
+            System.Net.Sockets.TcpListener psm = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            psm.Start();
+            int psmPort = ((System.Net.IPEndPoint)psm.LocalEndpoint).Port;
+            using (Server server = new Server("CyberArkServer", Data(psmPort, Account("12_1", "root-srv01", @"CORP\root"))))
+            {
+                Program.Open("cyberark-psm", desktop =>
+                {
+                    Vault(desktop, server, "vault-pw");
+                    BaseItem connection = MainWindow.AddItem(ConnectionManager.ID_CONNECTIONS_ROOT, NodeTypeIds.Connection, "srv01", NodeRolePropertyIds.Connection_Cyberark_PAM,
+                        new CyberArkConnectionProperties { AccountId = "12_1", AccountName = "root-srv01", ConnectionComponent = "PSM-RDP" });
+                    ConnectionParameter connParams = StandardItemHelper.GetConnection(connection.ItemId, false);
+                    connParams.ConnectionProperties.Destination = "srv01.corp.example";
+                    using (new MessageBoxes())
+                        ConnectionManagerAccessor.ConnectionManager.Connect(connParams, new ConnectionOptions(), null);
+
+                    Assert.Equal("127.0.0.1", connParams.ConnectionProperties.Destination);
+                    Assert.Equal(psmPort, connParams.CustomPort);
+                    Assert.Equal("PSMShadow", connParams.SpecialParameters["RDP-Username"]);
+                    Assert.Equal(@"psm /u CORP\root /a srv01.corp.example /c PSM-RDP", connParams.SpecialParameters["RDP-AlternateShell"]);
+                    Assert.Equal("false", connParams.SpecialParameters["RDP-EnableCredSspSupport"]);
+                });
+            }
+            psm.Stop();
         }
 
         [Fact]
