@@ -121,6 +121,29 @@ namespace CloudVaultPlugIns.Tests
         }
 
         [Fact]
+        public void AnExpiredSessionAsksToLogOnAgain()
+        {
+            using (Server server = new Server("CyberArkServer", Data()))
+            {
+                Program.Open("cyberark-expired", desktop =>
+                {
+                    Vault(desktop, server, "vault-pw");
+                    CyberArkCacheAccessor.Token = "sessdata=expired";
+                    using (MessageBoxes boxes = new MessageBoxes())
+                    {
+                        Program.OnPage(desktop, Guid.Empty, NodeRolePropertyIds.CyberarkSettings_Environment, page =>
+                        {
+                            MainWindow.Field<CheckEdit>(page, "checkEditUseUndocumentedAPIConnComp").Checked = false;
+                            MainWindow.Field<SimpleButton>(page, "simpleButtonRefreshComponents").PerformClick();
+                        });
+                        Assert.Contains("Information: Token expired - do you want to authenticate again?", boxes.Texts);
+                    }
+                    Assert.Equal(2, CyberArkConfigDataAccessor.CyberArkEnvSettings.ConnectorsAll.Count);
+                });
+            }
+        }
+
+        [Fact]
         public void AWrongPasswordEndsTheSyncWithTheVaultsAnswer()
         {
             string output = Path.GetTempFileName();

@@ -987,7 +987,7 @@ namespace PlugInCyberArk.Helper
                 string TargetParams = connProps.SSHConnectParams;
 
                 // replace variables
-                VariableParser.ParseArgs(TargetParams, connParams.BaseItem.ItemId);
+                TargetParams = VariableParser.ParseArgs(TargetParams, connParams.BaseItem.ItemId);
                 // The whole parameter string is lower-cased, so placeholders match in any case but
                 // every other part of the SSH parameters, including the substituted values, ends
                 // up in lower case.
