@@ -83,8 +83,8 @@ namespace PlugInAzure.Helper
             {
                 ProcessStartInfo startInfo = new ProcessStartInfo
                 {
-                    FileName = "cmd.exe",
-                    Arguments = $"/C az network bastion tunnel --name {QuoteArgument(bastionName)} --resource-group {QuoteArgument(resourceGroup)} --target-resource-id {QuoteArgument(vmResourceId)} --port {localPort} --resource-port {resourcePort}",
+                    FileName = Environment.OSVersion.Platform == PlatformID.Unix ? "az" : "cmd.exe",
+                    Arguments = (Environment.OSVersion.Platform == PlatformID.Unix ? "" : "/C az ") + $"network bastion tunnel --name {QuoteArgument(bastionName)} --resource-group {QuoteArgument(resourceGroup)} --target-resource-id {QuoteArgument(vmResourceId)} --port {localPort} --resource-port {resourcePort}",
                     RedirectStandardOutput = true,
                     RedirectStandardError = true,
                     UseShellExecute = false,
@@ -127,8 +127,8 @@ namespace PlugInAzure.Helper
                 Process process = bastionProcesses[localPort];
                 if (!process.HasExited)
                 {
+                    // the tunnel's thread still waits for its exit: it is killed, not disposed
                     process.Kill();
-                    process.Dispose();
                 }
                 bastionProcesses.Remove(localPort);
             }
