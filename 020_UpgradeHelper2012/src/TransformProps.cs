@@ -17,7 +17,9 @@ using PlugInVNC.DataObjects;
 using PlugInSSHTelnet.DataObjects;
 using PlugInICA.DataObjects;
 using PlugInSync.DataObjects;
+#if PLUGINVMWARE
 using PlugInVMware.DataObjects;
+#endif
 
 namespace UpgradeHelper2012
 {
@@ -44,11 +46,11 @@ namespace UpgradeHelper2012
             // correct: RootIdApplications gets the applications root, and RootIdConnections gets
             // the connections root. GetRootItem runs three times here, once for each tree, so the
             // constructor needs a working DataAccessor.
-            LogItem rootConnection = DataAccessor.GetRootItem(NodeTypeIds.FolderApplications);
+            IBaseItem rootConnection = DataAccessor.GetRootItem(NodeTypeIds.FolderApplications);
             RootIdApplications = rootConnection.ItemId;
-            LogItem rootCredentials = DataAccessor.GetRootItem(NodeTypeIds.FolderCredentials);
+            IBaseItem rootCredentials = DataAccessor.GetRootItem(NodeTypeIds.FolderCredentials);
             RootIdCredentials = rootCredentials.ItemId;
-            LogItem rootApp = DataAccessor.GetRootItem(NodeTypeIds.FolderConnections);
+            IBaseItem rootApp = DataAccessor.GetRootItem(NodeTypeIds.FolderConnections);
             RootIdConnections = rootApp.ItemId;
         }
 
@@ -262,9 +264,9 @@ namespace UpgradeHelper2012
             props.CustomJpegQuality = conn.VNCParams.JPEGCompression;
             props.CustomJpegQualityValue = conn.VNCParams.JPEGCompressionValue;
             props.MSRC4KeyPath = conn.VNCParams.DSMKeyPath;
-            // Only File storage maps to the File plugin. Every other key-storage value becomes
-            // Registry.
-            props.DSMPlugin = (conn.VNCParams.DSMKeyStorage == VNCDSMKeyStorage.File ? VNCDSMPlugin.File : VNCDSMPlugin.Registry);
+            // Only File storage maps to the MSRC4 plugin with its key file. Every other key-storage
+            // value becomes None.
+            props.DSMPlugin = (conn.VNCParams.DSMKeyStorage == VNCDSMKeyStorage.File ? VNCDSMPlugin.MSRC4 : VNCDSMPlugin.None);
             props.ViewOnly = conn.VNCParams.ViewOnly;
             // property set
             p.XmlData = SerializerFunctions.GetXmlStringForObject(
@@ -396,7 +398,7 @@ namespace UpgradeHelper2012
             // required display props --------------------------------
             p.DisplayProperties = new DisplayProperties();
             p.DisplayProperties.AutoSize = oldParams.GeneralParams.AutoSize;
-            p.DisplayProperties.ConnectionPlace = oldParams.GeneralParams.ConnectionPlace;
+            p.DisplayProperties.ConnectionPlace = (CloudAdminAPI.DataObjects.ConnectionPlace)oldParams.GeneralParams.ConnectionPlace;
             p.DisplayProperties.Monitor = oldParams.GeneralParams.Monitor;
             p.DisplayProperties.ResolutionX = oldParams.GeneralParams.ResolutionX;
             p.DisplayProperties.ResolutionY = oldParams.GeneralParams.ResolutionY;
@@ -537,11 +539,11 @@ namespace UpgradeHelper2012
             prop12.MSRC4KeyPath = oldParams.VNCParams.DSMKeyPath;
             if (oldParams.VNCParams.DSMKeyStorage == VNCDSMKeyStorage.File)
             {
-                prop12.DSMPlugin = VNCDSMPlugin.File;
+                prop12.DSMPlugin = VNCDSMPlugin.MSRC4;
             }
             else
             {
-                prop12.DSMPlugin = VNCDSMPlugin.Registry;
+                prop12.DSMPlugin = VNCDSMPlugin.None;
             }
             prop12.ViewOnly = oldParams.VNCParams.ViewOnly;
             p.Properties.Add(prop12);//--------------------------------------------
@@ -658,6 +660,7 @@ namespace UpgradeHelper2012
                 typeof(CsvProperties), props);
             return p;
         }
+#if PLUGINVMWARE
         public IPropertiesItemData TransformSyncVMware(Guid folderId, FolderSyncParams syncParams)
         {
             // VMware sync props
@@ -675,20 +678,20 @@ namespace UpgradeHelper2012
                 typeof(EsxSyncProperties), props);
             return p;
         }
+#endif
 
 
         /// <summary>
-        /// FQDNFQDN maps to ComputernameFQDN and NameFQDN to CommonNameFQDN. Every other value
-        /// falls back to ComputernameComputername.
+        /// FQDNFQDN and NameFQDN keep their names. Every other value falls back to NameName.
         /// </summary>
         private ActiveDirectoryProperties.SyncNameMapping GetSyncNameMapping(FolderADSyncNameMapping oldMapping)
         {
             if (oldMapping == FolderADSyncNameMapping.FQDNFQDN)
-                return ActiveDirectoryProperties.SyncNameMapping.ComputernameFQDN;
+                return ActiveDirectoryProperties.SyncNameMapping.FQDNFQDN;
             else if (oldMapping == FolderADSyncNameMapping.NameFQDN)
-                return ActiveDirectoryProperties.SyncNameMapping.CommonNameFQDN;
+                return ActiveDirectoryProperties.SyncNameMapping.NameFQDN;
             else
-                return ActiveDirectoryProperties.SyncNameMapping.ComputernameComputername;
+                return ActiveDirectoryProperties.SyncNameMapping.NameName;
         }
 
         /// <summary>

@@ -18,6 +18,9 @@ using CloudAdminCommon.Config;
 using CloudAdminCommon.DataObjects;
 using CloudAdminDataAccess;
 using UpgradeHelper2012.OldClasses;
+using SecurityGroup = UpgradeHelper2012.OldClasses.SecurityGroup;
+using SecurityGroupAssignments = UpgradeHelper2012.OldClasses.SecurityGroupAssignments;
+using LayoutSettings = CloudAdminCommon.DataObjects.LayoutSettings;
 
 namespace UpgradeHelper2012
 {
@@ -1001,8 +1004,10 @@ namespace UpgradeHelper2012
                 }
                 else if (folder.SyncParams.Type == FolderSyncType.VMWare)
                 {
+#if PLUGINVMWARE
                     DataAccessor.PropertiesSet(transform.TransformSyncVMware(fp.BaseItem.ItemId, folder.SyncParams));
                     DataAccessor.BaseItemRolesAdd(fp.BaseItem.ItemId, NodeRoleIds.Virtualization_VMware);
+#endif
                 }
             }
 

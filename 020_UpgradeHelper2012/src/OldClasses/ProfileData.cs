@@ -57,7 +57,7 @@ namespace UpgradeHelper2012.OldClasses
                     return m_ProfileFilePath;
                 }
 
-                return Path.Combine(CommonHelper.Helper.GetXmlConfiguration.ConfigurationFolderUser, DefaultProfileFileName);
+                return Path.Combine(GetXmlConfiguration.ConfigurationFolderUser, DefaultProfileFileName);
             }
             set
             {

@@ -115,7 +115,7 @@ namespace UpgradeHelper2012.OldClasses
             m_ConnectionString = connectionString;
 
             // USE PLAIN TEXT USERNAMES IN SQL TABLES
-            if (vCCUser.GetUserIdentity().vCCAuthType == CloudAdminCommon.User.vCCAuthType.NT4)
+            if ((vCCUser.GetUserIdentity() as CloudAdminCommon.User.vCCIdentity)?.vCCAuthType == CloudAdminCommon.User.vCCAuthType.NT4)
             {
                 m_UserFullName = vCCUser.GetUserIdentity().FullName;
                 m_UserFullNameNT4 = m_UserFullName;

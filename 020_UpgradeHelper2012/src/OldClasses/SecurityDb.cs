@@ -304,7 +304,7 @@ namespace UpgradeHelper2012.OldClasses
 
                     foreach(DataRow row in dt.Rows)
                     {
-                        int gId = Helper.GetIntFromDataRow(row, "GroupId");
+                        int gId = DataRowHelper.GetIntFromDataRow(row, "GroupId");
                         // Group id 0 is skipped and duplicates across batches are merged.
                         if (gId != 0 && !returnValue.Contains(gId))
                         {

@@ -40,6 +40,8 @@ namespace CloudAdminCommon.DataObjects
 
         public string SkinName { get; set; } = string.Empty;
         public string SkinPalette { get; set; } = string.Empty;
+        /// <summary>Colour style of the 2012 windows, taken over from its profile.</summary>
+        public DevComponents.DotNetBar.eStyle ColorStyle { get; set; }
         public int ImageSize { get; set; } = 16;
         public bool OpenMainWindowMaximized { get; set; }
         public bool LoadAllFindProperties { get; set; }

@@ -1,0 +1,35 @@
+using System;
+using System.IO;
+using Xunit;
+
+namespace Examples.Tests
+{
+    public class UpgradeHelper2012ExampleTests
+    {
+        [Fact]
+        public void FileUpgradeMovesFolderConnectionAndCredentialIntoANewFileEnvironment()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "rrd-upgrade-" + Guid.NewGuid().ToString("N"));
+            TextWriter console = Console.Out;
+            StringWriter output = new StringWriter();
+            Console.SetOut(output);
+            int code;
+            try { code = UpgradeHelper2012Example.Program.Main(new[] { folder }); }
+            finally { Console.SetOut(console); Directory.Delete(folder, true); }
+
+            string[] lines = output.ToString().Split(new[] { Environment.NewLine }, StringSplitOptions.None);
+            Assert.Equal(0, code);
+            // the folder below the connections root, the connection in it with its RDP settings and the credential it uses
+            Assert.Equal("    Servers", lines[1]);
+            Assert.Equal("        web01", lines[2]);
+            string connection = string.Join("\n", lines);
+            Assert.Contains("<Destination>web01.contoso.com</Destination><Protocol>RDP</Protocol>", connection);
+            Assert.Contains("<Port>3389</Port>", connection);
+            Assert.Contains("<ColorDepth>_24bit</ColorDepth>", connection);
+            int credentials = Array.IndexOf(lines, "Credentials");
+            Assert.Equal("    admin", lines[credentials + 1]);
+            Assert.Contains("<Username>administrator</Username><Domain>CONTOSO</Domain>", lines[credentials + 2]);
+            Assert.Contains("<CredentialsId>", connection);
+        }
+    }
+}
