@@ -15,10 +15,10 @@ using UpgradeHelper2012.OldClasses;
 namespace UpgradeHelper2012Example
 {
     /// <summary>
-    /// Writes a small 2012 settings file (a folder with an RDP connection that uses a credential,
-    /// an icon, a preference and a profile value) the way the 2012 classes store it, migrates it
-    /// into a new file environment in the folder given (else a new temporary one) and lists what
-    /// the environment then holds.
+    /// Writes a small 2012 settings file (a folder synchronized with an Active Directory unit that
+    /// holds an RDP connection using a credential, an icon, a preference and a profile value) the
+    /// way the 2012 classes store it, migrates it into a new file environment in the folder given
+    /// (else a new temporary one) and lists what the environment then holds.
     /// </summary>
     public static class Program
     {
@@ -91,6 +91,9 @@ namespace UpgradeHelper2012Example
             XmlElement servers = Element(root["Folders"], "Folder", 1);
             Texts(servers, "Name", "Servers", "Description", "web servers", "ImageId", "", "TabColor", "", "LastUpdateBy", "");
             Texts(servers, "Sorted", "false", "TabColorStyle", "0", "CredId", "0", "CredsUsage", "1", "LastUpdate", "0");
+            // the folder is synchronized with an organizational unit of the Active Directory
+            Texts(servers, "SynchType", ((int)FolderSyncType.ActiveDirectory).ToString(), "SynchMethod", "0", "SynchCredId", "0", "SynchField", "Name",
+                "SynchSource", "OU=Servers,DC=contoso,DC=com", "SynchExcludes", "", "SynchDeleteOption", "0", "SynchStructure", "false", "ExternalIdent", "");
 
             Index(root, 2, -1, "Credential");
             XmlElement admin = Element(root["Credentials"], "Credential", 2);

@@ -19,9 +19,10 @@ namespace Examples.Tests
 
             string[] lines = output.ToString().Split(new[] { Environment.NewLine }, StringSplitOptions.None);
             Assert.Equal(0, code);
-            // the folder below the connections root, the connection in it with its RDP settings and the credential it uses
+            // the folder below the connections root with its directory sync, the connection in it with its RDP settings and the credential it uses
             Assert.Equal("    Servers", lines[1]);
-            Assert.Equal("        web01", lines[2]);
+            Assert.Contains("<OU>OU=Servers,DC=contoso,DC=com</OU>", lines[2]);
+            Assert.Equal("        web01", lines[3]);
             string connection = string.Join("\n", lines);
             Assert.Contains("<Destination>web01.contoso.com</Destination><Protocol>RDP</Protocol>", connection);
             Assert.Contains("<Port>3389</Port>", connection);
