@@ -17,9 +17,7 @@ using PlugInVNC.DataObjects;
 using PlugInSSHTelnet.DataObjects;
 using PlugInICA.DataObjects;
 using PlugInSync.DataObjects;
-#if PLUGINVMWARE
 using PlugInVMware.DataObjects;
-#endif
 
 namespace UpgradeHelper2012
 {
@@ -660,15 +658,14 @@ namespace UpgradeHelper2012
                 typeof(CsvProperties), props);
             return p;
         }
-#if PLUGINVMWARE
         public IPropertiesItemData TransformSyncVMware(Guid folderId, FolderSyncParams syncParams)
         {
             // VMware sync props
             PropertiesItemData p = new PropertiesItemData();
             EsxSyncProperties props = new EsxSyncProperties();
-            // VMware sync always compares by VM name, because no field is read from the old
-            // settings.
-            props.CompareField = PlugInVMware.DataObjects.SyncField.VMName;
+            // VMware sync always compares by the machine's id, its only compare field, because no
+            // field is read from the old settings.
+            props.CompareField = PlugInVMware.DataObjects.SyncField.moID;
             props.CredId = GetCredentialsId(syncParams.CredId);
             props.DeleteOption = GetSyncDeleteOption(syncParams.DeleteOption);
             props.EsxHost = syncParams.Source;
@@ -678,7 +675,6 @@ namespace UpgradeHelper2012
                 typeof(EsxSyncProperties), props);
             return p;
         }
-#endif
 
 
         /// <summary>

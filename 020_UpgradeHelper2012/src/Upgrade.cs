@@ -1004,10 +1004,8 @@ namespace UpgradeHelper2012
                 }
                 else if (folder.SyncParams.Type == FolderSyncType.VMWare)
                 {
-#if PLUGINVMWARE
                     DataAccessor.PropertiesSet(transform.TransformSyncVMware(fp.BaseItem.ItemId, folder.SyncParams));
                     DataAccessor.BaseItemRolesAdd(fp.BaseItem.ItemId, NodeRoleIds.Virtualization_VMware);
-#endif
                 }
             }
 

@@ -16,9 +16,10 @@ namespace UpgradeHelper2012Example
 {
     /// <summary>
     /// Writes a small 2012 settings file (a folder synchronized with an Active Directory unit that
-    /// holds an RDP connection using a credential, an icon, a preference and a profile value) the
-    /// way the 2012 classes store it, migrates it into a new file environment in the folder given
-    /// (else a new temporary one) and lists what the environment then holds.
+    /// holds an RDP connection using a credential, a folder synchronized with an ESX host, an icon,
+    /// a preference and a profile value) the way the 2012 classes store it, migrates it into a new
+    /// file environment in the folder given (else a new temporary one) and lists what the
+    /// environment then holds.
     /// </summary>
     public static class Program
     {
@@ -94,6 +95,14 @@ namespace UpgradeHelper2012Example
             // the folder is synchronized with an organizational unit of the Active Directory
             Texts(servers, "SynchType", ((int)FolderSyncType.ActiveDirectory).ToString(), "SynchMethod", "0", "SynchCredId", "0", "SynchField", "Name",
                 "SynchSource", "OU=Servers,DC=contoso,DC=com", "SynchExcludes", "", "SynchDeleteOption", "0", "SynchStructure", "false", "ExternalIdent", "");
+
+            // a second folder takes the machines of an ESX host
+            Index(root, 4, 0, "Folder");
+            XmlElement machines = Element(root["Folders"], "Folder", 4);
+            Texts(machines, "Name", "Virtual machines", "Description", "", "ImageId", "", "TabColor", "", "LastUpdateBy", "");
+            Texts(machines, "Sorted", "false", "TabColorStyle", "0", "CredId", "0", "CredsUsage", "1", "LastUpdate", "0");
+            Texts(machines, "SynchType", ((int)FolderSyncType.VMWare).ToString(), "SynchMethod", "0", "SynchCredId", "2", "SynchField", "",
+                "SynchSource", "esx01.contoso.com", "SynchExcludes", "", "SynchDeleteOption", "0", "SynchStructure", "false", "ExternalIdent", "");
 
             Index(root, 2, -1, "Credential");
             XmlElement admin = Element(root["Credentials"], "Credential", 2);

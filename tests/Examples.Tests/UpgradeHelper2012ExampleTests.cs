@@ -7,7 +7,7 @@ namespace Examples.Tests
     public class UpgradeHelper2012ExampleTests
     {
         [Fact]
-        public void FileUpgradeMovesFolderConnectionAndCredentialIntoANewFileEnvironment()
+        public void FileUpgradeMovesFoldersConnectionAndCredentialIntoANewFileEnvironment()
         {
             string folder = Path.Combine(Path.GetTempPath(), "rrd-upgrade-" + Guid.NewGuid().ToString("N"));
             TextWriter console = Console.Out;
@@ -31,6 +31,10 @@ namespace Examples.Tests
             Assert.Equal("    admin", lines[credentials + 1]);
             Assert.Contains("<Username>administrator</Username><Domain>CONTOSO</Domain>", lines[credentials + 2]);
             Assert.Contains("<CredentialsId>", connection);
+            // the ESX folder takes its host and the credential that signs in there
+            int machines = Array.IndexOf(lines, "    Virtual machines");
+            Assert.Contains("<EsxHost>esx01.contoso.com</EsxHost>", lines[machines + 1]);
+            Assert.DoesNotContain("<CredId>00000000-0000-0000-0000-000000000000</CredId>", lines[machines + 1]);
         }
     }
 }
