@@ -18,6 +18,9 @@ using CloudAdminCommon.Config;
 using CloudAdminCommon.DataObjects;
 using CloudAdminDataAccess;
 using UpgradeHelper2012.OldClasses;
+using SecurityGroup = UpgradeHelper2012.OldClasses.SecurityGroup;
+using SecurityGroupAssignments = UpgradeHelper2012.OldClasses.SecurityGroupAssignments;
+using LayoutSettings = CloudAdminCommon.DataObjects.LayoutSettings;
 
 namespace UpgradeHelper2012
 {
