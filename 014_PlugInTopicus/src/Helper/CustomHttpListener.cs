@@ -131,7 +131,6 @@ namespace PlugInTopicus.Helper
             if (Listener.IsListening)
             {
                 Listener.Close();
-                Listener.Stop();
             }
         }
         public void Close()
@@ -139,7 +138,6 @@ namespace PlugInTopicus.Helper
             if (Listener.IsListening)
             {
                 Listener.Close();
-                Listener.Stop();
             }
         }
         #endregion

@@ -65,7 +65,8 @@ namespace PlugInTopicus.Helper
                     // cannot arrive before anyone is listening.
                     listener.CreateHttpListener(new string[] { AppCallbackUrl });
 
-                    // Call vendor authentication page
+                    // Call vendor authentication page (off Windows the desktop's opener starts the browser)
+                    if (Environment.OSVersion.Platform == PlatformID.Unix) System.Diagnostics.Process.Start("xdg-open", "\"" + uriString + "\""); else
                     System.Diagnostics.Process.Start(uriString);
 
                     // Wait for authentication request
