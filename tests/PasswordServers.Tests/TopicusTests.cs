@@ -110,7 +110,7 @@ namespace PasswordServers.Tests
         }
 
         [Fact]
-        public void TheCommandLineSyncSignsInThroughTheBrowserAndFollowsTheVault()
+        public void SyncNowOnThePageAndTheCommandLineSignInThroughTheBrowserAndFollowTheVault()
         {
             using (PasswordServer server = new PasswordServer("KeyHubServer", Data("t1", new object[0], Record(31, "root", "root", "r1"), Record(32, "web", "www", "w1"))))
             {
@@ -118,7 +118,7 @@ namespace PasswordServers.Tests
                 {
                     Program.BehindLicenceCheck();
                     BaseItem folder = KeyHubFolder(server, "client-secret");
-                    Assert.Equal(1, Program.CommandLineSync("Topicus", folder.ItemId));
+                    Program.OnPage(desktop, folder.ItemId, NodeRolePropertyIds.Sync_CredFolder_Topicus, page => MainWindow.Field<SimpleButton>(page, "simpleButtonSync").PerformClick());
                     Assert.Equal("r1", Program.Password(Program.CredentialBelow(folder.ItemId, "root")));
                     Assert.Equal("www", Program.CredentialBelow(folder.ItemId, "web").Username);
 
