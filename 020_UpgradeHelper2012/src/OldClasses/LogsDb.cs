@@ -24,84 +24,59 @@ namespace UpgradeHelper2012.OldClasses
     {
         public static List<ErrorLogItem> GetAllErrorLogs(string connectionString, string userFilter)
         {
-            List<ErrorLogItem> result = new List<ErrorLogItem>();
-            IDbProvider p = GetDbProvider.GetProvider(connectionString);
-            try
+            return ReadAll(connectionString, "vConsoleSelectAllErrorLogs", userFilter, p => new ErrorLogItem
             {
-                p.SetCommand("vConsoleSelectAllErrorLogs");
-                p.AddParameter("@Username", System.Data.DbType.String, 255, userFilter);
-                p.ExecuteReader();
-                while (p.ReadNextRow())
-                {
-                    ErrorLogItem item = new ErrorLogItem();
-                    item.ErrorId = p.GetInt32FromReader("ErrorId");
-                    item.ErrorTypeId = p.GetInt32FromReader("ErrorTypeId");
-                    item.ErrorCategory = p.GetStringFromReader("ErrorCategory");
-                    item.Title = p.GetStringFromReader("Title");
-                    item.Details = p.GetStringFromReader("Details");
-                    item.ExceptionMessage = p.GetStringFromReader("ExceptionMessage");
-                    item.ExceptionStack = p.GetStringFromReader("ExceptionStack");
-                    item.ExceptionType = p.GetStringFromReader("ExceptionType");
-                    item.UserName = p.GetStringFromReader("UserName");
-                    item.Computer = p.GetStringFromReader("Computer");
-                    item.InsertDate = p.GetDateTimeFromReader("InsertDate");
-                    result.Add(item);
-                }
-            }
-            finally
-            {
-                p.CloseConnection();
-            }
-            return result;
+                ErrorId = p.GetInt32FromReader("ErrorId"),
+                ErrorTypeId = p.GetInt32FromReader("ErrorTypeId"),
+                ErrorCategory = p.GetStringFromReader("ErrorCategory"),
+                Title = p.GetStringFromReader("Title"),
+                Details = p.GetStringFromReader("Details"),
+                ExceptionMessage = p.GetStringFromReader("ExceptionMessage"),
+                ExceptionStack = p.GetStringFromReader("ExceptionStack"),
+                ExceptionType = p.GetStringFromReader("ExceptionType"),
+                UserName = p.GetStringFromReader("UserName"),
+                Computer = p.GetStringFromReader("Computer"),
+                InsertDate = p.GetDateTimeFromReader("InsertDate"),
+            });
         }
 
         public static List<ChangeLogItem> GetAllChangeLogs(string connectionString, string userFilter)
         {
-            List<ChangeLogItem> result = new List<ChangeLogItem>();
-            IDbProvider p = GetDbProvider.GetProvider(connectionString);
-            try
+            return ReadAll(connectionString, "vConsoleSelectAllChangeLogs", userFilter, p => new ChangeLogItem
             {
-                p.SetCommand("vConsoleSelectAllChangeLogs");
-                p.AddParameter("@Username", System.Data.DbType.String, 255, userFilter);
-                p.ExecuteReader();
-                while (p.ReadNextRow())
-                {
-                    ChangeLogItem item = new ChangeLogItem();
-                    item.Id = p.GetInt32FromReader("Id");
-                    item.DataItemName = p.GetStringFromReader("DataItemName");
-                    item.Username = p.GetStringFromReader("Username");
-                    item.Workstation = p.GetStringFromReader("Workstation");
-                    item.InsertDate = p.GetDateTimeFromReader("InsertDate");
-                    result.Add(item);
-                }
-            }
-            finally
-            {
-                p.CloseConnection();
-            }
-            return result;
+                Id = p.GetInt32FromReader("Id"),
+                DataItemName = p.GetStringFromReader("DataItemName"),
+                Username = p.GetStringFromReader("Username"),
+                Workstation = p.GetStringFromReader("Workstation"),
+                InsertDate = p.GetDateTimeFromReader("InsertDate"),
+            });
         }
 
         public static List<SecurityLogItem> GetAllSecurityLogs(string connectionString, string userFilter)
         {
-            List<SecurityLogItem> result = new List<SecurityLogItem>();
+            return ReadAll(connectionString, "vConsoleSelectAllSecurityLogs", userFilter, p => new SecurityLogItem
+            {
+                Id = p.GetInt32FromReader("Id"),
+                Successfull = p.GetInt32FromReader("Successfull") == 1,
+                Username = p.GetStringFromReader("Username"),
+                ActionType = p.GetInt32FromReader("ActionType"),
+                InsertDate = p.GetDateTimeFromReader("InsertDate"),
+                Computername = p.GetStringFromReader("Computername"),
+            });
+        }
+
+        /// <summary>Runs the log procedure with the user filter and reads one item from each row.</summary>
+        private static List<T> ReadAll<T>(string connectionString, string command, string userFilter, Func<IDbProvider, T> readRow)
+        {
+            List<T> result = new List<T>();
             IDbProvider p = GetDbProvider.GetProvider(connectionString);
             try
             {
-                p.SetCommand("vConsoleSelectAllSecurityLogs");
+                p.SetCommand(command);
                 p.AddParameter("@Username", System.Data.DbType.String, 255, userFilter);
                 p.ExecuteReader();
                 while (p.ReadNextRow())
-                {
-                    SecurityLogItem item = new SecurityLogItem();
-                    item.Id = p.GetInt32FromReader("Id");
-                    item.Successfull = p.GetInt32FromReader("Successfull") == 1;
-                    item.Username = p.GetStringFromReader("Username");
-                    item.ActionType = p.GetInt32FromReader("ActionType");
-                    item.InsertDate = p.GetDateTimeFromReader("InsertDate");
-                    item.Computername = p.GetStringFromReader("Computername");
-                    result.Add(item);
-                }
+                    result.Add(readRow(p));
             }
             finally
             {
