@@ -6,10 +6,13 @@ using CloudAdminCommon.DataObjects;
 using CloudAdminCommon.Helper;
 using CommonHelper.Helper;
 using DevExpress.Utils.Svg;
+using DevExpress.XtraBars.Docking;
+using PlugInCyberArk.Controls;
 using PlugInCyberArk.DataObjects;
 using PlugInCyberArk.Helper;
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.Windows.Forms;
 
 namespace PlugInCyberArk
@@ -19,8 +22,14 @@ namespace PlugInCyberArk
     /// connections whose properties are read from CyberArk when they connect, and the environment
     /// settings of the vault.
     /// </summary>
-    public class PlugInCyberArk : IPlugIn, IPlugInNodeRoles, IPlugInNodeRoleProperties, IPlugInSync, CloudAdminCommon.Interfaces.IPlugInConnectPropertiesOverride
+    public class PlugInCyberArk : IPlugIn, IPlugInNodeRoles, IPlugInNodeRoleProperties, IPlugInSync, CloudAdminCommon.Interfaces.IPlugInConnectPropertiesOverride, IPlugInAdministrationMenuItems
     {
+        private static readonly Guid GUID_PAM_QUICKCONNECT_WINDOW = new Guid("5D0C7E2A-93B4-4F1E-8C61-2B7A4E9D1F30");
+        private static readonly Guid GUID_SIA_QUICKCONNECT_WINDOW = new Guid("A4E81F63-1C2D-4B7A-9E05-6F3D8C2B7A14");
+
+        private PAMQuickConnectControl m_PAMQuickConnectControl;
+        private SIAQuickConnectControl m_SIAQuickConnectControl;
+
         #region IPlugIn
 
         public string PlugInName { get { return Properties.Resources.PlugIn_Name; } }
@@ -181,5 +190,37 @@ namespace PlugInCyberArk
         }
 
         #endregion IPlugInConnectPropertiesOverride
+
+        #region IPlugInAdministrationMenuItems
+
+        /// <summary>
+        /// The PAM and SIA quick connect panels, floating where they were last closed.
+        /// </summary>
+        public List<AdministrationMenuItem> GetAdministrationMenuItems()
+        {
+            return new List<AdministrationMenuItem>
+            {
+                new AdministrationMenuItem
+                {
+                    MenuText = Properties.Resources.Cyberark_PAM_QuickConnect,
+                    Image = Properties.Resources.CyberarkSvg,
+                    ItemClicked = (sender, e) => ShowQuickConnect(GUID_PAM_QUICKCONNECT_WINDOW, m_PAMQuickConnectControl ?? (m_PAMQuickConnectControl = new PAMQuickConnectControl()), ProfileAccessor.Profile.CyberarkQuickConnectWindow)
+                },
+                new AdministrationMenuItem
+                {
+                    MenuText = Properties.Resources.Cyberark_SIA_QuickConnect,
+                    Image = Properties.Resources.CyberarkSvg,
+                    ItemClicked = (sender, e) => ShowQuickConnect(GUID_SIA_QUICKCONNECT_WINDOW, m_SIAQuickConnectControl ?? (m_SIAQuickConnectControl = new SIAQuickConnectControl()), ProfileAccessor.Profile.CyberarkSIAQuickConnectWindow)
+                }
+            };
+        }
+
+        private static void ShowQuickConnect(Guid id, Control control, DockPanelProperties window)
+        {
+            DockPanel panel = CloudAdminAPI.Access.DesktopAccessor.DesktopInterface.AddOrActivateDockPanel(id, control, control.Text, Properties.Resources.CyberarkSvg, DockingStyle.Float, new Size(400, 300));
+            WindowsFormPropertiesHelper.SetDockPanelScreenAndSize(panel, window);
+        }
+
+        #endregion IPlugInAdministrationMenuItems
     }
 }
