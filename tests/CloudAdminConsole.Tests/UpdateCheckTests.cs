@@ -4,8 +4,6 @@ using System.Linq;
 using System.Net;
 using System.Net.Security;
 using System.Net.Sockets;
-using System.Reflection;
-using System.Security.Cryptography;
 using System.Security.Cryptography.X509Certificates;
 using System.Text;
 using System.Threading;
@@ -123,25 +121,7 @@ namespace CloudAdminConsole.Tests
         /// </summary>
         private static TcpListener StartProxy(Func<string, string> answer, out Action untrust)
         {
-            // Mono's own certificate tools (Mono does not support CertificateRequest)
-            Assembly mono = Assembly.Load("Mono.Security, Version=4.0.0.0, Culture=neutral, PublicKeyToken=0738eb9f132ed756");
-            RSA key = RSA.Create(2048);
-            dynamic builder = Activator.CreateInstance(mono.GetType("Mono.Security.X509.X509CertificateBuilder"));
-            builder.SerialNumber = new byte[] { 1 };
-            builder.IssuerName = builder.SubjectName = "CN=www.rocketremotedesktop.com";
-            builder.NotBefore = DateTime.Now.AddDays(-1);
-            builder.NotAfter = DateTime.Now.AddDays(1);
-            builder.SubjectPublicKey = key;
-            builder.Hash = "SHA256";
-            dynamic issued = Activator.CreateInstance(mono.GetType("Mono.Security.X509.X509Certificate"), (byte[])builder.Sign(key));
-            dynamic pfx = Activator.CreateInstance(mono.GetType("Mono.Security.X509.PKCS12"));
-            pfx.Password = "pfx";
-            pfx.AddCertificate(issued);
-            pfx.AddPkcs8ShroudedKeyBag(key);
-            X509Certificate2 certificate = new X509Certificate2((byte[])pfx.GetBytes(), "pfx");
-            dynamic trusted = ((dynamic)mono.GetType("Mono.Security.X509.X509StoreManager").GetProperty("NewCurrentUser").GetValue(null)).TrustedRoot;
-            trusted.Import(issued);
-            untrust = () => trusted.Remove(issued);
+            X509Certificate2 certificate = InterceptingProxy.TrustedCertificate("www.rocketremotedesktop.com", out untrust);
 
             TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
