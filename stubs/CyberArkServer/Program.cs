@@ -5,7 +5,12 @@
 // Usage: CyberArkServer.exe <port> <data file>
 // Data file: { "Users": { "<name>": "<password>" }, "Expired": [ "<session>" ],
 //   "Accounts": [ { "id", "name", "userName", "address", "safeName", "platformId" } ],
-//   "Connectors": [ { "ID", "DisplayName" } ], "Psm": { "address", "port", "user" } }
+//   "Connectors": [ { "ID", "DisplayName" } ], "Psm": { "address", "port", "user" },
+//   "Identity": { "Tenant": "<tenant id>", "Otp": "<the code the SMS brings>" } }
+// It stands in too for the CyberArk Identity log-on of a tenant (https://<tenant>.my.idaptive.app or
+// <tenant>.id.cyberark.cloud, reached through a proxy that names the host in X-Forwarded-Host): the
+// password of "Users", then an SMS code, ending with the user's session as the token; and for the SIA
+// SSO token of a target (https://<subdomain>-jit.cyberark.cloud) for that session. Another tenant is not found.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -57,6 +62,9 @@ namespace CyberArkServer
         {
             HttpListenerRequest request = context.Request;
             string path = request.Url.AbsolutePath.Trim('/').ToLowerInvariant();
+            JToken identity = Identity(context, data, path, ref status);
+            if (identity != null)
+                return identity;
             if (request.HttpMethod == "POST" && path.StartsWith("passwordvault/api/auth/") && path.EndsWith("/logon"))
             {
                 string form = new StreamReader(request.InputStream).ReadToEnd();
@@ -121,6 +129,74 @@ namespace CyberArkServer
                 return new JObject { ["PSMConnectors"] = data["Connectors"] ?? new JArray() };
             status = 404;
             return new JObject { ["ErrorMessage"] = "No route " + request.HttpMethod + " " + path };
+        }
+
+        /// <summary>The users of the identity log-ons, by log-on session, and the sessions whose password was right.</summary>
+        private static readonly Dictionary<string, string> IdentityUsers = new Dictionary<string, string>();
+        private static readonly HashSet<string> IdentityPasswordRight = new HashSet<string>();
+
+        /// <summary>Answers the identity and SIA hosts (null for the vault's own routes).</summary>
+        private static JToken Identity(HttpListenerContext context, JObject data, string path, ref int status)
+        {
+            string host = (context.Request.Headers["X-Forwarded-Host"] ?? string.Empty).ToLowerInvariant();
+            bool sia = host.EndsWith("-jit.cyberark.cloud");
+            if (!sia && !host.EndsWith(".my.idaptive.app") && !host.EndsWith(".id.cyberark.cloud"))
+                return null;
+            JObject body = JObject.Parse(new StreamReader(context.Request.InputStream).ReadToEnd());
+            if (sia && path == "api/adb/sso/acquire")
+            {
+                // an SSO token for the user of the session and the target
+                string token = (context.Request.Headers["Authorization"] ?? string.Empty).Replace("Bearer ", string.Empty);
+                string user = ((JObject)data["Users"]).Properties().Select(cp => cp.Name).FirstOrDefault(cp => Session(cp) == token);
+                if (user == null || (data["Expired"] as JArray ?? new JArray()).Any(cp => cp.ToString() == token))
+                {
+                    status = 401;
+                    return new JObject { ["message"] = "Unauthorized" };
+                }
+                string sso = Convert.ToBase64String(Encoding.UTF8.GetBytes("sso:" + user + ":" + body["accountInfo"].Value<string>("targetUser") + "@" + body["accountInfo"].Value<string>("targetAddress")));
+                return new JObject { ["token"] = new JObject { ["text"] = body.Value<string>("connectionType"), ["token"] = sso }, ["metadata"] = new JObject { ["username"] = user } };
+            }
+            if (sia || host.Split('.')[0] != data["Identity"]?.Value<string>("Tenant")?.ToLowerInvariant())
+            {
+                status = 404;
+                return new JObject { ["Message"] = "Tenant not found" };
+            }
+            string session = body.Value<string>("SessionId") ?? string.Empty;
+            if (path == "security/startauthentication")
+            {
+                // first the password, then an SMS (or the mobile app)
+                session = Guid.NewGuid().ToString("N");
+                IdentityUsers[session] = body.Value<string>("User");
+                Func<string, string, string, JObject> mechanism = (name, answerType, prompt) => new JObject { ["Name"] = name, ["AnswerType"] = answerType, ["PromptSelectMech"] = prompt, ["PromptMechChosen"] = prompt, ["MechanismId"] = name.ToLowerInvariant() + "-" + session };
+                return new JObject { ["success"] = true, ["Result"] = new JObject { ["SessionId"] = session, ["Challenges"] = new JArray(
+                    new JObject { ["Mechanisms"] = new JArray(mechanism("UP", "Text", "Password")) },
+                    new JObject { ["Mechanisms"] = new JArray(mechanism("SMS", "StartTextOob", "Text message (SMS)"), mechanism("OTP", "StartTextOob", "Mobile app")) }) } };
+            }
+            if (path != "security/advanceauthentication" || !IdentityUsers.ContainsKey(session))
+            {
+                status = 404;
+                return new JObject { ["Message"] = "No route " + path };
+            }
+            string summary = "OobPending";
+            string mechanismId = body.Value<string>("MechanismId") ?? string.Empty;
+            if (body.Value<string>("Action") == "Answer" && mechanismId.StartsWith("up-"))
+            {
+                bool right = data["Users"]?[IdentityUsers[session]]?.ToString() == body.Value<string>("Answer");
+                if (right)
+                    IdentityPasswordRight.Add(session);
+                summary = right ? "StartNextChallenge" : "LoginFailure";
+            }
+            else if (body.Value<string>("Action") == "Answer")
+            {
+                summary = IdentityPasswordRight.Contains(session) && body.Value<string>("Answer") == data["Identity"].Value<string>("Otp") ? "LoginSuccess" : "LoginFailure";
+            }
+            JObject result = new JObject { ["Summary"] = summary };
+            if (summary == "LoginSuccess")
+            {
+                result["Token"] = Session(IdentityUsers[session]);
+                result["User"] = IdentityUsers[session];
+            }
+            return new JObject { ["success"] = summary != "LoginFailure", ["Result"] = result };
         }
     }
 }

@@ -503,6 +503,8 @@ namespace PlugInCyberArk.Controls
             m_ConnParams.DisplayProperties.ConnectionPlace = place;
             m_ConnParams.Properties.Add(new global::PlugInCyberArk.DataObjects.CyberArkSIAConnectionProperties()
             {
+                AccessTargetBy = this.radioGroupAccessTargetBy.EditValue.ToString(),
+                AccessType = this.radioGroupTargetType.EditValue.ToString(),
                 TargetUser = this.lookUpEditTargetUser.Text,
                 TargetDomain = this.textEditDomain.Text,
                 Network = this.textEditNetwork.Text

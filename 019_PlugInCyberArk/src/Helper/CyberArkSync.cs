@@ -206,9 +206,9 @@ namespace PlugInCyberArk.Helper
 
 
             // The challenge form performs the identity provider logon itself and hands back the
-            // token only when it closes with OK.
+            // token only when it closes with OK; a form whose start failed is not shown.
             var f = new global::PlugInCyberArk.Dialogs.ChallengeForm(this.EnvSettings, cred);
-            if (f.ShowDialog() == DialogResult.OK)
+            if (f.DialogResult != DialogResult.Cancel && f.ShowDialog() == DialogResult.OK)
             {
                 token = f.Token;
             }

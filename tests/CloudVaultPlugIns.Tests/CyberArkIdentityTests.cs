@@ -1,0 +1,169 @@
+using System;
+using System.Linq;
+using System.Net;
+using System.Text;
+using System.Windows.Forms;
+using CloudAdminAPI.Access;
+using CloudAdminAPI.BaseIds;
+using CloudAdminAPI.DataObjects;
+using CloudAdminCommon.Access;
+using CloudAdminCommon.DataObjects;
+using CloudAdminConsole.Tests;
+using CommonHelper.Helper;
+using CommonUIHelper.KeyValue;
+using DevExpress.XtraBars;
+using DevExpress.XtraEditors;
+using PlugInCyberArk.Controls;
+using PlugInCyberArk.DataObjects;
+using PlugInCyberArk.Dialogs;
+using PlugInCyberArk.Helper;
+using Xunit;
+
+namespace CloudVaultPlugIns.Tests
+{
+    /// <summary>
+    /// PlugInCyberArk in the cloud: the identity log-on of the tenant with its challenges, and the
+    /// SIA connection, against stubs/CyberArkServer reached through an intercepting proxy.
+    /// </summary>
+    public class CyberArkIdentityTests
+    {
+        private static object Data()
+        {
+            return new
+            {
+                Users = new { vaultadmin = "vault-pw" },
+                Identity = new { Tenant = "aab1234", Otp = "246810" },
+                Connectors = new[] { new { ID = "PSM-RDP", DisplayName = "Remote Desktop" } }
+            };
+        }
+
+        /// <summary>
+        /// Opens the main window with the process going through the proxy to the stand-in (the
+        /// tenant's hosts are on the internet).
+        /// </summary>
+        private static void Open(string name, Action<CloudAdminConsole.Desktop> steps)
+        {
+            using (Server server = new Server("CyberArkServer", Data()))
+            using (InterceptingProxy proxy = new InterceptingProxy(server.Port))
+            {
+                IWebProxy before = WebRequest.DefaultWebProxy;
+                WebRequest.DefaultWebProxy = new WebProxy(proxy.Url);
+                Environment.SetEnvironmentVariable("https_proxy", proxy.Url);
+                Environment.SetEnvironmentVariable("http_proxy", proxy.Url);
+                try
+                {
+                    Program.Open(name, steps);
+                }
+                finally
+                {
+                    WebRequest.DefaultWebProxy = before;
+                    Environment.SetEnvironmentVariable("https_proxy", null);
+                    Environment.SetEnvironmentVariable("http_proxy", null);
+                }
+            }
+        }
+
+        /// <summary>The cloud tenant on the settings page, logging on with the identity provider as vaultadmin.</summary>
+        private static void Tenant(CloudAdminConsole.Desktop desktop, string tenant, string password = "vault-pw")
+        {
+            Guid credential = Program.Credential("CyberArk identity", "vaultadmin", password);
+            DataAccessor.PropertiesSet(DataAccessor.GlobalSettingsBaseItem, new PropertiesItemData { ItemId = ConfigDataAccessor.SettingsId, PropertiesId = NodeRolePropertyIds.CyberarkSettings_Access,
+                XmlData = SerializerFunctions.GetXmlStringForObject(typeof(CyberArkAccessSettings), new CyberArkAccessSettings { CredentialsId = credential }) });
+            Program.OnPage(desktop, Guid.Empty, NodeRolePropertyIds.CyberarkSettings_Environment, page =>
+            {
+                MainWindow.Field<ComboBoxEdit>(page, "comboBoxEditLogonMethod").SetComboEditIndexKeyString((int)CyberArkAuthTypes.IdentityProvider);
+                MainWindow.Field<CheckEdit>(page, "checkEditCloudBased").Checked = true;
+                MainWindow.Field<TextEdit>(page, "textEditTenantId").Text = tenant;
+                MainWindow.Field<TextEdit>(page, "textEditUrl").Text = "https://acme.cyberark.cloud";
+                MainWindow.Field<CheckEdit>(page, "checkEditUseUndocumentedAPIConnComp").Checked = false;
+            });
+            CyberArkCacheAccessor.Token = string.Empty;
+        }
+
+        /// <summary>
+        /// Answers the next challenge dialog as the user does: Continue with the stored password
+        /// and the SMS chosen, then the code of the SMS and Continue.
+        /// </summary>
+        private static void AnswerChallenges(string smsCode)
+        {
+            MainWindow.WhenShown<ChallengeForm>(form =>
+            {
+                MainWindow.Field<SimpleButton>(form, "buttonContinue").PerformClick();
+                MainWindow.Field<TextEdit>(form, "m_SecondRunTextEdit").Text = smsCode;
+                MainWindow.Field<SimpleButton>(form, "buttonContinue").PerformClick();
+            });
+        }
+
+        [Fact]
+        public void TheIdentityLogOnAnswersPasswordAndSmsAndItsTokenReadsTheComponents()
+        {
+            Open("cyberark-identity", desktop =>
+            {
+                Tenant(desktop, "aab1234");
+                Program.OnPage(desktop, Guid.Empty, NodeRolePropertyIds.CyberarkSettings_Environment, page =>
+                {
+                    AnswerChallenges("246810");
+                    MainWindow.Field<SimpleButton>(page, "simpleButtonRefreshComponents").PerformClick();
+                });
+                Assert.Equal(new[] { "PSM-RDP" }, CyberArkConfigDataAccessor.CyberArkEnvSettings.ConnectorsAll.Select(cp => cp.ID));
+            });
+        }
+
+        [Fact]
+        public void TheSiaQuickConnectConnectsThroughTheGatewayWithTheSsoTokenOfTheTarget()
+        {
+            Open("cyberark-sia", desktop =>
+            {
+                Tenant(desktop, "aab1234");
+                // the protocol the RDP plug-in registers (the plug-in itself is not loaded here)
+                ConnectionProtocolProperties rdp = new ConnectionProtocolProperties(ConnectionProtocols.RDP, "RDP", null, true, NodeRoleIds.RemoteAccessRDP, true);
+                ConnectionProtocolsAccessor.SetProtocol(rdp);
+                MainWindow.Field<BarManager>(desktop, "barManager1").Items.OfType<BarItem>().Single(cp => cp.Name == "CustomBarItemCyberark SIA quick connect").PerformClick();
+                SIAQuickConnectControl panel = Application.OpenForms.Cast<Form>().SelectMany(cp => MainWindow.AllControls(cp)).OfType<SIAQuickConnectControl>().First();
+                MainWindow.Field<LookUpEdit>(panel, "lookUpEditServername").Text = "srv01.corp.example";
+                MainWindow.Field<ImageComboBoxEdit>(panel, "imageComboBoxEditProtocol").SelectedIndex = 0;
+                MainWindow.Field<RadioGroup>(panel, "radioGroupAccessTargetBy").EditValue = "V";
+                MainWindow.Field<LookUpEdit>(panel, "lookUpEditTargetUser").Text = "svc-backup";
+                MainWindow.Field<TextEdit>(panel, "textEditDomain").Text = "corp.example";
+                MainWindow.Field<TextEdit>(panel, "textEditNetwork").Text = "dmz";
+                AnswerChallenges("246810");
+                using (new MessageBoxes())
+                    MainWindow.Field<SimpleButton>(panel, "simpleButtonConnect").PerformClick();
+
+                ConnectionProtocolsAccessor.GetAllProtocols().Remove(rdp);
+                ConnectionParameter connParams = MainWindow.Field<ConnectionParameter>(panel, "m_ConnParams");
+                Assert.Equal(ConnectionProtocols.FreeRDP, connParams.Protocol);
+                Assert.Equal("acme.rdp.cyberark.cloud", connParams.ConnectionProperties.Destination);
+                Assert.Equal("acme.rdp.cyberark.cloud:443", connParams.SpecialParameters["RDP-gatewayhostname"]);
+                Assert.Equal("secureaccess /i vaultadmin /s acme /d corp.example /a srv01.corp.example /u svc-backup /n dmz", connParams.SpecialParameters["RDP-SIA-Username"]);
+                string sso = Convert.ToBase64String(Encoding.UTF8.GetBytes("sso:vaultadmin:svc-backup@srv01.corp.example"));
+                Assert.Equal(" /sso " + sso + " /sso_type rdp_file", connParams.SpecialParameters["RDP-alternateshell"]);
+            });
+        }
+
+        [Fact]
+        public void AWrongSmsCodeGetsNoTokenAndAnUnknownTenantIsReported()
+        {
+            Open("cyberark-identity-errors", desktop =>
+            {
+                Tenant(desktop, "aab1234");
+                using (MessageBoxes boxes = new MessageBoxes())
+                {
+                    Program.OnPage(desktop, Guid.Empty, NodeRolePropertyIds.CyberarkSettings_Environment, page =>
+                    {
+                        AnswerChallenges("999999");
+                        MainWindow.Field<SimpleButton>(page, "simpleButtonRefreshComponents").PerformClick();
+                    });
+                    Assert.Empty(CyberArkCacheAccessor.Token);
+                    Assert.Empty(CyberArkConfigDataAccessor.CyberArkEnvSettings.ConnectorsAll);
+
+                    Tenant(desktop, "zzz9999");
+                    Program.OnPage(desktop, Guid.Empty, NodeRolePropertyIds.CyberarkSettings_Environment, page =>
+                        MainWindow.Field<SimpleButton>(page, "simpleButtonRefreshComponents").PerformClick());
+                    Assert.Contains(boxes.Texts, cp => cp.StartsWith("Login failed: "));
+                    Assert.Empty(CyberArkCacheAccessor.Token);
+                }
+            });
+        }
+    }
+}
