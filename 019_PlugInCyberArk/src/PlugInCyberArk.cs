@@ -75,6 +75,19 @@ namespace PlugInCyberArk
                 AllowConnectionPropertiesOverride = true
             });
 
+            // The folder of PSM connections: the vault credential and the SSH key of its SSH connections.
+            list.Add(new NodeRoleProperties()
+            {
+                NodeTypeId = NodeTypeIds.FolderConnections,
+                RolePropertiesId = NodeRolePropertyIds.Sync_ConnectionFolder_CyberArk,
+                PropertyControlFullname = "PlugInCyberArk.Controls.ConnFolderControl",
+                AllowedUsageType = PropertiesAllowedUsageTypes.SingleOnNode,
+                Text = Properties.Resources.NodeRole_CyberArk_PAM,
+                PropertyDataObject = new CyberArkConnFolderProperties(),
+                NodeRoleId = NodeRoleIds.Sync_Cyberark_PAM,
+                DoNotShowOnRootNode = true
+            });
+
             // The SIA connection: target user, domain and network.
             list.Add(new NodeRoleProperties()
             {

@@ -1,11 +1,12 @@
 // Stands in for a CyberArk PVWA (PasswordVault/API): the password log-on of a user with its session
 // cookie "sessdata", log-off, the accounts (paged by offset and limit) and the PSM connection
-// components, and the RDP file of a PSM connection to an account, kept in a JSON data file that is read again on every request so a test may change it.
+// components, the RDP file of a PSM connection to an account, and the user's SSH key, kept in a JSON data file that is read again on every request so a test may change it.
 // A request with an unknown or expired session answers 401.
 // Usage: CyberArkServer.exe <port> <data file>
 // Data file: { "Users": { "<name>": "<password>" }, "Expired": [ "<session>" ],
 //   "Accounts": [ { "id", "name", "userName", "address", "safeName", "platformId" } ],
-//   "Connectors": [ { "ID", "DisplayName" } ], "Psm": { "address", "port", "user" } }
+//   "Connectors": [ { "ID", "DisplayName" } ], "Psm": { "address", "port", "user" },
+//   "SshKey": { "privateKey", "lifetime" } }
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -116,6 +117,19 @@ namespace CyberArkServer
             {
                 status = 201;
                 return new JObject();
+            }
+            // SSH keys: the MFA cache key of the session's user (the private key the data file holds), valid for its lifetime in seconds
+            if (request.HttpMethod == "POST" && path == "passwordvault/api/users/secret/sshkeys/cache")
+            {
+                if (data["SshKey"] == null) { status = 404; return new JObject { ["ErrorMessage"] = "No SSH key for the user." }; }
+                long now = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+                return new JObject
+                {
+                    ["value"] = new JArray(new JObject { ["format"] = "PPK", ["privateKey"] = data["SshKey"].Value<string>("privateKey"), ["keyAlg"] = "RSA" }),
+                    ["creationTime"] = now,
+                    ["expirationTime"] = now + data["SshKey"].Value<long>("lifetime"),
+                    ["count"] = 1
+                };
             }
             if (request.HttpMethod == "GET" && path == "passwordvault/api/psm/connectors")
                 return new JObject { ["PSMConnectors"] = data["Connectors"] ?? new JArray() };

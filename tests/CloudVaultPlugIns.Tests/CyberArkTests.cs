@@ -42,7 +42,7 @@ namespace CloudVaultPlugIns.Tests
         }
 
         /// <summary>The vault's address on the settings page, the access credential in the access settings.</summary>
-        private static Guid Vault(CloudAdminConsole.Desktop desktop, Server server, string password)
+        internal static Guid Vault(CloudAdminConsole.Desktop desktop, Server server, string password)
         {
             Guid credential = Program.Credential("CyberArk sign-in", "vaultadmin", password);
             DataAccessor.PropertiesSet(DataAccessor.GlobalSettingsBaseItem, new PropertiesItemData { ItemId = ConfigDataAccessor.SettingsId, PropertiesId = NodeRolePropertyIds.CyberarkSettings_Access,

@@ -115,6 +115,9 @@ namespace PlugInSSHTelnet.Controls
                 KeyFileProperties keyFile = (KeyFileProperties)PropertiesHelper.GetPropertyObjectFromList_OnlyExisting(connParams.Properties, typeof(KeyFileProperties));
                 if (keyFile != null && !string.IsNullOrEmpty(keyFile.Filename))
                     args.AddRange(new[] { "-i", keyFile.Filename });
+                // the key file a vault hands out for the connection (PlugInCyberArk)
+                if (connParams.SpecialParameters != null && connParams.SpecialParameters.ContainsKey("SSH-PkkKeyFile"))
+                    args.AddRange(new[] { "-i", connParams.SpecialParameters["SSH-PkkKeyFile"].ToString() });
                 if (credParams != null && !credParams.CredentialsProperties.AlwaysPromptForPassword && credParams.CredentialsProperties.Password != null)
                     args.AddRange(new[] { "-pw", vSecureIT2.GetClearTextPassword(credParams.CredentialsProperties.Password) });
             }
@@ -123,7 +126,8 @@ namespace PlugInSSHTelnet.Controls
                 args.InsertRange(0, new[] { "-load", session });
             if (credParams != null && !string.IsNullOrEmpty(credParams.CredentialsProperties.Username))
                 args.AddRange(new[] { "-l", credParams.CredentialsProperties.Username });
-            args.Add(connParams.ConnectionProperties.Destination);
+            // a vault's user@host (PlugInCyberArk's SSH parameters) in place of the destination
+            args.Add(connParams.SpecialParameters != null && connParams.SpecialParameters.ContainsKey("SSH-Destination") ? connParams.SpecialParameters["SSH-Destination"].ToString() : connParams.ConnectionProperties.Destination);
 
             StringBuilder line = new StringBuilder();
             foreach (string arg in args)

@@ -91,6 +91,7 @@ namespace CloudAdminAPI.BaseIds {
         public static System.Guid Connection_Cyberark_PAM = new System.Guid("FF97B481-00D4-4499-A1C3-D5C0642E5395");
         public static System.Guid Connection_Cyberark_SIA = new System.Guid("76013982-F15A-461C-838A-7F5B21988FF3");
         public static System.Guid Sync_ConnectionFolder_Beyond = new System.Guid("672582A3-45CC-472D-B86E-A363016AAC1B");
+        public static System.Guid Sync_ConnectionFolder_CyberArk = new System.Guid("2CAE776B-3F59-4318-A8D9-493D5139A044");
         public static System.Guid Sync_ConnectionBeyond_Object = new System.Guid("D903B7A1-9105-497E-AF8C-CF016A33B0E3");
         public static System.Guid RPort_ConnectionFolder = new System.Guid("D96F57D4-03C1-4D4C-89E6-64918F61A50B");
         public static System.Guid RPort_Connection = new System.Guid("C540D94A-7E0E-44F4-844F-DC00DEF93170");
