@@ -119,8 +119,10 @@ namespace CloudVaultPlugIns.Tests
                     string valid = cachedKey();
                     Assert.NotEqual(expired, valid);
 
-                    // a key valid for an hour is kept: the next connect takes the same key file
+                    // a key valid for an hour is kept: the next connect takes the same key file (the folder page,
+                    // opened again and closed, keeps the vault user)
                     server.Seed(Data(3600));
+                    Program.OnPage(desktop, connection.ParentItemId, NodeRolePropertyIds.Sync_ConnectionFolder_CyberArk, page => { });
                     Connect(desktop, connection);
                     valid = cachedKey();
                     Assert.Contains("\0-i\0" + valid + "\0", Connect(desktop, connection));
