@@ -8,6 +8,7 @@ using CloudAdminCommon.DataObjects;
 using CloudAdminConsole.Tests;
 using CloudAdminUI.DockControls;
 using CommonHelper.Helper;
+using CloudAdminCommon.Helper;
 using DevExpress.XtraEditors;
 using PlugInCyberArk.DataObjects;
 using PlugInCyberArk.Helper;
@@ -127,6 +128,27 @@ namespace CloudVaultPlugIns.Tests
                     valid = cachedKey();
                     Assert.Contains("\0-i\0" + valid + "\0", Connect(desktop, connection));
                     Assert.Equal(valid, cachedKey());
+                });
+            }
+        }
+
+        [Fact]
+        public void AnSshConnectionOutsideAPsmFolderIsNotConnected()
+        {
+            using (Server server = new Server("CyberArkServer", Data(3600)))
+            {
+                Program.Open("cyberark-sshnofolder", desktop =>
+                {
+                    CyberArkTests.Vault(desktop, server, "vault-pw");
+                    BaseItem connection = MainWindow.AddItem(ConnectionManager.ID_CONNECTIONS_ROOT, NodeTypeIds.Connection, "lnx02", NodeRolePropertyIds.ConnectionProperties,
+                        new ConnectionProperties { Destination = "127.0.0.1", Protocol = ConnectionProtocols.SSH });
+                    Assert.True(DataAccessor.PropertiesSet(connection, Page(NodeRolePropertyIds.Connection_Cyberark_PAM, new CyberArkConnectionProperties { AccountId = "14_1", SSHConnectParams = "<VaultUserName>@<CyberArkTarget>" })));
+                    using (MessageBoxes boxes = new MessageBoxes())
+                    {
+                        Assert.False(ConnectionManagerAccessor.ConnectionManager.Connect(StandardItemHelper.GetConnection(connection.ItemId, false), new ConnectionOptions(), null));
+                        Assert.Contains(boxes.Texts, cp => cp.EndsWith("No parent folder with Cyberark settings found - Terminate action"));
+                    }
+                    Assert.False(CyberArkConfigDataAccessor.CyberArkSSHKeyList.ContainsKey(connection.ItemId));
                 });
             }
         }
