@@ -118,7 +118,7 @@ namespace CyberArkServer
                 status = 201;
                 return new JObject();
             }
-            // SSH keys: the MFA cache key of the session's user (the private key the data file holds), valid for its lifetime in seconds
+            // SSH keys: the MFA cache key of the user (the private key the data file holds), valid for its lifetime in seconds
             if (request.HttpMethod == "POST" && path == "passwordvault/api/users/secret/sshkeys/cache")
             {
                 if (data["SshKey"] == null) { status = 404; return new JObject { ["ErrorMessage"] = "No SSH key for the user." }; }
