@@ -1,7 +1,8 @@
 // Stands in for a CyberArk PVWA (PasswordVault/API): the password log-on of a user with its session
 // cookie "sessdata", log-off, the accounts (paged by offset and limit) and the PSM connection
 // components, and the RDP file of a PSM connection to an account, kept in a JSON data file that is read again on every request so a test may change it.
-// A request with an unknown or expired session answers 401.
+// A request with an unknown or expired session answers 401. The quick connect lists the accounts of one safe and
+// an account's connection components (an account's optional "Components": the IDs of its Connectors).
 // Usage: CyberArkServer.exe <port> <data file>
 // Data file: { "Users": { "<name>": "<password>" }, "Expired": [ "<session>" ],
 //   "Accounts": [ { "id", "name", "userName", "address", "safeName", "platformId" } ],
@@ -81,6 +82,26 @@ namespace CyberArkServer
                 status = 401;
                 return new JObject { ["ErrorCode"] = "PASWS013E", ["ErrorMessage"] = "Session token is missing or expired." };
             }
+            // quick connect: the accounts of one safe ("filter=safeName eq <safe>"), an account's connection components
+            // (the Connectors its "Components" names, all without), the first of them its default
+            if (request.QueryString["filter"] != null)
+            {
+                System.Text.RegularExpressions.Match safe = System.Text.RegularExpressions.Regex.Match(request.QueryString["filter"], "^safeName eq (.+)$", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+                if (!safe.Success) { status = 400; return new JObject { ["ErrorMessage"] = "Invalid filter " + request.QueryString["filter"] }; }
+                data["Accounts"] = new JArray((data["Accounts"] ?? new JArray()).Where(cp => cp.Value<string>("safeName") == safe.Groups[1].Value));
+            }
+            string[] extended = path.Split('/');
+            if (request.HttpMethod == "GET" && extended.Length == 4 && extended[2] == "extendedaccounts")
+            {
+                JToken owner = (data["Accounts"] ?? new JArray()).FirstOrDefault(cp => cp.Value<string>("id") == extended[3]);
+                if (owner == null) { status = 404; return new JObject { ["ErrorMessage"] = "Account " + extended[3] + " was not found." }; }
+                JObject components = new JObject();
+                foreach (JToken connector in data["Connectors"] ?? new JArray())
+                    if (owner["Components"] == null || owner["Components"].Any(cp => cp.ToString() == connector.Value<string>("ID")))
+                        components[connector.Value<string>("ID")] = connector.Value<string>("DisplayName");
+                return new JObject { ["DefaultConnectionComponent"] = components.Properties().FirstOrDefault()?.Name, ["ConnectionComponents"] = components };
+            }
+
             if (request.HttpMethod == "GET" && path == "passwordvault/api/accounts")
             {
                 JArray accounts = data["Accounts"] as JArray ?? new JArray();

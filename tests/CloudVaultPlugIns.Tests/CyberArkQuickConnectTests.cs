@@ -1,0 +1,108 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using CloudAdminAPI.Access;
+using CloudAdminAPI.BaseIds;
+using CloudAdminAPI.DataObjects;
+using CloudAdminCommon.Access;
+using CloudAdminCommon.DataObjects;
+using CloudAdminConsole.Tests;
+using CommonHelper.Helper;
+using DevExpress.XtraBars;
+using DevExpress.XtraEditors;
+using PlugInCyberArk.Controls;
+using PlugInCyberArk.DataObjects;
+using PlugInCyberArk.Helper;
+using Xunit;
+
+namespace CloudVaultPlugIns.Tests
+{
+    /// <summary>
+    /// The PAM quick connect panel of PlugInCyberArk, opened from the administration menu, against the PVWA
+    /// stand-in (stubs/CyberArkServer).
+    /// </summary>
+    public class CyberArkQuickConnectTests
+    {
+        private static object Data(int psmPort)
+        {
+            return new
+            {
+                Users = new { vaultadmin = "vault-pw" },
+                Psm = new { address = "127.0.0.1", port = psmPort.ToString(), user = "PSMShadow" },
+                Accounts = new[]
+                {
+                    new { id = "12_1", name = "root-srv01", userName = @"CORP\root", address = "srv01.corp.example", safeName = "Servers", platformId = "WinDomain", Components = new[] { "PSM-RDP" } },
+                    new { id = "12_2", name = "web-srv02", userName = "web", address = "srv02.corp.example", safeName = "Servers", platformId = "UnixSSH", Components = new[] { "PSM-SSH" } },
+                    new { id = "13_1", name = "admin-ws01", userName = "admin", address = "ws01.corp.example", safeName = "Workstations", platformId = "WinDomain", Components = new[] { "PSM-RDP" } }
+                },
+                Connectors = new[] { new { ID = "PSM-RDP", DisplayName = "Remote Desktop" }, new { ID = "PSM-SSH", DisplayName = "SSH" } }
+            };
+        }
+
+        /// <summary>
+        /// The vault's address on the settings page; the access settings: the credential the panel logs on with and the
+        /// filter of its accounts list. Returns the panel, opened from the administration menu.
+        /// </summary>
+        private static PAMQuickConnectControl OpenPanel(CloudAdminConsole.Desktop desktop, Server server, string accountsFilter)
+        {
+            // the RDP protocol as the RDP plug-in registers it (its client is not loaded here)
+            ConnectionProtocolsAccessor.SetProtocol(new ConnectionProtocolProperties(ConnectionProtocols.RDP, "RDP", null, true, NodeRoleIds.RemoteAccessRDP, true));
+            Guid credential = Program.Credential("CyberArk sign-in", "vaultadmin", "vault-pw");
+            DataAccessor.PropertiesSet(DataAccessor.GlobalSettingsBaseItem, new PropertiesItemData { ItemId = ConfigDataAccessor.SettingsId, PropertiesId = NodeRolePropertyIds.CyberarkSettings_Access,
+                XmlData = SerializerFunctions.GetXmlStringForObject(typeof(CyberArkAccessSettings), new CyberArkAccessSettings { CredentialsId = credential, AccountsFilter = accountsFilter }) });
+            Program.OnPage(desktop, Guid.Empty, NodeRolePropertyIds.CyberarkSettings_Environment, page => MainWindow.Field<TextEdit>(page, "textEditUrl").Text = server.Url);
+            CyberArkCacheAccessor.Token = string.Empty;
+
+            MainWindow.Field<BarManager>(desktop, "barManager1").Items.OfType<BarItem>().Single(cp => cp.Name == "CustomBarItemCyberark PAM quick connect").PerformClick();
+            return Application.OpenForms.Cast<Form>().SelectMany(MainWindow.AllControls).OfType<PAMQuickConnectControl>().Single();
+        }
+
+        /// <summary>The refresh button of the accounts list.</summary>
+        private static void RefreshAccounts(PAMQuickConnectControl panel)
+        {
+            ((Button)MainWindow.Field<LookUpEdit>(panel, "lookUpEditAccounts").Controls.OfType<FlowLayoutPanel>().Single().Controls[1]).PerformClick();
+        }
+
+        /// <summary>Opens the list of the editor, picks the row whose first column has the text and returns the texts of all rows.</summary>
+        private static List<string> Pick(LookUpEdit edit, string text)
+        {
+            edit.ShowPopup();
+            ListView list = edit.GetPopupEditForm().Controls.OfType<ListView>().Single();
+            List<string> rows = list.Items.Cast<ListViewItem>().Select(cp => cp.Text).ToList();
+            list.Items.Cast<ListViewItem>().Single(cp => cp.Text == text).Selected = true;
+            edit.ClosePopup();
+            return rows;
+        }
+
+        [Fact]
+        public void ThePamQuickConnectListsTheSafesAccountsAndConnectsThroughThePsm()
+        {
+            System.Net.Sockets.TcpListener psm = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            psm.Start();
+            int psmPort = ((System.Net.IPEndPoint)psm.LocalEndpoint).Port;
+            using (Server server = new Server("CyberArkServer", Data(psmPort)))
+            {
+                Program.Open("cyberark-quick", desktop =>
+                {
+                    PAMQuickConnectControl panel = OpenPanel(desktop, server, "safeName eq Servers");
+                    MainWindow.Field<LookUpEdit>(panel, "lookUpEditServername").Text = "srv01.corp.example";
+                    RefreshAccounts(panel);
+                    // the accounts of the safe only; the account's own connection components
+                    Assert.Equal(new[] { @"CORP\root", "web" }, Pick(MainWindow.Field<LookUpEdit>(panel, "lookUpEditAccounts"), @"CORP\root"));
+                    Assert.Equal(new[] { "PSM-RDP" }, Pick(MainWindow.Field<LookUpEdit>(panel, "lookUpEditComponents"), "PSM-RDP"));
+
+                    using (new MessageBoxes())
+                        MainWindow.Field<SimpleButton>(panel, "simpleButtonConnect").PerformClick();
+
+                    ConnectionParameter connParams = MainWindow.Field<ConnectionParameter>(panel, "m_ConnParams");
+                    Assert.Equal("127.0.0.1", connParams.ConnectionProperties.Destination);
+                    Assert.Equal(psmPort, connParams.CustomPort);
+                    Assert.Equal("PSMShadow", connParams.SpecialParameters["RDP-Username"]);
+                    Assert.Equal(@"psm /u CORP\root /a srv01.corp.example /c PSM-RDP", connParams.SpecialParameters["RDP-AlternateShell"]);
+                });
+            }
+            psm.Stop();
+        }
+    }
+}
