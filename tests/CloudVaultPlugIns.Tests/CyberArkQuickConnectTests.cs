@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using CloudAdminAPI.Access;
 using CloudAdminAPI.BaseIds;
@@ -53,9 +54,12 @@ namespace CloudVaultPlugIns.Tests
                 XmlData = SerializerFunctions.GetXmlStringForObject(typeof(CyberArkAccessSettings), new CyberArkAccessSettings { CredentialsId = credential, AccountsFilter = accountsFilter }) });
             Program.OnPage(desktop, Guid.Empty, NodeRolePropertyIds.CyberarkSettings_Environment, page => MainWindow.Field<TextEdit>(page, "textEditUrl").Text = server.Url);
             CyberArkCacheAccessor.Token = string.Empty;
+            // the plug-in stays loaded from an earlier window of this process: its panel is made anew, as in a new run
+            object plugIn = ((List<CloudAdminAPI.Interfaces.IPlugIn>)typeof(PlugInAccessor).GetField("m_PlugIns", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).OfType<PlugInCyberArk.PlugInCyberArk>().Single();
+            plugIn.GetType().GetField("m_PAMQuickConnectControl", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(plugIn, null);
 
             MainWindow.Field<BarManager>(desktop, "barManager1").Items.OfType<BarItem>().Single(cp => cp.Name == "CustomBarItemCyberark PAM quick connect").PerformClick();
-            return Application.OpenForms.Cast<Form>().SelectMany(MainWindow.AllControls).OfType<PAMQuickConnectControl>().Single();
+            return MainWindow.Field<PAMQuickConnectControl>(plugIn, "m_PAMQuickConnectControl");
         }
 
         /// <summary>The refresh button of the accounts list.</summary>
@@ -87,8 +91,7 @@ namespace CloudVaultPlugIns.Tests
                 {
                     PAMQuickConnectControl panel = OpenPanel(desktop, server, "safeName eq Servers");
                     MainWindow.Field<LookUpEdit>(panel, "lookUpEditServername").Text = "srv01.corp.example";
-                    RefreshAccounts(panel);
-                    // the accounts of the safe only; the account's own connection components
+                    // the accounts of the safe only, read as the panel opens; the account's own connection components
                     Assert.Equal(new[] { @"CORP\root", "web" }, Pick(MainWindow.Field<LookUpEdit>(panel, "lookUpEditAccounts"), @"CORP\root"));
                     Assert.Equal(new[] { "PSM-RDP" }, Pick(MainWindow.Field<LookUpEdit>(panel, "lookUpEditComponents"), "PSM-RDP"));
 
@@ -103,6 +106,25 @@ namespace CloudVaultPlugIns.Tests
                 });
             }
             psm.Stop();
+        }
+
+        [Fact]
+        public void ARefreshWhileTheVaultIsUnreachableSaysNoAccountsFoundAndKeepsTheList()
+        {
+            using (Server server = new Server("CyberArkServer", Data(0)))
+            {
+                Program.Open("cyberark-quick-down", desktop =>
+                {
+                    PAMQuickConnectControl panel = OpenPanel(desktop, server, string.Empty);
+                    server.Dispose();
+                    using (MessageBoxes boxes = new MessageBoxes())
+                    {
+                        RefreshAccounts(panel);
+                        Assert.Contains(boxes.Texts, cp => cp.EndsWith(": No accounts found"));
+                    }
+                    Assert.Equal(new[] { @"CORP\root", "web", "admin" }, Pick(MainWindow.Field<LookUpEdit>(panel, "lookUpEditAccounts"), "web"));
+                });
+            }
         }
     }
 }

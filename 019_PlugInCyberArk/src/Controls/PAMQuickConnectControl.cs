@@ -293,6 +293,8 @@ namespace PlugInCyberArk.Controls
 
         private void QuickConnectControl_Load(object sender, EventArgs e)
         {
+            LoadAccountsList();
+            FillAccountsList();
         }
 
         #region localizeControls
