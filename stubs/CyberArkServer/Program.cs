@@ -1,12 +1,13 @@
 // Stands in for a CyberArk PVWA (PasswordVault/API): the password log-on of a user with its session
 // cookie "sessdata", log-off, the accounts (paged by offset and limit) and the PSM connection
-// components, and the RDP file of a PSM connection to an account, kept in a JSON data file that is read again on every request so a test may change it.
-// A request with an unknown or expired session answers 401.
+// components, the RDP file of a PSM connection to an account, and the user's SSH key, kept in a JSON data file that is read again on every request so a test may change it.
+// A request with an unknown or expired session answers 401. The quick connect lists the accounts of one safe and
+// an account's connection components (an account's optional "Components": the IDs of its Connectors).
 // Usage: CyberArkServer.exe <port> <data file>
 // Data file: { "Users": { "<name>": "<password>" }, "Expired": [ "<session>" ],
 //   "Accounts": [ { "id", "name", "userName", "address", "safeName", "platformId" } ],
 //   "Connectors": [ { "ID", "DisplayName" } ], "Psm": { "address", "port", "user" },
-//   "Identity": { "Tenant": "<tenant id>", "Otp": "<the code the SMS brings>" } }
+//   "SshKey": { "privateKey", "lifetime" }, "Identity": { "Tenant": "<tenant id>", "Otp": "<the code the SMS brings>" } }
 // It stands in too for the CyberArk Identity log-on of a tenant (https://<tenant>.my.idaptive.app or
 // <tenant>.id.cyberark.cloud, reached through a proxy that names the host in X-Forwarded-Host): the
 // password of "Users", then an SMS code, ending with the user's session as the token; and for the SIA
@@ -89,6 +90,26 @@ namespace CyberArkServer
                 status = 401;
                 return new JObject { ["ErrorCode"] = "PASWS013E", ["ErrorMessage"] = "Session token is missing or expired." };
             }
+            // quick connect: the accounts of one safe ("filter=safeName eq <safe>"), an account's connection components
+            // (the Connectors its "Components" names, all without), the first of them its default
+            if (request.QueryString["filter"] != null)
+            {
+                System.Text.RegularExpressions.Match safe = System.Text.RegularExpressions.Regex.Match(request.QueryString["filter"], "^safeName eq (.+)$", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+                if (!safe.Success) { status = 400; return new JObject { ["ErrorMessage"] = "Invalid filter " + request.QueryString["filter"] }; }
+                data["Accounts"] = new JArray((data["Accounts"] ?? new JArray()).Where(cp => cp.Value<string>("safeName") == safe.Groups[1].Value));
+            }
+            string[] extended = path.Split('/');
+            if (request.HttpMethod == "GET" && extended.Length == 4 && extended[2] == "extendedaccounts")
+            {
+                JToken owner = (data["Accounts"] ?? new JArray()).FirstOrDefault(cp => cp.Value<string>("id") == extended[3]);
+                if (owner == null) { status = 404; return new JObject { ["ErrorMessage"] = "Account " + extended[3] + " was not found." }; }
+                JObject components = new JObject();
+                foreach (JToken connector in data["Connectors"] ?? new JArray())
+                    if (owner["Components"] == null || owner["Components"].Any(cp => cp.ToString() == connector.Value<string>("ID")))
+                        components[connector.Value<string>("ID")] = connector.Value<string>("DisplayName");
+                return new JObject { ["DefaultConnectionComponent"] = components.Properties().FirstOrDefault()?.Name, ["ConnectionComponents"] = components };
+            }
+
             if (request.HttpMethod == "GET" && path == "passwordvault/api/accounts")
             {
                 JArray accounts = data["Accounts"] as JArray ?? new JArray();
@@ -124,6 +145,19 @@ namespace CyberArkServer
             {
                 status = 201;
                 return new JObject();
+            }
+            // SSH keys: the MFA cache key of the user (the private key the data file holds), valid for its lifetime in seconds
+            if (request.HttpMethod == "POST" && path == "passwordvault/api/users/secret/sshkeys/cache")
+            {
+                if (data["SshKey"] == null) { status = 404; return new JObject { ["ErrorMessage"] = "No SSH key for the user." }; }
+                long now = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+                return new JObject
+                {
+                    ["value"] = new JArray(new JObject { ["format"] = "PPK", ["privateKey"] = data["SshKey"].Value<string>("privateKey"), ["keyAlg"] = "RSA" }),
+                    ["creationTime"] = now,
+                    ["expirationTime"] = now + data["SshKey"].Value<long>("lifetime"),
+                    ["count"] = 1
+                };
             }
             if (request.HttpMethod == "GET" && path == "passwordvault/api/psm/connectors")
                 return new JObject { ["PSMConnectors"] = data["Connectors"] ?? new JArray() };
