@@ -10,7 +10,6 @@ using CloudAdminCommon.Access;
 using CloudAdminCommon.DataObjects;
 using CloudAdminConsole.Tests;
 using CommonHelper.Helper;
-using CommonUIHelper.KeyValue;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using PlugInCyberArk.Controls;
@@ -63,15 +62,16 @@ namespace CloudVaultPlugIns.Tests
             }
         }
 
-        /// <summary>The cloud tenant on the settings page, logging on with the identity provider as vaultadmin.</summary>
-        private static void Tenant(CloudAdminConsole.Desktop desktop, string tenant, string password = "vault-pw")
+        /// <summary>The cloud tenant on the settings page, logging on with the identity log-on method picked by its text as vaultadmin.</summary>
+        private static void Tenant(CloudAdminConsole.Desktop desktop, string tenant, string method)
         {
-            Guid credential = Program.Credential("CyberArk identity", "vaultadmin", password);
+            Guid credential = Program.Credential("CyberArk identity", "vaultadmin", "vault-pw");
             DataAccessor.PropertiesSet(DataAccessor.GlobalSettingsBaseItem, new PropertiesItemData { ItemId = ConfigDataAccessor.SettingsId, PropertiesId = NodeRolePropertyIds.CyberarkSettings_Access,
                 XmlData = SerializerFunctions.GetXmlStringForObject(typeof(CyberArkAccessSettings), new CyberArkAccessSettings { CredentialsId = credential }) });
             Program.OnPage(desktop, Guid.Empty, NodeRolePropertyIds.CyberarkSettings_Environment, page =>
             {
-                MainWindow.Field<ComboBoxEdit>(page, "comboBoxEditLogonMethod").SetComboEditIndexKeyString((int)CyberArkAuthTypes.IdentityProvider);
+                ComboBoxEdit methods = MainWindow.Field<ComboBoxEdit>(page, "comboBoxEditLogonMethod");
+                methods.SelectedItem = methods.Properties.Items.Cast<object>().Single(cp => cp.ToString() == method);
                 MainWindow.Field<CheckEdit>(page, "checkEditCloudBased").Checked = true;
                 MainWindow.Field<TextEdit>(page, "textEditTenantId").Text = tenant;
                 MainWindow.Field<TextEdit>(page, "textEditUrl").Text = "https://acme.cyberark.cloud";
@@ -99,7 +99,7 @@ namespace CloudVaultPlugIns.Tests
         {
             Open("cyberark-identity", desktop =>
             {
-                Tenant(desktop, "aab1234");
+                Tenant(desktop, "aab1234", "Identity Provider (<TenantID>.id.cyberark.cloud)");
                 Program.OnPage(desktop, Guid.Empty, NodeRolePropertyIds.CyberarkSettings_Environment, page =>
                 {
                     AnswerChallenges("246810");
@@ -114,7 +114,7 @@ namespace CloudVaultPlugIns.Tests
         {
             Open("cyberark-sia", desktop =>
             {
-                Tenant(desktop, "aab1234");
+                Tenant(desktop, "aab1234", "Identity Provider (<TenantID>.my.idaptive.app)");
                 // the protocol the RDP plug-in registers (the plug-in itself is not loaded here)
                 ConnectionProtocolProperties rdp = new ConnectionProtocolProperties(ConnectionProtocols.RDP, "RDP", null, true, NodeRoleIds.RemoteAccessRDP, true);
                 ConnectionProtocolsAccessor.SetProtocol(rdp);
@@ -146,7 +146,7 @@ namespace CloudVaultPlugIns.Tests
         {
             Open("cyberark-identity-errors", desktop =>
             {
-                Tenant(desktop, "aab1234");
+                Tenant(desktop, "aab1234", "Identity Provider (<TenantID>.my.idaptive.app)");
                 using (MessageBoxes boxes = new MessageBoxes())
                 {
                     Program.OnPage(desktop, Guid.Empty, NodeRolePropertyIds.CyberarkSettings_Environment, page =>
@@ -157,7 +157,7 @@ namespace CloudVaultPlugIns.Tests
                     Assert.Empty(CyberArkCacheAccessor.Token);
                     Assert.Empty(CyberArkConfigDataAccessor.CyberArkEnvSettings.ConnectorsAll);
 
-                    Tenant(desktop, "zzz9999");
+                    Tenant(desktop, "zzz9999", "Identity Provider (<TenantID>.my.idaptive.app)");
                     Program.OnPage(desktop, Guid.Empty, NodeRolePropertyIds.CyberarkSettings_Environment, page =>
                         MainWindow.Field<SimpleButton>(page, "simpleButtonRefreshComponents").PerformClick());
                     Assert.Contains(boxes.Texts, cp => cp.StartsWith("Login failed: "));

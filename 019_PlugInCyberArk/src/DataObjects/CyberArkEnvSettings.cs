@@ -4,14 +4,18 @@ using System.Collections.Generic;
 
 namespace PlugInCyberArk.DataObjects
 {
+    /// <summary>
+    /// The log-on methods by the keys of the settings page's combo box (CyberarkUiHelper).
+    /// </summary>
     public enum CyberArkAuthTypes
     {
-        CyberArk,
+        CyberArk = 1,
         LDAP,
-        Windows,
-        Radius,
+        Windows = 0,
+        Radius = 3,
         SAML,
-        IdentityProvider
+        IdentityProvider,
+        CyberArkIdentity = 7
     }
     
     /// <summary>

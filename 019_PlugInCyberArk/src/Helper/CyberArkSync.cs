@@ -162,7 +162,7 @@ namespace PlugInCyberArk.Helper
         /// </summary>
         public void LogonCyberArk()
         {
-            if (this.EnvSettings.LogonMethod == CyberArkAuthTypes.IdentityProvider)
+            if (this.EnvSettings.LogonMethod == CyberArkAuthTypes.IdentityProvider || this.EnvSettings.LogonMethod == CyberArkAuthTypes.CyberArkIdentity)
             {
                 // Both branches overwrite the cached token; an empty string marks a failed or
                 // cancelled logon and callers test for it.
