@@ -8,6 +8,7 @@ using CloudAdminAPI.BaseIds;
 using CloudAdminAPI.DataObjects;
 using CloudAdminCommon.Access;
 using CloudAdminCommon.DataObjects;
+using CloudAdminCommon.Helper;
 using CloudAdminConsole.Tests;
 using CommonHelper.Helper;
 using DevExpress.XtraBars;
@@ -138,6 +139,31 @@ namespace CloudVaultPlugIns.Tests
                 Assert.Equal("secureaccess /i vaultadmin /s acme /d corp.example /a srv01.corp.example /u svc-backup /n dmz", connParams.SpecialParameters["RDP-SIA-Username"]);
                 string sso = Convert.ToBase64String(Encoding.UTF8.GetBytes("sso:vaultadmin:svc-backup@srv01.corp.example"));
                 Assert.Equal(" /sso " + sso + " /sso_type rdp_file", connParams.SpecialParameters["RDP-alternateshell"]);
+            });
+        }
+
+        [Fact]
+        public void ASiaSshConnectionGoesToTheTenantsGatewayAsUserTargetAndNetwork()
+        {
+            Open("cyberark-sia-ssh", desktop =>
+            {
+                Tenant(desktop, "aab1234", "Identity Provider (<TenantID>.my.idaptive.app)");
+                BaseItem connection = MainWindow.AddItem(ConnectionManager.ID_CONNECTIONS_ROOT, NodeTypeIds.Connection, "lnx01", NodeRolePropertyIds.CredAssignment,
+                    new AssignedCredentialsProperties { CredentialsId = Program.Credential("lnx01 root", "root", "root-pw") });
+                Assert.True(DataAccessor.PropertiesSet(connection, new PropertiesItemData { PropertiesId = NodeRolePropertyIds.ConnectionProperties,
+                    XmlData = SerializerFunctions.GetXmlStringForObject(typeof(ConnectionProperties), new ConnectionProperties { Destination = "lnx01.corp.example", Protocol = ConnectionProtocols.SSH }) }));
+                Assert.True(DataAccessor.BaseItemRolesAdd(connection.ItemId, NodeRoleIds.Sync_Cyberark_SIA));
+                Program.OnPage(desktop, connection.ItemId, NodeRolePropertyIds.Connection_Cyberark_SIA, page =>
+                {
+                    MainWindow.Field<RadioGroup>(page, "radioGroupAccessTargetBy").EditValue = "V";
+                    MainWindow.Field<TextEdit>(page, "textEditDomain").Text = "corp.example";
+                    MainWindow.Field<TextEdit>(page, "textEditNetwork").Text = "dmz";
+                });
+
+                // the connection as the connection manager hands it to the plug-ins before it connects
+                ConnectionParameter connParams = StandardItemHelper.GetConnection(connection.ItemId, false);
+                Assert.True((bool)MainWindow.Call(ConnectionManagerAccessor.ConnectionManager, "OverrideConnectProperties", connParams));
+                Assert.Equal("vaultadmin#acme@root@corp.example@lnx01.corp.example#dmz@acme.ssh.cyberark.cloud", connParams.SpecialParameters["SSH-SIA-Destination"]);
             });
         }
 

@@ -126,8 +126,9 @@ namespace PlugInSSHTelnet.Controls
                 args.InsertRange(0, new[] { "-load", session });
             if (credParams != null && !string.IsNullOrEmpty(credParams.CredentialsProperties.Username))
                 args.AddRange(new[] { "-l", credParams.CredentialsProperties.Username });
-            // a vault's user@host (PlugInCyberArk's SSH parameters) in place of the destination
-            args.Add(connParams.SpecialParameters != null && connParams.SpecialParameters.ContainsKey("SSH-Destination") ? connParams.SpecialParameters["SSH-Destination"].ToString() : connParams.ConnectionProperties.Destination);
+            // a vault's user@host (PlugInCyberArk's SSH parameters, or the user#tenant@...@gateway of its SIA) in place of the destination
+            string vaultDestination = connParams.SpecialParameters != null && connParams.SpecialParameters.ContainsKey("SSH-SIA-Destination") ? "SSH-SIA-Destination" : "SSH-Destination";
+            args.Add(connParams.SpecialParameters != null && connParams.SpecialParameters.ContainsKey(vaultDestination) ? connParams.SpecialParameters[vaultDestination].ToString() : connParams.ConnectionProperties.Destination);
 
             StringBuilder line = new StringBuilder();
             foreach (string arg in args)
