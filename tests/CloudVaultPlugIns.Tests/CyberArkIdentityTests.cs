@@ -83,16 +83,20 @@ namespace CloudVaultPlugIns.Tests
 
         /// <summary>
         /// Answers the next challenge dialog as the user does: Continue with the stored password
-        /// and the SMS chosen, then the code of the SMS and Continue.
+        /// and the SMS chosen, then the code of the SMS and Continue; the dialog answered is kept in
+        /// the array returned.
         /// </summary>
-        private static void AnswerChallenges(string smsCode)
+        private static ChallengeForm[] AnswerChallenges(string smsCode)
         {
+            ChallengeForm[] answered = new ChallengeForm[1];
             MainWindow.WhenShown<ChallengeForm>(form =>
             {
+                answered[0] = form;
                 MainWindow.Field<SimpleButton>(form, "buttonContinue").PerformClick();
                 MainWindow.Field<TextEdit>(form, "m_SecondRunTextEdit").Text = smsCode;
                 MainWindow.Field<SimpleButton>(form, "buttonContinue").PerformClick();
             });
+            return answered;
         }
 
         [Fact]
@@ -175,18 +179,20 @@ namespace CloudVaultPlugIns.Tests
                 Tenant(desktop, "aab1234", "Identity Provider (<TenantID>.my.idaptive.app)");
                 using (MessageBoxes boxes = new MessageBoxes())
                 {
+                    ChallengeForm[] answered = null;
                     Program.OnPage(desktop, Guid.Empty, NodeRolePropertyIds.CyberarkSettings_Environment, page =>
                     {
-                        AnswerChallenges("999999");
+                        answered = AnswerChallenges("999999");
                         MainWindow.Field<SimpleButton>(page, "simpleButtonRefreshComponents").PerformClick();
                     });
+                    Assert.Equal(DialogResult.Cancel, answered[0].DialogResult);
                     Assert.Empty(CyberArkCacheAccessor.Token);
                     Assert.Empty(CyberArkConfigDataAccessor.CyberArkEnvSettings.ConnectorsAll);
 
                     Tenant(desktop, "zzz9999", "Identity Provider (<TenantID>.my.idaptive.app)");
                     Program.OnPage(desktop, Guid.Empty, NodeRolePropertyIds.CyberarkSettings_Environment, page =>
                         MainWindow.Field<SimpleButton>(page, "simpleButtonRefreshComponents").PerformClick());
-                    Assert.Contains(boxes.Texts, cp => cp.StartsWith("Login failed: "));
+                    Assert.Contains("Login failed: Not Found", boxes.Texts);
                     Assert.Empty(CyberArkCacheAccessor.Token);
                 }
             });
