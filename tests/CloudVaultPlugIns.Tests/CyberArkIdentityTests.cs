@@ -126,7 +126,7 @@ namespace CloudVaultPlugIns.Tests
                 MainWindow.Field<BarManager>(desktop, "barManager1").Items.OfType<BarItem>().Single(cp => cp.Name == "CustomBarItemCyberark SIA quick connect").PerformClick();
                 SIAQuickConnectControl panel = Application.OpenForms.Cast<Form>().SelectMany(cp => MainWindow.AllControls(cp)).OfType<SIAQuickConnectControl>().First();
                 MainWindow.Field<LookUpEdit>(panel, "lookUpEditServername").Text = "srv01.corp.example";
-                MainWindow.Field<ImageComboBoxEdit>(panel, "imageComboBoxEditProtocol").SelectedIndex = 0;
+                ProtocolsHelper.SetProtocolIndexInComboBox(MainWindow.Field<ImageComboBoxEdit>(panel, "imageComboBoxEditProtocol"), ConnectionProtocols.RDP);
                 MainWindow.Field<RadioGroup>(panel, "radioGroupAccessTargetBy").EditValue = "V";
                 MainWindow.Field<LookUpEdit>(panel, "lookUpEditTargetUser").Text = "svc-backup";
                 MainWindow.Field<TextEdit>(panel, "textEditDomain").Text = "corp.example";
