@@ -89,32 +89,12 @@ namespace PasswordServers.Tests
             });
         }
 
-        /// <summary>
-        /// The sign-in page cannot be opened here (Mono starts no browser for a URL): the plug-in
-        /// reports it and leaves the credentials a former sync stored.
-        /// </summary>
-        /// <summary>
-        /// Runs the steps with the desktop's URL opener (xdg-open) standing in for the browser: it opens
-        /// the sign-in page, which redirects to the plug-in's listener at once.
-        /// </summary>
-        private static void WithBrowser(Action steps)
-        {
-            string bin = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "rrd-browser-" + Guid.NewGuid().ToString("N"));
-            System.IO.Directory.CreateDirectory(bin);
-            System.IO.File.WriteAllText(System.IO.Path.Combine(bin, "xdg-open"), "#!/bin/sh\nexec python3 -c 'import sys, urllib.request; urllib.request.urlopen(sys.argv[1]).read()' \"$1\"\n");
-            System.Diagnostics.Process.Start("chmod", "+x " + System.IO.Path.Combine(bin, "xdg-open")).WaitForExit();
-            string path = Environment.GetEnvironmentVariable("PATH");
-            Environment.SetEnvironmentVariable("PATH", bin + ":" + path);
-            try { steps(); }
-            finally { Environment.SetEnvironmentVariable("PATH", path); }
-        }
-
         [Fact]
         public void SyncNowOnThePageAndTheCommandLineSignInThroughTheBrowserAndFollowTheVault()
         {
             using (PasswordServer server = new PasswordServer("KeyHubServer", Data("t1", new object[0], Record(31, "root", "root", "r1"), Record(32, "web", "www", "w1"))))
             {
-                WithBrowser(() => Program.Open("keyhub-sync", desktop =>
+                DesktopBrowser.Run(() => Program.Open("keyhub-sync", desktop =>
                 {
                     Program.BehindLicenceCheck();
                     BaseItem folder = KeyHubFolder(server, "client-secret");
@@ -135,7 +115,7 @@ namespace PasswordServers.Tests
             string output = System.IO.Path.GetTempFileName();
             using (PasswordServer server = new PasswordServer("KeyHubServer", Data("t1", new object[0], Record(31, "root", "root", "r1"))))
             {
-                WithBrowser(() => Program.Open("keyhub-errors", desktop =>
+                DesktopBrowser.Run(() => Program.Open("keyhub-errors", desktop =>
                 {
                     BaseItem folder = KeyHubFolder(server, "wrong-secret");
                     BaseItem ops = MainWindow.AddItem(folder.ItemId, NodeTypeIds.FolderCredentials, "Ops");

@@ -48,7 +48,7 @@ namespace PlugInAzure.Helper
 
         /// <summary>
         /// The ids are stored before GetAzureCredentials because the interactive credential reads
-        /// TenantId.
+        /// TenantId and ClientId (none: the credential's default client).
         /// </summary>
         public void Initialize(string tenantId, string subscriptionId, string clientId, bool useDefault = false)
         {
@@ -106,11 +106,26 @@ namespace PlugInAzure.Helper
                 // Authentifizierung mit Benutzer-Anmeldung
                 credential = new InteractiveBrowserCredential(new InteractiveBrowserCredentialOptions
                 {
-                    TenantId = TenantId
+                    TenantId = TenantId,
+                    ClientId = string.IsNullOrEmpty(ClientId) ? null : ClientId,
+                    // off Windows the desktop's opener starts the browser (Mono's Process.Start opens no URL)
+                    BrowserCustomization = Environment.OSVersion.Platform == PlatformID.Unix ? DesktopBrowser() : null
                 });
             }
         }
         
+        /// <summary>
+        /// The sign-in page goes to xdg-open; Azure.Identity hands MSAL's system browser options
+        /// on only from its internal field.
+        /// </summary>
+        private static BrowserCustomizationOptions DesktopBrowser()
+        {
+            BrowserCustomizationOptions browser = new BrowserCustomizationOptions();
+            typeof(BrowserCustomizationOptions).GetField("SystemBrowserOptions", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(browser,
+                new SystemWebViewOptions { OpenBrowserAsync = uri => Task.FromResult(System.Diagnostics.Process.Start("xdg-open", "\"" + uri.AbsoluteUri + "\"")) });
+            return browser;
+        }
+
         private void AuthenticateArmClient()
         {
             armclient = new ArmClient(credential, SubscriptionId);
