@@ -100,25 +100,22 @@ namespace CloudVaultPlugIns.Tests
         private void Open(string name, object data, Action<CloudAdminConsole.Desktop> steps)
         {
             m_StandIn.Server.Seed(data);
-            InterceptingProxy proxy = m_StandIn.Proxy;
+            string[] names = { "https_proxy", "http_proxy", "no_proxy" };
+            string[] before = names.Select(Environment.GetEnvironmentVariable).ToArray();
+            IWebProxy defaultProxy = WebRequest.DefaultWebProxy;
+            Environment.SetEnvironmentVariable("https_proxy", m_StandIn.Proxy.Url);
+            Environment.SetEnvironmentVariable("http_proxy", m_StandIn.Proxy.Url);
+            Environment.SetEnvironmentVariable("no_proxy", "localhost,127.0.0.1");
+            WebRequest.DefaultWebProxy = new WebProxy(m_StandIn.Proxy.Url);
+            try
             {
-                string[] names = { "https_proxy", "http_proxy", "no_proxy" };
-                string[] before = names.Select(Environment.GetEnvironmentVariable).ToArray();
-                IWebProxy defaultProxy = WebRequest.DefaultWebProxy;
-                Environment.SetEnvironmentVariable("https_proxy", proxy.Url);
-                Environment.SetEnvironmentVariable("http_proxy", proxy.Url);
-                Environment.SetEnvironmentVariable("no_proxy", "localhost,127.0.0.1");
-                WebRequest.DefaultWebProxy = new WebProxy(proxy.Url);
-                try
-                {
-                    DesktopBrowser.Run(() => Program.Open(name, steps));
-                }
-                finally
-                {
-                    for (int i = 0; i < names.Length; i++)
-                        Environment.SetEnvironmentVariable(names[i], before[i]);
-                    WebRequest.DefaultWebProxy = defaultProxy;
-                }
+                DesktopBrowser.Run(() => Program.Open(name, steps));
+            }
+            finally
+            {
+                for (int i = 0; i < names.Length; i++)
+                    Environment.SetEnvironmentVariable(names[i], before[i]);
+                WebRequest.DefaultWebProxy = defaultProxy;
             }
         }
 
