@@ -61,6 +61,19 @@ namespace PlugInCyberArk
                 ShowAlways = true
             });
 
+            // The credential folder synced from the vault's accounts.
+            list.Add(new NodeRoleProperties()
+            {
+                NodeTypeIdList = new List<Guid> { NodeTypeIds.FolderCredentials },
+                RolePropertiesId = NodeRolePropertyIds.Sync_CredFolder_CyberArk,
+                PropertyControlFullname = "PlugInCyberArk.Controls.CredFolderSyncControl",
+                AllowedUsageType = PropertiesAllowedUsageTypes.CredFolder,
+                Text = Properties.Resources.NodeRoleProperty_CyberArk_General,
+                PropertyDataObject = new CyberArkCredSyncProperties(),
+                NodeRoleId = NodeRoleIds.CredFolder_Cyberark,
+                DoNotShowOnRootNode = true
+            });
+
             // The PSM connection: account and connection component.
             list.Add(new NodeRoleProperties()
             {

@@ -20,7 +20,7 @@ namespace CloudVaultPlugIns.Tests
     /// </summary>
     public class CyberArkTests
     {
-        private static object Data(params object[] accounts)
+        internal static object Data(params object[] accounts)
         {
             return Data(0, accounts);
         }
@@ -36,7 +36,7 @@ namespace CloudVaultPlugIns.Tests
             };
         }
 
-        private static object Account(string id, string name, string userName)
+        internal static object Account(string id, string name, string userName)
         {
             return new { id, name, userName, address = "srv01.corp.example", safeName = "Servers", platformId = "WinDomain" };
         }

@@ -1046,6 +1046,8 @@ namespace PlugInCyberArk.Helper
             // Here the token is sent as the raw Authorization header, without the Bearer prefix
             // used by the other calls.
             request.AddParameter("Authorization", token, ParameterType.HttpHeader);
+            if (!string.IsNullOrEmpty(props.Filter))
+                request.AddQueryParameter("filter", props.Filter);
             var accResponse = client.Execute(request);
             if (accResponse.StatusCode == System.Net.HttpStatusCode.OK)
             {

@@ -1,0 +1,56 @@
+using System;
+using CloudAdminAPI.BaseIds;
+using CloudAdminAPI.DataObjects;
+using CloudAdminCommon.Access;
+using CloudAdminCommon.DataObjects;
+using CloudAdminCommon.Helper;
+using CloudAdminConsole.Tests;
+using CommonHelper.Helper;
+using DevExpress.XtraEditors;
+using PlugInCyberArk.DataObjects;
+using Xunit;
+
+namespace CloudVaultPlugIns.Tests
+{
+    /// <summary>
+    /// A CyberArk credential folder set up on its page against the PVWA stand-in (stubs/CyberArkServer).
+    /// </summary>
+    public class CyberArkCredFolderTests
+    {
+        [Fact]
+        public void ThePageSyncsTheAccountsItsFilterSelects()
+        {
+            object other = new { id = "13_1", name = "db-srv03", userName = "dba", address = "srv03.corp.example", safeName = "Databases", platformId = "WinDomain" };
+            using (Server server = new Server("CyberArkServer", CyberArkTests.Data(CyberArkTests.Account("12_1", "root-srv01", @"CORP\root"), other, CyberArkTests.Account("12_2", "backup-srv01", "backup"))))
+            {
+                Program.Open("cyberark-credfolder", desktop =>
+                {
+                    Program.BehindLicenceCheck();
+                    Guid credential = CyberArkTests.Vault(desktop, server, "vault-pw");
+                    BaseItem folder = MainWindow.AddItem(ConnectionManager.ID_CREDENTIALS_ROOT, NodeTypeIds.FolderCredentials, "CyberArk");
+                    Assert.True(DataAccessor.BaseItemRolesAdd(folder.ItemId, NodeRoleIds.CredFolder_Cyberark));
+
+                    Program.OnPage(desktop, folder.ItemId, NodeRolePropertyIds.Sync_CredFolder_CyberArk, page =>
+                    {
+                        MainWindow.Field<TextEdit>(page, "textEditHostIp").Text = server.Url;
+                        MainWindow.Field<PopupContainerEdit>(page, "popupContainerEditCreds").EditValue = DataAccessor.BaseItemGet(credential);
+                        MainWindow.Field<TextEdit>(page, "textEditFilter").Text = "safeName eq Servers";
+                        MainWindow.Field<ComboBoxEdit>(page, "comboBoxEditType").SelectedIndex = CyberArkSyncTypes.Manually;
+                        MainWindow.Field<ComboBoxEdit>(page, "comboBoxEditDeleteObjects").SelectedIndex = (int)SyncOptions.SyncDeleteOptions.Delete;
+                        MainWindow.Field<SimpleButton>(page, "simpleButtonSync").PerformClick();
+                    });
+                    Assert.Equal(new[] { "backup-srv01", "root-srv01" }, Program.Below(folder.ItemId));
+                    CredentialsProperties root = Program.CredentialBelow(folder.ItemId, "root-srv01");
+                    Assert.Equal("root", root.Username);
+                    Assert.Equal("CORP", root.Domain);
+
+                    // the page's settings and the time of the sync are kept with the folder
+                    CyberArkCredSyncProperties stored = (CyberArkCredSyncProperties)SerializerFunctions.GetObjectFromXmlString(typeof(CyberArkCredSyncProperties),
+                        DataAccessor.PropertiesGet(DataAccessor.BaseItemGet(folder.ItemId), NodeTypeIds.FolderCredentials, NodeRolePropertyIds.Sync_CredFolder_CyberArk));
+                    Assert.Equal(server.Url, stored.HostIp);
+                    Assert.NotEqual(DateTime.MinValue, stored.LastSync);
+                });
+            }
+        }
+    }
+}
