@@ -1,8 +1,11 @@
 using System;
+using System.Linq;
+using System.Windows.Forms;
 using CloudAdminAPI.BaseIds;
 using CloudAdminAPI.DataObjects;
 using CloudAdminCommon.Access;
 using CloudAdminCommon.DataObjects;
+using CloudAdminCommon.Dialogs;
 using CloudAdminCommon.Helper;
 using CloudAdminConsole.Tests;
 using CommonHelper.Helper;
@@ -17,6 +20,23 @@ namespace CloudVaultPlugIns.Tests
     /// </summary>
     public class CyberArkCredFolderTests
     {
+        /// <summary>A new credential folder with the CyberArk role, its page filled as a user does and synced with "Synchronize now".</summary>
+        private static BaseItem SyncOnPage(CloudAdminConsole.Desktop desktop, Server server, Guid credential, string filter)
+        {
+            BaseItem folder = MainWindow.AddItem(ConnectionManager.ID_CREDENTIALS_ROOT, NodeTypeIds.FolderCredentials, "CyberArk");
+            Assert.True(DataAccessor.BaseItemRolesAdd(folder.ItemId, NodeRoleIds.CredFolder_Cyberark));
+            Program.OnPage(desktop, folder.ItemId, NodeRolePropertyIds.Sync_CredFolder_CyberArk, page =>
+            {
+                MainWindow.Field<TextEdit>(page, "textEditHostIp").Text = server.Url;
+                MainWindow.Field<PopupContainerEdit>(page, "popupContainerEditCreds").EditValue = DataAccessor.BaseItemGet(credential);
+                MainWindow.Field<TextEdit>(page, "textEditFilter").Text = filter;
+                MainWindow.Field<ComboBoxEdit>(page, "comboBoxEditType").SelectedIndex = CyberArkSyncTypes.Manually;
+                MainWindow.Field<ComboBoxEdit>(page, "comboBoxEditDeleteObjects").SelectedIndex = (int)SyncOptions.SyncDeleteOptions.Delete;
+                MainWindow.Field<SimpleButton>(page, "simpleButtonSync").PerformClick();
+            });
+            return folder;
+        }
+
         [Fact]
         public void ThePageSyncsTheAccountsItsFilterSelects()
         {
@@ -26,19 +46,7 @@ namespace CloudVaultPlugIns.Tests
                 Program.Open("cyberark-credfolder", desktop =>
                 {
                     Program.BehindLicenceCheck();
-                    Guid credential = CyberArkTests.Vault(desktop, server, "vault-pw");
-                    BaseItem folder = MainWindow.AddItem(ConnectionManager.ID_CREDENTIALS_ROOT, NodeTypeIds.FolderCredentials, "CyberArk");
-                    Assert.True(DataAccessor.BaseItemRolesAdd(folder.ItemId, NodeRoleIds.CredFolder_Cyberark));
-
-                    Program.OnPage(desktop, folder.ItemId, NodeRolePropertyIds.Sync_CredFolder_CyberArk, page =>
-                    {
-                        MainWindow.Field<TextEdit>(page, "textEditHostIp").Text = server.Url;
-                        MainWindow.Field<PopupContainerEdit>(page, "popupContainerEditCreds").EditValue = DataAccessor.BaseItemGet(credential);
-                        MainWindow.Field<TextEdit>(page, "textEditFilter").Text = "safeName eq Servers";
-                        MainWindow.Field<ComboBoxEdit>(page, "comboBoxEditType").SelectedIndex = CyberArkSyncTypes.Manually;
-                        MainWindow.Field<ComboBoxEdit>(page, "comboBoxEditDeleteObjects").SelectedIndex = (int)SyncOptions.SyncDeleteOptions.Delete;
-                        MainWindow.Field<SimpleButton>(page, "simpleButtonSync").PerformClick();
-                    });
+                    BaseItem folder = SyncOnPage(desktop, server, CyberArkTests.Vault(desktop, server, "vault-pw"), "safeName eq Servers");
                     Assert.Equal(new[] { "backup-srv01", "root-srv01" }, Program.Below(folder.ItemId));
                     CredentialsProperties root = Program.CredentialBelow(folder.ItemId, "root-srv01");
                     Assert.Equal("root", root.Username);
@@ -49,6 +57,40 @@ namespace CloudVaultPlugIns.Tests
                         DataAccessor.PropertiesGet(DataAccessor.BaseItemGet(folder.ItemId), NodeTypeIds.FolderCredentials, NodeRolePropertyIds.Sync_CredFolder_CyberArk));
                     Assert.Equal(server.Url, stored.HostIp);
                     Assert.NotEqual(DateTime.MinValue, stored.LastSync);
+                });
+            }
+        }
+
+        [Fact]
+        public void AnAccessCredentialThatAlwaysPromptsIsAskedForOnce()
+        {
+            using (Server server = new Server("CyberArkServer", CyberArkTests.Data(CyberArkTests.Account("12_1", "root-srv01", @"CORP\root"))))
+            {
+                Program.Open("cyberark-credfolder-prompt", desktop =>
+                {
+                    Program.BehindLicenceCheck();
+                    CyberArkTests.Vault(desktop, server, "unused");
+                    Guid prompting = MainWindow.AddItem(ConnectionManager.ID_CREDENTIALS_ROOT, NodeTypeIds.Credential, "CyberArk prompt", NodeRolePropertyIds.CredentialProperties,
+                        new CredentialsProperties { Username = "vaultadmin", AlwaysPromptForPassword = true }).ItemId;
+                    // every password prompt is answered and counted
+                    int asked = 0;
+                    BaseItem folder;
+                    using (Timer answer = new Timer { Interval = 200 })
+                    {
+                        answer.Tick += (sender, e) =>
+                        {
+                            foreach (PasswordDialog dialog in Application.OpenForms.OfType<PasswordDialog>().Where(cp => cp.Visible).ToList())
+                            {
+                                asked++;
+                                MainWindow.Field<TextEdit>(dialog, "m_Password").Text = "vault-pw";
+                                MainWindow.Field<SimpleButton>(dialog, "m_ButtonOK").PerformClick();
+                            }
+                        };
+                        answer.Start();
+                        folder = SyncOnPage(desktop, server, prompting, string.Empty);
+                    }
+                    Assert.Equal(1, asked);
+                    Assert.Equal(new[] { "root-srv01" }, Program.Below(folder.ItemId));
                 });
             }
         }

@@ -61,6 +61,7 @@ namespace PlugInCyberArk.Helper
             this.EnvSettings = CyberArkConfigDataAccessor.CyberArkEnvSettings;
             this.BaseUrl = this.EnvSettings.Url + "/PasswordVault/API";
             AccessCredId = accessCredId;
+            m_Owner = owner;
 
             JsonSettings = new JsonSerializerSettings
             {
@@ -99,7 +100,7 @@ namespace PlugInCyberArk.Helper
                     if (passwDialog.ShowDialog(this.m_Owner) != DialogResult.OK)
                         return false;
                     else
-                        props.CredPwd = passwDialog.Password;
+                        props.CredPwd = this.CredPwd = passwDialog.Password;
                 }
             }
 
@@ -257,7 +258,7 @@ namespace PlugInCyberArk.Helper
                 return String.Empty;
             }
 
-            if (cred.CredentialsProperties.AlwaysPromptForPassword)
+            if (cred.CredentialsProperties.AlwaysPromptForPassword && string.IsNullOrEmpty(this.CredPwd))
             {
                 if (ConfigDataAccessor.RunInSilentMode || owner == null)
                     return String.Empty;
@@ -274,7 +275,7 @@ namespace PlugInCyberArk.Helper
             }
 
             request.AddParameter("username", cred.CredentialsProperties.Username);
-            // A prompted password comes from CredPwd, set just above; otherwise the stored
+            // A prompted password comes from CredPwd, set just above or by the folder sync; otherwise the stored
             // password is decrypted for the request.
             request.AddParameter("password", (cred.CredentialsProperties.AlwaysPromptForPassword ? this.CredPwd : vSecureIT2.GetClearTextPassword(cred.CredentialsProperties.Password)));
             // CyberArk, LDAP and Radius logons allow concurrent sessions, while Windows logon asks
