@@ -7,7 +7,7 @@ namespace PlugInCyberArk.DataObjects
     /// </summary>
     public static class CyberArkSyncTypes
     {
-        /// <summary>The credentials are imported with user, domain and password.</summary>
+        /// <summary>The credentials are imported with user and domain (the vault's passwords are not read).</summary>
         public const int Manually = 0;
     }
 }
