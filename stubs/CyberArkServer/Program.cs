@@ -7,10 +7,10 @@
 // Data file: { "Users": { "<name>": "<password>" }, "Expired": [ "<session>" ],
 //   "Accounts": [ { "id", "name", "userName", "address", "safeName", "platformId" } ],
 //   "Connectors": [ { "ID", "DisplayName" } ], "Psm": { "address", "port", "user" },
-//   "SshKey": { "privateKey", "lifetime" }, "Identity": { "Tenant": "<tenant id>", "Otp": "<the code the SMS brings>" } }
+//   "SshKey": { "privateKey", "lifetime" }, "Identity": { "Tenant": "<tenant id>", "Otp": "<the code the SMS brings>", "Approved": <approved in the mobile app> } }
 // It stands in too for the CyberArk Identity log-on of a tenant (https://<tenant>.my.idaptive.app or
 // <tenant>.id.cyberark.cloud, reached through a proxy that names the host in X-Forwarded-Host): the
-// password of "Users", then an SMS code, ending with the user's session as the token; and for the SIA
+// password of "Users", then an SMS code (or the mobile app's approval), ending with the user's session as the token; and for the SIA
 // SSO token of a target (https://<subdomain>-jit.cyberark.cloud) for that session. Another tenant is not found.
 using System;
 using System.Collections.Generic;
@@ -219,6 +219,11 @@ namespace CyberArkServer
                 if (right)
                     IdentityPasswordRight.Add(session);
                 summary = right ? "StartNextChallenge" : "LoginFailure";
+            }
+            else if (body.Value<string>("Action") == "Poll" && mechanismId.StartsWith("otp-") && data["Identity"].Value<bool>("Approved"))
+            {
+                // the log-on was approved in the mobile app
+                summary = IdentityPasswordRight.Contains(session) ? "LoginSuccess" : "LoginFailure";
             }
             else if (body.Value<string>("Action") == "Answer")
             {

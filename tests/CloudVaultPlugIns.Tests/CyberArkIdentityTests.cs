@@ -27,12 +27,12 @@ namespace CloudVaultPlugIns.Tests
     /// </summary>
     public class CyberArkIdentityTests
     {
-        private static object Data()
+        private static object Data(bool approved)
         {
             return new
             {
                 Users = new { vaultadmin = "vault-pw" },
-                Identity = new { Tenant = "aab1234", Otp = "246810" },
+                Identity = new { Tenant = "aab1234", Otp = "246810", Approved = approved },
                 Connectors = new[] { new { ID = "PSM-RDP", DisplayName = "Remote Desktop" } }
             };
         }
@@ -41,9 +41,9 @@ namespace CloudVaultPlugIns.Tests
         /// Opens the main window with the process going through the proxy to the stand-in (the
         /// tenant's hosts are on the internet).
         /// </summary>
-        private static void Open(string name, Action<CloudAdminConsole.Desktop> steps)
+        private static void Open(string name, Action<CloudAdminConsole.Desktop> steps, bool approvedInTheApp = false)
         {
-            using (Server server = new Server("CyberArkServer", Data()))
+            using (Server server = new Server("CyberArkServer", Data(approvedInTheApp)))
             using (InterceptingProxy proxy = new InterceptingProxy(server.Port))
             {
                 IWebProxy before = WebRequest.DefaultWebProxy;
@@ -112,6 +112,26 @@ namespace CloudVaultPlugIns.Tests
                 });
                 Assert.Equal(new[] { "PSM-RDP" }, CyberArkConfigDataAccessor.CyberArkEnvSettings.ConnectorsAll.Select(cp => cp.ID));
             });
+        }
+
+        [Fact]
+        public void AnIdentityLogOnApprovedInTheMobileAppEndsWhileTheDialogWaits()
+        {
+            Open("cyberark-identity-app", desktop =>
+            {
+                Tenant(desktop, "aab1234", "Identity Provider (<TenantID>.my.idaptive.app)");
+                Program.OnPage(desktop, Guid.Empty, NodeRolePropertyIds.CyberarkSettings_Environment, page =>
+                {
+                    // the mobile app chosen for the second challenge: the dialog waits for the approval
+                    MainWindow.WhenShown<ChallengeForm>(form =>
+                    {
+                        MainWindow.AllControls(form).OfType<ComboBoxEdit>().Single().SelectedIndex = 1;
+                        MainWindow.Field<SimpleButton>(form, "buttonContinue").PerformClick();
+                    });
+                    MainWindow.Field<SimpleButton>(page, "simpleButtonRefreshComponents").PerformClick();
+                });
+                Assert.Equal(new[] { "PSM-RDP" }, CyberArkConfigDataAccessor.CyberArkEnvSettings.ConnectorsAll.Select(cp => cp.ID));
+            }, true);
         }
 
         [Fact]
