@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Security;
 using System.Net.Sockets;
@@ -69,6 +70,10 @@ namespace CloudAdminConsole.Tests
             pfx.AddCertificate(issued);
             pfx.AddPkcs8ShroudedKeyBag(key);
             dynamic trusted = ((dynamic)mono.GetType("Mono.Security.X509.X509StoreManager").GetProperty("NewCurrentUser").GetValue(null)).TrustedRoot;
+            // one a stopped run left for the host would be taken in place of this one
+            foreach (dynamic left in new List<object>(((System.Collections.IEnumerable)trusted.Certificates).Cast<object>()))
+                if (left.SubjectName == "CN=" + host)
+                    trusted.Remove(left);
             trusted.Import(issued);
             untrust = () => trusted.Remove(issued);
             return new X509Certificate2((byte[])pfx.GetBytes(), "pfx");
