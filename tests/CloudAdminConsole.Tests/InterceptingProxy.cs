@@ -79,6 +79,31 @@ namespace CloudAdminConsole.Tests
             return new X509Certificate2((byte[])pfx.GetBytes(), "pfx");
         }
 
+        /// <summary>
+        /// Runs the steps with the process going through this proxy: WebRequest's default proxy and
+        /// the variables Mono's HttpClient reads (local addresses stay direct); all are put back afterwards.
+        /// </summary>
+        public void Route(Action steps)
+        {
+            string[] names = { "https_proxy", "http_proxy", "no_proxy" };
+            string[] before = names.Select(Environment.GetEnvironmentVariable).ToArray();
+            IWebProxy defaultProxy = WebRequest.DefaultWebProxy;
+            Environment.SetEnvironmentVariable("https_proxy", Url);
+            Environment.SetEnvironmentVariable("http_proxy", Url);
+            Environment.SetEnvironmentVariable("no_proxy", "localhost,127.0.0.1");
+            WebRequest.DefaultWebProxy = new WebProxy(Url);
+            try
+            {
+                steps();
+            }
+            finally
+            {
+                for (int i = 0; i < names.Length; i++)
+                    Environment.SetEnvironmentVariable(names[i], before[i]);
+                WebRequest.DefaultWebProxy = defaultProxy;
+            }
+        }
+
         public void Dispose()
         {
             m_Listener.Stop();

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
-using System.Net;
 using System.Windows.Forms;
 using CloudAdminAPI.Access;
 using CloudAdminAPI.BaseIds;
@@ -100,23 +99,7 @@ namespace CloudVaultPlugIns.Tests
         private void Open(string name, object data, Action<CloudAdminConsole.Desktop> steps)
         {
             m_StandIn.Server.Seed(data);
-            string[] names = { "https_proxy", "http_proxy", "no_proxy" };
-            string[] before = names.Select(Environment.GetEnvironmentVariable).ToArray();
-            IWebProxy defaultProxy = WebRequest.DefaultWebProxy;
-            Environment.SetEnvironmentVariable("https_proxy", m_StandIn.Proxy.Url);
-            Environment.SetEnvironmentVariable("http_proxy", m_StandIn.Proxy.Url);
-            Environment.SetEnvironmentVariable("no_proxy", "localhost,127.0.0.1");
-            WebRequest.DefaultWebProxy = new WebProxy(m_StandIn.Proxy.Url);
-            try
-            {
-                DesktopBrowser.Run(() => Program.Open(name, steps));
-            }
-            finally
-            {
-                for (int i = 0; i < names.Length; i++)
-                    Environment.SetEnvironmentVariable(names[i], before[i]);
-                WebRequest.DefaultWebProxy = defaultProxy;
-            }
+            m_StandIn.Proxy.Route(() => DesktopBrowser.Run(() => Program.Open(name, steps)));
         }
 
         /// <summary>

@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using System.Net;
 using System.Text;
 using System.Windows.Forms;
 using CloudAdminAPI.Access;
@@ -45,22 +44,7 @@ namespace CloudVaultPlugIns.Tests
         {
             using (Server server = new Server("CyberArkServer", Data(approvedInTheApp)))
             using (InterceptingProxy proxy = new InterceptingProxy(server.Port))
-            {
-                IWebProxy before = WebRequest.DefaultWebProxy;
-                WebRequest.DefaultWebProxy = new WebProxy(proxy.Url);
-                Environment.SetEnvironmentVariable("https_proxy", proxy.Url);
-                Environment.SetEnvironmentVariable("http_proxy", proxy.Url);
-                try
-                {
-                    Program.Open(name, steps);
-                }
-                finally
-                {
-                    WebRequest.DefaultWebProxy = before;
-                    Environment.SetEnvironmentVariable("https_proxy", null);
-                    Environment.SetEnvironmentVariable("http_proxy", null);
-                }
-            }
+                proxy.Route(() => Program.Open(name, steps));
         }
 
         /// <summary>The cloud tenant on the settings page, logging on with the identity log-on method picked by its text as vaultadmin.</summary>
