@@ -93,6 +93,27 @@ namespace CloudVaultPlugIns.Tests
         }
 
         [Fact]
+        public void ARadiusLogonReadsTheComponents()
+        {
+            using (Server server = new Server("CyberArkServer", Data()))
+            {
+                Program.Open("cyberark-radius", desktop =>
+                {
+                    Vault(desktop, server, "vault-pw");
+                    Program.OnPage(desktop, Guid.Empty, NodeRolePropertyIds.CyberarkSettings_Environment, page =>
+                    {
+                        ComboBoxEdit methods = MainWindow.Field<ComboBoxEdit>(page, "comboBoxEditLogonMethod");
+                        methods.SelectedItem = methods.Properties.Items.Cast<object>().Single(cp => cp.ToString() == "RADIUS");
+                        MainWindow.Field<CheckEdit>(page, "checkEditUseUndocumentedAPIConnComp").Checked = false;
+                    });
+                    Program.OnPage(desktop, Guid.Empty, NodeRolePropertyIds.CyberarkSettings_Environment, page => MainWindow.Field<SimpleButton>(page, "simpleButtonRefreshComponents").PerformClick());
+                    Assert.Equal(CyberArkAuthTypes.Radius, CyberArkConfigDataAccessor.CyberArkEnvSettings.LogonMethod);
+                    Assert.Equal(new[] { "PSM-RDP", "PSM-SSH" }, CyberArkConfigDataAccessor.CyberArkEnvSettings.ConnectorsAll.Select(cp => cp.ID));
+                });
+            }
+        }
+
+        [Fact]
         public void APsmConnectionConnectsWithTheRdpFileOfTheVault()
         {
             System.Net.Sockets.TcpListener psm = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);

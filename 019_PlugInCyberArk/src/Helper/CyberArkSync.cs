@@ -233,7 +233,7 @@ namespace PlugInCyberArk.Helper
                     authType = "/PasswordVault/API/auth/Windows/Logon";
                     break;
                 case CyberArkAuthTypes.Radius:
-                    authType = "PasswordVault/API/Auth/radius/Logon";
+                    authType = "/PasswordVault/API/Auth/radius/Logon";
                     break;
                 case CyberArkAuthTypes.LDAP:
                     authType = "/PasswordVault/API/Auth/LDAP/Logon";
