@@ -106,7 +106,7 @@ namespace CloudAdminCommon
             List<INodeRoleProperties> pages = new List<INodeRoleProperties>
             {
                 Page(NodeRolePropertyIds.BaseProperties, null, NodeRoleIds.General, "General", "CloudAdminCommon.BaseProperties", new BaseItem()),
-                Page(NodeRolePropertyIds.BaseRoles, connectionTypes, NodeRoleIds.General, "Roles", "CloudAdminCommon.BaseRoles", new List<Guid>()),
+                Page(NodeRolePropertyIds.BaseRoles, new List<Guid> { NodeTypeIds.Connection, NodeTypeIds.FolderConnections, NodeTypeIds.FolderCredentials }, NodeRoleIds.General, "Roles", "CloudAdminCommon.BaseRoles", new List<Guid>()),
                 Page(NodeRolePropertyIds.BaseSecurity, null, NodeRoleIds.General, "Security", "CloudAdminCommon.Controls.BaseSecurityControl", new List<CloudAdminAPI.Security.SecurityGroupAssignments>()),
                 Page(NodeRolePropertyIds.ConnectionProperties, connectionTypes, NodeRoleIds.General, "Connection", "CloudAdminCommon.Controls.ConnectionPropertiesControl", new ConnectionProperties()),
                 Page(NodeRolePropertyIds.FolderConnection, new List<Guid> { NodeTypeIds.FolderConnections }, NodeRoleIds.General, "Folder", "CloudAdminCommon.Controls.FolderConnectionControl", new FolderConnectionProperties()),

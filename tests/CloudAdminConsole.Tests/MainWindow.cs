@@ -139,6 +139,18 @@ namespace CloudAdminConsole.Tests
             return item;
         }
 
+        /// <summary>
+        /// Checks the role by its name on an item's Roles page; where the page shows the roles the
+        /// item inherits, its usage button switches to the item's own roles first.
+        /// </summary>
+        public static void PickRole(Control rolesPage, Guid roleId)
+        {
+            CheckedListBox roles = Field<CheckedListBox>(rolesPage, "m_Roles");
+            if (!roles.Enabled)
+                Field<DevExpress.XtraEditors.DropDownButton>(rolesPage.FindForm(), "dropDownButtonDefault").PerformClick();
+            roles.SetItemChecked(roles.FindStringExact(NodeRolesAccessor.GetNodeRole(roleId).Text), true);
+        }
+
         /// <summary>The nodes and all their child nodes, each before its children.</summary>
         public static IEnumerable<TreeListNode> AllNodes(TreeListNodes nodes)
         {

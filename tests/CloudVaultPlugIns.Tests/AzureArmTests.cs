@@ -146,7 +146,7 @@ namespace CloudVaultPlugIns.Tests
         private static BaseItem AzureFolder()
         {
             BaseItem folder = MainWindow.AddItem(ConnectionManager.ID_CONNECTIONS_ROOT, NodeTypeIds.FolderConnections, "Azure", NodeRolePropertyIds.Sync_Folder_Azure, new AzureSyncProperties { DeleteOption = SyncOptions.SyncDeleteOptions.Delete });
-            Assert.True(DataAccessor.BaseItemRolesAdd(folder.ItemId, NodeRoleIds.Sync_Azure));
+            Program.Role(folder.ItemId, NodeRoleIds.Sync_Azure);
             return folder;
         }
 

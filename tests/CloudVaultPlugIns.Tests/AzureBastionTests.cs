@@ -55,7 +55,7 @@ namespace CloudVaultPlugIns.Tests
         {
             BastionSyncProperties props = new BastionSyncProperties { BastionName = "bastion-1", AuthType = BastionSyncProperties.AuthTypes.UsernamePwd, CredentialsId = Program.Credential("Azure sign-in", "ops@example.com", password), WaitForTunnel = 1, DeleteOption = SyncOptions.SyncDeleteOptions.Delete };
             BaseItem folder = MainWindow.AddItem(ConnectionManager.ID_CONNECTIONS_ROOT, NodeTypeIds.FolderConnections, "Bastion", NodeRolePropertyIds.Sync_Folder_Bastion, props);
-            Assert.True(DataAccessor.BaseItemRolesAdd(folder.ItemId, NodeRoleIds.Sync_Bastion));
+            Program.Role(folder.ItemId, NodeRoleIds.Sync_Bastion);
             return folder;
         }
 

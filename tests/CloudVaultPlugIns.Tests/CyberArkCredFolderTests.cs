@@ -24,7 +24,7 @@ namespace CloudVaultPlugIns.Tests
         private static BaseItem SyncOnPage(CloudAdminConsole.Desktop desktop, Server server, Guid credential, string filter)
         {
             BaseItem folder = MainWindow.AddItem(ConnectionManager.ID_CREDENTIALS_ROOT, NodeTypeIds.FolderCredentials, "CyberArk");
-            Assert.True(DataAccessor.BaseItemRolesAdd(folder.ItemId, NodeRoleIds.CredFolder_Cyberark));
+            Program.Role(folder.ItemId, NodeRoleIds.CredFolder_Cyberark);
             Program.OnPage(desktop, folder.ItemId, NodeRolePropertyIds.Sync_CredFolder_CyberArk, page =>
             {
                 MainWindow.Field<TextEdit>(page, "textEditHostIp").Text = server.Url;

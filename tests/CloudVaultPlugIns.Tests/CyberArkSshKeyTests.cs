@@ -44,7 +44,7 @@ namespace CloudVaultPlugIns.Tests
         {
             Guid vaultUser = Program.Credential("vault user", "rrdssh", "unused");
             BaseItem folder = MainWindow.AddItem(ConnectionManager.ID_CONNECTIONS_ROOT, NodeTypeIds.FolderConnections, "Linux PSM");
-            Assert.True(DataAccessor.BaseItemRolesAdd(folder.ItemId, NodeRoleIds.Sync_Cyberark_PAM));
+            Program.Role(folder.ItemId, NodeRoleIds.Sync_Cyberark_PAM);
             Program.OnPage(desktop, folder.ItemId, NodeRolePropertyIds.Sync_ConnectionFolder_CyberArk, page =>
             {
                 MainWindow.Field<PopupContainerEdit>(page, "popupContainerEditCreds").EditValue = DataAccessor.BaseItemGet(vaultUser);

@@ -56,7 +56,7 @@ namespace CloudVaultPlugIns.Tests
         {
             CyberArkCredSyncProperties props = new CyberArkCredSyncProperties { HostIp = server.Url, CredentialsId = credential, DeleteOption = SyncOptions.SyncDeleteOptions.Delete };
             BaseItem folder = MainWindow.AddItem(ConnectionManager.ID_CREDENTIALS_ROOT, NodeTypeIds.FolderCredentials, "CyberArk", NodeRolePropertyIds.Sync_CredFolder_CyberArk, props);
-            Assert.True(DataAccessor.BaseItemRolesAdd(folder.ItemId, NodeRoleIds.CredFolder_Cyberark));
+            Program.Role(folder.ItemId, NodeRoleIds.CredFolder_Cyberark);
             return folder;
         }
 

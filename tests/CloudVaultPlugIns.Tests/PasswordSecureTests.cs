@@ -52,7 +52,7 @@ namespace CloudVaultPlugIns.Tests
         {
             PasswordSafeSyncProperties props = new PasswordSafeSyncProperties { HostIp = host, Database = "Ops", CredentialsId = Program.Credential("Password Secure sign-in", "sync", password), SyncType = syncType, DeleteOption = SyncOptions.SyncDeleteOptions.Delete };
             BaseItem folder = MainWindow.AddItem(ConnectionManager.ID_CREDENTIALS_ROOT, NodeTypeIds.FolderCredentials, "Password Secure", NodeRolePropertyIds.Sync_CredFolder_PasswordSafe, props);
-            Assert.True(DataAccessor.BaseItemRolesAdd(folder.ItemId, NodeRoleIds.CredFolder_PasswordSafe));
+            Program.Role(folder.ItemId, NodeRoleIds.CredFolder_PasswordSafe);
             return folder;
         }
 

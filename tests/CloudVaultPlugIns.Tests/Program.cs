@@ -77,6 +77,12 @@ namespace CloudVaultPlugIns.Tests
                 throw new TargetInvocationException(failure);
         }
 
+        /// <summary>Gives the item its role on the item's Roles page.</summary>
+        public static void Role(Guid itemId, Guid roleId)
+        {
+            OnPage((Desktop)CloudAdminAPI.Access.DesktopAccessor.DesktopInterface, itemId, NodeRolePropertyIds.BaseRoles, page => MainWindow.PickRole(page, roleId));
+        }
+
         /// <summary>
         /// Runs the sync as "CloudAdminConsole -SyncAction:type -SyncId:id" does (Program.Main);
         /// the messages go to the output file.

@@ -56,7 +56,7 @@ namespace PasswordServers.Tests
             BeyondConfigDataAccessor.BeyondSettings = new BeyondSettings { BaseUrl = server.Url.TrimEnd('/'), ApiKey = key };
             BeyondSyncProperties props = new BeyondSyncProperties { CredentialsId = Program.Credential("Password Safe sign-in", "svc", "bt-pw"), SyncType = syncType, DeleteOption = SyncOptions.SyncDeleteOptions.Delete };
             BaseItem folder = MainWindow.AddItem(ConnectionManager.ID_CREDENTIALS_ROOT, NodeTypeIds.FolderCredentials, "Password Safe", NodeRolePropertyIds.Sync_CredFolder_Beyond, props);
-            Assert.True(DataAccessor.BaseItemRolesAdd(folder.ItemId, NodeRoleIds.CredFolder_Beyond));
+            Program.Role(folder.ItemId, NodeRoleIds.CredFolder_Beyond);
             return folder;
         }
 
@@ -123,7 +123,7 @@ namespace PasswordServers.Tests
                     BeyondConfigDataAccessor.BeyondSettings = new BeyondSettings { BaseUrl = server.Url.TrimEnd('/'), ApiKey = "bt-key" };
                     BeyondConnSyncProperties props = new BeyondConnSyncProperties { CredentialsId = Program.Credential("Password Safe sign-in", "svc", "bt-pw"), Mapping = BeyondFieldMapping.NameName, DeleteOption = SyncOptions.SyncDeleteOptions.Delete };
                     BaseItem folder = MainWindow.AddItem(ConnectionManager.ID_CONNECTIONS_ROOT, NodeTypeIds.FolderConnections, "Systems", NodeRolePropertyIds.Sync_ConnectionFolder_Beyond, props);
-                    Assert.True(DataAccessor.BaseItemRolesAdd(folder.ItemId, NodeRoleIds.Sync_Beyond));
+                    Program.Role(folder.ItemId, NodeRoleIds.Sync_Beyond);
                     Assert.Equal(1, CommandLineSync(folder.ItemId));
                     Assert.Equal(new[] { "dc01" }, Program.Below(folder.ItemId));
 

@@ -38,7 +38,7 @@ namespace PasswordServers.Tests
             PasswordDepotConfigDataAccessor.PasswordDepotSettings = new PasswordDepotSettings { ServerUrl = server.Url };
             PasswordDepotSyncProperties props = new PasswordDepotSyncProperties { CredentialsId = Program.Credential("Password Depot sign-in", "sync", password), DatabaseFingerprints = { "db1" }, DatabaseNames = "Main", SyncType = syncType, DeleteOption = SyncOptions.SyncDeleteOptions.Delete };
             BaseItem folder = MainWindow.AddItem(ConnectionManager.ID_CREDENTIALS_ROOT, NodeTypeIds.FolderCredentials, "Depot", NodeRolePropertyIds.Sync_CredFolder_PasswordDepot, props);
-            Assert.True(DataAccessor.BaseItemRolesAdd(folder.ItemId, NodeRoleIds.CredFolder_PasswordDepot));
+            Program.Role(folder.ItemId, NodeRoleIds.CredFolder_PasswordDepot);
             return folder;
         }
 
@@ -107,7 +107,7 @@ namespace PasswordServers.Tests
                     Program.OnPage(desktop, Guid.Empty, NodeRolePropertyIds.EnvironmentSettings_PasswordDepot, page => MainWindow.Field<TextEdit>(page, "textEditServerUrl").Text = server.Url);
                     Guid credential = Program.Credential("Password Depot sign-in", "sync", "pd-pw");
                     BaseItem folder = MainWindow.AddItem(ConnectionManager.ID_CREDENTIALS_ROOT, NodeTypeIds.FolderCredentials, "Depot", NodeRolePropertyIds.Sync_CredFolder_PasswordDepot, new PasswordDepotSyncProperties { CredentialsId = credential });
-                    Assert.True(DataAccessor.BaseItemRolesAdd(folder.ItemId, NodeRoleIds.CredFolder_PasswordDepot));
+                    Program.Role(folder.ItemId, NodeRoleIds.CredFolder_PasswordDepot);
                     folderId = folder.ItemId;
                     Program.OnPage(desktop, folder.ItemId, NodeRolePropertyIds.Sync_CredFolder_PasswordDepot, page =>
                     {

@@ -42,7 +42,7 @@ namespace PasswordServers.Tests
             PasswordstateConfigDataAccessor.PasswordstateSettings = new PasswordstateSettings { ServerUrl = server.Url };
             PasswordstateSyncProperties props = new PasswordstateSyncProperties { AuthType = PasswordstateAuthTypes.APIKey, APIKey = key, FlatSync = false, SyncType = syncType, DeleteOption = SyncOptions.SyncDeleteOptions.Delete };
             BaseItem folder = MainWindow.AddItem(ConnectionManager.ID_CREDENTIALS_ROOT, NodeTypeIds.FolderCredentials, "Vault", NodeRolePropertyIds.Sync_CredFolder_Passwordstate, props);
-            Assert.True(DataAccessor.BaseItemRolesAdd(folder.ItemId, NodeRoleIds.CredFolder_PasswordState));
+            Program.Role(folder.ItemId, NodeRoleIds.CredFolder_PasswordState);
             return folder;
         }
 
@@ -111,7 +111,7 @@ namespace PasswordServers.Tests
             {
                 Program.OnPage(desktop, Guid.Empty, NodeRolePropertyIds.EnvironmentSettings_Passwordstate, page => MainWindow.Field<TextEdit>(page, "textEditServerUrl").Text = "https://vault.example/");
                 BaseItem folder = MainWindow.AddItem(ConnectionManager.ID_CREDENTIALS_ROOT, NodeTypeIds.FolderCredentials, "Vault", NodeRolePropertyIds.Sync_CredFolder_Passwordstate, new PasswordstateSyncProperties());
-                Assert.True(DataAccessor.BaseItemRolesAdd(folder.ItemId, NodeRoleIds.CredFolder_PasswordState));
+                Program.Role(folder.ItemId, NodeRoleIds.CredFolder_PasswordState);
                 folderId = folder.ItemId;
                 Program.OnPage(desktop, folder.ItemId, NodeRolePropertyIds.Sync_CredFolder_Passwordstate, page =>
                 {

@@ -39,7 +39,7 @@ namespace PasswordServers.Tests
         {
             PleasantSyncProperties props = new PleasantSyncProperties { Url = server.Url, CredentialsId = Program.Credential("Pleasant sign-in", "sync", password), SyncType = syncType, DeleteOption = SyncOptions.SyncDeleteOptions.Delete };
             BaseItem folder = MainWindow.AddItem(ConnectionManager.ID_CREDENTIALS_ROOT, NodeTypeIds.FolderCredentials, "Pleasant", NodeRolePropertyIds.Sync_CredFolder_Pleasant, props);
-            Assert.True(DataAccessor.BaseItemRolesAdd(folder.ItemId, NodeRoleIds.CredFolder_Pleasant));
+            Program.Role(folder.ItemId, NodeRoleIds.CredFolder_Pleasant);
             return folder;
         }
 
@@ -94,7 +94,7 @@ namespace PasswordServers.Tests
             Program.Open("pleasant-page", desktop =>
             {
                 BaseItem folder = MainWindow.AddItem(ConnectionManager.ID_CREDENTIALS_ROOT, NodeTypeIds.FolderCredentials, "Pleasant", NodeRolePropertyIds.Sync_CredFolder_Pleasant, new PleasantSyncProperties());
-                Assert.True(DataAccessor.BaseItemRolesAdd(folder.ItemId, NodeRoleIds.CredFolder_Pleasant));
+                Program.Role(folder.ItemId, NodeRoleIds.CredFolder_Pleasant);
                 folderId = folder.ItemId;
                 Program.OnPage(desktop, folder.ItemId, NodeRolePropertyIds.Sync_CredFolder_Pleasant, page =>
                 {

@@ -33,7 +33,7 @@ namespace PasswordServers.Tests
         {
             RPortFolderProperties props = new RPortFolderProperties { Url = server.Url, CredentialsId = Program.Credential("RPort sign-in", "admin", password), DeleteOption = SyncOptions.SyncDeleteOptions.Delete };
             BaseItem folder = MainWindow.AddItem(ConnectionManager.ID_CONNECTIONS_ROOT, NodeTypeIds.FolderConnections, "RPort", NodeRolePropertyIds.RPort_ConnectionFolder, props);
-            Assert.True(DataAccessor.BaseItemRolesAdd(folder.ItemId, NodeRoleIds.RPort));
+            Program.Role(folder.ItemId, NodeRoleIds.RPort);
             return folder;
         }
 
@@ -105,7 +105,7 @@ namespace PasswordServers.Tests
             {
                 credentialId = Program.Credential("RPort sign-in", "admin", "rport-pw");
                 BaseItem folder = MainWindow.AddItem(ConnectionManager.ID_CONNECTIONS_ROOT, NodeTypeIds.FolderConnections, "RPort", NodeRolePropertyIds.RPort_ConnectionFolder, new RPortFolderProperties { CredentialsId = credentialId });
-                Assert.True(DataAccessor.BaseItemRolesAdd(folder.ItemId, NodeRoleIds.RPort));
+                Program.Role(folder.ItemId, NodeRoleIds.RPort);
                 folderId = folder.ItemId;
                 Program.OnPage(desktop, folder.ItemId, NodeRolePropertyIds.RPort_ConnectionFolder, page =>
                 {

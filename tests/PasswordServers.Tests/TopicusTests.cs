@@ -39,7 +39,7 @@ namespace PasswordServers.Tests
         {
             TopicusConfigDataAccessor.TopicusSettings = new TopicusSettings { HostIp = server.Url.TrimEnd('/'), ClientId = "rrd", ClientSecret = secret };
             BaseItem folder = MainWindow.AddItem(ConnectionManager.ID_CREDENTIALS_ROOT, NodeTypeIds.FolderCredentials, "KeyHub", NodeRolePropertyIds.Sync_CredFolder_Topicus, props ?? new TopicusSyncProperties());
-            Assert.True(DataAccessor.BaseItemRolesAdd(folder.ItemId, NodeRoleIds.CredFolder_Topicus));
+            Program.Role(folder.ItemId, NodeRoleIds.CredFolder_Topicus);
             return folder;
         }
 
@@ -71,7 +71,7 @@ namespace PasswordServers.Tests
             Program.Open("keyhub-page", desktop =>
             {
                 BaseItem folder = MainWindow.AddItem(ConnectionManager.ID_CREDENTIALS_ROOT, NodeTypeIds.FolderCredentials, "KeyHub", NodeRolePropertyIds.Sync_CredFolder_Topicus, new TopicusSyncProperties());
-                Assert.True(DataAccessor.BaseItemRolesAdd(folder.ItemId, NodeRoleIds.CredFolder_Topicus));
+                Program.Role(folder.ItemId, NodeRoleIds.CredFolder_Topicus);
                 folderId = folder.ItemId;
                 Program.OnPage(desktop, folder.ItemId, NodeRolePropertyIds.Sync_CredFolder_Topicus, page =>
                 {

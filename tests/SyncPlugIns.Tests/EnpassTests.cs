@@ -1,9 +1,14 @@
 using System;
+using System.Diagnostics;
 using System.IO;
+using System.Linq;
+using System.Windows.Forms;
 using CloudAdminAPI.BaseIds;
 using CloudAdminAPI.DataObjects;
+using CloudAdminAPI.Interfaces;
 using CloudAdminCommon.Access;
 using CloudAdminCommon.DataObjects;
+using CloudAdminCommon.Dialogs;
 using CloudAdminCommon.Helper;
 using CloudAdminConsole.Tests;
 using CommonHelper.License;
@@ -60,6 +65,55 @@ namespace SyncPlugIns.Tests
                 Assert.Equal("pw1", SyncPage.Password(folder.ItemId, "root"));
                 Assert.NotEqual(DateTime.MinValue, SyncPage.Stored<EnpassSyncProperties>(folder.ItemId).LastSync);
             });
+        }
+
+        [Fact]
+        public void ANewFolderTakesItsRoleOnTheRolesPageAndSynchronizesFromItsPage()
+        {
+            SyncPage.Open("enpass-new", desktop =>
+            {
+                SyncPage.Licence(ProductType.Enterprise);
+                string file = Export("root", "pw1", "f-linux");
+                SyncPage.New(desktop, ConnectionManager.ID_CREDENTIALS_ROOT, NodeTypeIds.FolderCredentials, dialog =>
+                {
+                    MainWindow.PickRole(SyncPage.Page(dialog, NodeRolePropertyIds.BaseRoles), NodeRoleIds.CredFolder_Enpass);
+                    Control page = SyncPage.Page(dialog, NodeRolePropertyIds.Sync_CredFolder_Enpass);
+                    MainWindow.Field<ButtonEdit>(page, "buttonEditPathExportFile").Text = file;
+                    using (new MessageBoxes())
+                        MainWindow.Field<SimpleButton>(page, "simpleButtonSync").PerformClick();
+                });
+                IBaseItem folder = DataAccessor.BaseItemGetChilds(ConnectionManager.ID_CREDENTIALS_ROOT).Single(cp => cp.NodeTypeId == NodeTypeIds.FolderCredentials);
+                Assert.Equal(new[] { "Linux", "root", "Servers" }, SyncPage.Below(folder.ItemId));
+            });
+        }
+
+        [Fact]
+        public void TheShownCommandLineRunsTheSyncBehindTheLicenceCheck()
+        {
+            string line = null;
+            SyncPage.Open("enpass-line", desktop =>
+            {
+                BaseItem folder = Folder(Export("root", "pw1", null), (int)SyncOptions.SyncTypes.Import);
+                MainWindow.WhenShown<SyncCommandLineInfo>(info => { line = MainWindow.Field<MemoEdit>(info, "m_CommandLine").Text; info.DialogResult = DialogResult.OK; });
+                SyncPage.Open(desktop, folder.ItemId, NodeRolePropertyIds.Sync_CredFolder_Enpass, page => MainWindow.Field<SimpleButton>(page, "simpleButtonCommandLine").PerformClick());
+            });
+
+            // run as the user of the window: his profile and environments in his configuration folder
+            string home = Path.Combine(MainWindow.Folder, "home"), config = Path.Combine(home, ".config", "Rocket Remote Desktop");
+            Directory.CreateDirectory(config);
+            foreach (string file in new[] { "Profile.xml", "Environments.xml" })
+                File.Copy(Path.Combine(MainWindow.Folder, file), Path.Combine(config, file));
+            string program = Path.Combine(Path.GetDirectoryName(typeof(EnpassTests).Assembly.Location), "CloudAdminConsole.exe");
+            ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + program + "\"" + line.Substring(line.LastIndexOf('"') + 1)) { UseShellExecute = false };
+            start.EnvironmentVariables["HOME"] = home;
+            using (Process process = Process.Start(start))
+            {
+                bool ended = process.WaitForExit(60000);
+                if (!ended)
+                    process.Kill();
+                Assert.True(ended);
+                Assert.Equal(-31, (sbyte)process.ExitCode);
+            }
         }
 
         [Fact]

@@ -71,16 +71,38 @@ namespace SyncPlugIns.Tests
             OnPage(rolePropertiesId, steps, save, () => MainWindow.Call(desktop, "barButtonItemSettings_ItemClick", null, null));
         }
 
+        /// <summary>
+        /// Opens the properties of a new item of the type below the parent, as New in the tree's
+        /// menu does, runs the steps on the dialog and closes it with OK.
+        /// </summary>
+        public static void New(Desktop desktop, Guid parentId, Guid nodeTypeId, Action<CustomPropertiesDialog> steps)
+        {
+            desktop.RefreshTreeLists();
+            MainWindow.Select(desktop.NavigationTreeList, parentId);
+            OnDialog(steps, true, () => MainWindow.Field<NavigationControl>(desktop, "m_NavigationControl").NewItemClick(NodeTypesAccessor.GetNodeType(nodeTypeId)));
+        }
+
+        /// <summary>Shows the dialog's page (a visible entry of its page tree) and returns it.</summary>
+        public static Control Page(CustomPropertiesDialog dialog, Guid rolePropertiesId)
+        {
+            TreeList pageTree = MainWindow.Field<TreeList>(dialog, "treeList1");
+            pageTree.FocusedNode = MainWindow.AllNodes(pageTree.Nodes).First(cp => cp.Visible && (cp.Tag as INodeRoleProperties)?.RolePropertiesId == rolePropertiesId);
+            return MainWindow.Field<Panel>(dialog, "panelDetailControl").Controls[0];
+        }
+
         private static void OnPage(Guid rolePropertiesId, Action<Control> steps, bool save, Action open)
+        {
+            OnDialog(dialog => steps(Page(dialog, rolePropertiesId)), save, open);
+        }
+
+        private static void OnDialog(Action<CustomPropertiesDialog> steps, bool save, Action open)
         {
             Exception failure = null;
             MainWindow.WhenShown<CustomPropertiesDialog>(dialog =>
             {
                 try
                 {
-                    TreeList pageTree = MainWindow.Field<TreeList>(dialog, "treeList1");
-                    pageTree.FocusedNode = MainWindow.AllNodes(pageTree.Nodes).First(cp => (cp.Tag as INodeRoleProperties)?.RolePropertiesId == rolePropertiesId);
-                    steps(MainWindow.Field<Panel>(dialog, "panelDetailControl").Controls[0]);
+                    steps(dialog);
                 }
                 catch (Exception ex) { failure = ex; }
                 finally { MainWindow.Field<SimpleButton>(dialog, failure == null && save ? "simpleButtonOK" : "simpleButtonCancel").PerformClick(); }
@@ -100,11 +122,14 @@ namespace SyncPlugIns.Tests
             }
         }
 
-        /// <summary>A sync folder of the role, with the page's properties stored as the page stores them.</summary>
+        /// <summary>
+        /// A sync folder whose role is picked on its Roles page, with the page's properties stored
+        /// as the page stores them.
+        /// </summary>
         public static BaseItem AddFolder(Guid parentId, Guid nodeTypeId, Guid roleId, string text, Guid propertiesId, object properties)
         {
-            BaseItem item = new BaseItem { ItemId = Guid.NewGuid(), ParentItemId = parentId, NodeTypeId = nodeTypeId, ImageId = NodeTypesAccessor.GetNodeType(nodeTypeId).ImageId, Text = text, RoleIds = new List<Guid> { roleId } };
-            Assert.True(DataAccessor.BaseItemSet(item));
+            BaseItem item = MainWindow.AddItem(parentId, nodeTypeId, text);
+            Open((Desktop)DesktopAccessor.DesktopInterface, item.ItemId, NodeRolePropertyIds.BaseRoles, page => MainWindow.PickRole(page, roleId));
             Assert.True(DataAccessor.PropertiesSet(item, new PropertiesItemData { PropertiesId = propertiesId, XmlData = SerializerFunctions.GetXmlStringForObject(properties.GetType(), properties) }));
             return item;
         }

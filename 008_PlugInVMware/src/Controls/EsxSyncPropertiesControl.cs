@@ -304,7 +304,7 @@ namespace PlugInVMware.Controls
             KeyValueComboHelper.SetComboEditIndexKeyString(comboBoxEditProtocol, (int)props.ProtocolMapping);
 
             // Credentials
-            popupCredHelper.SetFocusedNode(props.CredId);
+            popupContainerEditCreds.EditValue = props.CredId;
 
             // Last sync
             CommonSyncHelper.SetLastSyncLabel(labelLastSync, props.LastSync);

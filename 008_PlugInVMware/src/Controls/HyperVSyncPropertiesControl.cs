@@ -175,7 +175,7 @@ namespace PlugInVMware.Controls
             this.textEditHost.Text = props.HyperVHost;
             KeyValueComboHelper.SetComboEditIndexKeyString(this.comboBoxEditDeleteObjects, (int)props.DeleteOption);
             KeyValueComboHelper.SetComboEditIndexKeyString(this.comboBoxEditSyncType, (int)props.SyncType);
-            popupCredHelper.SetFocusedNode(props.CredId);
+            this.popupContainerEditCreds.EditValue = props.CredId;
 
             this.checkEditFlat.Checked = props.FlatSync;
             this.checkEditIgnoreDestination.Checked = props.IgnoreDestination;

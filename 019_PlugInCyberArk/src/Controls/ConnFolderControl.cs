@@ -123,7 +123,7 @@ namespace PlugInCyberArk.Controls
             // Credentials are loaded before EditValue is set, so the stored id can be matched to
             // an entry.
             popupCredHelper.LoadCredentials();
-            popupCredHelper.SetFocusedNode(props.CredentialsId);
+            this.popupContainerEditCreds.EditValue = props.CredentialsId;
             this.checkEditReadExtendedAccount.Checked = props.UseExtendedAccountAPI;
             this.checkEditUseCacheKeyForSSH.Checked = props.UseSSHCacheKey;
             this.textEditPassphrase.Text = props.Passphrase;

@@ -182,7 +182,7 @@ namespace PlugInRPort.Controls
 			textEditUrl.Text = props.Url;
 			comboBoxEditDeleteObjects.SelectedIndex = (int)props.DeleteOption;
 			checkEditIgnoreDestinationStructure.Checked = props.IgnoreDestination;
-			popupContainerEditCreds.EditValue = DataAccessor.BaseItemGet(props.CredentialsId);
+			popupContainerEditCreds.EditValue = props.CredentialsId;
 			textEditCustomClientId.Text = props.CustomClientId;
 			m_LastSynced = props.LastSync;
 			CommonSyncHelper.SetLastSyncLabel(labelControlLastSync, props.LastSync);

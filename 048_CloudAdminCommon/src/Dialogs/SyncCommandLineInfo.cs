@@ -42,10 +42,13 @@ namespace CloudAdminCommon.Dialogs
             CancelButton = m_ButtonClose;
         }
 
-        /// <summary>The program with the switches read by CmdLineArguments (-SyncAction, -SyncId).</summary>
+        /// <summary>
+        /// The program with the switches read by CmdLineArguments (-SyncAction, -SyncId) and the
+        /// silent log-in (-LoginSubmit) that Program.Main runs a sync behind.
+        /// </summary>
         private static string GetCommandLine(string syncType, Guid syncId)
         {
-            return "\"" + Application.ExecutablePath + "\" -SyncAction:" + syncType + " -SyncId:" + syncId.ToString();
+            return "\"" + Application.ExecutablePath + "\" -SyncAction:" + syncType + " -SyncId:" + syncId.ToString() + " -LoginSubmit";
         }
     }
 }

@@ -6,6 +6,7 @@ using CloudAdminAPI.Interfaces;
 using CloudAdminCommon.Access;
 using DevExpress.Utils;
 using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Columns;
 using DevExpress.XtraTreeList.Nodes;
@@ -15,7 +16,8 @@ namespace CloudAdminCommon.Helper
     /// <summary>
     /// Turns a popup container edit into an item picker: the popup shows a tree of items
     /// (credentials, or the folders of one kind), and picking an item (double click or Enter)
-    /// puts the item into the edit's EditValue (the callers read an IBaseItem there, or an id they set themselves).
+    /// puts the item into the edit's EditValue. An item id set as EditValue is taken as its item,
+    /// and the edit shows the item's name.
     /// </summary>
     public class PopupEditTreeListHelper
     {
@@ -36,6 +38,8 @@ namespace CloudAdminCommon.Helper
             m_TreeList.DoubleClick += (s, e) => AcceptFocusedNode();
             m_TreeList.KeyDown += TreeList_KeyDown;
             m_PopupEdit.Properties.PopupControl = m_TreeList;
+            m_PopupEdit.Properties.ParseEditValue += PopupEdit_ParseEditValue;
+            m_PopupEdit.Properties.CustomDisplayText += PopupEdit_CustomDisplayText;
         }
 
         /// <summary>The edit the helper serves.</summary>
@@ -99,6 +103,18 @@ namespace CloudAdminCommon.Helper
                 TreeListNode node = m_Builder.AddNodeFromBaseItem(parentNode.Nodes, child, false);
                 AddFolders(node, child.ItemId, folderTypeId);
             }
+        }
+
+        private void PopupEdit_ParseEditValue(object sender, ConvertEditValueEventArgs e)
+        {
+            if (e.Value is Guid)
+                e.Value = DataAccessor.BaseItemGet((Guid)e.Value);
+        }
+
+        private void PopupEdit_CustomDisplayText(object sender, CustomDisplayTextEventArgs e)
+        {
+            if (e.Value is IBaseItem)
+                e.DisplayText = ((IBaseItem)e.Value).Text;
         }
 
         private void TreeList_KeyDown(object sender, KeyEventArgs e)

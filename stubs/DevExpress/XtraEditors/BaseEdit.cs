@@ -38,6 +38,7 @@ namespace DevExpress.XtraEditors
             get { return m_EditValue; }
             set
             {
+                value = m_Properties.RaiseParseEditValue(this, value);
                 if (Equals(m_EditValue, value))
                 {
                     return;

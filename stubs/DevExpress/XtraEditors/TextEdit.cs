@@ -92,7 +92,7 @@ namespace DevExpress.XtraEditors
         {
             if (!m_Updating)
             {
-                ShowText(GetDisplayText(EditValue));
+                ShowText(Properties.RaiseCustomDisplayText(this, EditValue, GetDisplayText(EditValue)));
             }
             base.OnEditValueChanged();
         }

@@ -3,6 +3,7 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using DevExpress.Utils;
+using DevExpress.XtraEditors.Controls;
 
 namespace DevExpress.XtraEditors.Repository
 {
@@ -26,6 +27,12 @@ namespace DevExpress.XtraEditors.Repository
         public event KeyEventHandler KeyDown;
 
         public event KeyPressEventHandler KeyPress;
+
+        /// <summary>Raised for a value given to an editor (typed or set in code); the handler sets the value kept.</summary>
+        public event ConvertEditValueEventHandler ParseEditValue;
+
+        /// <summary>Raised for the text an editor shows for its value.</summary>
+        public event CustomDisplayTextEventHandler CustomDisplayText;
 
         public string Name { get; set; }
 
@@ -68,6 +75,28 @@ namespace DevExpress.XtraEditors.Repository
         protected internal void OnPropertiesChanged()
         {
             PropertiesChanged?.Invoke(this, EventArgs.Empty);
+        }
+
+        internal object RaiseParseEditValue(object editor, object value)
+        {
+            if (ParseEditValue == null)
+            {
+                return value;
+            }
+            ConvertEditValueEventArgs e = new ConvertEditValueEventArgs(value);
+            ParseEditValue(editor, e);
+            return e.Value;
+        }
+
+        internal string RaiseCustomDisplayText(object editor, object value, string displayText)
+        {
+            if (CustomDisplayText == null)
+            {
+                return displayText;
+            }
+            CustomDisplayTextEventArgs e = new CustomDisplayTextEventArgs(value, displayText);
+            CustomDisplayText(editor, e);
+            return e.DisplayText;
         }
 
         internal void RaiseKeyDown(object editor, KeyEventArgs e)
