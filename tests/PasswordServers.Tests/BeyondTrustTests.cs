@@ -124,6 +124,8 @@ namespace PasswordServers.Tests
                     BeyondConnSyncProperties props = new BeyondConnSyncProperties { CredentialsId = Program.Credential("Password Safe sign-in", "svc", "bt-pw"), Mapping = BeyondFieldMapping.NameName, DeleteOption = SyncOptions.SyncDeleteOptions.Delete };
                     BaseItem folder = MainWindow.AddItem(ConnectionManager.ID_CONNECTIONS_ROOT, NodeTypeIds.FolderConnections, "Systems", NodeRolePropertyIds.Sync_ConnectionFolder_Beyond, props);
                     Program.Role(folder.ItemId, NodeRoleIds.Sync_Beyond);
+                    // reopened and closed with OK, the page shows and keeps its credential
+                    Program.OnPage(desktop, folder.ItemId, NodeRolePropertyIds.Sync_ConnectionFolder_Beyond, page => Assert.Equal("Password Safe sign-in", MainWindow.Field<PopupContainerEdit>(page, "popupContainerEditCreds").Text));
                     Assert.Equal(1, CommandLineSync(folder.ItemId));
                     Assert.Equal(new[] { "dc01" }, Program.Below(folder.ItemId));
 
