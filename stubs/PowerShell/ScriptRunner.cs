@@ -277,6 +277,11 @@ namespace System.Management.Automation
                     throw NamedParameterNotFound(name, arguments[i].Key);
                 }
 
+                if (context.Invocation.BoundParameters.ContainsKey(parameter.Name))
+                {
+                    throw new ParameterBindingException(string.Format("Cannot bind parameter because parameter '{0}' is specified more than once. To provide multiple values to parameters that can accept multiple values, use the array syntax. For example, \"-parameter value1,value2,value3\".", parameter.Name), "ParameterAlreadyBound," + name);
+                }
+
                 object value = arguments[i].Value;
                 if (value == NoValue)
                 {
@@ -384,6 +389,11 @@ namespace System.Management.Automation
                 catch (Exception ex)
                 {
                     throw new ParameterBindingException(string.Format("Cannot bind parameter '{0}'. Cannot convert value \"{1}\" to type \"{2}\". Error: \"{3}\"", Name, ToText(value), Type, ex.Message), "CannotConvertArgumentNoMessage," + command, ex);
+                }
+
+                if (Mandatory && converted is string text && text.Length == 0)
+                {
+                    throw new ParameterBindingException(string.Format("Cannot bind argument to parameter '{0}' because it is an empty string.", Name), "ParameterArgumentValidationErrorEmptyStringNotAllowed," + command);
                 }
 
                 if (m_Member is FieldInfo field)

@@ -16,6 +16,7 @@ using CloudAdminConsole.Helper;
 using CloudAdminDataAccess;
 using CloudAdminUI.Dialogs;
 using CommonHelper.Helper;
+using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using DevExpress.XtraWizard;
 using Xunit;
@@ -170,6 +171,30 @@ namespace CloudAdminConsole.Tests
                     });
                     MainWindow.Call(desktop, "barButtonItemUserAccounts_ItemClick", null, null);
                     Assert.Equal(new[] { "DOMAIN\\alice" }, users);
+                });
+            }
+            finally
+            {
+                MainWindow.NewDatabase = null;
+            }
+        }
+
+        /// <summary>
+        /// The user (DOMAIN\alice) who turned permissions on is still an administrator after a restart:
+        /// the Security groups menu item is enabled and the tree shows the folder without rights of its own.
+        /// </summary>
+        [Fact]
+        public void GroupMembershipAndRightsSurviveARestart()
+        {
+            MainWindow.NewDatabase = OfflineTests.CreateDatabaseEnvironment;
+            try
+            {
+                Guid folder = Guid.Empty;
+                SecurityTests.OpenWithPermissions("dbrestart", (desktop, servers) => folder = servers);
+                MainWindow.Restart(desktop =>
+                {
+                    Assert.True(MainWindow.Field<BarButtonItem>(desktop, "barButtonItemSecurityGroups").Enabled);
+                    Assert.NotNull(TreeListHelper.GetNodeById(desktop.NavigationTreeList.Nodes, folder));
                 });
             }
             finally

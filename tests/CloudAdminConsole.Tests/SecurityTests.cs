@@ -125,7 +125,7 @@ namespace CloudAdminConsole.Tests
         /// A new environment with the folder "Servers" whose window turns permissions on; the steps
         /// run on in the same window with the folder's id.
         /// </summary>
-        private static void OpenWithPermissions(string name, Action<Desktop, Guid> steps)
+        internal static void OpenWithPermissions(string name, Action<Desktop, Guid> steps)
         {
             MainWindow.Open(name, desktop =>
             {

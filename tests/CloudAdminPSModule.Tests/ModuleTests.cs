@@ -34,6 +34,8 @@ namespace CloudAdminPSModule.Tests
             Result refused = Module.Run("Connect-RDEnvironment -Environment ps-file -EnvironmentsXml '" + environments + "'; Get-RDEnvironmentConnected");
             Assert.Equal("Connecting the environment failed - License check failed", Assert.Single(refused.Warnings));
             Assert.False(Single<bool>(refused));
+            // a name no environment has opens none, though the file holds only one
+            Assert.Equal("Connecting the environment failed - Wrong login password or environment name not found", Assert.Single(Module.Run("Connect-RDEnvironment -Environment ps-flie -EnvironmentsXml '" + environments + "'").Warnings));
 
             Module.Connect("ps-file");
             Result connected = Module.Run("Get-RDEnvironmentConnected; Get-RDEnvironmentUpgradeNeeded");
@@ -162,7 +164,7 @@ namespace CloudAdminPSModule.Tests
                 $alice = Get-RDUser -Username alice
                 Set-RDUser2FA -UserId $alice.Id -Use2FA $true
                 Set-RDSecurityGroup -GroupId " + group + @" -Name Admins -Description 'all rights'
-                Add-RDSecurityGroupUsers -GroupId " + group + @" -Name bob -Domain EXAMPLE -SID S-1-5-21-bob -UserType LocalAccount
+                Add-RDSecurityGroupUsers -GroupId " + group + @" -Name alice -Domain DOMAIN -SID S-1-5-21-alice -UserType LocalAccount
                 $web = New-RDBaseItem -ParentItemId (Get-RDBaseItemId -ItemPath 'Connections') -Text 'web01' -ItemType Connection
                 Add-RDSecurityItemAssign -ItemId $web.ItemId -SecurityGroupId " + group + @" -Idents '_Read_;_Edit_;_Unknown_'
                 Add-RDSecurityGlobalAssign -SecurityGroupId " + group + @" -Idents '_ChangeLogRead_;_Read_'
@@ -176,14 +178,18 @@ namespace CloudAdminPSModule.Tests
             Assert.Empty(result.Warnings);
             Assert.True(DataAccessor.User.Use2FA);
             Assert.Equal("all rights", result.Objects.OfType<SecurityGroup>().Single().Description);
-            SecurityGroupUsers bob = result.Objects.OfType<SecurityGroupUsers>().Single();
-            Assert.Equal("S-1-5-21-bob", bob.SID);
+            SecurityGroupUsers alice = result.Objects.OfType<SecurityGroupUsers>().Single();
+            Assert.Equal("S-1-5-21-alice", alice.SID);
+            Assert.Contains(group, DataAccessor.AssignedGroups);
             List<SecurityGroupAssignments> assignments = result.Objects.OfType<SecurityGroupAssignments>().ToList();
             Assert.Equal(new[] { "_Read_" }, assignments[0].SecurityIdents);
             Assert.Equal("Admins", assignments[1].GroupName);
             Assert.Equal(new[] { "_ChangeLogRead_" }, assignments[2].SecurityIdents);
 
-            Assert.Empty(Module.Run("Remove-RDSecurityGroupUsers -GroupId " + group + " -UserId " + bob.Id + "; Remove-RDSecurityGroup -GroupId " + group).Warnings);
+            // the session's user leaves the group at once
+            Assert.Empty(Module.Run("Remove-RDSecurityGroupUsers -GroupId " + group + " -UserId " + alice.Id).Warnings);
+            Assert.DoesNotContain(group, DataAccessor.AssignedGroups);
+            Assert.Empty(Module.Run("Remove-RDSecurityGroup -GroupId " + group).Warnings);
             Assert.Null(DataAccessor.SecurityGroupGet(group));
         }
 
@@ -220,10 +226,12 @@ namespace CloudAdminPSModule.Tests
             Assert.Equal("The log type is not valid.", Assert.Single(result.Warnings));
 
             // the binder's own errors: a mandatory parameter left out, a value of the wrong type
-            Result binding = Module.Run("Get-RDBaseItem; Get-RDBaseItem -ItemId web01");
-            Assert.Equal(2, binding.Errors.Count);
+            Result binding = Module.Run("Get-RDBaseItem; Get-RDBaseItem -ItemId web01; New-RDBaseItem -Text ''; Get-RDBaseItem -ItemId " + unknown + " -ItemId " + unknown);
+            Assert.Equal(4, binding.Errors.Count);
             Assert.Contains("missing mandatory parameters: ItemId", binding.Errors[0]);
             Assert.Contains("Cannot convert value \"web01\" to type \"System.Guid\"", binding.Errors[1]);
+            Assert.Contains("Cannot bind argument to parameter 'Text' because it is an empty string.", binding.Errors[2]);
+            Assert.Contains("Cannot bind parameter because parameter 'ItemId' is specified more than once.", binding.Errors[3]);
         }
     }
 }

@@ -115,8 +115,10 @@ namespace CloudAdminCommon.Access
         {
             if (!SecurityGroupUsersRemoveWithoutCache(groupUsers)) return false;
             SecurityGroup group = SecurityGroupGet(groupUsers.GroupId);
+            // the caller may give only the group and the member's id: the stored member tells the account
+            SecurityGroupUsers stored = group?.GroupUsers?.Find(cp => cp.Id == groupUsers.Id) ?? groupUsers;
             group?.GroupUsers?.RemoveAll(cp => cp.Id == groupUsers.Id);
-            if (MemberUserId(groupUsers) == UserId)
+            if (MemberUserId(stored) == UserId)
             {
                 AssignedGroups.Remove(groupUsers.GroupId);
             }

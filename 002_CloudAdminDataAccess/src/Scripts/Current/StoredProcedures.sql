@@ -63,7 +63,7 @@ END$$
 -- Removes the user with everything stored for that user only.
 CREATE OR REPLACE PROCEDURE UserRemove(IN UserId CHAR(36))
 BEGIN
-    DELETE p FROM Properties p WHERE p.UserId = UserId;
+    DELETE p FROM ItemProperties p WHERE p.UserId = UserId;
     DELETE pu FROM PropertiesUsage pu WHERE pu.UserId = UserId;
     DELETE s FROM BaseItemUserSettings s WHERE s.UserId = UserId;
     DELETE u FROM Users u WHERE u.UserId = UserId;
@@ -124,9 +124,11 @@ BEGIN
     SELECT DISTINCT gu.GroupId FROM SecurityGroupUsers gu WHERE FIND_IN_SET(gu.Sid, REPLACE(Sids, '''', '')) > 0;
 END$$
 
+-- Username is DOMAIN\name, or the bare name of a member without a domain.
 CREATE OR REPLACE PROCEDURE SecuritySelectGroupsForUsername(IN Username VARCHAR(255))
 BEGIN
-    SELECT DISTINCT gu.GroupId FROM SecurityGroupUsers gu WHERE gu.Username = Username;
+    SELECT DISTINCT gu.GroupId FROM SecurityGroupUsers gu
+        WHERE IF(gu.Domain = '', gu.Username, CONCAT(gu.Domain, '\\', gu.Username)) = Username;
 END$$
 
 -- Security assignments of groups on items
@@ -181,19 +183,19 @@ END$$
 
 CREATE OR REPLACE PROCEDURE PropertiesSet(IN UserId CHAR(36), IN RolePropertyId CHAR(36), IN ItemId CHAR(36), IN Data LONGTEXT)
 BEGIN
-    INSERT INTO Properties (ItemId, UserId, RolePropertyId, Data) VALUES (ItemId, UserId, RolePropertyId, Data)
+    INSERT INTO ItemProperties (ItemId, UserId, RolePropertyId, Data) VALUES (ItemId, UserId, RolePropertyId, Data)
     ON DUPLICATE KEY UPDATE Data = VALUES(Data);
 END$$
 
 CREATE OR REPLACE PROCEDURE PropertiesRemove(IN ItemId CHAR(36), IN UserId CHAR(36), IN RolePropertyId CHAR(36))
 BEGIN
-    DELETE p FROM Properties p WHERE p.ItemId = ItemId AND p.UserId = UserId AND p.RolePropertyId = RolePropertyId;
+    DELETE p FROM ItemProperties p WHERE p.ItemId = ItemId AND p.UserId = UserId AND p.RolePropertyId = RolePropertyId;
 END$$
 
 -- The user's own rows and the shared rows; for one item and page the user's own row comes first.
 CREATE OR REPLACE PROCEDURE PropertiesGet(IN ItemId CHAR(36), IN UserId CHAR(36), IN RolePropertyId CHAR(36))
 BEGIN
-    SELECT p.ItemId, p.RolePropertyId, p.UserId, p.Data FROM Properties p
+    SELECT p.ItemId, p.RolePropertyId, p.UserId, p.Data FROM ItemProperties p
         WHERE (ItemId = '00000000-0000-0000-0000-000000000000' OR p.ItemId = ItemId)
           AND (RolePropertyId = '00000000-0000-0000-0000-000000000000' OR p.RolePropertyId = RolePropertyId)
           AND (p.UserId = UserId OR p.UserId = '00000000-0000-0000-0000-000000000000')
@@ -203,7 +205,7 @@ END$$
 -- ItemIdList: comma separated item ids.
 CREATE OR REPLACE PROCEDURE PropertiesGetByList(IN UserId CHAR(36), IN ItemIdList LONGTEXT)
 BEGIN
-    SELECT p.ItemId, p.RolePropertyId, p.UserId, p.Data FROM Properties p
+    SELECT p.ItemId, p.RolePropertyId, p.UserId, p.Data FROM ItemProperties p
         WHERE FIND_IN_SET(p.ItemId, ItemIdList) > 0
           AND (p.UserId = UserId OR p.UserId = '00000000-0000-0000-0000-000000000000')
         ORDER BY p.ItemId, p.RolePropertyId, (p.UserId = UserId) DESC;
@@ -211,7 +213,7 @@ END$$
 
 CREATE OR REPLACE PROCEDURE PropertiesGetAllUsers(IN ItemId CHAR(36), IN RolePropertyId CHAR(36))
 BEGIN
-    SELECT p.ItemId, p.RolePropertyId, p.UserId, p.Data FROM Properties p
+    SELECT p.ItemId, p.RolePropertyId, p.UserId, p.Data FROM ItemProperties p
         WHERE p.ItemId = ItemId AND p.RolePropertyId = RolePropertyId
         ORDER BY p.UserId;
 END$$
@@ -271,7 +273,7 @@ END$$
 -- Removes the item with its properties, usages, roles, assignments, states and user settings.
 CREATE OR REPLACE PROCEDURE BaseItemRemove(IN ItemId CHAR(36))
 BEGIN
-    DELETE p FROM Properties p WHERE p.ItemId = ItemId;
+    DELETE p FROM ItemProperties p WHERE p.ItemId = ItemId;
     DELETE pu FROM PropertiesUsage pu WHERE pu.ItemId = ItemId;
     DELETE r FROM BaseItemRoles r WHERE r.ItemId = ItemId;
     DELETE a FROM SecurityAssignments a WHERE a.ItemId = ItemId;
@@ -287,8 +289,8 @@ BEGIN
     INSERT INTO BaseItems (ItemId, ParentItemId, UserId, Text, NodeTypeId, Description, ExternalId, ImageId, Private)
         SELECT CopyItemId, CopyParentItemId, b.UserId, b.Text, b.NodeTypeId, b.Description, b.ExternalId, b.ImageId, b.Private
         FROM BaseItems b WHERE b.ItemId = ItemId;
-    INSERT INTO Properties (ItemId, UserId, RolePropertyId, Data)
-        SELECT CopyItemId, p.UserId, p.RolePropertyId, p.Data FROM Properties p WHERE p.ItemId = ItemId;
+    INSERT INTO ItemProperties (ItemId, UserId, RolePropertyId, Data)
+        SELECT CopyItemId, p.UserId, p.RolePropertyId, p.Data FROM ItemProperties p WHERE p.ItemId = ItemId;
     INSERT INTO PropertiesUsage (ItemId, UserId, RolePropertyId, `Usage`)
         SELECT CopyItemId, pu.UserId, pu.RolePropertyId, pu.`Usage` FROM PropertiesUsage pu WHERE pu.ItemId = ItemId;
     INSERT INTO BaseItemRoles (ItemId, RoleId)
@@ -439,7 +441,7 @@ END$$
 -- current user (CurrentUserId) keeps its login.
 CREATE OR REPLACE PROCEDURE ClearAll(IN CurrentUserId CHAR(36))
 BEGIN
-    DELETE FROM Properties;
+    DELETE FROM ItemProperties;
     DELETE FROM PropertiesUsage;
     DELETE FROM BaseItemRoles;
     DELETE FROM SecurityAssignments;

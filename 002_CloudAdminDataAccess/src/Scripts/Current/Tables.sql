@@ -65,7 +65,7 @@ CREATE TABLE IF NOT EXISTS BaseItemRoles (
     PRIMARY KEY (ItemId, RoleId)
 );
 
-CREATE TABLE IF NOT EXISTS Properties (
+CREATE TABLE IF NOT EXISTS ItemProperties (
     ItemId CHAR(36) NOT NULL,
     UserId CHAR(36) NOT NULL,
     RolePropertyId CHAR(36) NOT NULL,
