@@ -70,6 +70,7 @@ namespace CloudAdminCommon.Tests
                 Assert.True(DataAccessor.Initialize(string.Empty));
 
                 EnvironmentAccessor.RemoveEnvironment(new EnvironmentData { EnvironmentName = "Files" });
+                DataAccessor.StartEnvironment = string.Empty;
                 ProfileAccessor.Profile.CurrentEnvironment = "Files";   // gone: the only one left is used
                 Assert.Equal("Team", EnvironmentAccessor.CurrentEnvironment.EnvironmentName);
             }

@@ -63,7 +63,7 @@ namespace CloudAdminCommon.Access
                     string name = !string.IsNullOrEmpty(start) ? start : profileEnvironment;
                     List<EnvironmentData> environments = ReadEnvironments();
                     m_CurrentEnvironment = environments.Find(cp => string.Equals(cp.EnvironmentName, name, StringComparison.OrdinalIgnoreCase));
-                    if (m_CurrentEnvironment == null && string.IsNullOrEmpty(name) && environments.Count == 1)
+                    if (m_CurrentEnvironment == null && string.IsNullOrEmpty(start) && environments.Count == 1)
                         m_CurrentEnvironment = environments[0];
                 }
                 return m_CurrentEnvironment;
