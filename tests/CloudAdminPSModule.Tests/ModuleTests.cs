@@ -225,7 +225,7 @@ namespace CloudAdminPSModule.Tests
             Assert.Equal(new object[] { "The item " + unknown + " does not exist.", Guid.Empty }, result.Objects);
             Assert.Equal("The log type is not valid.", Assert.Single(result.Warnings));
 
-            // the binder's own errors: a mandatory parameter left out, a value of the wrong type
+            // the binder's own errors: a mandatory parameter left out, a value of the wrong type, an empty mandatory string, a parameter given twice
             Result binding = Module.Run("Get-RDBaseItem; Get-RDBaseItem -ItemId web01; New-RDBaseItem -Text ''; Get-RDBaseItem -ItemId " + unknown + " -ItemId " + unknown);
             Assert.Equal(4, binding.Errors.Count);
             Assert.Contains("missing mandatory parameters: ItemId", binding.Errors[0]);
