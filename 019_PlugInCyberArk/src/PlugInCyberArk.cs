@@ -22,7 +22,7 @@ namespace PlugInCyberArk
     /// connections whose properties are read from CyberArk when they connect, and the environment
     /// settings of the vault.
     /// </summary>
-    public class PlugInCyberArk : IPlugIn, IPlugInNodeRoles, IPlugInNodeRoleProperties, IPlugInSync, CloudAdminCommon.Interfaces.IPlugInConnectPropertiesOverride, IPlugInAdministrationMenuItems
+    public class PlugInCyberArk : IPlugIn, IPlugInNodeRoles, IPlugInNodeRoleProperties, IPlugInSync, CloudAdminCommon.Interfaces.IPlugInConnectPropertiesOverride, IPlugInAdministrationMenuItems, IPlugInPropertiesExchangeXmlObject
     {
         private static readonly Guid GUID_PAM_QUICKCONNECT_WINDOW = new Guid("5D0C7E2A-93B4-4F1E-8C61-2B7A4E9D1F30");
         private static readonly Guid GUID_SIA_QUICKCONNECT_WINDOW = new Guid("A4E81F63-1C2D-4B7A-9E05-6F3D8C2B7A14");
@@ -57,6 +57,19 @@ namespace PlugInCyberArk
                 AllowedUsageType = PropertiesAllowedUsageTypes.Nothing,
                 Text = Properties.Resources.NodeRoleProperty_CyberArkEnv,
                 PropertyDataObject = new CyberArkEnvSettings(),
+                NodeRoleId = NodeRoleIds.CyberarkSettings,
+                ShowAlways = true
+            });
+
+            // The credential that logs on to the vault, the accounts filter and the accounts cache.
+            list.Add(new NodeRoleProperties()
+            {
+                NodeTypeId = NodeTypeIds.Settings,
+                RolePropertiesId = NodeRolePropertyIds.CyberarkSettings_Access,
+                PropertyControlFullname = "PlugInCyberArk.Controls.CyberArkAccessSettingsControl",
+                AllowedUsageType = PropertiesAllowedUsageTypes.Nothing,
+                Text = Properties.Resources.NodeRoleProperty_CyberArkAccess,
+                PropertyDataObject = new CyberArkAccessSettings(),
                 NodeRoleId = NodeRoleIds.CyberarkSettings,
                 ShowAlways = true
             });
@@ -248,5 +261,34 @@ namespace PlugInCyberArk
         }
 
         #endregion IPlugInAdministrationMenuItems
+
+        #region IPlugInPropertiesExchangeXmlObject
+
+        /// <summary>
+        /// The PSM connection properties (Get-RDPropertiesConnectionCyberark); null for other
+        /// pages or where none are stored.
+        /// </summary>
+        public object GetPropertiesObjectFromXmlString(Guid nodeRolePropertiesId, string xml)
+        {
+            if (nodeRolePropertiesId != NodeRolePropertyIds.Connection_Cyberark_PAM)
+                return null;
+            return SerializerFunctions.GetObjectFromXmlString(typeof(CyberArkConnectionProperties), xml);
+        }
+
+        /// <summary>
+        /// The PSM connection properties with the given ones (by property name) changed
+        /// (Set-RDPropertiesConnectionCyberark); null for other pages.
+        /// </summary>
+        public string GetPropertiesXmlOverride(Guid nodeRolePropertiesId, string xml, Dictionary<string, string> properties)
+        {
+            if (nodeRolePropertiesId != NodeRolePropertyIds.Connection_Cyberark_PAM)
+                return null;
+            CyberArkConnectionProperties props = (CyberArkConnectionProperties)SerializerFunctions.GetObjectFromXmlString(typeof(CyberArkConnectionProperties), xml) ?? new CyberArkConnectionProperties();
+            foreach (KeyValuePair<string, string> property in properties)
+                typeof(CyberArkConnectionProperties).GetProperty(property.Key).SetValue(props, property.Value ?? string.Empty);
+            return SerializerFunctions.GetXmlStringForObject(typeof(CyberArkConnectionProperties), props);
+        }
+
+        #endregion IPlugInPropertiesExchangeXmlObject
     }
 }

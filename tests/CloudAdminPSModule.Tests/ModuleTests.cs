@@ -9,6 +9,7 @@ using CloudAdminCommon.Access;
 using CloudAdminCommon.Config;
 using CloudAdminCommon.DataObjects;
 using CloudAdminPSModule.PSDataObjects;
+using PlugInCyberArk.DataObjects;
 using PlugInRDP.DataObjects;
 using PlugInSSHTelnet.DataObjects;
 using Xunit;
@@ -151,6 +152,18 @@ namespace CloudAdminPSModule.Tests
             Assert.Equal(new[] { "2222", "uptime" }, new[] { ssh.Port, ssh.RemoteCommand });
             Assert.Equal(string.Empty, ((ConnectionProperties)result.Objects[8]).Destination);
             Assert.Equal(PropertiesUsageTypes.Inherit, ((RDPropertiesItemUsage)result.Objects[9]).UsageType);
+        }
+
+        [Fact]
+        public void CyberArkConnectionPropertiesAreSetAndRead()
+        {
+            Module.Connect("ps-cyberark");
+            CyberArkConnectionProperties cyberArk = Single<CyberArkConnectionProperties>(Module.Run(@"
+                $web = New-RDBaseItem -ParentItemId (Get-RDBaseItemId -ItemPath 'Connections') -Text 'web01' -ItemType Connection
+                Set-RDPropertiesConnectionCyberark -ItemId $web.ItemId -AccountId '12_1' -ConnectionComponent PSM-RDP
+                Set-RDPropertiesConnectionCyberark -ItemId $web.ItemId -SSHConnectParams 'root@%Destination%'
+                Get-RDPropertiesConnectionCyberark -ItemId $web.ItemId"));
+            Assert.Equal(new[] { "12_1", "PSM-RDP", "root@%Destination%" }, new[] { cyberArk.AccountId, cyberArk.ConnectionComponent, cyberArk.SSHConnectParams });
         }
 
         [Fact]

@@ -30,7 +30,8 @@ namespace CloudVaultPlugIns.Tests
                 MainWindow.Field<TextEdit>(page, "textEditHostIp").Text = server.Url;
                 MainWindow.Field<PopupContainerEdit>(page, "popupContainerEditCreds").EditValue = DataAccessor.BaseItemGet(credential);
                 MainWindow.Field<TextEdit>(page, "textEditFilter").Text = filter;
-                MainWindow.Field<ComboBoxEdit>(page, "comboBoxEditType").SelectedIndex = CyberArkSyncTypes.Manually;
+                // the plug-in reads no credential from the vault when it is used: the page offers only the import
+                Assert.DoesNotContain(MainWindow.AllControls(page).OfType<ComboBoxEdit>().SelectMany(cp => cp.Properties.Items.Cast<object>()), cp => cp.ToString() == "Read the credentials from the source when they are used");
                 MainWindow.Field<ComboBoxEdit>(page, "comboBoxEditDeleteObjects").SelectedIndex = (int)SyncOptions.SyncDeleteOptions.Delete;
                 MainWindow.Field<SimpleButton>(page, "simpleButtonSync").PerformClick();
             });
@@ -56,6 +57,7 @@ namespace CloudVaultPlugIns.Tests
                     CyberArkCredSyncProperties stored = (CyberArkCredSyncProperties)SerializerFunctions.GetObjectFromXmlString(typeof(CyberArkCredSyncProperties),
                         DataAccessor.PropertiesGet(DataAccessor.BaseItemGet(folder.ItemId), NodeTypeIds.FolderCredentials, NodeRolePropertyIds.Sync_CredFolder_CyberArk));
                     Assert.Equal(server.Url, stored.HostIp);
+                    Assert.Equal(CyberArkSyncTypes.Manually, stored.SyncType);
                     Assert.NotEqual(DateTime.MinValue, stored.LastSync);
                 });
             }

@@ -51,8 +51,7 @@ namespace CloudVaultPlugIns.Tests
         private static void Tenant(CloudAdminConsole.Desktop desktop, string tenant, string method)
         {
             Guid credential = Program.Credential("CyberArk identity", "vaultadmin", "vault-pw");
-            DataAccessor.PropertiesSet(DataAccessor.GlobalSettingsBaseItem, new PropertiesItemData { ItemId = ConfigDataAccessor.SettingsId, PropertiesId = NodeRolePropertyIds.CyberarkSettings_Access,
-                XmlData = SerializerFunctions.GetXmlStringForObject(typeof(CyberArkAccessSettings), new CyberArkAccessSettings { CredentialsId = credential }) });
+            CyberArkTests.AccessCredential(desktop, credential);
             Program.OnPage(desktop, Guid.Empty, NodeRolePropertyIds.CyberarkSettings_Environment, page =>
             {
                 ComboBoxEdit methods = MainWindow.Field<ComboBoxEdit>(page, "comboBoxEditLogonMethod");

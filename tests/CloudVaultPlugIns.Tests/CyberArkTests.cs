@@ -7,7 +7,6 @@ using CloudAdminCommon.Access;
 using CloudAdminCommon.DataObjects;
 using CloudAdminCommon.Helper;
 using CloudAdminConsole.Tests;
-using CommonHelper.Helper;
 using DevExpress.XtraEditors;
 using PlugInCyberArk.DataObjects;
 using PlugInCyberArk.Helper;
@@ -41,15 +40,20 @@ namespace CloudVaultPlugIns.Tests
             return new { id, name, userName, address = "srv01.corp.example", safeName = "Servers", platformId = "WinDomain" };
         }
 
-        /// <summary>The vault's address on the settings page, the access credential in the access settings.</summary>
+        /// <summary>The vault's address on the settings page, the access credential on the access page.</summary>
         internal static Guid Vault(CloudAdminConsole.Desktop desktop, Server server, string password)
         {
             Guid credential = Program.Credential("CyberArk sign-in", "vaultadmin", password);
-            DataAccessor.PropertiesSet(DataAccessor.GlobalSettingsBaseItem, new PropertiesItemData { ItemId = ConfigDataAccessor.SettingsId, PropertiesId = NodeRolePropertyIds.CyberarkSettings_Access,
-                XmlData = SerializerFunctions.GetXmlStringForObject(typeof(CyberArkAccessSettings), new CyberArkAccessSettings { CredentialsId = credential }) });
+            AccessCredential(desktop, credential);
             Program.OnPage(desktop, Guid.Empty, NodeRolePropertyIds.CyberarkSettings_Environment, page => MainWindow.Field<TextEdit>(page, "textEditUrl").Text = server.Url);
             CyberArkCacheAccessor.Token = string.Empty;
             return credential;
+        }
+
+        /// <summary>The credential that logs on to the vault, picked on the settings' access page.</summary>
+        internal static void AccessCredential(CloudAdminConsole.Desktop desktop, Guid credential)
+        {
+            Program.OnPage(desktop, Guid.Empty, NodeRolePropertyIds.CyberarkSettings_Access, page => MainWindow.Field<PopupContainerEdit>(page, "popupContainerEditCreds").EditValue = DataAccessor.BaseItemGet(credential));
         }
 
         private static BaseItem CredentialFolder(Server server, Guid credential)
@@ -111,6 +115,23 @@ namespace CloudVaultPlugIns.Tests
                     Assert.Equal(new[] { "PSM-RDP", "PSM-SSH" }, CyberArkConfigDataAccessor.CyberArkEnvSettings.ConnectorsAll.Select(cp => cp.ID));
                 });
             }
+        }
+
+        [Fact]
+        public void TheRadiusOtpAndMailPinMethodsAreSaved()
+        {
+            Program.Open("cyberark-radius-otp", desktop =>
+            {
+                foreach (Tuple<string, CyberArkAuthTypes> method in new[] { Tuple.Create("RADIUS (OTP)", CyberArkAuthTypes.RadiusOTP), Tuple.Create("RADIUS (Mail-PIN/Passcode)", CyberArkAuthTypes.RadiusMailPin) })
+                {
+                    Program.OnPage(desktop, Guid.Empty, NodeRolePropertyIds.CyberarkSettings_Environment, page =>
+                    {
+                        ComboBoxEdit methods = MainWindow.Field<ComboBoxEdit>(page, "comboBoxEditLogonMethod");
+                        methods.SelectedItem = methods.Properties.Items.Cast<object>().Single(cp => cp.ToString() == method.Item1);
+                    });
+                    Assert.Equal(method.Item2, CyberArkConfigDataAccessor.CyberArkEnvSettings.LogonMethod);
+                }
+            });
         }
 
         [Fact]

@@ -38,8 +38,6 @@ namespace PlugInCyberArk.Controls
             this.textEditFilter = new DevExpress.XtraEditors.TextEdit();
             this.labelReason = new DevExpress.XtraEditors.LabelControl();
             this.textEditReason = new DevExpress.XtraEditors.TextEdit();
-            this.labelType = new DevExpress.XtraEditors.LabelControl();
-            this.comboBoxEditType = new DevExpress.XtraEditors.ComboBoxEdit();
             this.labelOptions = new DevExpress.XtraEditors.LabelControl();
             this.labelDeleteObjects = new DevExpress.XtraEditors.LabelControl();
             this.comboBoxEditDeleteObjects = new DevExpress.XtraEditors.ComboBoxEdit();
@@ -52,7 +50,6 @@ namespace PlugInCyberArk.Controls
             ((System.ComponentModel.ISupportInitialize)(this.popupContainerEditCreds.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.textEditFilter.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.textEditReason.Properties)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.comboBoxEditType.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.comboBoxEditDeleteObjects.Properties)).BeginInit();
             this.SuspendLayout();
             // 
@@ -71,8 +68,6 @@ namespace PlugInCyberArk.Controls
             this.tablePanel1.Controls.Add(this.comboBoxEditDeleteObjects);
             this.tablePanel1.Controls.Add(this.labelDeleteObjects);
             this.tablePanel1.Controls.Add(this.labelOptions);
-            this.tablePanel1.Controls.Add(this.comboBoxEditType);
-            this.tablePanel1.Controls.Add(this.labelType);
             this.tablePanel1.Controls.Add(this.textEditReason);
             this.tablePanel1.Controls.Add(this.labelReason);
             this.tablePanel1.Controls.Add(this.textEditFilter);
@@ -87,7 +82,6 @@ namespace PlugInCyberArk.Controls
             this.tablePanel1.Name = "tablePanel1";
             this.tablePanel1.Rows.AddRange(new DevExpress.Utils.Layout.TablePanelRow[] {
             new DevExpress.Utils.Layout.TablePanelRow(DevExpress.Utils.Layout.TablePanelEntityStyle.Absolute, 33F),
-            new DevExpress.Utils.Layout.TablePanelRow(DevExpress.Utils.Layout.TablePanelEntityStyle.Absolute, 26F),
             new DevExpress.Utils.Layout.TablePanelRow(DevExpress.Utils.Layout.TablePanelEntityStyle.Absolute, 26F),
             new DevExpress.Utils.Layout.TablePanelRow(DevExpress.Utils.Layout.TablePanelEntityStyle.Absolute, 26F),
             new DevExpress.Utils.Layout.TablePanelRow(DevExpress.Utils.Layout.TablePanelEntityStyle.Absolute, 26F),
@@ -202,29 +196,6 @@ namespace PlugInCyberArk.Controls
             this.textEditReason.Size = new System.Drawing.Size(575, 20);
             this.textEditReason.TabIndex = 8;
             // 
-            // labelType
-            // 
-            this.tablePanel1.SetColumn(this.labelType, 1);
-            this.labelType.Location = new System.Drawing.Point(27, 143);
-            this.labelType.Name = "labelType";
-            this.tablePanel1.SetRow(this.labelType, 5);
-            this.labelType.Size = new System.Drawing.Size(24, 13);
-            this.labelType.TabIndex = 9;
-            this.labelType.Text = "Type";
-            // 
-            // comboBoxEditType
-            // 
-            this.tablePanel1.SetColumn(this.comboBoxEditType, 2);
-            this.tablePanel1.SetColumnSpan(this.comboBoxEditType, 2);
-            this.comboBoxEditType.Location = new System.Drawing.Point(171, 140);
-            this.comboBoxEditType.Name = "comboBoxEditType";
-            this.comboBoxEditType.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
-            new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
-            this.comboBoxEditType.Properties.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.HideTextEditor;
-            this.tablePanel1.SetRow(this.comboBoxEditType, 5);
-            this.comboBoxEditType.Size = new System.Drawing.Size(575, 20);
-            this.comboBoxEditType.TabIndex = 10;
-            // 
             // labelOptions
             // 
             this.labelOptions.Appearance.FontSizeDelta = 1;
@@ -236,7 +207,7 @@ namespace PlugInCyberArk.Controls
             this.labelOptions.Dock = System.Windows.Forms.DockStyle.Fill;
             this.labelOptions.Location = new System.Drawing.Point(3, 166);
             this.labelOptions.Name = "labelOptions";
-            this.tablePanel1.SetRow(this.labelOptions, 6);
+            this.tablePanel1.SetRow(this.labelOptions, 5);
             this.labelOptions.Size = new System.Drawing.Size(743, 27);
             this.labelOptions.TabIndex = 11;
             this.labelOptions.Text = "Options";
@@ -246,7 +217,7 @@ namespace PlugInCyberArk.Controls
             this.tablePanel1.SetColumn(this.labelDeleteObjects, 1);
             this.labelDeleteObjects.Location = new System.Drawing.Point(27, 202);
             this.labelDeleteObjects.Name = "labelDeleteObjects";
-            this.tablePanel1.SetRow(this.labelDeleteObjects, 7);
+            this.tablePanel1.SetRow(this.labelDeleteObjects, 6);
             this.labelDeleteObjects.Size = new System.Drawing.Size(71, 13);
             this.labelDeleteObjects.TabIndex = 12;
             this.labelDeleteObjects.Text = "Delete Objects";
@@ -260,7 +231,7 @@ namespace PlugInCyberArk.Controls
             this.comboBoxEditDeleteObjects.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
             new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
             this.comboBoxEditDeleteObjects.Properties.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.HideTextEditor;
-            this.tablePanel1.SetRow(this.comboBoxEditDeleteObjects, 7);
+            this.tablePanel1.SetRow(this.comboBoxEditDeleteObjects, 6);
             this.comboBoxEditDeleteObjects.Size = new System.Drawing.Size(575, 20);
             this.comboBoxEditDeleteObjects.TabIndex = 13;
             // 
@@ -269,7 +240,7 @@ namespace PlugInCyberArk.Controls
             this.tablePanel1.SetColumn(this.simpleButtonSync, 2);
             this.simpleButtonSync.Location = new System.Drawing.Point(171, 225);
             this.simpleButtonSync.Name = "simpleButtonSync";
-            this.tablePanel1.SetRow(this.simpleButtonSync, 8);
+            this.tablePanel1.SetRow(this.simpleButtonSync, 7);
             this.simpleButtonSync.Size = new System.Drawing.Size(279, 20);
             this.simpleButtonSync.TabIndex = 14;
             this.simpleButtonSync.Text = "Sync";
@@ -280,7 +251,7 @@ namespace PlugInCyberArk.Controls
             this.tablePanel1.SetColumn(this.simpleButtonCommandLine, 3);
             this.simpleButtonCommandLine.Location = new System.Drawing.Point(456, 225);
             this.simpleButtonCommandLine.Name = "simpleButtonCommandLine";
-            this.tablePanel1.SetRow(this.simpleButtonCommandLine, 8);
+            this.tablePanel1.SetRow(this.simpleButtonCommandLine, 7);
             this.simpleButtonCommandLine.Size = new System.Drawing.Size(290, 20);
             this.simpleButtonCommandLine.TabIndex = 15;
             this.simpleButtonCommandLine.Text = "Command Line";
@@ -291,7 +262,7 @@ namespace PlugInCyberArk.Controls
             this.tablePanel1.SetColumn(this.labelLastSync, 2);
             this.labelLastSync.Location = new System.Drawing.Point(171, 254);
             this.labelLastSync.Name = "labelLastSync";
-            this.tablePanel1.SetRow(this.labelLastSync, 9);
+            this.tablePanel1.SetRow(this.labelLastSync, 8);
             this.labelLastSync.Size = new System.Drawing.Size(45, 13);
             this.labelLastSync.TabIndex = 16;
             this.labelLastSync.Text = "Last sync";
@@ -311,7 +282,6 @@ namespace PlugInCyberArk.Controls
             ((System.ComponentModel.ISupportInitialize)(this.popupContainerEditCreds.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.textEditFilter.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.textEditReason.Properties)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.comboBoxEditType.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.comboBoxEditDeleteObjects.Properties)).EndInit();
             this.ResumeLayout(false);
 
@@ -329,8 +299,6 @@ namespace PlugInCyberArk.Controls
         private DevExpress.XtraEditors.TextEdit textEditFilter;
         private DevExpress.XtraEditors.LabelControl labelReason;
         private DevExpress.XtraEditors.TextEdit textEditReason;
-        private DevExpress.XtraEditors.LabelControl labelType;
-        private DevExpress.XtraEditors.ComboBoxEdit comboBoxEditType;
         private DevExpress.XtraEditors.LabelControl labelOptions;
         private DevExpress.XtraEditors.LabelControl labelDeleteObjects;
         private DevExpress.XtraEditors.ComboBoxEdit comboBoxEditDeleteObjects;

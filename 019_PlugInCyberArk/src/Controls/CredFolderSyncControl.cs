@@ -15,7 +15,8 @@ namespace PlugInCyberArk.Controls
 {
     /// <summary>
     /// The sync settings of a CyberArk credential folder: the vault, the access credential, the
-    /// accounts filter, the reason, the sync type and the delete option.
+    /// accounts filter, the reason and the delete option (the credentials are imported: the plug-in
+    /// reads none from the vault when it is used).
     /// </summary>
     public partial class CredFolderSyncControl : UserControl, IPropertiesControl, IPropertiesItemCreate, IPropertiesItemAccessSave, INodeRolePropertiesBaseItemAccess
     {
@@ -64,14 +65,12 @@ namespace PlugInCyberArk.Controls
             this.labelCredentials.Text = global::PlugInCyberArk.Properties.Resources.Properties_Credentials;
             this.labelFilter.Text = global::PlugInCyberArk.Properties.Resources.Properties_AccountsFilterCredSync;
             this.labelReason.Text = global::PlugInCyberArk.Properties.Resources.Properties_Reason;
-            this.labelType.Text = global::PlugInCyberArk.Properties.Resources.Properties_SyncType;
             this.simpleButtonSync.Text = CloudAdminResources.Resources.Sync_SynchNow;
             this.simpleButtonCommandLine.Text = CloudAdminResources.Resources.Button_CommandLineSync;
             this.labelDeleteObjects.Text = CloudAdminResources.Resources.Sync_DeleteOptions;
 
-            // The items' indexes are the values of SyncType (CyberArkSyncTypes) and DeleteOption.
+            // The items' indexes are the values of DeleteOption.
             CredSyncHelper.SetDeleteObjectsComboBox(comboBoxEditDeleteObjects);
-            CredSyncHelper.SetSyncTypeComboBox(comboBoxEditType);
         }
 
         #region IPropertiesControl Members
@@ -101,7 +100,6 @@ namespace PlugInCyberArk.Controls
             popupContainerEditCreds.EditValue = props.CredentialsId;
             textEditFilter.Text = props.Filter;
             textEditReason.Text = props.Reason;
-            comboBoxEditType.SelectedIndex = props.SyncType;
             comboBoxEditDeleteObjects.SelectedIndex = (int)props.DeleteOption;
             CommonSyncHelper.SetLastSyncLabel(labelLastSync, props.LastSync);
             m_LastSynced = props.LastSync;
@@ -123,7 +121,6 @@ namespace PlugInCyberArk.Controls
             m_Properties.HostIp = textEditHostIp.Text;
             m_Properties.Filter = textEditFilter.Text;
             m_Properties.Reason = textEditReason.Text;
-            m_Properties.SyncType = comboBoxEditType.SelectedIndex;
             m_Properties.DeleteOption = (SyncOptions.SyncDeleteOptions)comboBoxEditDeleteObjects.SelectedIndex;
             m_Properties.LastSync = m_LastSynced;
         }
@@ -140,9 +137,6 @@ namespace PlugInCyberArk.Controls
             textEditFilter.ReadOnly = m_ReadOnly;
             labelReason.Enabled = !m_ReadOnly;
             textEditReason.ReadOnly = m_ReadOnly;
-
-            comboBoxEditType.ReadOnly = m_ReadOnly;
-            labelType.Enabled = !m_ReadOnly;
 
             comboBoxEditDeleteObjects.ReadOnly = m_ReadOnly;
             labelDeleteObjects.Enabled = !m_ReadOnly;

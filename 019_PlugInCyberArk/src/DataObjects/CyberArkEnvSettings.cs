@@ -15,7 +15,9 @@ namespace PlugInCyberArk.DataObjects
         Radius = 3,
         SAML,
         IdentityProvider,
-        CyberArkIdentity = 7
+        CyberArkIdentity = 7,
+        RadiusOTP = 6,
+        RadiusMailPin = 8
     }
     
     /// <summary>

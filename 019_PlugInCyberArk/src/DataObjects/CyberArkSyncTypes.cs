@@ -1,9 +1,8 @@
 namespace PlugInCyberArk.DataObjects
 {
     /// <summary>
-    /// The values of CyberArkCredSyncProperties.SyncType, the indexes of the sync type combo box
-    /// (CredSyncHelper.SetSyncTypeComboBox): the types after Manually read the credential from
-    /// CyberArk when it is used.
+    /// The value of CyberArkCredSyncProperties.SyncType that the folder page stores: the plug-in
+    /// reads no credential from CyberArk when it is used, so the credentials are imported.
     /// </summary>
     public static class CyberArkSyncTypes
     {
