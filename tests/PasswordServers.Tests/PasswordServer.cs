@@ -125,20 +125,25 @@ namespace PasswordServers.Tests
         }
 
         /// <summary>
-        /// Runs the sync as "CloudAdminConsole -SyncAction:type -SyncId:id" does (Program.Main);
-        /// the messages go to the output file.
+        /// Runs the sync as "CloudAdminConsole -SyncAction:type -SyncId:id" does (Program.Main):
+        /// on the test's thread without the window's synchronization context, after the plug-ins
+        /// are made there as Program.Main makes them; the messages go to the output file.
         /// </summary>
         public static int CommandLineSync(string type, Guid id, string outputFile = null)
         {
+            System.Threading.SynchronizationContext window = System.Threading.SynchronizationContext.Current;
             ConfigDataAccessor.RunInSilentMode = true;
             ConfigDataAccessor.SilentModeOutputFile = outputFile;
             try
             {
-                // on a thread without the window's synchronization context, as in Program.Main
-                return System.Threading.Tasks.Task.Run(() => PlugInAccessor.SyncSilent(id, type, new Dictionary<string, string>(), new List<Guid>())).Result;
+                System.Threading.SynchronizationContext.SetSynchronizationContext(null);
+                foreach (IPlugIn plugIn in (List<IPlugIn>)typeof(PlugInAccessor).GetField("m_PlugIns", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null))
+                    Activator.CreateInstance(plugIn.GetType());
+                return PlugInAccessor.SyncSilent(id, type, new Dictionary<string, string>(), new List<Guid>());
             }
             finally
             {
+                System.Threading.SynchronizationContext.SetSynchronizationContext(window);
                 ConfigDataAccessor.RunInSilentMode = false;
                 ConfigDataAccessor.SilentModeOutputFile = null;
             }
