@@ -217,13 +217,11 @@ namespace PlugInPasswordDepot
                     {
                         continue;
                     }
-                    // Runs the request on the thread pool and waits there, rather than awaiting on
-                    // the calling thread.
-                    var task = Task.Run(async () =>
-                    {
-                        return await syncHelper.GetCredentialsFromPasswordDepot(pdProps, ident);
-                    });
-                    task.Wait();
+                    // Runs the request on the calling (UI) thread, which handles its messages while
+                    // it waits, so a second-factor prompt of the login can be answered.
+                    var task = syncHelper.GetCredentialsFromPasswordDepot(pdProps, ident);
+                    while (!task.IsCompleted)
+                        Application.DoEvents();
                     var ret = task.Result;
                     credProps = ret.CredProps;
                     errorMessage = ret.ErrorMessage;

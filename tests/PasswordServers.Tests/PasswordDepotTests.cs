@@ -42,6 +42,16 @@ namespace PasswordServers.Tests
             return folder;
         }
 
+        /// <summary>Answers the next second-factor prompt with the code.</summary>
+        private static void SecondFactor(string code)
+        {
+            MainWindow.WhenShown<PasswordDialog>(dialog =>
+            {
+                MainWindow.Field<TextEdit>(dialog, "m_Password").Text = code;
+                MainWindow.Field<SimpleButton>(dialog, "m_ButtonOK").PerformClick();
+            });
+        }
+
         /// <summary>"Synchronize now" on the folder's page; waits until the sync has filled the folder.</summary>
         private static void SyncNow(CloudAdminConsole.Desktop desktop, BaseItem folder)
         {
@@ -77,7 +87,7 @@ namespace PasswordServers.Tests
         }
 
         [Fact]
-        public void ACredentialReadWhenUsedIsFetchedAtConnect()
+        public void ACredentialReadWhenUsedIsFetchedAtConnectAfterTheSecondFactor()
         {
             using (PasswordServer server = new PasswordServer("PasswordDepotServer", Data(new { pass = "pd-pw" }, Entry("e1", "root", @"CORP\root", "pw1"))))
             {
@@ -87,6 +97,8 @@ namespace PasswordServers.Tests
                     Assert.Equal(1, Program.CommandLineSync("PasswordDepot", folder.ItemId));
                     Assert.Equal(string.Empty, Program.CredentialBelow(folder.ItemId, "root").Username);
 
+                    server.Seed(Data(new { pass = "pd-pw", tfcode = "424242" }, Entry("e1", "root", @"CORP\root", "pw1")));
+                    SecondFactor("424242");
                     Guid root = DataAccessor.BaseItemGetAllChilds(folder.ItemId).Find(cp => cp.Text == "root").ItemId;
                     CredentialsProperties used = Program.ConnectWith(root).CredentialsParameter.CredentialsProperties;
                     Assert.Equal("root", used.Username);
@@ -97,10 +109,10 @@ namespace PasswordServers.Tests
         }
 
         [Fact]
-        public void TheServerAddressAndTheFolderPageWithItsDatabaseAreSavedAndReadBack()
+        public void TheServerAddressAndTheFolderPageWithItsDatabasePickedAfterTheSecondFactorAreSavedAndReadBack()
         {
             Guid folderId = Guid.Empty;
-            using (PasswordServer server = new PasswordServer("PasswordDepotServer", Data(new { pass = "pd-pw" })))
+            using (PasswordServer server = new PasswordServer("PasswordDepotServer", Data(new { pass = "pd-pw", tfcode = "424242" })))
             {
                 Program.Open("depot-page", desktop =>
                 {
@@ -111,6 +123,7 @@ namespace PasswordServers.Tests
                     folderId = folder.ItemId;
                     Program.OnPage(desktop, folder.ItemId, NodeRolePropertyIds.Sync_CredFolder_PasswordDepot, page =>
                     {
+                        SecondFactor("424242");
                         MainWindow.WhenShown<SelectDatabasesDialog>(dialog =>
                         {
                             try
@@ -148,11 +161,7 @@ namespace PasswordServers.Tests
                 {
                     Program.BehindLicenceCheck();
                     BaseItem folder = SyncFolder(server, "pd-pw", 0);
-                    MainWindow.WhenShown<PasswordDialog>(dialog =>
-                    {
-                        MainWindow.Field<TextEdit>(dialog, "m_Password").Text = "424242";
-                        MainWindow.Field<SimpleButton>(dialog, "m_ButtonOK").PerformClick();
-                    });
+                    SecondFactor("424242");
                     SyncNow(desktop, folder);
                     Assert.Equal(new[] { "Servers", "root" }, Program.Below(folder.ItemId));
 

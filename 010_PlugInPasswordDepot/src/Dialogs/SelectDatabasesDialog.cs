@@ -62,11 +62,12 @@ namespace PlugInPasswordDepot.Dialogs
             {
                 var apiHelper = new PasswordDepotApiHelper(this);
 
-                // Task.Run runs the awaits on the thread pool, so waiting here does not block
-                // their continuations on the UI thread.
-                var loginResultTask = System.Threading.Tasks.Task.Run(async ()
-                    => await apiHelper.Login(CredId));
-                loginResultTask.Wait();
+                // The login runs on this (the UI) thread, which handles its messages while it waits,
+                // so its second-factor prompt can be answered. Task.Run runs the awaits below on the
+                // thread pool, so waiting there does not block their continuations on the UI thread.
+                var loginResultTask = apiHelper.Login(CredId);
+                while (!loginResultTask.IsCompleted)
+                    Application.DoEvents();
 
                 if (loginResultTask.Result)
                 {
