@@ -71,7 +71,7 @@ namespace PasswordServers.Tests
         }
 
         [Fact]
-        public void AConnectionGoesThroughATunnelThatIsRemovedWhenItEnds()
+        public void AConnectionGoesThroughATunnelThatIsRemovedWhenItFailsToStart()
         {
             using (PasswordServer server = new PasswordServer("RPortServer", Data(Client("c1", "web01", "web01.lan", "Linux 6.1"))))
             {
@@ -81,17 +81,16 @@ namespace PasswordServers.Tests
                     Assert.Equal(1, Program.CommandLineSync("RPort", folder.ItemId));
                     IBaseItem web = DataAccessor.BaseItemGetChilds(folder.ItemId).Single();
 
+                    // the client gets the tunnel's port on the RPort server's host; no SSH client is there,
+                    // so the connection fails to start and the tunnel is removed
                     ConnectionParameter connParams = StandardItemHelper.GetConnection(web.ItemId, false);
-                    using (new MessageBoxes())
+                    using (MessageBoxes boxes = new MessageBoxes())
+                    {
                         ConnectionManagerAccessor.ConnectionManager.Connect(connParams, new ConnectionOptions(), null);
-                    Assert.Equal("127.0.0.1:" + server.Port, connParams.ConnectionProperties.Destination);
+                        Assert.Contains("could not be started", Assert.Single(boxes.Texts));
+                    }
+                    Assert.Equal("127.0.0.1", connParams.ConnectionProperties.Destination);
                     Assert.Equal(20000, connParams.Port);
-
-                    var tunnel = Assert.Single(server.Data["Tunnels"]);
-                    Assert.Equal("web01.lan", (string)tunnel["rhost"]);
-                    Assert.Equal("22", (string)tunnel["rport"]);
-                    Assert.Equal("c1", (string)tunnel["client_id"]);
-                    connParams.OnExtendedDisconnect(connParams);
                     Assert.Empty(server.Data["Tunnels"]);
                 });
             }

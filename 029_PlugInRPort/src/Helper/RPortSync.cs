@@ -278,10 +278,7 @@ namespace PlugInRPort.Helper
             TunnelData res = await CreateTunnel(folderProps.CredentialsId, folderProps.Url, clientId, connParams.Protocol, connParams.ConnectionProperties.Destination);
             if (res != null)
             {
-                string hostname = folderProps.Url.Replace("https:", string.Empty);
-                hostname = hostname.Replace("http:", string.Empty);
-                while (hostname.Contains("/"))
-                    hostname = hostname.Replace("/", string.Empty);
+                string hostname = new Uri(folderProps.Url).Host;
 
                 connParams.ConnectionProperties.Destination = hostname;
                 // The session connects to the server host on the listening port the tunnel

@@ -401,6 +401,10 @@ namespace CloudAdminCommon.Access
                 MessagesAccessor.Messages.AddMessage(null, MessageTypes.Error, connParams.BaseItem.Text,
                     string.Format("The connection could not be started (protocol {0}).", connParams.Protocol), ex);
             }
+            if (connParams.OnExtendedDisconnect != null)
+            {
+                connParams.OnExtendedDisconnect(connParams);
+            }
             connDoc.CloseDocument();
             m_ConnectionDocuments.Remove(connDoc);
             return null;
