@@ -1,6 +1,7 @@
 // Stands in for a BeyondTrust Password Safe server (its public API below
 // "BeyondTrust/api/public/v3"): sign-in with the API key and a user (PS-Auth header), the managed
-// accounts (paged), platforms, password and session requests (the session's connection file) with
+// accounts (paged), platforms, password and session requests (an RDP session's connection file, an
+// SSH session's ticket and command) with
 // their credentials and check-in, kept in a
 // JSON data file. The file is read again on every request, so a test may change it, and written
 // back when a request is made or checked in.
@@ -8,7 +9,7 @@
 // Data file: { "ApiKey": "...", "Users": { "<name>": "<password>" }, "Platforms": [ { "PlatformID", "Name" } ],
 //   "Accounts": [ { "AccountId", "SystemId", "SystemName", "AccountName", "DomainName", "PlatformID",
 //   "UserPrincipalName", "SAMAccountName", "Description", "Password" } ],
-//   "Requests": [ { "RequestID", "AccountId", "SystemId", "CheckedIn" } ],
+//   "Requests": [ { "RequestID", "AccountId", "SystemId", "CheckedIn", "SessionType", "Ticket" } ],
 //   "SessionHost": "<host>:<port> of the sessions' connection files" }
 using System;
 using System.IO;
@@ -128,6 +129,14 @@ namespace BeyondTrustServer
                 JToken account = accounts.First(cp => (string)cp["AccountId"] == (string)open["AccountId"]);
                 string type = field(new StreamReader(request.InputStream).ReadToEnd(), "SessionType");
                 open["SessionType"] = type;
+                if (type == "ssh")
+                {
+                    // an SSH session: the session host takes the request's ticket as the user name
+                    string[] host = ((string)data["SessionHost"]).Split(':');
+                    string ticket = Guid.NewGuid().ToString("N");
+                    open["Ticket"] = ticket;
+                    return new JObject { ["Ticket"] = ticket, ["Host"] = host[0], ["Port"] = host[1], ["Command"] = "ssh " + ticket + "@" + host[0] + " -p " + host[1] };
+                }
                 return string.Join("\n", "full address:s:" + (string)data["SessionHost"], "username:s:" + (string)account["AccountName"] + "@" + (string)account["SystemName"]);
             }
             if (parts[0] == "Requests" && parts.Length == 3 && parts[2] == "CheckIn" && request.HttpMethod == "PUT" && open != null)

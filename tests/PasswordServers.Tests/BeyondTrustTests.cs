@@ -139,6 +139,17 @@ namespace PasswordServers.Tests
                     Assert.Equal("rdpfile", (string)session["SessionType"]);
                     Assert.Equal(1, (int)session["AccountId"]);
                     Assert.Equal("root@dc01", connParams.CustomCredsUserName);
+
+                    // a system of an SSH platform gets an SSH session with the server's command (no SSH client is there)
+                    BeyondConfigDataAccessor.BeyondSettings = new BeyondSettings { BaseUrl = server.Url.TrimEnd('/'), ApiKey = "bt-key", PlatformIdsSSH = "2" };
+                    server.Seed(Data("bt-key", Account(1, "root", "", "pw1"), new { AccountId = 3, SystemId = 20, SystemName = "web01", AccountName = "admin", DomainName = "", PlatformID = 2, UserPrincipalName = "", SAMAccountName = "", Description = "", Password = "pw3" }));
+                    Assert.Equal(1, CommandLineSync(folder.ItemId));
+                    connParams = StandardItemHelper.GetConnection(DataAccessor.BaseItemGetChilds(folder.ItemId).Single(cp => cp.Text == "web01").ItemId, false);
+                    using (new MessageBoxes())
+                        ConnectionManagerAccessor.ConnectionManager.Connect(connParams, new ConnectionOptions(), null);
+                    Assert.Equal(ConnectionProtocols.SSH, connParams.Protocol);
+                    Assert.Equal("ssh", (string)server.Data["Requests"].Last()["SessionType"]);
+                    Assert.Equal((string)server.Data["Requests"].Last()["Ticket"] + "@psm.example -P 4489", connParams.SpecialParameters["SSH-Beyond-Command"]);
                 });
             }
         }

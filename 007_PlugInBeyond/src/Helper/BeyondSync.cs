@@ -247,6 +247,7 @@ namespace PlugInBeyond.Helper
 			cols.ConnectionName = true;
 			cols.ConnectionDestination = true;
 			cols.ConnectionDescription = true;
+			cols.ConnectionProtocol = true;
 
 			return cols;
 		}
