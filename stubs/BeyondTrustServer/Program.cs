@@ -10,7 +10,7 @@
 //   "Accounts": [ { "AccountId", "SystemId", "SystemName", "AccountName", "DomainName", "PlatformID",
 //   "UserPrincipalName", "SAMAccountName", "Description", "Password" } ],
 //   "Requests": [ { "RequestID", "AccountId", "SystemId", "CheckedIn", "SessionType", "Ticket" } ],
-//   "SessionHost": "<host>:<port> of the sessions' connection files" }
+//   "SessionHost": "<host>:<port> the sessions go to" }
 using System;
 using System.IO;
 using System.Linq;
