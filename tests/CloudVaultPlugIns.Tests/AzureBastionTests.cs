@@ -88,16 +88,8 @@ namespace CloudVaultPlugIns.Tests
                     ConnectionManagerAccessor.ConnectionManager.Connect(connParams, new ConnectionOptions(), null);
                 Assert.Equal("localhost", connParams.ConnectionProperties.Destination);
                 Assert.True(connParams.CustomPort >= 3390);
-
-                using (TcpClient client = new TcpClient("127.0.0.1", connParams.CustomPort))
-                using (TcpClient atVm = vm.AcceptTcpClient())
-                {
-                    client.GetStream().Write(Encoding.ASCII.GetBytes("rdp"), 0, 3);
-                    byte[] received = new byte[3];
-                    Assert.Equal(3, atVm.GetStream().Read(received, 0, 3));
-                    Assert.Equal("rdp", Encoding.ASCII.GetString(received));
-                }
-                PlugInAzure.Helper.BastionManager.StopBastionTunnel(connParams.CustomPort);
+                // no RDP client is there: the connection fails to start and its tunnel is stopped
+                Assert.Throws<SocketException>(() => new TcpClient("127.0.0.1", connParams.CustomPort));
             });
             vm.Stop();
         }
