@@ -137,10 +137,11 @@ namespace CloudAdminConsole.Tests
                     if (request[0] == "CONNECT")
                     {
                         host = request[1].Split(':')[0];
+                        X509Certificate2 certificate = Certificate(host);
                         byte[] established = Encoding.ASCII.GetBytes("HTTP/1.1 200 Connection established\r\n\r\n");
                         stream.Write(established, 0, established.Length);
                         SslStream tunnel = new SslStream(stream);
-                        tunnel.AuthenticateAsServer(Certificate(host));
+                        tunnel.AuthenticateAsServer(certificate);
                         stream = tunnel;
                         header = ReadHeader(stream);
                     }
@@ -153,9 +154,9 @@ namespace CloudAdminConsole.Tests
                     Forward(stream, header, host);
                 }
             }
-            catch (IOException)
+            catch (Exception)
             {
-                // the client gave up on this connection
+                // the client gave up on this connection or its handshake failed: it ends alone
             }
         }
 
