@@ -10,7 +10,12 @@ runner=$(ls "${NUGET_PACKAGES:-$HOME/.nuget/packages}"/xunit.runner.console/2.9.
 passed=0; failed=0
 for proj in $(dotnet sln RocketRemoteDesktop.sln list | tr '\\' / | grep -E '^tests/.*\.csproj$'); do
   name=$(basename "$proj" .csproj); dll="tests/bin/$name/$name.dll"
-  out=$(xvfb-run -a timeout 900 mono "$runner" "$dll" -noshadow -parallel none 2>&1); rc=$?
+  # into a file, not $(…), and the whole process group (timeout's) ended afterwards: a stand-in process a test
+  # started and left running must not keep this script waiting
+  log=$(mktemp)
+  timeout 900 xvfb-run -a mono "$runner" "$dll" -noshadow -parallel none >"$log" 2>&1 & wait $!; rc=$?
+  kill -- -$! 2>/dev/null
+  out=$(cat "$log"); rm -f "$log"
   echo "$out"
   line=$(echo "$out" | grep -E "Total: [0-9]+, Errors: [0-9]+, Failed: [0-9]+, Skipped: [0-9]+" | tail -1)
   if [ -z "$line" ]; then failed=$((failed + 1)); continue; fi
