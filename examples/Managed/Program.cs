@@ -5,6 +5,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Net;
 using Managed;
 
 namespace ManagedExample
@@ -52,10 +53,26 @@ namespace ManagedExample
             ESXiReplication replication = new ESXiReplication();
             bool connected = replication.ConnectToSourceServer(Host, "root", "secret") & replication.ConnectToDestinationServer(Host, "root", "secret");
             IntPtr context = IntPtr.Zero;
+            // Replicate keeps its errors to itself: the datastore file it last asked the host for tells where it stopped
+            DatastoreFiles files = new DatastoreFiles();
+            WebRequest.RegisterPrefix("https://" + Host + "/folder/", files);
             Console.WriteLine("replication connected: " + connected + ", replicate: "
-                + replication.Replicate("12", "", "", "web01-replica/web01-replica.vmx", "web01-replica", ref context, false, IntPtr.Zero, IntPtr.Zero));
+                + replication.Replicate("12", "", "", "web01-replica/web01-replica.vmx", "web01-replica", ref context, false, IntPtr.Zero, IntPtr.Zero)
+                + ", last datastore file asked for: " + files.Last);
             api.Disconnect();
             return snapshot != null ? 0 : 1;
+        }
+
+        /// <summary>Notes each datastore file asked for over https and asks for it as usual.</summary>
+        private sealed class DatastoreFiles : IWebRequestCreate
+        {
+            public Uri Last;
+
+            public WebRequest Create(Uri uri)
+            {
+                Last = uri;
+                return WebRequest.CreateDefault(uri);
+            }
         }
     }
 }

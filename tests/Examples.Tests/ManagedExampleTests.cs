@@ -29,7 +29,8 @@ namespace Examples.Tests
             Assert.Contains("  changed since the snapshot: 0", text);
             Assert.Contains("release: True, current snapshot-1", text);
             Assert.Contains("delete: True, current none", text);
-            Assert.Contains("replication connected: True, replicate: False", text);
+            // the replication stops where it first needs the host's datastore files: the .vmx download
+            Assert.Contains("replication connected: True, replicate: False, last datastore file asked for: https://esx-example/folder/web01%2fweb01.vmx?dcPath=ha-datacenter&dsName=datastore1", text);
         }
     }
 }
