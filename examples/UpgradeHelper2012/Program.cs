@@ -49,6 +49,7 @@ namespace UpgradeHelper2012Example
                 return 2;
             Print(DataAccessor.GetRootItem(NodeTypeIds.FolderConnections), string.Empty);
             Print(DataAccessor.GetRootItem(NodeTypeIds.FolderCredentials), string.Empty);
+            Console.WriteLine("copy screenshots to the clipboard: " + ConfigDataAccessor.MediaSettings.CopyScreenshotToClipboard);
             return 0;
         }
 
@@ -81,6 +82,7 @@ namespace UpgradeHelper2012Example
         private static void WriteOldStore(string folder, string settingsFile)
         {
             ProfileData.ProfileFilePath = Path.Combine(folder, "profile.xml");
+            ProfileData.LoadProfile();
             ProfileData.SetValue(ProfileKeys.CopyScreenshotToClipboard, true);
 
             XMLStoreProvider2012 store = new XMLStoreProvider2012(settingsFile);

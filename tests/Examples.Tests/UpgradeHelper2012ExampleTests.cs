@@ -35,6 +35,8 @@ namespace Examples.Tests
             int machines = Array.IndexOf(lines, "    Virtual machines");
             Assert.Contains("<EsxHost>esx01.contoso.com</EsxHost>", lines[machines + 1]);
             Assert.DoesNotContain("<CredId>00000000-0000-0000-0000-000000000000</CredId>", lines[machines + 1]);
+            // the 2012 profile's value reaches the user's settings in the environment
+            Assert.Contains("copy screenshots to the clipboard: True", lines);
         }
     }
 }
