@@ -69,6 +69,10 @@ namespace CloudAdminConsole.Tests
             pfx.Password = "pfx";
             pfx.AddCertificate(issued);
             pfx.AddPkcs8ShroudedKeyBag(key);
+            // Mono's PKCS#12 import loses the key of about one in a hundred of these: such a one is made anew
+            X509Certificate2 certificate = new X509Certificate2((byte[])pfx.GetBytes(), "pfx");
+            if (!certificate.HasPrivateKey)
+                return TrustedCertificate(host, out untrust);
             dynamic trusted = ((dynamic)mono.GetType("Mono.Security.X509.X509StoreManager").GetProperty("NewCurrentUser").GetValue(null)).TrustedRoot;
             // one a stopped run left for the host would be taken in place of this one
             foreach (dynamic left in new List<object>(((System.Collections.IEnumerable)trusted.Certificates).Cast<object>()))
@@ -76,7 +80,7 @@ namespace CloudAdminConsole.Tests
                     trusted.Remove(left);
             trusted.Import(issued);
             untrust = () => trusted.Remove(issued);
-            return new X509Certificate2((byte[])pfx.GetBytes(), "pfx");
+            return certificate;
         }
 
         /// <summary>
