@@ -69,6 +69,10 @@ namespace CloudAdminConsole.Tests
             pfx.Password = "pfx";
             pfx.AddCertificate(issued);
             pfx.AddPkcs8ShroudedKeyBag(key);
+            // Mono's PKCS#12 import loses the key of about one in a hundred of these: such a one is made anew
+            X509Certificate2 certificate = new X509Certificate2((byte[])pfx.GetBytes(), "pfx");
+            if (!certificate.HasPrivateKey)
+                return TrustedCertificate(host, out untrust);
             dynamic trusted = ((dynamic)mono.GetType("Mono.Security.X509.X509StoreManager").GetProperty("NewCurrentUser").GetValue(null)).TrustedRoot;
             // one a stopped run left for the host would be taken in place of this one
             foreach (dynamic left in new List<object>(((System.Collections.IEnumerable)trusted.Certificates).Cast<object>()))
@@ -76,7 +80,7 @@ namespace CloudAdminConsole.Tests
                     trusted.Remove(left);
             trusted.Import(issued);
             untrust = () => trusted.Remove(issued);
-            return new X509Certificate2((byte[])pfx.GetBytes(), "pfx");
+            return certificate;
         }
 
         /// <summary>
@@ -137,10 +141,11 @@ namespace CloudAdminConsole.Tests
                     if (request[0] == "CONNECT")
                     {
                         host = request[1].Split(':')[0];
+                        X509Certificate2 certificate = Certificate(host);
                         byte[] established = Encoding.ASCII.GetBytes("HTTP/1.1 200 Connection established\r\n\r\n");
                         stream.Write(established, 0, established.Length);
                         SslStream tunnel = new SslStream(stream);
-                        tunnel.AuthenticateAsServer(Certificate(host));
+                        tunnel.AuthenticateAsServer(certificate);
                         stream = tunnel;
                         header = ReadHeader(stream);
                     }
@@ -153,9 +158,9 @@ namespace CloudAdminConsole.Tests
                     Forward(stream, header, host);
                 }
             }
-            catch (IOException)
+            catch (Exception)
             {
-                // the client gave up on this connection
+                // the client gave up on this connection or its handshake failed: it ends alone
             }
         }
 
