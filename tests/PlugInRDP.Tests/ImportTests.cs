@@ -12,6 +12,7 @@ using CloudAdminCommon.Helper;
 using CloudAdminConsole;
 using CloudAdminConsole.Tests;
 using CloudAdminUI.Dialogs;
+using CommonUIHelper.KeyValue;
 using DevExpress.XtraEditors;
 using DevExpress.XtraWizard;
 using PlugInRDP.DataObjects;
@@ -66,9 +67,9 @@ namespace PlugInRDP.Tests
                 {
                     "full address:s:srv01.example.local:3390", "username:s:CORP\\administrator", "screen mode id:i:1", "desktopwidth:i:1600", "desktopheight:i:900",
                     "gatewayhostname:s:gw.example.local", "gatewayusagemethod:i:1", "redirectclipboard:i:0", "redirectprinters:i:1", "drivestoredirect:s:*",
-                    "alternate shell:s:notepad.exe", "shell working directory:s:\\\\fs01\\work"
+                    "alternate shell:s:notepad.exe", "shell working directory:s:\\\\fs01\\work", "smart sizing:i:0", "session bpp:i:16"
                 });
-                BaseItem rdpFolder = MainWindow.AddItem(ConnectionManager.ID_CONNECTIONS_ROOT, NodeTypeIds.FolderConnections, "Imported");
+                BaseItem rdpFolder = MainWindow.AddItem(ConnectionManager.ID_CONNECTIONS_ROOT, NodeTypeIds.FolderConnections, "Imported", NodeRolePropertyIds.RDP_Experience, new RDPExperienceProperties { SmartSizing = true, ColorDepth = RDPExperienceProperties.RDPColorDepthTypes._8bit });
                 IBaseItem connection = Import(desktop, rdpFolder.ItemId, wizard =>
                 {
                     MainWindow.Field<RadioGroup>(wizard, "radioGroupAction").EditValue = "rdp";
@@ -76,6 +77,9 @@ namespace PlugInRDP.Tests
                     MainWindow.Field<ListBoxControl>(wizard, "listBoxRdpFiles").Items.Add(rdpFile);
                     MainWindow.Call(wizard, "listBoxRdpFiles_SelectedIndexChanged", null, null);
                     NextTo(wizard, "wizardPageRdpOptions");
+                    // the experience page inherited from the folder instead of the file's
+                    ComboBoxEdit experience = MainWindow.Field<ComboBoxEdit>(wizard, "comboBoxEditRdpExperience");
+                    experience.SelectedItem = experience.Properties.Items.Cast<KeyValueIntString>().Single(cp => cp.Key == (int)PropertiesUsageTypes.Inherit);
                 });
                 Assert.Equal("srv01.example.local", connection.Text);
                 ConnectionParameter parameter = StandardItemHelper.GetConnection(connection.ItemId, false);
@@ -95,6 +99,9 @@ namespace PlugInRDP.Tests
                 RDPStartProgramProperties program = Page<RDPStartProgramProperties>(connection);
                 Assert.Equal("notepad.exe", program.ExecutablePath);
                 Assert.Equal("\\\\fs01\\work", program.StartFolder);
+                RDPExperienceProperties experience = Page<RDPExperienceProperties>(connection);
+                Assert.True(experience.SmartSizing);
+                Assert.Equal(RDPExperienceProperties.RDPColorDepthTypes._8bit, experience.ColorDepth);
 
                 // the start program columns of a CSV file
                 string csvFile = Path.Combine(MainWindow.Folder, "connections.csv");

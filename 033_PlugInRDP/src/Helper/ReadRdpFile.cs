@@ -262,10 +262,10 @@ namespace PlugInRDP.Helper
 				propertiesItemData.PropertiesId = NodeRolePropertyIds.ConnectionProperties;
 				// The connection properties are always written and never pass through
 				// SetPrivatePublicProps. Every other group below is written only when its import
-				// option is not Do_Not_Save.
+				// option is not Inherit.
 				propertiesItemData.XmlData = SerializerFunctions.GetXmlStringForObject(typeof(ConnectionProperties), connProps);
 				DataAccessor.PropertiesSet(baseItem, propertiesItemData);
-				if (importOptionsRdp.Credentials != PropertiesUsageTypes.Invalid)
+				if (importOptionsRdp.Credentials != PropertiesUsageTypes.Inherit)
 				{
 					propertiesItemData = new PropertiesItemData();
 					propertiesItemData.ItemId = baseItem.ItemId;
@@ -274,7 +274,7 @@ namespace PlugInRDP.Helper
 					SetPrivatePublicProps(propertiesItemData, importOptionsRdp.Credentials);
 					DataAccessor.PropertiesSet(baseItem, propertiesItemData);
 				}
-				if (importOptionsRdp.Display != PropertiesUsageTypes.Invalid)
+				if (importOptionsRdp.Display != PropertiesUsageTypes.Inherit)
 				{
 					propertiesItemData = new PropertiesItemData();
 					propertiesItemData.ItemId = baseItem.ItemId;
@@ -283,7 +283,7 @@ namespace PlugInRDP.Helper
 					SetPrivatePublicProps(propertiesItemData, importOptionsRdp.Display);
 					DataAccessor.PropertiesSet(baseItem, propertiesItemData);
 				}
-				if (importOptionsRdp.Connection != PropertiesUsageTypes.Invalid)
+				if (importOptionsRdp.Connection != PropertiesUsageTypes.Inherit)
 				{
 					propertiesItemData = new PropertiesItemData();
 					propertiesItemData.ItemId = baseItem.ItemId;
@@ -292,7 +292,7 @@ namespace PlugInRDP.Helper
 					SetPrivatePublicProps(propertiesItemData, importOptionsRdp.Connection);
 					DataAccessor.PropertiesSet(baseItem, propertiesItemData);
 				}
-				if (importOptionsRdp.Experience != PropertiesUsageTypes.Invalid)
+				if (importOptionsRdp.Experience != PropertiesUsageTypes.Inherit)
 				{
 					propertiesItemData = new PropertiesItemData();
 					propertiesItemData.ItemId = baseItem.ItemId;
@@ -301,7 +301,7 @@ namespace PlugInRDP.Helper
 					SetPrivatePublicProps(propertiesItemData, importOptionsRdp.Experience);
 					DataAccessor.PropertiesSet(baseItem, propertiesItemData);
 				}
-				if (importOptionsRdp.Gateway != PropertiesUsageTypes.Invalid)
+				if (importOptionsRdp.Gateway != PropertiesUsageTypes.Inherit)
 				{
 					propertiesItemData = new PropertiesItemData();
 					propertiesItemData.ItemId = baseItem.ItemId;
@@ -310,7 +310,7 @@ namespace PlugInRDP.Helper
 					SetPrivatePublicProps(propertiesItemData, importOptionsRdp.Gateway);
 					DataAccessor.PropertiesSet(baseItem, propertiesItemData);
 				}
-				if (importOptionsRdp.Programs != PropertiesUsageTypes.Invalid)
+				if (importOptionsRdp.Programs != PropertiesUsageTypes.Inherit)
 				{
 					propertiesItemData = new PropertiesItemData();
 					propertiesItemData.ItemId = baseItem.ItemId;
@@ -319,7 +319,7 @@ namespace PlugInRDP.Helper
 					SetPrivatePublicProps(propertiesItemData, importOptionsRdp.Programs);
 					DataAccessor.PropertiesSet(baseItem, propertiesItemData);
 				}
-				if (importOptionsRdp.Resources != PropertiesUsageTypes.Invalid)
+				if (importOptionsRdp.Resources != PropertiesUsageTypes.Inherit)
 				{
 					propertiesItemData = new PropertiesItemData();
 					propertiesItemData.ItemId = baseItem.ItemId;
