@@ -17,12 +17,12 @@ namespace PlugInRDP.Tests
 {
     /// <summary>
     /// The local administrator's password read with LAPS: from Entra ID through the PowerShell
-    /// runspace (the module below is found on PSModulePath), from a directory that is no domain.
+    /// runspace (the module below is found on PSModulePath), and legacy LAPS from the directory.
     /// </summary>
     public class LapsTests
     {
         [Fact]
-        public void TheLapsPasswordFromEntraIdIsTheConnectionsCredentialAndWithoutADirectoryTheConnectionStops()
+        public void TheLapsPasswordFromEntraIdOrTheDirectoryIsTheConnectionsCredential()
         {
             // this assembly as the module of the two cmdlets, with the devices' passwords
             string modules = Path.Combine(Path.GetTempPath(), "rrd-modules-" + Guid.NewGuid().ToString("N"));
@@ -49,17 +49,17 @@ namespace PlugInRDP.Tests
                         Assert.Equal("localhost", control.Domain);
                         Assert.Equal("Laps-Pwd-1", control.AdvancedSettings2.ClearTextPassword);
 
-                        // legacy LAPS asks the directory of the credential's domain: the test directory of .ci/run is no domain
-                        // (no naming context), so reading the password fails with the program's message and the connection stops
+                        // legacy LAPS reads ms-Mcs-AdmPwd of the computer in the directory of the credential's domain (the test directory of .ci/run)
                         BaseItem directoryUser = MainWindow.AddItem(ConnectionManager.ID_CREDENTIALS_ROOT, NodeTypeIds.Credential, "directory", NodeRolePropertyIds.CredentialProperties, new CredentialsProperties { Username = "cn=admin,dc=localhost", Domain = "127.0.0.1", Password = vSecureIT2.SetClearTextPassword("admin-pw") });
                         BaseItem legacy = Rdp.AddConnection(ConnectionManager.ID_CONNECTIONS_ROOT, "legacy", server.Port, NodeRolePropertyIds.RDP_LAPS, new RDPLAPSProperties { ActivateLAPS = true, Version = 0 });
+                        Rdp.SetProperties(legacy, NodeRolePropertyIds.ConnectionProperties, new ConnectionProperties { Destination = "localhost", Protocol = ConnectionProtocols.RDP });
                         Rdp.SetProperties(legacy, NodeRolePropertyIds.CredAssignment, new AssignedCredentialsProperties { CredentialsId = directoryUser.ItemId });
-                        int accepted = server.Accepted;
                         using (Rdp.AnswerMessageBoxes())
                             Rdp.DoubleClick(desktop, legacy.ItemId);
-                        Assert.Empty(Rdp.Documents(legacy.ItemId));
-                        Assert.Equal(accepted, server.Accepted);
-                        Assert.Contains(MessagesAccessor.Messages.GetAllMessages(), cp => cp.Type == MessageTypes.Error && cp.Header == PlugInRDP.Properties.Resources.ErrorReadLAPSPwd);
+                        control = Rdp.ActiveX(Assert.Single(Rdp.Documents(legacy.ItemId)));
+                        Rdp.WaitFor(() => control.Connected == 1);
+                        Assert.Equal("Administrator", control.UserName);
+                        Assert.Equal("Laps-Pwd-0", control.AdvancedSettings2.ClearTextPassword);
                     });
                 }
             }

@@ -194,13 +194,14 @@ namespace CommonHelper.Directory
         }
 
         /// <summary>
-        /// Root DN of the domain (rootDSE defaultNamingContext).
+        /// Root DN of the domain (defaultNamingContext of the root DSE, the entry of the empty DN:
+        /// Mono's client reads "RootDSE" as a DN).
         /// </summary>
         public virtual string DirRoot
         {
             get
             {
-                using (DirectoryEntry root = Entry("RootDSE"))
+                using (DirectoryEntry root = Entry(string.Empty))
                     return Convert.ToString(root.Properties["defaultNamingContext"].Value);
             }
         }
