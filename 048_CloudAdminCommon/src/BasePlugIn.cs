@@ -111,7 +111,6 @@ namespace CloudAdminCommon
                 Page(NodeRolePropertyIds.ConnectionProperties, connectionTypes, NodeRoleIds.General, "Connection", "CloudAdminCommon.Controls.ConnectionPropertiesControl", new ConnectionProperties()),
                 Page(NodeRolePropertyIds.FolderConnection, new List<Guid> { NodeTypeIds.FolderConnections }, NodeRoleIds.General, "Folder", "CloudAdminCommon.Controls.FolderConnectionControl", new FolderConnectionProperties()),
                 Page(NodeRolePropertyIds.CredAssignment, connectionTypes, NodeRoleIds.General, "Credentials", "CloudAdminCommon.Controls.CredAssignmentControl", new AssignedCredentialsProperties(), PropertiesAllowedUsageTypes.PersonalAndInherited),
-                Page(NodeRolePropertyIds.ExtAppAssignment, connectionTypes, NodeRoleIds.General, "External application", "CloudAdminCommon.Controls.ExtAppAssignmentControl", new ConnectionExtAppProperties()),
                 Page(NodeRolePropertyIds.ConnectionPrePostApp, connectionTypes, NodeRoleIds.General, "Pre/post applications", "CloudAdminCommon.Controls.ConnectionPrePostAppControl", new ConnectionPrePostAppProperties()),
                 Page(NodeRolePropertyIds.BaseDisplay, connectionTypes, NodeRoleIds.General, "Display", "CloudAdminCommon.Controls.BaseDisplayControl", new DisplayProperties()),
                 Page(NodeRolePropertyIds.BaseSizePosition, connectionTypes, NodeRoleIds.General, "Size and position", "CloudAdminCommon.Controls.BaseSizePositionControl", new SizeAndPositionProperties(), PropertiesAllowedUsageTypes.OnlyPersonal),
