@@ -12,6 +12,7 @@ using CloudAdminCommon.Interfaces;
 using CloudAdminConsole.Tests;
 using CloudAdminUI.DockControls;
 using CommonHelper.Helper;
+using CommonUIHelper.KeyValue;
 using DevExpress.Utils.Layout;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
@@ -20,6 +21,7 @@ using PageHelper;
 using PlugInHttp.Controls;
 using PlugInHttp.DataObjects;
 using PlugInHttp.Dialogs;
+using SyncPlugIns.Tests;
 using Xunit;
 
 namespace PlugInHttp.Tests
@@ -39,7 +41,7 @@ namespace PlugInHttp.Tests
                 return;
             using (WebServer server = new WebServer())
             {
-                MainWindow.Open("web-navigation", Web.Steps(desktop =>
+                Open("web-navigation", desktop =>
                 {
                     foreach (BrowserTypes engine in Engines)
                     {
@@ -80,7 +82,7 @@ namespace PlugInHttp.Tests
                         Assert.Equal(server.Root + "/help", sub.CurrentUrl);
                         Assert.Contains("About this site.", Web.Text(client));
                     }
-                }));
+                });
             }
         }
 
@@ -91,7 +93,7 @@ namespace PlugInHttp.Tests
                 return;
             using (WebServer server = new WebServer())
             {
-                MainWindow.Open("web-formlogin", Web.Steps(desktop =>
+                Open("web-formlogin", desktop =>
                 {
                     BaseItem credentials = Web.AddCredentials(WebServer.User, WebServer.Password);
                     BaseItem item = Web.AddConnection("Portal", server.Root + "/login", new HttpConnectionProperties { UseStandardBrowser = false, BrowserType = BrowserTypes.GeckoFX, AuthType = HttpAuthTypes.FormBased, AutoSubmit = true }, credentials.ItemId);
@@ -112,7 +114,7 @@ namespace PlugInHttp.Tests
                     client = Web.Client(document);
                     Web.WaitFor(() => client.CurrentUrl == server.Root + "/home", () => client.CurrentUrl + " " + Web.Text(client));
                     Assert.Contains("Welcome, " + WebServer.User + ".", Web.Text(client));
-                }));
+                });
             }
         }
 
@@ -123,7 +125,7 @@ namespace PlugInHttp.Tests
                 return;
             using (WebServer server = new WebServer())
             {
-                MainWindow.Open("web-basic", Web.Steps(desktop =>
+                Open("web-basic", desktop =>
                 {
                     BaseItem credentials = Web.AddCredentials(WebServer.User, WebServer.Password);
                     foreach (BrowserTypes engine in new[] { BrowserTypes.GeckoFX, BrowserTypes.Edge })
@@ -132,7 +134,7 @@ namespace PlugInHttp.Tests
                         HttpClientControl client = Web.Client(Web.Open(desktop, item));
                         Web.WaitFor(() => Web.Text(client).Contains("Basic authentication passed."), () => engine + ": " + Web.Text(client));
                     }
-                }));
+                });
             }
         }
 
@@ -141,9 +143,8 @@ namespace PlugInHttp.Tests
         {
             if (Web.RunBesideProgram())
                 return;
-            MainWindow.Open("web-certificate", Web.Steps(desktop =>
+            Open("web-certificate", desktop =>
             {
-                StoreSettings(new HttpSettings { ActivateGecko = true, ActivateEdge = true, SupressJavaScriptMessages = true });
                 foreach (BrowserTypes engine in new[] { BrowserTypes.GeckoFX, BrowserTypes.Edge })
                 {
                     using (WebServer server = new WebServer(true))
@@ -158,7 +159,7 @@ namespace PlugInHttp.Tests
                         Web.WaitFor(() => Web.Text(client).Contains("About this site."), () => engine + ": " + Web.Text(client));
                     }
                 }
-            }));
+            }, javaScriptMessages: false);
         }
 
         [Fact]
@@ -168,7 +169,7 @@ namespace PlugInHttp.Tests
                 return;
             const string emulation = @"Software\Microsoft\Internet Explorer\Main\FeatureControl\FEATURE_BROWSER_EMULATION";
             string program = Application.ExecutablePath.Substring(Application.ExecutablePath.LastIndexOf("\\") + 1);
-            MainWindow.Open("web-iecheck", Web.Steps(desktop =>
+            Open("web-iecheck", desktop =>
             {
                 Assert.Contains("Internet Explorer is not installed.", CheckTexts(desktop));
                 try
@@ -186,7 +187,7 @@ namespace PlugInHttp.Tests
                     Registry.LocalMachine.OpenSubKey(@"Software\Microsoft\Internet Explorer", true)?.DeleteValue("Version", false);
                     Registry.CurrentUser.OpenSubKey(emulation, true)?.DeleteValue(program, false);
                 }
-            }));
+            });
         }
 
         [Fact]
@@ -200,7 +201,7 @@ namespace PlugInHttp.Tests
             closed.Stop();
             using (WebServer server = new WebServer())
             {
-                MainWindow.Open("web-errors", Web.Steps(desktop =>
+                Open("web-errors", desktop =>
                 {
                     HttpConnectionProperties gecko = new HttpConnectionProperties { UseStandardBrowser = false, BrowserType = BrowserTypes.GeckoFX };
                     HttpClientControl client = Web.Client(Web.Open(desktop, Web.AddConnection("Gone", "http://127.0.0.1:" + port + "/", gecko)));
@@ -214,25 +215,49 @@ namespace PlugInHttp.Tests
                     BaseItem empty = Web.AddConnection("Empty", string.Empty, gecko);
                     Assert.Throws<InvalidOperationException>(() => Web.Open(desktop, empty));
                     Assert.Contains("Empty: The connection could not be started (protocol HTTP).", Web.Messages());
-                }));
+                });
             }
+        }
+
+        [Fact]
+        public void OnlyTheActivatedEnginesAreOfferedAndAConnectionInAnotherOneIsNotOpened()
+        {
+            if (Web.RunBesideProgram())
+                return;
+            Open("web-activation", desktop =>
+            {
+                BaseItem item = Web.AddConnection("Edge", "http://127.0.0.1/", new HttpConnectionProperties { UseStandardBrowser = false, BrowserType = BrowserTypes.Edge });
+                using (new MessageBoxes())
+                {
+                    SyncPage.Open(desktop, item.ItemId, NodeRolePropertyIds.HTTP_General, page => Assert.Equal(new[] { (int)BrowserTypes.GeckoFX, (int)BrowserTypes.Chromium },
+                        MainWindow.Field<ComboBoxEdit>(page, "comboBoxEditBrowser").Properties.Items.Cast<KeyValueIntString>().Select(cp => cp.Key).OrderBy(cp => cp)), false);
+                    Assert.Throws<InvalidOperationException>(() => Web.Open(desktop, item));
+                }
+                Assert.Contains("The selected browser control is not activated; the first active one is used.", Web.Messages());
+                Assert.Contains("The browser control Edge is not activated.", Web.Messages());
+            }, edge: false, ie: false);
+        }
+
+        /// <summary>
+        /// Opens the main window with the engines activated on the HTTP/S settings page (Chromium is
+        /// by default); the program loads them at its next start.
+        /// </summary>
+        private static void Open(string name, Action<CloudAdminConsole.Desktop> steps, bool edge = true, bool ie = true, bool javaScriptMessages = true)
+        {
+            MainWindow.Open(name, desktop => SyncPage.Settings(desktop, NodeRolePropertyIds.UserSettings_Http, page =>
+            {
+                MainWindow.Field<CheckEdit>(page, "checkEditActivateGecko").Checked = true;
+                MainWindow.Field<CheckEdit>(page, "checkEditActivateEdge").Checked = edge;
+                MainWindow.Field<CheckEdit>(page, "checkEditActivateIE").Checked = ie;
+                MainWindow.Field<CheckEdit>(page, "checkEditSupressJavaScript").Checked = !javaScriptMessages;
+            }));
+            MainWindow.Restart(Web.Steps(steps));
         }
 
         private static HttpConnectionProperties Stored(BaseItem item)
         {
             return (HttpConnectionProperties)SerializerFunctions.GetObjectFromXmlString(typeof(HttpConnectionProperties),
                 DataAccessor.PropertiesGet(DataAccessor.BaseItemGet(item.ItemId), NodeTypeIds.Connection, NodeRolePropertyIds.HTTP_General));
-        }
-
-        private static void StoreSettings(HttpSettings settings)
-        {
-            Assert.True(DataAccessor.PropertiesSet(DataAccessor.GlobalSettingsBaseItem, new PropertiesItemData
-            {
-                ItemId = ConfigDataAccessor.SettingsId,
-                PropertiesId = NodeRolePropertyIds.UserSettings_Http,
-                UserId = DataAccessor.UserId,
-                XmlData = SerializerFunctions.GetXmlStringForObject(typeof(HttpSettings), settings)
-            }));
         }
 
         /// <summary>Opens the components check of the main window; returns its texts.</summary>

@@ -20,7 +20,7 @@ namespace CloudAdminCommon.Access
     /// property pages, protocols, security types) is registered with the CloudAdminAPI.Access
     /// registries, and the calls below are handed to the plug-ins that implement the matching
     /// interface. Plug-ins named by loaded plug-ins (IPlugInRegisterAdditionalPlugIns, which
-    /// depends on the environment's settings) are loaded by InitializeExtensionPlugIns.
+    /// depends on the environment's settings) are loaded by InitializeExtensionPlugIns only.
     /// </summary>
     public class PlugInAccessor
     {
@@ -82,8 +82,11 @@ namespace CloudAdminCommon.Access
             m_PlugInFolder = folder;
             string[] files = Directory.GetFiles(folder, PlugInPattern);
             Array.Sort(files, StringComparer.OrdinalIgnoreCase);
+            // an assembly named after another one (PlugInHttpChromium.dll after PlugInHttp.dll) extends
+            // that plug-in and is loaded only when the plug-in names it (InitializeExtensionPlugIns)
             foreach (string file in files)
-                LoadAssembly(file);
+                if (!Array.Exists(files, cp => cp != file && Path.GetFileNameWithoutExtension(file).StartsWith(Path.GetFileNameWithoutExtension(cp), StringComparison.OrdinalIgnoreCase)))
+                    LoadAssembly(file);
         }
 
         /// <summary>
