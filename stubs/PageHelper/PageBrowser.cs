@@ -1,6 +1,6 @@
 // Part of the page helper the browser-engine stand-ins share (no vendor code): a control that fetches
-// pages over HTTP(S), shows their title and text, submits forms, follows links, keeps the
-// back/forward history and raises the navigation events. Scripts are not run.
+// pages over HTTP(S) or reads them from file: addresses, shows their title and text, submits forms,
+// follows links, keeps the back/forward history and raises the navigation events. Scripts are not run.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -234,6 +234,10 @@ namespace PageHelper
             string userName = null, password = null;
             bool askedBefore = false;
             bool certificateAllowed = IgnoreCertificateErrors;
+            // a file: address is read from disk, without its query; Mono reads the first folder of the
+            // file:////folder/... form (file:/// and an absolute path) as the host
+            if (uri.IsFile)
+                return Tuple.Create(new PageDocument(uri, File.ReadAllText(Uri.UnescapeDataString((uri.Host.Length > 0 ? "/" + uri.Host : string.Empty) + uri.AbsolutePath))), 200);
             for (int attempt = 0; ; attempt++)
             {
                 HttpWebRequest request = (HttpWebRequest)WebRequest.Create(uri);

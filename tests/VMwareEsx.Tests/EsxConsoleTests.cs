@@ -57,19 +57,12 @@ namespace VMwareEsx.Tests
                     Assert.Equal(1, SyncPage.CommandLine("VM", folder.ItemId, null));
                     IBaseItem web = Esx.Item(folder.ItemId, "web01");
 
-                    EsxMenu.Click(desktop, web, R.Get("MenuItem_EsxConsole"));
-                    IConnectionDocument document = ConnectionManagerAccessor.ConnectionManager.ConnectionDocuments.Last(cp => cp.ConnectionParameter.BaseItem.ItemId == web.ItemId);
-                    EsxConsoleControl console = Assert.IsType<EsxConsoleControl>(document.ClientControl);
-                    ICustomBrowser browser = MainWindow.Field<ICustomBrowser>(console.Controls.OfType<ESXConsoleHtmlControl>().Single(), "_CustomBrowser");
-                    Stopwatch watch = Stopwatch.StartNew();
-                    while (!browser.GetCurrentUrl().Contains("HtmlConsole.html") && watch.Elapsed.TotalSeconds < 20)
-                    {
-                        Application.DoEvents();
-                        Thread.Sleep(20);
-                    }
-                    string url = browser.GetCurrentUrl();
-                    // the page beside the program, with the server's ticket for the machine and the server's address
-                    Assert.Matches("^file:.*" + Application.StartupPath + "/HtmlConsoleSourceFiles/HtmlConsole.html[?]ticket=[0-9a-f]{32}&servername=vcenter.lab$", url);
+                    // the page beside the program, with the server's ticket for the machine and the server's address;
+                    // a server below 6.5 gets the legacy page
+                    OpenConsole(desktop, web, "HtmlConsole.html");
+                    File.WriteAllText(Esx.Inventory, File.ReadAllText(Esx.Inventory).Replace("\"version\": \"7.0.3\"", "\"version\": \"6.0.0\""));
+                    File.SetLastWriteTimeUtc(Esx.Inventory, DateTime.UtcNow.AddSeconds(1));
+                    OpenConsole(desktop, web, "HtmlConsoleLegacy.html");
 
                     // a machine that is not running has no console ticket: the server's refusal is shown
                     IBaseItem db = Esx.Item(folder.ItemId, "db01");
@@ -82,6 +75,24 @@ namespace VMwareEsx.Tests
                         document.CloseDocument();
                 }
             });
+        }
+
+        /// <summary>Opens the machine's console from its menu and waits for the page's content.</summary>
+        private static void OpenConsole(CloudAdminConsole.Desktop desktop, IBaseItem item, string page)
+        {
+            EsxMenu.Click(desktop, item, R.Get("MenuItem_EsxConsole"));
+            IConnectionDocument document = ConnectionManagerAccessor.ConnectionManager.ConnectionDocuments.Last(cp => cp.ConnectionParameter.BaseItem.ItemId == item.ItemId);
+            EsxConsoleControl console = Assert.IsType<EsxConsoleControl>(document.ClientControl);
+            ICustomBrowser browser = MainWindow.Field<ICustomBrowser>(console.Controls.OfType<ESXConsoleHtmlControl>().Single(), "_CustomBrowser");
+            TextBox view = MainWindow.AllControls(browser.BrowserControl).OfType<TextBox>().Single();
+            Stopwatch watch = Stopwatch.StartNew();
+            while (!view.Text.StartsWith("VMware console") && watch.Elapsed.TotalSeconds < 20)
+            {
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+            Assert.StartsWith("VMware console", view.Text);
+            Assert.Matches("^file:.*" + Application.StartupPath + "/HtmlConsoleSourceFiles/" + page + "[?]ticket=[0-9a-f]{32}&servername=vcenter.lab$", browser.GetCurrentUrl());
         }
     }
 }
