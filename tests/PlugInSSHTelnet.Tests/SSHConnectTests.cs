@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using CloudAdminAPI.Access;
 using CloudAdminAPI.BaseIds;
 using CloudAdminAPI.DataObjects;
 using CloudAdminCommon.Access;
@@ -72,6 +73,45 @@ namespace CloudAdminConsole.Tests
                     MainWindow.Call(ConnectionManagerAccessor.ConnectionManager.GetOpenedConnections(item.ItemId).Single(), "barButtonItemDisconnect_ItemClick", null, null);
                 Listener.Wait(() => ConnectionManagerAccessor.ConnectionManager.ConnectionDocuments.Count == 0);
                 Assert.Null(Putty(passwordClient));
+            });
+        }
+
+        [Fact]
+        public void TheRemoteCommandOfAStoredPuttySessionReachesTheServer()
+        {
+            File.WriteAllText(Record, string.Empty);
+            using (RegistryKey session = Registry.CurrentUser.CreateSubKey(@"Software\SimonTatham\PuTTY\Sessions\rrd%20command"))
+            {
+                session.SetValue("RemoteCommand", "echo from the session");
+                // the window stays when the command has ended
+                session.SetValue("CloseOnExit", 0);
+            }
+            PlugInAccessor.InitializeForPS();
+            MainWindow.Open("sshsession", desktop =>
+            {
+                BaseItem item = Connection("ssh-session", "rrdssh", new SSHConnectionProperties { Port = "2222", PuTTYSession = "rrd command" });
+                desktop.RefreshTreeLists();
+                Open(desktop, item);
+                Listener.Wait(() => File.ReadAllLines(Record).Contains("command: echo from the session"));
+                MainWindow.Call(ConnectionManagerAccessor.ConnectionManager.GetOpenedConnections(item.ItemId).Single(), "barButtonItemDisconnect_ItemClick", null, null);
+                Listener.Wait(() => ConnectionManagerAccessor.ConnectionManager.ConnectionDocuments.Count == 0);
+            });
+        }
+
+        [Fact]
+        public void ARefusedPortIsReportedAndClosesTheConnection()
+        {
+            int closedPort = Listener.ClosedPort();
+            PlugInAccessor.InitializeForPS();
+            MainWindow.Open("sshrefused", desktop =>
+            {
+                BaseItem item = Connection("ssh-refused", "rrdssh", new SSHConnectionProperties { Port = closedPort.ToString() });
+                desktop.RefreshTreeLists();
+                MainWindow.AnswerMessageBox(DialogResult.OK);
+                MainWindow.Select(desktop.NavigationTreeList, item.ItemId);
+                MainWindow.Call(MainWindow.Field<NavigationControl>(desktop, "m_NavigationControl"), "TreeList_DoubleClick", null, EventArgs.Empty);
+                Listener.Wait(() => MessagesAccessor.Messages.GetAllMessages().Any(cp => cp.Type == MessageTypes.Error && cp.Text == "127.0.0.1: PuTTY Fatal Error"));
+                Listener.Wait(() => ConnectionManagerAccessor.ConnectionManager.GetOpenedConnections(item.ItemId).Count == 0);
             });
         }
 

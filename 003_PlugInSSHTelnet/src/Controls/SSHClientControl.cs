@@ -21,12 +21,17 @@ namespace PlugInSSHTelnet.Controls
     /// <summary>
     /// An SSH or Telnet session in PuTTY, started with the connection's settings (as the SSH page's
     /// "Configure PuTTY" starts it). PuTTY keeps its own window; the control tracks it: connected
-    /// once the window is there, disconnected when PuTTY ends.
+    /// once the window is there, disconnected when PuTTY ends; PuTTY's fatal error is reported and
+    /// ends it.
     /// </summary>
     public class SSHClientControl : UserControl, IClientControl, IClientControlWndHandle
     {
+        /// <summary>The title of the box in which PuTTY shows why the connection failed or ended.</summary>
+        private const string PUTTY_FATAL_ERROR = "PuTTY Fatal Error";
+
         private Process m_Putty;
         private IntPtr m_WndHandle;
+        private string m_Destination;
         private readonly Timer m_WindowTimer = new Timer { Interval = 200 };
 
         public event ClientEventHandlerDelegate OnConnected;
@@ -80,6 +85,7 @@ namespace PlugInSSHTelnet.Controls
             putty.Start();
             m_Putty = putty;
             m_WndHandle = IntPtr.Zero;
+            m_Destination = connParams.ConnectionProperties.Destination;
             m_WindowTimer.Start();
             return true;
         }
@@ -136,19 +142,28 @@ namespace PlugInSSHTelnet.Controls
             return line.ToString();
         }
 
-        /// <summary>Connected once PuTTY shows its window.</summary>
+        /// <summary>
+        /// Connected once PuTTY shows its window; PuTTY's fatal error (a refused or lost connection, an
+        /// unknown host, a failed log-on) is reported and ends PuTTY, at any time of the session.
+        /// </summary>
         private void WindowTimer_Tick(object sender, EventArgs e)
         {
+            // Putty_Exited follows PuTTY's end
             if (m_Putty == null || m_Putty.HasExited)
+                return;
+            if (NativeMethods.GetProcessWindow(m_Putty, PUTTY_FATAL_ERROR) != IntPtr.Zero)
             {
+                // no further tick while the message is shown
                 m_WindowTimer.Stop();
+                MessagesAccessor.Messages.AddMessage(this, MessageTypes.Error, m_Destination + ": " + PUTTY_FATAL_ERROR);
+                Disconnect();
                 return;
             }
-            m_WndHandle = NativeMethods.GetProcessWindow(m_Putty);
-            if (m_WndHandle == IntPtr.Zero)
+            if (m_WndHandle != IntPtr.Zero)
                 return;
-            m_WindowTimer.Stop();
-            OnConnected?.Invoke();
+            m_WndHandle = NativeMethods.GetProcessWindow(m_Putty);
+            if (m_WndHandle != IntPtr.Zero)
+                OnConnected?.Invoke();
         }
 
         private void Putty_Exited(Process putty)
@@ -156,6 +171,9 @@ namespace PlugInSSHTelnet.Controls
             // a PuTTY replaced by a new connect ends without telling
             if (putty != m_Putty)
                 return;
+            // PuTTY that ends by itself before its window could not start the session
+            if (m_WindowTimer.Enabled && m_WndHandle == IntPtr.Zero)
+                MessagesAccessor.Messages.AddMessage(this, MessageTypes.Error, m_Destination + ": " + string.Format(Properties.Resources.PuttyExited_Info, putty.ExitCode));
             m_WindowTimer.Stop();
             m_Putty = null;
             m_WndHandle = IntPtr.Zero;
@@ -165,6 +183,7 @@ namespace PlugInSSHTelnet.Controls
         /// <summary>Ends PuTTY; OnDisconnected follows.</summary>
         public void Disconnect()
         {
+            m_WindowTimer.Stop();
             if (m_Putty != null && !m_Putty.HasExited)
                 m_Putty.Kill();
         }

@@ -53,14 +53,33 @@ namespace PlugInSSHTelnet.Helper
             return IntPtr.Zero;
         }
 
-        /// <summary>The main window of the process; IntPtr.Zero while it has none.</summary>
-        public static IntPtr GetProcessWindow(Process process)
+        [DllImport("user32.dll", EntryPoint = "FindWindowExW", CharSet = CharSet.Unicode)]
+        private static extern IntPtr Win32FindWindowEx(IntPtr hWndParent, IntPtr hWndChildAfter, string className, string windowName);
+
+        [DllImport("user32.dll", EntryPoint = "GetWindowThreadProcessId")]
+        private static extern uint Win32GetWindowThreadProcessId(IntPtr hWnd, out uint processId);
+
+        /// <summary>
+        /// The main window of the process, or its window of that title; IntPtr.Zero while it has none.
+        /// </summary>
+        public static IntPtr GetProcessWindow(Process process, string title = null)
         {
             process.Refresh();
             if (IsWindows)
-                return process.MainWindowHandle;
+            {
+                if (title == null)
+                    return process.MainWindowHandle;
+                IntPtr window = IntPtr.Zero;
+                while ((window = Win32FindWindowEx(IntPtr.Zero, window, null, title)) != IntPtr.Zero)
+                {
+                    Win32GetWindowThreadProcessId(window, out uint processId);
+                    if (processId == process.Id)
+                        return window;
+                }
+                return IntPtr.Zero;
+            }
             IntPtr display = X11.Display;
-            return display == IntPtr.Zero ? IntPtr.Zero : X11.FindWindow(display, X11.XDefaultRootWindow(display), process.Id);
+            return display == IntPtr.Zero ? IntPtr.Zero : X11.FindWindow(display, X11.XDefaultRootWindow(display), process.Id, title);
         }
 
         private static class X11
@@ -125,6 +144,9 @@ namespace PlugInSSHTelnet.Helper
             [DllImport("libX11.so.6")]
             private static extern int XFree(IntPtr data);
 
+            [DllImport("libX11.so.6")]
+            private static extern int XFetchName(IntPtr display, IntPtr window, out IntPtr name);
+
             /// <summary>The display of DISPLAY, opened once; IntPtr.Zero without one.</summary>
             public static IntPtr Display
             {
@@ -147,8 +169,11 @@ namespace PlugInSSHTelnet.Helper
                 return ch < 0x100 ? ch : 0x01000000u | ch;
             }
 
-            /// <summary>The first shown window below the parent that belongs to the process (_NET_WM_PID).</summary>
-            public static IntPtr FindWindow(IntPtr display, IntPtr parent, int processId)
+            /// <summary>
+            /// The first shown window below the parent that belongs to the process (_NET_WM_PID), of that
+            /// title (WM_NAME) when one is given.
+            /// </summary>
+            public static IntPtr FindWindow(IntPtr display, IntPtr parent, int processId, string title)
             {
                 if (XQueryTree(display, parent, out IntPtr root, out IntPtr parentOfParent, out IntPtr children, out uint count) == 0)
                     return IntPtr.Zero;
@@ -165,14 +190,23 @@ namespace PlugInSSHTelnet.Helper
                     {
                         int pid = items.ToInt64() > 0 ? Marshal.ReadInt32(data) : 0;
                         XFree(data);
-                        if (pid == processId && XGetWindowAttributes(display, window, out XWindowAttributes attributes) != 0 && attributes.map_state == IsViewable)
+                        if (pid == processId && (title == null || Name(display, window) == title) && XGetWindowAttributes(display, window, out XWindowAttributes attributes) != 0 && attributes.map_state == IsViewable)
                             return window;
                     }
-                    IntPtr found = FindWindow(display, window, processId);
+                    IntPtr found = FindWindow(display, window, processId, title);
                     if (found != IntPtr.Zero)
                         return found;
                 }
                 return IntPtr.Zero;
+            }
+
+            private static string Name(IntPtr display, IntPtr window)
+            {
+                if (XFetchName(display, window, out IntPtr name) == 0 || name == IntPtr.Zero)
+                    return null;
+                string text = Marshal.PtrToStringAnsi(name);
+                XFree(name);
+                return text;
             }
 
             /// <summary>

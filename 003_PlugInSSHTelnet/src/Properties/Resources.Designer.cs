@@ -515,6 +515,15 @@ namespace PlugInSSHTelnet.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to PuTTY ended with exit code {0} before its window opened..
+        /// </summary>
+        internal static string PuttyExited_Info {
+            get {
+                return ResourceManager.GetString("PuttyExited_Info", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to PuTTY is not installed beside the program..
         /// </summary>
         internal static string PuttyNotInstalled_Info {
