@@ -1,15 +1,21 @@
 // Stands in for an RPort server (its REST API below "api/v1"): the log-in, the clients (paged) and
 // the tunnels to them, kept in a JSON data file. The file is read again on every request, so a
-// test may change it, and written back when a tunnel is created or removed.
+// test may change it, and written back when a tunnel is created or removed. A tunnel listens on a
+// free port of 127.0.0.1 and forwards each connection to its remote host and port as the client
+// reaches them; a client's services listen on this machine, a port of the client on the port of
+// 127.0.0.1 its "ports" give (else on the same port).
 // Usage: RPortServer.exe <port> <data file>
 // Data file: { "Users": { "<name>": "<password>" },
-//   "Clients": [ { "id", "name", "hostname", "os_kernel" } ],
+//   "Clients": [ { "id", "name", "hostname", "os_kernel", "ports": { "<port on the client>": <port> } } ],
 //   "Tunnels": [ { "id", "client_id", "lport", "rhost", "rport", "scheme" } ] }
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Net.Sockets;
 using System.Text;
+using System.Threading;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 
@@ -17,6 +23,9 @@ namespace RPortServer
 {
     public static class Program
     {
+        /// <summary>The listening tunnels by id.</summary>
+        private static readonly Dictionary<string, TcpListener> m_Tunnels = new Dictionary<string, TcpListener>();
+
         public static void Main(string[] args)
         {
             HttpListener listener = new HttpListener();
@@ -114,23 +123,69 @@ namespace RPortServer
             if (path.Length == 5 && path[4] == "tunnels" && request.HttpMethod == "PUT")
             {
                 string[] remote = (Query(request, "remote") ?? string.Empty).Split(':');
-                int lport = 20000 + tunnels.Select(cp => (int)cp["lport"] - 20000 + 1).DefaultIfEmpty(0).Max();
+                string rport = remote.Length > 1 ? remote[1] : string.Empty;
+                TcpListener listener = Forward(remote[0], client["ports"]?[rport]?.Value<int>() ?? int.Parse(rport));
+                int lport = ((IPEndPoint)listener.LocalEndpoint).Port;
                 JObject tunnel = new JObject
                 {
-                    ["id"] = "t" + lport, ["client_id"] = client["id"], ["lhost"] = "0.0.0.0", ["lport"] = lport,
-                    ["rhost"] = remote[0], ["rport"] = remote.Length > 1 ? remote[1] : string.Empty, ["scheme"] = Query(request, "scheme")
+                    ["id"] = "t" + lport, ["client_id"] = client["id"], ["lhost"] = "127.0.0.1", ["lport"] = lport,
+                    ["rhost"] = remote[0], ["rport"] = rport, ["scheme"] = Query(request, "scheme")
                 };
                 tunnels.Add(tunnel);
+                m_Tunnels[(string)tunnel["id"]] = listener;
                 return new JObject { ["data"] = tunnel };
             }
             JToken existing = path.Length == 6 && path[4] == "tunnels" ? tunnels.FirstOrDefault(cp => (string)cp["id"] == path[5] && (string)cp["client_id"] == (string)client["id"]) : null;
             if (existing != null && request.HttpMethod == "DELETE")
             {
                 existing.Remove();
+                if (m_Tunnels.TryGetValue((string)existing["id"], out TcpListener listener))
+                    listener.Stop();
+                m_Tunnels.Remove((string)existing["id"]);
                 return new JObject();
             }
             status = 404;
             return Error(status, "not found");
+        }
+
+        /// <summary>Listens on a free port of 127.0.0.1 and forwards each connection to host:port until stopped.</summary>
+        private static TcpListener Forward(string host, int port)
+        {
+            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            new Thread(() =>
+            {
+                try
+                {
+                    while (true)
+                    {
+                        TcpClient client = listener.AcceptTcpClient();
+                        try
+                        {
+                            TcpClient target = new TcpClient(host, port);
+                            new Thread(() => Pump(client, target)) { IsBackground = true }.Start();
+                            new Thread(() => Pump(target, client)) { IsBackground = true }.Start();
+                        }
+                        catch (SocketException)
+                        {
+                            client.Close();
+                        }
+                    }
+                }
+                // stopped when the tunnel is removed
+                catch (Exception) { }
+            }) { IsBackground = true }.Start();
+            return listener;
+        }
+
+        private static void Pump(TcpClient from, TcpClient to)
+        {
+            try
+            {
+                from.GetStream().CopyTo(to.GetStream());
+                to.Client.Shutdown(SocketShutdown.Send);
+            }
+            catch (Exception) { }
         }
     }
 }

@@ -1,5 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Windows.Forms;
 using CloudAdminAPI.BaseIds;
 using CloudAdminAPI.DataObjects;
@@ -7,8 +10,11 @@ using CloudAdminAPI.Interfaces;
 using CloudAdminCommon.Access;
 using CloudAdminCommon.DataObjects;
 using CloudAdminCommon.Helper;
+using CloudAdminCommon.Interfaces;
 using CloudAdminConsole.Tests;
 using DevExpress.XtraEditors;
+using PlugInRDP.Controls;
+using PlugInRDP.RDPControl;
 using PlugInRPort.DataObjects;
 using Xunit;
 
@@ -71,29 +77,41 @@ namespace PasswordServers.Tests
         }
 
         [Fact]
-        public void AConnectionGoesThroughATunnelThatIsRemovedWhenItFailsToStart()
+        public void AConnectionReachesItsClientThroughATunnelThatIsRemovedWhenItFailsToStart()
         {
-            using (PasswordServer server = new PasswordServer("RPortServer", Data(Client("c1", "web01", "web01.lan", "Linux 6.1"))))
+            // dc01's RDP port is a local listener
+            TcpListener dc01Rdp = new TcpListener(IPAddress.Loopback, 0);
+            dc01Rdp.Start();
+            object dc01 = new { id = "c2", name = "dc01", hostname = "localhost", os_kernel = "Windows Server 2022", ports = new Dictionary<string, int> { ["3389"] = ((IPEndPoint)dc01Rdp.LocalEndpoint).Port } };
+            using (PasswordServer server = new PasswordServer("RPortServer", Data(Client("c1", "web01", "web01.lan", "Linux 6.1"), dc01)))
             {
                 Program.Open("rport-connect", desktop =>
                 {
                     BaseItem folder = RPortFolder(server, "rport-pw");
                     Assert.Equal(1, Program.CommandLineSync("RPort", folder.ItemId));
-                    IBaseItem web = DataAccessor.BaseItemGetChilds(folder.ItemId).Single();
 
                     // the client gets the tunnel's port on the RPort server's host; no SSH client is there,
                     // so the connection fails to start and the tunnel is removed
-                    ConnectionParameter connParams = StandardItemHelper.GetConnection(web.ItemId, false);
+                    ConnectionParameter connParams = StandardItemHelper.GetConnection(DataAccessor.BaseItemGetChilds(folder.ItemId).Single(cp => cp.Text == "web01").ItemId, false);
                     using (MessageBoxes boxes = new MessageBoxes())
                     {
                         ConnectionManagerAccessor.ConnectionManager.Connect(connParams, new ConnectionOptions(), null);
                         Assert.Contains("could not be started", Assert.Single(boxes.Texts));
                     }
                     Assert.Equal("127.0.0.1", connParams.ConnectionProperties.Destination);
-                    Assert.Equal(20000, connParams.Port);
                     Assert.Empty(server.Data["Tunnels"]);
+
+                    // the RDP client connects through the tunnel to dc01
+                    connParams = StandardItemHelper.GetConnection(DataAccessor.BaseItemGetChilds(folder.ItemId).Single(cp => cp.Text == "dc01").ItemId, false);
+                    Assert.True(ConnectionManagerAccessor.ConnectionManager.Connect(connParams, new ConnectionOptions(), out IConnectionDocument connDoc, null));
+                    Assert.Equal((int)server.Data["Tunnels"].Single()["lport"], connParams.Port);
+                    RdpControl rdp = ((RdpClientControl)connDoc.ClientControl).RdpControl;
+                    for (int i = 0; i < 100 && !(rdp.IsConnected && dc01Rdp.Pending()); i++) { Application.DoEvents(); System.Threading.Thread.Sleep(100); }
+                    Assert.True(rdp.IsConnected);
+                    Assert.True(dc01Rdp.Pending());
                 });
             }
+            dc01Rdp.Stop();
         }
 
         [Fact]
