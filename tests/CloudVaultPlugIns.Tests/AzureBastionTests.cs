@@ -13,10 +13,13 @@ using CloudAdminAPI.DataObjects;
 using CloudAdminCommon.Access;
 using CloudAdminCommon.DataObjects;
 using CloudAdminCommon.Helper;
+using CloudAdminCommon.Interfaces;
 using CloudAdminConsole.Tests;
 using DevExpress.XtraEditors;
 using Newtonsoft.Json;
 using PlugInAzure.DataObjects;
+using PlugInRDP.Controls;
+using PlugInRDP.RDPControl;
 using Xunit;
 
 namespace CloudVaultPlugIns.Tests
@@ -84,11 +87,18 @@ namespace CloudVaultPlugIns.Tests
                 // the connection's Bastion page is stored from its properties, then it connects
                 Program.OnPage(desktop, web01.ItemId, NodeRolePropertyIds.Sync_Bastion_Object, page => { });
                 ConnectionParameter connParams = StandardItemHelper.GetConnection(web01.ItemId, false);
-                using (new MessageBoxes())
-                    ConnectionManagerAccessor.ConnectionManager.Connect(connParams, new ConnectionOptions(), null);
+                Assert.True(ConnectionManagerAccessor.ConnectionManager.Connect(connParams, new ConnectionOptions(), out IConnectionDocument connDoc, null));
                 Assert.Equal("localhost", connParams.ConnectionProperties.Destination);
                 Assert.True(connParams.CustomPort >= 3390);
-                // no RDP client is there: the connection fails to start and its tunnel is stopped
+                // the RDP client reaches the VM through the tunnel
+                RdpControl rdp = ((RdpClientControl)connDoc.ClientControl).RdpControl;
+                for (int i = 0; i < 100 && !(rdp.IsConnected && vm.Pending()); i++) { Application.DoEvents(); System.Threading.Thread.Sleep(100); }
+                Assert.True(rdp.IsConnected);
+                Assert.True(vm.Pending());
+
+                // disconnected, the connection closes and its tunnel is stopped
+                ConnectionManagerAccessor.ConnectionManager.Disconnect(connDoc);
+                for (int i = 0; i < 100 && ConnectionManagerAccessor.ConnectionManager.HasOpenedConnection(false); i++) { Application.DoEvents(); System.Threading.Thread.Sleep(100); }
                 Assert.Throws<SocketException>(() => new TcpClient("127.0.0.1", connParams.CustomPort));
             });
             vm.Stop();

@@ -31,7 +31,14 @@ namespace CloudVaultPlugIns.Tests
         public static void Open(string name, Action<Desktop> steps)
         {
             PlugInAccessor.InitializeForPS();
-            MainWindow.Open(name, steps);
+            MainWindow.Open(name, desktop =>
+            {
+                // the window closes after the steps without asking about the connections left open
+                ConnectionSettings settings = ConfigDataAccessor.ConnectionSettings;
+                settings.AutoDisconnectWhenProgramEnds = true;
+                ConfigDataAccessor.ConnectionSettings = settings;
+                steps(desktop);
+            });
         }
 
         /// <summary>
@@ -111,8 +118,8 @@ namespace CloudVaultPlugIns.Tests
         }
 
         /// <summary>
-        /// Connects a new connection that uses the credential, as a double click does (the client
-        /// itself is not there: its message is answered); returns the connection as it was connected.
+        /// Connects a new connection that uses the credential, as a double click does (the RDP
+        /// client finds no such computer and keeps its tab open); returns the connection as it was connected.
         /// </summary>
         public static ConnectionParameter ConnectWith(Guid credentialId, string destination = "srv01")
         {
