@@ -11,6 +11,7 @@ using CloudAdminCommon.Access;
 using CloudAdminCommon.DataObjects;
 using CloudAdminCommon.Helper;
 using CloudAdminConsole.Tests;
+using PasswordServers.Tests;
 using DevExpress.XtraEditors;
 using PlugInAzure.DataObjects;
 using PlugInAzure.Dialogs;
@@ -109,7 +110,7 @@ namespace CloudVaultPlugIns.Tests
         private static void SyncOnPage(CloudAdminConsole.Desktop desktop, BaseItem folder, string client, params string[] groups)
         {
             int messages = MessagesAccessor.Messages.GetAllMessages().Count();
-            using (new MessageBoxes())
+            using (new MessageBoxes(DialogResult.Yes))
             {
                 Program.OnPage(desktop, folder.ItemId, NodeRolePropertyIds.Sync_Folder_Azure, page =>
                 {

@@ -15,6 +15,7 @@ using CloudAdminCommon.DataObjects;
 using CloudAdminCommon.Helper;
 using CloudAdminCommon.Interfaces;
 using CloudAdminConsole.Tests;
+using PasswordServers.Tests;
 using DevExpress.XtraEditors;
 using Newtonsoft.Json;
 using PlugInAzure.DataObjects;
@@ -64,7 +65,7 @@ namespace CloudVaultPlugIns.Tests
 
         private static void SyncNow(CloudAdminConsole.Desktop desktop, BaseItem folder)
         {
-            using (new MessageBoxes())
+            using (new MessageBoxes(DialogResult.Yes))
                 Program.OnPage(desktop, folder.ItemId, NodeRolePropertyIds.Sync_Folder_Bastion, page => MainWindow.Field<SimpleButton>(page, "simpleButtonSync").PerformClick());
         }
 

@@ -8,6 +8,7 @@ using CloudAdminCommon.DataObjects;
 using CloudAdminCommon.Dialogs;
 using CloudAdminCommon.Helper;
 using CloudAdminConsole.Tests;
+using PasswordServers.Tests;
 using CommonHelper.Helper;
 using DevExpress.XtraEditors;
 using PlugInCyberArk.DataObjects;

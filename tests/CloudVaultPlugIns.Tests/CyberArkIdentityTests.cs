@@ -9,6 +9,7 @@ using CloudAdminCommon.Access;
 using CloudAdminCommon.DataObjects;
 using CloudAdminCommon.Helper;
 using CloudAdminConsole.Tests;
+using PasswordServers.Tests;
 using CommonHelper.Helper;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
@@ -135,7 +136,7 @@ namespace CloudVaultPlugIns.Tests
                 MainWindow.Field<TextEdit>(panel, "textEditDomain").Text = "corp.example";
                 MainWindow.Field<TextEdit>(panel, "textEditNetwork").Text = "dmz";
                 AnswerChallenges("246810");
-                using (new MessageBoxes())
+                using (new MessageBoxes(DialogResult.Yes))
                     MainWindow.Field<SimpleButton>(panel, "simpleButtonConnect").PerformClick();
 
                 ConnectionProtocolsAccessor.GetAllProtocols().Remove(rdp);
@@ -180,7 +181,7 @@ namespace CloudVaultPlugIns.Tests
             Open("cyberark-identity-errors", desktop =>
             {
                 Tenant(desktop, "aab1234", "Identity Provider (<TenantID>.my.idaptive.app)");
-                using (MessageBoxes boxes = new MessageBoxes())
+                using (MessageBoxes boxes = new MessageBoxes(DialogResult.Yes))
                 {
                     ChallengeForm[] answered = null;
                     Program.OnPage(desktop, Guid.Empty, NodeRolePropertyIds.CyberarkSettings_Environment, page =>

@@ -9,6 +9,7 @@ using CloudAdminAPI.DataObjects;
 using CloudAdminCommon.Access;
 using CloudAdminCommon.DataObjects;
 using CloudAdminConsole.Tests;
+using PasswordServers.Tests;
 using CommonHelper.Helper;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
@@ -95,7 +96,7 @@ namespace CloudVaultPlugIns.Tests
                     Assert.Equal(new[] { @"CORP\root", "web" }, Pick(MainWindow.Field<LookUpEdit>(panel, "lookUpEditAccounts"), @"CORP\root"));
                     Assert.Equal(new[] { "PSM-RDP" }, Pick(MainWindow.Field<LookUpEdit>(panel, "lookUpEditComponents"), "PSM-RDP"));
 
-                    using (new MessageBoxes())
+                    using (new MessageBoxes(DialogResult.Yes))
                         MainWindow.Field<SimpleButton>(panel, "simpleButtonConnect").PerformClick();
 
                     ConnectionParameter connParams = MainWindow.Field<ConnectionParameter>(panel, "m_ConnParams");
@@ -117,7 +118,7 @@ namespace CloudVaultPlugIns.Tests
                 {
                     PAMQuickConnectControl panel = OpenPanel(desktop, server, string.Empty);
                     server.Dispose();
-                    using (MessageBoxes boxes = new MessageBoxes())
+                    using (MessageBoxes boxes = new MessageBoxes(DialogResult.Yes))
                     {
                         RefreshAccounts(panel);
                         Assert.Contains(boxes.Texts, cp => cp.EndsWith(": No accounts found"));

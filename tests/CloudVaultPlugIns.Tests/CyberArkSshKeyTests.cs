@@ -1,11 +1,13 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Windows.Forms;
 using CloudAdminAPI.BaseIds;
 using CloudAdminAPI.DataObjects;
 using CloudAdminCommon.Access;
 using CloudAdminCommon.DataObjects;
 using CloudAdminConsole.Tests;
+using PasswordServers.Tests;
 using CloudAdminUI.DockControls;
 using CommonHelper.Helper;
 using CloudAdminCommon.Helper;
@@ -143,7 +145,7 @@ namespace CloudVaultPlugIns.Tests
                     BaseItem connection = MainWindow.AddItem(ConnectionManager.ID_CONNECTIONS_ROOT, NodeTypeIds.Connection, "lnx02", NodeRolePropertyIds.ConnectionProperties,
                         new ConnectionProperties { Destination = "127.0.0.1", Protocol = ConnectionProtocols.SSH });
                     Assert.True(DataAccessor.PropertiesSet(connection, Page(NodeRolePropertyIds.Connection_Cyberark_PAM, new CyberArkConnectionProperties { AccountId = "14_1", SSHConnectParams = "<VaultUserName>@<CyberArkTarget>" })));
-                    using (MessageBoxes boxes = new MessageBoxes())
+                    using (MessageBoxes boxes = new MessageBoxes(DialogResult.Yes))
                     {
                         Assert.False(ConnectionManagerAccessor.ConnectionManager.Connect(StandardItemHelper.GetConnection(connection.ItemId, false), new ConnectionOptions(), null));
                         Assert.Contains(boxes.Texts, cp => cp.EndsWith("No parent folder with Cyberark settings found - Terminate action"));

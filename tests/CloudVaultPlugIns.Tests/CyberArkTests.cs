@@ -1,12 +1,14 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Windows.Forms;
 using CloudAdminAPI.BaseIds;
 using CloudAdminAPI.DataObjects;
 using CloudAdminCommon.Access;
 using CloudAdminCommon.DataObjects;
 using CloudAdminCommon.Helper;
 using CloudAdminConsole.Tests;
+using PasswordServers.Tests;
 using DevExpress.XtraEditors;
 using PlugInCyberArk.DataObjects;
 using PlugInCyberArk.Helper;
@@ -149,7 +151,7 @@ namespace CloudVaultPlugIns.Tests
                         new CyberArkConnectionProperties { AccountId = "12_1", AccountName = "root-srv01", ConnectionComponent = "PSM-RDP" });
                     ConnectionParameter connParams = StandardItemHelper.GetConnection(connection.ItemId, false);
                     connParams.ConnectionProperties.Destination = "srv01.corp.example";
-                    using (new MessageBoxes())
+                    using (new MessageBoxes(DialogResult.Yes))
                         ConnectionManagerAccessor.ConnectionManager.Connect(connParams, new ConnectionOptions(), null);
 
                     Assert.Equal("127.0.0.1", connParams.ConnectionProperties.Destination);
@@ -171,7 +173,7 @@ namespace CloudVaultPlugIns.Tests
                 {
                     Vault(desktop, server, "vault-pw");
                     CyberArkCacheAccessor.Token = "sessdata=expired";
-                    using (MessageBoxes boxes = new MessageBoxes())
+                    using (MessageBoxes boxes = new MessageBoxes(DialogResult.Yes))
                     {
                         Program.OnPage(desktop, Guid.Empty, NodeRolePropertyIds.CyberarkSettings_Environment, page =>
                         {

@@ -6,6 +6,7 @@ using CloudAdminCommon.Access;
 using CloudAdminCommon.DataObjects;
 using CloudAdminCommon.Helper;
 using CloudAdminConsole.Tests;
+using PasswordServers.Tests;
 using DevExpress.XtraEditors;
 using Newtonsoft.Json;
 using PlugInPasswordSafe.DataObjects;
