@@ -113,8 +113,6 @@ namespace PlugInCyberArk.Controls
 
             if (popupContainerEditCreds.EditValue != null && popupContainerEditCreds.EditValue is IBaseItem)
                 m_Properties.CredentialsId = ((IBaseItem)popupContainerEditCreds.EditValue).ItemId;
-            else if (popupContainerEditCreds.EditValue != null && popupContainerEditCreds.EditValue is Guid)
-                m_Properties.CredentialsId = (Guid)popupContainerEditCreds.EditValue;
             else
                 m_Properties.CredentialsId = Guid.Empty;
 

@@ -507,7 +507,7 @@ namespace PlugInCyberArk.Controls
         private ConnectionParameter GetConnParams(string servername)
         {
             m_ConnParams = new ConnectionParameter(CloudAdminDataAccess.GlobalIds.ID_DEFAULT_CONNECTION);
-            Guid credId = this.popupContainerEditCreds.EditValue is CloudAdminAPI.Interfaces.IBaseItem cred ? cred.ItemId : this.popupContainerEditCreds.EditValue is Guid g ? g : Guid.Empty;
+            Guid credId = this.popupContainerEditCreds.EditValue is CloudAdminAPI.Interfaces.IBaseItem cred ? cred.ItemId : Guid.Empty;
             var credItem = DataAccessor.BaseItemGet(credId);
             if (credItem != null && credItem.NodeTypeId == CloudAdminAPI.BaseIds.NodeTypeIds.Credential)
             {

@@ -36,14 +36,10 @@ namespace PlugInSync.Controls
 
 			m_Properties.SingleOU = radioGroupSingleOU.EditValue is bool && (bool) radioGroupSingleOU.EditValue;
 
-			// The credentials popup holds the chosen credentials item or its id.
+			// The credentials popup holds the chosen credentials item (the picker takes a stored id as its item).
 			if ( popupContainerEditCreds.EditValue is IBaseItem )
 			{
 				m_Properties.CredentialsId = ( (IBaseItem) popupContainerEditCreds.EditValue ).ItemId;
-			}
-			else if ( popupContainerEditCreds.EditValue is Guid )
-			{
-				m_Properties.CredentialsId = (Guid) popupContainerEditCreds.EditValue;
 			}
 			else
 			{
