@@ -131,23 +131,8 @@ namespace AzureCli
             TcpListener listener = new TcpListener(IPAddress.Loopback, int.Parse(Option(args, "--port")));
             listener.Start();
             Console.Error.WriteLine("Opening tunnel on port: " + Option(args, "--port"));
-            while (true)
-            {
-                TcpClient client = listener.AcceptTcpClient();
-                TcpClient target = new TcpClient(address, targetPort);
-                new Thread(() => Pump(client, target)) { IsBackground = true }.Start();
-                new Thread(() => Pump(target, client)) { IsBackground = true }.Start();
-            }
-        }
-
-        private static void Pump(TcpClient from, TcpClient to)
-        {
-            try
-            {
-                from.GetStream().CopyTo(to.GetStream());
-                to.Client.Shutdown(SocketShutdown.Send);
-            }
-            catch (Exception) { }
+            Stubs.TcpForwarder.Serve(listener, address, targetPort);
+            return 0;
         }
     }
 }

@@ -153,39 +153,8 @@ namespace RPortServer
         {
             TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
-            new Thread(() =>
-            {
-                try
-                {
-                    while (true)
-                    {
-                        TcpClient client = listener.AcceptTcpClient();
-                        try
-                        {
-                            TcpClient target = new TcpClient(host, port);
-                            new Thread(() => Pump(client, target)) { IsBackground = true }.Start();
-                            new Thread(() => Pump(target, client)) { IsBackground = true }.Start();
-                        }
-                        catch (SocketException)
-                        {
-                            client.Close();
-                        }
-                    }
-                }
-                // stopped when the tunnel is removed
-                catch (Exception) { }
-            }) { IsBackground = true }.Start();
+            new Thread(() => Stubs.TcpForwarder.Serve(listener, host, port)) { IsBackground = true }.Start();
             return listener;
-        }
-
-        private static void Pump(TcpClient from, TcpClient to)
-        {
-            try
-            {
-                from.GetStream().CopyTo(to.GetStream());
-                to.Client.Shutdown(SocketShutdown.Send);
-            }
-            catch (Exception) { }
         }
     }
 }
