@@ -1,9 +1,8 @@
 // Stands in for an RPort server (its REST API below "api/v1"): the log-in, the clients (paged) and
 // the tunnels to them, kept in a JSON data file. The file is read again on every request, so a
 // test may change it, and written back when a tunnel is created or removed. A tunnel listens on a
-// free port of 127.0.0.1 and forwards each connection to its remote host and port as the client
-// reaches them; a client's services listen on this machine, a port of the client on the port of
-// 127.0.0.1 its "ports" give (else on the same port).
+// free port of 127.0.0.1 and forwards each connection to the remote host its request names (as this
+// machine resolves it), on the port the client's "ports" give for the remote port (else on that port).
 // Usage: RPortServer.exe <port> <data file>
 // Data file: { "Users": { "<name>": "<password>" },
 //   "Clients": [ { "id", "name", "hostname", "os_kernel", "ports": { "<port on the client>": <port> } } ],

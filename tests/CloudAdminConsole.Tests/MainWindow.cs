@@ -32,6 +32,32 @@ namespace CloudAdminConsole.Tests
         /// <summary>While set, Open makes each new environment a database environment of the connection string it gives.</summary>
         public static Func<string> NewDatabase { get; set; }
 
+        /// <summary>
+        /// The program finds putty.exe, its plug-ins and browser engines in the folder it was started from. A
+        /// test (the method's full name) started by the runner from elsewhere runs again in a new process with
+        /// the runner beside the program's files, and true is returned with that run's result asserted; in
+        /// that run false is returned and the test goes on.
+        /// </summary>
+        public static bool RunBesideProgram(string method)
+        {
+            string folder = Path.GetDirectoryName(typeof(MainWindow).Assembly.Location);
+            if (Path.GetFullPath(Application.StartupPath).TrimEnd('/') == Path.GetFullPath(folder).TrimEnd('/'))
+                return false;
+            System.Diagnostics.ProcessStartInfo start = new System.Diagnostics.ProcessStartInfo("mono", "\"" + Path.Combine(folder, "xunit.console.exe") + "\" \"" + typeof(MainWindow).Assembly.Location + "\" -method " + method + " -noshadow -parallel none")
+                { UseShellExecute = false, RedirectStandardOutput = true, WorkingDirectory = folder };
+            using (System.Diagnostics.Process process = System.Diagnostics.Process.Start(start))
+            {
+                System.Threading.Tasks.Task<string> output = process.StandardOutput.ReadToEndAsync();
+                if (!process.WaitForExit(300000))
+                {
+                    process.Kill();
+                    Assert.True(false, method + " did not end");
+                }
+                Assert.True(process.ExitCode == 0 && output.Result.Contains("Failed: 0"), output.Result);
+            }
+            return true;
+        }
+
         /// <summary>A database environment is opened when its (encrypted) connection string is given.</summary>
         public static void Open(string name, Action<Desktop> steps, string databaseConnectionString = null)
         {

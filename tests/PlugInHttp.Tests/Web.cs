@@ -25,35 +25,10 @@ namespace PlugInHttp.Tests
     /// </summary>
     internal static class Web
     {
-        /// <summary>
-        /// The program finds its plug-ins and browser engines in the folder it was started from. A
-        /// test started by the runner from elsewhere runs again in a new process with the runner
-        /// beside the program's files, and true is returned with that run's result asserted; in that
-        /// run false is returned and the test goes on.
-        /// </summary>
+        /// <summary>The test again beside the program's files (MainWindow.RunBesideProgram), when the runner started it from elsewhere.</summary>
         public static bool RunBesideProgram([CallerMemberName] string test = null, [CallerFilePath] string file = null)
         {
-            string folder = Path.GetDirectoryName(typeof(Web).Assembly.Location);
-            if (Path.GetFullPath(Application.StartupPath).TrimEnd('/') == Path.GetFullPath(folder).TrimEnd('/'))
-                return false;
-            string method = "PlugInHttp.Tests." + Path.GetFileNameWithoutExtension(file) + "." + test;
-            ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + Path.Combine(folder, "xunit.console.exe") + "\" \"" + typeof(Web).Assembly.Location + "\" -method " + method + " -noshadow -parallel none")
-            {
-                UseShellExecute = false,
-                RedirectStandardOutput = true,
-                WorkingDirectory = folder
-            };
-            using (Process process = Process.Start(start))
-            {
-                System.Threading.Tasks.Task<string> output = process.StandardOutput.ReadToEndAsync();
-                if (!process.WaitForExit(240000))
-                {
-                    process.Kill();
-                    Assert.True(false, method + " did not end");
-                }
-                Assert.True(process.ExitCode == 0 && output.Result.Contains("Failed: 0"), output.Result);
-            }
-            return true;
+            return MainWindow.RunBesideProgram("PlugInHttp.Tests." + Path.GetFileNameWithoutExtension(file) + "." + test);
         }
 
         /// <summary>The steps in the main window; the connections they open are closed after them.</summary>

@@ -152,12 +152,8 @@ namespace CloudAdminConsole.Tests
                 desktop.RefreshTreeLists();
 
                 // the key files of the SSH page: the file kept in the environment, gone here, then synchronized
-                MainWindow.Select(desktop.NavigationTreeList, item.ItemId);
-                MainWindow.WhenShown<CustomPropertiesDialog>(dialog =>
+                SSHPage(desktop, item, sshPage =>
                 {
-                    TreeList pageTree = MainWindow.Field<TreeList>(dialog, "treeList1");
-                    pageTree.FocusedNode = MainWindow.AllNodes(pageTree.Nodes).First(cp => cp.Tag is INodeRoleProperties page && page.RolePropertiesId == NodeRolePropertyIds.SSH_Connection);
-                    Control sshPage = MainWindow.Field<Panel>(dialog, "panelDetailControl").Controls[0];
                     MainWindow.WhenShown<KeyFilesDialog>(keyFiles =>
                     {
                         // the upload's file dialog chose the key
@@ -173,9 +169,7 @@ namespace CloudAdminConsole.Tests
                         keyFiles.Close();
                     });
                     MainWindow.Field<SimpleButton>(sshPage, "simpleButtonKeyFiles").PerformClick();
-                    MainWindow.Field<SimpleButton>(dialog, "simpleButtonOK").PerformClick();
                 });
-                MainWindow.Call(MainWindow.Field<NavigationControl>(desktop, "m_NavigationControl"), "MenuItemProperties_Click", null, EventArgs.Empty);
                 Assert.Equal(File.ReadAllBytes("/etc/rrd-ssh/id_rsa.ppk"), File.ReadAllBytes(key));
 
                 Open(desktop, item);
@@ -209,18 +203,70 @@ namespace CloudAdminConsole.Tests
             });
         }
 
+        [Fact]
+        public void ASessionSavedInPuttysConfigurationIsListedOnTheSSHPageAndConnects()
+        {
+            if (MainWindow.RunBesideProgram("CloudAdminConsole.Tests.SSHConnectTests." + nameof(ASessionSavedInPuttysConfigurationIsListedOnTheSSHPageAndConnects)))
+                return;
+            File.WriteAllText(Record, string.Empty);
+            Registry.CurrentUser.DeleteSubKeyTree(@"Software\SimonTatham\PuTTY\Sessions\rrd%20configured", false);
+            PlugInAccessor.InitializeForPS();
+            MainWindow.Open("puttyconfigure", desktop =>
+            {
+                BaseItem item = Connection("ssh-configure", "rrdssh", new SSHConnectionProperties { Port = "2222" });
+                desktop.RefreshTreeLists();
+                SSHPage(desktop, item, sshPage =>
+                {
+                    // while "Configure PuTTY" waits: PuTTY saves a session in its store and is closed
+                    new System.Threading.Thread(() =>
+                    {
+                        int putty = 0;
+                        for (int i = 0; i < 300 && (putty = ConfigurationPutty()) == 0; i++)
+                            System.Threading.Thread.Sleep(100);
+                        string sessions = Path.Combine(Environment.GetEnvironmentVariable("HOME"), ".putty", "sessions");
+                        Directory.CreateDirectory(sessions);
+                        File.WriteAllText(Path.Combine(sessions, "rrd%20configured"), "HostName=127.0.0.1\nRemoteCommand=echo configured\nCloseOnExit=0\n");
+                        System.Diagnostics.Process.GetProcessById(putty).Kill();
+                    }).Start();
+                    MainWindow.Field<SimpleButton>(sshPage, "simpleButtonConfigure").PerformClick();
+                    ComboBoxEdit session = MainWindow.Field<ComboBoxEdit>(sshPage, "comboBoxEditSession");
+                    session.SelectedItem = session.Properties.Items.Cast<object>().Single(cp => cp.ToString() == "rrd configured");
+                });
+
+                // the connection runs with the session's remote command
+                Open(desktop, item);
+                Listener.Wait(() => File.ReadAllLines(Record).Contains("command: echo configured"));
+                MainWindow.Call(ConnectionManagerAccessor.ConnectionManager.GetOpenedConnections(item.ItemId).Single(), "barButtonItemDisconnect_ItemClick", null, null);
+                Listener.Wait(() => ConnectionManagerAccessor.ConnectionManager.ConnectionDocuments.Count == 0);
+            });
+        }
+
+        /// <summary>The process of PuTTY's configuration (Debian's PuTTY without arguments); 0 while there is none.</summary>
+        private static int ConfigurationPutty()
+        {
+            foreach (string process in Directory.GetDirectories("/proc"))
+            {
+                try
+                {
+                    if (File.ReadAllText(Path.Combine(process, "cmdline")) == "/usr/bin/putty\0")
+                        return int.Parse(Path.GetFileName(process));
+                }
+                catch (IOException)
+                {
+                    // ended meanwhile
+                }
+            }
+            return 0;
+        }
+
         /// <summary>
         /// Opens the PuTTY store from the SSH page of the item's properties and copies the session
         /// from the source to the other store.
         /// </summary>
         private static void Store(Desktop desktop, BaseItem item, string source, string sessionName)
         {
-            MainWindow.Select(desktop.NavigationTreeList, item.ItemId);
-            MainWindow.WhenShown<CustomPropertiesDialog>(dialog =>
+            SSHPage(desktop, item, sshPage =>
             {
-                TreeList pageTree = MainWindow.Field<TreeList>(dialog, "treeList1");
-                pageTree.FocusedNode = MainWindow.AllNodes(pageTree.Nodes).First(cp => cp.Tag is INodeRoleProperties page && page.RolePropertiesId == NodeRolePropertyIds.SSH_Connection);
-                Control sshPage = MainWindow.Field<Panel>(dialog, "panelDetailControl").Controls[0];
                 MainWindow.WhenShown<PuttyStoreDialog>(store =>
                 {
                     MainWindow.Field<RadioGroup>(store, "radioGroupSource").EditValue = source;
@@ -231,6 +277,18 @@ namespace CloudAdminConsole.Tests
                     MainWindow.Field<SimpleButton>(store, "simpleButtonClose").PerformClick();
                 });
                 MainWindow.Field<SimpleButton>(sshPage, "simpleButtonPuttyStore").PerformClick();
+            });
+        }
+
+        /// <summary>Opens the item's properties from the tree, takes the steps on its SSH page and saves.</summary>
+        private static void SSHPage(Desktop desktop, BaseItem item, Action<Control> steps)
+        {
+            MainWindow.Select(desktop.NavigationTreeList, item.ItemId);
+            MainWindow.WhenShown<CustomPropertiesDialog>(dialog =>
+            {
+                TreeList pageTree = MainWindow.Field<TreeList>(dialog, "treeList1");
+                pageTree.FocusedNode = MainWindow.AllNodes(pageTree.Nodes).First(cp => cp.Tag is INodeRoleProperties page && page.RolePropertiesId == NodeRolePropertyIds.SSH_Connection);
+                steps(MainWindow.Field<Panel>(dialog, "panelDetailControl").Controls[0]);
                 MainWindow.Field<SimpleButton>(dialog, "simpleButtonOK").PerformClick();
             });
             MainWindow.Call(MainWindow.Field<NavigationControl>(desktop, "m_NavigationControl"), "MenuItemProperties_Click", null, EventArgs.Empty);

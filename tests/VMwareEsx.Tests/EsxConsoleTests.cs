@@ -22,24 +22,10 @@ namespace VMwareEsx.Tests
 {
     public class EsxConsoleTests
     {
-        /// <summary>
-        /// The program loads its browser engines and the console page from its start folder: run from
-        /// elsewhere, the test runs again in a new process with the runner beside the program's files.
-        /// </summary>
+        /// <summary>The test again beside the program's files (MainWindow.RunBesideProgram), when the runner started it from elsewhere.</summary>
         private static bool RunBesideProgram(string test)
         {
-            string folder = Path.GetDirectoryName(typeof(EsxConsoleTests).Assembly.Location);
-            if (Path.GetFullPath(Application.StartupPath).TrimEnd('/') == Path.GetFullPath(folder).TrimEnd('/'))
-                return false;
-            ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + Path.Combine(folder, "xunit.console.exe") + "\" \"" + typeof(EsxConsoleTests).Assembly.Location + "\" -method VMwareEsx.Tests.EsxConsoleTests." + test + " -noshadow -parallel none")
-            { UseShellExecute = false, RedirectStandardOutput = true, WorkingDirectory = folder };
-            using (Process process = Process.Start(start))
-            {
-                string output = process.StandardOutput.ReadToEnd();
-                Assert.True(process.WaitForExit(300000), output);
-                Assert.True(process.ExitCode == 0 && output.Contains("Failed: 0"), output);
-            }
-            return true;
+            return MainWindow.RunBesideProgram("VMwareEsx.Tests.EsxConsoleTests." + test);
         }
 
         [Fact]
