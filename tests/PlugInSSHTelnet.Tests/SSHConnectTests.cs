@@ -7,10 +7,7 @@ using CloudAdminAPI.BaseIds;
 using CloudAdminAPI.DataObjects;
 using CloudAdminCommon.Access;
 using CloudAdminCommon.DataObjects;
-using CloudAdminAPI.Interfaces;
-using CloudAdminUI.Dialogs;
 using CloudAdminUI.DockControls;
-using DevExpress.XtraTreeList;
 using CommonHelper.Helper;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
@@ -19,6 +16,7 @@ using PlugInSSHTelnet.Controls;
 using PlugInSSHTelnet.DataObjects;
 using PlugInSSHTelnet.Dialogs;
 using prileno.vSIT2;
+using SyncPlugIns.Tests;
 using Xunit;
 
 namespace CloudAdminConsole.Tests
@@ -152,7 +150,7 @@ namespace CloudAdminConsole.Tests
                 desktop.RefreshTreeLists();
 
                 // the key files of the SSH page: the file kept in the environment, gone here, then synchronized
-                SSHPage(desktop, item, sshPage =>
+                SyncPage.Open(desktop, item.ItemId, NodeRolePropertyIds.SSH_Connection, sshPage =>
                 {
                     MainWindow.WhenShown<KeyFilesDialog>(keyFiles =>
                     {
@@ -215,7 +213,7 @@ namespace CloudAdminConsole.Tests
             {
                 BaseItem item = Connection("ssh-configure", "rrdssh", new SSHConnectionProperties { Port = "2222" });
                 desktop.RefreshTreeLists();
-                SSHPage(desktop, item, sshPage =>
+                SyncPage.Open(desktop, item.ItemId, NodeRolePropertyIds.SSH_Connection, sshPage =>
                 {
                     // while "Configure PuTTY" waits: PuTTY saves a session in its store and is closed
                     new System.Threading.Thread(() =>
@@ -265,7 +263,7 @@ namespace CloudAdminConsole.Tests
         /// </summary>
         private static void Store(Desktop desktop, BaseItem item, string source, string sessionName)
         {
-            SSHPage(desktop, item, sshPage =>
+            SyncPage.Open(desktop, item.ItemId, NodeRolePropertyIds.SSH_Connection, sshPage =>
             {
                 MainWindow.WhenShown<PuttyStoreDialog>(store =>
                 {
@@ -278,20 +276,6 @@ namespace CloudAdminConsole.Tests
                 });
                 MainWindow.Field<SimpleButton>(sshPage, "simpleButtonPuttyStore").PerformClick();
             });
-        }
-
-        /// <summary>Opens the item's properties from the tree, takes the steps on its SSH page and saves.</summary>
-        private static void SSHPage(Desktop desktop, BaseItem item, Action<Control> steps)
-        {
-            MainWindow.Select(desktop.NavigationTreeList, item.ItemId);
-            MainWindow.WhenShown<CustomPropertiesDialog>(dialog =>
-            {
-                TreeList pageTree = MainWindow.Field<TreeList>(dialog, "treeList1");
-                pageTree.FocusedNode = MainWindow.AllNodes(pageTree.Nodes).First(cp => cp.Tag is INodeRoleProperties page && page.RolePropertiesId == NodeRolePropertyIds.SSH_Connection);
-                steps(MainWindow.Field<Panel>(dialog, "panelDetailControl").Controls[0]);
-                MainWindow.Field<SimpleButton>(dialog, "simpleButtonOK").PerformClick();
-            });
-            MainWindow.Call(MainWindow.Field<NavigationControl>(desktop, "m_NavigationControl"), "MenuItemProperties_Click", null, EventArgs.Empty);
         }
 
         /// <summary>An SSH connection to 127.0.0.1 as rrdssh (with the password when given).</summary>
