@@ -31,7 +31,7 @@ namespace CloudVaultPlugIns.Tests
         /// </summary>
         public sealed class StandIn : IDisposable
         {
-            internal readonly Server Server = new Server("AzureServer", new object());
+            internal readonly PasswordServer Server = new PasswordServer("AzureServer", new object());
             internal readonly InterceptingProxy Proxy;
 
             public StandIn()

@@ -22,13 +22,13 @@ namespace CloudVaultPlugIns.Tests
     public class CyberArkCredFolderTests
     {
         /// <summary>A new credential folder with the CyberArk role, its page filled as a user does and synced with "Synchronize now".</summary>
-        private static BaseItem SyncOnPage(CloudAdminConsole.Desktop desktop, Server server, Guid credential, string filter)
+        private static BaseItem SyncOnPage(CloudAdminConsole.Desktop desktop, PasswordServer server, Guid credential, string filter)
         {
             BaseItem folder = MainWindow.AddItem(ConnectionManager.ID_CREDENTIALS_ROOT, NodeTypeIds.FolderCredentials, "CyberArk");
             Program.Role(folder.ItemId, NodeRoleIds.CredFolder_Cyberark);
             Program.OnPage(desktop, folder.ItemId, NodeRolePropertyIds.Sync_CredFolder_CyberArk, page =>
             {
-                MainWindow.Field<TextEdit>(page, "textEditHostIp").Text = server.Url;
+                MainWindow.Field<TextEdit>(page, "textEditHostIp").Text = server.Url.TrimEnd('/');
                 MainWindow.Field<PopupContainerEdit>(page, "popupContainerEditCreds").EditValue = DataAccessor.BaseItemGet(credential);
                 MainWindow.Field<TextEdit>(page, "textEditFilter").Text = filter;
                 // the plug-in reads no credential from the vault when it is used: the page offers only the import
@@ -43,7 +43,7 @@ namespace CloudVaultPlugIns.Tests
         public void ThePageSyncsTheAccountsItsFilterSelects()
         {
             object other = new { id = "13_1", name = "db-srv03", userName = "dba", address = "srv03.corp.example", safeName = "Databases", platformId = "WinDomain" };
-            using (Server server = new Server("CyberArkServer", CyberArkTests.Data(CyberArkTests.Account("12_1", "root-srv01", @"CORP\root"), other, CyberArkTests.Account("12_2", "backup-srv01", "backup"))))
+            using (PasswordServer server = new PasswordServer("CyberArkServer", CyberArkTests.Data(CyberArkTests.Account("12_1", "root-srv01", @"CORP\root"), other, CyberArkTests.Account("12_2", "backup-srv01", "backup"))))
             {
                 Program.Open("cyberark-credfolder", desktop =>
                 {
@@ -57,7 +57,7 @@ namespace CloudVaultPlugIns.Tests
                     // the page's settings and the time of the sync are kept with the folder
                     CyberArkCredSyncProperties stored = (CyberArkCredSyncProperties)SerializerFunctions.GetObjectFromXmlString(typeof(CyberArkCredSyncProperties),
                         DataAccessor.PropertiesGet(DataAccessor.BaseItemGet(folder.ItemId), NodeTypeIds.FolderCredentials, NodeRolePropertyIds.Sync_CredFolder_CyberArk));
-                    Assert.Equal(server.Url, stored.HostIp);
+                    Assert.Equal(server.Url.TrimEnd('/'), stored.HostIp);
                     Assert.Equal(CyberArkSyncTypes.Manually, stored.SyncType);
                     Assert.NotEqual(DateTime.MinValue, stored.LastSync);
                 });
@@ -67,7 +67,7 @@ namespace CloudVaultPlugIns.Tests
         [Fact]
         public void AnAccessCredentialThatAlwaysPromptsIsAskedForOnce()
         {
-            using (Server server = new Server("CyberArkServer", CyberArkTests.Data(CyberArkTests.Account("12_1", "root-srv01", @"CORP\root"))))
+            using (PasswordServer server = new PasswordServer("CyberArkServer", CyberArkTests.Data(CyberArkTests.Account("12_1", "root-srv01", @"CORP\root"))))
             {
                 Program.Open("cyberark-credfolder-prompt", desktop =>
                 {

@@ -43,7 +43,7 @@ namespace CloudVaultPlugIns.Tests
         /// </summary>
         private static void Open(string name, Action<CloudAdminConsole.Desktop> steps, bool approvedInTheApp = false)
         {
-            using (Server server = new Server("CyberArkServer", Data(approvedInTheApp)))
+            using (PasswordServer server = new PasswordServer("CyberArkServer", Data(approvedInTheApp)))
             using (InterceptingProxy proxy = new InterceptingProxy(server.Port))
                 proxy.Route(() => Program.Open(name, steps));
         }

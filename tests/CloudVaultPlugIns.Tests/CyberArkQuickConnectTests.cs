@@ -46,14 +46,14 @@ namespace CloudVaultPlugIns.Tests
         /// The vault's address on the settings page; the access settings: the credential the panel logs on with and the
         /// filter of its accounts list. Returns the panel, opened from the administration menu.
         /// </summary>
-        private static PAMQuickConnectControl OpenPanel(CloudAdminConsole.Desktop desktop, Server server, string accountsFilter)
+        private static PAMQuickConnectControl OpenPanel(CloudAdminConsole.Desktop desktop, PasswordServer server, string accountsFilter)
         {
             // the RDP protocol as the RDP plug-in registers it (its client is not loaded here)
             ConnectionProtocolsAccessor.SetProtocol(new ConnectionProtocolProperties(ConnectionProtocols.RDP, "RDP", null, true, NodeRoleIds.RemoteAccessRDP, true));
             Guid credential = Program.Credential("CyberArk sign-in", "vaultadmin", "vault-pw");
             DataAccessor.PropertiesSet(DataAccessor.GlobalSettingsBaseItem, new PropertiesItemData { ItemId = ConfigDataAccessor.SettingsId, PropertiesId = NodeRolePropertyIds.CyberarkSettings_Access,
                 XmlData = SerializerFunctions.GetXmlStringForObject(typeof(CyberArkAccessSettings), new CyberArkAccessSettings { CredentialsId = credential, AccountsFilter = accountsFilter }) });
-            Program.OnPage(desktop, Guid.Empty, NodeRolePropertyIds.CyberarkSettings_Environment, page => MainWindow.Field<TextEdit>(page, "textEditUrl").Text = server.Url);
+            Program.OnPage(desktop, Guid.Empty, NodeRolePropertyIds.CyberarkSettings_Environment, page => MainWindow.Field<TextEdit>(page, "textEditUrl").Text = server.Url.TrimEnd('/'));
             CyberArkCacheAccessor.Token = string.Empty;
             // the plug-in stays loaded from an earlier window of this process: its panel is made anew, as in a new run
             object plugIn = ((List<CloudAdminAPI.Interfaces.IPlugIn>)typeof(PlugInAccessor).GetField("m_PlugIns", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).OfType<PlugInCyberArk.PlugInCyberArk>().Single();
@@ -86,7 +86,7 @@ namespace CloudVaultPlugIns.Tests
             System.Net.Sockets.TcpListener psm = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
             psm.Start();
             int psmPort = ((System.Net.IPEndPoint)psm.LocalEndpoint).Port;
-            using (Server server = new Server("CyberArkServer", Data(psmPort)))
+            using (PasswordServer server = new PasswordServer("CyberArkServer", Data(psmPort)))
             {
                 Program.Open("cyberark-quick", desktop =>
                 {
@@ -112,7 +112,7 @@ namespace CloudVaultPlugIns.Tests
         [Fact]
         public void ARefreshWhileTheVaultIsUnreachableSaysNoAccountsFoundAndKeepsTheList()
         {
-            using (Server server = new Server("CyberArkServer", Data(0)))
+            using (PasswordServer server = new PasswordServer("CyberArkServer", Data(0)))
             {
                 Program.Open("cyberark-quick-down", desktop =>
                 {

@@ -88,7 +88,7 @@ namespace CloudVaultPlugIns.Tests
         [Fact]
         public void AnSshConnectionLogsOnWithTheSshKeyOfTheVault()
         {
-            using (Server server = new Server("CyberArkServer", Data(3600)))
+            using (PasswordServer server = new PasswordServer("CyberArkServer", Data(3600)))
             {
                 Program.Open("cyberark-sshkey", desktop =>
                 {
@@ -107,7 +107,7 @@ namespace CloudVaultPlugIns.Tests
         [Fact]
         public void TheCachedSshKeyIsUsedUntilItExpires()
         {
-            using (Server server = new Server("CyberArkServer", Data(0)))
+            using (PasswordServer server = new PasswordServer("CyberArkServer", Data(0)))
             {
                 Program.Open("cyberark-sshcache", desktop =>
                 {
@@ -137,7 +137,7 @@ namespace CloudVaultPlugIns.Tests
         [Fact]
         public void AnSshConnectionOutsideAPsmFolderIsNotConnected()
         {
-            using (Server server = new Server("CyberArkServer", Data(3600)))
+            using (PasswordServer server = new PasswordServer("CyberArkServer", Data(3600)))
             {
                 Program.Open("cyberark-sshnofolder", desktop =>
                 {

@@ -43,11 +43,11 @@ namespace CloudVaultPlugIns.Tests
         }
 
         /// <summary>The vault's address on the settings page, the access credential on the access page.</summary>
-        internal static Guid Vault(CloudAdminConsole.Desktop desktop, Server server, string password)
+        internal static Guid Vault(CloudAdminConsole.Desktop desktop, PasswordServer server, string password)
         {
             Guid credential = Program.Credential("CyberArk sign-in", "vaultadmin", password);
             AccessCredential(desktop, credential);
-            Program.OnPage(desktop, Guid.Empty, NodeRolePropertyIds.CyberarkSettings_Environment, page => MainWindow.Field<TextEdit>(page, "textEditUrl").Text = server.Url);
+            Program.OnPage(desktop, Guid.Empty, NodeRolePropertyIds.CyberarkSettings_Environment, page => MainWindow.Field<TextEdit>(page, "textEditUrl").Text = server.Url.TrimEnd('/'));
             CyberArkCacheAccessor.Token = string.Empty;
             return credential;
         }
@@ -58,9 +58,9 @@ namespace CloudVaultPlugIns.Tests
             Program.OnPage(desktop, Guid.Empty, NodeRolePropertyIds.CyberarkSettings_Access, page => MainWindow.Field<PopupContainerEdit>(page, "popupContainerEditCreds").EditValue = DataAccessor.BaseItemGet(credential));
         }
 
-        private static BaseItem CredentialFolder(Server server, Guid credential)
+        private static BaseItem CredentialFolder(PasswordServer server, Guid credential)
         {
-            CyberArkCredSyncProperties props = new CyberArkCredSyncProperties { HostIp = server.Url, CredentialsId = credential, DeleteOption = SyncOptions.SyncDeleteOptions.Delete };
+            CyberArkCredSyncProperties props = new CyberArkCredSyncProperties { HostIp = server.Url.TrimEnd('/'), CredentialsId = credential, DeleteOption = SyncOptions.SyncDeleteOptions.Delete };
             BaseItem folder = MainWindow.AddItem(ConnectionManager.ID_CREDENTIALS_ROOT, NodeTypeIds.FolderCredentials, "CyberArk", NodeRolePropertyIds.Sync_CredFolder_CyberArk, props);
             Program.Role(folder.ItemId, NodeRoleIds.CredFolder_Cyberark);
             return folder;
@@ -69,7 +69,7 @@ namespace CloudVaultPlugIns.Tests
         [Fact]
         public void ThePvwaLogonReadsTheComponentsAndSyncsTheVaultsAccounts()
         {
-            using (Server server = new Server("CyberArkServer", Data(Account("12_1", "root-srv01", @"CORP\root"), Account("12_2", "backup-srv01", "backup"))))
+            using (PasswordServer server = new PasswordServer("CyberArkServer", Data(Account("12_1", "root-srv01", @"CORP\root"), Account("12_2", "backup-srv01", "backup"))))
             {
                 Program.Open("cyberark-sync", desktop =>
                 {
@@ -82,7 +82,7 @@ namespace CloudVaultPlugIns.Tests
                         MainWindow.Field<SimpleButton>(page, "simpleButtonRefreshComponents").PerformClick();
                     });
                     Assert.Equal(new[] { "PSM-RDP", "PSM-SSH" }, CyberArkConfigDataAccessor.CyberArkEnvSettings.ConnectorsAll.Select(cp => cp.ID));
-                    Assert.Equal(server.Url, CyberArkConfigDataAccessor.CyberArkEnvSettings.Url);
+                    Assert.Equal(server.Url.TrimEnd('/'), CyberArkConfigDataAccessor.CyberArkEnvSettings.Url);
 
                     BaseItem folder = CredentialFolder(server, credential);
                     Assert.Equal(1, Program.CommandLineSync("CyberArk", folder.ItemId));
@@ -101,7 +101,7 @@ namespace CloudVaultPlugIns.Tests
         [Fact]
         public void ARadiusLogonReadsTheComponents()
         {
-            using (Server server = new Server("CyberArkServer", Data()))
+            using (PasswordServer server = new PasswordServer("CyberArkServer", Data()))
             {
                 Program.Open("cyberark-radius", desktop =>
                 {
@@ -142,7 +142,7 @@ namespace CloudVaultPlugIns.Tests
             System.Net.Sockets.TcpListener psm = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
             psm.Start();
             int psmPort = ((System.Net.IPEndPoint)psm.LocalEndpoint).Port;
-            using (Server server = new Server("CyberArkServer", Data(psmPort, Account("12_1", "root-srv01", @"CORP\root"))))
+            using (PasswordServer server = new PasswordServer("CyberArkServer", Data(psmPort, Account("12_1", "root-srv01", @"CORP\root"))))
             {
                 Program.Open("cyberark-psm", desktop =>
                 {
@@ -167,7 +167,7 @@ namespace CloudVaultPlugIns.Tests
         [Fact]
         public void AnExpiredSessionAsksToLogOnAgain()
         {
-            using (Server server = new Server("CyberArkServer", Data()))
+            using (PasswordServer server = new PasswordServer("CyberArkServer", Data()))
             {
                 Program.Open("cyberark-expired", desktop =>
                 {
@@ -191,7 +191,7 @@ namespace CloudVaultPlugIns.Tests
         public void AWrongPasswordEndsTheSyncWithTheVaultsAnswer()
         {
             string output = Path.GetTempFileName();
-            using (Server server = new Server("CyberArkServer", Data(Account("12_1", "root-srv01", "root"))))
+            using (PasswordServer server = new PasswordServer("CyberArkServer", Data(Account("12_1", "root-srv01", "root"))))
             {
                 Program.Open("cyberark-errors", desktop =>
                 {

@@ -1,26 +1,9 @@
 using System;
-using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
-using System.Linq;
 using System.Net;
 using System.Net.Sockets;
-using System.Reflection;
-using System.Windows.Forms;
-using CloudAdminAPI.BaseIds;
-using CloudAdminAPI.DataObjects;
-using CloudAdminAPI.Interfaces;
-using CloudAdminCommon.Access;
-using CloudAdminCommon.DataObjects;
-using CloudAdminCommon.Helper;
-using CloudAdminConsole;
-using CloudAdminConsole.Tests;
-using CloudAdminUI.Dialogs;
-using CloudAdminUI.DockControls;
-using CommonHelper.License;
-using DevExpress.XtraTreeList;
 using Newtonsoft.Json;
-using prileno.vSIT2;
 
 namespace PasswordServers.Tests
 {
