@@ -45,7 +45,7 @@ namespace HyperV.Tests
             MainWindow.Select(desktop.NavigationTreeList, item.ItemId);
             DXSubMenuItem administration = PlugInAccessor.GetExtensionMenuItemsForNode(item, desktop.NavigationTreeList)
                 .OfType<DXSubMenuItem>().Single(cp => cp.Caption == Strings.GetString("MenuItem_HyperVAdministration"));
-            using (MessageBoxes boxes = new MessageBoxes())
+            using (MessageBoxes boxes = new MessageBoxes(System.Windows.Forms.DialogResult.Yes))
             {
                 administration.Items.OfType<DXMenuItem>().Single(cp => cp.Caption == Strings.GetString(caption)).PerformClick();
                 return boxes.Texts.ToArray();

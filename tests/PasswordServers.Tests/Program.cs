@@ -160,32 +160,4 @@ namespace PasswordServers.Tests
             return DataAccessor.BaseItemGetAllChilds(folderId).Select(cp => cp.Text).OrderBy(cp => cp, StringComparer.Ordinal).ToArray();
         }
     }
-
-    /// <summary>
-    /// Answers every message box that opens with the answer (OK unless given; Yes closes one with an OK
-    /// button too) while it lives, and keeps their texts.
-    /// </summary>
-    internal sealed class MessageBoxes : IDisposable
-    {
-        public readonly List<string> Texts = new List<string>();
-        private readonly Timer m_Timer = new Timer { Interval = 200 };
-
-        public MessageBoxes(DialogResult answer = DialogResult.OK)
-        {
-            m_Timer.Tick += (sender, e) =>
-            {
-                foreach (Form box in Application.OpenForms.Cast<Form>().Where(cp => cp.Modal && cp.Visible && cp.GetType().Name == "MessageBoxForm").ToList())
-                {
-                    Texts.Add(box.Text + ": " + box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(box));
-                    box.DialogResult = answer;
-                }
-            };
-            m_Timer.Start();
-        }
-
-        public void Dispose()
-        {
-            m_Timer.Dispose();
-        }
-    }
 }

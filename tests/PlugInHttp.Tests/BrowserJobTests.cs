@@ -227,7 +227,7 @@ namespace PlugInHttp.Tests
             Open("web-activation", desktop =>
             {
                 BaseItem item = Web.AddConnection("Edge", "http://127.0.0.1/", new HttpConnectionProperties { UseStandardBrowser = false, BrowserType = BrowserTypes.Edge });
-                using (new MessageBoxes())
+                using (new MessageBoxes(DialogResult.Yes))
                 {
                     SyncPage.Open(desktop, item.ItemId, NodeRolePropertyIds.HTTP_General, page => Assert.Equal(new[] { (int)BrowserTypes.GeckoFX, (int)BrowserTypes.Chromium },
                         MainWindow.Field<ComboBoxEdit>(page, "comboBoxEditBrowser").Properties.Items.Cast<KeyValueIntString>().Select(cp => cp.Key).OrderBy(cp => cp)), false);

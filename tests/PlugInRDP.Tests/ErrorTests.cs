@@ -69,7 +69,7 @@ namespace PlugInRDP.Tests
                 ImageComboBoxEdit protocol = MainWindow.Field<ImageComboBoxEdit>(quickConnect, "imageComboBoxEditProtocol");
                 protocol.SelectedIndex = protocol.Properties.Items.Cast<ImageComboBoxItem>().ToList().FindIndex(cp => cp.Description == "RDP");
                 MainWindow.Field<LookUpEdit>(quickConnect, "lookUpEditServername").Text = " ";
-                using (Rdp.AnswerMessageBoxes())
+                using (new MessageBoxes())
                     MainWindow.Field<SimpleButton>(quickConnect, "simpleButtonConnect").PerformClick();
                 Assert.Contains(MessagesAccessor.Messages.GetAllMessages(), cp => cp.Type == MessageTypes.Warning && cp.Header.StartsWith("The remote computer name contains characters that are not valid."));
                 Assert.Contains(MessagesAccessor.Messages.GetAllMessages(), cp => cp.Type == MessageTypes.Error && cp.Text.StartsWith("The connection could not be started"));

@@ -53,7 +53,7 @@ namespace PlugInRDP.Tests
                         BaseItem legacy = Rdp.AddConnection(ConnectionManager.ID_CONNECTIONS_ROOT, "legacy", server.Port, NodeRolePropertyIds.RDP_LAPS, new RDPLAPSProperties { ActivateLAPS = true, Version = 0 });
                         Rdp.SetProperties(legacy, NodeRolePropertyIds.ConnectionProperties, new ConnectionProperties { Destination = "localhost", Protocol = ConnectionProtocols.RDP });
                         Rdp.SetProperties(legacy, NodeRolePropertyIds.CredAssignment, new AssignedCredentialsProperties { CredentialsId = directoryUser.ItemId });
-                        using (Rdp.AnswerMessageBoxes())
+                        using (new MessageBoxes())
                             Rdp.DoubleClick(desktop, legacy.ItemId);
                         control = Rdp.ActiveX(Assert.Single(Rdp.Documents(legacy.ItemId)));
                         Rdp.WaitFor(() => control.Connected == 1);

@@ -86,19 +86,6 @@ namespace PlugInRDP.Tests
             return ((RdpClientControl)document.ClientControl).RdpControl.Controls.OfType<AxMsRdpClientNotSafeForScripting>().Single();
         }
 
-        /// <summary>Closes every message box that opens until disposed.</summary>
-        public static IDisposable AnswerMessageBoxes()
-        {
-            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
-            timer.Tick += (sender, e) =>
-            {
-                foreach (Form box in Application.OpenForms.Cast<Form>().Where(cp => cp.Modal && cp.Visible && cp.GetType().Name == "MessageBoxForm").ToList())
-                    box.DialogResult = DialogResult.OK;
-            };
-            timer.Start();
-            return timer;
-        }
-
         public static void WaitFor(Func<bool> condition)
         {
             Stopwatch watch = Stopwatch.StartNew();

@@ -159,11 +159,8 @@ namespace CloudAdminConsole.Tests
                         MainWindow.Call(keyFiles, "SaveData");
                         MainWindow.Call(keyFiles, "ShowItems");
                         File.Delete(key);
-                        Timer answer = new Timer { Interval = 200 };
-                        answer.Tick += (sender, e) => Application.OpenForms.Cast<Form>().Where(cp => cp.Modal && cp.Visible && cp.GetType().Name == "MessageBoxForm").ToList().ForEach(cp => cp.DialogResult = DialogResult.OK);
-                        answer.Start();
-                        MainWindow.Field<SimpleButton>(keyFiles, "simpleButtonSync").PerformClick();
-                        answer.Dispose();
+                        using (new MessageBoxes())
+                            MainWindow.Field<SimpleButton>(keyFiles, "simpleButtonSync").PerformClick();
                         keyFiles.Close();
                     });
                     MainWindow.Field<SimpleButton>(sshPage, "simpleButtonKeyFiles").PerformClick();

@@ -79,7 +79,7 @@ namespace SyncPlugIns.Tests
                     MainWindow.PickRole(SyncPage.Page(dialog, NodeRolePropertyIds.BaseRoles), NodeRoleIds.CredFolder_Enpass);
                     Control page = SyncPage.Page(dialog, NodeRolePropertyIds.Sync_CredFolder_Enpass);
                     MainWindow.Field<ButtonEdit>(page, "buttonEditPathExportFile").Text = file;
-                    using (new MessageBoxes())
+                    using (new MessageBoxes(DialogResult.Yes))
                         MainWindow.Field<SimpleButton>(page, "simpleButtonSync").PerformClick();
                 });
                 IBaseItem folder = DataAccessor.BaseItemGetChilds(ConnectionManager.ID_CREDENTIALS_ROOT).Single(cp => cp.NodeTypeId == NodeTypeIds.FolderCredentials);

@@ -117,7 +117,7 @@ namespace SyncPlugIns.Tests
                         MainWindow.Field<TextEdit>(dialog, "m_Password").Text = "client-1";
                         MainWindow.Field<SimpleButton>(dialog, "m_ButtonOK").PerformClick();
                     });
-                    using (MessageBoxes messages = new MessageBoxes())
+                    using (MessageBoxes messages = new MessageBoxes(System.Windows.Forms.DialogResult.Yes))
                     {
                         MainWindow.Field<SimpleButton>(page, "simpleButtonInitConfigStore").PerformClick();
                         for (int i = 0; i < 50 && messages.Texts.Count == 0; i++) { System.Windows.Forms.Application.DoEvents(); System.Threading.Thread.Sleep(100); }

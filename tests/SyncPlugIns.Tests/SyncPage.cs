@@ -115,7 +115,7 @@ namespace SyncPlugIns.Tests
         /// <summary>Clicks the page's button and returns the texts of the message boxes it showed.</summary>
         public static string[] Click(Desktop desktop, Guid itemId, Guid rolePropertiesId, string button)
         {
-            using (MessageBoxes boxes = new MessageBoxes())
+            using (MessageBoxes boxes = new MessageBoxes(DialogResult.Yes))
             {
                 Open(desktop, itemId, rolePropertiesId, page => MainWindow.Field<SimpleButton>(page, button).PerformClick());
                 return boxes.Texts.ToArray();
@@ -162,7 +162,7 @@ namespace SyncPlugIns.Tests
             IBaseItem item = DataAccessor.BaseItemGetAllChilds(folderId).Single(cp => cp.Text == credential && cp.NodeTypeId == NodeTypeIds.Credential);
             BaseItem connection = MainWindow.AddItem(ConnectionManager.ID_CONNECTIONS_ROOT, NodeTypeIds.Connection, "srv-" + credential, NodeRolePropertyIds.CredAssignment, new AssignedCredentialsProperties { CredentialsId = item.ItemId });
             ConnectionParameter parameters = StandardItemHelper.GetConnection(connection.ItemId, false);
-            using (new MessageBoxes())
+            using (new MessageBoxes(DialogResult.Yes))
                 ConnectionManagerAccessor.ConnectionManager.Connect(parameters, new ConnectionOptions(), null);
             return parameters.CredentialsParameter.CredentialsProperties;
         }
@@ -181,35 +181,6 @@ namespace SyncPlugIns.Tests
                 ConfigDataAccessor.RunInSilentMode = false;
                 ConfigDataAccessor.SilentModeOutputFile = null;
             }
-        }
-    }
-
-    /// <summary>
-    /// Answers every message box that opens with Yes (which closes an OK box too) while it lives, and
-    /// keeps their texts.
-    /// </summary>
-    internal sealed class MessageBoxes : IDisposable
-    {
-        public readonly List<string> Texts = new List<string>();
-        private readonly Timer m_Timer = new Timer { Interval = 200 };
-
-        public MessageBoxes()
-        {
-            m_Timer.Tick += (sender, e) =>
-            {
-                foreach (Form box in Application.OpenForms.Cast<Form>().Where(cp => cp.Modal && cp.Visible && cp.GetType().Name == "MessageBoxForm").ToList())
-                {
-                    FieldInfo text = box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
-                    Texts.Add(box.Text + ": " + text?.GetValue(box));
-                    box.DialogResult = DialogResult.Yes;
-                }
-            };
-            m_Timer.Start();
-        }
-
-        public void Dispose()
-        {
-            m_Timer.Dispose();
         }
     }
 }

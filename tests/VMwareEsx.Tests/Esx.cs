@@ -104,7 +104,7 @@ namespace VMwareEsx.Tests
             MainWindow.Select(desktop.NavigationTreeList, item.ItemId);
             DevExpress.Utils.Menu.DXSubMenuItem administration = PlugInAccessor.GetExtensionMenuItemsForNode(item, desktop.NavigationTreeList)
                 .OfType<DevExpress.Utils.Menu.DXSubMenuItem>().Single(cp => cp.Caption == Resources.MenuItem_EsxAdministration);
-            using (MessageBoxes boxes = new MessageBoxes())
+            using (MessageBoxes boxes = new MessageBoxes(System.Windows.Forms.DialogResult.Yes))
             {
                 administration.Items.OfType<DevExpress.Utils.Menu.DXMenuItem>().Single(cp => cp.Caption == caption).PerformClick();
                 return boxes.Texts.ToArray();
