@@ -10,6 +10,7 @@ using CloudAdminAPI.Access;
 using CloudAdminAPI.DataObjects;
 using CloudAdminCommon.Access;
 using CloudAdminCommon.Config;
+using CloudAdminCommon.DataObjects;
 using CloudAdminCommon.Helper;
 using CommonHelper.Helper;
 using CommonHelper.License;
@@ -73,6 +74,23 @@ namespace CloudAdminConsole.Tests
             ProfileAccessor.Profile.CheckForUpdates = false;
             ProfileAccessor.SaveProfile();
             Restart(steps);
+        }
+
+        /// <summary>
+        /// Open with the plug-ins beside the program's assemblies, as the PowerShell module loads them
+        /// (the runner starts in its own folder); the window closes after the steps without asking
+        /// about the connections left open.
+        /// </summary>
+        public static void OpenWithPlugIns(string name, Action<Desktop> steps)
+        {
+            PlugInAccessor.InitializeForPS();
+            Open(name, desktop =>
+            {
+                ConnectionSettings settings = ConfigDataAccessor.ConnectionSettings;
+                settings.AutoDisconnectWhenProgramEnds = true;
+                ConfigDataAccessor.ConnectionSettings = settings;
+                steps(desktop);
+            });
         }
 
         /// <summary>Starts the window again on the environment and profile of the last Open.</summary>

@@ -36,15 +36,7 @@ namespace PasswordServers.Tests
         /// </summary>
         public static void Open(string name, Action<Desktop> steps)
         {
-            PlugInAccessor.InitializeForPS();
-            MainWindow.Open(name, desktop =>
-            {
-                // the window closes after the steps without asking about the connections left open
-                ConnectionSettings settings = ConfigDataAccessor.ConnectionSettings;
-                settings.AutoDisconnectWhenProgramEnds = true;
-                ConfigDataAccessor.ConnectionSettings = settings;
-                steps(desktop);
-            });
+            MainWindow.OpenWithPlugIns(name, steps);
         }
 
         /// <summary>
@@ -53,9 +45,7 @@ namespace PasswordServers.Tests
         /// </summary>
         public static void BehindLicenceCheck()
         {
-            LicenseClass licence = new LicenseClass(string.Empty, string.Empty, string.Empty, DateTime.Today, string.Empty, ProductType.Enterprise, int.MaxValue, DateTime.MaxValue, false, new List<string>());
-            typeof(ConfigDataAccessor).GetField("m_License", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, licence);
-            typeof(ConfigDataAccessor).GetField("m_LicenseSource", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, ConfigDataAccessor.LicenseText);
+            MainWindow.PassedLicense(ProductType.Enterprise);
         }
 
         /// <summary>

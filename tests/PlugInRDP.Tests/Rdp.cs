@@ -30,17 +30,7 @@ namespace PlugInRDP.Tests
     {
         public static void Open(string name, Action<Desktop> steps)
         {
-            // the plug-ins beside the program's assemblies, as the PowerShell module loads them
-            // (the test runner starts in its own folder)
-            PlugInAccessor.InitializeForPS();
-            MainWindow.Open(name, desktop =>
-            {
-                // the window closes after the steps without asking about open connections
-                ConnectionSettings settings = ConfigDataAccessor.ConnectionSettings;
-                settings.AutoDisconnectWhenProgramEnds = true;
-                ConfigDataAccessor.ConnectionSettings = settings;
-                steps(desktop);
-            });
+            MainWindow.OpenWithPlugIns(name, steps);
         }
 
         /// <summary>A connection to this machine on the port, with one more properties page when given.</summary>
