@@ -193,10 +193,13 @@ namespace CloudAdminDataAccess
                         return false;
                     }
 
+                    // Reading failed and no backup file exists.
+                    InitializedSuccessfully = false;
+                    return false;
+
                     
                 }
-                // Also reached when reading failed and no backup file exists. In that case Init
-                // still returns true and xmlData may be null.
+                // Reached when the file was read.
                 return true;
             }
             else
