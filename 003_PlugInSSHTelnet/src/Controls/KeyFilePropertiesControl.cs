@@ -143,7 +143,7 @@ namespace PlugInSSHTelnet.Controls
         /// </summary>
         public object Properties
         {
-            // The getter always returns the same m_Properties instance and refreshes it from the
+            // The getter returns the m_Properties instance of the current assignment and refreshes it from the
             // editors first, so a caller holding that reference sees later focus-loss edits
             // written into it.
             get
@@ -163,6 +163,9 @@ namespace PlugInSSHTelnet.Controls
                 {
                     m_OrgProperties = new KeyFileProperties();
                 }
+
+                // Each assignment gets its own working copy, keeping fields that have no editor
+                m_Properties = (KeyFileProperties)m_OrgProperties.Clone();
 
                 // Load new properties
                 SetProperties(m_OrgProperties);
