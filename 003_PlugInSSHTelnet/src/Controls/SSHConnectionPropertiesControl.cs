@@ -136,6 +136,7 @@ namespace PlugInSSHTelnet.Controls
 					m_OrgProperties = new SSHConnectionProperties();
 				}
 
+				m_Properties = null;
 				SetProperties(m_OrgProperties);
 			}
 		}
@@ -155,7 +156,8 @@ namespace PlugInSSHTelnet.Controls
 
 		private void GetProperties()
 		{
-			// Created once and then reused, so every Properties read returns the same instance.
+			// Created once per assigned connection and then reused, so every Properties read returns
+			// the same instance until the next assignment.
 			if(m_Properties == null)
 			{
 				m_Properties = new SSHConnectionProperties();
