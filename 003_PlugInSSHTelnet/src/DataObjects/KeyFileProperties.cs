@@ -45,10 +45,10 @@ namespace PlugInSSHTelnet.DataObjects
                 KeyFileProperties kfpObj = (KeyFileProperties)obj;
                 // Equal only when all four strings match exactly, case included; a derived type
                 // also passes the type test.
-                return (this.Filename.Equals(kfpObj.Filename)
-                    && this.Passphrase.Equals(kfpObj.Passphrase)
-                    && this.PrivateKey.Equals(kfpObj.PrivateKey)
-                    && this.PublicKey.Equals(kfpObj.PublicKey));
+                return (string.Equals(this.Filename, kfpObj.Filename)
+                    && string.Equals(this.Passphrase, kfpObj.Passphrase)
+                    && string.Equals(this.PrivateKey, kfpObj.PrivateKey)
+                    && string.Equals(this.PublicKey, kfpObj.PublicKey));
             }
         }
 
