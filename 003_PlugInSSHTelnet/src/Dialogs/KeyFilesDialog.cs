@@ -160,14 +160,15 @@ public class KeyFilesDialog : XtraForm
 	}
 
 	/// <summary>
-	/// Looks up the item by file name alone, so when a shared and a private key have the same name,
-	/// the first match in m_AllKeyFiles wins, which is the shared one.
+	/// Looks up the item by file name and private flag, so a shared and a private key with the same
+	/// name are told apart.
 	/// </summary>
 	private KeyFileItem GetSelectedKeyFile()
 	{
 		DataRow focusedDataRow = gridView1.GetFocusedDataRow();
 		string name = focusedDataRow["KeyFileName"].ToString();
-		return m_AllKeyFiles.Find((KeyFileItem cp) => cp.KeyFileName == name);
+		bool isPrivate = Convert.ToBoolean(focusedDataRow["Private"]);
+		return m_AllKeyFiles.Find((KeyFileItem cp) => cp.KeyFileName == name && cp.Private == isPrivate);
 	}
 
 	/// <summary>
@@ -230,8 +231,7 @@ public class KeyFilesDialog : XtraForm
 	}
 
 	/// <summary>
-	/// Returns null when the file cannot be read, because the exception is swallowed here. Callers
-	/// then store an item whose Data is null.
+	/// Throws when the file cannot be read, so the caller reports the error and stores no item.
 	/// </summary>
 	private byte[] GetBytesFromFile(string filename)
 	{
@@ -246,6 +246,7 @@ public class KeyFilesDialog : XtraForm
 		}
 		catch (Exception)
 		{
+			throw;
 		}
 		finally
 		{
