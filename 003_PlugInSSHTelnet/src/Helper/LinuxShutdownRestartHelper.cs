@@ -95,10 +95,10 @@ namespace PlugInSSHTelnet.Helper
                             }
                             catch (Exception e)
                             {
-                                // A failed connect ends the whole method, so remaining servers in
-                                // the list are not handled.
+                                // A failed connect is reported and the loop moves on to the
+                                // remaining servers in the list.
                                 MessagesAccessor.Messages.AddMessage(DesktopAccessor.DesktopInterface.MainWindow, CloudAdminAPI.Access.MessageTypes.Error, "Error on shutdown / reboot", e);
-                                return;
+                                continue;
                             }
 
                             Renci.SshNet.SshCommand sshCommand = client.CreateCommand(restart ? restartComand : shutdownComand);
@@ -106,14 +106,14 @@ namespace PlugInSSHTelnet.Helper
                             try
                             {
                                 // The connection usually drops while the host goes down, so an
-                                // exception here is treated as expected; it also ends the loop for
+                                // exception here is treated as expected; the loop moves on to the
                                 // remaining servers.
                                 sshCommand.Execute();
                             }
                             catch (Exception)
                             {
                                 // exception that there is no command execution... ignore
-                                return;
+                                continue;
                             }
 
                             // Output on the error stream is reported along with the server name;
