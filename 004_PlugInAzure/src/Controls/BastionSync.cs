@@ -122,10 +122,14 @@ namespace PlugInAzure.Controls
             // The designer's numeric mask limits this editor to whole numbers.
             m_Properties.WaitForTunnel = Convert.ToInt32(textEditWaitForTunnel.Text);
 
-            // Anything other than an IBaseItem, including null, stores Guid.Empty.
+            // An IBaseItem or a Guid gives the id; anything else, including null, stores Guid.Empty.
             if (this.popupContainerEditCreds.EditValue != null && this.popupContainerEditCreds.EditValue is IBaseItem)
             {
                 m_Properties.CredentialsId = ((IBaseItem)this.popupContainerEditCreds.EditValue).ItemId;
+            }
+            else if (this.popupContainerEditCreds.EditValue is Guid)
+            {
+                m_Properties.CredentialsId = (Guid)this.popupContainerEditCreds.EditValue;
             }
             else
             {
