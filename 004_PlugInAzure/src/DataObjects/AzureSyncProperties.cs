@@ -22,6 +22,7 @@ namespace PlugInAzure.DataObjects
         // Properties:
 
         [NonSerialized]
+        [XmlIgnore]
         public string CredPwd = string.Empty;
         public string TenantId = string.Empty;
         public string SubscriptionId = string.Empty;
