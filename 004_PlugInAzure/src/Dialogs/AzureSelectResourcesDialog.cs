@@ -83,8 +83,9 @@ namespace PlugInAzure.Dialogs
             var rgs = m_AzureAccessHelper.ArmClient.GetDefaultSubscription().GetResourceGroups();
             foreach (ResourceGroupResource rg in rgs)
             {
-                // Every item starts unchecked.
-                DevExpress.XtraEditors.Controls.CheckedListBoxItem item = new DevExpress.XtraEditors.Controls.CheckedListBoxItem((object)rg.Data.Name, false);
+                // An item starts checked when its group is in the assigned list.
+                bool isChecked = m_ResourceGroups != null && m_ResourceGroups.Exists(g => g != null && g.Name == rg.Data.Name);
+                DevExpress.XtraEditors.Controls.CheckedListBoxItem item = new DevExpress.XtraEditors.Controls.CheckedListBoxItem((object)rg.Data.Name, isChecked);
                 AzureResourceGroupInfo rgInfo = new AzureResourceGroupInfo
                 {
                     Name = rg.Data.Name,
