@@ -75,7 +75,7 @@ namespace PlugInAzure.Helper
 
         /// <summary>
         /// Logged in means "az account show" printed a JSON object with an "id" field. The "Y"
-        /// reply to an upgrade prompt is written only after stdout has been read to the end. This
+        /// reply to an upgrade prompt is written to stdin before stdout is read. This
         /// call has no timeout.
         /// </summary>
         public bool IsAzureLoggedIn()
@@ -94,11 +94,9 @@ namespace PlugInAzure.Helper
 
             process.Start();
 
+            process.StandardInput.WriteLine("Y");
+            process.StandardInput.Close();
             string result = process.StandardOutput.ReadToEnd();
-            if (result.Contains("Continue?") || result.ToLower().Contains("upgrade"))
-            {
-                process.StandardInput.WriteLine("Y");
-            }
             process.WaitForExit();
 
             return result.Contains("\"id\":");  // Falls eine ID angezeigt wird, ist das Konto aktiv
@@ -152,7 +150,7 @@ namespace PlugInAzure.Helper
             switch (props.AuthType)
             {
                 case DataObjects.BastionSyncProperties.AuthTypes.LoginPrompt:
-                    RunAzureCLI("az login");
+                    RunAzureCLI("az login", int.MaxValue / 1000);
                     break;
                 case DataObjects.BastionSyncProperties.AuthTypes.UsernamePwd:
                     if (credIdParams == null)
@@ -170,7 +168,7 @@ namespace PlugInAzure.Helper
                         MessagesAccessor.Messages.AddMessage(m_Owner, MessageTypes.Error, "No credentials found");
                         return false;
                     }
-                    RunAzureCLI("az login --username " +
+                    RunAzureCLI("az login --service-principal --username " +
                                 QuoteArgument(credIdParams.CredentialsProperties.Username) + " --password " + 
                                 QuoteArgument(vSecureIT2.GetClearTextPassword(credIdParams.CredentialsProperties.Password)) + " " + 
                                 "--tenant " + QuoteArgument(props.TenantId));
@@ -265,7 +263,7 @@ namespace PlugInAzure.Helper
         /// <summary>
         /// Logs in only when no CLI session is active. RDP targets port 3389 and SSH targets port
         /// 22 through a tunnel on a local port, and the destination is rewritten to localhost. Only
-        /// the RDP path registers the disconnect handler that stops the tunnel. Other protocols
+        /// the RDP and SSH paths register the disconnect handler that stops the tunnel. Other protocols
         /// return true with connParams unchanged.
         /// </summary>
         internal bool GetConnectionProperties(DataObjects.BastionObjectProperties connProps, DataObjects.BastionSyncProperties folderProps, ref ConnectionParameter connParams)
@@ -305,6 +303,9 @@ namespace PlugInAzure.Helper
 
                 connParams.ConnectionProperties.Destination = "localhost";
                 connParams.CustomPort = connectionPort;
+
+                connParams.OnExtendedDisconnect += ExtendedDisconnect;
+
                 return true;
             }
 
