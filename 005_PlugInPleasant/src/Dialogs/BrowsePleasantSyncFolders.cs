@@ -228,7 +228,7 @@ namespace PlugInPleasant.Dialogs
         // from the dictionary.
         if (node.CheckState != CheckState.Unchecked)
         {
-          this.m_SyncFolderIds.Add(id, node.CheckState);
+          this.m_SyncFolderIds[id] = node.CheckState;
         }
         if (node.Nodes.Count > 0)
         {
