@@ -97,8 +97,9 @@ namespace PlugInPleasant.Helper
 
         DataAccessor.EndTransaction(true);
 
-        // LastSync and any prompted CredPwd are written back into the folder's properties XML.
+        // LastSync is written back into the folder's properties XML; a prompted CredPwd is cleared first.
         props.LastSync = DateTime.UtcNow;
+        props.CredPwd = null;
 
         PropertiesItemData propItem = new PropertiesItemData();
         propItem.ItemId = startItemId;
@@ -371,7 +372,7 @@ namespace PlugInPleasant.Helper
       {
         foreach (Folder subFolder in credGroup.Children)
         {
-          if (props.FlatSync || isFirstFolder)
+          if (props.FlatSync || isFirstFolder || !syncList.Contains(folderItem))
             ReadFolderFromPleasant(props, subFolder.Id, syncFolderIds, null, token, ref syncList);
           else
             ReadFolderFromPleasant(props, subFolder.Id, syncFolderIds, null, token, ref folderItem.Childs);
