@@ -174,7 +174,8 @@ namespace PlugInPleasant
 
         if (props != null)
           foreach (IPropertiesItemData prop in props)
-            SyncSilent(type, prop.ItemId, commands, null);
+            if (excludeIds == null || !excludeIds.Contains(prop.ItemId))
+              SyncSilent(type, prop.ItemId, commands, excludeIds);
 
         return 1; // OK
       }
