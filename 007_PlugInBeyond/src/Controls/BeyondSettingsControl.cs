@@ -9,8 +9,8 @@ namespace PlugInBeyond.Controls
     public partial class BeyondSettingsControl : UserControl, CloudAdminAPI.Interfaces.IPropertiesControl
     {
         /// <summary>
-        /// Holds the values read back from the editors. It is created on the first read and then
-        /// reused.
+        /// Holds the values read back from the editors. It is a fresh copy of m_OrgProperties made
+        /// on each read.
         /// </summary>
         private BeyondSettings m_Properties;
         /// <summary>
@@ -105,8 +105,9 @@ namespace PlugInBeyond.Controls
 
         private void GetProperties()
         {
-            if (m_Properties == null)
-                m_Properties = new BeyondSettings();
+            m_Properties = m_OrgProperties != null
+                ? (BeyondSettings)m_OrgProperties.Clone()
+                : new BeyondSettings();
 
             m_Properties.BaseUrl = textEditBaseUrl.Text;
             m_Properties.ApiKey = textEditApiKey.Text;
@@ -114,7 +115,7 @@ namespace PlugInBeyond.Controls
             m_Properties.UseCaching = checkEditUseCaching.Checked;
             m_Properties.PlatformIdsSSH = textEditPlatformIdsSSH.Text;
 
-            // If the text is empty or not a number (including one beyond Int32), the previous
+            // If the text is empty or not a number (including one beyond Int32), the loaded
             // value is kept. The result is then raised to at least 1, so "0" becomes 1.
             try
             {
