@@ -94,6 +94,7 @@ namespace PlugInBeyond.Controls
                 {
                     m_OrgProperties = new BeyondSyncProperties();
                 }
+                m_Properties = null;
                 SetProperties(m_OrgProperties);
                 
             }
@@ -122,7 +123,7 @@ namespace PlugInBeyond.Controls
             // Created lazily; it stays separate from m_OrgProperties so the original values remain
             // unchanged.
             if (m_Properties == null)
-                m_Properties = new BeyondSyncProperties();
+                m_Properties = m_OrgProperties != null ? (BeyondSyncProperties)m_OrgProperties.Clone() : new BeyondSyncProperties();
 
             // EditValue may hold either the picked item or a bare Guid, as set from CredentialsId
             // in SetProperties; any other value, or null, stores Guid.Empty.
