@@ -38,7 +38,8 @@ namespace PlugInBeyond.Helper
 
                         case "full address":
                             Destination = values[2];
-                            Port = value;
+                            if (values.Length > 3)
+                                Port = value;
                             break;
 
                         default:
