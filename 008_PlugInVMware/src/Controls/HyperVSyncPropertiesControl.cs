@@ -143,10 +143,15 @@ namespace PlugInVMware.Controls
                 m_Properties = new HyperVSyncProperties();
             }
 
-            // Any edit value that is not an IBaseItem, including null, is stored as Guid.Empty.
+            // A Guid edit value is kept as the id; any other edit value that is not an IBaseItem,
+            // including null, is stored as Guid.Empty.
             if (this.popupContainerEditCreds.EditValue != null && this.popupContainerEditCreds.EditValue is IBaseItem)
             {
                 m_Properties.CredId = ((IBaseItem)this.popupContainerEditCreds.EditValue).ItemId;
+            }
+            else if (this.popupContainerEditCreds.EditValue is Guid)
+            {
+                m_Properties.CredId = (Guid)this.popupContainerEditCreds.EditValue;
             }
             else
             {
