@@ -38,10 +38,10 @@ namespace PlugInVMware.Helper
 				{
 					prileno.cysaNex.VirtualEnvironment vexX = GetVirtualEnvironment(connectionId);
 
-					// This returns rather than continues, so a connection without usable
-					// credentials stops the whole batch.
+					// This continues, so a connection without usable credentials is skipped
+					// and the rest of the batch still runs.
 					if (vexX == null)
-						return;
+						continue;
 
 					((prileno.cysaNex.VEConnector)esxEnv).ConnectEnvironment(vexX);
 					IBaseItem connectionItem = CloudAdminCommon.Access.DataAccessor.BaseItemGet(connectionId);
