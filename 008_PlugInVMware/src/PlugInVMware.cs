@@ -377,17 +377,26 @@ namespace PlugInVMware
 
         public void CheckReferenceIds(IPropertiesItemData props, Dictionary<Guid, Guid> idsChanged)
         {
-            // Other property types, including Hyper-V sync folders, are not checked here.
+            // Other property types are not checked here.
             if (props.PropertiesId == NodeRolePropertyIds.VMware_Folder_Sync)
             {
                 EsxSyncProperties syncProperties = (EsxSyncProperties)SerializerFunctions.GetObjectFromXmlString(typeof(EsxSyncProperties), props.XmlData);
-                // Only the credential id of a VMware sync folder is remapped. The XML is rewritten
+                // Only the credential id of a sync folder is remapped. The XML is rewritten
                 // only when that id is in the change map, so unchanged properties are left
                 // untouched.
                 if (idsChanged.ContainsKey(syncProperties.CredId))
                 {
                     syncProperties.CredId = idsChanged[syncProperties.CredId];
                     props.XmlData = SerializerFunctions.GetXmlStringForObject(typeof(EsxSyncProperties), syncProperties);
+                }
+            }
+            else if (props.PropertiesId == NodeRolePropertyIds.HyperV_Folder_Sync)
+            {
+                HyperVSyncProperties hyperVSyncProperties = (HyperVSyncProperties)SerializerFunctions.GetObjectFromXmlString(typeof(HyperVSyncProperties), props.XmlData);
+                if (idsChanged.ContainsKey(hyperVSyncProperties.CredId))
+                {
+                    hyperVSyncProperties.CredId = idsChanged[hyperVSyncProperties.CredId];
+                    props.XmlData = SerializerFunctions.GetXmlStringForObject(typeof(HyperVSyncProperties), hyperVSyncProperties);
                 }
             }
         }
@@ -664,12 +673,15 @@ namespace PlugInVMware
                     { "HyperV-Host", machineProperties.HyperVRealHost } };
 
                 // When no Hyper-V environment parameters are found, the connection keeps its own
-                // credentials. Once set, SetCreds stays true for the later nodes in the loop, and
-                // they keep the previous credential id unless their own parameters replace it.
+                // credentials. SetCreds is decided again for every node in the loop.
                 if (syncProperties != null)
                 {
                     connectionOptions.SetCreds = true;
                     connectionOptions.CredentialsId = syncProperties.CredId;
+                }
+                else
+                {
+                    connectionOptions.SetCreds = false;
                 }
                 
                 CloudAdminCommon.Access.ConnectionManagerAccessor.ConnectionManager.Connect(nodeId, connectionOptions);
