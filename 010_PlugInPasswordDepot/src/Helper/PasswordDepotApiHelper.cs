@@ -84,7 +84,11 @@ namespace PlugInPasswordDepot.Helper
                     return false;
 
                 // Get Entries
-                await GetEntriesFromFolder(props, string.Empty);
+                if (!await GetEntriesFromFolder(props, string.Empty))
+                {
+                    await Logout();
+                    return false;
+                }
                 // Everything needed is already in memory at this point, so the session is closed
                 // before the local sync runs. The Logout result is not checked.
                 await Logout();
@@ -219,8 +223,8 @@ namespace PlugInPasswordDepot.Helper
 
             // Get entry list
             RootEntry entryList = await GetEntryList(databases, parentFingerprint);
-            // A failed list request ends this level only. Results of recursive calls are not
-            // checked.
+            // A failed list request fails this level, and a failed recursive call fails its
+            // callers.
             if (entryList == null || entryList.entries == null)
                 return false;
 
@@ -240,7 +244,10 @@ namespace PlugInPasswordDepot.Helper
 
                 // is folder -> recursive calls to get content
                 if (entry.itemclass == (-1).ToString())
-                    await GetEntriesFromFolder(props, details.fingerprint);
+                {
+                    if (!await GetEntriesFromFolder(props, details.fingerprint))
+                        return false;
+                }
             }
             return true;
         }
@@ -342,6 +349,9 @@ namespace PlugInPasswordDepot.Helper
                 else if (restResponse.StatusCode == (HttpStatusCode)460)
                 {
                     // Add 2FA code
+                    if (ConfigDataAccessor.RunInSilentMode || m_Owner == null)
+                        return false;
+
                     using (PasswordDialog pwdDialog = new PasswordDialog(false))
                     {
                         pwdDialog.CustomTitle = Properties.Resources.Enter2FaTitle;
