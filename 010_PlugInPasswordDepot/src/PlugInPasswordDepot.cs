@@ -149,6 +149,10 @@ namespace PlugInPasswordDepot
                 {
                     foreach (var item in props)
                     {
+                        if (excludeIds != null && excludeIds.Contains(item.ItemId))
+                        {
+                            continue;
+                        }
                         // Each recursive call gets a non-empty id, so it takes the single-folder
                         // path below and cannot recurse again.
                         this.SyncSilent(type, item.ItemId, commands, null);
@@ -171,7 +175,7 @@ namespace PlugInPasswordDepot
                 PasswordDepotApiHelper syncHelper = new PasswordDepotApiHelper(null);
                 // Blocks on the task result, so this call waits until the sync has finished; a
                 // null parent window is passed because no dialog owner exists in silent mode.
-                if (syncHelper.SyncPasswordDepotCreds(baseItem.ItemId, pdProps, true).Result)
+                if (syncHelper.SyncPasswordDepotCreds(baseItem.ItemId, pdProps, false).Result)
                 {
                     return 1;
                 }
