@@ -785,6 +785,8 @@ namespace RDMDisk
             }
 
             //Construct name
+            if (scsiLun == null)
+                scsiLun = (String)GetDynamicProp(mVMObjectRef, "config.files.vmPathName");
             String diskName = scsiLun.Substring(scsiLun.LastIndexOf("/") + 1);
             diskName = diskName.Substring(0, diskName.IndexOf(".")) + "_" + reqSCSIController + ".vmdk";
 
@@ -938,6 +940,7 @@ namespace RDMDisk
 
             for (int vmc = 0; vmc < 4; ++vmc)
             {
+                busBool = false;
                 for (int i = 0; i < vmDevicesLen; ++i)
                 {
                     if (vmDevices[i].deviceInfo.label.ToLower().Equals("scsi controller " + vmc))
@@ -958,7 +961,7 @@ namespace RDMDisk
                 }
                 if (busBool)
                 {
-                    break;
+                    continue;
                 }
 
                 if (found && !busBool)
