@@ -602,11 +602,12 @@ namespace CommonHelper.Directory
 		/// <returns></returns>
 		public override String GetSidStringForSearchObject( String propName )
 		{
-			// Reads only from the FindAll collection, so after a FindOne search this throws
-			// because m_objSearchResult is null.
-			if( m_objSearchResult[( m_currentSearchResultIndex - 1 )].Properties.Contains( propName ) )
+			// Reads from the FindAll collection, or from the FindOne result when no collection
+			// is held.
+			SearchResult sr = m_objSearchResult != null ? m_objSearchResult[( m_currentSearchResultIndex - 1 )] : m_objSearchResultOne;
+			if( sr.Properties.Contains( propName ) )
 			{
-				byte[] sidByteArray = ( byte[] )m_objSearchResult[( m_currentSearchResultIndex - 1 )].Properties[propName][0];
+				byte[] sidByteArray = ( byte[] )sr.Properties[propName][0];
 				return Win32API.ConvertByteToStringSid( sidByteArray );
 			}
 
@@ -621,9 +622,9 @@ namespace CommonHelper.Directory
 		/// <returns></returns>
 		public override int GetPropertyCountForSearchObject( String propName )
 		{
-			// Like GetSidStringForSearchObject, this needs a FindAll result; it does not use
-			// m_objSearchResultOne.
-			SearchResult user = m_objSearchResult[( m_currentSearchResultIndex - 1 )];
+			// Like GetSidStringForSearchObject, this uses the FindAll result, or
+			// m_objSearchResultOne after a FindOne search.
+			SearchResult user = m_objSearchResult != null ? m_objSearchResult[( m_currentSearchResultIndex - 1 )] : m_objSearchResultOne;
 			if( user.Properties.Contains( propName ) )
 			{
 				DirectoryEntry deObj = null;
@@ -1024,10 +1025,10 @@ namespace CommonHelper.Directory
 		//cache the path for speedup, which point to the group with the defined primaryGroupId
 		private static String GetPrimaryGroupForObjectHelper( String primGroupId, String userSid, String groupSid, GlobalDirEntry gd )
 		{
-			// The cache key is only the domain root path, not the group id. The first primary
-			// group resolved for a domain is returned for every later object of that domain,
-			// whatever its primaryGroupID.
-			object o = GlobalDirEntry.m_PrimaryGroupsTable[gd.DirRootPath];
+			// The cache key is the domain root path together with the group SID, so each
+			// primary group of a domain is cached separately.
+			String cacheKey = gd.DirRootPath + "|" + groupSid;
+			object o = GlobalDirEntry.m_PrimaryGroupsTable[cacheKey];
 			if( o != null )
 				return ( String )o;
 			else
@@ -1044,8 +1045,8 @@ namespace CommonHelper.Directory
 						// wins.
 						lock( GlobalDirEntry.m_PrimaryGroupsTable.SyncRoot )
 						{
-							if( !GlobalDirEntry.m_PrimaryGroupsTable.Contains( gd.DirRootPath ) )
-								GlobalDirEntry.m_PrimaryGroupsTable.Add( gd.DirRootPath, retVal );
+							if( !GlobalDirEntry.m_PrimaryGroupsTable.Contains( cacheKey ) )
+								GlobalDirEntry.m_PrimaryGroupsTable.Add( cacheKey, retVal );
 						}
 
 						return retVal;
