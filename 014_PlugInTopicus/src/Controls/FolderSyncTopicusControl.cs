@@ -121,6 +121,7 @@ namespace PlugInTopicus.Controls
 
             CommonSyncHelper.SetLastSyncLabel(labelLastSync, props.LastSync);
             m_LastSynced = props.LastSync;
+            m_Properties = (TopicusSyncProperties)props.Clone();
 
             CustomizeControls();
 
