@@ -166,9 +166,10 @@ namespace PlugInTopicus.Controls
             m_Properties.ClientId = textEditClientId.Text;
             m_Properties.ClientSecret = textEditClientSecret.Text;
 
-            // Casts the selected item to KeyValueIntString. With no selection this line throws, so
-            // every path that reads values relies on SetProperties having picked an entry first.
-            m_Properties.SyncInterval = ((KeyValueIntString)comboBoxEditSyncInterval.SelectedItem).Key;
+            // Reads the key of the selected KeyValueIntString. With no selection the loaded interval
+            // is kept, or the current value when nothing was loaded yet.
+            var selectedInterval = comboBoxEditSyncInterval.SelectedItem as KeyValueIntString;
+            m_Properties.SyncInterval = selectedInterval != null ? selectedInterval.Key : (m_OrgProperties != null ? m_OrgProperties.SyncInterval : m_Properties.SyncInterval);
             m_Properties.SyncDoNotAuth = checkEditDoNotAuthenticate.Checked;
         }
 
