@@ -170,7 +170,7 @@ namespace PlugInTopicus.Helper
                     if (!string.IsNullOrEmpty(response.Data.access_token) || !string.IsNullOrEmpty(response.Data.refresh_token))
                     {
                         AccessToken = response.Data.access_token;
-                        RefreshToken = response.Data.refresh_token;
+                        RefreshToken = string.IsNullOrEmpty(response.Data.refresh_token) ? RefreshToken : response.Data.refresh_token;
                         result = true;
                     }
                 }
