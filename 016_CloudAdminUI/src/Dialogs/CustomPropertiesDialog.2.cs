@@ -46,12 +46,12 @@ namespace CloudAdminUI.Dialogs
             {
                 // With nothing selected there is no role properties object to read a topic id
                 // from, so no help is opened.
-                if (treeList1.Selection.Count == 0)
+                if (treeList1.Selection.Count == 0 || !(treeList1.Selection[0].Tag is INodeRoleProperties))
                 {
                     return;
                 }
 
-                // The selected node's Tag must be an INodeRoleProperties, or this cast throws.
+                // The selected node's Tag is an INodeRoleProperties here, so this cast succeeds.
                 CloudAdminCommon.Helper.HelpFileCaller.OpenHelpTopic((CloudAdminCommon.Helper.HelpTopicIds)((INodeRoleProperties)treeList1.Selection[0].Tag).HelpTopicId);    
             }
         }
