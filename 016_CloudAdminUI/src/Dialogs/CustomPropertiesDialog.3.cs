@@ -105,6 +105,10 @@ namespace CloudAdminUI.Dialogs
                             data.UserId = CloudAdminCommon.Access.DataAccessor.UserId;
                         }
 
+                        // A use-for-all usage is global, so it needs full edit rights like the
+                        // use-for-all loop below.
+                        if (!editable && m_MultiEditUseForAll.Contains(prop))
+                            continue;
 
                         CloudAdminAPI.Interfaces.INodeRoleProperties role = CloudAdminAPI.Access.NodeRolePropertiesAccessor.GetNodeTypeProperty(data.PropertiesId);
 
@@ -126,6 +130,7 @@ namespace CloudAdminUI.Dialogs
                         }
                     }
 
+                    if (editable)
                     foreach (Guid prop in m_MultiEditUseForAll)
                     {
                         CloudAdminAPI.DataObjects.PropertiesItemUsage data = new CloudAdminAPI.DataObjects.PropertiesItemUsage
@@ -163,8 +168,8 @@ namespace CloudAdminUI.Dialogs
                         }
                     }
 
-                    // Value changes need either edit right. Usage changes above run for every
-                    // affected item, whatever its rights.
+                    // Value changes need either edit right. Use-for-all usage changes above need
+                    // full edit rights, and the other usage changes run for every affected item.
                     if (editable || editablePersonal)
                     {
                         if (m_MultiEditTags != null)
@@ -297,9 +302,9 @@ namespace CloudAdminUI.Dialogs
                                             if (propObject is CloudAdminAPI.Interfaces.IMultiEditSetItemProps multiEditItem)
                                             {
                                                 // Objects that carry an item name get the name from
-                                                // m_BaseItem.Text, so each item receives the same
-                                                // value.
-                                                multiEditItem.SetAttribute("Name", m_BaseItem.Text);
+                                                // the item being edited, so each item keeps its own
+                                                // name.
+                                                multiEditItem.SetAttribute("Name", itemEditing.Text);
                                             }
 
                                             // Credential assignments on connections also need the
@@ -670,6 +675,7 @@ namespace CloudAdminUI.Dialogs
             catch (Exception)
             {
                 CloudAdminCommon.Access.DataAccessor.EndTransaction(false);
+                result = false;
             }
 
             // cleanup all base item nodes
