@@ -127,6 +127,7 @@ namespace CloudAdminUI.Dialogs
             if (m_QuickConnectMode)
             {
                 var itemsForRemove = new List<IPropertiesItemData>();
+                var itemsForShared = new List<PropertiesItemData>();
                 foreach (var props in m_PropertiesData)
                 {
                     // In this branch UserId is already Guid.Empty, so the assignment does not
@@ -147,7 +148,7 @@ namespace CloudAdminUI.Dialogs
                     }
                     else
                     {
-                        props.UserId = Guid.Empty;
+                        itemsForShared.Add(props);
                     }
                 }
 
@@ -156,6 +157,11 @@ namespace CloudAdminUI.Dialogs
                 foreach (PropertiesItemData props in itemsForRemove)
                 {
                     m_PropertiesData.Remove(props);
+                }
+
+                foreach (var props in itemsForShared)
+                {
+                    props.UserId = Guid.Empty;
                 }
 
                 foreach (var props in m_PropertiesUsage)
