@@ -337,11 +337,10 @@ namespace CloudAdminUI.Dialogs
 					}
 				}
 
-				// For OnlyPersonal, the rights check opens the personal button. For
-				// PersonalAndInherited and PersonalOnAssignment the button is enabled without a
-				// rights check. This overrides the earlier "_EditPer_" checks.
-				if ((perRights && currentNodeRole.AllowedUsageType == PropertiesAllowedUsageTypes.OnlyPersonal) || currentNodeRole.AllowedUsageType == PropertiesAllowedUsageTypes.PersonalAndInherited ||
-					currentNodeRole.AllowedUsageType == PropertiesAllowedUsageTypes.PersonalOnAssignment)
+				// For OnlyPersonal, PersonalAndInherited and PersonalOnAssignment the rights check
+				// opens the personal button. This overrides the earlier "_EditPer_" checks.
+				if (perRights && (currentNodeRole.AllowedUsageType == PropertiesAllowedUsageTypes.OnlyPersonal || currentNodeRole.AllowedUsageType == PropertiesAllowedUsageTypes.PersonalAndInherited ||
+					currentNodeRole.AllowedUsageType == PropertiesAllowedUsageTypes.PersonalOnAssignment))
 				{
 					this.dropDownButtonPersonal.Enabled = true;
 				}
