@@ -341,9 +341,14 @@ namespace CloudAdminUI.Dialogs
 			foreach (CloudAdminAPI.Interfaces.IPropertiesItemData defaultData in CloudAdminCommon.Access.DataAccessor.GlobalDefaultConnectionBaseItem.PropertiesData)
 			{
 				CloudAdminAPI.DataObjects.PropertiesItemData propertiesItemData2 = m_PropertiesData.Find((CloudAdminAPI.DataObjects.PropertiesItemData cp) => cp.PropertiesId == defaultData.PropertiesId);
-				if (propertiesItemData2 != null)
+				if (propertiesItemData2 == null)
 				{
-					m_PropertiesData.Add(propertiesItemData2);
+					m_PropertiesData.Add(new CloudAdminAPI.DataObjects.PropertiesItemData
+					{
+						ItemId = m_BaseItem.ItemId,
+						PropertiesId = defaultData.PropertiesId,
+						XmlData = ((CloudAdminAPI.DataObjects.PropertiesItemData)defaultData).XmlData
+					});
 				}
 			}
 			// The prefilled list becomes the backup and the working list becomes a copy, so later
