@@ -324,6 +324,13 @@ namespace CloudAdminUI.Dialogs
 			// cases below enable them only when something was found.
 			CustomizeButtons(false);
 
+			if (e != null && e.Error != null)
+			{
+				labelAnalyseDetails.ImageOptions.SvgImage = SvgImages.warning;
+				labelAnalyseDetails.Text = e.Error.Message;
+				return;
+			}
+
 			switch (m_CurrentStep)
 			{
 				case 1: // DoWorkAnalyseRecursiveItems
@@ -1403,7 +1410,10 @@ namespace CloudAdminUI.Dialogs
 						{
 							// holen der aktuellen Properties und der der Parent Ebene
 							List<PropertiesItemData> currentItemProperties = item.PropertiesData;
-							List<PropertiesItemData> parentItemProperties = DataAccessor.BaseItemGet(item.ParentItemId).PropertiesData;
+							IBaseItem parentItem = DataAccessor.BaseItemGet(item.ParentItemId);
+							if (parentItem == null)
+								continue;
+							List<PropertiesItemData> parentItemProperties = parentItem.PropertiesData;
 							foreach (PropertiesItemData props in currentItemProperties)
 							{
 								if (!string.IsNullOrEmpty(props.XmlData))
@@ -1804,7 +1814,7 @@ namespace CloudAdminUI.Dialogs
 				{
 					m_CurrentStep = 1;
 					BackgroundWorkerAnalyse_DoWork(null, ev);
-					// The analyse completed handler does not use its arguments, so null is passed.
+					// The analyse completed handler accepts null arguments, so null is passed.
 					// It still updates the dialog's labels and writes the log line.
 					BackgroundWorkerAnalyse_RunWorkerCompleted(null, null);
 					if (m_RecursiveIds.Count > 0)
