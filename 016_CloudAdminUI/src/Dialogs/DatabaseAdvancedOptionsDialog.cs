@@ -107,7 +107,7 @@ public class DatabaseAdvancedOptionsDialog : XtraForm
   {
     if (this.checkEditSetConnectionTimeout.Checked)
       return;
-    this.textEditConnectionTimeout.Text = "0";
+    this.textEditConnectionTimeout.Text = this.DefaultConnectionTimeoutSeconds.ToString();
   }
 
   private void textEditFailoverPartner_EditValueChanged(object sender, EventArgs e)
