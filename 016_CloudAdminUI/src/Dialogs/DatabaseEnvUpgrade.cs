@@ -191,6 +191,7 @@ namespace CloudAdminUI.Dialogs
                 // Next stays blocked until RunWorkerCompleted sees the result. Back is only
                 // allowed again after a failure, which lets the user return and start a fresh run.
                 this.wizardPageProgress.AllowNext = false;
+                this.wizardPageProgress.AllowBack = false;
                 backgroundWorkerDatabaseUpdate.RunWorkerAsync(arg1);
             }
         }
@@ -252,11 +253,11 @@ namespace CloudAdminUI.Dialogs
                 {
                     wizardPageDatabase.AllowNext = true;
                 }
-                else if (authType.Key == (int)SqlAuthTypes.SQLAUTH_SPECIFIED || authType.Key == (int)SqlAuthTypes.SQLAUTH_SYSTEM_INTEGRATED)
+                else if (authType.Key == (int)SqlAuthTypes.SQLAUTH_SPECIFIED || authType.Key == (int)SqlAuthTypes.SQLAUTH_SQLEXPRESS_SPECIFIED || authType.Key == (int)SqlAuthTypes.SQLAUTH_AZUREAD_PASSWORD)
                 {
                     wizardPageDatabase.AllowNext = textEditPassword.Text.Length > 0 && textEditUsername.Text.Length > 0;
                 }
-                else if (authType.Key == (int)SqlAuthTypes.SQLAUTH_INTEGRATED)
+                else if (authType.Key == (int)SqlAuthTypes.SQLAUTH_INTEGRATED || authType.Key == (int)SqlAuthTypes.SQLAUTH_AZUREAD_INTEGRATED)
                 {
                     wizardPageDatabase.AllowNext = textEditUsername.Text.Length > 0;
                 }
