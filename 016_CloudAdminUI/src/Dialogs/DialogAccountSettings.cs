@@ -254,7 +254,7 @@ namespace CloudAdminUI.Dialogs
       }
       private void CustomizeControlsInternalAccount()
       {
-         simpleButtonOK.Enabled = !string.IsNullOrEmpty(textEditInternalUsername.Text) && !string.IsNullOrEmpty(textEditInternalUserPassword.Text) && !string.IsNullOrEmpty(textEditInternalUserConfirmPassword.Text);
+         simpleButtonOK.Enabled = !string.IsNullOrEmpty(textEditInternalUsername.Text) && !string.IsNullOrEmpty(textEditInternalUserPassword.Text) && !string.IsNullOrEmpty(textEditInternalUserConfirmPassword.Text) && string.Equals(textEditInternalUserPassword.Text, textEditInternalUserConfirmPassword.Text, StringComparison.Ordinal);
       }
       private void CustomizeControlsSmartcard()
       {
@@ -713,6 +713,7 @@ namespace CloudAdminUI.Dialogs
                // Set before the restart so the offline file is not written over on the way out.
                CloudAdminAPI.Access.DesktopAccessor.DesktopInterface.DoNotSaveOfflineFile = true;
 
+               DialogResult = DialogResult.OK;
                CloudAdminAPI.Access.DesktopAccessor.DesktopInterface.RestartApp();
             }
             catch (Exception ex)
@@ -890,7 +891,7 @@ namespace CloudAdminUI.Dialogs
             // simpleButtonOK
             // 
             this.simpleButtonOK.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-            this.simpleButtonOK.DialogResult = System.Windows.Forms.DialogResult.OK;
+            this.simpleButtonOK.DialogResult = System.Windows.Forms.DialogResult.None;
             this.simpleButtonOK.Location = new System.Drawing.Point(292, 323);
             this.simpleButtonOK.Margin = new System.Windows.Forms.Padding(2);
             this.simpleButtonOK.Name = "simpleButtonOK";
@@ -1129,6 +1130,7 @@ namespace CloudAdminUI.Dialogs
             this.textEditInternalUsername.Name = "textEditInternalUsername";
             this.textEditInternalUsername.Size = new System.Drawing.Size(308, 20);
             this.textEditInternalUsername.TabIndex = 1;
+            this.textEditInternalUsername.EditValueChanged += new System.EventHandler(this.buttonEditInternalUserUsername_EditValueChanged);
             // 
             // textEditInternalUserPassword
             // 
