@@ -167,8 +167,8 @@ namespace CloudAdminUI.Dialogs
                         if (!fileAccess.InitializedSuccessfully)
                         {
                             XtraMessageBox.Show(this, Resources.Login_Failed_WrongPassword, "Contoso Session Manager 2025 (ARM64)", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                            // Returning without setting e.Valid leaves the page's default validity
-                            // in place; only the catch block below forces the page to stay.
+                            // The page is kept so the user can set another password and try again.
+                            e.Valid = false;
                             return;
                         }
 
@@ -176,6 +176,7 @@ namespace CloudAdminUI.Dialogs
                         {
                             if (XtraMessageBox.Show(this, Resources.FileEnvironmentWizard_CreateFileExists, "Contoso Session Manager 2025 (ARM64)", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) != DialogResult.Yes)
                             {
+                                e.Valid = false;
                                 return;
                             }
 
