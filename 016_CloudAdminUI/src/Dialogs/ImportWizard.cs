@@ -285,7 +285,7 @@ namespace CloudAdminUI.Dialogs
         {
             if (listBoxADServer.SelectedItems.Count > 0)
             {
-                foreach (object selectedItem in listBoxADServer.SelectedItems)
+                foreach (object selectedItem in listBoxADServer.SelectedItems.Cast<object>().ToList())
                 {
                     m_ADServerList[selectedItem.ToString()].Remove();
                     m_ADServerList.Remove(selectedItem.ToString());
@@ -1022,6 +1022,7 @@ namespace CloudAdminUI.Dialogs
             {
                 if (backgroundWorkerRdp.CancellationPending)
                 {
+                    e.Result = false;
                     return;
                 }
 
@@ -1466,8 +1467,8 @@ namespace CloudAdminUI.Dialogs
                     }
                 }
 
-                // The change log stays off for the whole bulk write. It is switched back on only
-                // after a successful commit at the end of this method.
+                // The change log stays off for the whole bulk write. It is switched back on when
+                // this method ends.
                 DataAccessor.TurnOffChangeLog = true;
                 // Everything from here to the commit runs in one transaction. A cancel or
                 // exception is rolled back by backgroundWorkerImportRDE_RunWorkerCompleted.
@@ -1715,6 +1716,10 @@ namespace CloudAdminUI.Dialogs
                 // The exception is handed to RunWorkerCompleted through Result. That handler shows
                 // it and rolls the transaction back.
                 e.Result = err;
+            }
+            finally
+            {
+                DataAccessor.TurnOffChangeLog = false;
             }
         }
 
