@@ -121,7 +121,7 @@ namespace CloudAdminUI.Dialogs
             
             // Any tick made by hand moves the combo to the hand-picked entry. That handler returns
             // early, so the user's ticks are kept.
-            comboBoxEditAffectedTypes.SelectedIndex = 3;
+            comboBoxEditAffectedTypes.SelectedIndex = comboBoxEditAffectedTypes.Properties.Items.Count - 1;
             var node = e.Node;
 
             // With Ctrl held, only the clicked node changes. Its children and its parents are left
@@ -326,7 +326,7 @@ namespace CloudAdminUI.Dialogs
         private void comboBoxEditAffectedTypes_SelectedIndexChanged(object sender, EventArgs e)
         {
             // The hand-picked entry keeps the current ticks and does not rebuild them.
-            if (comboBoxEditAffectedTypes.SelectedIndex == 3)
+            if (comboBoxEditAffectedTypes.SelectedIndex == comboBoxEditAffectedTypes.Properties.Items.Count - 1)
                 return;
 
             List<Guid> ids = new List<Guid>();
