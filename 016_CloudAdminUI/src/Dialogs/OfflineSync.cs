@@ -383,7 +383,8 @@ namespace CloudAdminUI.Dialogs
 				// Stored timestamps are converted to local time for display only. The tag keeps
 				// the original value.
 				node.SetValue("Timestamp", item.ChangeTimestamp.ToLocalTime().ToShortDateString() + " - " + item.ChangeTimestamp.ToLocalTime().ToLongTimeString());
-				AddDetailsToNode(item, node);
+				if (!AddDetailsToNode(item, node))
+					treeList1.DeleteNode(node);
 			} 
 		}
 
