@@ -73,11 +73,13 @@ namespace CloudAdminUI.Dialogs
         /// </summary>
         private void buttonXLostItemsAnalyse_Click(object sender, EventArgs e)
         {
+            if(backgroundWorkerLostItems.IsBusy)
+                return;
             buttonXLostItemsFix.Enabled = false;
             if(m_LostBaseItemIds != null)
                 m_LostBaseItemIds.Clear();
-            // A fresh list is created for each run. RunWorkerAsync throws if the worker is still
-            // busy, so a second click during a run fails after the list has already been replaced.
+            // A fresh list is created for each run. A click while the worker is still busy is
+            // ignored, so the list in use by a running check is never replaced.
             m_LostBaseItemIds = new List<Guid>();
 
             backgroundWorkerLostItems.RunWorkerAsync(Thread.CurrentThread.CurrentUICulture);
@@ -232,11 +234,12 @@ namespace CloudAdminUI.Dialogs
         }
 
         /// <summary>
-        /// Unlike the other two checks, this handler does not disable Fix before the run starts.
+        /// Like the other two checks, this handler disables Fix before the run starts.
         /// </summary>
         private void buttonXEqualParentChildAnalyse_Click(object sender,
                                                           EventArgs e)
         {
+            buttonXEqualParentChildFix.Enabled = false;
             if(m_StandardChildEqualsStandardParentProps != null)
                 m_StandardChildEqualsStandardParentProps.Clear();
             m_StandardChildEqualsStandardParentProps = new List<IPropertiesItemData>();
