@@ -38,6 +38,7 @@ namespace CloudAdminUI.Dialogs
             this.wizardControl1.SelectedPageChanged += new DevExpress.XtraWizard.WizardPageChangedEventHandler(this.WizardControl1_SelectedPageChanged);
             this.wizardControl1.HelpClick += new DevExpress.XtraWizard.WizardButtonClickEventHandler(this.WizardControl1_HelpClick);
 
+            this.backgroundWorkerCopyFiles.WorkerReportsProgress = true;
             this.backgroundWorkerCopyFiles.DoWork +=
                 new System.ComponentModel.DoWorkEventHandler(this.backgroundWorkerCopyFiles_DoWork);
             this.backgroundWorkerCopyFiles.ProgressChanged +=
@@ -324,11 +325,11 @@ namespace CloudAdminUI.Dialogs
                         {
                             FileInfo tempFile = (FileInfo)file;
                             tempFile.CopyTo(System.IO.Path.Combine(destintation.FullName, tempFile.Name), options.OverwriteExistingFiles);
-                            // The handler is called directly with the running entry count, not a
+                            // Progress is reported through the worker with the running entry count, not a
                             // percentage, to match the bar's Maximum. The name shown is relative:
                             // C:\App\x64\a.dll becomes \x64\a.dll, and Substring(1) drops the
                             // leading separator to give x64\a.dll.
-                            this.backgroundWorkerCopyFiles_ProgressChanged(null, new ProgressChangedEventArgs(this.m_FileCounter, tempFile.FullName.Replace(Application.StartupPath, string.Empty).Substring(1)));
+                            this.backgroundWorkerCopyFiles.ReportProgress(this.m_FileCounter, tempFile.FullName.Replace(Application.StartupPath, string.Empty).Substring(1));
                         }
                     }
                 }
