@@ -236,6 +236,7 @@ namespace CloudAdminUI.Dialogs
                     // Node tags are SecurityGroup for top-level nodes only, and editing is
                     // switched off for every other selection, so the cast holds here.
                     SecurityGroup securityGroup = (SecurityGroup)e.Node.Tag;
+                    string previousGroupname = securityGroup.Groupname;
                     securityGroup.Groupname = (string)e.Value;
 
                     // check existing groups = groupname must be unique
@@ -248,6 +249,8 @@ namespace CloudAdminUI.Dialogs
                         if (sg.GroupId != securityGroup.GroupId && sg.Groupname == securityGroup.Groupname)
                         {
                             XtraMessageBox.Show(this, Properties.Resources.DialogSecurityGroups_GroupNameAlreadyExists, CloudAdminResources.Resources.Warning, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                            securityGroup.Groupname = previousGroupname;
+                            m_CopySecurityGroupId = Guid.Empty;
                             return;
                         }
                     }
