@@ -43,13 +43,16 @@ namespace CloudAdminUI.DockControls
 
             // executes the check
             bool checkSuccess = true;
-            // The execute button is hidden for the run. Only an exception escaping ExecuteCheck
-            // makes it visible again. A false return leaves both it and the results hidden.
+            // The execute button is hidden for the run and made visible again when the check
+            // fails. A failed run leaves the results hidden.
             this.panel3.Visible = false;
             try
             {
                 if (!ExecuteCheck())
+                {
                     checkSuccess = false;
+                    this.panel3.Visible = true;
+                }
             }
             catch (System.Exception ex)
             {
