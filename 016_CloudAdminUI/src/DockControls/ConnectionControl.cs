@@ -280,7 +280,7 @@ namespace CloudAdminUI.DockControls
 			m_FullscreenActive = true;
 			m_GoFullscreenTimer.Stop();
 
-			if (typeof(IClientControlSpan).IsInstanceOfType(m_clientCtrl))
+			if (m_span && typeof(IClientControlSpan).IsInstanceOfType(m_clientCtrl))
 			{
 				((IClientControlSpan)m_clientCtrl).Span();
 			}
@@ -439,18 +439,19 @@ namespace CloudAdminUI.DockControls
 				// The menu builder is expected to store a Guid in Tag. Any other Tag value makes
 				// this unboxing cast throw.
 				options.CredentialsId = (Guid)item.Tag;
+				paramGuid = options.CredentialsId;
 				options.SetCreds = true;
 			}
 			else if (e is ItemClickEventArgs)
 			{
 				ItemClickEventArgs arg = (ItemClickEventArgs)e;
 				options.CredentialsId = (Guid)arg.Item.Tag;
+				paramGuid = options.CredentialsId;
 				options.SetCreds = true;
 			}
 
-			// paramGuid is set to Guid.Empty above and never reassigned, so neither the
-			// username/password branch nor the browse branch is reached from this method. Every
-			// click falls through to the credentials lookup at the end.
+			// paramGuid holds the id from the clicked item's Tag. The special ids open the
+			// username/password or browse dialogs; other ids go to the credentials lookup at the end.
 			if (paramGuid == new Guid("99999999-9999-9999-9999-999999999999")) //enter username and password
 			{
 				using (UsernamePwdDialog dlg = new UsernamePwdDialog())
@@ -466,6 +467,7 @@ namespace CloudAdminUI.DockControls
 						ConnectionManagerAccessor.ConnectionManager.Reconnect(this, parameter, null);
 						return;
 					}
+					return;
 				}
 			}
 			else if(paramGuid == new Guid("99999999-9999-9999-9999-888888888888")) //browse
@@ -481,6 +483,7 @@ namespace CloudAdminUI.DockControls
 						ConnectionManagerAccessor.ConnectionManager.Reconnect(this, parameter, null);
 						return;
 					}
+					return;
 				}				
 			}
 
@@ -950,6 +953,7 @@ namespace CloudAdminUI.DockControls
 				catch (Exception)
 				{
 				}
+				return;
 			}
 			else
 			{
@@ -962,8 +966,7 @@ namespace CloudAdminUI.DockControls
 				}
 			}
 
-			// This also runs on the thread-pool path after Invoke, so OnExtendedDisconnect can
-			// fire twice for one close: once from the marshalled call and once from the outer
+			// The thread-pool path returns after Invoke, so this runs only in the marshalled
 			// call. clientCtrl_OnDisconnected and Disconnect fire it as well.
 			if (m_ConnectionParameter.OnExtendedDisconnect != null)
 			{
@@ -1758,13 +1761,11 @@ namespace CloudAdminUI.DockControls
 				recorder.Dispose();
 				SwitchVideoRecordItems(false);
 
-				using (ScreenshotVideoSaveDialog dlg = new ScreenshotVideoSaveDialog())
-				{
-					dlg.ScreenshotVideoPath = filePath;
-					dlg.IsVideo = true;
-					dlg.StartPosition = FormStartPosition.CenterScreen;
-					dlg.Show();
-				}
+				ScreenshotVideoSaveDialog dlg = new ScreenshotVideoSaveDialog();
+				dlg.ScreenshotVideoPath = filePath;
+				dlg.IsVideo = true;
+				dlg.StartPosition = FormStartPosition.CenterScreen;
+				dlg.Show();
 			}
 		}
 		private void OpenProperties()
