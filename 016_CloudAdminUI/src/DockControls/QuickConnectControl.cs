@@ -101,7 +101,7 @@ namespace CloudAdminUI.DockControls
         {
             // Enter connects only while the credentials popup is closed, so Enter inside that
             // popup still selects a credential.
-            if (!this.popupCredHelper.PopupEdit.IsPopupOpen && e.KeyCode == Keys.Enter)
+            if (!e.Handled && !this.popupCredHelper.PopupEdit.IsPopupOpen && e.KeyCode == Keys.Enter)
             {
                 if (this.simpleButtonConnect.Enabled)
                 {
@@ -343,7 +343,7 @@ namespace CloudAdminUI.DockControls
                 int urlpos = servernameString.LastIndexOf("//");
 
                 if (trennpos == (urlpos - 1)) { serverName = servernameString; }
-                else if (trennpos < 0) { serverName = servernameString; }
+                else if (trennpos < 0 || (trennpos < servernameString.Length - 1 && !Int32.TryParse(servernameString.Substring(trennpos + 1), out _))) { serverName = servernameString; }
                 else
                 {
                     serverName = servernameString.Substring(0, trennpos);
