@@ -30,8 +30,8 @@ namespace CloudAdminUI.DockControls
       InitializeComponent();
       LocalizeControls();
       filename = Resources.ReleaseNotes_Filename;
-      // A relative path like this is resolved against the current working directory.
-      assembly = Assembly.LoadFrom("CloudAdminResources.dll");
+      // The path is resolved against the application base directory.
+      assembly = Assembly.LoadFrom(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "CloudAdminResources.dll"));
 
       // Load css template
       cssContent = ReadEmbeddedResource(@"CloudAdminResources.ReleaseNotes.ReleaseNotes.css");
