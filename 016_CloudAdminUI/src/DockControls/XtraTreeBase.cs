@@ -89,6 +89,8 @@ namespace CloudAdminUI.DockControls
 
 		private IList<TreeListNode> m_DragNodes;
 
+		private Dictionary<object, List<TreeListNode>> m_DeleteNodes = new Dictionary<object, List<TreeListNode>>();
+
 		private DXMenuItem menuItemCopy;
 
 		private DXMenuItem menuItemPaste;
@@ -798,8 +800,14 @@ namespace CloudAdminUI.DockControls
 				// paste.
 				firstPastedGuid = Guid.Empty;
 				treeList.BeginUpdate();
-				CopyNodesToItem(list, selectedNode, nodesCopyData.Copy);
-				treeList.EndUpdate();
+				try
+				{
+					CopyNodesToItem(list, selectedNode, nodesCopyData.Copy);
+				}
+				finally
+				{
+					treeList.EndUpdate();
+				}
 				DataAccessor.EndTransaction(transactionSucessful: true);
 				// The destination's children are rebuilt from the data after the transaction is
 				// committed, so the tree matches what was stored.
@@ -1198,6 +1206,12 @@ namespace CloudAdminUI.DockControls
 			backgroundWorker.RunWorkerCompleted += bgwDelItems_RunWorkerCompleted;
 			backgroundWorker.DoWork += bgwDelItems_DoWork;
 			backgroundWorker.ProgressChanged += bgwDelItems_ProgressChanged;
+			List<TreeListNode> deleteNodes = new List<TreeListNode>();
+			foreach (TreeListNode selNode in TreeList.Selection)
+			{
+				deleteNodes.Add(selNode);
+			}
+			m_DeleteNodes[backgroundWorker] = deleteNodes;
 			// Only one progress window exists at a time. It is cleared in the completion handler.
 			if (progressWindow == null)
 			{
@@ -1241,6 +1255,12 @@ namespace CloudAdminUI.DockControls
 			// before any node is touched.
 			bool transactionSucessful = (bool)e.Result;
 			DataAccessor.EndTransaction(transactionSucessful);
+			List<TreeListNode> deletedNodes;
+			if (!m_DeleteNodes.TryGetValue(sender, out deletedNodes))
+			{
+				deletedNodes = new List<TreeListNode>();
+			}
+			m_DeleteNodes.Remove(sender);
 			if (progressWindow != null)
 			{
 				progressWindow.Close();
@@ -1251,10 +1271,10 @@ namespace CloudAdminUI.DockControls
 				treeList.BeginUpdate();
 				m_DoNotCheckTreeSelectionChanged = true;
 				Cursor.Current = Cursors.WaitCursor;
-				// The selection is copied into a list first, because removing nodes changes
-				// TreeList.Selection while it would be enumerated.
+				// The nodes that were selected when the delete started are copied into a list
+				// first and removed, independent of the current selection.
 				List<TreeListNode> list = new List<TreeListNode>();
-				foreach (TreeListNode item in TreeList.Selection)
+				foreach (TreeListNode item in deletedNodes)
 				{
 					list.Add(item);
 				}
@@ -1406,6 +1426,7 @@ namespace CloudAdminUI.DockControls
 			if (TreeListBuilder.m_LinkedItems.ContainsKey(baseItem.ItemId))
 			{
 				baseItem = CloudAdminCommon.Access.DataAccessor.BaseItemGet(TreeListBuilder.m_LinkedItems[baseItem.ItemId]);
+				baseItem2 = baseItem;
 			}
 			if (baseItem == null)
 			{
@@ -1848,11 +1869,12 @@ namespace CloudAdminUI.DockControls
 			// Right-click only reselects while fewer than two nodes are selected, so a
 			// multi-selection survives opening the context menu.
 			treeList.OptionsSelection.SelectNodesOnRightClick = (treeList.Selection.Count < 2);
-			TreeListNode selectedNode = SelectedNode;
+			TreeListNode selectedNode = (treeList.Selection.Count > 0) ? SelectedNode : null;
 			if (m_MenuStates.PossibleNewTypes != null)
 			{
 				m_MenuStates.PossibleNewTypes.Clear();
 			}
+			m_MenuStates.IsSyncedItem = false;
 			// Flag meanings: flag allows delete and rename (a single, non-root, non-session node);
 			// flag2 means children may be created; flag3 means the node is not a root; flag4,
 			// flag5 and flag6 are the delete, edit and create rights; flag7 means several nodes
@@ -1887,7 +1909,7 @@ namespace CloudAdminUI.DockControls
 				}
 				if (TreeListBuilder.m_LinkedItems.ContainsKey(baseItem.ItemId))
 				{
-					// The synced flag is only ever set here, and is not reset inside this handler.
+					// The synced flag is cleared at the start of this handler and only set here.
 					m_MenuStates.IsSyncedItem = true;
 					baseItem = CloudAdminCommon.Access.DataAccessor.BaseItemGet(TreeListBuilder.m_LinkedItems[baseItem.ItemId]);
 				}
@@ -2168,7 +2190,7 @@ namespace CloudAdminUI.DockControls
 			{
 				return false;
 			}
-			if (SelectedNode == null)
+			if (TreeList.Selection.Count == 0 || SelectedNode == null)
 			{
 				return false;
 			}
