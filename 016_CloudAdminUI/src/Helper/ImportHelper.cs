@@ -206,12 +206,12 @@ namespace CloudAdminUI.Helper
                node.Checked = node.ParentNode.Checked;
             }
 
-            else if (node.GetValue("Text").ToString() != Properties.Resources.ExportWizard_Logs)
+            else if (node.GetValue("Text").ToString() != Properties.Resources.ExportWizard_Logs && node.GetValue("Text").ToString() != Properties.Resources.ExportWizard_Settings)
             {
                node.Checked = true;
             }
 
-            else if (node.GetValue("Text").ToString() != Properties.Resources.ExportWizard_Settings)
+            else if (node.GetValue("Text").ToString() != Properties.Resources.ExportWizard_Settings && node.GetValue("Text").ToString() != Properties.Resources.ExportWizard_Logs)
             {
                node.Checked = true;
             }
