@@ -227,6 +227,7 @@ namespace prileno.cysaNex
             createPropertiesToCommit.SCVMMAddPathToList = SCVMMAddPathToList;
             createPropertiesToCommit.SCVMMPinToPath = SCVMMPinToPath;
             createPropertiesToCommit.VEVersion = VEVersion;
+            createPropertiesToCommit.VEType = VEType;
             var result = (object)createPropertiesToCommit;
             createPropertiesToCommit = null;
             return result;
@@ -431,8 +432,8 @@ namespace prileno.cysaNex
             row["VEType"] = VEType;
             row["ObjectID"] = ObjectID;
             row["SettingID"] = VESettings.CreateTemplateGuestType;
-            // GuestOsFamilyID is never set by Clear, so when it is null this call throws.
-            row["SettingValue"] = GuestOsFamilyID.ToString();
+            // GuestOsFamilyID is never set by Clear, so when it is null an empty string is written.
+            row["SettingValue"] = GuestOsFamilyID == null ? (object)string.Empty : (object)GuestOsFamilyID;
             row["ModifiedFrom"] = currentUserFullName;
             Table.Rows.Add(row);
             obj = checked(obj + 1);
