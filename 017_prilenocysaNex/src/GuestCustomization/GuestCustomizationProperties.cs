@@ -1045,6 +1045,7 @@ namespace prileno.cysaNex.GuestCustomization
             returnClone.ObtainDNSServerAddress = ObtainDNSServerAddress;
             returnClone.PreferredDNSServerAddress= PreferredDNSServerAddress;
             returnClone.AlternateDNSServerAddress= AlternateDNSServerAddress;
+            returnClone.NetworkAdapterIpSettings= NetworkAdapterIpSettings;
 
             // A null dictionary stays null in the clone. Otherwise the clone gets a separate
             // dictionary so edits on either side stay independent.
