@@ -30,6 +30,6 @@ namespace prileno.cysaNex
         /// <summary>
         /// Every Path Part has a List of SubFolders
         /// </summary>
-        public readonly SortedList<string, VEDiskVolumeFolder> SubFolders;
+        public readonly SortedList<string, VEDiskVolumeFolder> SubFolders = new SortedList<string, VEDiskVolumeFolder>();
     }
 }
