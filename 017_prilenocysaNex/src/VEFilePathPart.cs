@@ -19,7 +19,7 @@ namespace prileno.cysaNex
         /// <summary>
         /// Every Path Part has a List of Childs
         /// </summary>
-        public readonly List<VEFilePathPart> Childs;
+        public readonly List<VEFilePathPart> Childs = new List<VEFilePathPart>();
         /// <summary>
         /// The name of the subfolder
         /// </summary>
