@@ -226,6 +226,7 @@ namespace prileno.cysaNex
 			ReturnVM.PowerStatus = this.PowerStatus;
 			ReturnVM.StatusString = this.StatusString;
 			ReturnVM.UsedCPUMhz = this.UsedCPUMhz;
+			ReturnVM.vCPU = this.vCPU;
 			ReturnVM.UUID = this.UUID;
 			ReturnVM.VMVirtualEnvironment = (VirtualEnvironment)this.VMVirtualEnvironment.Clone();
 			ReturnVM.VMHost = (VEHost)this.VMHost.Clone();
@@ -326,6 +327,7 @@ namespace prileno.cysaNex
 			this.PowerStatus = VM.PowerStatus;
 			this.StatusString = VM.StatusString;
 			this.UsedCPUMhz = VM.UsedCPUMhz;
+			this.vCPU = VM.vCPU;
 			this.UUID = VM.UUID;
 			this.VMVirtualEnvironment = (VirtualEnvironment)VM.VMVirtualEnvironment.Clone();
 			this.VMHost = (VEHost)VM.VMHost.Clone();
