@@ -345,7 +345,7 @@ namespace prileno.cysaNex.vMSH
             {
                 if (disposing)
                 {
-                    if ((this[0] != null))
+                    if (m_colRunspaces.ContainsKey(m_Servername + m_Username + m_Password) && this[0] != null)
                     {
                         try 
                         {
