@@ -98,11 +98,10 @@ namespace prileno.cysaNex.vMSH
                 // The definition goes into the owning network only after its host groups and
                 // subnet VLANs are filled, so the list never holds a half-built entry.
                 logicalNetwork.LogicalNetworkDefinitions.Add(logicalNetDef);
+                returnValue = true;
             }
 
-            // returnValue is never set to true here, so this method returns false even after a
-            // definition is added. Callers can only tell success by looking at
-            // LogicalNetworkDefinitions.
+            // returnValue is true only when a definition was added to the logical network.
             return returnValue;
         }
 
