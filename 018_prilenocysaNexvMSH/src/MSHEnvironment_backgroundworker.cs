@@ -44,7 +44,10 @@ namespace prileno.cysaNex.vMSH
         {
           monitor.ReportProgress(1);
           if (monitor.CancellationPending)
+          {
+            e.Cancel = true;
             break;
+          }
 
           // Iterating a copy lets entries be removed from the shared list, and follow-up jobs be
           // added from the progress handler, without invalidating this enumeration.
@@ -78,6 +81,8 @@ namespace prileno.cysaNex.vMSH
                 Operators.CompareString(previousPSHelper.Password, VirtualEnvironment.Password, false) != 0)
               {
                 monitor.ReportProgress(1);
+                if (previousPSHelper != null)
+                  previousPSHelper.Dispose();
                 previousPSHelper = new CPowershellHelper(VirtualEnvironment);
                 monitor.ReportProgress(1);
                 previousPSHelper.PrepareForSCVMM();
@@ -336,13 +341,18 @@ namespace prileno.cysaNex.vMSH
           // Cancellation found inside the foreach stops the outer loop too, skipping the 5-second
           // sleep.
           if (cancelled)
+          {
+            e.Cancel = true;
             break;
+          }
 
           monitor.ReportProgress(1);
           // The poll interval is 5 seconds between full passes over the task list.
           Thread.Sleep(5000);
         }
 
+        if (previousPSHelper != null)
+          previousPSHelper.Dispose();
         monitor.ReportProgress(100);
       }
       catch (Exception exc)
