@@ -258,15 +258,17 @@ namespace PlugInCyberArk.Controls
                 return;
             }
 
-            this.AllComponents = sync.GetPSMConnectors();
+            List<PSMConnector> connectors = sync.GetPSMConnectors();
 
             // A null result keeps the previous list and leaves the binding untouched.
-            if (this.AllComponents == null)
+            if (connectors == null)
             {
                 MessagesAccessor.Messages.AddMessage(this, MessageTypes.Error, global::PlugInCyberArk.Properties.Resources.NoConnectionComponentsFound);
 
                 return;
             }
+
+            this.AllComponents = connectors;
 
             // Rebinding replaces the items, so earlier ticks are not carried over to the new list.
             this.checkedListBoxControl1.DataSource = this.AllComponents;
