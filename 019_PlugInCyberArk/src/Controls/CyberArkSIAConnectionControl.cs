@@ -116,8 +116,8 @@ namespace PlugInCyberArk.Controls
             this.m_Properties.TargetUser = this.textEditTargetUser.Text;
             this.m_Properties.TargetDomain = this.textEditDomain.Text;
             this.m_Properties.Network = this.textEditNetwork.Text;
-            this.m_Properties.AccessType = this.radioGroupTargetType.EditValue.ToString();
-            this.m_Properties.AccessTargetBy = this.radioGroupAccessTargetBy.EditValue.ToString();
+            this.m_Properties.AccessType = this.radioGroupTargetType.EditValue?.ToString() ?? this.m_Properties.AccessType;
+            this.m_Properties.AccessTargetBy = this.radioGroupAccessTargetBy.EditValue?.ToString() ?? this.m_Properties.AccessTargetBy;
 
         }
 
