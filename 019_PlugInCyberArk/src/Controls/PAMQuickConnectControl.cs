@@ -159,11 +159,11 @@ namespace PlugInCyberArk.Controls
             }
             // validate edit
             ChangingEventArgs changingEventArgs = e as ChangingEventArgs;
-            // Only ChangingEventArgs carries the chosen history item. With any other args, just
-            // the connect button state is refreshed and the other fields keep their values.
-            if (changingEventArgs != null)
+            // ChangingEventArgs carries the chosen history item. With any other args, the item is
+            // taken from the editor's value, which is the picked history record.
+            if (changingEventArgs != null || lookUpEditServername.EditValue is QuickConnectItem)
             {
-                QuickConnectItem quickConnectItem = changingEventArgs.NewValue as QuickConnectItem;
+                QuickConnectItem quickConnectItem = changingEventArgs != null ? changingEventArgs.NewValue as QuickConnectItem : lookUpEditServername.EditValue as QuickConnectItem;
                 if (quickConnectItem != null)
                 {
                     ProtocolsHelper.SetProtocolIndexInComboBox(imageComboBoxEditProtocol, quickConnectItem.Protocol);
