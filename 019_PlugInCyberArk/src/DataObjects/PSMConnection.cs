@@ -48,11 +48,11 @@ namespace PlugInCyberArk.DataObjects
         }
 
         /// <summary>
-        /// Identity hash, so HashSet and Dictionary lookups will not match by ID.
+        /// Hash of the ID, so HashSet and Dictionary lookups match by ID like Equals.
         /// </summary>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return ID == null ? 0 : ID.GetHashCode();
         }
     }
 
