@@ -47,9 +47,9 @@ namespace UpgradeHelper2012.OldClasses
                 DataSet fileset = GetFile(GetDbProvider.GetProvider(), (FileTypes)fileId);
                 if (System.IO.File.Exists(fileName))
                 {
-                    // These are equality tests on the whole attribute value. A file that is both
-                    // ReadOnly and Archive matches neither test and is left as it is.
-                    if (System.IO.File.GetAttributes(fileName) == System.IO.FileAttributes.ReadOnly || System.IO.File.GetAttributes(fileName) == System.IO.FileAttributes.Archive)
+                    // These are flag tests, so a file with ReadOnly or Archive set among other
+                    // attributes is reset to Normal.
+                    if ((System.IO.File.GetAttributes(fileName) & (System.IO.FileAttributes.ReadOnly | System.IO.FileAttributes.Archive)) != 0)
                     {
                         System.IO.File.SetAttributes(fileName, System.IO.FileAttributes.Normal);
                     }
