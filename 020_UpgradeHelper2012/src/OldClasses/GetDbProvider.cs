@@ -41,11 +41,11 @@ namespace UpgradeHelper2012.OldClasses
             return GetProviderAsynch(true, connectionString);
         }
         /// <summary>
-        /// throwExceptions is ignored here. This overload always passes true.
+        /// throwExceptions is passed on to the provider.
         /// </summary>
         public static IDbProvider GetProvider(bool throwExceptions)
         {
-            return GetProvider(true, string.Empty);
+            return GetProvider(throwExceptions, string.Empty);
         }
         public static IDbProvider GetProvider(bool throwExceptions, string connectionString)
         {
@@ -172,10 +172,9 @@ namespace UpgradeHelper2012.OldClasses
                     // Rethrowing with "throw ex" resets the stack trace to this line.
                     throw ex;
                 }
-                // Replaces text using the key as written in the string plus "=" plus the trimmed
-                // value. If there is a space around "=", nothing matches and the string is
-                // returned unchanged. Every identical occurrence in the string is replaced.
-                return connectionString.Replace(part[0] + "=" + rawPart, part[0] + "=" + transformedPwd);
+                // Replaces text using the key and value as written in the string, joined by "=".
+                // Every identical occurrence in the string is replaced.
+                return connectionString.Replace(part[0] + "=" + part[1], part[0] + "=" + transformedPwd);
             }
             return connectionString;
         }
@@ -269,7 +268,7 @@ namespace UpgradeHelper2012.OldClasses
         }
 
         /// <summary>
-        /// Keys are matched after ToUpper but are not trimmed, and values keep their spaces. The
+        /// Keys are trimmed and matched after ToUpper, and values keep their spaces. The
         /// same goes for "Integrated Security=false", which still sets Integrated to true.
         /// </summary>
         public static EnvironmentParams GetConnectionProperties(string connectionString)
@@ -284,7 +283,7 @@ namespace UpgradeHelper2012.OldClasses
                     string[] s = item.Split(new char[] { '=' }, 2);
                     if (s.Length == 2)
                     {
-                        switch (s[0].ToUpper())
+                        switch (s[0].Trim().ToUpper())
                         {
                             case "SERVER": ep.SQLServer = s[1]; break;
                             case "UID":
