@@ -178,9 +178,11 @@ namespace UpgradeHelper2012.OldClasses
             catch (Exception e)
             {
                 // The first argument is the message body and the second the caption. After Exit
-                // the code still reaches LoadValuesFromProfile with whatever document is held.
+                // the unreadable document is dropped and an empty table is returned.
                 System.Windows.Forms.MessageBox.Show("Profile data corrupt", "Can't read the profile data: " + e.Message, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 System.Windows.Forms.Application.Exit();
+                ProfileData.ProfileXmlData = null;
+                return new Hashtable();
             }
 
             return LoadValuesFromProfile(ProfileData.ProfileXmlData);
@@ -219,9 +221,9 @@ namespace UpgradeHelper2012.OldClasses
                     RegistryKey regKey = Registry.CurrentUser.OpenSubKey("Software\\JALVOTRO\\RemoteDesktop2018", false);
                     if (regKey != null)
                     {
-                        // A missing value returns false, which converts to the string "False"
-                        // rather than empty, so the culture fallback below is skipped.
-                        sLatestUsedLcid = Convert.ToString(regKey.GetValue("Installer Language", (false)));
+                        // A missing value returns null, which converts to an empty string, so the
+                        // culture fallback below is used.
+                        sLatestUsedLcid = Convert.ToString(regKey.GetValue("Installer Language", null));
                     }
                 }
                 catch (Exception)
