@@ -61,7 +61,7 @@ namespace UpgradeHelper2012.OldClasses
         }
 
         /// <summary>
-        /// Equal on width and height, but the hash code below stays per instance.
+        /// Equal on width and height, and the hash code below follows the same fields.
         /// </summary>
         public override bool Equals(object obj)
         {
@@ -76,7 +76,7 @@ namespace UpgradeHelper2012.OldClasses
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return unchecked((this.m_resX * 397) ^ this.m_resY);
         }
 
         /// <summary>
