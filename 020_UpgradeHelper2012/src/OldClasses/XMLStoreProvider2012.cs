@@ -293,6 +293,7 @@ namespace UpgradeHelper2012.OldClasses
                             catch (System.Exception ex)
                             {
                                 // Exception because file is probably not in right XML format
+                                this.m_XmlDoc = null;
                                 return SPResult.Fail_FileFormat;
                             }
                         }
@@ -564,7 +565,8 @@ namespace UpgradeHelper2012.OldClasses
 		/// </summary>
 		public void Initialize(FolderParams rootFolderParams, FolderParams rootCredFolderParams, FolderParams rootAppFolderParams)
 		{
-			OpenConnection();
+			if (OpenConnection() != SPResult.Ok)
+				return;
 
 			// Publishes the loaded document for shared use only when this is the main settings
 			// store, not an export/import copy.
@@ -1163,18 +1165,18 @@ namespace UpgradeHelper2012.OldClasses
 			List<int> resultIds = new List<int>();
 
 			// Connections with this Credential
-			foreach (XmlNode itemNode in this.m_XmlDoc.DocumentElement["Connections"].SelectNodes("Connection[@CredId=\"" + XmlConvert.ToString(credentialsId) + "\"]"))
+			foreach (XmlNode itemNode in this.m_XmlDoc.DocumentElement["Connections"].SelectNodes("Connection[CredId=\"" + XmlConvert.ToString(credentialsId) + "\"]"))
 			{
-				CredentialsUsage usage = (CredentialsUsage)XmlConvert.ToInt32(itemNode.Attributes["CredsUsage"].Value);
+				CredentialsUsage usage = (CredentialsUsage)XmlConvert.ToInt32(GetElementText(itemNode, "CredsUsage"));
 				int itemId = XmlConvert.ToInt32(itemNode.Attributes["Id"].Value);
 				if (usage == CredentialsUsage.Manual)
 					resultIds.Add(itemId);
 			}
 
 			// Folders with this Credential
-			foreach (XmlNode itemNode in this.m_XmlDoc.DocumentElement["Folders"].SelectNodes("Folder[@CredId=\"" + XmlConvert.ToString(credentialsId) + "\"]"))
+			foreach (XmlNode itemNode in this.m_XmlDoc.DocumentElement["Folders"].SelectNodes("Folder[CredId=\"" + XmlConvert.ToString(credentialsId) + "\"]"))
 			{
-				CredentialsUsage usage = (CredentialsUsage)XmlConvert.ToInt32(itemNode.Attributes["CredsUsage"].Value);
+				CredentialsUsage usage = (CredentialsUsage)XmlConvert.ToInt32(GetElementText(itemNode, "CredsUsage"));
 				int itemId = XmlConvert.ToInt32(itemNode.Attributes["Id"].Value);
 				if (usage == CredentialsUsage.Manual)
 				{
