@@ -121,7 +121,7 @@ namespace PlugInPasswordSafe.Controls
         /// </summary>
         private void GetProperties()
         {
-            if (m_Properties == null) { m_Properties = new PasswordSafeSyncProperties(); }
+            if (m_Properties == null) { m_Properties = m_OrgProperties != null ? (PasswordSafeSyncProperties)m_OrgProperties.Clone() : new PasswordSafeSyncProperties(); }
 
             // The credential editor can hold either a selected item or a bare Guid, depending on
             // how it was filled. Anything else, including null, is stored as Guid.Empty.
