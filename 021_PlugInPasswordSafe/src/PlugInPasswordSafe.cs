@@ -214,7 +214,8 @@ namespace PlugInPasswordSafe
         /// <param name="excludeIds">ids that should be excluded from sync</param>
         public int SyncSilent(string type, Guid id, Dictionary<string, string> commands, List<Guid> excludeIds)
         {
-            // An empty id means every folder that has these sync properties. Each folder is synced
+            // An empty id means every folder that has these sync properties, less the excluded
+            // ids. Each folder is synced
             // through the single-folder path, and 1 is returned whatever the individual results
             // were.
             if (type == "PasswordSafe" && id.Equals(Guid.Empty))
@@ -225,6 +226,8 @@ namespace PlugInPasswordSafe
                 {
                     foreach (var prop in allFolderProp)
                     {
+                        if (excludeIds != null && excludeIds.Contains(prop.ItemId))
+                            continue;
                         // Each call gets the folder's own ItemId, so the recursion cannot re-enter
                         // this all-folders branch.
                         SyncSilent(type, prop.ItemId, commands, null);
