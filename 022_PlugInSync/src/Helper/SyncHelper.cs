@@ -732,7 +732,7 @@ namespace PlugInSync.Helper
                     {
                       syncParam.Name = syncParam.Name + " (" + syncParam.Description + ")";
                     }
-                    syncParam.ComputerName = fqdn;
+                    syncParam.ComputerName = nameName;
                     break;
                   case ActiveDirectoryProperties.SyncNameMapping.NameDescFQDN:
                     syncParam.Name = nameName;
@@ -920,13 +920,19 @@ namespace PlugInSync.Helper
             {
               syncList.Add(syncParam);
               syncParam.Childs = new List<SyncParameter>();
-              // The result of the nested call is ignored here; a read error is only reported, and
-              // the method still returns true.
-              CreateADSourceStructureList_OU(clonedProps, ref syncParam.Childs);
+              // A read error in the nested call is reported there and makes this method return
+              // false.
+              if (!CreateADSourceStructureList_OU(clonedProps, ref syncParam.Childs))
+              {
+                return false;
+              }
             }
             else
             {
-              CreateADSourceStructureList_OU(clonedProps, ref syncList);
+              if (!CreateADSourceStructureList_OU(clonedProps, ref syncList))
+              {
+                return false;
+              }
             }
           }
         }
@@ -1100,7 +1106,7 @@ namespace PlugInSync.Helper
                       {
                         syncParam.Name = syncParam.Name + " (" + syncParam.Description + ")";
                       }
-                      syncParam.ComputerName = fqdn;
+                      syncParam.ComputerName = nameName;
                       break;
                     case ActiveDirectoryProperties.SyncNameMapping.NameDescFQDN:
                       syncParam.Name = nameName;
