@@ -199,7 +199,7 @@ namespace PlugInKeePass.Controls
         private void GetProperties()
         {
             // m_Properties is a separate object from m_OrgProperties, which keeps the loaded
-            // values intact. LastSync is not copied here.
+            // values intact. LastSync is taken from the last loaded or synced value.
             if (this.m_Properties == null)
                 this.m_Properties = new KeePassSyncProperties();
 
@@ -228,6 +228,7 @@ namespace PlugInKeePass.Controls
             this.m_Properties.Custom1Mapping = this.comboBoxEditCustom1.Text;
             this.m_Properties.Custom2Mapping = this.comboBoxEditCustom2.Text;
             this.m_Properties.Custom3Mapping = this.comboBoxEditCustom3.Text;
+            this.m_Properties.LastSync = this.m_LastSynced;
 
         }
 
