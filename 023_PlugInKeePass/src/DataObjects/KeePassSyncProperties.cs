@@ -94,6 +94,7 @@ namespace PlugInKeePass.DataObjects
             return Filename.Equals(o.Filename) &&
                    SetMasterPassword.Equals(o.SetMasterPassword) &&
                    UseKeyFile.Equals(o.UseKeyFile) &&
+                   string.Equals(KeyFile, o.KeyFile) &&
                    UseWindowsAccount.Equals(o.UseWindowsAccount) &&
                    CredentialsId.Equals(o.CredentialsId) &&
                    FlatSync.Equals(o.FlatSync) &&
