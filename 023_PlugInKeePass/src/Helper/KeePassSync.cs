@@ -50,7 +50,7 @@ namespace PlugInKeePass.Helper
             var customFields = ConfigDataAccessor.CustomFieldsSettings;
             // Custom fields are only passed on when enabled for sync; null turns off custom-field
             // mapping in ReadGroupFromKeePass.
-            if (customFields == null || !customFields.UseForESXSync)
+            if (customFields == null || !customFields.UseForPassManSync)
                 customFields = null;
 
             try
@@ -247,7 +247,18 @@ namespace PlugInKeePass.Helper
                 compositeKey.AddUserKey(new KeePassLib.Keys.KcpPassword(item.CredentialsProperties.AlwaysPromptForPassword ? props.CredPwd : vSecureIT2.GetClearTextPassword(item.CredentialsProperties.Password)));
             }
             if (props.UseKeyFile)
-                compositeKey.AddUserKey(new KeePassLib.Keys.KcpKeyFile(props.KeyFile));
+            {
+                try
+                {
+                    compositeKey.AddUserKey(new KeePassLib.Keys.KcpKeyFile(props.KeyFile));
+                }
+                catch (Exception e)
+                {
+                    if (!ConfigDataAccessor.RunInSilentMode)
+                        MessagesAccessor.Messages.AddMessage(owner, MessageTypes.Warning, Resources.ErrorOpeningDatabase, e);
+                    return null;
+                }
+            }
             if (props.UseWindowsAccount)
                 compositeKey.AddUserKey(new KeePassLib.Keys.KcpUserAccount());
 
