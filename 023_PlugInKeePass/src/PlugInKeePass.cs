@@ -206,8 +206,10 @@ namespace PlugInKeePass
                 return 1;
             }
 
-            // From here on a single folder is synced, and baseItem is used without a null check.
+            // From here on a single folder is synced; a missing folder is a general sync error.
             var baseItem = DataAccessor.BaseItemGet(id);
+            if (baseItem == null)
+                return -99;
             var baseProps = DataAccessor.PropertiesItemGet(baseItem, NodeTypeIds.FolderCredentials);
 
             if (type == "KeePass")
@@ -219,7 +221,7 @@ namespace PlugInKeePass
                     return -71;
 
                 // A failed sync, whatever the cause, is reported as -100 (cancelled by user).
-                if (KeePassSync.SyncKeePass(null, baseItem.ItemId, keepassProps, true))
+                if (KeePassSync.SyncKeePass(null, baseItem.ItemId, keepassProps, false))
                     return 1;
 
                 return -100;
