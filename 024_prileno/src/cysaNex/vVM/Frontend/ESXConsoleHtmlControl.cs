@@ -194,9 +194,7 @@ namespace prileno.cysaNex.vVM.Frontend
             }
             else if (CustomBrowser is ICustomBrowserScriptAccessAsync)
             {
-                GetConnectionStateAsync();
-
-                result = StringResultFromAsync;
+                result = WaitForResult(((ICustomBrowserScriptAccessAsync)CustomBrowser).RunScriptsAndGetString("getConnectionState()"));
             }
             else
             {
@@ -204,6 +202,14 @@ namespace prileno.cysaNex.vVM.Frontend
             }
 
             return result;
+        }
+        // ----------------------------------------------------------------
+        private static string WaitForResult(System.Threading.Tasks.Task<string> task)
+        {
+            // The browser answers through the window's messages, so they are handled while waiting.
+            while (!task.IsCompleted)
+                Application.DoEvents();
+            return task.Result;
         }
         // ----------------------------------------------------------------
         public async void GetScreenHeightAsync()
@@ -229,9 +235,7 @@ namespace prileno.cysaNex.vVM.Frontend
                 }
                 else if (CustomBrowser is ICustomBrowserScriptAccessAsync)
                 {
-                    GetScreenHeightAsync();
-
-                    result = IntResultFromAsync;
+                    result = Microsoft.VisualBasic.CompilerServices.Conversions.ToInteger(WaitForResult(((ICustomBrowserScriptAccessAsync)CustomBrowser).RunScriptsAndGetString("getRemoteScreenHeight()")));
                 }
                 else
                 {
@@ -255,9 +259,7 @@ namespace prileno.cysaNex.vVM.Frontend
                 }
                 else if (CustomBrowser is ICustomBrowserScriptAccessAsync)
                 {
-                    GetScreenWidthAsync();
-
-                    result = IntResultFromAsync;
+                    result = Microsoft.VisualBasic.CompilerServices.Conversions.ToInteger(WaitForResult(((ICustomBrowserScriptAccessAsync)CustomBrowser).RunScriptsAndGetString("getRemoteScreenWidth()")));
                 }
                 else
                 {
