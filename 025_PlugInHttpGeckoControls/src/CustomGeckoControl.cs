@@ -158,12 +158,12 @@ namespace PlugInHttpGecko.Controls
             if (id.ToLower().StartsWith("frame:"))
             {
                 var fName = id.Substring(6, id.IndexOf(';') - 6);
-                foreach (var element in geckoWebBrowser.Document.GetElementsByTagName("frame"))
+                foreach (var element in doc.GetElementsByTagName("frame"))
                 {
                     var f = (GeckoFrameElement)element;
                     if (f.Name == fName)
                     {
-                        InvokeClick(f.ContentDocument, id);
+                        InvokeClick(f.ContentDocument, id.Substring(id.IndexOf(';') + 1));
                         return;
                     }
                 }
