@@ -159,7 +159,7 @@ namespace PlugInKeeper.Helper
         private void StructureCredsInFolders(List<KeeperRecord> secrets, List<CredSyncParameter> syncList, string parentFolderId, KeeperSyncProperties props)
         {
             // Subfolders first
-            List<KeeperRecord> childSecrets = secrets.FindAll(cp => cp.InnerFolderUid == parentFolderId);
+            List<KeeperRecord> childSecrets = secrets.FindAll(cp => (cp.InnerFolderUid ?? cp.FolderUid) == parentFolderId);
             // Recurses into every folder entry; credential entries added below have no Childs, so
             // this runs before they are added.
             if (syncList != null && syncList.Count > 0)
@@ -181,10 +181,10 @@ namespace PlugInKeeper.Helper
                     {
                         ExternalIdentifier = secret.RecordUid,
                         NodeTypeId = CloudAdminAPI.BaseIds.NodeTypeIds.Credential,
-                        Password = prileno.vSIT2.vSecureIT2.SetClearTextPassword(secret.FieldValue("password").ToString()),
+                        Password = prileno.vSIT2.vSecureIT2.SetClearTextPassword(secret.FieldValue("password")?.ToString() ?? string.Empty),
                         Name = secret.Data.title,
-                        Domain = DomainUserHelper.GetDomainFromDomainUsername(secret.FieldValue("login").ToString()),
-                        Username = DomainUserHelper.GetUsernameFromDomainUsername(secret.FieldValue("login").ToString()),
+                        Domain = DomainUserHelper.GetDomainFromDomainUsername(secret.FieldValue("login")?.ToString() ?? string.Empty),
+                        Username = DomainUserHelper.GetUsernameFromDomainUsername(secret.FieldValue("login")?.ToString() ?? string.Empty),
                         Description = secret.Data.notes,
                     };
                     // Example: a login "CORP\jdoe" gives Domain "CORP" and Username "jdoe" via
@@ -236,9 +236,9 @@ namespace PlugInKeeper.Helper
                 KeeperSecrets records = await SecretsManagerClient.GetSecrets(options, new[] { id });
                 if (records != null && records.Records != null && records.Records.Length > 0)
                 {
-                    ret.CredProps.Username = DomainUserHelper.GetUsernameFromDomainUsername(records.Records[0].FieldValue("login").ToString());
-                    ret.CredProps.Domain = DomainUserHelper.GetDomainFromDomainUsername(records.Records[0].FieldValue("login").ToString());
-                    ret.CredProps.Password = prileno.vSIT2.vSecureIT2.SetClearTextPassword(records.Records[0].FieldValue("password").ToString());
+                    ret.CredProps.Username = DomainUserHelper.GetUsernameFromDomainUsername(records.Records[0].FieldValue("login")?.ToString() ?? string.Empty);
+                    ret.CredProps.Domain = DomainUserHelper.GetDomainFromDomainUsername(records.Records[0].FieldValue("login")?.ToString() ?? string.Empty);
+                    ret.CredProps.Password = prileno.vSIT2.vSecureIT2.SetClearTextPassword(records.Records[0].FieldValue("password")?.ToString() ?? string.Empty);
                     ret.Result = "!";
                     return ret;
                 }
