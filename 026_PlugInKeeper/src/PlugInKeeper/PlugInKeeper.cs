@@ -194,6 +194,7 @@ namespace PlugInKeeper
 
                     // Returns null when the folder has no Keeper properties stored.
                     syncProps = (KeeperSyncProperties)PropertiesHelper.GetPropertyObjectFromList_OnlyExisting(props, typeof(KeeperSyncProperties));
+                    if (syncProps == null) continue;
 
                     // Task.Run moves the await off the caller's thread so Wait does not block the
                     // UI context the continuation would need.
@@ -206,8 +207,8 @@ namespace PlugInKeeper
                     CredReturn ret = t.Result;
                     credProps = ret.CredProps;
                     errorMessage = ret.ErrorMessage;
-                    // Returns after the first ancestor whatever it holds, so the while loop runs
-                    // at most once; "!" means found, "?" not found.
+                    // Returns from the first ancestor holding Keeper sync properties; "!" means
+                    // found, "?" not found.
                     return ret.Result;
                 }
                 // Keeper Sync-Properties wurden nicht gefunden
