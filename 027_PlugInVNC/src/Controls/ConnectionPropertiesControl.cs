@@ -152,7 +152,8 @@ public partial class ConnectionPropertiesControl : UserControl, IPropertiesContr
         m_Properties.EnableAutoReconnect = checkEditEnableAutoReconnect.Checked;
 
         m_Properties.ProxyType = (VNCProxyTypes)comboBoxEditProxyType.SelectedIndex;
-        m_Properties.ProxyPort = Convert.ToInt32(textEditProxyPort.Text);
+        if (int.TryParse(textEditProxyPort.Text, out var proxyPort))
+            m_Properties.ProxyPort = proxyPort;
         m_Properties.ProxyIP = textEditProxyIp.Text;
         // Falls back to Guid.Empty when nothing is chosen or the value is not an IBaseItem.
         if (popupContainerEditCreds.EditValue != null && popupContainerEditCreds.EditValue is IBaseItem)
