@@ -398,10 +398,13 @@ namespace PlugInVNC.Controls
 				OnDisconnected();
 
 			// When m_CloseOnDisconnect was cleared by Reconnect, the same control reconnects with
-			// the parameters already set on the ActiveX; the flag is never set back to true here,
-			// so every later disconnect also reconnects.
+			// the stored parameters, including credentials replaced through ReconnectCredentials;
+			// the flag is set back to true so later disconnects close again.
 			if(!m_CloseOnDisconnect)
-				axVNCClient.ConnectAsync();
+			{
+				m_CloseOnDisconnect = true;
+				Connect(m_connParams, m_CredParams);
+			}
 		}
 
 		public bool ViewOnly
