@@ -48,6 +48,7 @@ namespace PlugInVNC.DataObjects
             if (!(MSRC4KeyPath.Equals(ep.MSRC4KeyPath))) return false;
             if (!(SecureVNCKeyPath.Equals(ep.SecureVNCKeyPath))) return false;
             if (!(AutoSizeMode.Equals(ep.AutoSizeMode))) return false;
+            if (!(ColorDepth.Equals(ep.ColorDepth))) return false;
             if (!(ViewOnly.Equals(ep.ViewOnly))) return false;
             if (!(ColorMode8Bit.Equals(ep.ColorMode8Bit))) return false;
             if (!(CustomCompression.Equals(ep.CustomCompression))) return false;
