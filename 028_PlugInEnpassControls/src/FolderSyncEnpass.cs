@@ -100,6 +100,7 @@ namespace PlugInEnpass.Controls
                 else
                     this.m_OrgProperties = new EnpassSyncProperties();
 
+                this.m_Properties = (EnpassSyncProperties)this.m_OrgProperties.Clone();
                 this.SetProperties(this.m_OrgProperties);
             }
         }
