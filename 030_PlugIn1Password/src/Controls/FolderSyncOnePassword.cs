@@ -209,6 +209,7 @@ namespace PlugIn1Password.Controls
             // This stores a reference, not a copy. Replacing m_SyncVaultIds after the vault dialog
             // is what changes the selection.
             m_Properties.SyncVaultIds = this.m_SyncVaultIds;
+            m_Properties.LastSync = this.m_LastSynced;
         }
         private void CustomizeControls()
         {
