@@ -145,6 +145,7 @@ namespace PlugIn1Password.Controls
             labelPathOpExe.Enabled = !m_ReadOnly;
             labelControlCliVersion.Enabled = !m_ReadOnly;
             buttonEditPathOpExe.ReadOnly = m_ReadOnly;
+            comboBoxEditCliVersion.ReadOnly = m_ReadOnly;
             // The browse button is switched off too, so the file dialog cannot set the path while
             // read-only.
             buttonEditPathOpExe.Properties.Buttons[0].Enabled = !m_ReadOnly;
