@@ -81,7 +81,7 @@ namespace PlugIn1Password.Dialogs
         #region ReadFolders
         /// <summary>
         /// Signs in through the command-line tool in a new PowerShell session, fetches only the
-        /// vaults and signs off. The buttons are re-enabled only by ShowFoldersInTreeView.
+        /// vaults and signs off. OK is re-enabled only by ShowFoldersInTreeView.
         /// </summary>
         private void ReadFolders()
         {
@@ -119,6 +119,9 @@ namespace PlugIn1Password.Dialogs
 
                             if (!syncer.Logon1Password())
                             {
+                                simpleButtonCancel.Enabled = true;
+                                this.Cursor = Cursors.Default;
+                                Cursor.Current = Cursors.Default;
                                 return;
                             }
 
@@ -133,6 +136,9 @@ namespace PlugIn1Password.Dialogs
             catch (Exception ex)
             {
                 MessagesAccessor.Messages.AddMessage(this, CloudAdminAPI.Access.MessageTypes.Error, CloudAdminResources.Resources.Sync_SaveFailedTitle, Resources.SyncErrorReadingFrom1Password, ex);
+                simpleButtonCancel.Enabled = true;
+                this.Cursor = Cursors.Default;
+                Cursor.Current = Cursors.Default;
                 return;
             }
 
