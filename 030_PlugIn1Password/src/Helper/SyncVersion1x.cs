@@ -241,10 +241,12 @@ namespace PlugIn1Password.Helper
 
             System.Collections.ObjectModel.Collection<System.Management.Automation.PSObject> progressData = this.m_Powershell.Invoke();
 
-            // The streams are not cleared when returning here, so the error remains on the
-            // instance for the next caller to see.
+            // The streams and commands are cleared when returning here, so the next vault starts
+            // on a clean instance.
             if (this.m_Powershell.HadErrors)
             {
+                this.m_Powershell.Streams.ClearStreams();
+                this.m_Powershell.Commands.Clear();
                 return;
             }
 
@@ -305,6 +307,8 @@ namespace PlugIn1Password.Helper
             //Checkl for an errors, but it shouldn't be because it is in the Trycatch-Block
             if (this.m_Powershell.HadErrors)
             {
+                this.m_Powershell.Streams.ClearStreams();
+                this.m_Powershell.Commands.Clear();
                 return;
             }
 
@@ -333,13 +337,17 @@ namespace PlugIn1Password.Helper
                 progressData = this.m_Powershell.Invoke();
 
                 // A failing item is reported and skipped, and the remaining items of the vault are
-                // still read. The streams are not cleared before the next item runs.
+                // still read. The streams and commands are cleared before the next item runs.
                 if (this.m_Powershell.HadErrors)
                 {
                     CloudAdminAPI.Access.MessagesAccessor.Messages.AddMessage(this.m_Owner, CloudAdminAPI.Access.MessageTypes.Error, this.m_Powershell.Streams.Error[0].ToString());
+                    this.m_Powershell.Streams.ClearStreams();
+                    this.m_Powershell.Commands.Clear();
                     continue;
                 }
 
+                this.m_Powershell.Streams.ClearStreams();
+                this.m_Powershell.Commands.Clear();
                 sb.Clear();
 
                 if (progressData != null)
@@ -400,8 +408,13 @@ namespace PlugIn1Password.Helper
             //Checkl for an errors, but it shouldn't be because it is in the Trycatch-Block
             if (this.m_Powershell.HadErrors)
             {
+                this.m_Powershell.Streams.ClearStreams();
+                this.m_Powershell.Commands.Clear();
                 return false;
             }
+
+            this.m_Powershell.Streams.ClearStreams();
+            this.m_Powershell.Commands.Clear();
 
             StringBuilder sb = new StringBuilder();
             // This Clear has no effect on a new builder.
