@@ -291,6 +291,8 @@ namespace PlugIn1Password.Helper
                 {
                     this.m_Progress.AddProgessItem(this.m_Powershell.Streams.Error[0].ToString(), ProgressStatus.Error);
                 }                
+                this.m_Powershell.Streams.ClearStreams();
+                this.m_Powershell.Commands.Clear();
                 return;
             }
 
@@ -360,6 +362,8 @@ namespace PlugIn1Password.Helper
                 {
                     this.m_Progress.AddProgessItem(this.m_Powershell.Streams.Error[0].ToString(), ProgressStatus.Error);
                 }
+                this.m_Powershell.Streams.ClearStreams();
+                this.m_Powershell.Commands.Clear();
                 return;
             }
 
@@ -382,6 +386,9 @@ namespace PlugIn1Password.Helper
             {
                 foreach (Root root in rootList)
                 {
+                    this.m_Powershell.Streams.ClearStreams();
+                    this.m_Powershell.Commands.Clear();
+
                     // The fields are selected by label. The output is a JSON array with one entry
                     // for each field found.
                     cmd = "& '" + this.m_Settings.OpPath + "' item get " + QuoteArgument(root.id) + " --fields label=username,label=password --format json";
@@ -461,6 +468,9 @@ namespace PlugIn1Password.Helper
 
                 }
             }
+            this.m_Powershell.Streams.ClearStreams();
+            this.m_Powershell.Commands.Clear();
+
             // The folder is added even when no item could be read.
             syncList.Add(folderParam);
         }
@@ -473,10 +483,14 @@ namespace PlugIn1Password.Helper
         /// <returns>True for a successfully execution</returns>
         public bool GetSingleCreds(ref CloudAdminCommon.DataObjects.CredentialsProperties credProps, string ident)
         {
+            this.m_Powershell.Streams.ClearStreams();
+            this.m_Powershell.Commands.Clear();
+
             this.m_Powershell.AddScript("& '" + this.m_Settings.OpPath + "' item get " + QuoteArgument(ident) + " --fields label=username,label=password --format json");
             this.m_Powershell.AddCommand("Out-String");
 
             System.Collections.ObjectModel.Collection<System.Management.Automation.PSObject> progressData = this.m_Powershell.Invoke();
+            this.m_Powershell.Commands.Clear();
 
             // The same tolerance as in the vault read applies: a missing username or password
             // field still lets the present fields through.
