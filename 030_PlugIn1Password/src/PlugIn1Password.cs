@@ -152,8 +152,8 @@ namespace PlugIn1Password
 
         public int SyncSilent(string type, Guid id, Dictionary<string, string> commands, List<Guid> excludeIds)
         {
-            // An empty id means every folder that carries 1Password sync properties is synced,
-            // each through the single-folder path below. The result is 1 even when some folders
+            // An empty id means every folder that carries 1Password sync properties and is not in
+            // excludeIds is synced, each through the single-folder path below. The result is 1 even when some folders
             // fail, because their return values are dropped.
             if (type == "1Password" && id == Guid.Empty)
             {
@@ -162,6 +162,11 @@ namespace PlugIn1Password
                 {
                     foreach (PropertiesItemData props in list)
                     {
+                        if (excludeIds != null && excludeIds.Contains(props.ItemId))
+                        {
+                            continue;
+                        }
+
                         this.SyncSilent(type, props.ItemId, commands, null);
                     }
                 }
