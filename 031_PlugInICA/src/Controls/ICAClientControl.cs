@@ -758,9 +758,11 @@ namespace PlugInICA.Controls
 
             axICAClient.AutoScale = icaConnParams.SmartSizing;
             // The bar item is synced here so the menu matches the connection setting.
-            // SetSmartSizingByCode is not set, so this Checked change also passes through the
+            // SetSmartSizingByCode is set, so this Checked change does not toggle SmartSize in the
             // click handler.
+            this.SetSmartSizingByCode = true;
             this.btnIcaSmartSizing.Checked = icaConnParams.SmartSizing;
+            this.SetSmartSizingByCode = false;
 
 
             //+++ server details +++
