@@ -247,7 +247,7 @@ namespace PlugInICA
                 return icaProps.Port;
             }
 
-            return string.Empty;
+            return null;
         }
 
         /// <summary>
