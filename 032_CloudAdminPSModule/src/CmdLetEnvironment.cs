@@ -25,8 +25,7 @@ namespace CloudAdminPSModule
         /// </summary>
         public static bool Connected = false;
         /// <summary>
-        /// Only set to true, on login result -13; nothing shown here clears it, so a later
-        /// successful connect leaves it true.
+        /// Set to true on login result -13 and cleared again by a later successful connect.
         /// </summary>
         public static bool UpgradeNeeded = false;
 
@@ -161,6 +160,7 @@ namespace CloudAdminPSModule
                 bool permissions = ConfigDataAccessor.PermissionsSettings.ActivatePermissions;
                 MessagesAccessor.Messages = new CloudAdminCommon.Access.MessageHandler();
                 DataAccessor.LoadAllData(permissions, 0);
+                UpgradeNeeded = false;
                 Connected = true;
             }
 
