@@ -153,7 +153,7 @@ namespace CloudAdminPSModule
                     return;
                 }
 
-                ConnectionProperties connectionProperties = null;
+                ConnectionProperties connectionProperties = Props;
                 // A supplied Props object replaces the stored settings as a whole and the
                 // individual parameters below are ignored; without Props the stored settings are
                 // loaded first so unspecified fields keep their values.
@@ -199,12 +199,11 @@ namespace CloudAdminPSModule
                     if (MyInvocation.BoundParameters.ContainsKey("PostStartAppId"))
                         connectionProperties.PostStartAppId = PostStartAppId;
 
-                    // Props now holds the merged object so the single serialization path below
-                    // serves both cases.
-                    Props = connectionProperties;
+                    // connectionProperties now holds the merged object so the single serialization
+                    // path below serves both cases.
                 }
 
-                String xmlData = SerializerFunctions.GetXmlStringForObject(typeof(ConnectionProperties), Props);
+                String xmlData = SerializerFunctions.GetXmlStringForObject(typeof(ConnectionProperties), connectionProperties);
                 // Empty XML means serialization failed; nothing is written to the store in that
                 // case.
                 if (string.IsNullOrEmpty(xmlData))
