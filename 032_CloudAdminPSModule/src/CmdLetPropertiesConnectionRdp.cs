@@ -137,7 +137,8 @@ namespace CloudAdminPSModule
                 }
 
                 // Check if a new properties object is available
-                if (Props == null)
+                PlugInRDP.DataObjects.RDPStartProgramProperties propsToWrite = Props;
+                if (propsToWrite == null)
                 {
                     // Get the old properties for this node
                     PlugInRDP.DataObjects.RDPStartProgramProperties properties = null;
@@ -171,11 +172,11 @@ namespace CloudAdminPSModule
                     }
 
                     // Set the RDP Program Props object for serialization
-                    Props = properties;
+                    propsToWrite = properties;
                 }
 
                 // Serialize the RDP Props object
-                string RDP1Props = CommonHelper.Helper.SerializerFunctions.GetXmlStringForObject(typeof(PlugInRDP.DataObjects.RDPStartProgramProperties), Props);
+                string RDP1Props = CommonHelper.Helper.SerializerFunctions.GetXmlStringForObject(typeof(PlugInRDP.DataObjects.RDPStartProgramProperties), propsToWrite);
                 
                 // If serialization gives nothing, the method stops before the store call, leaving
                 // the existing entry untouched.
@@ -365,7 +366,8 @@ namespace CloudAdminPSModule
                 }
 
                 // Check if a new properties object is available
-                if (Props == null)
+                PlugInRDP.DataObjects.RDPConnectionProperties propsToWrite = Props;
+                if (propsToWrite == null)
                 {
                     // Get the old properties for this node
                     PlugInRDP.DataObjects.RDPConnectionProperties properties = null;
@@ -426,11 +428,11 @@ namespace CloudAdminPSModule
                     }
 
                     // Set the RDP Connection Props object for serialization
-                    Props = properties;
+                    propsToWrite = properties;
                 }
 
                 // Serialize the RDP Connection Props object
-                string RDP1ConnectionProps = CommonHelper.Helper.SerializerFunctions.GetXmlStringForObject(typeof(PlugInRDP.DataObjects.RDPConnectionProperties), Props);
+                string RDP1ConnectionProps = CommonHelper.Helper.SerializerFunctions.GetXmlStringForObject(typeof(PlugInRDP.DataObjects.RDPConnectionProperties), propsToWrite);
                 
                 // An empty serialization result stops the command before anything is stored.
                 if (string.IsNullOrEmpty(RDP1ConnectionProps))
