@@ -156,6 +156,8 @@ namespace CloudAdminPSModule
                     return;
                 }
 
+                PlugInSSHTelnet.DataObjects.SSHConnectionProperties propsToWrite = Props;
+
                 // Check if a new properties object is available
                 if (Props == null)
                 {
@@ -211,11 +213,11 @@ namespace CloudAdminPSModule
                     }
 
                     // Set the SSH properties object for serialization
-                    Props = properties;
+                    propsToWrite = properties;
                 }
 
                 // Serialize the SSH Props object
-                string PropsSSH4 = CommonHelper.Helper.SerializerFunctions.GetXmlStringForObject(typeof(PlugInSSHTelnet.DataObjects.SSHConnectionProperties), Props);
+                string PropsSSH4 = CommonHelper.Helper.SerializerFunctions.GetXmlStringForObject(typeof(PlugInSSHTelnet.DataObjects.SSHConnectionProperties), propsToWrite);
                 
                 // An empty result is treated as failure and nothing is written, so a stored entry
                 // is never cleared by a failed serialization.
