@@ -150,7 +150,7 @@ namespace CloudAdminPSModule
                     return;
                 }
 
-                ExtAppProperties extAppProps = null;
+                ExtAppProperties extAppProps = Props;
                 // With Props given, the stored settings and every individual parameter are ignored
                 // and Props is written as it is.
                 if (Props == null)
@@ -186,12 +186,11 @@ namespace CloudAdminPSModule
                     if (MyInvocation.BoundParameters.ContainsKey("WorkingDir"))
                         extAppProps.WorkingDir = WorkingDir;
 
-                    // Props now holds the merged object so one serialization path handles both
-                    // cases.
-                    Props = extAppProps;
+                    // extAppProps now holds the merged object so one serialization path handles
+                    // both cases.
                 }
 
-                String xmlData = SerializerFunctions.GetXmlStringForObject(typeof(ExtAppProperties), Props);
+                String xmlData = SerializerFunctions.GetXmlStringForObject(typeof(ExtAppProperties), extAppProps);
                 // Empty XML means serialization failed; the stored settings are left unchanged.
                 if (string.IsNullOrEmpty(xmlData))
                 {
