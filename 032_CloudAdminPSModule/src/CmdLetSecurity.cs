@@ -707,6 +707,12 @@ namespace CloudAdminPSModule
 
                 CloudAdminAPI.Interfaces.IBaseItem item = DataAccessor.BaseItemGet(ItemId);
 
+                if (!DataAccessor.SecurityItemIsAllowedForIdent(item, CloudAdminCommon.Security.SecurityIdents.SecurityItemAdmin))
+                {
+                    WriteWarning(Properties.Resources.NoSecurityRights);
+                    return;
+                }
+
                 ActiveDataForItemProperties ad = DataAccessor.GetActiveSecurityAssignmentsForItem(ItemId);
 
                 if(ad != null)
