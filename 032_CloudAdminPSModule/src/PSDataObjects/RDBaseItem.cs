@@ -36,10 +36,10 @@ namespace CloudAdminPSModule.PSDataObjects {
         /// </summary>
         public string ItemType {
             get {
-                if (ItemTypeId == BaseIds.NodeTypeIds.Connection) return BaseIds.NodeTypeIds.Connection.ToString();
-                if (ItemTypeId == BaseIds.NodeTypeIds.Application) return BaseIds.NodeTypeIds.Application.ToString();
-                if (ItemTypeId == BaseIds.NodeTypeIds.Credential) return BaseIds.NodeTypeIds.Credential.ToString();
-                if (ItemTypeId == BaseIds.NodeTypeIds.FavoritesLink) return BaseIds.NodeTypeIds.FavoritesLink.ToString();
+                if (ItemTypeId == BaseIds.NodeTypeIds.Connection) return "Connection";
+                if (ItemTypeId == BaseIds.NodeTypeIds.Application) return "Application";
+                if (ItemTypeId == BaseIds.NodeTypeIds.Credential) return "Credential";
+                if (ItemTypeId == BaseIds.NodeTypeIds.FavoritesLink) return "FavoritesLink";
                 if (ItemTypeId == BaseIds.NodeTypeIds.FolderConnections || ItemTypeId == BaseIds.NodeTypeIds.FolderApplications ||
                     ItemTypeId == BaseIds.NodeTypeIds.FolderCredentials || ItemTypeId == BaseIds.NodeTypeIds.FolderFavorites) {
                     return "Folder";
