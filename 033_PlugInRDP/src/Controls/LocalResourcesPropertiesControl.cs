@@ -286,7 +286,7 @@ namespace PlugInRDP.Controls
             if (e.Node.ParentNode != null)
             {
                 TreeListNode parent = e.Node.ParentNode;
-                SetParentNode(parent, true);
+                SetParentNode(parent, false);
             }
         }
 
@@ -417,8 +417,8 @@ namespace PlugInRDP.Controls
             treeNodeVideoCams.Checked = props.VideoCams;
             this.checkEditSmartcard.Checked = props.SmartCard;
             this.checkEditWebAuthn.Checked = props.WebAuthn;
-            this.checkEditLocation.Checked = props.WebAuthn;
-            this.checkEditAadSso.Checked = props.WebAuthn;
+            this.checkEditLocation.Checked = props.Location;
+            this.checkEditAadSso.Checked = props.AzureAdSso;
             this.checkEditPorts.Checked = props.Serial;
             treeNodeDynamicDrives.Checked = props.DynamicLocalDrives;
 
@@ -464,8 +464,8 @@ namespace PlugInRDP.Controls
             m_Properties.Serial = this.checkEditPorts.Checked;
             m_Properties.SmartCard = this.checkEditSmartcard.Checked;
             m_Properties.WebAuthn = this.checkEditWebAuthn.Checked;
-            m_Properties.Location = this.checkEditWebAuthn.Checked;
-            m_Properties.AzureAdSso = this.checkEditWebAuthn.Checked;
+            m_Properties.Location = this.checkEditLocation.Checked;
+            m_Properties.AzureAdSso = this.checkEditAadSso.Checked;
             m_Properties.PlugAndPlayDevices = treeNodePnPDevices.Checked;
             m_Properties.KeyboardMode =
                 (RDPLocalResourcesProperties.RDPKeyboardMode)this.comboBoxEditKeyboard.SelectedIndex;
