@@ -198,9 +198,9 @@ namespace PlugInRDP.Controls
                 textEditCustomKeys.Text += ";";
             }
 
-            // Any key pressed while Shift is held is recorded only as "<SHIFT>", so Shift+A adds
-            // "<SHIFT>" and the key code 65 is lost.
-            if(e.Shift)
+            // The Shift key itself is recorded as "<SHIFT>"; keys pressed while it is held are
+            // recorded by their own code, so Shift then A adds "<SHIFT>;65".
+            if(e.Shift && e.KeyCode == Keys.ShiftKey)
             {
                 textEditCustomKeys.Text += "<SHIFT>";
             }
