@@ -426,7 +426,7 @@ namespace PlugInRDP.Controls
                         }
                         // The password is typed followed by Enter. Any exception is swallowed, so
                         // a failure here leaves the session at its logon prompt.
-                        SendKeys.Send(vSecureIT2.GetClearTextPassword(props.Password) + "{ENTER}");
+                        SendKeys.Send(EscapeSendKeys(vSecureIT2.GetClearTextPassword(props.Password)) + "{ENTER}");
                     }
                 }
             }
@@ -1075,6 +1075,27 @@ namespace PlugInRDP.Controls
         }
 
         #endregion
+
+        private static string EscapeSendKeys(string value)
+        {
+            if (string.IsNullOrEmpty(value))
+            {
+                return value;
+            }
+            System.Text.StringBuilder sb = new System.Text.StringBuilder();
+            foreach (char ch in value)
+            {
+                if ("+^%~(){}[]".IndexOf(ch) >= 0)
+                {
+                    sb.Append('{').Append(ch).Append('}');
+                }
+                else
+                {
+                    sb.Append(ch);
+                }
+            }
+            return sb.ToString();
+        }
 
         private static string EscapeLdapFilterValue(string value)
         {
