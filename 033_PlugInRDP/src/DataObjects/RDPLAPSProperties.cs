@@ -64,9 +64,9 @@ namespace PlugInRDP.DataObjects
 			{
 				UseDomainParameter = rDPLAPSProperties.UseDomainParameter;
 			}
-			if (multiEditTags.Contains("RdpLAPSVersion"))
+			if (multiEditTags.Contains("RdpUseDomainControllerParameter"))
 			{
-				Version = rDPLAPSProperties.Version;
+				UseDomainControllerParameter = rDPLAPSProperties.UseDomainControllerParameter;
 			}
 			if (multiEditTags.Contains("RdpDecryptCredentials"))
 			{
