@@ -56,8 +56,11 @@ namespace PlugInRDP.Helper
 				// port:i:3389". The key is everything before the first colon, lowercased so the
 				// cases below match regardless of the file's casing. The value is everything after
 				// the last colon.
-				string text2 = text.Substring(0, text.IndexOf(":")).ToLower();
+				string text2 = (text.IndexOf(":") < 0 ? text : text.Substring(0, text.IndexOf(":"))).ToLower();
 				string text3 = text.Substring(text.LastIndexOf(":") + 1);
+				// Paths and drive lists may hold colons, so for them the value is everything
+				// after the second colon.
+				string text4 = text.Substring(text.IndexOf(":", text.IndexOf(":") + 1) + 1);
 				// The colon count decides how the value is rebuilt. "full address:s:host:3390"
 				// splits into 4 parts, so array[2] is "host" and text3 is "3390". A value holding
 				// more than one colon gives 5 or more parts, and the setting is not applied.
@@ -138,7 +141,7 @@ namespace PlugInRDP.Helper
 					case "videoplaybackmode":
 					case "devicestoredirect":
 					case "camerastoredirect":
-						SetRdpLocalResourcesProperty(text2, text3, rdpLocalResourcesProps);
+						SetRdpLocalResourcesProperty(text2, text4, rdpLocalResourcesProps);
 						break;
 
 					case "allow font smoothing":
@@ -183,7 +186,7 @@ namespace PlugInRDP.Helper
 					case "remoteapplicationprogram":
 					case "remoteapplicationmode":
 					case "shell working directory":
-						SetRdpStartProgramProperties(text2, text3, rdpStartProgramProps);
+						SetRdpStartProgramProperties(text2, text4, rdpStartProgramProps);
 						break;
 					case "":
 						break;
@@ -405,9 +408,9 @@ namespace PlugInRDP.Helper
 						break;
 
 					case "screen mode id":
-						// Only 1 means full screen. Any other number, such as 2, opens a window
+						// Only 2 means full screen. Any other number, such as 1, opens a window
 						// with automatic sizing.
-						if (Convert.ToInt32(lastvar) == 1)
+						if (Convert.ToInt32(lastvar) == 2)
 						{
 							props.AutoSize = false;
 							props.ConnectionPlace = ConnectionPlace.Fullscreen;
@@ -533,7 +536,7 @@ namespace PlugInRDP.Helper
 						}
 						break;
 
-					case "videoplaybackmode":
+					case "audiomode":
 						// 1 plays on the server, 2 redirects, and every other number means none.
 						if (Convert.ToInt32(lastvar) == 1)
 						{
