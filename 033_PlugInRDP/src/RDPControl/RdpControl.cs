@@ -3418,7 +3418,7 @@ namespace PlugInRDP.RDPControl
 		{
 			get
 			{
-				return m_pluginDlls == string.Empty;
+				return m_pluginDlls != string.Empty;
 			}
 			set
 			{
@@ -3538,7 +3538,7 @@ namespace PlugInRDP.RDPControl
 				if (rdpClient7 != null || rdpClient6 != null)
 					return GetValueAsBool("AdvancedSettings6.RedirectClipboard");
 				else
-					return GetValueAsIntBool("AdvancedSettings2.DisableRdpdr");
+					return GetValueAsInt("AdvancedSettings2.DisableRdpdr") == 0;
 			}
 			set
 			{
@@ -3885,7 +3885,7 @@ namespace PlugInRDP.RDPControl
 			{
 				// Only clearing is supported here: setting false empties StartProgram, and setting
 				// true does nothing. A program must be assigned through StartProgramPath.
-				return GetValueAsString("SecuredSettings.StartProgram") == string.Empty;
+				return GetValueAsString("SecuredSettings.StartProgram") != string.Empty;
 			}
 			set
 			{
