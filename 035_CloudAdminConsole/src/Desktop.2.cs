@@ -311,8 +311,11 @@ namespace CloudAdminConsole
         private void timeOfflineReconnect_Tick(object sender, EventArgs e)
         {
             // RunWorkerAsync throws if the worker is still busy. A tick that fires while a
-            // reconnect attempt is still running would therefore fail.
-            backgroundWorkerOfflineReconnect.RunWorkerAsync();
+            // reconnect attempt is still running is therefore skipped.
+            if (!backgroundWorkerOfflineReconnect.IsBusy)
+            {
+                backgroundWorkerOfflineReconnect.RunWorkerAsync();
+            }
         }
 
         private void backgroundWorkerOfflineReconnect_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
