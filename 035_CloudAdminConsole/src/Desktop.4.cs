@@ -427,8 +427,13 @@ namespace CloudAdminConsole
                 {
                     e.Menu.Items.Clear();
 
-                    // Unlike the tab menu handler, a null ContextMenuItems is not checked here and
-                    // throws inside this handler.
+                    // As in the tab menu handler, a control that offers no items leaves the menu
+                    // empty.
+                    if (contextMenu.ContextMenuItems == null)
+                    {
+                        return;
+                    }
+
                     foreach (DXMenuItem item in contextMenu.ContextMenuItems)
                     {
                         e.Menu.Items.Add(item);
