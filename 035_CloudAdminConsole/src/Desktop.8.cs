@@ -528,7 +528,18 @@ namespace CloudAdminConsole {
 			barButtonItemNew.Enabled = menustate.NewEnabled;
 			// The New submenu is rebuilt on every selection change. New items are offered only for
 			// node types allowed under a node that is not synced.
+			List<BarItem> oldNewItems = new List<BarItem>();
+			foreach (BarItemLink link in barButtonItemNew.ItemLinks) {
+				if (link.Item != null && link.Item.Tag is INodeType) {
+					oldNewItems.Add(link.Item);
+				}
+			}
 			barButtonItemNew.ItemLinks.Clear();
+			foreach (BarItem oldItem in oldNewItems) {
+				oldItem.ItemClick -= MenuItem_ItemClick;
+				barManager1.Items.Remove(oldItem);
+				oldItem.Dispose();
+			}
 			if (menustate.IsSyncedItem == false && menustate.PossibleNewTypes != null) {
 				foreach (Guid guid in menustate.PossibleNewTypes) {
 					INodeType nodeType = NodeTypesAccessor.GetNodeType(guid);
