@@ -543,6 +543,9 @@ namespace CloudAdminConsole
                 if (tree == null)
                     return null;
 
+                if (tree.Selection.Count == 0)
+                    return null;
+
                 return tree.Selection[0];
             }
             set
