@@ -441,10 +441,10 @@ namespace CloudAdminConsole.Helper
                 versionCheck = DataAccessor.CheckDataSourceAndVersion(ref connectionException, ref CurrentDatabaseVersion, ref CurrentStoredProcVersion);
             if (versionCheck == VersionCheck.NoConnection)
                 return -11;
-            if (versionCheck == VersionCheck.NotSupportedVersion)
+            if (versionCheck == VersionCheck.NotSupportedVersion || versionCheck == VersionCheck.UpgradeImpossible)
                 return -12;
-            // Only UpgradeNeeded, NoConnection and NotSupportedVersion stop the login.
-            // UpgradeImpossible and UpgradeNeededStoredProc continue.
+            // Only UpgradeNeeded, NoConnection, NotSupportedVersion and UpgradeImpossible stop the login.
+            // UpgradeNeededStoredProc continues.
             if (versionCheck == VersionCheck.UpgradeNeeded)
                 return -13;
 
