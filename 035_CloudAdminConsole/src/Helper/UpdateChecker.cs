@@ -216,8 +216,8 @@ namespace CloudAdminConsole.Helper
       {
         httpClient = new HttpClient(
           new HttpClientHandler { 
-            Proxy = new WebProxy(ProfileAccessor.Profile.ProxyUrl),
-            Credentials = new NetworkCredential(ProfileAccessor.Profile.ProxyUser, prileno.vSIT2.vSecureIT2.Decrypt(ProfileAccessor.Profile.ProxyPwd))
+            Proxy = new WebProxy(ProfileAccessor.Profile.ProxyUrl) {
+            Credentials = new NetworkCredential(ProfileAccessor.Profile.ProxyUser, prileno.vSIT2.vSecureIT2.Decrypt(ProfileAccessor.Profile.ProxyPwd)) }
           });
       }
       else
