@@ -417,7 +417,7 @@ namespace CloudAdminConsole
                             try {                  
                                 PlugInSync.DataObjects.CsvProperties csvOldProperties = new PlugInSync.DataObjects.CsvProperties();
                                 if (!String.IsNullOrEmpty(m_CommandLine.SyncDeleteOption)) {
-                                    Enum.Parse(typeof(SyncOptions.SyncDeleteOptions), m_CommandLine.SyncDeleteOption);
+                                    csvOldProperties.DeleteOption = (SyncOptions.SyncDeleteOptions)Enum.Parse(typeof(SyncOptions.SyncDeleteOptions), m_CommandLine.SyncDeleteOption);
                                 }
                                 else {
                                     csvOldProperties.DeleteOption = SyncOptions.SyncDeleteOptions.DeleteNone;
