@@ -198,6 +198,7 @@ namespace PlugInPasswordstate.Controls
                 }
 
                 SetProperties(m_OrgProperties);
+                m_Properties = (PasswordstateSyncProperties)m_OrgProperties.Clone();
             }
         }
 
