@@ -143,6 +143,8 @@ namespace PlugInPasswordState
                 {
                     foreach(var one in syncFolders)
                     {
+                        if (excludeIds != null && excludeIds.Contains(one.ItemId))
+                            continue;
                         this.SyncSilent(type, one.ItemId, commands, null);
                     }
                 }
