@@ -14,9 +14,9 @@ namespace CloudAdminAPI.Access
 
         public static List<INodeRoleProperties> GetNodeTypeProperties(Guid nodeTypeId)
         {
-            // Here an empty NodeTypeId matches any type even when a type list is set. The lookups
-            // below treat empty as global only when NodeTypeIdList is null.
-            return m_NodeTypeProperties.FindAll(cp => cp.NodeTypeId == nodeTypeId || cp.NodeTypeId == Guid.Empty || (cp.NodeTypeIdList != null && cp.NodeTypeIdList.Contains(nodeTypeId)));
+            // Here an empty NodeTypeId matches any type only when NodeTypeIdList is null, as in the
+            // lookups below.
+            return m_NodeTypeProperties.FindAll(cp => cp.NodeTypeId == nodeTypeId || (cp.NodeTypeId == Guid.Empty && cp.NodeTypeIdList == null) || (cp.NodeTypeIdList != null && cp.NodeTypeIdList.Contains(nodeTypeId)));
         }
 
         public static INodeRoleProperties GetNodeTypeProperty(Guid nodeTypeId,Guid nodeTypePropertyId)
