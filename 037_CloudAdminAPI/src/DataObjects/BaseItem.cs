@@ -258,9 +258,14 @@ namespace CloudAdminAPI.DataObjects
                 return item.Text.CompareTo(other.Text);
             }
 
-            // Assumes four dot-separated parts once both texts parsed as addresses.
             string[] partsA = item.Text.Trim().Split('.');
             string[] partsB = other.Text.Trim().Split('.');
+            // Anything but four numeric dot-separated parts (IPv6, shortened or hexadecimal forms)
+            // falls back to string comparison.
+            if (partsA.Length != 4 || partsB.Length != 4 || !partsA.Concat(partsB).All(cp => Int32.TryParse(cp, out int _)))
+            {
+                return item.Text.CompareTo(other.Text);
+            }
             // Identical parts give 0.
             if (partsA.SequenceEqual(partsB)) return 0;
             if (Int32.Parse(partsA[0]) > Int32.Parse(partsB[0])) return 1;
