@@ -90,12 +90,13 @@ namespace CloudAdminAPI.DataObjects
         }
 
         /// <summary>
-        /// Reference-based hash while Equals compares values, so two equal copies can land in
-        /// different hash buckets.
+        /// Hash over the same fields that Equals compares, so two equal copies land in the
+        /// same hash bucket.
         /// </summary>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return this.m_UserId.GetHashCode() ^ this.m_ItemId.GetHashCode() ^ this.m_PropertiesId.GetHashCode()
+                ^ (this.m_XmlData == null ? 0 : this.m_XmlData.GetHashCode());
         }
 
         #endregion
