@@ -72,12 +72,20 @@ namespace CloudAdminAPI.DataObjects
 
 
         /// <summary>
-        /// Reference-based hash while Equals compares values, so equal instances can hash
-        /// differently.
+        /// Value-based hash over the same fields that Equals compares, so equal instances
+        /// hash alike.
         /// </summary>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            unchecked
+            {
+                int hash = 17;
+                hash = hash * 31 + this.m_ItemId.GetHashCode();
+                hash = hash * 31 + this.m_UserId.GetHashCode();
+                hash = hash * 31 + this.m_PropertiesId.GetHashCode();
+                hash = hash * 31 + this.m_UsageType.GetHashCode();
+                return hash;
+            }
         }
 
         /// <summary>
