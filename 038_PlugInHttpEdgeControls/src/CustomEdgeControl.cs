@@ -251,6 +251,13 @@ namespace PlugInHttpEdge.Controls
 
         private void EdgeBrowser_CoreWebView2InitializationCompleted(object sender, CoreWebView2InitializationCompletedEventArgs e)
         {           
+            if (!e.IsSuccess)
+            {
+                MessagesAccessor.Messages.AddMessage(m_ParentControl, MessageTypes.Error, Resources.ErrorInitializingEdge);
+                m_Initialized = false;
+                return;
+            }
+
             m_Initialized = true;
 
             edgeBrowser.CoreWebView2.BasicAuthenticationRequested += CoreWebView2_BasicAuthenticationRequested;
