@@ -58,6 +58,7 @@ namespace PlugInHttp.Controls
 
         private void ChromiumBrowser_IsBrowserInitializedChanged(object sender, IsBrowserInitializedChangedEventArgs e)
         {
+            m_Initialized = e.IsBrowserInitialized;
         }
 
         private void ChromiumBrowser_AddressChanged(object sender, AddressChangedEventArgs e)
