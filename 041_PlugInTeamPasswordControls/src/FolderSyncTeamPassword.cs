@@ -111,6 +111,7 @@ namespace PlugInTeamPassword.Controls
                     m_OrgProperties = new TeamPasswordSyncProperties();
                 }
 
+                m_Properties = null;
                 SetProperties(m_OrgProperties);
             }
         }
@@ -160,7 +161,7 @@ namespace PlugInTeamPassword.Controls
         {
             if (m_Properties == null)
             {
-                m_Properties = new TeamPasswordSyncProperties();
+                m_Properties = m_OrgProperties != null ? (TeamPasswordSyncProperties)m_OrgProperties.Clone() : new TeamPasswordSyncProperties();
             }
 
             // EditValue is an IBaseItem after a pick in the popup and a Guid after SetProperties.
