@@ -103,6 +103,7 @@ namespace PlugInBitwarden.Controls {
 				} else {
 					m_OrgProperties = new BitwardenSyncProperties();
 				}
+				m_Properties = null;
 				SetProperties(m_OrgProperties);
 			}
 		}
@@ -141,7 +142,7 @@ namespace PlugInBitwarden.Controls {
 		/// </summary>
 		void GetProperties() {
 			if (null == m_Properties) {
-				m_Properties = new BitwardenSyncProperties();
+				m_Properties = (null != m_OrgProperties) ? (BitwardenSyncProperties)m_OrgProperties.Clone() : new BitwardenSyncProperties();
 			}
 
 			if (null != popupContainerEditCreds.EditValue && popupContainerEditCreds.EditValue is IBaseItem) {
