@@ -172,13 +172,15 @@ namespace PlugInBitwarden.Helper
                 // With AlwaysPromptForPassword, the password comes from props.CredPwd, which
                 // SyncBitwarden fills from the dialog. Otherwise it comes from the stored
                 // credential.
-                psi.Arguments = "login " + QuoteArgument(cp1.CredentialsProperties.Username) + " " + QuoteArgument(cp1.CredentialsProperties.AlwaysPromptForPassword ? props.CredPwd : prileno.vSIT2.vSecureIT2.GetClearTextPassword(cp1.CredentialsProperties.Password));
+                psi.Arguments = "login " + QuoteArgument(cp1.CredentialsProperties.Username) + " --passwordenv BW_PASSWORD";
                 if (props.TwoFactorAuth != BitwardenSyncProperties.TwoFactorAuthTypes.None)
                 {
                     psi.Arguments += " --method " + ((int)props.TwoFactorAuth).ToString() + " --code " + QuoteArgument(props.TwoFactorCode);
                 }
+                psi.EnvironmentVariables["BW_PASSWORD"] = cp1.CredentialsProperties.AlwaysPromptForPassword ? props.CredPwd : prileno.vSIT2.vSecureIT2.GetClearTextPassword(cp1.CredentialsProperties.Password);
                 process.StartInfo = psi;
                 process.Start();
+                psi.EnvironmentVariables.Remove("BW_PASSWORD");
                 string output = process.StandardOutput.ReadToEnd();
                 string err = process.StandardError.ReadToEnd();
                 process.WaitForExit();
@@ -576,10 +578,11 @@ namespace PlugInBitwarden.Helper
         public string GetCredentialsFromBitwarden(BitwardenSyncProperties props, ref CredentialsProperties credProps, string ident, ref string errorMessage)
         {
             string exitCode = "?";
+            string session = null;
             try
             {
                 // Login
-                string session = this.LogonBitwarden(null, props);
+                session = this.LogonBitwarden(null, props);
                 if (string.IsNullOrEmpty(session))
                 {
                     return exitCode;
@@ -593,6 +596,7 @@ namespace PlugInBitwarden.Helper
                 if (err.Length > 0)
                 {
                     errorMessage = err;
+                    this.LogoffBitwarden(null);
                     return exitCode;
                 }
                 if (output.Length > 0)
@@ -611,6 +615,16 @@ namespace PlugInBitwarden.Helper
             catch (Exception ex)
             {
                 errorMessage = ex.Message;
+                if (!string.IsNullOrEmpty(session) && exitCode != "!")
+                {
+                    try
+                    {
+                        this.LogoffBitwarden(null);
+                    }
+                    catch (Exception)
+                    {
+                    }
+                }
             }
             return exitCode;
         }
