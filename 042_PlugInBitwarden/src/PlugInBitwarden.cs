@@ -221,6 +221,11 @@ namespace PlugInBitwarden
         {
           foreach (IPropertiesItemData item in list)
           {
+            if (excludeIds != null && excludeIds.Contains(item.ItemId))
+            {
+              continue;
+            }
+
             // The per-folder results are ignored, so the overall call reports Complete even when
             // some folders fail or have no properties.
             SyncSilent(type, item.ItemId, commands, null);
