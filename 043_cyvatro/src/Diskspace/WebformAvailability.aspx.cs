@@ -55,11 +55,11 @@ namespace Diskspace
             // Build The Database Connection String
             AppSettingsReader configurationAppSettings = new AppSettingsReader();           
             String DatabaseApplicationSettings = Application["DatabaseApplicationSettings"].ToString();
-            ConnectionString = (string)configurationAppSettings.GetValue("ConnectionStrings", typeof(string));            
+            string baseConnectionString = (string)configurationAppSettings.GetValue("ConnectionStrings", typeof(string));
             // The static ConnectionString is rebuilt on every load from the "ConnectionStrings"
             // app setting, a resource string and the application-level database settings. Because
             // the field is static, the value is shared by every request in the application domain.
-            ConnectionString = ConnectionString + ResourceStrings.LookupString(2117547917) + DatabaseApplicationSettings;
+            ConnectionString = baseConnectionString + ResourceStrings.LookupString(2117547917) + DatabaseApplicationSettings;
 
             // The year, system and month lists are filled only on the first request. On a postback
             // they keep the state posted back, so the user's choices are not reset.
@@ -152,14 +152,14 @@ namespace Diskspace
         }
 
         /// <summary>
-        /// The value is added under the name "?System". The SQL text passed in decides whether
+        /// The value is added under the name "@System". The SQL text passed in decides whether
         /// anything refers to that name.
         /// </summary>
         private DataSet GetData(String command, string System)
         {
             DataSet ds = new DataSet();
             SqlDataAdapter oda = new SqlDataAdapter(command, ConnectionString);
-            oda.SelectCommand.Parameters.AddWithValue("?System", System);
+            oda.SelectCommand.Parameters.AddWithValue("@System", System);
             oda.Fill(ds);
             return ds;
         }
@@ -181,7 +181,7 @@ namespace Diskspace
             DateTime endingDate = GetLastDayofMonth(endDate);
             endingDate = endingDate.AddDays(1);
                
-            string sql = "Select LogDate from vDiskspace Where HardwareID = 9";
+            string sql = "Select LogDate from vDiskspace Where HardwareID = @System";
             DataSet dsSystemAvailable = GetData(sql, System);
             int rowcount = dsSystemAvailable.Tables[0].Rows.Count;
             int seriesIndex = 0;
@@ -195,13 +195,13 @@ namespace Diskspace
             {
                 // The outer query sorts by LogDate DESC, so row 0 holds the newest date and the
                 // last row holds the oldest.
-                string sqlAvailabilty = "select [LogDate],[Available/w]=(SUM(1-UsedMemPercent)),[Needed/w]=(stuff((select top 2 ',' + convert(varchar(MAX), convert(decimal(10,2), avg(1-UsedMemPercent)) ) from Diskspace  where (UsedMemPercent<1 and UsedMemPercent>0) and   HardwareID=? and convert(char(8), LogDate, 112) >= ? and  convert(char(8), LogDate, 112) <= ? group by DATEPART(week,LogDate) order by DATEPART(week,LogDate) DESC FOR XML PATH('')),1,1,''))from Diskspace where (UsedMemPercent<1 and UsedMemPercent>0) and HardwareID=? group by [LogDate]   ORDER BY LogDate DESC";
+                string sqlAvailabilty = "select [LogDate],[Available/w]=(SUM(1-UsedMemPercent)),[Needed/w]=(stuff((select top 2 ',' + convert(varchar(MAX), convert(decimal(10,2), avg(1-UsedMemPercent)) ) from Diskspace  where (UsedMemPercent<1 and UsedMemPercent>0) and   HardwareID=@HardwareID and convert(char(8), LogDate, 112) >= @StartDate and  convert(char(8), LogDate, 112) <= @EndDate group by DATEPART(week,LogDate) order by DATEPART(week,LogDate) DESC FOR XML PATH('')),1,1,''))from Diskspace where (UsedMemPercent<1 and UsedMemPercent>0) and HardwareID=@HardwareID group by [LogDate]   ORDER BY LogDate DESC";
                 DataSet dsChartData = new DataSet();
                 SqlDataAdapter DataAdapterAvailabilityCalc = new SqlDataAdapter(sqlAvailabilty, ConnectionString);                
-                DataAdapterAvailabilityCalc.SelectCommand.Parameters.AddWithValue("?System", System);
-                DataAdapterAvailabilityCalc.SelectCommand.Parameters.AddWithValue("?StartDate", startingAvailableDate);
-                DataAdapterAvailabilityCalc.SelectCommand.Parameters.AddWithValue("?EndDate", endingDate);
-                DataAdapterAvailabilityCalc.SelectCommand.Parameters.AddWithValue("?HardwareID", myChartTypeRow["System"].ToString());
+                DataAdapterAvailabilityCalc.SelectCommand.Parameters.AddWithValue("@System", System);
+                DataAdapterAvailabilityCalc.SelectCommand.Parameters.AddWithValue("@StartDate", startingAvailableDate);
+                DataAdapterAvailabilityCalc.SelectCommand.Parameters.AddWithValue("@EndDate", endingDate);
+                DataAdapterAvailabilityCalc.SelectCommand.Parameters.AddWithValue("@HardwareID", myChartTypeRow["System"].ToString());
                 DataAdapterAvailabilityCalc.Fill(dsChartData);
 
                 // create chart
@@ -283,14 +283,14 @@ namespace Diskspace
 
                 if (dsChartData.Tables[0].Rows.Count > 0)
                 {
-                    // The change is the last row's value minus the first row's value. For example,
-                    // 40 in row 0 and 55 in the last row give 15. With no rows, tempInt stays 0
+                    // The change is the first row's value minus the last row's value. For example,
+                    // 55 in row 0 and 40 in the last row give 15. With no rows, tempInt stays 0
                     // and the axis title shows 0.
                     decimal oldDate = decimal.Parse(dsChartData.Tables[0].Rows[0]["Available/w"].ToString());
                     decimal newestDate = decimal.Parse(dsChartData.Tables[0].Rows[dsChartData.Tables[0].Rows.Count - 1]["Available/w"].ToString());
                     // tempDouble is later used to raise the Y axis maximum.
-                    tempDouble = double.Parse(dsChartData.Tables[0].Rows[dsChartData.Tables[0].Rows.Count - 1]["Needed/w"].ToString());
-                    tempInt = newestDate - oldDate;
+                    tempDouble = double.Parse(dsChartData.Tables[0].Rows[dsChartData.Tables[0].Rows.Count - 1]["Needed/w"].ToString().Split(',')[0]);
+                    tempInt = oldDate - newestDate;
                     totalDiff = totalDiff + tempInt;
                 }
 
