@@ -16,21 +16,24 @@ internal sealed class PageWriter
 
     internal static void QueueForPage(string message, ObsoleteAttribute unused)
     {
-        if (!pageQueues.Contains(HttpContext.Current.Handler))
+        lock (pageQueues)
         {
-            Page page = (Page)HttpContext.Current.Handler;
-            if (page != null)
+            if (!pageQueues.Contains(HttpContext.Current.Handler))
             {
-                Queue queue = new Queue();
-                queue.Enqueue(message);
-                pageQueues.Add(HttpContext.Current.Handler, queue);
-                page.Unload += OnPageUnload;
+                Page page = (Page)HttpContext.Current.Handler;
+                if (page != null)
+                {
+                    Queue queue = new Queue();
+                    queue.Enqueue(message);
+                    pageQueues.Add(HttpContext.Current.Handler, queue);
+                    page.Unload += OnPageUnload;
+                }
             }
-        }
-        else
-        {
-            Queue queue = (Queue)pageQueues[HttpContext.Current.Handler];
-            queue.Enqueue(message);
+            else
+            {
+                Queue queue = (Queue)pageQueues[HttpContext.Current.Handler];
+                queue.Enqueue(message);
+            }
         }
     }
 
@@ -45,9 +48,13 @@ internal sealed class PageWriter
             {
                 remaining--;
                 string message = Convert.ToString(queue.Dequeue());
-                output = output.Replace(ResourceStrings.LookupString(2117561869), message);
+                output = output.Replace(ResourceStrings.LookupString(2117561869), message + ResourceStrings.LookupString(2117561869));
             }
-            pageQueues.Remove(HttpContext.Current.Handler);
+            output = output.Replace(ResourceStrings.LookupString(2117561869), string.Empty);
+            lock (pageQueues)
+            {
+                pageQueues.Remove(HttpContext.Current.Handler);
+            }
             HttpContext.Current.Response.Write(output);
         }
     }
