@@ -250,11 +250,12 @@ namespace cyvatro.net
             // with id 233 and do not stop the watcher.
             watcher.EventArrived += (eventSender, eventArgs) =>
             {
+                DatabaseContext EventDb = null;
                 try
                 {
                     string EventApplicationID = unit_aspnetFunctions.GetApplicationSetting(ResourceStrings.LookupString(2117565061));
                     string EventConnectionString = new RijndaelCipher().Decrypt(EventApplicationID);
-                    DatabaseContext EventDb = new DatabaseContext(EventConnectionString);
+                    EventDb = new DatabaseContext(EventConnectionString);
                     EventDb.Connection.Close();
                     EventDb.Connection.Open();
 
@@ -313,6 +314,10 @@ namespace cyvatro.net
                 {
                     unit_aspnetFunctions.LogEvent(ResourceStrings.LookupString(2117538955), ResourceStrings.LookupString(2117538971), ResourceStrings.LookupString(2117538132) + ex.Message, EventLogEntryType.Warning, 233);
                 }
+                finally
+                {
+                    if (EventDb != null) EventDb.Connection.Close();
+                }
             };
             watcher.Start();
         }
@@ -323,11 +328,12 @@ namespace cyvatro.net
         /// </summary>
         public static void CheckHitCollector()
         {
+            DatabaseContext Db = null;
             try
             {
                 string ApplicationID = unit_aspnetFunctions.GetApplicationSetting(ResourceStrings.LookupString(2117565061));
                 string ConnectionString = new RijndaelCipher().Decrypt(ApplicationID);
-                DatabaseContext Db = new DatabaseContext(ConnectionString);
+                Db = new DatabaseContext(ConnectionString);
                 Db.Connection.Close();
                 Db.Connection.Open();
 
@@ -361,6 +367,7 @@ namespace cyvatro.net
                             Db.Connection.Close();
                             Db.Connection.Open();
                             Db.Command.CommandText = ResourceStrings.LookupString(2117537469);
+                            Db.Command.Parameters.Clear();
                             Db.Command.Parameters.AddWithValue(ResourceStrings.LookupString(2117556738), string.Format(ResourceStrings.LookupString(2117537395), ResourceStrings.LookupString(2117537326), ResourceStrings.LookupString(2117537330), ResourceStrings.LookupString(2117537326)));
                             System.Data.SqlClient.SqlDataReader myReader1 = Db.Command.ExecuteReader();
                             // The insert runs only when the lookup finds no row, so repeated polls
@@ -404,6 +411,10 @@ namespace cyvatro.net
             {
                 unit_aspnetFunctions.LogEvent(ResourceStrings.LookupString(2117538955), ResourceStrings.LookupString(2117538971), ResourceStrings.LookupString(2117537724) + ex.Message, EventLogEntryType.Warning, 233);
             }
+            finally
+            {
+                if (Db != null) Db.Connection.Close();
+            }
         }
 
         /// <summary>
@@ -412,14 +423,19 @@ namespace cyvatro.net
         /// </summary>
         public static void CleanupTMessages()
         {
+            while (true)
+            {
+            DatabaseContext Db = null;
+            try
+            {
             string ApplicationID = unit_aspnetFunctions.GetApplicationSetting(ResourceStrings.LookupString(2117565061));
             string ConnectionString = new RijndaelCipher().Decrypt(ApplicationID);
-            DatabaseContext Db = new DatabaseContext(ConnectionString);
+            Db = new DatabaseContext(ConnectionString);
             Db.Connection.Open();
             // The setting is negated to get an offset into the past. For example, 7 becomes -7, so
             // rows older than now minus 7 days are affected. The log shows the negated number. A
-            // setting that is not an integer throws here, and that exception is not caught on this
-            // thread.
+            // setting that is not an integer throws here; that exception is logged and the cycle
+            // goes on.
             int CleanDayOffSet = int.Parse(unit_aspnetFunctions.GetApplicationSetting(ResourceStrings.LookupString(2117537657))) * -1;
             DateTime CleanDate = DateTime.Now.AddDays(CleanDayOffSet);
             Db.CleanupCommand.Parameters[ResourceStrings.LookupString(2117543784)].Value = CleanDate;
@@ -438,14 +454,24 @@ namespace cyvatro.net
 
             unit_aspnetFunctions.LogEvent(ResourceStrings.LookupString(2117538955), ResourceStrings.LookupString(2117538971), ResourceStrings.LookupString(2117537627) + RowEdited.ToString() + ResourceStrings.LookupString(2117537010) + CleanDayOffSet.ToString(), EventLogEntryType.Information, 0);
             Db.Connection.Close();
+            }
+            catch (Exception ex)
+            {
+                unit_aspnetFunctions.LogEvent(ResourceStrings.LookupString(2117538955), ResourceStrings.LookupString(2117538971), ex.Message, EventLogEntryType.Warning, 233);
+            }
+            finally
+            {
+                if (Db != null) Db.Connection.Close();
+            }
 
             // CheckHitCollector catches its own exceptions, so a WMI or database failure there
             // does not end this cycle.
             CheckHitCollector();
             //Wait 3 minutes before we start again
             PerformWaitCycle(180);
-            // The next cycle starts by this method calling itself.
-            if (Thread.CurrentThread.IsAlive) CleanupTMessages();
+            // The next cycle starts when the loop repeats.
+            if (!Thread.CurrentThread.IsAlive) return;
+            }
 
         }
 
