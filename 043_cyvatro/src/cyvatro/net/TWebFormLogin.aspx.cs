@@ -146,6 +146,7 @@ public class TWebFormLogin : System.Web.UI.Page
         if (!dr.HasRows)
         {
             PageWriter.WriteResource(ResourceStrings.LookupString(2117597581));
+            unit_aspnetFunctions.UndoImpersonation();
             myconnector.cnUSERLOGON.Close();
             myconnector.Dispose();
             return;
