@@ -153,7 +153,7 @@ The hitwaitbox event logging service uses the computer name to name the account.
         remove = html;
 
         //remove scripts
-        remove = remove.Replace(@"<script.*?</script>", string.Empty);
+        remove = Regex.Replace(remove, @"<script.*?</script>", string.Empty, RegexOptions.Singleline | RegexOptions.IgnoreCase);
 
         //get rid of newlines
         remove = remove.Replace(@"\n", System.Environment.NewLine);
@@ -572,6 +572,10 @@ The hitwaitbox event logging service uses the computer name to name the account.
         {
             PageWriter.WriteResource(@"Insert operation failed " + ex.Message);
             return;
+        }
+        finally
+        {
+            oper.cnWizards.Close();
         }
     }
     protected void ButtonHistory_Click(object sender, EventArgs e)
