@@ -218,7 +218,7 @@ namespace cyvatro.net
                 int NumberOfPhysicalProcessors = 0;
                 ArrayList PhysicalProcessors = new ArrayList();
 
-                Query = new ObjectQuery("select Count(DeviceId) from Win32_Processor");
+                Query = new ObjectQuery("select DeviceID from Win32_Processor");
                 WMISearch = new ManagementObjectSearcher(Query);
                 WMISearch.Scope.Path.Server = Session["Server"].ToString();
                 WMISearch.Scope.Options.Authentication = AuthenticationLevel.PacketPrivacy;
@@ -438,6 +438,7 @@ namespace cyvatro.net
             HostInfoReader WMIMemoryCounters = null;
             ArrayList LogicalDisks = null;
             string CPUUsage = null, MemoryUsage = null;
+            WSManClient myWMIUtil = null;
 
             double Ussage = 0;
             try
@@ -467,6 +468,8 @@ namespace cyvatro.net
                         Reader.Read();
                         srvUsername = Reader["srvLogin"].ToString();
                         srvPassword = Reader["srvPassword"].ToString();
+                        Reader.Close();
+                        Database.dbConnection.Close();
                         WMIMemoryCounters = new HostInfoReader();
                         LogicalDisks = new ArrayList();
                         CPUUsage = string.Empty;
@@ -602,6 +605,14 @@ namespace cyvatro.net
                     }
                     catch (System.Exception a)
                     {
+                        if (Reader != null)
+                        {
+                            Reader.Close();
+                        }
+                        if (Database != null)
+                        {
+                            Database.dbConnection.Close();
+                        }
                         LabelError.Text = "Unhandled Error " + a.Message;
                         LabelError.Attributes.Add("class", "TextRedBold");
                         LabelError.Visible = true;
@@ -614,7 +625,7 @@ namespace cyvatro.net
                 }
 
                 unit_aspnetFunctions.ImpersonateUser(Session["ImpersonatedServer"].ToString(), Session["ImpersonatedUser"].ToString(), Session["ImpersonatedPassword"].ToString());
-                WSManClient myWMIUtil = new WSManClient(TextBoxSystem.Text, Session["ImpersonatedServer"].ToString() + @"\" + Session["ImpersonatedUser"].ToString(), Session["ImpersonatedPassword"].ToString());
+                myWMIUtil = new WSManClient(TextBoxSystem.Text, Session["ImpersonatedServer"].ToString() + @"\" + Session["ImpersonatedUser"].ToString(), Session["ImpersonatedPassword"].ToString());
                 string wmiResult = string.Empty;
 
                 // test the remote management connection to the system
@@ -634,6 +645,7 @@ namespace cyvatro.net
                         ImageError.Visible = false;
                         CheckBoxAutoRefresh.Checked = false;
                         Session.Add("AutoRefresh", ("false"));
+                        unit_aspnetFunctions.UndoImpersonation();
                         return;
                     }
 
@@ -961,7 +973,7 @@ namespace cyvatro.net
                     //Get Server total memory
                     try
                     {
-                        ObjectQuery MemoryQuery = new ObjectQuery(@"Select TotalPhysicalMemory,LastBootUpTime from Win32_ComputerSystem");
+                        ObjectQuery MemoryQuery = new ObjectQuery(@"Select TotalVisibleMemorySize,FreePhysicalMemory,LastBootUpTime from Win32_OperatingSystem");
                         ManagementObjectSearcher MemorySearch = new ManagementObjectSearcher(MemoryQuery);
 
                         string root = Session["Server"].ToString().ToLower().Trim();
@@ -986,8 +998,8 @@ namespace cyvatro.net
 
                             TextBoxSystemStarted.Text = ManagementDateTimeConverter.ToDateTime(ManQuery["LastBootUpTime"].ToString()).ToString();
 
-                            Value = (int.Parse(ManQuery["TotalPhysicalMemory"].ToString()) / 1024); // Obtiene Memoria del servidor en Mbytes
-                            FreeSpace = (int.Parse(ManQuery["TotalVisibleMemorySize"].ToString()) / 1024);
+                            Value = (long.Parse(ManQuery["TotalVisibleMemorySize"].ToString()) / 1024); // Obtiene Memoria del servidor en Mbytes
+                            FreeSpace = (long.Parse(ManQuery["FreePhysicalMemory"].ToString()) / 1024);
 
                             Single TotalInUse = (Int32)Value - (Int32)FreeSpace;
 
@@ -1045,7 +1057,7 @@ namespace cyvatro.net
                 else
                 {
                     List<string> result = null;
-                    string mySQLQueryString = @"select DomainRole from Win32_ComputerSystem";
+                    string mySQLQueryString = @"select PercentProcessorTime from Win32_PerfFormattedData_PerfOS_Processor where Name = '_Total'";
                     string Server = Session["Server"].ToString();
 
                     myWMIUtil.Enumerate(99, out result, mySQLQueryString, Server, TextBoxSystem.Text.Trim());
@@ -1121,7 +1133,7 @@ namespace cyvatro.net
                         TextBoxCPUQLength.ForeColor = TextBoxDescription.ForeColor;
                     }
 
-                    mySQLQueryString = @"select PercentFreeSpace,Name  from Win32_PerfFormattedData_PerfDisk_LogicalDisk where NOT(Name LIKE '_Total')";
+                    mySQLQueryString = @"select PercentFreeSpace,FreeMegabytes,AvgDiskQueueLength,Name  from Win32_PerfFormattedData_PerfDisk_LogicalDisk where NOT(Name LIKE '_Total')";
                     myWMIUtil.Enumerate(99, out result, mySQLQueryString, Server, TextBoxSystem.Text.Trim());
                     System.Threading.Thread.Sleep(50);
                     myWMIUtil.Enumerate(99, out result, mySQLQueryString, Server, TextBoxSystem.Text.Trim());
@@ -1132,7 +1144,7 @@ namespace cyvatro.net
 
                         if (DeviceType.ToLower() != "_total")
                         {
-                            var StorageFreSpace = int.Parse(WSManClient.ExtractBetween(row, "\"PercentFreeSpace\"= ").ToString());
+                            var StorageFreSpace = int.Parse(WSManClient.ExtractBetween(row, "\"FreeMegabytes\" = ").ToString());
                             var PercFreSpace = int.Parse(WSManClient.ExtractBetween(row, "\"AvgDiskQueueLength\" = ").ToString());
 
                             System.Web.UI.WebControls.TableRow NewRow = new System.Web.UI.WebControls.TableRow();
@@ -1196,15 +1208,15 @@ namespace cyvatro.net
 
                     // Get memory
 
-                    mySQLQueryString = "Select TotalPhysicalMemory,LastBootUpTime from Win32_ComputerSystem";
+                    mySQLQueryString = "Select TotalVisibleMemorySize,FreePhysicalMemory,LastBootUpTime from Win32_OperatingSystem";
                     myWMIUtil.Enumerate(99, out result, mySQLQueryString, Server, TextBoxSystem.Text.Trim());
                     System.Threading.Thread.Sleep(50);
                     myWMIUtil.Enumerate(99, out result, mySQLQueryString, Server, TextBoxSystem.Text.Trim());
 
-                    DateTime LastReboot = DateTime.Parse(WSManClient.ExtractBetween(result[0], @"""LastBootUpTime"" = ").ToString());
+                    DateTime LastReboot = ManagementDateTimeConverter.ToDateTime(WSManClient.ExtractBetween(result[0], @"""LastBootUpTime"" = ").ToString());
                     TextBoxSystemStarted.Text = LastReboot.ToString();
-                    int TPM = (Int32.Parse(WSManClient.ExtractBetween(result[0], @"""TotalPhysicalMemory"" = ").ToString()) / 1024);
-                    int FSp = (Int32.Parse(WSManClient.ExtractBetween(result[0], @"""FreePhysicalMemory"" = ").ToString()) / 1024);
+                    int TPM = (int)(Int64.Parse(WSManClient.ExtractBetween(result[0], @"""TotalVisibleMemorySize"" = ").ToString()) / 1024);
+                    int FSp = (int)(Int64.Parse(WSManClient.ExtractBetween(result[0], @"""FreePhysicalMemory"" = ").ToString()) / 1024);
                     int TIU = TPM - FSp;
 
                     // Obtiene Memoria del servidor en Mbytes
@@ -1321,6 +1333,7 @@ namespace cyvatro.net
 
                     result.Clear();
                     CheckTerminate();
+                    unit_aspnetFunctions.UndoImpersonation();
                 }
             }
             catch (System.Exception a)
@@ -1329,6 +1342,14 @@ namespace cyvatro.net
                 LabelError.Attributes.Add("class", "TextRedBold");
                 LabelError.Visible = true;
                 ImageError.Visible = false;
+                unit_aspnetFunctions.UndoImpersonation();
+            }
+            finally
+            {
+                if (myWMIUtil != null)
+                {
+                    myWMIUtil.Dispose();
+                }
             }
             Session.Add("AutoRefresh", ("false"));
         }
@@ -1418,7 +1439,6 @@ namespace cyvatro.net
             }
             else
             {
-                Response.Write(Environment.NewLine + "<script language='JavaScript'> window.open('" + Environment.NewLine);
                 MyLINK.Append(Environment.NewLine + "window.open('" + Environment.NewLine);
                 MyLINK.Append("ManageComputers.aspx?Server=" + Environment.NewLine);
 
@@ -1494,7 +1514,6 @@ namespace cyvatro.net
             }
             else
             {
-                Response.Write(Environment.NewLine + "<script language='JavaScript'> window.open('" + Environment.NewLine);
                 MyLINK.Append(Environment.NewLine + "window.open('" + Environment.NewLine);
                 MyLINK.Append("ManageComputers.aspx?Server=" + Environment.NewLine);
 
