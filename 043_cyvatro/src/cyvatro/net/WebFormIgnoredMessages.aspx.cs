@@ -123,7 +123,7 @@ namespace cyvatro.net
                     rb.Checked = true;
                     String  Filter = ((Label)di.FindControl("Filter_Lbl")).Text.ToString();
                     String IgnoreUntil = ((Label)di.FindControl("IgnoreUntil_Lbl")).Text.ToString();
-                    IgnoreUntil = DateTime.Parse(IgnoreUntil).ToString("dd/MM/yyyy HH:mm");
+                    IgnoreUntil = DateTime.Parse(IgnoreUntil).ToString("dd/MM/yyyy HH:mm", CultureInfo.InvariantCulture);
                     TextBoxFilter.Text = Filter;
                     TextBoxIgnoreUntil.Text = IgnoreUntil;
                     DataGridIgnMessages.SelectedIndex = row;
@@ -271,7 +271,7 @@ namespace cyvatro.net
             obj.cp.Parameters.AddWithValue("@Filter", TextBoxFilter.Text);
             try
             {
-                obj.cp.Parameters.AddWithValue("@IgnoreUntil", System.DateTime.Parse(TextBoxIgnoreUntil.Text));
+                obj.cp.Parameters.AddWithValue("@IgnoreUntil", ParseIgnoreUntil(TextBoxIgnoreUntil.Text));
             }
             catch
             {
@@ -296,6 +296,10 @@ namespace cyvatro.net
             catch (Exception exc)
             {
                 PageWriter.WriteResource("URL Not Inserted " + exc.Message);
+            }
+            finally
+            {
+                obj.ce.Close();
             }
             
             GetData();
@@ -350,9 +354,16 @@ namespace cyvatro.net
             obj.cq.Parameters.AddWithValue("@ID", id);
             if (obj.ce.State == ConnectionState.Closed) obj.ce.Open();
 
-            if (obj.cq.ExecuteNonQuery() < 1)
+            try
             {
-                PageWriter.WriteResource("Entry Not Deleted");
+                if (obj.cq.ExecuteNonQuery() < 1)
+                {
+                    PageWriter.WriteResource("Entry Not Deleted");
+                }
+            }
+            finally
+            {
+                obj.ce.Close();
             }
 
             TextBoxFilter.Text = string.Empty;
@@ -378,7 +389,7 @@ namespace cyvatro.net
             obj.cp.Parameters.AddWithValue("@Filter", TextBoxFilter.Text);
             try
             {
-                obj.cp.Parameters.AddWithValue("@IgnoreUntil", System.DateTime.Parse(TextBoxIgnoreUntil.Text));
+                obj.cp.Parameters.AddWithValue("@IgnoreUntil", ParseIgnoreUntil(TextBoxIgnoreUntil.Text));
             }
             catch
             {
@@ -389,9 +400,16 @@ namespace cyvatro.net
             obj.cp.Parameters.AddWithValue("@ID", id);
             if (obj.ce.State == ConnectionState.Closed) obj.ce.Open();
 
-            if (obj.cp.ExecuteNonQuery() < 1)
+            try
             {
-                PageWriter.WriteResource("Entry Not Updated");
+                if (obj.cp.ExecuteNonQuery() < 1)
+                {
+                    PageWriter.WriteResource("Entry Not Updated");
+                }
+            }
+            finally
+            {
+                obj.ce.Close();
             }
             
             GetData();
@@ -482,7 +500,15 @@ namespace cyvatro.net
             String Filter = ((Label)dguSelected.FindControl("Filter_Lbl")).Text.ToString();
             String IgnoreUntil = ((Label)dguSelected.FindControl("IgnoreUntil_Lbl")).Text.ToString();
             TextBoxFilter.Text = Filter;
-            TextBoxIgnoreUntil.Text = DateTime.Parse(IgnoreUntil).ToString("dd/MM/yyyy HH:mm");
+            TextBoxIgnoreUntil.Text = DateTime.Parse(IgnoreUntil).ToString("dd/MM/yyyy HH:mm", CultureInfo.InvariantCulture);
+        }
+
+        private static DateTime ParseIgnoreUntil(string text)
+        {
+            DateTime value;
+            if (DateTime.TryParseExact(text, "dd/MM/yyyy HH:mm", CultureInfo.InvariantCulture, DateTimeStyles.None, out value))
+                return value;
+            return DateTime.Parse(text);
         }
     }
 }
