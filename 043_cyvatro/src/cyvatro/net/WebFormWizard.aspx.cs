@@ -37,10 +37,10 @@ namespace cyvatro.net {
     
     protected void Page_Load(object sender, EventArgs e) {
 
-      // The comparison value contains capitals, while the left side is upper-cased, so this check
-      // is never true. A missing CodeVersion session key throws.
+      // The left side is upper-cased, so the comparison value is upper-case as well.
+      // A missing CodeVersion session key throws.
       if (Session["CodeVersion"].ToString().ToUpper(CultureInfo.InvariantCulture)
-          == "VLink") {
+          == "VLINK") {
         Response.Redirect("WebFormVsLinkConfirm.aspx");
       }
 
