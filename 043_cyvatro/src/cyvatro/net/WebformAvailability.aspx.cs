@@ -184,7 +184,12 @@ DateTime MaxJahr;
          myCommandloop.Parameters.AddWithValue("@Site", strsite);
 
          myCommandloop.Connection=Database.sqlconnect;
-         SqlDataReader myReaderloop = myCommandloop.ExecuteReader();
+         DataTable dtloop = new DataTable();
+         using (SqlDataReader rdloop = myCommandloop.ExecuteReader())
+         {
+            dtloop.Load(rdloop);
+         }
+         DataTableReader myReaderloop = dtloop.CreateDataReader();
          if (myReaderloop.HasRows)
          {
             while (myReaderloop.Read())
@@ -984,7 +989,9 @@ private void DetailDataFetch(DateTime detq, DateTime dettrials, object sender)
       }
 
    //... hier werden keine Datensätze gefunden ..
-      if (datire.HasRows == false)
+      bool hasdetail = datire.HasRows;
+      datire.Close();
+      if (hasdetail == false)
       {
          DataRow drat = ds.Tables[0].NewRow();
          drat["Site"] = netsite.Trim();
@@ -1011,7 +1018,9 @@ private void DetailDataFetch(DateTime detq, DateTime dettrials, object sender)
          {
             cmdp.Dispose();
          }
-         if (scr.HasRows == false)
+         bool hasback = scr.HasRows;
+         scr.Close();
+         if (hasback == false)
          {
             DataRow drback = ds.Tables[0].NewRow();
             drback["Site"] = netsite.Trim();
@@ -1248,7 +1257,12 @@ private void DetailDataFetch(DateTime detq, DateTime dettrials, object sender)
       {
          sccnew.Connection.Open();
       }
-      SqlDataReader scrdnew = sccnew.ExecuteReader();
+      DataTable dtnew = new DataTable();
+      using (SqlDataReader rdnew = sccnew.ExecuteReader())
+      {
+         dtnew.Load(rdnew);
+      }
+      DataTableReader scrdnew = dtnew.CreateDataReader();
       if (scrdnew.HasRows)
       {
          while (scrdnew.Read())
@@ -1320,6 +1334,7 @@ private void DetailDataFetch(DateTime detq, DateTime dettrials, object sender)
                         break;
                      }
                   }
+                  cmdreader.Close();
                   break;
                }
                break;
@@ -1334,7 +1349,7 @@ private void DetailDataFetch(DateTime detq, DateTime dettrials, object sender)
       }
       sccnew.Dispose();
 
-      string txtqlstrcom = "SELECT Status,Cabinet,Type FROM slaDetailedData WHERE (ChangesToFrom >= @chgfromdate) AND (ChangesToFrom <= @chghtodate) AND CabinetDescription NOT IN (1000)";
+      string txtqlstrcom = "SELECT Status,Cabinet,Type FROM slaDetailedData WHERE (ChangesToFrom >= @chgfromdate) AND (ChangesToFrom <= @chghtodate) AND CabinetDescription NOT IN (1000) AND (Site = @Site)";
       DataSet dsnew = new DataSet();
       SqlDataAdapter daexport = new SqlDataAdapter(txtqlstrcom, Database.sqlconnect);
       daexport.SelectCommand.Parameters.AddWithValue("@chgfromdate", rdate);
@@ -1429,7 +1444,7 @@ protected void DropDownListMonth_SelectedIndexChanged(object sender, EventArgs e
 {
    // The day is always 1 and both dates are equal. DetailDataFetch widens this to the whole
    // selected month.
-   DateTime ls1 = DateTime.Parse(string.Format("{0:0#}.{1:0#}.{2:0#}", 1, DropDownListMonth.SelectedValue, DropDownListSelectedYear.SelectedValue) + " 00:00:00", CultureInfo.GetCultureInfo("en-US"));
+   DateTime ls1 = DateTime.Parse(string.Format("{1:0#}.{0:0#}.{2:0#}", 1, DropDownListMonth.SelectedValue, DropDownListSelectedYear.SelectedValue) + " 00:00:00", CultureInfo.GetCultureInfo("en-US"));
    DateTime ls2 = ls1;
    DetailDataFetch(ls1, ls2, sender);
 }
@@ -1440,20 +1455,20 @@ protected void DropDownListQuarter_SelectedIndexChanged(object sender, EventArgs
    {
       // Each quarter passes its first and last month. DetailDataFetch extends the end to the day
       // after that month's last day.
-      DateTime lw2 = DateTime.Parse(string.Format("{0:0#}.{1:0#}.{2:0#}", 1, 1, DropDownListSelectedYear.SelectedValue) + " 00:00:00", CultureInfo.GetCultureInfo("en-US"));
-      DateTime derq = DateTime.Parse(string.Format("{0:0#}.{1:0#}.{2:0#}", 1, 3, DropDownListSelectedYear.SelectedValue) + " 00:00:00", CultureInfo.GetCultureInfo("en-US"));
+      DateTime lw2 = DateTime.Parse(string.Format("{1:0#}.{0:0#}.{2:0#}", 1, 1, DropDownListSelectedYear.SelectedValue) + " 00:00:00", CultureInfo.GetCultureInfo("en-US"));
+      DateTime derq = DateTime.Parse(string.Format("{1:0#}.{0:0#}.{2:0#}", 1, 3, DropDownListSelectedYear.SelectedValue) + " 00:00:00", CultureInfo.GetCultureInfo("en-US"));
       DetailDataFetch(lw2, derq, sender);
    }
    if (DropDownListQuarter.SelectedIndex == 1)
    {
-      DateTime lw3 = DateTime.Parse(string.Format("{0:0#}.{1:0#}.{2:0#}", 1, 4, DropDownListSelectedYear.SelectedValue) + " 00:00:00", CultureInfo.GetCultureInfo("en-US"));
-      DateTime dct = DateTime.Parse(string.Format("{0:0#}.{1:0#}.{2:0#}", 1, 6, DropDownListSelectedYear.SelectedValue) + " 00:00:00", CultureInfo.GetCultureInfo("en-US"));
+      DateTime lw3 = DateTime.Parse(string.Format("{1:0#}.{0:0#}.{2:0#}", 1, 4, DropDownListSelectedYear.SelectedValue) + " 00:00:00", CultureInfo.GetCultureInfo("en-US"));
+      DateTime dct = DateTime.Parse(string.Format("{1:0#}.{0:0#}.{2:0#}", 1, 6, DropDownListSelectedYear.SelectedValue) + " 00:00:00", CultureInfo.GetCultureInfo("en-US"));
       DetailDataFetch(lw3, dct, sender);
    }
    if (DropDownListQuarter.SelectedIndex == 2)
    {
-      DateTime lw4 = DateTime.Parse(string.Format("{0:0#}.{1:0#}.{2:0#}", 1, 7, DropDownListSelectedYear.SelectedValue) + " 00:00:00", CultureInfo.GetCultureInfo("en-US"));
-      DateTime dcm = DateTime.Parse(string.Format("{0:0#}.{1:0#}.{2:0#}", 1, 9, DropDownListSelectedYear.SelectedValue) + " 00:00:00", CultureInfo.GetCultureInfo("en-US"));
+      DateTime lw4 = DateTime.Parse(string.Format("{1:0#}.{0:0#}.{2:0#}", 1, 7, DropDownListSelectedYear.SelectedValue) + " 00:00:00", CultureInfo.GetCultureInfo("en-US"));
+      DateTime dcm = DateTime.Parse(string.Format("{1:0#}.{0:0#}.{2:0#}", 1, 9, DropDownListSelectedYear.SelectedValue) + " 00:00:00", CultureInfo.GetCultureInfo("en-US"));
       DetailDataFetch(lw4, dcm, sender);
    }
    if (DropDownListQuarter.SelectedIndex == 3)
@@ -1469,20 +1484,20 @@ protected void DropDownListYear_SelectedIndexChanged(object sender, EventArgs e)
    if (DropDownListYear.SelectedIndex == 0)
    {
       // The half-years are Jan–Jun and Jul–Dec, and index 2 spans Jan–Dec.
-      DateTime lw1 = DateTime.Parse(string.Format("{0:0#}.{1:0#}.{2:0#}", 1, 1, DropDownListSelectedYear.SelectedValue) + " 00:00:00", CultureInfo.GetCultureInfo("en-US"));
-      DateTime dcd = DateTime.Parse(string.Format("{0:0#}.{1:0#}.{2:0#}", 1, 6, DropDownListSelectedYear.SelectedValue) + " 00:00:00", CultureInfo.GetCultureInfo("en-US"));
+      DateTime lw1 = DateTime.Parse(string.Format("{1:0#}.{0:0#}.{2:0#}", 1, 1, DropDownListSelectedYear.SelectedValue) + " 00:00:00", CultureInfo.GetCultureInfo("en-US"));
+      DateTime dcd = DateTime.Parse(string.Format("{1:0#}.{0:0#}.{2:0#}", 1, 6, DropDownListSelectedYear.SelectedValue) + " 00:00:00", CultureInfo.GetCultureInfo("en-US"));
       DetailDataFetch(lw1, dcd, sender);
    }
    if (DropDownListYear.SelectedIndex == 1)
    {
-      DateTime lw = DateTime.Parse(string.Format("{0:0#}.{1:0#}.{2:0#}", 1, 7, DropDownListSelectedYear.SelectedValue) + " 00:00:00", CultureInfo.GetCultureInfo("en-US"));
-      DateTime cet = DateTime.Parse(string.Format("{0:0#}.{1:0#}.{2:0#}", 1, 12, DropDownListSelectedYear.SelectedValue) + " 00:00:00", CultureInfo.GetCultureInfo("en-US"));
+      DateTime lw = DateTime.Parse(string.Format("{1:0#}.{0:0#}.{2:0#}", 1, 7, DropDownListSelectedYear.SelectedValue) + " 00:00:00", CultureInfo.GetCultureInfo("en-US"));
+      DateTime cet = DateTime.Parse(string.Format("{1:0#}.{0:0#}.{2:0#}", 1, 12, DropDownListSelectedYear.SelectedValue) + " 00:00:00", CultureInfo.GetCultureInfo("en-US"));
       DetailDataFetch(lw, cet, sender);
    }
    if (DropDownListYear.SelectedIndex == 2)
    {
-      DateTime lstart = DateTime.Parse(string.Format("{0:0#}.{1:0#}.{2:0#}", 1, 1, DropDownListSelectedYear.SelectedValue) + " 00:00:00", CultureInfo.GetCultureInfo("en-US"));
-      DateTime lend = DateTime.Parse(string.Format("{0:0#}.{1:0#}.{2:0#}", 1, 12, DropDownListSelectedYear.SelectedValue) + " 00:00:00", CultureInfo.GetCultureInfo("en-US"));
+      DateTime lstart = DateTime.Parse(string.Format("{1:0#}.{0:0#}.{2:0#}", 1, 1, DropDownListSelectedYear.SelectedValue) + " 00:00:00", CultureInfo.GetCultureInfo("en-US"));
+      DateTime lend = DateTime.Parse(string.Format("{1:0#}.{0:0#}.{2:0#}", 1, 12, DropDownListSelectedYear.SelectedValue) + " 00:00:00", CultureInfo.GetCultureInfo("en-US"));
       DetailDataFetch(lstart, lend, sender);
    }
 }
@@ -1598,7 +1613,7 @@ protected void DropDownListSelectedYear_SelectedIndexChanged(object sender, Even
 {
 // The month and year come from the current selectors, so changing the year re-shows the selected
 // month in the new year.
-DateTime ls1 = DateTime.Parse(string.Format("{0:0#}.{1:0#}.{2:0#}", 1, DropDownListMonth.SelectedValue, DropDownListSelectedYear.SelectedValue) + " 00:00:00", CultureInfo.GetCultureInfo("en-US"));
+DateTime ls1 = DateTime.Parse(string.Format("{1:0#}.{0:0#}.{2:0#}", 1, DropDownListMonth.SelectedValue, DropDownListSelectedYear.SelectedValue) + " 00:00:00", CultureInfo.GetCultureInfo("en-US"));
 DateTime ls2 = ls1;
 DetailDataFetch(ls1, ls2, sender);
 }
