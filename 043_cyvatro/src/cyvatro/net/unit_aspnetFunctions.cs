@@ -64,7 +64,7 @@ namespace cyvatro.net {
             OutString = MESSAGES.WRONG_USER_PASSWORD;
           }
           else {
-            UserPrincipal oUserPrincipal = new UserPrincipal(oPrinContext, Username, Password, true);
+            UserPrincipal oUserPrincipal = UserPrincipal.FindByIdentity(oPrinContext, Username);
 
             if (oUserPrincipal.IsAccountLockedOut() == true) {
               // AccountLockoutTime is nullable; if it has no value, .Value throws and the result
@@ -153,6 +153,9 @@ namespace cyvatro.net {
         if (DuplicateToken(tokenHandle, 2, ref dupTokenHandle)) {
           WindowsIdentity newId = new WindowsIdentity(dupTokenHandle);
           WindowsImpersonationContext impersonatedUser = newId.Impersonate();
+        }
+        else {
+          logonResult = false;
         }
 
         // Both raw handles are closed here; the WindowsIdentity keeps its own duplicate of the
