@@ -333,7 +333,7 @@ namespace cyvatro.net
 
                 if (TextBoxEventId.Text != String.Empty)
                 {
-                    str_sql = str_sql + "\r\n WHERE EventID = @EventID";
+                    str_sql = str_sql.Replace("FROM LogTable", "FROM LogTable WHERE EventID = @EventID");
                     clsDefinition.myDataAdapter.SelectCommand.Parameters.AddWithValue("@EventID", TextBoxEventId.Text);
                 }
             }
@@ -408,11 +408,11 @@ namespace cyvatro.net
 			{
 				if(str_sql.IndexOf("WHERE") != -1)
 				{
-					str_sql = str_sql + "\r\n AND " + strlevel + " = @SystemName";
+					str_sql = str_sql.Replace("FROM LogTable WHERE ", "FROM LogTable WHERE SystemName = @SystemName AND ");
 				}
 				else
 				{
-					str_sql = str_sql + "\r\n WHERE " + strlevel + " = @SystemName";
+					str_sql = str_sql.Replace("FROM LogTable", "FROM LogTable WHERE SystemName = @SystemName");
 				}
 
 				clsDefinition.myDataAdapter.SelectCommand.Parameters.AddWithValue("@SystemName",DropDownListSystems.SelectedValue);
@@ -422,11 +422,11 @@ namespace cyvatro.net
 			{
 				if(str_sql.IndexOf("WHERE") != -1)
 				{
-                    str_sql = str_sql + "\r\n AND " + strlevel + " = @MessageText";
+                    str_sql = str_sql.Replace("FROM LogTable WHERE ", "FROM LogTable WHERE MessageText = @MessageText AND ");
 				}
 				else
 				{
-                    str_sql = str_sql + "\r\n WHERE " + strlevel + " = @MessageText";
+                    str_sql = str_sql.Replace("FROM LogTable", "FROM LogTable WHERE MessageText = @MessageText");
 				}
 
 				clsDefinition.myDataAdapter.SelectCommand.Parameters.AddWithValue("@MessageText", TextBoxMessageText.Text);
@@ -436,11 +436,11 @@ namespace cyvatro.net
 			{
 				if(str_sql.IndexOf("WHERE") != -1)
 				{
-					str_sql = str_sql + "\r\n AND " + strlevel + " >= CONVERT(DATETIME,@CreateTime1,104)";
+					str_sql = str_sql.Replace("FROM LogTable WHERE ", "FROM LogTable WHERE CreateTime >= CONVERT(DATETIME,@CreateTime1,104) AND ");
 				}
 				else
 				{
-					str_sql = str_sql + "\r\n WHERE " + strlevel + " >= CONVERT(DATETIME,@CreateTime1,104)";
+					str_sql = str_sql.Replace("FROM LogTable", "FROM LogTable WHERE CreateTime >= CONVERT(DATETIME,@CreateTime1,104)");
 				}
 
 				clsDefinition.myDataAdapter.SelectCommand.Parameters.Add("@CreateTime1", SqlDbType.DateTime);
@@ -451,11 +451,11 @@ namespace cyvatro.net
 			{
 				if(str_sql.IndexOf("WHERE") != -1)
 				{
-					str_sql = str_sql + "\r\n AND " + strlevel + " <= CONVERT(DATETIME,@CreateTime2,104)"; 
+					str_sql = str_sql.Replace("FROM LogTable WHERE ", "FROM LogTable WHERE CreateTime <= CONVERT(DATETIME,@CreateTime2,104) AND "); 
 				}
 				else
 				{
-					str_sql = str_sql + "\r\n WHERE " + strlevel + " <= CONVERT(DATETIME,@CreateTime2,104)";
+					str_sql = str_sql.Replace("FROM LogTable", "FROM LogTable WHERE CreateTime <= CONVERT(DATETIME,@CreateTime2,104)");
 				}
 				
 				clsDefinition.myDataAdapter.SelectCommand.Parameters.Add("@CreateTime2", SqlDbType.DateTime);
@@ -466,11 +466,11 @@ namespace cyvatro.net
 			{	
 				if(str_sql.IndexOf("WHERE") != -1)
 				{
-					str_sql = str_sql + "\r\n AND AdminNote = @AdminNote";
+					str_sql = str_sql.Replace("FROM LogTable WHERE ", "FROM LogTable WHERE AdminNote = @AdminNote AND ");
 				}
 				else
 				{
-					str_sql = str_sql + "\r\n WHERE AdminNote = @AdminNote";
+					str_sql = str_sql.Replace("FROM LogTable", "FROM LogTable WHERE AdminNote = @AdminNote");
 				}
 
 				clsDefinition.myDataAdapter.SelectCommand.Parameters.AddWithValue("@AdminNote", DropDownListAdminNote.SelectedValue);
