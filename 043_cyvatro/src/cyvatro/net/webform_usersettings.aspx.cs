@@ -301,6 +301,7 @@ namespace cyvatro.net
 					{
 						ListBoxServers.Items.Add(myDataReader["Net_Address"].ToString());
 					}
+					myDataReader.Close();
 
 					if (RadioButtonSelectBasedOnSystem.Checked) 
 					{
@@ -331,6 +332,7 @@ namespace cyvatro.net
 					{
 						ListBoxModules.Items.Add(myDataReader["ModuleType"].ToString());
 					}
+					myDataReader.Close();
 					// The module panel is only made visible here when the module radio button is
 					// checked. In case 1 the panel switch does not depend on the radio button.
 					if (RadioButtonSelectBasedOnModule.Checked) 
@@ -364,13 +366,11 @@ namespace cyvatro.net
 
 		protected void ButtonRemoveAllSystems_Click(object sender, System.EventArgs e)
 		{
-			ListBoxServers.Items.Clear();				
 			for (int i = 0; i < ListBoxSelectedServers.Items.Count; i++)			
 			{
 				ListBoxServers.Items.Add(this.ListBoxSelectedServers.Items[i].ToString());
 			}
 			ListBoxSelectedServers.Items.Clear();
-			GetData();
 		}
 
 		protected void ButtonRemoveOneServer_Click(object sender, System.EventArgs e)
@@ -381,12 +381,10 @@ namespace cyvatro.net
 			}
 			ListBoxServers.Items.Add(ListBoxSelectedServers.SelectedValue.ToString());
 			ListBoxSelectedServers.Items.Remove(ListBoxSelectedServers.SelectedValue);
-			GetData();
 		}
 
 		protected void ButtonAddAllSystems_Click(object sender, System.EventArgs e)
 		{
-			ListBoxSelectedServers.Items.Clear();				
 			for (int i = 0; i < ListBoxServers.Items.Count; i++)			
 			{
 				ListBoxSelectedServers.Items.Add(ListBoxServers.Items[i].ToString());
@@ -530,7 +528,7 @@ namespace cyvatro.net
 
 		protected void ButtonInsertUserSettings_Click(object sender, System.EventArgs e)
 		{
-			DatabaseContext myAspNetFunctions;
+			DatabaseContext myAspNetFunctions = null;
 			DataSet ds;
 			int count = 0;
 			int id = 0;
@@ -545,6 +543,7 @@ namespace cyvatro.net
 			{	
 				myAspNetFunctions = new DatabaseContext(this.Application["ConnectionString"].ToString());
 				myAspNetFunctions.mySqlCommand19.CommandText = "INSERT INTO UserSettings(UserName, Userrole, Type, List, Description) VALUES(@UserName, @Userrole, @Type, @List, @Description)";
+				myAspNetFunctions.mySqlCommand19.Parameters.AddWithValue("@Description", string.Empty);
 
 				myAspNetFunctions.mySqlCommand19.Parameters.AddWithValue("@UserName", TextBoxUsername.Text);
 				myAspNetFunctions.mySqlCommand19.Parameters.AddWithValue("@Userrole", DropDownListUserrole.SelectedValue);
@@ -553,10 +552,12 @@ namespace cyvatro.net
 					// Type 1 means server-based and 2 means module-based, the same codes FillList
 					// and the grid's LType label use.
 					myAspNetFunctions.mySqlCommand19.Parameters.AddWithValue("@Type", int.Parse("1").ToString());
+					myAspNetFunctions.mySqlCommand19.Parameters.AddWithValue("@List", JoinSelectedItems(ListBoxSelectedServers));
 				}
 				if (RadioButtonSelectBasedOnModule.Checked == true)
 				{
 					myAspNetFunctions.mySqlCommand19.Parameters.AddWithValue("@Type", int.Parse("2").ToString());
+					myAspNetFunctions.mySqlCommand19.Parameters.AddWithValue("@List", JoinSelectedItems(ListBoxSelectedModules));
 				}
 				if (myAspNetFunctions.mySqlConnection1.State == ConnectionState.Closed) 
 				{
@@ -615,11 +616,18 @@ namespace cyvatro.net
 			{			
 				PageWriter.WriteResource("We had Trouble Inserting the User Setting. \n Make sure that you don't already have a User Setting with that Username!" + myException.Message);
 			}
+			finally
+			{
+				if (myAspNetFunctions != null)
+				{
+					myAspNetFunctions.mySqlConnection1.Close();
+				}
+			}
 		}
 
 		protected void ButtonEditUserSettings_Click(object sender, System.EventArgs e)
 		{
-			DatabaseContext myAspNetFunctions;
+			DatabaseContext myAspNetFunctions = null;
 			int count;
 			string groupList = string.Empty;
 			string description = string.Empty;
@@ -695,19 +703,24 @@ namespace cyvatro.net
 			{			
 				PageWriter.WriteResource("We had Trouble updating the User Setting in the Database." + myException.Message);
 			}
+			finally
+			{
+				if (myAspNetFunctions != null)
+				{
+					myAspNetFunctions.mySqlConnection1.Close();
+				}
+			}
 			GetData();
 		
 		}
 
 		protected void ButtonRemoveAll_Click(object sender, System.EventArgs e)
 		{
-			ListBoxModules.Items.Clear();				
 			for (int i = 0; i < ListBoxSelectedModules.Items.Count; i++)			
 			{
 				ListBoxModules.Items.Add(ListBoxSelectedModules.Items[i].ToString());
 			}
 			ListBoxSelectedModules.Items.Clear();
-			GetData();
 		}
 
 		protected void ButtonRemoveOne_Click(object sender, System.EventArgs e)
@@ -718,12 +731,10 @@ namespace cyvatro.net
 			}
 			ListBoxModules.Items.Add(ListBoxSelectedModules.SelectedValue.ToString());
 			ListBoxSelectedModules.Items.Remove(ListBoxSelectedModules.SelectedValue);
-			GetData();
 		}
 
 		protected void ButtonAddAll_Click(object sender, System.EventArgs e)
 		{
-			ListBoxSelectedModules.Items.Clear();				
 			for (int i = 0; i < ListBoxModules.Items.Count; i++)			
 			{
 				ListBoxSelectedModules.Items.Add(ListBoxModules.Items[i].ToString());
@@ -767,13 +778,37 @@ namespace cyvatro.net
 				myAspNetFunctions.mySqlConnection1.Open();
 			}
 
-			if (myAspNetFunctions.mySqlCommand21.ExecuteNonQuery() < 1) 
+			try
 			{
-				PageWriter.WriteResource("We had Trouble removing the User Setting in the Database!");
+				if (myAspNetFunctions.mySqlCommand21.ExecuteNonQuery() < 1) 
+				{
+					PageWriter.WriteResource("We had Trouble removing the User Setting in the Database!");
+				}
+			}
+			finally
+			{
+				myAspNetFunctions.mySqlConnection1.Close();
 			}
 			TextBoxUsername.Text = string.Empty;
 			GetData();
 			FillDropDownListWithUsers();
+		}
+
+		private static string JoinSelectedItems(ListBox listBox)
+		{
+			string groupList = string.Empty;
+			for (int count = 0; count < listBox.Items.Count; count++)
+			{
+				if (listBox.Items[count].ToString() != string.Empty)
+				{
+					groupList = listBox.Items[count].ToString() + "," + groupList;
+				}
+			}
+			if (groupList.Length > 0 && groupList.LastIndexOf(",") == groupList.Length - 1)
+			{
+				groupList = groupList.Substring(0, groupList.Length - 1);
+			}
+			return groupList;
 		}
 
 		protected void ListBoxSelectedModules_Unload(object sender, System.EventArgs e)
