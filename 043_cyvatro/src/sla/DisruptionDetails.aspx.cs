@@ -55,6 +55,17 @@ namespace sla
             BindGridView();
         }
 
+        /// <summary>
+        /// Page Unload event. Closes the connection opened in Page_Load.
+        /// </summary>
+        /// <param name="e"></param>
+        protected override void OnUnload(EventArgs e)
+        {
+            if (DataAccess != null && DataAccess.objCon != null)
+                DataAccess.objCon.Close();
+            base.OnUnload(e);
+        }
+
         
 
         /// <summary>
@@ -111,9 +122,9 @@ namespace sla
             {
                 GridViewRow gvRow = e.Row;
                 DataRowView drvGridView = (DataRowView)gvRow.DataItem;
-                String strSubcontractorID = drvGridView["SubcontractorName"].ToString();
+                String strSubcontractorID = drvGridView["SubcontractorID"].ToString();
                 // This query runs once for each bound row on the shared connection.
-                String selQuery = "Select ProjectName from DisruptionLog d " +
+                String selQuery = "Select ProjectName, ProjectNumber from DisruptionLog d " +
                                                 "inner join Project p on p.ProjectID = d.ProjectID " +
                                                 "where p.SubcontractorID = @SubcontractorID";
                 DataSet ds = new DataSet();
@@ -170,7 +181,7 @@ namespace sla
             // Clicking edit toggles the on-time flag instead of opening an editor. EditIndex is
             // reset to -1 below, so the row stays read-only.
             DataView dv = (DataView)Session[clsWfm.GRIDVIEWDISRUPTIONDETAILS];
-            DataRow dr = dv.Table.Rows[e.NewEditIndex];
+            DataRow dr = dv[e.NewEditIndex].Row;
             // bool.Parse accepts only "True" or "False" in any case, and a DBNull value (which
             // gives "") throws. The flip changes the session table, so later requests and the
             // export see it.
@@ -180,6 +191,7 @@ namespace sla
 
 
             SqlCommand cmdUpdateDisruptionLogDetailsCmd = new SqlCommand(clsSEMS.SEMSSQLSTOREDPROCEDURE_UPDATEDISRUPTIONLOGDETAILS, DataAccess.objCon);
+            cmdUpdateDisruptionLogDetailsCmd.CommandType = CommandType.StoredProcedure;
 
             cmdUpdateDisruptionLogDetailsCmd.Parameters.AddWithValue("@ProjectOnTime", dr[clsSEMS.PROJECTONTIME]);
             cmdUpdateDisruptionLogDetailsCmd.Parameters.AddWithValue("SubcontractorID", drID);
