@@ -219,9 +219,9 @@ namespace Managed {
                 foreach (KeyValuePair<ManagedObjectReference, Dictionary<string, object>> host in hosts) {
                     ManagedObjectReference[] vms = (host.Value.ContainsKey("vm")) ? host.Value["vm"] as ManagedObjectReference[] : new ManagedObjectReference[] { };
                     foreach (ManagedObjectReference vm in vms) {
-                        // The key is the host, so a second VM on the same host throws on Add; only
-                        // hosts with at most one VM fit this shape.
-                        results.Add(host.Key.Value, vm.Value);
+                        // The key is the host, so a later VM on the same host replaces the earlier
+                        // one; each host keeps a single VM in this shape.
+                        results[host.Key.Value] = vm.Value;
                     }
                 }
                 return results;
