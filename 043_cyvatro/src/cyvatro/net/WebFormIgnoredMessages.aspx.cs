@@ -87,7 +87,7 @@ namespace cyvatro.net
         protected void Page_Load(object sender, System.EventArgs e)
         {
 
-            if (Session["Group"].ToString().ToUpper(CultureInfo.InvariantCulture) == "LIMITED")
+            if (Session["Group"] == null || Session["Group"].ToString().ToUpper(CultureInfo.InvariantCulture) == "LIMITED")
             {
                 Response.Redirect("WebFormNoRights.aspx");
             }
