@@ -157,6 +157,27 @@ namespace CloudAdminPSModule.Tests
         }
 
         [Fact]
+        public void ConnectionsPipedIntoASetKeepTheirOwnSettings()
+        {
+            Module.Connect("ps-piped");
+            Result result = Module.Run(@"
+                $folder = New-RDBaseItem -ParentItemId (Get-RDBaseItemId -ItemPath 'Connections') -Text 'Servers' -ItemType Folder
+                $web = New-RDBaseItem -ParentItem $folder -Text 'web01' -ItemType Connection
+                $db = New-RDBaseItem -ParentItem $folder -Text 'db01' -ItemType Connection
+                Set-RDPropertiesConnection -ItemId $web.ItemId -Destination 'web01.example' -Protocol SSH
+                Set-RDPropertiesConnection -ItemId $db.ItemId -Destination 'db01.example' -Protocol RDP
+                Get-RDBaseItemChilds -ParentItemId $folder.ItemId -ItemType Connection | Set-RDPropertiesConnection -Url 'https://intranet.example'
+                Get-RDPropertiesConnection -ItemId $web.ItemId
+                Get-RDPropertiesConnection -ItemId $db.ItemId");
+            Assert.Empty(result.Errors);
+            Assert.Empty(result.Warnings);
+            ConnectionProperties[] connections = result.Objects.OfType<ConnectionProperties>().ToArray();
+            Assert.Equal(new[] { "web01.example", "db01.example" }, connections.Select(cp => cp.Destination).ToArray());
+            Assert.Equal(new[] { ConnectionProtocols.SSH, ConnectionProtocols.RDP }, connections.Select(cp => cp.Protocol).ToArray());
+            Assert.All(connections, cp => Assert.Equal("https://intranet.example", cp.Url));
+        }
+
+        [Fact]
         public void CyberArkConnectionPropertiesAreSetAndRead()
         {
             Module.Connect("ps-cyberark");
