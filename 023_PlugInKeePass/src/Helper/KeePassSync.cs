@@ -83,6 +83,7 @@ namespace PlugInKeePass.Helper
                 // LastSync is set and stored only after a commit, so a failed sync keeps the
                 // earlier time.
                 props.LastSync = DateTime.UtcNow;
+                props.CredPwd = null;
                 var pid = new PropertiesItemData();
                 pid.ItemId = startItemId;
                 pid.PropertiesId = NodeRolePropertyIds.Sync_CredFolder_KeePass;
