@@ -194,12 +194,14 @@ namespace PlugInKeePass
             if (type == "KeePass" && id.Equals(Guid.Empty))
             {
                 // An empty id with the KeePass type means every folder that carries KeePass sync
-                // properties is synced in turn, each through the single-folder path below.
+                // properties, less the excluded ids, is synced in turn, each through the
+                // single-folder path below.
                 var props = DataAccessor.PropertiesGetAllByType(NodeRolePropertyIds.Sync_CredFolder_KeePass);
                 if (props != null)
                 {
                     foreach (var p in props)
-                        SyncSilent(type, p.ItemId, commands, null);
+                        if (excludeIds == null || !excludeIds.Contains(p.ItemId))
+                            SyncSilent(type, p.ItemId, commands, null);
                 }
                 // Results of the per-folder syncs are not collected, so this branch reports
                 // success even if some folders failed.
