@@ -189,7 +189,7 @@ namespace PlugInPleasant
       {
         DataObjects.PleasantSyncProperties syncPleasantobject = (DataObjects.PleasantSyncProperties)PropertiesHelper.GetPropertyObjectFromList(properties, typeof(DataObjects.PleasantSyncProperties));
 
-        if (syncPleasantobject == null)
+        if (item == null || syncPleasantobject == null)
           return -71; // No Sync Parameters from source  
 
         using (PleasantSync sync = new PleasantSync())
