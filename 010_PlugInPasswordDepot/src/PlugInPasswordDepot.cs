@@ -168,7 +168,7 @@ namespace PlugInPasswordDepot
             if (type == "PasswordDepot")
             {
                 PasswordDepotSyncProperties pdProps = (PasswordDepotSyncProperties)CloudAdminCommon.Helper.PropertiesHelper.GetPropertyObjectFromList(objects, typeof(PasswordDepotSyncProperties));
-                if (pdProps == null)
+                if (baseItem == null || pdProps == null)
                 {
                     return -71;
                 }
