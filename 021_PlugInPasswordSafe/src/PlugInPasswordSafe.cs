@@ -245,7 +245,7 @@ namespace PlugInPasswordSafe
                 PasswordSafeSyncProperties sProps = (PasswordSafeSyncProperties)PropertiesHelper.GetPropertyObjectFromList(list, typeof(PasswordSafeSyncProperties));
                 // -71 means the folder has no sync settings, and -100 means the sync ran but
                 // reported failure.
-                if (sProps == null)
+                if (node == null || sProps == null)
                     return -71;
                 // With no parent window, .Result blocks until the sync finishes, so the caller
                 // gets a final status code.
