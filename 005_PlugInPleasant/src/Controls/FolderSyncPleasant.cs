@@ -162,6 +162,7 @@ namespace PlugInPleasant.Controls
             m_Properties.DeleteOption = (CloudAdminCommon.Helper.SyncOptions.SyncDeleteOptions)comboBoxEditDeleteObjects.SelectedIndex;
             m_Properties.FlatSync = checkEditFlat.Checked;
             m_Properties.SyncFolderIds = m_SyncFolderIds;
+            m_Properties.LastSync = m_LastSynced;
             // EditValue may hold a picked item or a bare Guid restored by SetProperties. Anything
             // else, null included, maps to Guid.Empty, meaning no credentials.
             if (popupContainerEditCreds.EditValue != null && popupContainerEditCreds.EditValue is CloudAdminAPI.Interfaces.IBaseItem)
