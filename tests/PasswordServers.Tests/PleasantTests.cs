@@ -5,6 +5,7 @@ using CloudAdminAPI.DataObjects;
 using CloudAdminCommon.Access;
 using CloudAdminCommon.Helper;
 using CloudAdminCommon.DataObjects;
+using CloudAdminCommon.Dialogs;
 using CloudAdminConsole.Tests;
 using DevExpress.XtraEditors;
 using PlugInPleasant.DataObjects;
@@ -63,6 +64,58 @@ namespace PasswordServers.Tests
                     Assert.Equal(1, Program.CommandLineSync("Pleasant", folder.ItemId));
                     Assert.Equal(new[] { "Servers", "root", "web" }, Program.Below(folder.ItemId));
                     Assert.Equal("pw1-new", Program.Password(Program.CredentialBelow(folder.ItemId, "root")));
+                });
+            }
+        }
+
+        [Fact]
+        public void APasswordTypedInForTheSignInSyncsButIsNotStoredWithTheFolder()
+        {
+            using (PasswordServer server = new PasswordServer("PleasantServer", Data(Entry(RootCred, "root", @"CORP\root", "pw1"), Entry(BackupCred, "backup", "backup", "pw2"))))
+            {
+                Program.Open("pleasant-prompt", desktop =>
+                {
+                    Program.BehindLicenceCheck();
+                    BaseItem signIn = MainWindow.AddItem(ConnectionManager.ID_CREDENTIALS_ROOT, NodeTypeIds.Credential, "Pleasant sign-in", NodeRolePropertyIds.CredentialProperties, new CredentialsProperties { Username = "sync", AlwaysPromptForPassword = true });
+                    BaseItem folder = MainWindow.AddItem(ConnectionManager.ID_CREDENTIALS_ROOT, NodeTypeIds.FolderCredentials, "Pleasant", NodeRolePropertyIds.Sync_CredFolder_Pleasant,
+                        new PleasantSyncProperties { Url = server.Url, CredentialsId = signIn.ItemId, SyncType = CredSyncTypes.AsCredential, DeleteOption = SyncOptions.SyncDeleteOptions.Delete });
+                    Program.Role(folder.ItemId, NodeRoleIds.CredFolder_Pleasant);
+
+                    MainWindow.WhenShown<PasswordDialog>(dialog =>
+                    {
+                        MainWindow.Field<TextEdit>(dialog, "m_Password").Text = "sync-pw";
+                        MainWindow.Field<SimpleButton>(dialog, "m_ButtonOK").PerformClick();
+                    });
+                    Program.OnPage(desktop, folder.ItemId, NodeRolePropertyIds.Sync_CredFolder_Pleasant, page => MainWindow.Field<SimpleButton>(page, "simpleButtonSync").PerformClick());
+                    Assert.Equal(new[] { "Servers", "backup", "root" }, Program.Below(folder.ItemId));
+                    Assert.DoesNotContain("sync-pw", DataAccessor.PropertiesGet(DataAccessor.BaseItemGet(folder.ItemId), NodeTypeIds.FolderCredentials, NodeRolePropertyIds.Sync_CredFolder_Pleasant));
+                });
+            }
+        }
+
+        [Fact]
+        public void AFolderCheckedBelowAnUncheckedFolderIsSyncedWithItsCredentials()
+        {
+            Guid web = Guid.NewGuid();
+            object data = new
+            {
+                Users = new { sync = "sync-pw" },
+                RootId = Root,
+                Folders = new[] { new { Id = Root, ParentId = Guid.Empty, Name = "Root", Notes = "" }, new { Id = Servers, ParentId = Root, Name = "Servers", Notes = "" }, new { Id = web, ParentId = Servers, Name = "Web", Notes = "" } },
+                Credentials = new[] { Entry(RootCred, "root", "root", "pw1"), new { Id = WebCred, FolderId = web, Name = "web", Username = "web", Notes = "", Password = "pw3" } }
+            };
+            using (PasswordServer server = new PasswordServer("PleasantServer", data))
+            {
+                Program.Open("pleasant-subfolder", desktop =>
+                {
+                    PleasantSyncProperties props = new PleasantSyncProperties { Url = server.Url, CredentialsId = Program.Credential("Pleasant sign-in", "sync", "sync-pw"), SyncType = CredSyncTypes.AsCredential, DeleteOption = SyncOptions.SyncDeleteOptions.Delete };
+                    props.SyncFolderIds.Add(web, System.Windows.Forms.CheckState.Checked);
+                    BaseItem folder = MainWindow.AddItem(ConnectionManager.ID_CREDENTIALS_ROOT, NodeTypeIds.FolderCredentials, "Pleasant", NodeRolePropertyIds.Sync_CredFolder_Pleasant, props);
+                    Program.Role(folder.ItemId, NodeRoleIds.CredFolder_Pleasant);
+
+                    Assert.Equal(1, Program.CommandLineSync("Pleasant", folder.ItemId));
+                    Assert.Equal(new[] { "Web", "web" }, Program.Below(folder.ItemId));
+                    Assert.Equal("pw3", Program.Password(Program.CredentialBelow(folder.ItemId, "web")));
                 });
             }
         }
