@@ -173,6 +173,28 @@ namespace SyncPlugIns.Tests
             });
         }
 
+        [Fact]
+        public void AMovedKeyFileIsReportedAndDeletesNothing()
+        {
+            SyncPage.Open("keepass-keyfile-moved", desktop =>
+            {
+                string file = Path.Combine(MainWindow.Folder, "vault.kdbx");
+                string keyFile = Path.Combine(MainWindow.Folder, "vault.key");
+                KcpKeyFile.Create(keyFile, null);
+                WriteDatabase(file, keyFile, "root", "pw1");
+                BaseItem folder = Folder(file, Master, (int)SyncOptions.SyncTypes.Import);
+                KeePassSyncProperties properties = SyncPage.Stored<KeePassSyncProperties>(folder.ItemId);
+                properties.UseKeyFile = true;
+                properties.KeyFile = keyFile;
+                Assert.True(DataAccessor.PropertiesSet(folder, new PropertiesItemData { PropertiesId = NodeRolePropertyIds.Sync_CredFolder_KeePass, XmlData = CommonHelper.Helper.SerializerFunctions.GetXmlStringForObject(typeof(KeePassSyncProperties), properties) }));
+                Assert.Equal(1, SyncPage.CommandLine("KeePass", folder.ItemId, null));
+
+                File.Move(keyFile, keyFile + ".moved");
+                Assert.Equal(-100, SyncPage.CommandLine("KeePass", folder.ItemId, null));
+                Assert.Equal(new[] { "Admins", "root" }, SyncPage.Below(folder.ItemId));
+            });
+        }
+
         private static string PlugInResources(string key)
         {
             return new System.Resources.ResourceManager("PlugInKeePass.Properties.Resources", typeof(KeePassSyncProperties).Assembly).GetString(key);
