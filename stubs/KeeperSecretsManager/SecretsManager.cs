@@ -2,7 +2,9 @@
 // configuration file (LocalConfigStorage) is JSON: "clientId" (set by InitializeStorage from the
 // one-time access token) and "vault", the path of the local vault file. The vault file is JSON:
 // "clientId" (the token it accepts), "folders" [{folderUid, parentUid, name}] and "records"
-// [{recordUid, folderUid, type, title, notes, fields: {login, password, ...}}].
+// [{recordUid, folderUid, type, title, notes, fields: {login, password, ...}}]. As in the SDK, a
+// record's FolderUid is the shared folder (the top folder above its folder) and InnerFolderUid the
+// sub-folder it sits in, null when it sits in the shared folder itself.
 using System;
 using System.IO;
 using System.Linq;
@@ -60,6 +62,7 @@ namespace SecretsManager
     {
         internal JObject Fields { get; set; }
         public string RecordUid { get; internal set; }
+        public string FolderUid { get; internal set; }
         public string InnerFolderUid { get; internal set; }
         public KeeperRecordData Data { get; internal set; }
 
@@ -92,16 +95,27 @@ namespace SecretsManager
 
         public static Task<KeeperSecrets> GetSecrets(SecretsManagerOptions options, string[] recordsFilter = null)
         {
-            KeeperRecord[] records = Vault(options)["records"]
+            JObject vault = Vault(options);
+            KeeperRecord[] records = vault["records"]
                 .Where(cp => recordsFilter == null || recordsFilter.Contains((string)cp["recordUid"]))
                 .Select(cp => new KeeperRecord
                 {
                     RecordUid = (string)cp["recordUid"],
-                    InnerFolderUid = (string)cp["folderUid"],
+                    FolderUid = SharedFolder(vault, (string)cp["folderUid"]),
+                    InnerFolderUid = SharedFolder(vault, (string)cp["folderUid"]) != (string)cp["folderUid"] ? (string)cp["folderUid"] : null,
                     Fields = cp["fields"] as JObject,
                     Data = new KeeperRecordData { type = (string)cp["type"], title = (string)cp["title"], notes = (string)cp["notes"] ?? string.Empty }
                 }).ToArray();
             return Task.FromResult(new KeeperSecrets { Records = records });
+        }
+
+        /// <summary>The top folder above the folder (itself when it has no parent); null for none.</summary>
+        private static string SharedFolder(JObject vault, string folderUid)
+        {
+            JToken folder;
+            while ((folder = vault["folders"].FirstOrDefault(cp => (string)cp["folderUid"] == folderUid)) != null && (string)folder["parentUid"] != null)
+                folderUid = (string)folder["parentUid"];
+            return folderUid;
         }
 
         /// <summary>The vault the configuration names; refused when the configuration is not bound to it.</summary>
