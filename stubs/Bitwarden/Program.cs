@@ -30,8 +30,11 @@ namespace Bitwarden
                 if (File.Exists(sessionFile))
                     return Fail("You are already logged in as " + (string)vault["email"] + ".");
                 bool apiKey = args.Contains("--apikey");
+                // the password is the argument after the email, or the variable --passwordenv names
+                int passwordEnvAt = Array.IndexOf(args, "--passwordenv");
+                string password = passwordEnvAt >= 0 && passwordEnvAt + 1 < args.Length ? Environment.GetEnvironmentVariable(args[passwordEnvAt + 1]) : args.Length > 2 ? args[2] : null;
                 if (apiKey ? Environment.GetEnvironmentVariable("BW_CLIENTID") != (string)vault["clientId"] || Environment.GetEnvironmentVariable("BW_CLIENTSECRET") != (string)vault["clientSecret"]
-                    : args.Length < 3 || args[1] != (string)vault["email"] || args[2] != (string)vault["masterPassword"])
+                    : args.Length < 2 || args[1] != (string)vault["email"] || password != (string)vault["masterPassword"])
                     return Fail(apiKey ? "client_id or client_secret is incorrect. Try again." : "Username or password is incorrect. Try again.");
                 File.WriteAllText(sessionFile, apiKey ? string.Empty : Guid.NewGuid().ToString("N"));
                 Console.WriteLine("You are logged in!");
