@@ -139,6 +139,7 @@ namespace PlugInKeeper
                     {
                         // Recursing with a real ItemId takes the single-folder branch below, so
                         // this never loops back here.
+                        if (excludeIds != null && excludeIds.Contains(account.ItemId)) continue;
                         SyncSilent(type, account.ItemId, commands, null);
                     }
                 }
