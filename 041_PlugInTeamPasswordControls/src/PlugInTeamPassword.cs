@@ -136,7 +136,8 @@ namespace PlugInTeamPassword
                 if (props != null)
                 {
                     foreach (var p in props)
-                        SyncSilent(type, p.ItemId, commands, null);
+                        if (excludeIds == null || !excludeIds.Contains(p.ItemId))
+                            SyncSilent(type, p.ItemId, commands, null);
                 }
                 return (int)SyncSilentResult.Complete;
             }
