@@ -87,6 +87,20 @@ namespace SyncPlugIns.Tests
         }
 
         [Fact]
+        public void ACommandLineSyncOfAllFoldersLeavesTheExcludedFolderOut()
+        {
+            SyncPage.Open("bitwarden-all", desktop =>
+            {
+                Vault("root", "pw1", "org-ops");
+                BaseItem synced = Folder("master-pw", (int)SyncOptions.SyncTypes.Import, BitwardenSyncProperties.LoginMethodTypes.ClientIdSecret);
+                BaseItem excluded = Folder("master-pw", (int)SyncOptions.SyncTypes.Import, BitwardenSyncProperties.LoginMethodTypes.ClientIdSecret);
+                Assert.Equal(1, SyncPage.CommandLine("Bitwarden", Guid.Empty, null, excluded.ItemId));
+                Assert.Equal(new[] { "Ops", "Private", "root" }, SyncPage.Below(synced.ItemId));
+                Assert.Empty(SyncPage.Below(excluded.ItemId));
+            });
+        }
+
+        [Fact]
         public void AnExternalCredentialIsReadFromTheVaultWhenItConnects()
         {
             SyncPage.Open("bitwarden-connect", desktop =>

@@ -167,14 +167,17 @@ namespace SyncPlugIns.Tests
             return parameters.CredentialsParameter.CredentialsProperties;
         }
 
-        /// <summary>Runs a command-line sync of the folder, as Program.Main does for -SyncAction/-SyncId.</summary>
-        public static int CommandLine(string syncType, Guid folderId, string outputFile)
+        /// <summary>
+        /// Runs a command-line sync of the folder, as Program.Main does for -SyncAction/-SyncId
+        /// (an empty id and excluded ids: -SyncAll -SyncExcludeIds).
+        /// </summary>
+        public static int CommandLine(string syncType, Guid folderId, string outputFile, params Guid[] excludeIds)
         {
             ConfigDataAccessor.RunInSilentMode = true;
             ConfigDataAccessor.SilentModeOutputFile = outputFile;
             try
             {
-                return PlugInAccessor.SyncSilent(folderId, syncType, new Dictionary<string, string>(), new List<Guid>());
+                return PlugInAccessor.SyncSilent(folderId, syncType, new Dictionary<string, string>(), new List<Guid>(excludeIds));
             }
             finally
             {
