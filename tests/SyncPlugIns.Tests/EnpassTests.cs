@@ -163,6 +163,22 @@ namespace SyncPlugIns.Tests
         }
 
         [Fact]
+        public void SavingThePageWithoutASyncKeepsTheLastSync()
+        {
+            SyncPage.Open("enpass-keep", desktop =>
+            {
+                BaseItem folder = Folder(Export("root", "pw1", null), (int)SyncOptions.SyncTypes.Import);
+                Assert.Equal(1, SyncPage.CommandLine("Enpass", folder.ItemId, null));
+                DateTime lastSync = SyncPage.Stored<EnpassSyncProperties>(folder.ItemId).LastSync;
+                Assert.NotEqual(DateTime.MinValue, lastSync);
+
+                SyncPage.Open(desktop, folder.ItemId, NodeRolePropertyIds.Sync_CredFolder_Enpass, page => MainWindow.Field<CheckEdit>(page, "checkBoxFlat").Checked = true);
+                Assert.True(SyncPage.Stored<EnpassSyncProperties>(folder.ItemId).FlatSync);
+                Assert.Equal(lastSync, SyncPage.Stored<EnpassSyncProperties>(folder.ItemId).LastSync);
+            });
+        }
+
+        [Fact]
         public void AMissingOrUnreadableExportIsReportedAndDeletesNothing()
         {
             SyncPage.Open("enpass-errors", desktop =>
