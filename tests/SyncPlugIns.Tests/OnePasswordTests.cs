@@ -125,6 +125,33 @@ namespace SyncPlugIns.Tests
         }
 
         [Fact]
+        public void TheVaultDialogCanBeCancelledAfterAFailedSignIn()
+        {
+            SyncPage.Open("onepassword-browse", desktop =>
+            {
+                Vault("2.24.0", "root", "pw1", "v-ops");
+                BaseItem folder = Folder("wrong", "my", (int)SyncOptions.SyncTypes.Import);
+                bool cancel = false;
+                string[] boxes = null;
+                SyncPage.Open(desktop, folder.ItemId, NodeRolePropertyIds.Sync_CredFolder_1Password, page =>
+                {
+                    MainWindow.WhenShown<PlugIn1Password.Dialogs.BrowseSyncFolders>(dialog =>
+                    {
+                        cancel = MainWindow.Field<SimpleButton>(dialog, "simpleButtonCancel").Enabled;
+                        dialog.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+                    });
+                    using (MessageBoxes messages = new MessageBoxes())
+                    {
+                        MainWindow.Call(page, "ButtonEditSelectedVaults_ButtonClick", null, null);
+                        boxes = messages.Texts.ToArray();
+                    }
+                }, false);
+                Assert.Contains(boxes, cp => cp.Contains("Unauthorized"));
+                Assert.True(cancel);
+            });
+        }
+
+        [Fact]
         public void AWrongMasterPasswordOrNoClientIsReportedAndDeletesNothing()
         {
             SyncPage.Open("onepassword-errors", desktop =>
