@@ -19,7 +19,7 @@ namespace PlugInVMware.Helper
 	{
 		/// <summary>
 		/// Asks once for the whole list, then handles each connection on its own. A failure on one
-		/// machine is reported and the loop moves on, except when no environment can be built.
+		/// machine is reported and the loop moves on.
 		/// </summary>
 		public static void StartAction(List<Guid> connectionIds, HyperVActionTypes action)
 		{
@@ -42,11 +42,11 @@ namespace PlugInVMware.Helper
 					System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.WaitCursor;
 					prileno.cysaNex.VirtualEnvironment hyperVProps = GetVirtualEnvironment(connectionId);
 
-					// This returns rather than continues, so the remaining connections in the list
-					// are not processed. The missing-credentials warning has already been posted
-					// by GetVirtualEnvironment.
+					// This continues, so a connection without usable credentials is skipped and
+					// the remaining connections in the list are still processed. The
+					// missing-credentials warning has already been posted by GetVirtualEnvironment.
 					if (hyperVProps == null)
-						return;
+						continue;
 
 					((prileno.cysaNex.VEConnector)hypervEnv).ConnectEnvironment4Job(hyperVProps);
 					CloudAdminAPI.Interfaces.IBaseItem connectionItem = CloudAdminCommon.Access.DataAccessor.BaseItemGet(connectionId);
