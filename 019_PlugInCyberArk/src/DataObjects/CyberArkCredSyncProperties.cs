@@ -13,6 +13,7 @@ namespace PlugInCyberArk.DataObjects
         public string HostIp = string.Empty;
         public Guid CredentialsId = Guid.Empty;
         [NonSerialized]
+        [System.Xml.Serialization.XmlIgnore]
         public string CredPwd = string.Empty;
         public string Filter = string.Empty;
         public string Reason = string.Empty;
