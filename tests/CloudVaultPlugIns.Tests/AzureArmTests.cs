@@ -172,6 +172,34 @@ namespace CloudVaultPlugIns.Tests
         }
 
         [Fact]
+        public void ReopenedTheResourceGroupsDialogShowsTheChosenGroupsAndOkKeepsThem()
+        {
+            Open("azure-arm-groups", Data(Client), desktop =>
+            {
+                Program.BehindLicenceCheck();
+                BaseItem folder = AzureFolder();
+                SyncOnPage(desktop, folder, Client, "rg-web");
+
+                string[] ticked = null;
+                string shown = null;
+                Program.OnPage(desktop, folder.ItemId, NodeRolePropertyIds.Sync_Folder_Azure, page =>
+                {
+                    MainWindow.WhenShown<AzureSelectResourcesDialog>(dialog =>
+                    {
+                        CheckedListBoxControl list = MainWindow.Field<CheckedListBoxControl>(dialog, "checkedListBoxControlResourceGroups");
+                        ticked = list.Items.Cast<DevExpress.XtraEditors.Controls.CheckedListBoxItem>().Where(cp => cp.CheckState == CheckState.Checked).Select(cp => ((AzureResourceGroupInfo)cp.Tag).Name).ToArray();
+                        MainWindow.Field<SimpleButton>(dialog, "simpleButtonOK").PerformClick();
+                    });
+                    MainWindow.AllControls(MainWindow.Field<ButtonEdit>(page, "buttonEditResourceGroups")).OfType<Button>().Single().PerformClick();
+                    shown = MainWindow.Field<ButtonEdit>(page, "buttonEditResourceGroups").Text;
+                });
+                Assert.Equal(new[] { "rg-web" }, ticked);
+                Assert.Equal("rg-web", shown);
+                Assert.Equal("rg-web", ((AzureSyncProperties)PropertiesHelper.GetPropertyObjectFromList_OnlyExisting(DataAccessor.PropertiesItemGet(DataAccessor.BaseItemGet(folder.ItemId), NodeTypeIds.FolderConnections), typeof(AzureSyncProperties))).ResourceGroups.Single().Name);
+            });
+        }
+
+        [Fact]
         public void ASignInTheTenantRefusesEndsTheSyncWithItsError()
         {
             Open("azure-arm-refused", Data("04b07795-8ddb-461a-bbee-02f9e1bf7b46"), desktop =>
