@@ -110,6 +110,26 @@ namespace CloudVaultPlugIns.Tests
         }
 
         [Fact]
+        public void AServerPickedFromTheHistoryTakesItsCredential()
+        {
+            using (PasswordServer server = new PasswordServer("CyberArkServer", Data(0)))
+            {
+                Program.Open("cyberark-quick-history", desktop =>
+                {
+                    InternalSettings settings = ConfigDataAccessor.InternalSettings;
+                    settings.QuickConnectItems.Add(new QuickConnectItem { Server = "srv01.corp.example", Protocol = ConnectionProtocols.RDP, CredentialsId = Program.Credential("First sign-in", "first", "pw-1") });
+                    settings.QuickConnectItems.Add(new QuickConnectItem { Server = "srv02.corp.example", Protocol = ConnectionProtocols.RDP, CredentialsId = Program.Credential("Second sign-in", "second", "pw-2") });
+                    ConfigDataAccessor.InternalSettings = settings;
+                    PAMQuickConnectControl panel = OpenPanel(desktop, server, string.Empty);
+                    Assert.Equal("First sign-in", MainWindow.Field<PopupContainerEdit>(panel, "popupContainerEditCreds").Text);
+
+                    Assert.Equal(new[] { "srv01.corp.example", "srv02.corp.example" }, Pick(MainWindow.Field<LookUpEdit>(panel, "lookUpEditServername"), "srv02.corp.example"));
+                    Assert.Equal("Second sign-in", MainWindow.Field<PopupContainerEdit>(panel, "popupContainerEditCreds").Text);
+                });
+            }
+        }
+
+        [Fact]
         public void ARefreshWhileTheVaultIsUnreachableSaysNoAccountsFoundAndKeepsTheList()
         {
             using (PasswordServer server = new PasswordServer("CyberArkServer", Data(0)))
