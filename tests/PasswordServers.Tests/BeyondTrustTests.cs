@@ -114,6 +114,26 @@ namespace PasswordServers.Tests
         }
 
         [Fact]
+        public void ACredentialReadWhenUsedStillConnectsAfterTheFolderPageIsClosedWithOk()
+        {
+            using (PasswordServer server = new PasswordServer("BeyondTrustServer", Data("bt-key", Account(1, "root", @"root@corp.example", "pw1"))))
+            {
+                Program.Open("beyond-page-ok", desktop =>
+                {
+                    BaseItem folder = SyncFolder(server, "bt-key", 1);
+                    Assert.Equal(1, CommandLineSync(folder.ItemId));
+                    // the folder's sync page, reopened and closed with OK, keeps what the sync stored
+                    Program.OnPage(desktop, folder.ItemId, NodeRolePropertyIds.Sync_CredFolder_Beyond, page => { });
+
+                    Guid root = DataAccessor.BaseItemGetAllChilds(folder.ItemId).Find(cp => cp.Text == "root").ItemId;
+                    CredentialsProperties used = Program.ConnectWith(root).CredentialsParameter.CredentialsProperties;
+                    Assert.Equal("root", used.Username);
+                    Assert.Equal("pw1", Program.Password(used));
+                });
+            }
+        }
+
+        [Fact]
         public void AConnectionFolderFollowsTheManagedSystemsAndAConnectionGoesToItsSession()
         {
             using (PasswordServer server = new PasswordServer("BeyondTrustServer", Data("bt-key", Account(1, "root", "", "pw1"), Account(2, "backup", "", "pw2"))))
