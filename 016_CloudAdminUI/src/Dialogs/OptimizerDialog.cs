@@ -151,6 +151,8 @@ namespace CloudAdminUI.Dialogs
         private void buttonXLostPropertiesAnalyse_Click(object sender,
                                                         EventArgs e)
         {
+            if(backgroundWorkerLostProperties.IsBusy)
+                return;
             buttonXLostPropertiesFix.Enabled = false;
             if(m_LostPropertiesData != null)
                 m_LostPropertiesData.Clear();
@@ -239,6 +241,8 @@ namespace CloudAdminUI.Dialogs
         private void buttonXEqualParentChildAnalyse_Click(object sender,
                                                           EventArgs e)
         {
+            if(backgroundWorkerEqualParentChild.IsBusy)
+                return;
             buttonXEqualParentChildFix.Enabled = false;
             if(m_StandardChildEqualsStandardParentProps != null)
                 m_StandardChildEqualsStandardParentProps.Clear();
