@@ -100,6 +100,12 @@ namespace CloudAdminUI.Dialogs
         private void backgroundWorkerLostItems_RunWorkerCompleted(object sender,
                                                                   RunWorkerCompletedEventArgs e)
         {
+            if(e.Error != null)
+            {
+                labelXLostItemsResult.Text = e.Error.Message;
+                labelXLostItemsResult.Image = Images.warning16;
+                return;
+            }
             // Zero findings keep Fix disabled and show the check image. Otherwise the count fills
             // the resource format string.
             if(m_LostBaseItemIds.Count == 0)
@@ -181,6 +187,12 @@ namespace CloudAdminUI.Dialogs
         private void backgroundWorkerLostProperties_RunWorkerCompleted(object sender,
                                                                        RunWorkerCompletedEventArgs e)
         {
+            if(e.Error != null)
+            {
+                labelXLostPropertiesResult.Text = e.Error.Message;
+                labelXLostPropertiesResult.Image = Images.warning16;
+                return;
+            }
             // Both counts must be zero for a clean result; the found message formats data records
             // as {0} and usage records as {1}.
             if (m_LostPropertiesData.Count == 0 && m_LostPropertiesUsage.Count == 0)
@@ -276,6 +288,12 @@ namespace CloudAdminUI.Dialogs
         private void backgroundWorkerEqualParentChild_RunWorkerCompleted(object sender,
                                                                          RunWorkerCompletedEventArgs e)
         {
+            if(e.Error != null)
+            {
+                labelXEqualParentChildResult.Text = e.Error.Message;
+                labelXEqualParentChildResult.Image = Images.warning16;
+                return;
+            }
             if(m_StandardChildEqualsStandardParentProps.Count == 0)
             {
                 labelXEqualParentChildResult.Text = Properties.Resources.Optimizer_NoStandardChildEqualsStandardParent;
