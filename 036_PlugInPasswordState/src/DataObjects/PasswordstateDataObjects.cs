@@ -40,6 +40,7 @@ namespace PlugInPasswordstate.DataObjects
 		public Guid CredentialsId = Guid.Empty;
 		public PasswordstateAuthTypes AuthType = PasswordstateAuthTypes.APIKey;
 		public string APIKey = string.Empty;
+		[System.Xml.Serialization.XmlIgnore]
 		public string CredPwd = string.Empty;
 		public bool FlatSync = true;
 		public int SyncType = 0;
