@@ -31,6 +31,7 @@ namespace PlugInBitwarden.DataObjects
         /// <summary>
         /// Holds a password that was prompted for. It is not part of Equals.
         /// </summary>
+        [System.Xml.Serialization.XmlIgnore]
         public string CredPwd = string.Empty;
 
         public bool FlatSync = true;
