@@ -12,6 +12,7 @@ namespace PlugIn1Password.DataObjects
         #region Member
         public Guid                    CredentialsId  = Guid.Empty;
         public string                  Secret         = string.Empty;
+        [System.Xml.Serialization.XmlIgnore]
         public string                  CredPwd        = string.Empty;
         public int                     SyncType       = 0;
         public bool                    UseApostrophe  = false;
