@@ -7,6 +7,7 @@ namespace PlugInRPort.DataObjects
     {
         public string Url = string.Empty;
         public Guid CredentialsId = Guid.Empty;
+        [System.Xml.Serialization.XmlIgnore]
         public string CredPwd = string.Empty;
         public SyncOptions.SyncDeleteOptions DeleteOption;
         public bool IgnoreDestination = false;
