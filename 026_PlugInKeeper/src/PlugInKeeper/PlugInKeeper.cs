@@ -155,7 +155,7 @@ namespace PlugInKeeper
                     (KeeperSyncProperties)PropertiesHelper.GetPropertyObjectFromList(props,
                         typeof(KeeperSyncProperties));
                 // -71 means the folder has no Keeper sync properties.
-                if (syncProperties == null) return -71;
+                if (baseItem == null || syncProperties == null) return -71;
 
                 KeeperSync keeperSync = new KeeperSync();
                 // Blocks on the task result; -100 covers any failed sync, including a missing
