@@ -148,7 +148,7 @@ namespace PlugInEnpass
             if (type == "Enpass")
             {
                 var enpassProps = PropertiesHelper.GetPropertyObjectFromList(baseProps, typeof(EnpassSyncProperties)) as EnpassSyncProperties;
-                if (enpassProps == null)
+                if (baseItem == null || enpassProps == null)
                     return (int)SyncSilentResult.NoSyncProperties;
 
                 if (new EnpassSync(enpassProps).SyncCredentials(null, baseItem.ItemId, true))
