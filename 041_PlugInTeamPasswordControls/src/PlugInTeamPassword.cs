@@ -148,7 +148,7 @@ namespace PlugInTeamPassword
             if (type == "TeamPassword")
             {
                 var teamPasswordProps = PropertiesHelper.GetPropertyObjectFromList(baseProps, typeof(TeamPasswordSyncProperties)) as TeamPasswordSyncProperties;
-                if (teamPasswordProps == null)
+                if (baseItem == null || teamPasswordProps == null)
                     return (int)SyncSilentResult.NoSyncProperties;
 
                 if (TeamPasswordSync.SyncTeamPassword(null, baseItem.ItemId, teamPasswordProps, true))
