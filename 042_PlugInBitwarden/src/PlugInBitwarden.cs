@@ -242,7 +242,7 @@ namespace PlugInBitwarden
       if (type == "Bitwarden")
       {
         BitwardenSyncProperties syncProps = (BitwardenSyncProperties)CloudAdminCommon.Helper.PropertiesHelper.GetPropertyObjectFromList(props, typeof(BitwardenSyncProperties));
-        if (syncProps == null)
+        if (actItem == null || syncProps == null)
         {
           return (int)CloudAdminAPI.BaseIds.SyncSilentResult.NoSyncProperties;
         }
