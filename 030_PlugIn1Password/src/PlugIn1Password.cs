@@ -182,7 +182,7 @@ namespace PlugIn1Password
                 // The result is -71 when the folder has no 1Password sync properties, -100 when
                 // the sync fails and 1 on success. Other types give -1.
                 OnePasswordSyncProperties syncProperties = (OnePasswordSyncProperties)PropertiesHelper.GetPropertyObjectFromList(props2, typeof(OnePasswordSyncProperties));
-                if (syncProperties == null)
+                if (baseItem == null || syncProperties == null)
                 {
                     return -71;
                 }
