@@ -159,7 +159,7 @@ namespace PlugInPasswordState
                 // This lookup may find the properties on the folder or on one of its parents,
                 // unlike the own-folder-only lookup used in GetCredentials.
                 var syncProps = (PasswordstateSyncProperties)PropertiesHelper.GetPropertyObjectFromList(list, typeof(PasswordstateSyncProperties));
-                if (syncProps == null)
+                if (item == null || syncProps == null)
                     return -71;  // Properties for synchronization are missing (not on this folder or its parent folders)
 
                 var sync = new PasswordstateSync();
