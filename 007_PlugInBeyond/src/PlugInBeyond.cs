@@ -262,19 +262,21 @@ namespace PlugInBeyond
             if (type == "Beyond")
             {
                 // An empty id means "sync everything". Every credential folder and every
-                // connection folder with Beyond sync properties is synced by calling this method
-                // again with its own id.
+                // connection folder with Beyond sync properties, less the excluded ids, is synced
+                // by calling this method again with its own id.
                 if (id.Equals(Guid.Empty))
                 {
                     List<PropertiesItemData> syncProps_CredFolder = CloudAdminCommon.Access.DataAccessor.PropertiesGetAllByType(NodeRolePropertyIds.Sync_CredFolder_Beyond);
                     if (syncProps_CredFolder != null)
                         foreach (PropertiesItemData itemProps in syncProps_CredFolder)
-                            SyncSilent(type, itemProps.ItemId, commands, null);
+                            if (excludeIds == null || !excludeIds.Contains(itemProps.ItemId))
+                                SyncSilent(type, itemProps.ItemId, commands, null);
 
                     List<PropertiesItemData> syncProps_ConnFolder = CloudAdminCommon.Access.DataAccessor.PropertiesGetAllByType(NodeRolePropertyIds.Sync_ConnectionFolder_Beyond);
                     if (syncProps_ConnFolder != null)
                         foreach (PropertiesItemData itemProps in syncProps_ConnFolder)
-                            SyncSilent(type, itemProps.ItemId, commands, null);
+                            if (excludeIds == null || !excludeIds.Contains(itemProps.ItemId))
+                                SyncSilent(type, itemProps.ItemId, commands, null);
 
                     return 1;
                 }
