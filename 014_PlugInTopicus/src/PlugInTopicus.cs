@@ -253,8 +253,8 @@ namespace PlugInTopicus
         public int SyncSilent(string type, Guid id, Dictionary<string, string> commands, List<Guid> excludeIds)
         {
             // An empty folder id with the Topicus type means sync every folder that has Topicus
-            // sync properties. Each recursive call passes a real item id, so it cannot loop back
-            // here. Results of the single syncs are ignored and 1 is always returned.
+            // sync properties, less the excluded ids. Each recursive call passes a real item id, so
+            // it cannot loop back here. Results of the single syncs are ignored and 1 is always returned.
             if (type == "Topicus" && id.Equals(Guid.Empty))
             {
                 // sync all folders
@@ -263,7 +263,8 @@ namespace PlugInTopicus
                 {
                     foreach (var item in itemProps)
                     {
-                        SyncSilent(type, item.ItemId, commands, null);
+                        if (excludeIds == null || !excludeIds.Contains(item.ItemId))
+                            SyncSilent(type, item.ItemId, commands, null);
                     }
                 }
                 return 1;
