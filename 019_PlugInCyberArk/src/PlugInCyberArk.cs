@@ -170,7 +170,7 @@ namespace PlugInCyberArk
         }
 
         /// <summary>
-        /// Command line sync: one credential folder, or every CyberArk folder for an empty id;
+        /// Command line sync: one credential folder, or every CyberArk folder not in excludeIds for an empty id;
         /// -71 for a folder without sync settings, -100 for a failed sync.
         /// </summary>
         public int SyncSilent(string type, Guid id, Dictionary<string, string> commands, List<Guid> excludeIds)
@@ -183,7 +183,8 @@ namespace PlugInCyberArk
                 List<PropertiesItemData> allFolderProps = DataAccessor.PropertiesGetAllByType(NodeRolePropertyIds.Sync_CredFolder_CyberArk);
                 if (allFolderProps != null)
                     foreach (PropertiesItemData prop in allFolderProps)
-                        SyncSilent(type, prop.ItemId, commands, null);
+                        if (excludeIds == null || !excludeIds.Contains(prop.ItemId))
+                            SyncSilent(type, prop.ItemId, commands, null);
                 return 1;
             }
 
