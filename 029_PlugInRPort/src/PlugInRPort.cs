@@ -163,7 +163,7 @@ namespace PlugInRPort
         public int SyncSilent(string type, Guid id, Dictionary<string, string> commands, List<Guid> excludeIds)
         {
             // An empty id means "sync everything". Each folder found by the RPort folder property
-            // type (and the Beyond connection folder type) is passed back through this method with a real id.
+            // type (and the Beyond connection folder type) and not in excludeIds is passed back through this method with a real id.
             if (type == "RPort" && id == Guid.Empty)
             {
                 //sync all folders
@@ -172,7 +172,8 @@ namespace PlugInRPort
                 {
                     foreach (var item in arr)
                     {
-                        SyncSilent(type, item.ItemId, commands, null);
+                        if (excludeIds == null || !excludeIds.Contains(item.ItemId))
+                            SyncSilent(type, item.ItemId, commands, null);
                     }
                 }
 
@@ -181,7 +182,8 @@ namespace PlugInRPort
                 {
                     foreach (var item in arr)
                     {
-                        SyncSilent(type, item.ItemId, commands, null);
+                        if (excludeIds == null || !excludeIds.Contains(item.ItemId))
+                            SyncSilent(type, item.ItemId, commands, null);
                     }
                 }
 
