@@ -282,6 +282,8 @@ namespace PlugInBeyond
                 }
 
                 CloudAdminAPI.Interfaces.IBaseItem item = CloudAdminCommon.Access.DataAccessor.BaseItemGet(id);
+                if (item == null)
+                    return -71;
 
                 // Return codes: 1 success, -71 folder has no sync properties, -100 sync reported
                 // failure, -1 unknown type or a node type other than the two folder kinds.
