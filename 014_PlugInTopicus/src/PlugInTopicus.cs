@@ -276,7 +276,7 @@ namespace PlugInTopicus
             {
                 // get sync properties from list
                 var syncProps = (DataObjects.TopicusSyncProperties)PropertiesHelper.GetPropertyObjectFromList(props, typeof(DataObjects.TopicusSyncProperties));
-                if (syncProps == null)
+                if (credFolder == null || syncProps == null)
                 {
                     // -71 means the folder has no Topicus sync properties, -100 means the sync
                     // itself failed, and -1 means an unsupported sync type.
