@@ -193,6 +193,8 @@ namespace PlugInRPort
             }
 
             IBaseItem item2 = DataAccessor.BaseItemGet(id);
+            if (item2 == null)
+                return -71;
 
             if (item2.NodeTypeId == NodeTypeIds.FolderConnections && type == "RPort")
             {
