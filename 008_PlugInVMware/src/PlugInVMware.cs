@@ -503,7 +503,7 @@ namespace PlugInVMware
                 EsxSyncProperties esxSyncProperties = (EsxSyncProperties)PropertiesHelper.GetPropertyObjectFromList(properties, typeof(EsxSyncProperties));
                 // -71 means the folder holds no sync properties of the requested type; -100 means
                 // the sync itself reported failure.
-                if (esxSyncProperties == null) return -71;
+                if (baseItem == null || esxSyncProperties == null) return -71;
 
                 if (SyncHelper.StartSyncVMware(null, baseItem, esxSyncProperties, true))
                 {
@@ -514,7 +514,7 @@ namespace PlugInVMware
             else if (type == "HV")
             {
                 HyperVSyncProperties hyperVSyncProperties = (HyperVSyncProperties)PropertiesHelper.GetPropertyObjectFromList(properties, typeof(HyperVSyncProperties));
-                if (hyperVSyncProperties == null) return -71;
+                if (baseItem == null || hyperVSyncProperties == null) return -71;
 
                 if (SyncHelper.StartSyncHyperV(null, baseItem, hyperVSyncProperties, true))
                 {
