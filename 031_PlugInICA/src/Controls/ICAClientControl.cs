@@ -612,7 +612,7 @@ namespace PlugInICA.Controls
             {
                 //reconnect
                 this.m_CloseOnDisconnect = true;
-                this.axICAClient.Connect();
+                this.Connect(this.m_ConnParams, this.m_CredParams);
             }
         }
 
