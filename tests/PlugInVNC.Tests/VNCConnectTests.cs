@@ -81,6 +81,48 @@ namespace CloudAdminConsole.Tests
         }
 
         [Fact]
+        public void AReconnectAsAnotherCredentialInTheSameWindowUsesItAndTheNextDisconnectCloses()
+        {
+            using (Listener server = new Listener("RFB 003.008\n"))
+            {
+                PlugInAccessor.InitializeForPS();
+                MainWindow.Open("vncreconnect", desktop =>
+                {
+                    CloudAdminCommon.DataObjects.ConnectionSettings settings = ConfigDataAccessor.ConnectionSettings;
+                    settings.ReconnectUseSameWindow = true;
+                    ConfigDataAccessor.ConnectionSettings = settings;
+                    BaseItem item = MainWindow.AddItem(ConnectionManager.ID_CONNECTIONS_ROOT, NodeTypeIds.Connection, "vnc01", NodeRolePropertyIds.ConnectionProperties,
+                        new CloudAdminCommon.DataObjects.ConnectionProperties { Destination = "127.0.0.1", Protocol = ConnectionProtocols.VNC });
+                    BaseItem viewerCredential = MainWindow.AddItem(ConnectionManager.ID_CREDENTIALS_ROOT, NodeTypeIds.Credential, "viewer", NodeRolePropertyIds.CredentialProperties,
+                        new CloudAdminCommon.DataObjects.CredentialsProperties { Password = prileno.vSIT2.vSecureIT2.SetClearTextPassword("vnc-secret") });
+                    BaseItem other = MainWindow.AddItem(ConnectionManager.ID_CREDENTIALS_ROOT, NodeTypeIds.Credential, "other", NodeRolePropertyIds.CredentialProperties,
+                        new CloudAdminCommon.DataObjects.CredentialsProperties { Password = prileno.vSIT2.vSecureIT2.SetClearTextPassword("other-secret") });
+                    Assert.True(DataAccessor.PropertiesSet(item, Page(NodeRolePropertyIds.CredAssignment, new CloudAdminCommon.DataObjects.AssignedCredentialsProperties { CredentialsId = viewerCredential.ItemId })));
+                    Assert.True(DataAccessor.PropertiesSet(item, Page(NodeRolePropertyIds.VNC_Connection, new VNCConnectionProperties { Port = server.Port.ToString() })));
+                    desktop.RefreshTreeLists();
+                    MainWindow.Select(desktop.NavigationTreeList, item.ItemId);
+                    MainWindow.Call(MainWindow.Field<NavigationControl>(desktop, "m_NavigationControl"), "TreeList_DoubleClick", null, EventArgs.Empty);
+                    ConnectionControl connection = (ConnectionControl)Assert.Single(ConnectionManagerAccessor.ConnectionManager.GetOpenedConnections(item.ItemId));
+                    AxCSC_ViewerXControl viewer = MainWindow.AllControls(connection).OfType<AxCSC_ViewerXControl>().Single();
+                    Listener.Wait(() => viewer.Connected);
+                    Assert.Equal("vnc-secret", viewer.Password);
+
+                    // reconnect as the other credential: the same window connects again with its password
+                    MainWindow.Call(connection, "buttonItemReconnectAs_Click", new DevExpress.Utils.Menu.DXMenuItem { Tag = other.ItemId }, EventArgs.Empty);
+                    Listener.Wait(() => server.Accepted == 2 && viewer.Connected);
+                    Assert.Same(connection, Assert.Single(ConnectionManagerAccessor.ConnectionManager.GetOpenedConnections(item.ItemId)));
+                    Assert.Equal("other-secret", viewer.Password);
+
+                    // and the next disconnect closes the window instead of connecting once more
+                    MainWindow.Call(connection, "barButtonItemDisconnect_ItemClick", null, null);
+                    Listener.Wait(() => ConnectionManagerAccessor.ConnectionManager.GetOpenedConnections(item.ItemId).Count == 0);
+                    Assert.Empty(ConnectionManagerAccessor.ConnectionManager.GetOpenedConnections(item.ItemId));
+                    Assert.Equal(2, server.Accepted);
+                });
+            }
+        }
+
+        [Fact]
         public void TheExperiencePageEditsOneConnectionAndSeveralAtOnce()
         {
             PlugInAccessor.InitializeForPS();
