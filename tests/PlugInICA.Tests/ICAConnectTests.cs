@@ -63,6 +63,45 @@ namespace CloudAdminConsole.Tests
         }
 
         [Fact]
+        public void SmartSizingIsConnectedAsSetAndAReconnectAsAnotherCredentialInTheSameWindowLogsOnWithIt()
+        {
+            using (Listener server = new Listener(string.Empty))
+            {
+                PlugInAccessor.InitializeForPS();
+                MainWindow.Open("icasmart", desktop =>
+                {
+                    CloudAdminCommon.DataObjects.ConnectionSettings settings = ConfigDataAccessor.ConnectionSettings;
+                    settings.ReconnectUseSameWindow = true;
+                    ConfigDataAccessor.ConnectionSettings = settings;
+                    BaseItem item = MainWindow.AddItem(ConnectionManager.ID_CONNECTIONS_ROOT, NodeTypeIds.Connection, "ica03", NodeRolePropertyIds.ConnectionProperties,
+                        new CloudAdminCommon.DataObjects.ConnectionProperties { Destination = "127.0.0.1", Protocol = ConnectionProtocols.ICA });
+                    ICAConnectionProperties properties = new ICAConnectionProperties { Port = server.Port.ToString(), SmartSizing = true };
+                    Assert.True(DataAccessor.PropertiesSet(item, new PropertiesItemData { PropertiesId = NodeRolePropertyIds.ICA_Connection, XmlData = SerializerFunctions.GetXmlStringForObject(typeof(ICAConnectionProperties), properties) }));
+                    BaseItem other = MainWindow.AddItem(ConnectionManager.ID_CREDENTIALS_ROOT, NodeTypeIds.Credential, "other", NodeRolePropertyIds.CredentialProperties,
+                        new CloudAdminCommon.DataObjects.CredentialsProperties { Username = "operator", Domain = "CORP", Password = prileno.vSIT2.vSecureIT2.SetClearTextPassword("pw") });
+                    desktop.RefreshTreeLists();
+
+                    MainWindow.Select(desktop.NavigationTreeList, item.ItemId);
+                    MainWindow.Call(MainWindow.Field<NavigationControl>(desktop, "m_NavigationControl"), "TreeList_DoubleClick", null, EventArgs.Empty);
+                    ConnectionControl connection = (ConnectionControl)Assert.Single(ConnectionManagerAccessor.ConnectionManager.GetOpenedConnections(item.ItemId));
+                    AxICAClient client = MainWindow.AllControls(connection).OfType<AxICAClient>().Single();
+                    Listener.Wait(() => client.Connected && server.Accepted == 1);
+                    Assert.True(client.AutoScale);
+
+                    // reconnect as the other credential: the same window connects again as it
+                    MainWindow.Call(connection, "buttonItemReconnectAs_Click", new DevExpress.Utils.Menu.DXMenuItem { Tag = other.ItemId }, EventArgs.Empty);
+                    Listener.Wait(() => client.Connected && server.Accepted == 2);
+                    Assert.Same(connection, Assert.Single(ConnectionManagerAccessor.ConnectionManager.GetOpenedConnections(item.ItemId)));
+                    Assert.Equal("operator", client.Username);
+                    Assert.Equal("CORP", client.Domain);
+
+                    MainWindow.Call(connection, "barButtonItemDisconnect_ItemClick", null, null);
+                    Listener.Wait(() => ConnectionManagerAccessor.ConnectionManager.GetOpenedConnections(item.ItemId).Count == 0);
+                });
+            }
+        }
+
+        [Fact]
         public void ARefusedPortIsReportedWithTheServersAddress()
         {
             int closedPort = Listener.ClosedPort();
