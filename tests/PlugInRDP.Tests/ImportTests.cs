@@ -85,7 +85,7 @@ namespace PlugInRDP.Tests
                 ConnectionParameter parameter = StandardItemHelper.GetConnection(connection.ItemId, false);
                 Assert.Equal("srv01.example.local", parameter.ConnectionProperties.Destination);
                 Assert.Equal(admin.ItemId, parameter.CredentialsParameter.BaseItem.ItemId);
-                Assert.Equal(ConnectionPlace.Fullscreen, parameter.DisplayProperties.ConnectionPlace);
+                Assert.Equal(ConnectionPlace.Window, parameter.DisplayProperties.ConnectionPlace);
                 Assert.Equal(1600, parameter.DisplayProperties.ResolutionX);
                 Assert.Equal(3390, Page<RDPConnectionProperties>(connection).Port);
                 RDPGatewayProperties gateway = Page<RDPGatewayProperties>(connection);
@@ -123,6 +123,37 @@ namespace PlugInRDP.Tests
                 string exported = Path.Combine(MainWindow.Folder, "exported.csv");
                 new CsvExportHelper().ExportCsv(exported, new List<Guid> { connection.ItemId }, new List<string> { "ConnectionName", "RdpStartProgram", "RdpExecutablePath", "RdpStartFolder" });
                 Assert.Equal("web01;True;cmd.exe;C:\\temp", File.ReadAllLines(exported)[1]);
+            });
+        }
+
+        [Fact]
+        public void AnRdpFileWithABlankLineDriveLetterPathsFullScreenAndAudioModeIsImported()
+        {
+            Rdp.Open("rdp-import-paths", desktop =>
+            {
+                string rdpFile = Path.Combine(MainWindow.Folder, "srv02.rdp");
+                File.WriteAllLines(rdpFile, new[]
+                {
+                    "full address:s:srv02.example.local", "", "screen mode id:i:2", "alternate shell:s:C:\\tools\\app.exe", "shell working directory:s:D:\\work",
+                    "drivestoredirect:s:C:\\;D:\\", "audiomode:i:2", "videoplaybackmode:i:1"
+                });
+                BaseItem folder = MainWindow.AddItem(ConnectionManager.ID_CONNECTIONS_ROOT, NodeTypeIds.FolderConnections, "Imported");
+                IBaseItem connection = Import(desktop, folder.ItemId, wizard =>
+                {
+                    MainWindow.Field<RadioGroup>(wizard, "radioGroupAction").EditValue = "rdp";
+                    NextTo(wizard, "wizardPageRdp");
+                    MainWindow.Field<ListBoxControl>(wizard, "listBoxRdpFiles").Items.Add(rdpFile);
+                    MainWindow.Call(wizard, "listBoxRdpFiles_SelectedIndexChanged", null, null);
+                });
+                Assert.Equal("srv02.example.local", connection.Text);
+                Assert.Equal(ConnectionPlace.Fullscreen, StandardItemHelper.GetConnection(connection.ItemId, false).DisplayProperties.ConnectionPlace);
+                RDPStartProgramProperties program = Page<RDPStartProgramProperties>(connection);
+                Assert.Equal("C:\\tools\\app.exe", program.ExecutablePath);
+                Assert.Equal("D:\\work", program.StartFolder);
+                RDPLocalResourcesProperties resources = Page<RDPLocalResourcesProperties>(connection);
+                Assert.True(resources.LocalDrives);
+                Assert.Equal(new[] { "C:\\", "D:\\" }, resources.RdpDrives.Select(cp => cp.Name));
+                Assert.Equal(RDPLocalResourcesProperties.RDPRemoteAudioPlayback.Redirect, resources.RemoteAudioPlayback);
             });
         }
     }

@@ -52,5 +52,35 @@ namespace PlugInRDP.Tests
                 Assert.Equal(3390, stored.Port);
             });
         }
+
+        [Fact]
+        public void TheResourcesPageKeepsLocationAndSingleSignOnApartFromWebAuthentication()
+        {
+            Rdp.Open("rdp-resources", desktop =>
+            {
+                foreach (INodeRoleProperties page in NodeRolePropertiesAccessor.GetNodeTypeProperties(NodeTypeIds.Connection).Where(cp => cp.NodeRoleId == NodeRoleIds.RemoteAccessRDP))
+                    ((NodeRoleProperties)page).PropertyControlAssemblyName = typeof(PlugInRdp.PlugInRdp).Assembly.Location;
+                BaseItem web = Rdp.AddConnection(ConnectionManager.ID_CONNECTIONS_ROOT, "web01", 3389, NodeRolePropertyIds.RDP_Resources,
+                    new RDPLocalResourcesProperties { Location = true, AzureAdSso = true, WebAuthn = false });
+                desktop.RefreshTreeLists();
+                MainWindow.Select(desktop.NavigationTreeList, web.ItemId);
+                MainWindow.WhenShown<CustomPropertiesDialog>(dialog =>
+                {
+                    TreeList pageTree = MainWindow.Field<TreeList>(dialog, "treeList1");
+                    pageTree.FocusedNode = MainWindow.AllNodes(pageTree.Nodes).First(cp => (cp.Tag as INodeRoleProperties)?.RolePropertiesId == NodeRolePropertyIds.RDP_Resources);
+                    Control page = MainWindow.Field<Panel>(dialog, "panelDetailControl").Controls[0];
+                    Assert.True(MainWindow.Field<CheckEdit>(page, "checkEditLocation").Checked);
+                    Assert.True(MainWindow.Field<CheckEdit>(page, "checkEditAadSso").Checked);
+                    // the user turns on web authentication only
+                    MainWindow.Field<CheckEdit>(page, "checkEditWebAuthn").Checked = true;
+                    MainWindow.Field<SimpleButton>(dialog, "simpleButtonOK").PerformClick();
+                });
+                MainWindow.Call(MainWindow.Field<NavigationControl>(desktop, "m_NavigationControl"), "MenuItemProperties_Click", null, EventArgs.Empty);
+                RDPLocalResourcesProperties stored = (RDPLocalResourcesProperties)PropertiesHelper.GetPropertyObjectFromList(StandardItemHelper.GetConnection(web.ItemId, false).Properties, typeof(RDPLocalResourcesProperties));
+                Assert.True(stored.WebAuthn);
+                Assert.True(stored.Location);
+                Assert.True(stored.AzureAdSso);
+            });
+        }
     }
 }
