@@ -67,8 +67,7 @@ namespace CloudAdminConsole.Tests
         {
             using (Listener server = new Listener(string.Empty))
             {
-                PlugInAccessor.InitializeForPS();
-                MainWindow.Open("icasmart", desktop =>
+                MainWindow.OpenWithPlugIns("icasmart", desktop =>
                 {
                     CloudAdminCommon.DataObjects.ConnectionSettings settings = ConfigDataAccessor.ConnectionSettings;
                     settings.ReconnectUseSameWindow = true;

@@ -85,8 +85,7 @@ namespace CloudAdminConsole.Tests
         {
             using (Listener server = new Listener("RFB 003.008\n"))
             {
-                PlugInAccessor.InitializeForPS();
-                MainWindow.Open("vncreconnect", desktop =>
+                MainWindow.OpenWithPlugIns("vncreconnect", desktop =>
                 {
                     CloudAdminCommon.DataObjects.ConnectionSettings settings = ConfigDataAccessor.ConnectionSettings;
                     settings.ReconnectUseSameWindow = true;
