@@ -80,6 +80,28 @@ namespace CloudAdminConsole.Tests
             }
         }
 
+        /// <summary>
+        /// A proxy that asks for a login gets the one the profile keeps for it.
+        /// </summary>
+        [Fact]
+        public void AProxyThatAsksForItsLoginGetsTheProfilesProxyLogin()
+        {
+            TcpListener proxy = StartProxy(path => path == "/update/version.txt" ? "0.9.0.0" : "01.01.2000", out Action untrust, "proxyuser:proxypwd");
+            try
+            {
+                MainWindow.Open("update-proxy-login", desktop =>
+                {
+                    UseProxy(proxy);
+                    Assert.Equal("Newer version", CheckForUpdates(desktop, out _));
+                });
+            }
+            finally
+            {
+                proxy.Stop();
+                untrust();
+            }
+        }
+
         /// <summary>The profile's proxy (with its login) is the local proxy.</summary>
         private static void UseProxy(TcpListener proxy)
         {
@@ -117,9 +139,10 @@ namespace CloudAdminConsole.Tests
         /// <summary>
         /// A proxy on a free local port that intercepts https like a company proxy whose
         /// certificate the user trusts: it opens the tunnel a request asks for and answers there
-        /// itself with the text for the requested path. untrust removes the trust again.
+        /// itself with the text for the requested path. untrust removes the trust again. With a
+        /// login ("user:password") it opens the tunnel only for a request that gives that login.
         /// </summary>
-        private static TcpListener StartProxy(Func<string, string> answer, out Action untrust)
+        private static TcpListener StartProxy(Func<string, string> answer, out Action untrust, string login = null)
         {
             X509Certificate2 certificate = InterceptingProxy.TrustedCertificate("www.rocketremotedesktop.com", out untrust);
 
@@ -135,7 +158,13 @@ namespace CloudAdminConsole.Tests
                             try
                             {
                                 NetworkStream stream = client.GetStream();
-                                ReadHeader(stream);
+                                string request = ReadHeader(stream);
+                                if (login != null && !request.Contains("Proxy-Authorization: Basic " + Convert.ToBase64String(Encoding.ASCII.GetBytes(login)) + "\r\n"))
+                                {
+                                    byte[] refused = Encoding.ASCII.GetBytes("HTTP/1.1 407 Proxy Authentication Required\r\nProxy-Authenticate: Basic realm=\"proxy\"\r\nContent-Length: 0\r\nConnection: close\r\n\r\n");
+                                    stream.Write(refused, 0, refused.Length);
+                                    continue;
+                                }
                                 byte[] established = Encoding.ASCII.GetBytes("HTTP/1.1 200 Connection established\r\n\r\n");
                                 stream.Write(established, 0, established.Length);
                                 using (SslStream tunnel = new SslStream(stream))
@@ -160,13 +189,13 @@ namespace CloudAdminConsole.Tests
             return listener;
         }
 
-        /// <summary>Reads a request's header byte by byte (nothing beyond it) and returns its first line.</summary>
+        /// <summary>Reads a request's header byte by byte (nothing beyond it) and returns it, its first line first.</summary>
         private static string ReadHeader(Stream stream)
         {
             string header = string.Empty;
             while (!header.EndsWith("\r\n\r\n"))
                 header += (char)stream.ReadByte();
-            return header.Substring(0, header.IndexOf('\r'));
+            return header;
         }
     }
 }
