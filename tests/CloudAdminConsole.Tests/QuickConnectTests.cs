@@ -47,6 +47,36 @@ namespace CloudAdminConsole.Tests
             });
         }
 
+        /// <summary>Enter in the custom password box opens the connection once.</summary>
+        [Fact]
+        public void EnterInTheCustomPasswordConnectsOnce()
+        {
+            ConnectionProtocolsAccessor.SetProtocol(new ConnectionProtocolProperties(ConnectionProtocols.SSH, "SSH", null, true, Guid.Empty, true));
+
+            MainWindow.Open("quickconnect-enter", desktop =>
+            {
+                QuickConnectControl quickConnect = OpenQuickConnect(desktop);
+                MainWindow.Field<LookUpEdit>(quickConnect, "lookUpEditServername").Text = "srv-enter";
+                ImageComboBoxEdit protocol = MainWindow.Field<ImageComboBoxEdit>(quickConnect, "imageComboBoxEditProtocol");
+                protocol.SelectedIndex = protocol.Properties.Items.Cast<ImageComboBoxItem>().ToList().FindIndex(cp => cp.Description == "SSH");
+                MainWindow.Field<CheckEdit>(quickConnect, "checkEditCustomCreds").Checked = true;
+                MainWindow.Field<ButtonEdit>(quickConnect, "buttonEditCustomUsername").Text = "admin";
+                TextEdit password = MainWindow.Field<TextEdit>(quickConnect, "textEditCustomPassword");
+                password.Text = "secret";
+                using (new MessageBoxes())
+                {
+                    MainWindow.Call(password, "OnKeyDown", new KeyEventArgs(Keys.Enter));
+                    // the connect queued by the key handler runs
+                    DateTime end = DateTime.Now.AddSeconds(2);
+                    while (DateTime.Now < end)
+                        Application.DoEvents();
+                }
+
+                // without the SSH plug-in each connect ends in its error message
+                Assert.Single(MessagesAccessor.Messages.GetAllMessages(), cp => cp.Header == "srv-enter" && cp.Type == MessageTypes.Error);
+            });
+        }
+
         private static QuickConnectControl OpenQuickConnect(Desktop desktop)
         {
             MainWindow.Call(desktop, "barButtonItemQuickConnect_ItemClick", null, null);
