@@ -301,9 +301,9 @@ public class KeyFilesDialog : XtraForm
 			}
 			try
 			{
-				// The attributes must equal ReadOnly or Archive exactly; a file that has both
-				// flags, or any other flag added, keeps its attributes.
-				if (File.Exists(filename) && (File.GetAttributes(filename) == FileAttributes.ReadOnly || File.GetAttributes(filename) == FileAttributes.Archive))
+				// Flag tests, so a file with ReadOnly or Archive set among other attributes is
+				// reset to Normal.
+				if (File.Exists(filename) && (File.GetAttributes(filename) & (FileAttributes.ReadOnly | FileAttributes.Archive)) != 0)
 				{
 					File.SetAttributes(filename, FileAttributes.Normal);
 				}
