@@ -138,11 +138,11 @@ namespace CloudAdminUI.DockControls
                 return;
             }
 
-            // Only a ChangingEventArgs carries the chosen history item; FillServerList builds one
-            // to apply the first entry's settings.
-            if (e is ChangingEventArgs cea)
+            // A ChangingEventArgs carries the chosen history item (FillServerList builds one to apply
+            // the first entry's settings); otherwise the item is the editor's value, the picked record.
+            if (e is ChangingEventArgs || this.lookUpEditServername.EditValue is QuickConnectItem)
             {
-                if (cea.NewValue is QuickConnectItem quickconnectItem)
+                if ((e is ChangingEventArgs cea ? cea.NewValue : this.lookUpEditServername.EditValue) is QuickConnectItem quickconnectItem)
                 {
                     ProtocolsHelper.SetProtocolIndexInComboBox(this.imageComboBoxEditProtocol, quickconnectItem.Protocol);
                     this.popupContainerEditCreds.EditValue = quickconnectItem.CredentialsId;
