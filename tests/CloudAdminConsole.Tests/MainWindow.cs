@@ -183,6 +183,17 @@ namespace CloudAdminConsole.Tests
             return item;
         }
 
+        /// <summary>Opens the list of the editor, picks the row whose first column has the text and returns the texts of all rows.</summary>
+        public static List<string> Pick(DevExpress.XtraEditors.LookUpEdit edit, string text)
+        {
+            edit.ShowPopup();
+            ListView list = edit.GetPopupEditForm().Controls.OfType<ListView>().Single();
+            List<string> rows = list.Items.Cast<ListViewItem>().Select(cp => cp.Text).ToList();
+            list.Items.Cast<ListViewItem>().Single(cp => cp.Text == text).Selected = true;
+            edit.ClosePopup();
+            return rows;
+        }
+
         /// <summary>
         /// Checks the role by its name on an item's Roles page; where the page shows the roles the
         /// item inherits, its usage button switches to the item's own roles first.

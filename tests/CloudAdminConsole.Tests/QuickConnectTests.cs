@@ -47,6 +47,27 @@ namespace CloudAdminConsole.Tests
             });
         }
 
+        /// <summary>A server picked from the history brings its protocol with it.</summary>
+        [Fact]
+        public void AServerPickedFromTheHistoryTakesItsProtocol()
+        {
+            ConnectionProtocolsAccessor.SetProtocol(new ConnectionProtocolProperties(ConnectionProtocols.RDP, "RDP", null, true, Guid.Empty, true));
+            ConnectionProtocolsAccessor.SetProtocol(new ConnectionProtocolProperties(ConnectionProtocols.SSH, "SSH", null, true, Guid.Empty, true));
+
+            MainWindow.Open("quickconnect-history", desktop =>
+            {
+                InternalSettings settings = ConfigDataAccessor.InternalSettings;
+                settings.QuickConnectItems.Add(new QuickConnectItem { Server = "srv-rdp", Protocol = ConnectionProtocols.RDP });
+                settings.QuickConnectItems.Add(new QuickConnectItem { Server = "srv-ssh", Protocol = ConnectionProtocols.SSH });
+                ConfigDataAccessor.InternalSettings = settings;
+                QuickConnectControl quickConnect = OpenQuickConnect(desktop);
+                Assert.Equal("RDP", MainWindow.Field<ImageComboBoxEdit>(quickConnect, "imageComboBoxEditProtocol").Text);
+
+                MainWindow.Pick(MainWindow.Field<LookUpEdit>(quickConnect, "lookUpEditServername"), "srv-ssh");
+                Assert.Equal("SSH", MainWindow.Field<ImageComboBoxEdit>(quickConnect, "imageComboBoxEditProtocol").Text);
+            });
+        }
+
         /// <summary>Enter in the custom password box opens the connection once.</summary>
         [Fact]
         public void EnterInTheCustomPasswordConnectsOnce()

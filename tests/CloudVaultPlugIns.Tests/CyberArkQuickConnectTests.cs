@@ -69,17 +69,6 @@ namespace CloudVaultPlugIns.Tests
             ((Button)MainWindow.Field<LookUpEdit>(panel, "lookUpEditAccounts").Controls.OfType<FlowLayoutPanel>().Single().Controls[1]).PerformClick();
         }
 
-        /// <summary>Opens the list of the editor, picks the row whose first column has the text and returns the texts of all rows.</summary>
-        private static List<string> Pick(LookUpEdit edit, string text)
-        {
-            edit.ShowPopup();
-            ListView list = edit.GetPopupEditForm().Controls.OfType<ListView>().Single();
-            List<string> rows = list.Items.Cast<ListViewItem>().Select(cp => cp.Text).ToList();
-            list.Items.Cast<ListViewItem>().Single(cp => cp.Text == text).Selected = true;
-            edit.ClosePopup();
-            return rows;
-        }
-
         [Fact]
         public void ThePamQuickConnectListsTheSafesAccountsAndConnectsThroughThePsm()
         {
@@ -93,8 +82,8 @@ namespace CloudVaultPlugIns.Tests
                     PAMQuickConnectControl panel = OpenPanel(desktop, server, "safeName eq Servers");
                     MainWindow.Field<LookUpEdit>(panel, "lookUpEditServername").Text = "srv01.corp.example";
                     // the accounts of the safe only, read as the panel opens; the account's own connection components
-                    Assert.Equal(new[] { @"CORP\root", "web" }, Pick(MainWindow.Field<LookUpEdit>(panel, "lookUpEditAccounts"), @"CORP\root"));
-                    Assert.Equal(new[] { "PSM-RDP" }, Pick(MainWindow.Field<LookUpEdit>(panel, "lookUpEditComponents"), "PSM-RDP"));
+                    Assert.Equal(new[] { @"CORP\root", "web" }, MainWindow.Pick(MainWindow.Field<LookUpEdit>(panel, "lookUpEditAccounts"), @"CORP\root"));
+                    Assert.Equal(new[] { "PSM-RDP" }, MainWindow.Pick(MainWindow.Field<LookUpEdit>(panel, "lookUpEditComponents"), "PSM-RDP"));
 
                     using (new MessageBoxes(DialogResult.Yes))
                         MainWindow.Field<SimpleButton>(panel, "simpleButtonConnect").PerformClick();
@@ -123,7 +112,7 @@ namespace CloudVaultPlugIns.Tests
                     PAMQuickConnectControl panel = OpenPanel(desktop, server, string.Empty);
                     Assert.Equal("First sign-in", MainWindow.Field<PopupContainerEdit>(panel, "popupContainerEditCreds").Text);
 
-                    Assert.Equal(new[] { "srv01.corp.example", "srv02.corp.example" }, Pick(MainWindow.Field<LookUpEdit>(panel, "lookUpEditServername"), "srv02.corp.example"));
+                    Assert.Equal(new[] { "srv01.corp.example", "srv02.corp.example" }, MainWindow.Pick(MainWindow.Field<LookUpEdit>(panel, "lookUpEditServername"), "srv02.corp.example"));
                     Assert.Equal("Second sign-in", MainWindow.Field<PopupContainerEdit>(panel, "popupContainerEditCreds").Text);
                 });
             }
@@ -143,7 +132,7 @@ namespace CloudVaultPlugIns.Tests
                         RefreshAccounts(panel);
                         Assert.Contains(boxes.Texts, cp => cp.EndsWith(": No accounts found"));
                     }
-                    Assert.Equal(new[] { @"CORP\root", "web", "admin" }, Pick(MainWindow.Field<LookUpEdit>(panel, "lookUpEditAccounts"), "web"));
+                    Assert.Equal(new[] { @"CORP\root", "web", "admin" }, MainWindow.Pick(MainWindow.Field<LookUpEdit>(panel, "lookUpEditAccounts"), "web"));
                 });
             }
         }
