@@ -30,6 +30,12 @@ namespace CloudAdminConsole.Tests
                 MainWindow.Drag(tree, source, TreeListHelper.GetNodeById(tree.Nodes, ConnectionManager.ID_FAVORITES_ROOT));
                 IBaseItem link = Assert.Single(DataAccessor.SearchFavoritesItem(web.ItemId));
                 Assert.Equal("web01", TreeListHelper.GetNodeById(tree.Nodes, link.ItemId).GetValue("Text"));
+                // after the favourite has been selected, a folder selected next offers New again
+                MainWindow.Select(tree, link.ItemId);
+                MainWindow.Select(tree, ConnectionManager.ID_CONNECTIONS_ROOT);
+                BarSubItem menuNew = MainWindow.Field<BarSubItem>(desktop, "barButtonItemNew");
+                Assert.True(menuNew.Enabled);
+                Assert.Contains(menuNew.ItemLinks.Cast<BarItemLink>(), cp => cp.Item.Caption == NodeTypesAccessor.GetNodeType(NodeTypeIds.Connection).Text);
 
                 BarSubItem menu = MainWindow.Field<BarSubItem>(desktop, "barSubItemFavorites");
                 MainWindow.Call(menu, "OnPopup");
@@ -49,28 +55,6 @@ namespace CloudAdminConsole.Tests
                 Assert.NotNull(DataAccessor.BaseItemGet(web.ItemId));
                 MainWindow.Call(menu, "OnPopup");
                 Assert.Empty(menu.ItemLinks.Cast<BarItemLink>());
-            });
-        }
-
-        /// <summary>After a favourite has been selected, a folder selected next offers New again.</summary>
-        [Fact]
-        public void AFolderSelectedAfterAFavoriteOffersNewAgain()
-        {
-            MainWindow.Open("favorites-new", desktop =>
-            {
-                BaseItem web = MainWindow.AddItem(ConnectionManager.ID_CONNECTIONS_ROOT, NodeTypeIds.Connection, "web01");
-                desktop.RefreshTreeLists();
-                TreeList tree = desktop.NavigationTreeList;
-                TreeListNode source = TreeListHelper.GetNodeById(tree.Nodes, web.ItemId);
-                tree.FocusedNode = source;
-                MainWindow.Drag(tree, source, TreeListHelper.GetNodeById(tree.Nodes, ConnectionManager.ID_FAVORITES_ROOT));
-                IBaseItem link = Assert.Single(DataAccessor.SearchFavoritesItem(web.ItemId));
-
-                MainWindow.Select(tree, link.ItemId);
-                MainWindow.Select(tree, ConnectionManager.ID_CONNECTIONS_ROOT);
-                BarSubItem menuNew = MainWindow.Field<BarSubItem>(desktop, "barButtonItemNew");
-                Assert.True(menuNew.Enabled);
-                Assert.Contains(menuNew.ItemLinks.Cast<BarItemLink>(), cp => cp.Item.Caption == NodeTypesAccessor.GetNodeType(NodeTypeIds.Connection).Text);
             });
         }
     }
