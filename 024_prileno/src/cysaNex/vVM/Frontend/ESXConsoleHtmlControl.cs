@@ -176,7 +176,7 @@ namespace prileno.cysaNex.vVM.Frontend
             return result;
         }
         // ----------------------------------------------------------------
-        public async void GetConnectionStateAsync()
+        public async System.Threading.Tasks.Task GetConnectionStateAsync()
         {
             // Stores the page's reply in the field that GetConnectionState reads.
             StringResultFromAsync = await ((ICustomBrowserScriptAccessAsync)CustomBrowser).RunScriptsAndGetString("getConnectionState()");
@@ -194,7 +194,9 @@ namespace prileno.cysaNex.vVM.Frontend
             }
             else if (CustomBrowser is ICustomBrowserScriptAccessAsync)
             {
-                result = WaitForResult(((ICustomBrowserScriptAccessAsync)CustomBrowser).RunScriptsAndGetString("getConnectionState()"));
+                WaitFor(GetConnectionStateAsync());
+
+                result = StringResultFromAsync;
             }
             else
             {
@@ -204,21 +206,21 @@ namespace prileno.cysaNex.vVM.Frontend
             return result;
         }
         // ----------------------------------------------------------------
-        private static string WaitForResult(System.Threading.Tasks.Task<string> task)
+        private static void WaitFor(System.Threading.Tasks.Task task)
         {
             // The browser answers through the window's messages, so they are handled while waiting.
             while (!task.IsCompleted)
                 Application.DoEvents();
-            return task.Result;
+            task.Wait();
         }
         // ----------------------------------------------------------------
-        public async void GetScreenHeightAsync()
+        public async System.Threading.Tasks.Task GetScreenHeightAsync()
         {
             // Converts the string reply to an integer. Height and width share IntResultFromAsync.
             IntResultFromAsync = Microsoft.VisualBasic.CompilerServices.Conversions.ToInteger(await ((ICustomBrowserScriptAccessAsync)CustomBrowser).RunScriptsAndGetString("getRemoteScreenHeight()"));
         }
         // ----------------------------------------------------------------
-        public async void GetScreenWidthAsync()
+        public async System.Threading.Tasks.Task GetScreenWidthAsync()
         {
             IntResultFromAsync = Microsoft.VisualBasic.CompilerServices.Conversions.ToInteger(await ((ICustomBrowserScriptAccessAsync)CustomBrowser).RunScriptsAndGetString("getRemoteScreenWidth()"));
         }
@@ -235,7 +237,9 @@ namespace prileno.cysaNex.vVM.Frontend
                 }
                 else if (CustomBrowser is ICustomBrowserScriptAccessAsync)
                 {
-                    result = Microsoft.VisualBasic.CompilerServices.Conversions.ToInteger(WaitForResult(((ICustomBrowserScriptAccessAsync)CustomBrowser).RunScriptsAndGetString("getRemoteScreenHeight()")));
+                    WaitFor(GetScreenHeightAsync());
+
+                    result = IntResultFromAsync;
                 }
                 else
                 {
@@ -259,7 +263,9 @@ namespace prileno.cysaNex.vVM.Frontend
                 }
                 else if (CustomBrowser is ICustomBrowserScriptAccessAsync)
                 {
-                    result = Microsoft.VisualBasic.CompilerServices.Conversions.ToInteger(WaitForResult(((ICustomBrowserScriptAccessAsync)CustomBrowser).RunScriptsAndGetString("getRemoteScreenWidth()")));
+                    WaitFor(GetScreenWidthAsync());
+
+                    result = IntResultFromAsync;
                 }
                 else
                 {
