@@ -1709,7 +1709,6 @@ namespace CloudAdminUI.Dialogs
 
                 // commit transaction
                 DataAccessor.EndTransaction(true);
-                DataAccessor.TurnOffChangeLog = false;
             }
             catch (Exception err)
             {
