@@ -211,11 +211,6 @@ namespace CloudAdminUI.Helper
                node.Checked = true;
             }
 
-            else if (node.GetValue("Text").ToString() != Properties.Resources.ExportWizard_Settings && node.GetValue("Text").ToString() != Properties.Resources.ExportWizard_Logs)
-            {
-               node.Checked = true;
-            }
-
             if (node.Nodes != null && node.Nodes.Count > 0)
             {
                this.CustomizeNodes(node.Nodes);
