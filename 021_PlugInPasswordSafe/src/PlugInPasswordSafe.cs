@@ -215,9 +215,8 @@ namespace PlugInPasswordSafe
         public int SyncSilent(string type, Guid id, Dictionary<string, string> commands, List<Guid> excludeIds)
         {
             // An empty id means every folder that has these sync properties, less the excluded
-            // ids. Each folder is synced
-            // through the single-folder path, and 1 is returned whatever the individual results
-            // were.
+            // ids. Each folder is synced through the single-folder path, and 1 is returned whatever
+            // the individual results were.
             if (type == "PasswordSafe" && id.Equals(Guid.Empty))
             {
                 //all folders
