@@ -65,6 +65,8 @@ namespace Managed
             SnapRef snap;
             snap.refs = -1;
             snap.name  = "";
+            Mutex m = null;
+            bool held = false;
             try
             {
                 lock (m_Snaps)
@@ -81,6 +83,10 @@ namespace Managed
                             snap.refs = -1;
                             snap.name = "";
                         }
+                        else
+                        {
+                            m_Snaps[moref.Value] = new SnapRef(snap.name, snap.refs + 1);
+                        }
                     }
                 }
 
@@ -88,18 +94,30 @@ namespace Managed
                 // only replaced by a map entry.
                 if (snap.refs != -1)
                 {
-                    lock(m_Snaps)
-                    {
-                        m_Snaps[moref.Value] = new SnapRef(snap.name, snap.refs + 1);
-                    }
-
                     return snap.name;
                 }
 
                 // Holding the per-VM mutex keeps snapshot create and remove tasks on the same VM
                 // one at a time.
-                Mutex m = NamedMutex.GetMutex(moref.Value);
+                m = NamedMutex.GetMutex(moref.Value);
                 m.WaitOne();
+                held = true;
+
+                // Another caller may have stored a snapshot for this VM while this one waited.
+                lock (m_Snaps)
+                {
+                    if (m_Snaps.ContainsKey(moref.Value))
+                    {
+                        snap = m_Snaps[moref.Value];
+                        if (snap.refs > 0)
+                        {
+                            m_Snaps[moref.Value] = new SnapRef(snap.name, snap.refs + 1);
+                            return snap.name;
+                        }
+                        m_Snaps.Remove(moref.Value);
+                    }
+                }
+
                 Vim25Api.ManagedObjectReference taskmor;
                 // The last two arguments are memory = false and quiesce = true. If this quiesced
                 // attempt fails, the else branch retries once without quiescing.
@@ -112,17 +130,14 @@ namespace Managed
 
                     if (state == Vim25Api.TaskInfoState.success)
                     {
-                        // The mutex is released before the map update, so the lock on m_Snaps is
-                        // never taken while the mutex is held.
-                        m.ReleaseMutex();
+                        // The mutex is released only after the map update, so a caller waiting on
+                        // it finds this entry.
                         Vim25Api.ManagedObjectReference snapMor = taskInfo as Vim25Api.ManagedObjectReference;
                      
                         if (snapMor != null)
                         {
                             lock(m_Snaps)
                             {
-                                // Add throws if another caller stored an entry for this VM during
-                                // the task. The catch then turns that into a null return.
                                 m_Snaps.Add(moref.Value, new SnapRef(snapMor.Value));
                             }
                             return snapMor.Value;
@@ -133,7 +148,6 @@ namespace Managed
                         // Take snapshot again
                         taskmor = service.CreateSnapshot_Task(moref, name, desc, false, false);
                         state   = CESXiUtils.WaitForTaskCompletion(service, sc, taskmor, ref taskInfo);
-                        m.ReleaseMutex();
                         if (state == Vim25Api.TaskInfoState.success)
                         {
                             Vim25Api.ManagedObjectReference snapMor = taskInfo as Vim25Api.ManagedObjectReference;
@@ -151,13 +165,19 @@ namespace Managed
                 }
                 else
                 {
-                    m.ReleaseMutex();
                     lastError = "CreateSnapshot_Task failed";
                 }             
              }
              catch (Exception e)
              {
                  lastError = e.Message;
+             }
+             finally
+             {
+                 if (held)
+                 {
+                     m.ReleaseMutex();
+                 }
              }
 
              return null;
@@ -174,26 +194,32 @@ namespace Managed
             SnapRef snap;
             snap.refs = -1;
             snap.name = "";
+            Mutex m = null;
+            bool held = false;
             try
             {
+                // The per-VM mutex is taken before the count is read, so a Create that finds the
+                // count at zero takes its new snapshot only after this removal is done.
+                m = NamedMutex.GetMutex(moref.Value);
+                m.WaitOne();
+                held = true;
+
                 lock (m_Snaps)
                 {
                     if (m_Snaps.ContainsKey(moref.Value))
                     {
                         snap = m_Snaps[moref.Value];
-                    }
-                }
 
-                if (snap.refs != -1)
-                {
-                    // De-reference the shapshot
-                    lock(m_Snaps)
-                    {
+                        // De-reference the shapshot
                         // The decrement is stored before the host call. If the removal then fails,
                         // the entry stays at the lower count, and with zero references Create will
                         // discard it.
                         m_Snaps[moref.Value] = new SnapRef(snap.name, snap.refs - 1);
                     }
+                }
+
+                if (snap.refs != -1)
+                {
 
                     // Free if no longer reference
                     if (snap.refs <= 1)
@@ -202,9 +228,6 @@ namespace Managed
                         snapMor.type = "VirtualMachineSnapshot";
                         snapMor.Value = snap.name;
 
-                        Mutex m = NamedMutex.GetMutex(moref.Value);
-
-                        m.WaitOne();
                         Vim25Api.ManagedObjectReference taskmor;
                         taskmor = service.RemoveSnapshot_Task(snapMor, true, true, false);
 
@@ -212,7 +235,6 @@ namespace Managed
                         {
                             Object taskInfo = null;
                             Vim25Api.TaskInfoState state = CESXiUtils.WaitForTaskCompletion(service, sc, taskmor, ref taskInfo);
-                            m.ReleaseMutex();
 
                             if (state == Vim25Api.TaskInfoState.success)
                             {
@@ -230,7 +252,6 @@ namespace Managed
                         }
                         else
                         {
-                            m.ReleaseMutex();
                             lastError = "RemoveSnapshot_Task failed";
                         }
                         
@@ -253,6 +274,13 @@ namespace Managed
 
                 lastError = e.Message;
             }
+            finally
+            {
+                if (held)
+                {
+                    m.ReleaseMutex();
+                }
+            }
 
             return false;
         }
@@ -268,6 +296,8 @@ namespace Managed
         /// </summary>
         public Boolean DeleteAll(String pattern)
         {
+            Mutex m = null;
+            bool held = false;
             try
             {
                 Dictionary<String, Object> props = CESXiUtils.GetProperties(service, sc, moref, new string[] { "snapshot" });
@@ -320,8 +350,9 @@ namespace Managed
 
                     if (lastSnap != null)
                     {
-                        Mutex m = NamedMutex.GetMutex(moref.Value);
+                        m = NamedMutex.GetMutex(moref.Value);
                         m.WaitOne();
+                        held = true;
 
                         Vim25Api.ManagedObjectReference taskmor;
                         // The second argument, removeChildren = true, is what removes the whole
@@ -333,6 +364,7 @@ namespace Managed
                             Object taskInfo = null;
                             Vim25Api.TaskInfoState state = CESXiUtils.WaitForTaskCompletion(service, sc, taskmor, ref taskInfo);
                             m.ReleaseMutex();
+                            held = false;
 
                             if (state == Vim25Api.TaskInfoState.error)
                             {
@@ -344,6 +376,7 @@ namespace Managed
                         else
                         {
                             m.ReleaseMutex();
+                            held = false;
                             lastError = "RemoveSnapshot_Task failed";
                         }
 
@@ -356,6 +389,13 @@ namespace Managed
             catch (Exception e)
             {
                 lastError = e.Message;
+            }
+            finally
+            {
+                if (held)
+                {
+                    m.ReleaseMutex();
+                }
             }
 
             return false;
@@ -637,20 +677,33 @@ namespace Managed
                     }
 
                     Vim25Api.DiskChangeInfo changeInfo = service.QueryChangedDiskAreas(moref, snapMor, key, 0, changeID);
+                    long capacity = GetDiskCapacity(snapMor, key);
              
                     List<ChangedAreaM> areas = new List<ChangedAreaM>();
                     ChangedAreaM area;
                     
-                    if (changeInfo.changedArea != null && changeInfo.changedArea.Length > 0)
+                    while (true)
                     {
-                        foreach (Vim25Api.DiskChangeExtent extent in changeInfo.changedArea)
+                        if (changeInfo.changedArea != null && changeInfo.changedArea.Length > 0)
                         {
-                            area.start = extent.start;
-                            area.size  = extent.length;
-                            areas.Add(area);
+                            foreach (Vim25Api.DiskChangeExtent extent in changeInfo.changedArea)
+                            {
+                                area.start = extent.start;
+                                area.size  = extent.length;
+                                areas.Add(area);
+                            }
                         }
+
+                        long next = changeInfo.startOffset + changeInfo.length;
+                        if (changeInfo.length <= 0 || next >= capacity)
+                        {
+                            break;
+                        }
+
+                        changeInfo = service.QueryChangedDiskAreas(moref, snapMor, key, next, changeID);
                     }
-                    else
+
+                    if (areas.Count == 0)
                     {
                         area.start = 0;
                         area.size  = 0;
@@ -668,6 +721,26 @@ namespace Managed
             }
 
             return null;
+        }
+
+
+        private long GetDiskCapacity(Vim25Api.ManagedObjectReference snapMor, int key)
+        {
+            Dictionary<String, Object> props = CESXiUtils.GetProperties(service, sc, snapMor, new string[] { "config.hardware" });
+            Vim25Api.VirtualHardware hardware = props["config.hardware"] as Vim25Api.VirtualHardware;
+            if (hardware != null)
+            {
+                foreach (Vim25Api.VirtualDevice dev in hardware.device)
+                {
+                    Vim25Api.VirtualDisk disk = dev as Vim25Api.VirtualDisk;
+                    if (disk != null && disk.key == key)
+                    {
+                        return disk.capacityInKB * 1024;
+                    }
+                }
+            }
+
+            return 0;
         }
 
 
