@@ -79,6 +79,12 @@ namespace Vim25Api
             }
         }
 
+        public void DestroyView(ManagedObjectReference _this)
+        {
+            lock (Session())
+                inv.objects.Remove(inv.Get(_this));
+        }
+
         public ObjectContent[] RetrieveProperties(ManagedObjectReference _this, PropertyFilterSpec[] specSet)
         {
             lock (Session())
