@@ -51,7 +51,7 @@ namespace Managed {
                 }
 
                 return output;
-            } catch (StackOverflowException e) {
+            } catch (Exception e) {
                 lastError = e.Message;
                 return new Dictionary<string, object>(properties.Length);
             }
@@ -89,6 +89,7 @@ namespace Managed {
 
             //// Send the call
             var props = service.RetrieveProperties(sc.propertyCollector, new PropertyFilterSpec[] { pfs }); // props is ObjectContent[]
+            service.DestroyView(ContainerView);
 
             // Output the gathered properties
             Dictionary<ManagedObjectReference, Dictionary<string, object>> objectList =
