@@ -92,6 +92,7 @@ namespace Managed
 		public bool Replicate(string srcVmId, string dstDatacenterName, string dstDatastoreName, 
 			string dstVmPath, string dstVmName, ref IntPtr context, bool needContext, IntPtr perfInfo, IntPtr aborted)
 		{
+			Mutex mutex = null;
 			try
 			{
 				if (!_srcConnected || !_dstConnected)
@@ -202,7 +203,7 @@ namespace Managed
 					vmxPath = vmxPath.Substring(tmp);
 
 					// copy the vmx file to the destination datastore
-					string vmxUriPath = "https://" + _srcIp + "/folder/" + System.Web.HttpUtility.UrlEncode(vmxPath)
+					string vmxUriPath = "https://" + _srcIp + "/folder/" + System.Web.HttpUtility.UrlEncode(vmxPath).Replace("+", "%20")
 						+ "?dcPath=" + System.Web.HttpUtility.UrlEncode(_srcDatacenterName)
 						+ "&dsName=" + System.Web.HttpUtility.UrlEncode(_srcDatastoreName);
 
@@ -223,7 +224,7 @@ namespace Managed
 					contents.Add("cleanShutdown = \"TRUE\"");
 
 					wc.Credentials = new System.Net.NetworkCredential(_dstLogin, _dstPassword);
-					string vmxUriDestinationPath = "https://" + _dstIp + "/folder/" + System.Web.HttpUtility.UrlEncode(dstVmPath) 
+					string vmxUriDestinationPath = "https://" + _dstIp + "/folder/" + System.Web.HttpUtility.UrlEncode(dstVmPath).Replace("+", "%20") 
 						+ "?dcPath=" + System.Web.HttpUtility.UrlEncode(_dstDatacenterName)
 						+ "&dsName=" + System.Web.HttpUtility.UrlEncode(_dstDatastoreName);
 
@@ -285,7 +286,6 @@ namespace Managed
 				var srcVmLayoutEx = srcVmLayoutProperties["layoutEx"] as VirtualMachineFileLayoutEx;
 
 				// make snapshot
-				Mutex mutex;
 				mutex = NamedMutex.GetMutex(srcVmId);
 				mutex.WaitOne();
 				vmFolderTask = _srcService.CreateSnapshot_Task(src, "ReplicaSnapshot", "ReplicaSnapshot", false, true);
@@ -752,6 +752,15 @@ namespace Managed
 			}
 			catch (Exception ex)
 			{
+				try
+				{
+					if (mutex != null)
+						mutex.ReleaseMutex();
+				}
+				catch (Exception)
+				{
+				}
+
 				return false;
 			}
 		}
@@ -928,9 +937,11 @@ namespace Managed
 				// find changed areas and calculate total bytes to send
 				foreach (DiskIncrementationContext diskInfo in incInfo.disksInfo)
 				{
-					DiskChangeInfo diskChange = _srcService.QueryChangedDiskAreas(srcVmMor, srcVmSnapMor, diskInfo.srcKey, 0, diskInfo.changeId);
+					DiskChangeInfo diskChange = QueryAllChangedDiskAreas(srcVmMor, srcVmSnapMor, diskInfo.srcKey, diskInfo.changeId);
 
-					if (diskChange == null || diskChange.changedArea == null)
+					if (diskChange != null && diskChange.changedArea == null)
+						continue;
+					if (diskChange == null)
 					{
 						mutex = NamedMutex.GetMutex(incInfo.targets.srcVmId);
 						mutex.WaitOne();
@@ -949,9 +960,11 @@ namespace Managed
 				// sending disk changes
 				foreach (DiskIncrementationContext diskInfo in incInfo.disksInfo)
 				{
-					var diskChange = _srcService.QueryChangedDiskAreas(srcVmMor, srcVmSnapMor, diskInfo.srcKey, 0, diskInfo.changeId);
+					var diskChange = QueryAllChangedDiskAreas(srcVmMor, srcVmSnapMor, diskInfo.srcKey, diskInfo.changeId);
 
-					if (diskChange == null || diskChange.changedArea == null)
+					if (diskChange != null && diskChange.changedArea == null)
+						continue;
+					if (diskChange == null)
 					{
 						mutex = NamedMutex.GetMutex(incInfo.targets.srcVmId);
 						mutex.WaitOne();
@@ -1271,6 +1284,43 @@ namespace Managed
 			vixDisk.vixDisk.Close(dst);
 
 			return true;
+		}
+
+		private DiskChangeInfo QueryAllChangedDiskAreas(ManagedObjectReference vmMor, ManagedObjectReference snapMor, int deviceKey, string changeId)
+		{
+			long capacity = 0;
+			var hwInfo = CESXiUtils.GetProperties(_srcService, _srcServiceContent, snapMor, new string[] { "config.hardware" });
+			var hardware = hwInfo["config.hardware"] as VirtualHardware;
+			if (hardware != null)
+			{
+				foreach (VirtualDevice device in hardware.device)
+				{
+					if (device.key == deviceKey && device is VirtualDisk)
+					{
+						capacity = ((VirtualDisk)device).capacityInKB * 1024;
+						break;
+					}
+				}
+			}
+
+			DiskChangeInfo result = _srcService.QueryChangedDiskAreas(vmMor, snapMor, deviceKey, 0, changeId);
+			if (result == null)
+				return null;
+			var areas = new List<DiskChangeExtent>();
+			DiskChangeInfo part = result;
+			while (true)
+			{
+				if (part.changedArea != null)
+					areas.AddRange(part.changedArea);
+				long next = part.startOffset + part.length;
+				if (part.length <= 0 || next >= capacity)
+					break;
+				part = _srcService.QueryChangedDiskAreas(vmMor, snapMor, deviceKey, next, changeId);
+				if (part == null)
+					return null;
+			}
+			result.changedArea = areas.Count > 0 ? areas.ToArray() : null;
+			return result;
 		}
 
 		private static bool TestConfigLine(string line)
