@@ -74,8 +74,8 @@ namespace PlugInHttpIE
                     // has no entry.
                     int value = (int)key.GetValue(fileName, -1);
 
-                    // The expected value is the major version digit times 1000, e.g.
-                    // "9.11.19041.0" gives 9000.
+                    // The expected value is the installed major version times 1000, e.g.
+                    // "9.11.19041.0" gives 11000.
                     if (value == GetIeStandardsModeNumber(GetIeVersion()))
                     {
                         checkVersionResult.Result = ComponentCheckResult.OK;
@@ -187,8 +187,16 @@ namespace PlugInHttpIE
         {
             try
             {
-                // Only the first character is parsed; a null, empty or non-digit version gives 0.
-                return (Int32.Parse(version.Substring(0, 1)) * 1000);
+                // The first component is parsed, and a "9.1x" version uses its second component;
+                // a null, empty or non-numeric version gives 0.
+                string[] parts = version.Split('.');
+                int major = Int32.Parse(parts[0]);
+                int minor;
+                if (major == 9 && parts.Length > 1 && Int32.TryParse(parts[1], out minor) && minor >= 10)
+                {
+                    major = minor;
+                }
+                return (major * 1000);
             }
             catch (Exception)
             {
