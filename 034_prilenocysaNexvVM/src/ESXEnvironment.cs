@@ -327,7 +327,9 @@ namespace prileno.cysaNex.vVM
 		private ManagedObjectReference[] View(ManagedObjectReference container, string type)
 		{
 			ManagedObjectReference view = Service0.CreateContainerView(Service.viewManager, container, new string[] { type }, true);
-			return (ManagedObjectReference[])Read(new[] { view }, "view")[view]["view"];
+			ManagedObjectReference[] objects = (ManagedObjectReference[])Read(new[] { view }, "view")[view]["view"];
+			Service0.DestroyView(view);
+			return objects;
 		}
 
 		private ManagedObjectReference[] Children(ManagedObjectReference folder)
