@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using System.Threading;
+using Managed;
 using Xunit;
 
 namespace Examples.Tests
@@ -31,6 +33,59 @@ namespace Examples.Tests
             Assert.Contains("delete: True, current none", text);
             // the replication stops where it first needs the host's datastore files: the .vmx download
             Assert.Contains("replication connected: True, replicate: False, last datastore file asked for: https://esx-example/folder/web01%2fweb01.vmx?dcPath=ha-datacenter&dsName=datastore1", text);
+        }
+
+        [Fact]
+        public void TwoCallersSnapshottingOneVirtualMachineAtOnceShareOneSnapshot()
+        {
+            CESXiAPI_sharp[] callers = Connect(2);
+            CESXiAPI_sharp first = callers[0], second = callers[1];
+            string a = null, b = null;
+            // a replication holds the VM's mutex while both callers ask for a snapshot
+            Mutex vm = NamedMutex.GetMutex("12");
+            vm.WaitOne();
+            Thread one = new Thread(() => a = first.snapshotMgr("12").Create("backup", "nightly backup"));
+            Thread two = new Thread(() => b = second.snapshotMgr("12").Create("backup", "nightly backup"));
+            one.Start();
+            two.Start();
+            Thread.Sleep(500);
+            vm.ReleaseMutex();
+            one.Join();
+            two.Join();
+
+            Assert.NotNull(a);
+            Assert.Equal(a, b);
+            Assert.True(first.snapshotMgr("12").Delete());
+            Assert.True(second.snapshotMgr("12").Delete());
+            Assert.Null(first.CurrentSnapshot("12"));
+        }
+
+        [Fact]
+        public void FailedSnapshotLeavesTheVirtualMachineFreeForTheNextCaller()
+        {
+            // VM 14 is not on the host (removed since it was listed), so the host refuses the snapshot
+            CESXiAPI_sharp[] callers = Connect(2);
+            Assert.Null(callers[0].snapshotMgr("14").Create("backup", "nightly backup"));
+            Assert.Contains("has already been deleted", callers[0].snapshotMgr("14").LastError());
+
+            Thread next = new Thread(() => callers[1].snapshotMgr("14").Create("backup", "nightly backup")) { IsBackground = true };
+            next.Start();
+            Assert.True(next.Join(5000));
+        }
+
+        private static CESXiAPI_sharp[] Connect(int callers)
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "vim25-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ManagedExample.inventory.json"), Path.Combine(folder, "esx-example.json"));
+            Environment.SetEnvironmentVariable("VIM25_INVENTORY_DIR", folder);
+            CESXiAPI_sharp[] apis = new CESXiAPI_sharp[callers];
+            for (int i = 0; i < callers; i++)
+            {
+                apis[i] = new CESXiAPI_sharp();
+                Assert.True(apis[i].Init("esx-example") && apis[i].Connect("root", "secret"));
+            }
+            return apis;
         }
     }
 }
