@@ -59,6 +59,8 @@ namespace ManagedExample
             Console.WriteLine("replication connected: " + connected + ", replicate: "
                 + replication.Replicate("12", "", "", "web01-replica/web01-replica.vmx", "web01-replica", ref context, false, IntPtr.Zero, IntPtr.Zero)
                 + ", last datastore file asked for: " + files.Last);
+            Console.WriteLine("replicate a VM whose folder has a space: " + replication.Replicate("13", "", "", "web 02-replica/web 02-replica.vmx", "web 02-replica", ref context, false, IntPtr.Zero, IntPtr.Zero)
+                + ", last datastore file asked for: " + files.Last.AbsoluteUri);
             api.Disconnect();
             return snapshot != null ? 0 : 1;
         }

@@ -33,6 +33,8 @@ namespace Examples.Tests
             Assert.Contains("delete: True, current none", text);
             // the replication stops where it first needs the host's datastore files: the .vmx download
             Assert.Contains("replication connected: True, replicate: False, last datastore file asked for: https://esx-example/folder/web01%2fweb01.vmx?dcPath=ha-datacenter&dsName=datastore1", text);
+            // a space in a datastore path is %20 there, not the '+' of form encoding
+            Assert.Contains("replicate a VM whose folder has a space: False, last datastore file asked for: https://esx-example/folder/web%2002%2fweb%2002.vmx?dcPath=ha-datacenter&dsName=datastore1", text);
         }
 
         [Fact]
