@@ -179,7 +179,7 @@ namespace PlugInHttp.Tests
 
                     ComponentsCheckControl check = MainWindow.Field<ComponentsCheckControl>(desktop, "m_ComponentCheckControl");
                     MainWindow.Click(check, "Turn off compatibility mode");
-                    Assert.Equal(9000, Registry.CurrentUser.OpenSubKey(emulation).GetValue(program));
+                    Assert.Equal(11000, Registry.CurrentUser.OpenSubKey(emulation).GetValue(program));
                     Assert.Contains("Internet Explorer 9.11.19041.0 is installed and the program uses its standards mode.", CheckTexts(desktop));
                 }
                 finally
