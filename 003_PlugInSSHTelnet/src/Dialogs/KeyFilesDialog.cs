@@ -237,23 +237,17 @@ public class KeyFilesDialog : XtraForm
 	{
 		Stream stream = null;
 		BinaryReader binaryReader = null;
-		byte[] result = null;
 		try
 		{
 			stream = new FileStream(filename, FileMode.Open, FileAccess.Read);
 			binaryReader = new BinaryReader(stream);
 			return binaryReader.ReadBytes(Convert.ToInt32(stream.Length));
 		}
-		catch (Exception)
-		{
-			throw;
-		}
 		finally
 		{
 			binaryReader?.Close();
 			stream?.Close();
 		}
-		return result;
 	}
 
 	private void UploadFile(string filename)
