@@ -84,14 +84,12 @@ namespace PlugInPasswordDepot.Helper
                     return false;
 
                 // Get Entries
-                if (!await GetEntriesFromFolder(props, string.Empty))
-                {
-                    await Logout();
-                    return false;
-                }
+                bool entriesRead = await GetEntriesFromFolder(props, string.Empty);
                 // Everything needed is already in memory at this point, so the session is closed
                 // before the local sync runs. The Logout result is not checked.
                 await Logout();
+                if (!entriesRead)
+                    return false;
 
                 // Structure Sub-Folders
                 List<CredSyncParameter> syncList = new List<CredSyncParameter>();
