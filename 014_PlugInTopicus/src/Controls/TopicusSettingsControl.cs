@@ -169,7 +169,10 @@ namespace PlugInTopicus.Controls
             // Reads the key of the selected KeyValueIntString. With no selection the loaded interval
             // is kept, or the current value when nothing was loaded yet.
             var selectedInterval = comboBoxEditSyncInterval.SelectedItem as KeyValueIntString;
-            m_Properties.SyncInterval = selectedInterval != null ? selectedInterval.Key : (m_OrgProperties != null ? m_OrgProperties.SyncInterval : m_Properties.SyncInterval);
+            if (selectedInterval != null)
+                m_Properties.SyncInterval = selectedInterval.Key;
+            else if (m_OrgProperties != null)
+                m_Properties.SyncInterval = m_OrgProperties.SyncInterval;
             m_Properties.SyncDoNotAuth = checkEditDoNotAuthenticate.Checked;
         }
 
