@@ -127,7 +127,6 @@ namespace CloudAdminUI.Dialogs
             if (m_QuickConnectMode)
             {
                 var itemsForRemove = new List<IPropertiesItemData>();
-                var itemsForShared = new List<PropertiesItemData>();
                 foreach (var props in m_PropertiesData)
                 {
                     // In this branch UserId is already Guid.Empty, so the assignment does not
@@ -146,10 +145,6 @@ namespace CloudAdminUI.Dialogs
                             itemsForRemove.Add(props);
                         }
                     }
-                    else
-                    {
-                        itemsForShared.Add(props);
-                    }
                 }
 
                 // Removal waits until the loop ends because removing from m_PropertiesData during
@@ -159,7 +154,9 @@ namespace CloudAdminUI.Dialogs
                     m_PropertiesData.Remove(props);
                 }
 
-                foreach (var props in itemsForShared)
+                // The user rows become shared here; the shared rows left already have an empty
+                // UserId.
+                foreach (var props in m_PropertiesData)
                 {
                     props.UserId = Guid.Empty;
                 }
