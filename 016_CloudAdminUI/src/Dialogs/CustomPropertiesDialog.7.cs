@@ -347,7 +347,7 @@ namespace CloudAdminUI.Dialogs
 					{
 						ItemId = m_BaseItem.ItemId,
 						PropertiesId = defaultData.PropertiesId,
-						XmlData = ((CloudAdminAPI.DataObjects.PropertiesItemData)defaultData).XmlData
+						XmlData = defaultData.XmlData
 					});
 				}
 			}
