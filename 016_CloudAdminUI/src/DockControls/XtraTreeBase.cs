@@ -89,8 +89,6 @@ namespace CloudAdminUI.DockControls
 
 		private IList<TreeListNode> m_DragNodes;
 
-		private Dictionary<object, List<TreeListNode>> m_DeleteNodes = new Dictionary<object, List<TreeListNode>>();
-
 		private DXMenuItem menuItemCopy;
 
 		private DXMenuItem menuItemPaste;
@@ -1200,18 +1198,18 @@ namespace CloudAdminUI.DockControls
 			// Ids are gathered on the UI thread before the worker starts, because the worker must
 			// not touch tree nodes.
 			list = AddDeleteItems(list, TreeList.Selection);
-			BackgroundWorker backgroundWorker = new BackgroundWorker();
-			backgroundWorker.WorkerSupportsCancellation = true;
-			backgroundWorker.WorkerReportsProgress = true;
-			backgroundWorker.RunWorkerCompleted += bgwDelItems_RunWorkerCompleted;
-			backgroundWorker.DoWork += bgwDelItems_DoWork;
-			backgroundWorker.ProgressChanged += bgwDelItems_ProgressChanged;
 			List<TreeListNode> deleteNodes = new List<TreeListNode>();
 			foreach (TreeListNode selNode in TreeList.Selection)
 			{
 				deleteNodes.Add(selNode);
 			}
-			m_DeleteNodes[backgroundWorker] = deleteNodes;
+			BackgroundWorker backgroundWorker = new BackgroundWorker();
+			backgroundWorker.WorkerSupportsCancellation = true;
+			backgroundWorker.WorkerReportsProgress = true;
+			// The completion handler gets the nodes selected now, the ones it removes.
+			backgroundWorker.RunWorkerCompleted += (s, ev) => bgwDelItems_RunWorkerCompleted(deleteNodes, ev);
+			backgroundWorker.DoWork += bgwDelItems_DoWork;
+			backgroundWorker.ProgressChanged += bgwDelItems_ProgressChanged;
 			// Only one progress window exists at a time. It is cleared in the completion handler.
 			if (progressWindow == null)
 			{
@@ -1249,18 +1247,12 @@ namespace CloudAdminUI.DockControls
 			e.Result = flag;
 		}
 
-		private void bgwDelItems_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+		private void bgwDelItems_RunWorkerCompleted(List<TreeListNode> deletedNodes, RunWorkerCompletedEventArgs e)
 		{
 			// This runs back on the UI thread. The transaction is committed or rolled back here,
 			// before any node is touched.
 			bool transactionSucessful = (bool)e.Result;
 			DataAccessor.EndTransaction(transactionSucessful);
-			List<TreeListNode> deletedNodes;
-			if (!m_DeleteNodes.TryGetValue(sender, out deletedNodes))
-			{
-				deletedNodes = new List<TreeListNode>();
-			}
-			m_DeleteNodes.Remove(sender);
 			if (progressWindow != null)
 			{
 				progressWindow.Close();
@@ -1271,14 +1263,9 @@ namespace CloudAdminUI.DockControls
 				treeList.BeginUpdate();
 				m_DoNotCheckTreeSelectionChanged = true;
 				Cursor.Current = Cursors.WaitCursor;
-				// The nodes that were selected when the delete started are copied into a list
-				// first and removed, independent of the current selection.
-				List<TreeListNode> list = new List<TreeListNode>();
-				foreach (TreeListNode item in deletedNodes)
-				{
-					list.Add(item);
-				}
-				foreach (TreeListNode item2 in list)
+				// The nodes that were selected when the delete started are removed, independent
+				// of the current selection.
+				foreach (TreeListNode item2 in deletedNodes)
 				{
 					if (item2 != null)
 					{
