@@ -676,34 +676,21 @@ namespace Managed
                         changeID = "*";
                     }
 
-                    Vim25Api.DiskChangeInfo changeInfo = service.QueryChangedDiskAreas(moref, snapMor, key, 0, changeID);
-                    long capacity = GetDiskCapacity(snapMor, key);
+                    Vim25Api.DiskChangeInfo changeInfo = CESXiUtils.QueryAllChangedDiskAreas(service, sc, moref, snapMor, key, changeID);
              
                     List<ChangedAreaM> areas = new List<ChangedAreaM>();
                     ChangedAreaM area;
                     
-                    while (true)
+                    if (changeInfo.changedArea != null && changeInfo.changedArea.Length > 0)
                     {
-                        if (changeInfo.changedArea != null && changeInfo.changedArea.Length > 0)
+                        foreach (Vim25Api.DiskChangeExtent extent in changeInfo.changedArea)
                         {
-                            foreach (Vim25Api.DiskChangeExtent extent in changeInfo.changedArea)
-                            {
-                                area.start = extent.start;
-                                area.size  = extent.length;
-                                areas.Add(area);
-                            }
+                            area.start = extent.start;
+                            area.size  = extent.length;
+                            areas.Add(area);
                         }
-
-                        long next = changeInfo.startOffset + changeInfo.length;
-                        if (changeInfo.length <= 0 || next >= capacity)
-                        {
-                            break;
-                        }
-
-                        changeInfo = service.QueryChangedDiskAreas(moref, snapMor, key, next, changeID);
                     }
-
-                    if (areas.Count == 0)
+                    else
                     {
                         area.start = 0;
                         area.size  = 0;
@@ -721,26 +708,6 @@ namespace Managed
             }
 
             return null;
-        }
-
-
-        private long GetDiskCapacity(Vim25Api.ManagedObjectReference snapMor, int key)
-        {
-            Dictionary<String, Object> props = CESXiUtils.GetProperties(service, sc, snapMor, new string[] { "config.hardware" });
-            Vim25Api.VirtualHardware hardware = props["config.hardware"] as Vim25Api.VirtualHardware;
-            if (hardware != null)
-            {
-                foreach (Vim25Api.VirtualDevice dev in hardware.device)
-                {
-                    Vim25Api.VirtualDisk disk = dev as Vim25Api.VirtualDisk;
-                    if (disk != null && disk.key == key)
-                    {
-                        return disk.capacityInKB * 1024;
-                    }
-                }
-            }
-
-            return 0;
         }
 
 

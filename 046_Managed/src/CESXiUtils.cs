@@ -57,6 +57,47 @@ namespace Managed {
             }
         }
 
+        /// <summary>
+        /// Asks QueryChangedDiskAreas from offset 0 and again from the end of each answer until
+        /// the disk's capacity (read from the snapshot's config.hardware) is reached. The first
+        /// answer is returned with the extents of all answers, or null changedArea when there are
+        /// none; null when any answer is null.
+        /// </summary>
+        static public DiskChangeInfo QueryAllChangedDiskAreas(VimService service, ServiceContent sc, ManagedObjectReference vmMor, ManagedObjectReference snapMor, int deviceKey, string changeId) {
+            DiskChangeInfo result = service.QueryChangedDiskAreas(vmMor, snapMor, deviceKey, 0, changeId);
+            long capacity = GetDiskCapacity(service, sc, snapMor, deviceKey);
+            if (result == null)
+                return null;
+            var areas = new List<DiskChangeExtent>();
+            DiskChangeInfo part = result;
+            while (true) {
+                if (part.changedArea != null)
+                    areas.AddRange(part.changedArea);
+                long next = part.startOffset + part.length;
+                if (part.length <= 0 || next >= capacity)
+                    break;
+                part = service.QueryChangedDiskAreas(vmMor, snapMor, deviceKey, next, changeId);
+                if (part == null)
+                    return null;
+            }
+            result.changedArea = areas.Count > 0 ? areas.ToArray() : null;
+            return result;
+        }
+
+        static private long GetDiskCapacity(VimService service, ServiceContent sc, ManagedObjectReference snapMor, int deviceKey) {
+            Dictionary<string, object> props = GetProperties(service, sc, snapMor, new string[] { "config.hardware" });
+            VirtualHardware hardware = props["config.hardware"] as VirtualHardware;
+            if (hardware != null) {
+                foreach (VirtualDevice device in hardware.device) {
+                    VirtualDisk disk = device as VirtualDisk;
+                    if (disk != null && disk.key == deviceKey) {
+                        return disk.capacityInKB * 1024;
+                    }
+                }
+            }
+            return 0;
+        }
+
         static public Dictionary<ManagedObjectReference, Dictionary<string, object>> EnumObjectsWithProperties(VimService service, ServiceContent sc, string moRefType, string[] properties) {
             // The view covers every object of moRefType below the root folder, recursing into
             // child folders.

@@ -937,7 +937,7 @@ namespace Managed
 				// find changed areas and calculate total bytes to send
 				foreach (DiskIncrementationContext diskInfo in incInfo.disksInfo)
 				{
-					DiskChangeInfo diskChange = QueryAllChangedDiskAreas(srcVmMor, srcVmSnapMor, diskInfo.srcKey, diskInfo.changeId);
+					DiskChangeInfo diskChange = CESXiUtils.QueryAllChangedDiskAreas(_srcService, _srcServiceContent, srcVmMor, srcVmSnapMor, diskInfo.srcKey, diskInfo.changeId);
 
 					if (diskChange != null && diskChange.changedArea == null)
 						continue;
@@ -960,7 +960,7 @@ namespace Managed
 				// sending disk changes
 				foreach (DiskIncrementationContext diskInfo in incInfo.disksInfo)
 				{
-					var diskChange = QueryAllChangedDiskAreas(srcVmMor, srcVmSnapMor, diskInfo.srcKey, diskInfo.changeId);
+					var diskChange = CESXiUtils.QueryAllChangedDiskAreas(_srcService, _srcServiceContent, srcVmMor, srcVmSnapMor, diskInfo.srcKey, diskInfo.changeId);
 
 					if (diskChange != null && diskChange.changedArea == null)
 						continue;
@@ -1284,43 +1284,6 @@ namespace Managed
 			vixDisk.vixDisk.Close(dst);
 
 			return true;
-		}
-
-		private DiskChangeInfo QueryAllChangedDiskAreas(ManagedObjectReference vmMor, ManagedObjectReference snapMor, int deviceKey, string changeId)
-		{
-			long capacity = 0;
-			var hwInfo = CESXiUtils.GetProperties(_srcService, _srcServiceContent, snapMor, new string[] { "config.hardware" });
-			var hardware = hwInfo["config.hardware"] as VirtualHardware;
-			if (hardware != null)
-			{
-				foreach (VirtualDevice device in hardware.device)
-				{
-					if (device.key == deviceKey && device is VirtualDisk)
-					{
-						capacity = ((VirtualDisk)device).capacityInKB * 1024;
-						break;
-					}
-				}
-			}
-
-			DiskChangeInfo result = _srcService.QueryChangedDiskAreas(vmMor, snapMor, deviceKey, 0, changeId);
-			if (result == null)
-				return null;
-			var areas = new List<DiskChangeExtent>();
-			DiskChangeInfo part = result;
-			while (true)
-			{
-				if (part.changedArea != null)
-					areas.AddRange(part.changedArea);
-				long next = part.startOffset + part.length;
-				if (part.length <= 0 || next >= capacity)
-					break;
-				part = _srcService.QueryChangedDiskAreas(vmMor, snapMor, deviceKey, next, changeId);
-				if (part == null)
-					return null;
-			}
-			result.changedArea = areas.Count > 0 ? areas.ToArray() : null;
-			return result;
 		}
 
 		private static bool TestConfigLine(string line)
