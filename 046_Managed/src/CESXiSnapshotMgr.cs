@@ -363,8 +363,6 @@ namespace Managed
                         {
                             Object taskInfo = null;
                             Vim25Api.TaskInfoState state = CESXiUtils.WaitForTaskCompletion(service, sc, taskmor, ref taskInfo);
-                            m.ReleaseMutex();
-                            held = false;
 
                             if (state == Vim25Api.TaskInfoState.error)
                             {
@@ -375,8 +373,6 @@ namespace Managed
                         }
                         else
                         {
-                            m.ReleaseMutex();
-                            held = false;
                             lastError = "RemoveSnapshot_Task failed";
                         }
 
