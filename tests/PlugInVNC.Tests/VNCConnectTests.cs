@@ -48,11 +48,7 @@ namespace CloudAdminConsole.Tests
                     desktop.RefreshTreeLists();
 
                     // a double-click on the connection in the tree
-                    MainWindow.Select(desktop.NavigationTreeList, item.ItemId);
-                    MainWindow.Call(MainWindow.Field<NavigationControl>(desktop, "m_NavigationControl"), "TreeList_DoubleClick", null, EventArgs.Empty);
-                    ConnectionControl connection = (ConnectionControl)Assert.Single(ConnectionManagerAccessor.ConnectionManager.GetOpenedConnections(item.ItemId));
-                    AxCSC_ViewerXControl viewer = MainWindow.AllControls(connection).OfType<AxCSC_ViewerXControl>().Single();
-                    Listener.Wait(() => viewer.Connected);
+                    AxCSC_ViewerXControl viewer = OpenFromTree(desktop, item, out ConnectionControl connection);
                     Assert.Equal("127.0.0.1", viewer.HostIP);
                     Assert.Equal("vnc-secret", viewer.Password);
                     Assert.True(viewer.ViewOnly);
@@ -99,11 +95,7 @@ namespace CloudAdminConsole.Tests
                     Assert.True(DataAccessor.PropertiesSet(item, Page(NodeRolePropertyIds.CredAssignment, new CloudAdminCommon.DataObjects.AssignedCredentialsProperties { CredentialsId = viewerCredential.ItemId })));
                     Assert.True(DataAccessor.PropertiesSet(item, Page(NodeRolePropertyIds.VNC_Connection, new VNCConnectionProperties { Port = server.Port.ToString() })));
                     desktop.RefreshTreeLists();
-                    MainWindow.Select(desktop.NavigationTreeList, item.ItemId);
-                    MainWindow.Call(MainWindow.Field<NavigationControl>(desktop, "m_NavigationControl"), "TreeList_DoubleClick", null, EventArgs.Empty);
-                    ConnectionControl connection = (ConnectionControl)Assert.Single(ConnectionManagerAccessor.ConnectionManager.GetOpenedConnections(item.ItemId));
-                    AxCSC_ViewerXControl viewer = MainWindow.AllControls(connection).OfType<AxCSC_ViewerXControl>().Single();
-                    Listener.Wait(() => viewer.Connected);
+                    AxCSC_ViewerXControl viewer = OpenFromTree(desktop, item, out ConnectionControl connection);
                     Assert.Equal("vnc-secret", viewer.Password);
 
                     // reconnect as the other credential: the same window connects again with its password
@@ -173,6 +165,17 @@ namespace CloudAdminConsole.Tests
                 MainWindow.Field<SimpleButton>(dialog, "simpleButtonOK").PerformClick();
             });
             MainWindow.Call(navigation, "MenuItemProperties_Click", null, EventArgs.Empty);
+        }
+
+        /// <summary>Opens the connection by a double-click in the tree and waits until its viewer is connected.</summary>
+        private static AxCSC_ViewerXControl OpenFromTree(Desktop desktop, BaseItem item, out ConnectionControl connection)
+        {
+            MainWindow.Select(desktop.NavigationTreeList, item.ItemId);
+            MainWindow.Call(MainWindow.Field<NavigationControl>(desktop, "m_NavigationControl"), "TreeList_DoubleClick", null, EventArgs.Empty);
+            connection = (ConnectionControl)Assert.Single(ConnectionManagerAccessor.ConnectionManager.GetOpenedConnections(item.ItemId));
+            AxCSC_ViewerXControl viewer = MainWindow.AllControls(connection).OfType<AxCSC_ViewerXControl>().Single();
+            Listener.Wait(() => viewer.Connected);
+            return viewer;
         }
 
         private static VNCExperienceProperties Experience(BaseItem item)
