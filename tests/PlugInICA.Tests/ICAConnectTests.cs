@@ -44,11 +44,7 @@ namespace CloudAdminConsole.Tests
                     Assert.True(DataAccessor.PropertiesSet(item, new PropertiesItemData { PropertiesId = NodeRolePropertyIds.BaseDisplay, XmlData = SerializerFunctions.GetXmlStringForObject(display.GetType(), display) }));
                     desktop.RefreshTreeLists();
 
-                    MainWindow.Select(desktop.NavigationTreeList, item.ItemId);
-                    MainWindow.Call(MainWindow.Field<NavigationControl>(desktop, "m_NavigationControl"), "TreeList_DoubleClick", null, EventArgs.Empty);
-                    ConnectionControl connection = (ConnectionControl)Assert.Single(ConnectionManagerAccessor.ConnectionManager.GetOpenedConnections(item.ItemId));
-                    AxICAClient client = MainWindow.AllControls(connection).OfType<AxICAClient>().Single();
-                    Listener.Wait(() => client.Connected && server.Accepted == 1);
+                    AxICAClient client = OpenFromTree(desktop, item, server, out ConnectionControl connection);
                     Assert.Equal("127.0.0.1", client.Address);
                     Assert.Equal(server.Port, client.ICAPortNumber);
                     Assert.False(client.AutoScale);
@@ -80,11 +76,7 @@ namespace CloudAdminConsole.Tests
                         new CloudAdminCommon.DataObjects.CredentialsProperties { Username = "operator", Domain = "CORP", Password = prileno.vSIT2.vSecureIT2.SetClearTextPassword("pw") });
                     desktop.RefreshTreeLists();
 
-                    MainWindow.Select(desktop.NavigationTreeList, item.ItemId);
-                    MainWindow.Call(MainWindow.Field<NavigationControl>(desktop, "m_NavigationControl"), "TreeList_DoubleClick", null, EventArgs.Empty);
-                    ConnectionControl connection = (ConnectionControl)Assert.Single(ConnectionManagerAccessor.ConnectionManager.GetOpenedConnections(item.ItemId));
-                    AxICAClient client = MainWindow.AllControls(connection).OfType<AxICAClient>().Single();
-                    Listener.Wait(() => client.Connected && server.Accepted == 1);
+                    AxICAClient client = OpenFromTree(desktop, item, server, out ConnectionControl connection);
                     Assert.True(client.AutoScale);
 
                     // reconnect as the other credential: the same window connects again as it
@@ -118,6 +110,17 @@ namespace CloudAdminConsole.Tests
                 Listener.Wait(() => ConnectionManagerAccessor.ConnectionManager.GetOpenedConnections(item.ItemId).Count == 0);
                 Assert.Contains(MessagesAccessor.Messages.GetAllMessages(), cp => cp.Type == MessageTypes.Error && cp.Text.StartsWith("127.0.0.1: ") && cp.Text.Contains("refused"));
             });
+        }
+
+        /// <summary>Opens the connection by a double-click in the tree and waits until its client is connected to the server.</summary>
+        private static AxICAClient OpenFromTree(Desktop desktop, BaseItem item, Listener server, out ConnectionControl connection)
+        {
+            MainWindow.Select(desktop.NavigationTreeList, item.ItemId);
+            MainWindow.Call(MainWindow.Field<NavigationControl>(desktop, "m_NavigationControl"), "TreeList_DoubleClick", null, EventArgs.Empty);
+            connection = (ConnectionControl)Assert.Single(ConnectionManagerAccessor.ConnectionManager.GetOpenedConnections(item.ItemId));
+            AxICAClient client = MainWindow.AllControls(connection).OfType<AxICAClient>().Single();
+            Listener.Wait(() => client.Connected && server.Accepted == 1);
+            return client;
         }
     }
 }
