@@ -26,10 +26,7 @@ namespace CloudAdminConsole.Tests
 
             MainWindow.Open("quickconnect", desktop =>
             {
-                QuickConnectControl quickConnect = OpenQuickConnect(desktop);
-                MainWindow.Field<LookUpEdit>(quickConnect, "lookUpEditServername").Text = "srv-build";
-                ImageComboBoxEdit protocol = MainWindow.Field<ImageComboBoxEdit>(quickConnect, "imageComboBoxEditProtocol");
-                protocol.SelectedIndex = protocol.Properties.Items.Cast<ImageComboBoxItem>().ToList().FindIndex(cp => cp.Description == "SSH");
+                QuickConnectControl quickConnect = OpenQuickConnect(desktop, "srv-build", "SSH");
                 MainWindow.AnswerMessageBox(DialogResult.OK);
                 MainWindow.Field<SimpleButton>(quickConnect, "simpleButtonConnect").PerformClick();
 
@@ -76,10 +73,7 @@ namespace CloudAdminConsole.Tests
 
             MainWindow.Open("quickconnect-enter", desktop =>
             {
-                QuickConnectControl quickConnect = OpenQuickConnect(desktop);
-                MainWindow.Field<LookUpEdit>(quickConnect, "lookUpEditServername").Text = "srv-enter";
-                ImageComboBoxEdit protocol = MainWindow.Field<ImageComboBoxEdit>(quickConnect, "imageComboBoxEditProtocol");
-                protocol.SelectedIndex = protocol.Properties.Items.Cast<ImageComboBoxItem>().ToList().FindIndex(cp => cp.Description == "SSH");
+                QuickConnectControl quickConnect = OpenQuickConnect(desktop, "srv-enter", "SSH");
                 MainWindow.Field<CheckEdit>(quickConnect, "checkEditCustomCreds").Checked = true;
                 MainWindow.Field<ButtonEdit>(quickConnect, "buttonEditCustomUsername").Text = "admin";
                 TextEdit password = MainWindow.Field<TextEdit>(quickConnect, "textEditCustomPassword");
@@ -102,6 +96,16 @@ namespace CloudAdminConsole.Tests
         {
             MainWindow.Call(desktop, "barButtonItemQuickConnect_ItemClick", null, null);
             return MainWindow.Field<QuickConnectControl>(desktop, "m_QuickConnectControl");
+        }
+
+        /// <summary>Opens the quick connect panel with the server typed in and the protocol chosen by its name.</summary>
+        private static QuickConnectControl OpenQuickConnect(Desktop desktop, string server, string protocolName)
+        {
+            QuickConnectControl quickConnect = OpenQuickConnect(desktop);
+            MainWindow.Field<LookUpEdit>(quickConnect, "lookUpEditServername").Text = server;
+            ImageComboBoxEdit protocol = MainWindow.Field<ImageComboBoxEdit>(quickConnect, "imageComboBoxEditProtocol");
+            protocol.SelectedIndex = protocol.Properties.Items.Cast<ImageComboBoxItem>().ToList().FindIndex(cp => cp.Description == protocolName);
+            return quickConnect;
         }
     }
 }
