@@ -40,11 +40,7 @@ namespace CloudAdminConsole.Tests
                 // the log-in becomes the internal user "alice" with a password of the environment
                 MainWindow.WhenShown<DialogAccountSettings>(dialog =>
                 {
-                    MainWindow.Field<CheckButton>(dialog, "checkButtonChangeSettings").Checked = true;
-                    MainWindow.Field<TabPane>(dialog, "tabPane1").SelectedPage = MainWindow.Field<TabNavigationPage>(dialog, "tabNavigationPageInternalUser");
-                    MainWindow.Field<TextEdit>(dialog, "textEditInternalUsername").Text = "alice";
-                    MainWindow.Field<TextEdit>(dialog, "textEditInternalUserPassword").Text = "Secret-1";
-                    MainWindow.Field<TextEdit>(dialog, "textEditInternalUserConfirmPassword").Text = "Secret-1";
+                    EnterInternalLogIn(dialog, "alice", "Secret-1", "Secret-1");
                     MainWindow.AnswerMessageBox(DialogResult.Yes);
                     MainWindow.Field<SimpleButton>(dialog, "simpleButtonOK").PerformClick();
                 });
@@ -85,6 +81,16 @@ namespace CloudAdminConsole.Tests
                 Assert.Equal(EnvironmentProtectionTypes.WindowsAccount, EnvironmentAccessor.CurrentEnvironment.EnvironmentProtection);
                 Assert.True(DataAccessor.InitializeWithPassword(string.Empty));
             });
+        }
+
+        /// <summary>In the account settings: the internal user's page, with the user name, password and its confirmation typed in.</summary>
+        internal static void EnterInternalLogIn(DialogAccountSettings dialog, string username, string password, string confirmation)
+        {
+            MainWindow.Field<CheckButton>(dialog, "checkButtonChangeSettings").Checked = true;
+            MainWindow.Field<TabPane>(dialog, "tabPane1").SelectedPage = MainWindow.Field<TabNavigationPage>(dialog, "tabNavigationPageInternalUser");
+            MainWindow.Field<TextEdit>(dialog, "textEditInternalUsername").Text = username;
+            MainWindow.Field<TextEdit>(dialog, "textEditInternalUserPassword").Text = password;
+            MainWindow.Field<TextEdit>(dialog, "textEditInternalUserConfirmPassword").Text = confirmation;
         }
     }
 }

@@ -4,7 +4,6 @@ using CloudAdminAPI.BaseIds;
 using CloudAdminAPI.Security;
 using CloudAdminCommon.Access;
 using CloudAdminUI.Dialogs;
-using DevExpress.XtraBars.Navigation;
 using DevExpress.XtraEditors;
 using Xunit;
 
@@ -60,11 +59,7 @@ namespace CloudAdminConsole.Tests
             {
                 MainWindow.WhenShown<DialogAccountSettings>(dialog =>
                 {
-                    MainWindow.Field<CheckButton>(dialog, "checkButtonChangeSettings").Checked = true;
-                    MainWindow.Field<TabPane>(dialog, "tabPane1").SelectedPage = MainWindow.Field<TabNavigationPage>(dialog, "tabNavigationPageInternalUser");
-                    MainWindow.Field<TextEdit>(dialog, "textEditInternalUsername").Text = "alice";
-                    MainWindow.Field<TextEdit>(dialog, "textEditInternalUserPassword").Text = "Secret-1";
-                    MainWindow.Field<TextEdit>(dialog, "textEditInternalUserConfirmPassword").Text = "Secret-2";
+                    AccountTests.EnterInternalLogIn(dialog, "alice", "Secret-1", "Secret-2");
                     SimpleButton ok = MainWindow.Field<SimpleButton>(dialog, "simpleButtonOK");
                     okEnabled = ok.Enabled;
                     if (okEnabled)
