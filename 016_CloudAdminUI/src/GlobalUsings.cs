@@ -1,2 +1,2 @@
-// "BaseIds.X" is written with only "using CloudAdminAPI;" in this project (DESIGN: mends that recur).
+// "BaseIds.X" is written with only "using CloudAdminAPI;" in this project; the alias names the namespace CloudAdminAPI.BaseIds.
 global using BaseIds = CloudAdminAPI.BaseIds;
