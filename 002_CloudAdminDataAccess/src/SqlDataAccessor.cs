@@ -980,8 +980,8 @@ namespace CloudAdminDataAccess
 
                 command.Parameters.AddWithValue("@GroupId", group.GroupId);
                 command.Parameters.AddWithValue("@Groupname", group.Groupname);
-                command.Parameters.AddWithValue("@Description", (string)group.Description);
-                command.Parameters.AddWithValue("@ExtraTag", (string)group.ExtraTag);
+                command.Parameters.AddWithValue("@Description", group.Description);
+                command.Parameters.AddWithValue("@ExtraTag", group.ExtraTag);
 
                 command.ExecuteNonQuery();
             }
