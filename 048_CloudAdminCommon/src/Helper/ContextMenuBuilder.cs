@@ -28,14 +28,14 @@ namespace CloudAdminCommon.Helper
             bool showLastUsed, bool showPublic, bool showPrivate, EventHandler click, List<Guid> lastUsed, object owner = null)
         {
             menu.ItemLinks.Clear();
-            BuildConnectAsMenu((object)menu, credentialsRoot, showNone, showCustom, showBrowse, showLastUsed, showPublic, showPrivate, click, lastUsed);
+            BuildConnectAsMenu(menu, credentialsRoot, showNone, showCustom, showBrowse, showLastUsed, showPublic, showPrivate, click, lastUsed);
         }
 
         public static void BuildConnectAsMenu(DXSubMenuItem menu, IBaseItem connection, IBaseItem credentialsRoot, bool showNone, bool showCustom, bool showBrowse,
             bool showLastUsed, bool showPublic, bool showPrivate, EventHandler click, List<Guid> lastUsed, object owner = null)
         {
             menu.Items.Clear();
-            BuildConnectAsMenu((object)menu, credentialsRoot, showNone, showCustom, showBrowse, showLastUsed, showPublic, showPrivate, click, lastUsed);
+            BuildConnectAsMenu(menu, credentialsRoot, showNone, showCustom, showBrowse, showLastUsed, showPublic, showPrivate, click, lastUsed);
         }
 
         /// <summary>One entry per application below root, folders as sub menus.</summary>
