@@ -652,7 +652,7 @@ namespace CloudAdminDataAccess
                 baseItem.Private = true;
                 baseItem.Sequence = 0;
                 baseItem.ParentSort = false;
-                baseItem.ImageId = new Guid("CFEC3AD2-3FD8-4F43-B0EB-DE71E2C5949F");
+                baseItem.ImageId = ImageIds.RootCredentials;
                 BaseItemSet(baseItem);                
             }
 
@@ -665,7 +665,7 @@ namespace CloudAdminDataAccess
                 baseItem.Private = true;
                 baseItem.Sequence = 1;
                 baseItem.ParentSort = false;
-                baseItem.ImageId = new Guid("5CE4F004-5D7B-41CC-92C6-B5F44FB3D0DB");
+                baseItem.ImageId = ImageIds.RootConnections;
 
                 BaseItemSet(baseItem);
             }
@@ -679,7 +679,7 @@ namespace CloudAdminDataAccess
                 baseItem.Private = true;
                 baseItem.Sequence = 2;
                 baseItem.ParentSort = false;
-                baseItem.ImageId = new Guid("4372B065-0E1C-488F-A913-C353C1E16431");
+                baseItem.ImageId = ImageIds.RootApplications;
 
                 BaseItemSet(baseItem);
             }
@@ -693,7 +693,7 @@ namespace CloudAdminDataAccess
                 baseItem.Private = true;
                 baseItem.Sequence = 3;
                 baseItem.ParentSort = false;
-                baseItem.ImageId = new Guid("CEBE0C92-EDFE-420E-B861-39ABD9BBDB15");
+                baseItem.ImageId = ImageIds.RootFavorites;
 
                 BaseItemSet(baseItem);
             }
