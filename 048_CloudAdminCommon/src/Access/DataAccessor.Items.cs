@@ -6,6 +6,7 @@ using CloudAdminAPI.BaseIds;
 using CloudAdminAPI.DataObjects;
 using CloudAdminAPI.Interfaces;
 using CloudAdminCommon.DataObjects;
+using CloudAdminCommon.Helper;
 using CloudAdminDataAccess;
 using CommonHelper.Helper;
 
@@ -37,7 +38,7 @@ namespace CloudAdminCommon.Access
         /// root items of the given kind (0 main tree, 1 layouts and views, -1 all). With
         /// permissions on, items the user may not read are left out.
         /// </summary>
-        public static List<IBaseItem> LoadAllData(bool permissions, int rootType = 0)
+        public static List<IBaseItem> LoadAllData(bool permissions, int rootType = RootNodeType.MainRoot)
         {
             m_PermissionsActive = permissions;
             m_StartUpItems.Clear();
@@ -297,8 +298,8 @@ namespace CloudAdminCommon.Access
         {
             if (item.ParentItemId != Guid.Empty) return false;
             bool layoutRoot = item.NodeTypeId == NodeTypeIds.FolderLayouts || item.NodeTypeId == NodeTypeIds.FolderViews;
-            if (rootType == 0) return !layoutRoot;
-            if (rootType == 1) return layoutRoot;
+            if (rootType == RootNodeType.MainRoot) return !layoutRoot;
+            if (rootType == RootNodeType.LayoutsRoot) return layoutRoot;
             return true;
         }
 
@@ -311,7 +312,7 @@ namespace CloudAdminCommon.Access
             return BaseItemGetAll().FindAll(cp => IsRootOfType(cp, rootType));
         }
 
-        public static IBaseItem GetRootItem(Guid nodeTypeId, int rootType = 0)
+        public static IBaseItem GetRootItem(Guid nodeTypeId, int rootType = RootNodeType.MainRoot)
         {
             return GetRootItems(rootType).Find(cp => cp.NodeTypeId == nodeTypeId);
         }
