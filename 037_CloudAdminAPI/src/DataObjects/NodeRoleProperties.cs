@@ -28,9 +28,9 @@ namespace CloudAdminAPI.DataObjects
         private bool m_ShowAlways = false;
         private int m_HelpTopicId = 0;
         /// <summary>
-        /// Default 7; meaning of the value is not defined here.
+        /// Default 7, PropertiesAllowedEnvironmentTypes.All: shown in every kind of environment.
         /// </summary>
-        private  int m_AllowedEnvironmentTypes = 7;
+        private  int m_AllowedEnvironmentTypes = (int)PropertiesAllowedEnvironmentTypes.All;
         private bool m_NotSelectable = false;
         private bool m_NotForRootNode = false;
         private bool m_OnlyUseForAll = false;
