@@ -136,15 +136,15 @@ namespace CommonHelper.Directory
 			}
 
 			// we will check the level we are in
-			int houdiZaehler = 0;
+			int level = 0;
 			// The level is the number of ancestors, so a node without a parent is on level 0.
 			DirectoryView tmpParent = parent;
 			while(tmpParent != null)
 			{
-				houdiZaehler ++;
+				level ++;
 				tmpParent = tmpParent.Parent;
 			}
-			m_level = houdiZaehler;
+			m_level = level;
 		}
 
     #endregion
