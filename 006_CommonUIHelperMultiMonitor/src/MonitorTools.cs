@@ -870,8 +870,8 @@ namespace CommonUIHelper.MultiMonitor
         /// </summary>
         public static int MonitorNumberFromName(string name)
         {
-            string eggo = "DISPLAY";
-            name = name.Substring(name.IndexOf(eggo, StringComparison.CurrentCultureIgnoreCase) + eggo.Length);
+            string displayPrefix = "DISPLAY";
+            name = name.Substring(name.IndexOf(displayPrefix, StringComparison.CurrentCultureIgnoreCase) + displayPrefix.Length);
             if (name.Length > 1)
             {
                 if (name.Contains("\0"))
@@ -938,10 +938,10 @@ namespace CommonUIHelper.MultiMonitor
         public static string GetDeviceName(Screen screen)
         {
             string result = screen.DeviceName;
-            string eggo = "DISPLAY";
+            string displayPrefix = "DISPLAY";
             // Keeps text up to and including the first "DISPLAY" (case-sensitive here) and appends
             // the parsed number, e.g. "\\.\DISPLAY1". A failed parse appends -1.
-            result = result.Substring(0, result.IndexOf(eggo) + eggo.Length);
+            result = result.Substring(0, result.IndexOf(displayPrefix) + displayPrefix.Length);
             result += GetMonitorNumber(screen).ToString();
             return result;
         }
