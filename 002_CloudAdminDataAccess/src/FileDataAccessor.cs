@@ -955,9 +955,7 @@ namespace CloudAdminDataAccess
             {
                 List<PropertiesItemData> list = new List<PropertiesItemData>();
 
-                List<PropertiesItemUsage> usage = xmlData.PropertiesUsage.FindAll(cp => baseItemIds.Contains(cp.ItemId));
-
-                return usage;
+                return xmlData.PropertiesUsage.FindAll(cp => baseItemIds.Contains(cp.ItemId));
             }
             else { return null; }
         }
@@ -968,9 +966,7 @@ namespace CloudAdminDataAccess
             {
                 List<PropertiesItemData> list = new List<PropertiesItemData>();
 
-                List<PropertiesItemData> properties = xmlData.Properties.FindAll(cp => baseItemIds.Contains(cp.ItemId));
-
-                return properties;
+                return xmlData.Properties.FindAll(cp => baseItemIds.Contains(cp.ItemId));
             }
             else
             {
