@@ -533,7 +533,7 @@ namespace CloudAdminDataAccess
             get
             {
                 ReadPropsForGlobalItem(ref m_GlobalQuickConnectBaseItem, GlobalIds.ID_FOR_QUICKCONNECT);
-                return (BaseItem)m_GlobalQuickConnectBaseItem;
+                return m_GlobalQuickConnectBaseItem;
             }
             set => m_GlobalQuickConnectBaseItem = value;
         }
