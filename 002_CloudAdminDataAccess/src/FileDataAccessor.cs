@@ -740,7 +740,7 @@ namespace CloudAdminDataAccess
             {
                 // Unlike BaseItemGetAll, this returns the stored objects themselves, so changes by
                 // the caller change the data in memory without saving.
-                result.Add((IBaseItem)item);
+                result.Add(item);
             }
             
             return result;            
