@@ -6,6 +6,7 @@ using CloudAdminAPI.Interfaces;
 using CloudAdminAPI.Security;
 using CloudAdminCommon.Config;
 using CloudAdminCommon.DataObjects;
+using CloudAdminCommon.Helper;
 using CloudAdminDataAccess;
 using CommonHelper.Helper;
 
@@ -137,7 +138,7 @@ namespace CloudAdminCommon.Access
         {
             SaveCurrentDataToOfflineFile();
             InitializeOfflineData();
-            LoadAllData(m_PermissionsActive, 0);
+            LoadAllData(m_PermissionsActive, RootNodeType.MainRoot);
             if (CloudAdminAPI.Access.DesktopAccessor.DesktopInterface != null)
                 CloudAdminAPI.Access.DesktopAccessor.DesktopInterface.SwitchOfflineMode(true);
         }

@@ -77,7 +77,7 @@ namespace CloudAdminCommon.Dialogs
         {
             IBaseItem root = DataAccessor.GetRootItem(rootNodeTypeId);
             if (root == null)
-                root = DataAccessor.GetRootItem(rootNodeTypeId, 1);
+                root = DataAccessor.GetRootItem(rootNodeTypeId, RootNodeType.LayoutsRoot);
             if (root == null)
                 return;
             m_TreeList.BeginUpdate();
