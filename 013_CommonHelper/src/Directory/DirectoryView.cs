@@ -86,33 +86,33 @@ namespace CommonHelper.Directory
 				m_level = 0;
 				// Builds a readable name: the DC parts are joined with dots, then the other parts
 				// are appended in reverse order, so "OU=A,OU=B,DC=x,DC=y" becomes "x.y/B/A".
-				string[] tmp = nodeName.Split(new char[] {','});
+				string[] parts = nodeName.Split(new char[] {','});
 				m_Name = string.Empty;
 
-				if(tmp.Length > 1)
+				if(parts.Length > 1)
 				{
-					string tail = string.Empty, sTmp;
-					foreach (string sLDAP in tmp)
+					string tail = string.Empty, lowerPart;
+					foreach (string sLDAP in parts)
 					{
-						sTmp = sLDAP.ToLower().Trim();
-						if(sTmp.StartsWith("dc="))
+						lowerPart = sLDAP.ToLower().Trim();
+						if(lowerPart.StartsWith("dc="))
 						{
 							if (m_Name.Length == 0)
 							{
-								m_Name = sTmp.Substring(3);
+								m_Name = lowerPart.Substring(3);
 							}
 							else
 							{
-								m_Name = m_Name + "." + sTmp.Substring(3);
+								m_Name = m_Name + "." + lowerPart.Substring(3);
 							}
 						}
 					}
 
 					tail = string.Empty;
-					foreach (string sLDAP in tmp)
+					foreach (string sLDAP in parts)
 					{
-						sTmp = sLDAP.ToLower().Trim();
-						if (!sTmp.StartsWith("dc=") && sTmp.Length > 3)
+						lowerPart = sLDAP.ToLower().Trim();
+						if (!lowerPart.StartsWith("dc=") && lowerPart.Length > 3)
 						{
 							// Assumes each non-DC part has a three-character prefix such as "ou="
 							// or "cn=".
