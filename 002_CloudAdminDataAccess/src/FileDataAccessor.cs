@@ -783,9 +783,9 @@ namespace CloudAdminDataAccess
 
         public List<IBaseItemRoleAssignments> BaseItemRolesGet(Guid itemId)
         {
-            List<BaseItemRoleAssignments> tmp = xmlData.Roles;
+            List<BaseItemRoleAssignments> roles = xmlData.Roles;
             List<IBaseItemRoleAssignments> result = new List<IBaseItemRoleAssignments>();
-            foreach (BaseItemRoleAssignments item in tmp)
+            foreach (BaseItemRoleAssignments item in roles)
             {
                 result.Add(item);
             }
