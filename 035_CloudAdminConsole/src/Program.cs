@@ -163,7 +163,7 @@ namespace CloudAdminConsole
             // without a local profile offers the config upgrade.
             bool localProfileExists = ProfileAccessor.ProfileExists();
 
-            // TR#140393 CultureInfo aus dem Profile übernehmen
+            // CultureInfo aus dem Profile übernehmen
             Thread.CurrentThread.CurrentUICulture = new CultureInfo(ProfileAccessor.Profile.LCID);
 
             // prüfen, ob ProfileEinstellung auf Einzelinstanz gesetzt ist 6.83 SP3: Registry-Wert überschreibt Profile-Wert 
@@ -268,7 +268,7 @@ namespace CloudAdminConsole
                     if (silenctLoginResult < 0)
                         return silenctLoginResult;
 
-                    // TR#140254: nur gültige Zertifikate akzeptieren
+                    // Nur gültige Zertifikate akzeptieren
                     try {
                         // Added only on the silent path. It accepts a server certificate only when
                         // there is no SSL policy error.
@@ -345,7 +345,7 @@ namespace CloudAdminConsole
                     }
                     else if (!String.IsNullOrEmpty(m_CommandLine.ExportAction)) {
                         DataAccessor.LoadAllData(getPermissions, 0);
-                        // Erst ein CleanUp machen, um alte Log-Einträge entfernen TR#122841
+                        // Erst ein CleanUp machen, um alte Log-Einträge entfernen
                         DataAccessor.ClearProtocols();
 
                         // The comparison ignores case. Any other value is parsed as a LogTypes
@@ -398,7 +398,7 @@ namespace CloudAdminConsole
                     }
                     else if (!String.IsNullOrEmpty(m_CommandLine.ImportAction)) {
                         DataAccessor.LoadAllData(getPermissions, 0);
-                        // Erst ein CleanUp machen, um alte Log-Einträge entfernen TR#122841
+                        // Erst ein CleanUp machen, um alte Log-Einträge entfernen
                         DataAccessor.ClearProtocols();
 
                         if (m_CommandLine.ImportAction.ToLower().Equals("connectionscsv")) { // Sonderlösung für den CSV-Import von Verbindungen
