@@ -50,29 +50,29 @@ namespace PlugInRDP.Helper
 		private void ReadPropertiesFromFile(string filename, ref string errors)
 		{
 			IEnumerable<string> readAllLines = File.ReadLines(filename);
-			foreach (string text in readAllLines)
+			foreach (string line in readAllLines)
 			{
 				// RDP file lines have the form "name:type:value", for example "server
 				// port:i:3389". The key is everything before the first colon, lowercased so the
 				// cases below match regardless of the file's casing. The value is everything after
 				// the last colon.
-				string text2 = (text.IndexOf(":") < 0 ? text : text.Substring(0, text.IndexOf(":"))).ToLower();
-				string text3 = text.Substring(text.LastIndexOf(":") + 1);
+				string key = (line.IndexOf(":") < 0 ? line : line.Substring(0, line.IndexOf(":"))).ToLower();
+				string value = line.Substring(line.LastIndexOf(":") + 1);
 				// Paths and drive lists may hold colons, so for them the value is everything
 				// after the second colon.
-				string text4 = text.Substring(text.IndexOf(":", text.IndexOf(":") + 1) + 1);
+				string valueAfterType = line.Substring(line.IndexOf(":", line.IndexOf(":") + 1) + 1);
 				// The colon count decides how the value is rebuilt. "full address:s:host:3390"
-				// splits into 4 parts, so array[2] is "host" and text3 is "3390". A value holding
+				// splits into 4 parts, so parts[2] is "host" and value is "3390". A value holding
 				// more than one colon gives 5 or more parts, and the setting is not applied.
-				string[] array = text.Split(':');
-				switch (text2)
+				string[] parts = line.Split(':');
+				switch (key)
 				{
 					case "username":
-						SetAssignedCredsProperties(text2, text3, assignedCreds);
+						SetAssignedCredsProperties(key, value, assignedCreds);
 						break;
 
 					case "prompt for credentials":
-						SetCredentialsProperties(text2, text3, credProps);
+						SetCredentialsProperties(key, value, credProps);
 						break;
 
 					case "enablecredsspsupport":
@@ -86,15 +86,15 @@ namespace PlugInRDP.Helper
 					case "administrative session":
 					case "server port":
 					case "compression":
-						if (array.Length == 3)
+						if (parts.Length == 3)
 						{
-							SetRdpConnectionProperty(text2, text3, rdpConnProps);
+							SetRdpConnectionProperty(key, value, rdpConnProps);
 						}
-						else if (array.Length == 4)
+						else if (parts.Length == 4)
 						{
 							// Rejoins a value that held one colon, for example
 							// "loadbalanceinfo:s:a:b" is stored as "a:b".
-							SetRdpConnectionProperty(text2, array[2] + ":" + text3, rdpConnProps);
+							SetRdpConnectionProperty(key, parts[2] + ":" + value, rdpConnProps);
 						}
 						break;
 
@@ -103,7 +103,7 @@ namespace PlugInRDP.Helper
 					case "gatewayusagemethod":
 					case "rdgateway":
 					case "gatewayprofileusagemethod":
-						SetRdpGatewayProperties(text2, text3, rdpGatewayProps);
+						SetRdpGatewayProperties(key, value, rdpGatewayProps);
 						break;
 					// Keys listed without a setter are recognised but deliberately dropped, so
 					// they do not show up as unknown in errors.
@@ -141,7 +141,7 @@ namespace PlugInRDP.Helper
 					case "videoplaybackmode":
 					case "devicestoredirect":
 					case "camerastoredirect":
-						SetRdpLocalResourcesProperty(text2, text4, rdpLocalResourcesProps);
+						SetRdpLocalResourcesProperty(key, valueAfterType, rdpLocalResourcesProps);
 						break;
 
 					case "allow font smoothing":
@@ -157,28 +157,28 @@ namespace PlugInRDP.Helper
 					case "networkautodetect":
 					case "allow desktop composition":
 					case "bandwidthautodetect":
-						SetRdpExperienceProperties(text2, text3, rdpExperienceProps);
+						SetRdpExperienceProperties(key, value, rdpExperienceProps);
 						break;
 
 					case "desktopwidth":
 					case "desktopheight":
 					case "screen mode id":
 					case "winposstr":
-						SetDisplayProperties(text2, text3, displayProps);
+						SetDisplayProperties(key, value, displayProps);
 						break;
 
 					case "full address":
-						if (array.Length == 3)
+						if (parts.Length == 3)
 						{
-							SetConnectionProperties(text2, text3, connProps);
+							SetConnectionProperties(key, value, connProps);
 						}
-						else if (array.Length == 4)
+						else if (parts.Length == 4)
 						{
 							// The host goes to the connection properties and the port goes through
 							// the "server port" path. A later "server port" line in the file
 							// overwrites this port.
-							SetConnectionProperties(text2, array[2], connProps);
-							SetRdpConnectionProperty("server port", text3, rdpConnProps);
+							SetConnectionProperties(key, parts[2], connProps);
+							SetRdpConnectionProperty("server port", value, rdpConnProps);
 						}
 						break;
 
@@ -186,7 +186,7 @@ namespace PlugInRDP.Helper
 					case "remoteapplicationprogram":
 					case "remoteapplicationmode":
 					case "shell working directory":
-						SetRdpStartProgramProperties(text2, text4, rdpStartProgramProps);
+						SetRdpStartProgramProperties(key, valueAfterType, rdpStartProgramProps);
 						break;
 					case "":
 						break;
@@ -198,7 +198,7 @@ namespace PlugInRDP.Helper
 						{
 							errors += "\r\n";
 						}
-						errors = errors + "Field: '" + text2 + "' not in parser list => will be ignored";
+						errors = errors + "Field: '" + key + "' not in parser list => will be ignored";
 						break;
 				}
 			}
