@@ -341,7 +341,7 @@ namespace CloudAdminConsole
                             return 1;
                         }
 
-                        return (int)PlugInAccessor.SyncSilent(m_CommandLine.SyncId, m_CommandLine.SyncAction, syncOptions, m_CommandLine.SyncExcludeIds);
+                        return PlugInAccessor.SyncSilent(m_CommandLine.SyncId, m_CommandLine.SyncAction, syncOptions, m_CommandLine.SyncExcludeIds);
                     }
                     else if (!String.IsNullOrEmpty(m_CommandLine.ExportAction)) {
                         DataAccessor.LoadAllData(getPermissions, 0);

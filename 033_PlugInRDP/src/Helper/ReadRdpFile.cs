@@ -522,16 +522,15 @@ namespace PlugInRDP.Helper
 							props.DynamicLocalDrives = true;
 							break;
 						}
-						string[] array = lastvar.Split(';');
-						if (array != null)
+						string[] drivePaths = lastvar.Split(';');
+						if (drivePaths != null)
 						{
 							props.RdpDrives = new List<RdpDrive>();
-							int num = 0;
-							string[] array2 = array;
-							foreach (string path in array2)
+							int driveIndex = 0;
+							foreach (string path in drivePaths)
 							{
-								props.RdpDrives.Add(new RdpDrive(path, true, num));
-								num++;
+								props.RdpDrives.Add(new RdpDrive(path, true, driveIndex));
+								driveIndex++;
 							}
 						}
 						break;
