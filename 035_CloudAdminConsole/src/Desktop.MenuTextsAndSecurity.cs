@@ -291,9 +291,9 @@ namespace CloudAdminConsole
                 backgroundWorkerInitEnvironment.ReportProgress(0, Resources.InitStatus_CheckingItemUsage);
                 // InternalSettings is read, changed and assigned back as a whole. Assigning it
                 // back is what makes the changed flag take effect.
-                var settings1 = ConfigDataAccessor.InternalSettings;
-                settings1.CheckForPropertiesUsage = true;
-                ConfigDataAccessor.InternalSettings = settings1;
+                var internalSettings = ConfigDataAccessor.InternalSettings;
+                internalSettings.CheckForPropertiesUsage = true;
+                ConfigDataAccessor.InternalSettings = internalSettings;
                 CheckForPropertiesUsage();
             }
 
