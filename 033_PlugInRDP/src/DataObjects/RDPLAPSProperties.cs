@@ -16,9 +16,9 @@ namespace PlugInRDP.DataObjects
 			{
 				return false;
 			}
-			RDPLAPSProperties rDPLAPSProperties = (RDPLAPSProperties)obj;
+			RDPLAPSProperties properties = (RDPLAPSProperties)obj;
 			// Compares all seven settings, so two objects are equal only when every field matches.
-			return ActivateLAPS.Equals(rDPLAPSProperties.ActivateLAPS) && LocalAdminLAPS.Equals(rDPLAPSProperties.LocalAdminLAPS) && UseWindowsIdentity.Equals(rDPLAPSProperties.UseWindowsIdentity) && Version.Equals(rDPLAPSProperties.Version) && UseDomainParameter.Equals(rDPLAPSProperties.UseDomainParameter) && UseDomainControllerParameter.Equals(rDPLAPSProperties.UseDomainControllerParameter) && DecryptCredentialsId.Equals(rDPLAPSProperties.DecryptCredentialsId);
+			return ActivateLAPS.Equals(properties.ActivateLAPS) && LocalAdminLAPS.Equals(properties.LocalAdminLAPS) && UseWindowsIdentity.Equals(properties.UseWindowsIdentity) && Version.Equals(properties.Version) && UseDomainParameter.Equals(properties.UseDomainParameter) && UseDomainControllerParameter.Equals(properties.UseDomainControllerParameter) && DecryptCredentialsId.Equals(properties.DecryptCredentialsId);
 		}
 
 		public override int GetHashCode()
@@ -43,34 +43,34 @@ namespace PlugInRDP.DataObjects
 			{
 				return;
 			}
-			RDPLAPSProperties rDPLAPSProperties = (RDPLAPSProperties)customizedProperties;
+			RDPLAPSProperties properties = (RDPLAPSProperties)customizedProperties;
 			if (multiEditTags.Contains("RdpActivateLAPS"))
 			{
-				ActivateLAPS = rDPLAPSProperties.ActivateLAPS;
+				ActivateLAPS = properties.ActivateLAPS;
 			}
 			if (multiEditTags.Contains("RdpLocalAdminLAPS"))
 			{
-				LocalAdminLAPS = rDPLAPSProperties.LocalAdminLAPS;
+				LocalAdminLAPS = properties.LocalAdminLAPS;
 			}
 			if (multiEditTags.Contains("RdpUseWindowsIdentity"))
 			{
-				UseWindowsIdentity = rDPLAPSProperties.UseWindowsIdentity;
+				UseWindowsIdentity = properties.UseWindowsIdentity;
 			}
 			if (multiEditTags.Contains("RdpLAPSVersion"))
 			{
-				Version = rDPLAPSProperties.Version;
+				Version = properties.Version;
 			}
 			if (multiEditTags.Contains("RdpUseDomainParameter"))
 			{
-				UseDomainParameter = rDPLAPSProperties.UseDomainParameter;
+				UseDomainParameter = properties.UseDomainParameter;
 			}
 			if (multiEditTags.Contains("RdpUseDomainControllerParameter"))
 			{
-				UseDomainControllerParameter = rDPLAPSProperties.UseDomainControllerParameter;
+				UseDomainControllerParameter = properties.UseDomainControllerParameter;
 			}
 			if (multiEditTags.Contains("RdpDecryptCredentials"))
 			{
-				DecryptCredentialsId = rDPLAPSProperties.DecryptCredentialsId;
+				DecryptCredentialsId = properties.DecryptCredentialsId;
 			}
 		}
 		public bool ActivateLAPS;
