@@ -1196,7 +1196,7 @@ namespace PlugInRDP.Controls
                     var cnt = dp.ExecuteSearch(query, dp.DirRoot, SearchScope.Subtree, new string[] { localAdminPasswAttrName });
                     if (cnt == 0)
                     {
-                        MessagesAccessor.Messages.AddMessage(this, MessageTypes.Error, "Northwind Console 2025 (ARM64)", string.Format(PlugInRDP.Properties.Resources.ErrorReadLAPSComputer, ((ConnectionParameter)connParams).ConnectionProperties.Destination));
+                        MessagesAccessor.Messages.AddMessage(this, MessageTypes.Error, "Northwind Console 2025 (ARM64)", string.Format(PlugInRDP.Properties.Resources.ErrorReadLAPSComputer, connParams.ConnectionProperties.Destination));
                         return false;
                     }
                     // The value is read from the first entry and the first attribute value.
@@ -1321,7 +1321,7 @@ namespace PlugInRDP.Controls
             m_rdpControl.Username = localAdmin;
             // The account is treated as local to the target, so the full destination name is used
             // as the domain.
-            m_rdpControl.Domain = ((ConnectionParameter)connParams).ConnectionProperties.Destination;
+            m_rdpControl.Domain = connParams.ConnectionProperties.Destination;
             m_rdpControl.Password = localAdminPassword;
             m_rdpControl.PromptForCredentials = false;
 
