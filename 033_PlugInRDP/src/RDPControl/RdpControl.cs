@@ -611,8 +611,8 @@ namespace PlugInRDP.RDPControl
 				try
 				{
 					// Only a key-down event is sent for Return. No release follows.
-					int[] v = new int[] { (int)MapVirtualKey(0x0D, 0) };
-					client.SendKeys(1, new bool[] { false }, v);
+					int[] scanCodes = new int[] { (int)MapVirtualKey(0x0D, 0) };
+					client.SendKeys(1, new bool[] { false }, scanCodes);
 				}
 				catch (Exception)
 				{
@@ -636,7 +636,7 @@ namespace PlugInRDP.RDPControl
 				try
 				{
 					//send ctrl+alt+delete
-					int[] vkcodes = new int[] { 
+					int[] scanCodes = new int[] { 
 						(int)MapVirtualKey(0x11, 0), 
 						(int)MapVirtualKey(0x12, 0), 
 						(int)MapVirtualKey(0x2E, 0), 
@@ -644,10 +644,10 @@ namespace PlugInRDP.RDPControl
 						(int)MapVirtualKey(0x12, 0), 
 						(int)MapVirtualKey(0x11, 0) 
 					};
-					// This array must stay index-aligned with vkcodes. The count of 6 passed to
+					// This array must stay index-aligned with scanCodes. The count of 6 passed to
 					// SendKeys must match the length of both arrays.
-					bool[] keyDowns = new bool[] { false, false, false, true, true, true };
-					client.SendKeys(6, keyDowns, vkcodes);
+					bool[] keyUps = new bool[] { false, false, false, true, true, true };
+					client.SendKeys(6, keyUps, scanCodes);
 				}
 				catch (Exception)
 				{
@@ -717,23 +717,23 @@ namespace PlugInRDP.RDPControl
 							// Shift is pressed, then the key is pressed, then Shift is released,
 							// then the key is released. The keyUp flags follow this order: false,
 							// false, true, true.
-							int[] v = new int[] {
+							int[] scanCodes = new int[] {
 								(int)MapVirtualKey(0x10, 0),
 								(int)MapVirtualKey(vkcode,0),
 								(int)MapVirtualKey(0x10, 0),
 								(int)MapVirtualKey(vkcode,0)
 							};
-							client.SendKeys(4, new bool[] { false, false, true, true }, v);
+							client.SendKeys(4, new bool[] { false, false, true, true }, scanCodes);
 							// Shift is reset after one key, so "<shift>;65;66" shifts only the 65.
 							shift = false;
 						}
 						else
 						{
-							int[] v = new int[] { 
+							int[] scanCodes = new int[] { 
 								(int)MapVirtualKey(vkcode,0) 
 							};
-							bool[] keyDowns = new bool[] { false };
-							client.SendKeys(1, keyDowns, v);
+							bool[] keyUps = new bool[] { false };
+							client.SendKeys(1, keyUps, scanCodes);
 						}
 					}
 				}
