@@ -457,7 +457,7 @@ namespace CloudAdminConsole
             if (e.Button == repositoryItemButtonEditQuickConnect.Buttons[1])
             {
                 // Connect via protocol: a menu of the registered protocols; the chosen one is
-                // stored as the toolbar protocol (Item_ItemClick) and then used to connect.
+                // stored as the toolbar protocol (ProtocolMenuItem_ItemClick) and then used to connect.
                 PopupMenu protocolMenu = new PopupMenu();
                 protocolMenu.Manager = barManager1;
                 foreach (ConnectionProtocolProperties protocol in CloudAdminAPI.Access.ConnectionProtocolsAccessor.GetAllProtocols().OfType<ConnectionProtocolProperties>())
@@ -465,7 +465,7 @@ namespace CloudAdminConsole
                     BarButtonItem item = new BarButtonItem(barManager1, protocol.ProtocolName);
                     item.Tag = protocol;
                     item.ImageOptions.SvgImage = protocol.SvgImage;
-                    item.ItemClick += Item_ItemClick;
+                    item.ItemClick += ProtocolMenuItem_ItemClick;
                     item.ItemClick += (s, args) =>
                     {
                         if (!string.IsNullOrEmpty(server))
@@ -515,7 +515,7 @@ namespace CloudAdminConsole
                 connectionParameter.ConnectionProperties.Destination = destination;
                 connectionParameter.BaseItem.ImageId = ImageIds.Connection;
 
-                // The protocol is the one last chosen in the toolbar menu (see Item_ItemClick).
+                // The protocol is the one last chosen in the toolbar menu (see ProtocolMenuItem_ItemClick).
                 connectionParameter.Protocol = ConfigDataAccessor.InternalSettings.QuickConnectToolbarProtocol;
                 connectionParameter.ConnectionProperties.Protocol = connectionParameter.Protocol;
 
@@ -529,7 +529,7 @@ namespace CloudAdminConsole
 
         #endregion
 
-        void Item_ItemClick(object sender, ItemClickEventArgs e)
+        void ProtocolMenuItem_ItemClick(object sender, ItemClickEventArgs e)
         {
             InternalSettings internalSettings = ConfigDataAccessor.InternalSettings;
 
