@@ -582,25 +582,25 @@ namespace CloudAdminConsole
 
         private void SetToolbarMenuStates(bool enable)
         {
-            foreach (var x in toolbarFormControl1.TitleItemLinks)
+            foreach (var link in toolbarFormControl1.TitleItemLinks)
             {
-                if (x is BarSubItemLink)
+                if (link is BarSubItemLink)
                 {
-                    ((BarSubItemLink)x).Item.Enabled = enable;
+                    ((BarSubItemLink)link).Item.Enabled = enable;
                 }
-                if (x is BarButtonItemLink)
+                if (link is BarButtonItemLink)
                 {
-                    ((BarButtonItemLink)x).Item.Enabled = enable;
+                    ((BarButtonItemLink)link).Item.Enabled = enable;
                 }
-                if (x is BarDockingMenuItemLink)
+                if (link is BarDockingMenuItemLink)
                 {
-                    ((BarDockingMenuItemLink)x).Item.Enabled = enable;
+                    ((BarDockingMenuItemLink)link).Item.Enabled = enable;
                 }
             }
 
-            foreach (var x in barManager1.Bars)
+            foreach (var bar in barManager1.Bars)
             {
-                ((Bar)x).Visible = enable;
+                ((Bar)bar).Visible = enable;
             }
         }
 
