@@ -296,20 +296,20 @@ namespace PlugInRDP.Controls
         /// </summary>
         public List<RdpDrive> GetDrivesFromTree()
         {
-            List<RdpDrive> locDrv = new List<RdpDrive>();
+            List<RdpDrive> drives = new List<RdpDrive>();
             foreach (TreeListNode child in treeNodeLocalDrives.Nodes)
             {
                 if (child.Tag != null && child.Tag.GetType() == typeof(RdpDrive))
                 {
-                    RdpDrive tmpDrive = (RdpDrive)child.Tag;
+                    RdpDrive drive = (RdpDrive)child.Tag;
                     // The RdpDrive in Tag is updated in place, so the returned list shares its
                     // objects with the tree.
-                    tmpDrive.Redirect = child.Checked;
-                    tmpDrive.Name = tmpDrive.Name.Replace("\0", string.Empty);
-                    locDrv.Add(tmpDrive);
+                    drive.Redirect = child.Checked;
+                    drive.Name = drive.Name.Replace("\0", string.Empty);
+                    drives.Add(drive);
                 }
             }
-            return locDrv;
+            return drives;
         }
 
         private void LocalizeControls()
