@@ -84,13 +84,13 @@ namespace PlugInBeyond.Helper
 				syncMode.ResolveCredExternal = props.SyncType != BeyondSyncType.CredStore;
 
 				IBaseItem startItem = DataAccessor.BaseItemGet(startItemId);
-                Dictionary<Guid, string> dictErrors = null;
+                Dictionary<Guid, string> extIdTable = null;
 
                 // Everything the sync writes goes into one transaction. The catch rolls it back,
                 // so a failure leaves the tree unchanged.
                 DataAccessor.StartTransaction();
 				CredSyncHelper.SyncSubObjects(owner, startItem, credList, syncMode, CredSyncColumns.GetSyncColumns(), 
-					ref dictErrors, "Beyond", showMessage);
+					ref extIdTable, "Beyond", showMessage);
 				DataAccessor.EndTransaction(true);
 
 				props.LastSync = System.DateTime.UtcNow;
@@ -165,10 +165,10 @@ namespace PlugInBeyond.Helper
                 }
 
                 IBaseItem startItem = DataAccessor.BaseItemGet(startItemId);
-                Dictionary<Guid, string> dictErrors = null;
+                Dictionary<Guid, string> identifiers = null;
 
                 DataAccessor.StartTransaction();
-				ConnectionSyncHelper.SyncSubObjects(owner, startItem, systemList, syncMode, GetBeyondSyncColumns(), ref dictErrors, showMessage);
+				ConnectionSyncHelper.SyncSubObjects(owner, startItem, systemList, syncMode, GetBeyondSyncColumns(), ref identifiers, showMessage);
 
 				// This must run after SyncSubObjects, because it walks the connections that call
 				// just created or updated.

@@ -106,8 +106,8 @@ namespace PlugInPasswordDepot.Helper
 
                 // Do Sync
                 DataAccessor.StartTransaction();
-                Dictionary<Guid, string> adTranslationList = null;
-                CredSyncHelper.SyncSubObjects(m_Owner, startItem, syncList, syncOptions, CredSyncColumns.GetSyncColumns(), ref adTranslationList, "PasswordDepot", showMessage);
+                Dictionary<Guid, string> extIdTable = null;
+                CredSyncHelper.SyncSubObjects(m_Owner, startItem, syncList, syncOptions, CredSyncColumns.GetSyncColumns(), ref extIdTable, "PasswordDepot", showMessage);
                 // Commits only after all sync objects are processed. Any exception goes to the
                 // catch, which ends the transaction with false instead.
                 DataAccessor.EndTransaction(true);

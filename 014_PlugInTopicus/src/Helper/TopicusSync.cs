@@ -84,9 +84,9 @@ namespace PlugInTopicus.Helper
 
                 // Start transaction
                 DataAccessor.StartTransaction();
-                Dictionary<Guid, string> sourceCred = null;
+                Dictionary<Guid, string> extIdTable = null;
 
-                CredSyncHelper.SyncSubObjects(this.m_Owner, targetItem, syncList, options, CredSyncColumns.GetSyncColumns(), ref sourceCred, "Topicus", showMessage);
+                CredSyncHelper.SyncSubObjects(this.m_Owner, targetItem, syncList, options, CredSyncColumns.GetSyncColumns(), ref extIdTable, "Topicus", showMessage);
 
                 DataAccessor.EndTransaction(true);
 

@@ -127,8 +127,8 @@ namespace PlugInCyberArk.Helper
                 // remote read never leaves a transaction open; any exception after this point
                 // rolls it back in the catch.
                 DataAccessor.StartTransaction();
-                Dictionary<Guid, string> defaultCreds = null;
-                CredSyncHelper.SyncSubObjects(this.m_Owner, item, sourceList, syncOptions, CredSyncColumns.GetSyncColumns(), ref defaultCreds, "CyberArk", true);
+                Dictionary<Guid, string> extIdTable = null;
+                CredSyncHelper.SyncSubObjects(this.m_Owner, item, sourceList, syncOptions, CredSyncColumns.GetSyncColumns(), ref extIdTable, "CyberArk", true);
                 DataAccessor.EndTransaction(true);
 
                 // LastSync is stored as UTC and written into the node properties only after the

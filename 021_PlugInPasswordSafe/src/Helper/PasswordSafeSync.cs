@@ -76,8 +76,8 @@ namespace PlugInPasswordSafe.Helper
                 // Sync runs inside one transaction; the catch below ends it with false so a
                 // partial sync is not kept.
                 DataAccessor.StartTransaction();
-                Dictionary<Guid, string> deleteNodes = null;
-                CredSyncHelper.SyncSubObjects(owner, startItem, syncList, aCCM, CredSyncColumns.GetSyncColumns(), ref deleteNodes, "PasswordSafe", showMessage);
+                Dictionary<Guid, string> extIdTable = null;
+                CredSyncHelper.SyncSubObjects(owner, startItem, syncList, aCCM, CredSyncColumns.GetSyncColumns(), ref extIdTable, "PasswordSafe", showMessage);
                 DataAccessor.EndTransaction(true);
 
                 //Save last sync date in container properties and create new XML

@@ -156,9 +156,9 @@ namespace PlugInPasswordstate.Helper
                 // The rollback in the catch block relies on this transaction having been started.
                 // An exception thrown before this point still reaches that EndTransaction(false).
                 DataAccessor.StartTransaction();
-                Dictionary<Guid, string> filesToDelete = null;
+                Dictionary<Guid, string> extIdTable = null;
                 CredSyncHelper.SyncSubObjects(owner, startItem, syncList, syncOptions,
-                    CredSyncColumns.GetSyncColumns(), ref filesToDelete, "Passwordstate", showMessage);
+                    CredSyncColumns.GetSyncColumns(), ref extIdTable, "Passwordstate", showMessage);
                 DataAccessor.EndTransaction(true);
 
                 //Set the last sync time
