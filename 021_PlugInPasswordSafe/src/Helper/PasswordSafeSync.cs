@@ -64,12 +64,12 @@ namespace PlugInPasswordSafe.Helper
                 if (syncList == null)
                     return false;
 
-                SyncOptions aCCM = new SyncOptions();
-                aCCM.DeleteOption = props.DeleteOption;
-                aCCM.ImportOnly = false;
+                SyncOptions syncOptions = new SyncOptions();
+                syncOptions.DeleteOption = props.DeleteOption;
+                syncOptions.ImportOnly = false;
                 // Any SyncType other than 0 makes the synced entries resolve their credentials
                 // externally at connect time instead of storing them.
-                aCCM.ResolveCredExternal = props.SyncType != 0;
+                syncOptions.ResolveCredExternal = props.SyncType != 0;
 
                 IBaseItem startItem = DataAccessor.BaseItemGet(startItemId);
 
@@ -77,7 +77,7 @@ namespace PlugInPasswordSafe.Helper
                 // partial sync is not kept.
                 DataAccessor.StartTransaction();
                 Dictionary<Guid, string> extIdTable = null;
-                CredSyncHelper.SyncSubObjects(owner, startItem, syncList, aCCM, CredSyncColumns.GetSyncColumns(), ref extIdTable, "PasswordSafe", showMessage);
+                CredSyncHelper.SyncSubObjects(owner, startItem, syncList, syncOptions, CredSyncColumns.GetSyncColumns(), ref extIdTable, "PasswordSafe", showMessage);
                 DataAccessor.EndTransaction(true);
 
                 //Save last sync date in container properties and create new XML
