@@ -69,7 +69,7 @@ namespace PlugInPasswordSafe.Helper
                 syncOptions.ImportOnly = false;
                 // Any SyncType other than 0 makes the synced entries resolve their credentials
                 // externally at connect time instead of storing them.
-                syncOptions.ResolveCredExternal = props.SyncType != 0;
+                syncOptions.ResolveCredExternal = props.SyncType != (int)SyncOptions.SyncTypes.Import;
 
                 IBaseItem startItem = DataAccessor.BaseItemGet(startItemId);
 
@@ -325,7 +325,7 @@ namespace PlugInPasswordSafe.Helper
 
                         // For external resolution no secret is synced; username, domain and
                         // password are blanked and filled at connect time.
-                        if (props.SyncType != 0)
+                        if (props.SyncType != (int)SyncOptions.SyncTypes.Import)
                         {
                             param.Password = prileno.vSIT2.vSecureIT2.SetClearTextPassword(string.Empty);
                             param.Username = string.Empty;
