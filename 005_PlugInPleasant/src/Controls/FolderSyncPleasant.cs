@@ -111,7 +111,7 @@ namespace PlugInPleasant.Controls
             // also disables the combo in that case.
             if (!DataAccessor.SecurityItemIsAllowedForIdent(SecurityIdents.CredSyncChooseType))
             {
-                props.SyncType = 1;
+                props.SyncType = (int)SyncOptions.SyncTypes.External;
             }
             // The index is used as the sync type directly. The item order set by
             // SetSyncTypeComboBox in LocalizeControls must therefore match the type numbers, and
@@ -153,7 +153,7 @@ namespace PlugInPleasant.Controls
             m_Properties.Url = textEditApiUrl.Text;
             if (!DataAccessor.SecurityItemIsAllowedForIdent(SecurityIdents.CredSyncChooseType))
             {
-                m_Properties.SyncType = 1;
+                m_Properties.SyncType = (int)SyncOptions.SyncTypes.External;
             }
             else
             {
