@@ -444,16 +444,14 @@ namespace PlugInPasswordDepot.Helper
         }
 
         // Get object list of entry
-        public async Task<EntryDetails> GetEntryDetails(string databaseFingerprint, string parentFingerprint)
+        public async Task<EntryDetails> GetEntryDetails(string databaseFingerprint, string entryFingerprint)
         {
             using (var client = new RestClient())
             {
                 RestRequest rr = CreateRestRequest("read", Method.Get);
                 rr.AddParameter("db", databaseFingerprint);
-                // Despite its name, the second argument is the fingerprint of the entry being
-                // read.
-                if (!string.IsNullOrEmpty(parentFingerprint))
-                    rr.AddParameter("entry", parentFingerprint);
+                if (!string.IsNullOrEmpty(entryFingerprint))
+                    rr.AddParameter("entry", entryFingerprint);
                 RestResponse restResponse = await client.ExecuteAsync(rr);
 
                 if (restResponse.StatusCode == HttpStatusCode.OK)
