@@ -244,9 +244,9 @@ namespace PlugInPleasant.Helper
     }
 
 
-    public static RestRequest GetRestRequest(string jsonRequest, string token)
+    public static RestRequest GetRestRequest(string resource, string token)
     {
-      RestRequest request = new RestRequest(jsonRequest, Method.Get);
+      RestRequest request = new RestRequest(resource, Method.Get);
       request.AddHeader("Authorization", "Bearer " + token);
       request.RequestFormat = DataFormat.Json;
 
