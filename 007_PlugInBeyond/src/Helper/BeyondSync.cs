@@ -343,7 +343,7 @@ namespace PlugInBeyond.Helper
 				MessagesAccessor.Messages.AddMessage(null, MessageTypes.Information, string.Empty, "Start getting Connection Properties from Beyond.", false);
             }
 
-            ConnectionProtocols usedProt = (ConnectionProtocols)connParams.Protocol;
+            ConnectionProtocols usedProt = connParams.Protocol;
 
 			int systemId = 0;
 			int applicationId = 0;
