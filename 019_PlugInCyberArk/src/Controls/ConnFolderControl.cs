@@ -138,9 +138,9 @@ namespace PlugInCyberArk.Controls
             // shows items in ConnectorsAll order.
             for (int i=0; i < props.ConnectorsAll.Count; i++)
             {
-                PSMConnector tmp = (PSMConnector)this.checkedListBoxControl1.GetItem(i);
+                PSMConnector connector = (PSMConnector)this.checkedListBoxControl1.GetItem(i);
 
-                if (props.ConnectorsForUse.Contains(tmp))
+                if (props.ConnectorsForUse.Contains(connector))
                 {
                     this.checkedListBoxControl1.SetItemChecked(i, true);
                 }

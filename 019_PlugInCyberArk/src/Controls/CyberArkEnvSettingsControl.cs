@@ -135,8 +135,8 @@ namespace PlugInCyberArk.Controls
             // the i-th connector. Contains uses PSMConnector equality to find the saved selection.
             for (int i = 0; i < props.ConnectorsAll.Count; i++)
             {
-                var x = (PSMConnector)checkedListBoxControl1.GetItem(i);
-                if (props.ConnectorsForUse.Contains(x))
+                var connector = (PSMConnector)checkedListBoxControl1.GetItem(i);
+                if (props.ConnectorsForUse.Contains(connector))
                 {
                     checkedListBoxControl1.SetItemChecked(i, true);
                 }
