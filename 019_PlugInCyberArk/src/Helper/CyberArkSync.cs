@@ -1055,17 +1055,17 @@ namespace PlugInCyberArk.Helper
                 var accounts = JsonConvert.DeserializeObject<Accounts>(accResponse.Content, this.JsonSettings);
                 if (accounts != null)
                 {
-                    foreach (Value thick in accounts.Value)
+                    foreach (Value account in accounts.Value)
                     {
                         // Create sync item for each found username in pam
                         CredSyncParameter xParam = new CredSyncParameter();
                         xParam.NodeTypeId = NodeTypeIds.Credential;
-                        xParam.ExternalIdentifier = thick.Id;
-                        xParam.Name = thick.Name;
+                        xParam.ExternalIdentifier = account.Id;
+                        xParam.Name = account.Name;
                         // The vault user name is split into user and domain, for example
                         // DOMAIN\admin gives admin and DOMAIN.
-                        xParam.Username = CommonHelper.Helper.DomainUserHelper.GetUsernameFromDomainUsername(thick.UserName);
-                        xParam.Domain = CommonHelper.Helper.DomainUserHelper.GetDomainFromDomainUsername(thick.UserName);
+                        xParam.Username = CommonHelper.Helper.DomainUserHelper.GetUsernameFromDomainUsername(account.UserName);
+                        xParam.Domain = CommonHelper.Helper.DomainUserHelper.GetDomainFromDomainUsername(account.UserName);
                         syncList.Add(xParam);
                     }
                 }
