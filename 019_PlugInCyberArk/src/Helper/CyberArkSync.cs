@@ -624,11 +624,11 @@ namespace PlugInCyberArk.Helper
 
             // technical key options
             // Formats	1-Ppk, 2-openSsh, 0-default ppk
-            string s = "{\"formats\":[0]" +
+            string body = "{\"formats\":[0]" +
                 ((string.IsNullOrEmpty(folderProps.Passphrase) ? string.Empty : ",\"keyPassword\":\"" + folderProps.Passphrase + "\"")) +
                 "}";
 
-            request.AddParameter("application/json", s, ParameterType.RequestBody);
+            request.AddParameter("application/json", body, ParameterType.RequestBody);
 
             if (ConfigDataAccessor.ActiveSyncLogging)
             {
@@ -1007,9 +1007,9 @@ namespace PlugInCyberArk.Helper
                 // well, for example user@<vaultdomain> becomes user.
                 TargetParams = TargetParams.ToLower().Replace("@<vaultdomain>", string.IsNullOrEmpty(credentials.CredentialsProperties.Domain) ? string.Empty : "@" + credentials.CredentialsProperties.Domain);
 
-                string s = System.Security.Principal.WindowsIdentity.GetCurrent().Name;
-                TargetParams = TargetParams.ToLower().Replace("<domainusername>", CommonHelper.Helper.DomainUserHelper.GetUsernameFromDomainUsername(s));
-                TargetParams = TargetParams.ToLower().Replace("<domainaddress>", CommonHelper.Helper.DomainUserHelper.GetDomainFromDomainUsername(s));
+                string windowsUser = System.Security.Principal.WindowsIdentity.GetCurrent().Name;
+                TargetParams = TargetParams.ToLower().Replace("<domainusername>", CommonHelper.Helper.DomainUserHelper.GetUsernameFromDomainUsername(windowsUser));
+                TargetParams = TargetParams.ToLower().Replace("<domainaddress>", CommonHelper.Helper.DomainUserHelper.GetDomainFromDomainUsername(windowsUser));
 
 
                 if (connParams.SpecialParameters == null)
