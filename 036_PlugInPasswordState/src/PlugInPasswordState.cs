@@ -141,11 +141,11 @@ namespace PlugInPasswordState
                 var syncFolders = CloudAdminCommon.Access.DataAccessor.PropertiesGetAllByType(NodeRolePropertyIds.Sync_CredFolder_Passwordstate);
                 if (syncFolders != null)
                 {
-                    foreach(var one in syncFolders)
+                    foreach(var syncFolder in syncFolders)
                     {
-                        if (excludeIds != null && excludeIds.Contains(one.ItemId))
+                        if (excludeIds != null && excludeIds.Contains(syncFolder.ItemId))
                             continue;
-                        this.SyncSilent(type, one.ItemId, commands, null);
+                        this.SyncSilent(type, syncFolder.ItemId, commands, null);
                     }
                 }
                 return 1;

@@ -230,9 +230,9 @@ namespace PlugInPasswordstate.Controls
             // Copied entry by entry so that folder edits do not write into the dictionary held by
             // m_OrgProperties.
             m_SyncFolderIds = new SerializableDictionary<int, CheckState>();
-            foreach (int idx in props.SyncFolderIds.Keys)
+            foreach (int folderId in props.SyncFolderIds.Keys)
             {
-                m_SyncFolderIds.Add(idx, props.SyncFolderIds[idx]);
+                m_SyncFolderIds.Add(folderId, props.SyncFolderIds[folderId]);
             }
 
             // Runs last so that the enabled state matches the auth type just loaded.
