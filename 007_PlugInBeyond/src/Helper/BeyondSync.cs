@@ -556,17 +556,17 @@ namespace PlugInBeyond.Helper
 			if (BeyondCacheAccessor.HttpClient == null)
 				return false;
 
-			var signInContent = new StringContent(JsonConvert.SerializeObject(null));
-			signInContent.Headers.ContentType = new MediaTypeHeaderValue("application/json");
+			var signOutContent = new StringContent(JsonConvert.SerializeObject(null));
+			signOutContent.Headers.ContentType = new MediaTypeHeaderValue("application/json");
 
 			// execute logoff request
-			var signInResponse = await BeyondCacheAccessor.HttpClient.PostAsync(m_Settings.BaseUrl + "/BeyondTrust/api/public/v3/Signout", signInContent);
+			var signOutResponse = await BeyondCacheAccessor.HttpClient.PostAsync(m_Settings.BaseUrl + "/BeyondTrust/api/public/v3/Signout", signOutContent);
 			
 			// The client is dropped after sign-out, whatever the result, so the next call logs on
 			// again.
 			BeyondCacheAccessor.HttpClient = null;
 
-			return signInResponse.IsSuccessStatusCode;
+			return signOutResponse.IsSuccessStatusCode;
 		}
 
 		public async Task<HttpResponseMessage> ExecuteGetRequest(string url)
@@ -616,9 +616,9 @@ namespace PlugInBeyond.Helper
 			}
 
 			// execute post request
-			var getResponse =  await BeyondCacheAccessor.HttpClient.PostAsync(url, content);
+			var postResponse =  await BeyondCacheAccessor.HttpClient.PostAsync(url, content);
 
-			if (getResponse == null || getResponse.StatusCode == HttpStatusCode.Unauthorized)
+			if (postResponse == null || postResponse.StatusCode == HttpStatusCode.Unauthorized)
 			{
 				if (MessagesAccessor.Messages.AddMessage(m_Owner, MessageTypes.Information, "User not authenticated",
 					"Try to Re-Authenticate?", false, MessageBoxButtons.YesNo) == DialogResult.Yes)
@@ -632,7 +632,7 @@ namespace PlugInBeyond.Helper
 				}
 			}
 
-			return getResponse;
+			return postResponse;
 		}
 
 		public async Task<HttpResponseMessage> ExecutePutRequest(string url, StringContent content)
@@ -646,9 +646,9 @@ namespace PlugInBeyond.Helper
 			}
 
 			// execute put request
-			var getResponse = await BeyondCacheAccessor.HttpClient.PutAsync(url, content);
+			var putResponse = await BeyondCacheAccessor.HttpClient.PutAsync(url, content);
 
-			if (getResponse.StatusCode == HttpStatusCode.Unauthorized)
+			if (putResponse.StatusCode == HttpStatusCode.Unauthorized)
 			{
 				if (MessagesAccessor.Messages.AddMessage(m_Owner, MessageTypes.Information, "User not authenticated",
 					"Try to Re-Authenticate?", false, MessageBoxButtons.YesNo) == DialogResult.Yes)
@@ -662,7 +662,7 @@ namespace PlugInBeyond.Helper
 				}
 			}
 
-			return getResponse;
+			return putResponse;
 		}
 
 		public async Task<ManagedAccountDetails> GetAccountDetails(int accountId)
