@@ -1197,16 +1197,16 @@ namespace PlugInBeyond.Helper
 
 		private async Task<string> _GetCredentialPwd(int requestId)
 		{
-			HttpResponseMessage postResponse = await this.ExecuteGetRequest(m_Settings.BaseUrl + "/BeyondTrust/api/public/v3/Credentials/" + requestId.ToString());
+			HttpResponseMessage getResponse = await this.ExecuteGetRequest(m_Settings.BaseUrl + "/BeyondTrust/api/public/v3/Credentials/" + requestId.ToString());
 
-			if (postResponse != null && postResponse.IsSuccessStatusCode)
+			if (getResponse != null && getResponse.IsSuccessStatusCode)
 			{
                 if (ConfigDataAccessor.ActiveSyncLogging)
                 {
                     MessagesAccessor.Messages.AddMessage(null, MessageTypes.Information, string.Empty, string.Format("Read Credential details via RequestId {0} successful", requestId), false);
                 }
 
-                string realResult = await postResponse.Content.ReadAsStringAsync();
+                string realResult = await getResponse.Content.ReadAsStringAsync();
 
 				// The body arrives as a JSON string literal, so one leading and one trailing quote
 				// are stripped. Example: "\"abc\"" becomes abc.
