@@ -272,13 +272,13 @@ namespace PlugInPasswordSafe
         {
             if (externalSystem == "PasswordSafe")
             {
-                PasswordSafeSyncProperties kpProps = null;
+                PasswordSafeSyncProperties sProps = null;
                 // The external id is taken from the credential item itself before baseItem is
                 // reused to walk up the tree.
                 String id = baseItem.ExternalId;
                 // The loop walks up the ancestors, starting at the parent, until one carries sync
                 // settings. The nearest configured folder decides which vault settings apply.
-                while (kpProps == null)
+                while (sProps == null)
                 {
                     baseItem = DataAccessor.BaseItemGet(baseItem.ParentItemId);
                     // The walk stops at a missing parent or at a root item. In that case "?" is
@@ -287,12 +287,12 @@ namespace PlugInPasswordSafe
                     var list = DataAccessor.PropertiesItemGet(baseItem, NodeTypeIds.FolderCredentials);
                     // The OnlyExisting lookup is used because the loop needs null for folders
                     // without stored settings to keep climbing.
-                    kpProps = (PasswordSafeSyncProperties)PropertiesHelper.GetPropertyObjectFromList_OnlyExisting(list, typeof(PasswordSafeSyncProperties));
-                    if (kpProps != null)
+                    sProps = (PasswordSafeSyncProperties)PropertiesHelper.GetPropertyObjectFromList_OnlyExisting(list, typeof(PasswordSafeSyncProperties));
+                    if (sProps != null)
                     {
                         // The async fetch runs on the thread pool and is waited on there, so it
                         // does not need to resume on the blocked calling thread.
-                        var task = Task.Run(async () => await PasswordSafeSync.GetCredentialsFromPasswordSafe(kpProps, id));
+                        var task = Task.Run(async () => await PasswordSafeSync.GetCredentialsFromPasswordSafe(sProps, id));
                         task.Wait();
 
                         CredReturn result = task.Result;
