@@ -185,7 +185,7 @@ namespace PlugInPasswordDepot
         }
         #endregion
 
-        #region IPlugInResolveCedExternal
+        #region IPlugInResolveCredExternal
 
         /// <summary>
         /// Resolves an externally held credential by walking up from the item to the nearest

@@ -258,7 +258,7 @@ namespace PlugInPasswordSafe
 
         #endregion IPlugInSync methods
 
-        #region IPlugInRezolveCredExternal methods
+        #region IPlugInResolveCredExternal methods
 
         /// <summary>
         /// Get credentials from external system
@@ -310,7 +310,7 @@ namespace PlugInPasswordSafe
             return string.Empty;
         }
 
-        #endregion IPlugInRezolveCredExternal methods
+        #endregion IPlugInResolveCredExternal methods
 
         #region IPlugInExit methods
 
