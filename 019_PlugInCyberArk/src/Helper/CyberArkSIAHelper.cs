@@ -129,7 +129,7 @@ namespace PlugInCyberArk.Helper
 
                 // The original destination becomes the target address, because the destination is
                 // replaced by the gateway host next.
-                string ephemeralUserName = connParams.ConnectionProperties.Destination;
+                string targetAddress = connParams.ConnectionProperties.Destination;
                 connParams.ConnectionProperties.Destination = GetDestinationFromEnvironment(connParams.ConnectionProperties.Protocol);
 
                 if (connParams.SpecialParameters == null)
@@ -188,7 +188,7 @@ namespace PlugInCyberArk.Helper
                 userOpt += " /s " + GetDomainFromEnvironment();
                 if (!string.IsNullOrEmpty(connProps.TargetDomain))
                     userOpt += " /d " + connProps.TargetDomain;
-                userOpt += " /a " + ephemeralUserName;
+                userOpt += " /a " + targetAddress;
 
                 if (connProps.AccessTargetBy == "V")
                     userOpt += " /u " + connProps.TargetUser;
@@ -214,7 +214,7 @@ namespace PlugInCyberArk.Helper
                 connParams.SpecialParameters.Add("RDP-gwpw", targetPassword);
 
                 // Get SSO-Token & Add as RDP-Option
-                SIASSOToken ssoToken = GetSIASSOToken(ephemeralUserName, connProps.TargetDomain, connProps.TargetUser);
+                SIASSOToken ssoToken = GetSIASSOToken(targetAddress, connProps.TargetDomain, connProps.TargetUser);
                 // Without a token the session is still configured, just without the sso shell
                 // option.
                 if (ssoToken != null)
