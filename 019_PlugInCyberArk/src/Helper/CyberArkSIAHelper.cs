@@ -81,8 +81,7 @@ namespace PlugInCyberArk.Helper
 
             if (response.IsSuccessStatusCode)
             {
-                SIASSOToken ps = JsonConvert.DeserializeObject<SIASSOToken>(response.Content, serializerSettings);
-                return ps;
+                return JsonConvert.DeserializeObject<SIASSOToken>(response.Content, serializerSettings);
             }
 
             // On 401 the user may log on again and the call repeats; it recurses for as long as
