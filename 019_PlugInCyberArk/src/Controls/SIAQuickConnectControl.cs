@@ -132,12 +132,12 @@ namespace PlugInCyberArk.Controls
                     // The display value is used as an index into the three entries added in
                     // LocalizeControls: 0 fullscreen, 1 window, 2 tab view. The enum order must
                     // match that list. A negative value such as -1 falls back to 0.
-                    int valInNewConfig = (int)item.ConnectionPlace;
-                    if (valInNewConfig < 0)
+                    int displayIndex = (int)item.ConnectionPlace;
+                    if (displayIndex < 0)
                     {
-                        valInNewConfig = 0;
+                        displayIndex = 0;
                     }
-                    comboBoxEditDisplay.SelectedIndex = valInNewConfig;
+                    comboBoxEditDisplay.SelectedIndex = displayIndex;
                 }
             }
 
@@ -235,13 +235,13 @@ namespace PlugInCyberArk.Controls
                 // Anzeige aktualisieren
                 if (cParams.DisplayProperties != null)
                 {
-                    int valInNewConfig = (int)cParams.DisplayProperties.ConnectionPlace;
-                    if (valInNewConfig < 0)
+                    int displayIndex = (int)cParams.DisplayProperties.ConnectionPlace;
+                    if (displayIndex < 0)
                     {
-                        valInNewConfig = 0;
+                        displayIndex = 0;
                     }
 
-                    this.comboBoxEditDisplay.SelectedIndex = valInNewConfig;
+                    this.comboBoxEditDisplay.SelectedIndex = displayIndex;
                 }
                 // Zero servers are returned both for an empty history and for disabled history
                 // saving.
