@@ -15,7 +15,7 @@ namespace PlugInTopicus.Helper
         /// Used when the timeout is on and TimeOutSeconds is 0 or less.
         /// </summary>
         private const int DefaultTimeOutSeconds = 120;
-        private int timoutSeconds;
+        private int timeOutSeconds;
         private ManualResetEvent resetEvent;
         #endregion
 
@@ -38,12 +38,12 @@ namespace PlugInTopicus.Helper
         {
             get
             {
-                return timoutSeconds;
+                return timeOutSeconds;
             }
 
             set
             {
-                timoutSeconds = value;
+                timeOutSeconds = value;
             }
         }
         public bool ResponseResult { get; set; }
