@@ -209,9 +209,9 @@ namespace PlugInPasswordSafe.Controls
             // no save operator is set, this counts as a failed save.
             if (m_CreateItem)
             {
-                bool sucessfully = false;
-                if (m_SaveOperator != null) sucessfully = m_SaveOperator.Save(false, false);
-                if (!sucessfully)
+                bool saved = false;
+                if (m_SaveOperator != null) saved = m_SaveOperator.Save(false, false);
+                if (!saved)
                 {
                     XtraMessageBox.Show(this, CloudAdminResources.Resources.Sync_SaveFailedDetails, "Rocket Remote Desktop 2025 (ARM64)", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     return;
