@@ -360,13 +360,13 @@ namespace PlugInBeyond
                         // from Wait as an AggregateException and are not caught here.
                         Task<CloudAdminCommon.DataObjects.CredReturn> t = Task.Run(async () => await syncHelper.GetAccountDetailsAsCredReturn(syncProps, accountId));
                         t.Wait();
-                        CloudAdminCommon.DataObjects.CredReturn return1 = t.Result;
+                        CloudAdminCommon.DataObjects.CredReturn credReturn = t.Result;
 
                         // The ref parameters are overwritten only when a linked folder was found.
                         // Otherwise the caller's values stay untouched.
-                        credProps = return1.CredProps;
-                        errorMessage = return1.ErrorMessage;
-                        return return1.Result;
+                        credProps = credReturn.CredProps;
+                        errorMessage = credReturn.ErrorMessage;
+                        return credReturn.Result;
                     }
                     #endregion Call Beyond
                 }
