@@ -58,7 +58,7 @@ namespace PlugInBeyond
             List<INodeRoleProperties> res = [];
 
             #region Sync Credential Folder
-            NodeRoleProperties newRolePropsCredFolder = new()
+            NodeRoleProperties newRoleProps = new()
             {
                 NodeTypeIdList = [NodeTypeIds.FolderCredentials],
                 RolePropertiesId = NodeRolePropertyIds.Sync_CredFolder_Beyond,
@@ -71,14 +71,14 @@ namespace PlugInBeyond
                 HelpTopicId = 7471
             };
 
-            res.Add(newRolePropsCredFolder);
+            res.Add(newRoleProps);
             #endregion Sync Credential Folder
 
 
             #region Sync Connection Folder
             // The variable is reused for each registration. Each new() creates a fresh object, so
             // entries already added are not affected.
-            newRolePropsCredFolder = new()
+            newRoleProps = new()
             {
                 NodeTypeId = NodeTypeIds.FolderConnections,
                 RolePropertiesId = NodeRolePropertyIds.Sync_ConnectionFolder_Beyond,
@@ -91,12 +91,12 @@ namespace PlugInBeyond
                 DoNotShowOnParentNodeRoleId = NodeRoleIds.Sync_Beyond,
                 DoNotShowOnRootNode = true
             };
-            res.Add(newRolePropsCredFolder);
+            res.Add(newRoleProps);
             #endregion Sync Connection Folder
 
 
             #region Beyond Settings
-            newRolePropsCredFolder = new()
+            newRoleProps = new()
             {
                 NodeTypeId = NodeTypeIds.Settings,
                 RolePropertiesId = NodeRolePropertyIds.EnvironmentSettings_Beyond,
@@ -109,7 +109,7 @@ namespace PlugInBeyond
                 HelpTopicId = 7471
             };
 
-            res.Add(newRolePropsCredFolder);
+            res.Add(newRoleProps);
             #endregion Beyond Settings
 
 
