@@ -151,13 +151,13 @@ namespace PlugInTopicus
         {
             List<IBaseImage> result = [];
 
-            var image2 = new BaseImage()
+            var image = new BaseImage()
             {
                 SvgImage = Properties.Resources.TopicusSvg,
                 ImageId = ImageIds.Topicus,
                 Name = Properties.Resources.NodeRole_Topicus
             };
-            result.Add(image2);
+            result.Add(image);
             return result;
         }
         #endregion 
