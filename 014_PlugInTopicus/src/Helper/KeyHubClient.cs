@@ -75,10 +75,10 @@ namespace PlugInTopicus.Helper
         /// Accepts 206 Partial Content as well as OK, so the returned Items may hold only part of
         /// the group list.
         /// </summary>
-        public Groups GetMyGroups(string VaultEndPoint)
+        public Groups GetMyGroups(string GroupsEndPoint)
         {
             var client = new RestClient();
-            var request = new RestRequest(VaultEndPoint, Method.Get);
+            var request = new RestRequest(GroupsEndPoint, Method.Get);
             request.AddHeader("Accept", "application/vnd.topicus.keyhub+json");
             request.AddParameter("Authorization", string.Format("Bearer {0}", OAuth2Connection.AccessToken), ParameterType.HttpHeader);
             var response = client.Execute<Groups>(request);
@@ -116,12 +116,12 @@ namespace PlugInTopicus.Helper
         /// Returns null only when there is no connection. On a failed request it returns an empty
         /// TokenPassword, whose Password the caller passes on as the result.
         /// </summary>
-        public TokenPassword GetMyRotatingPwd(string VaultEndPoint)
+        public TokenPassword GetMyRotatingPwd(string TokenPasswordEndPoint)
         {
             if (OAuth2Connection == null) return null;
             TokenPassword tokenPwdResult = new TokenPassword();
             var client = new RestClient();
-            var request = new RestRequest(VaultEndPoint, Method.Get);
+            var request = new RestRequest(TokenPasswordEndPoint, Method.Get);
             request.AddHeader("Accept", "application/vnd.topicus.keyhub+json");
             request.AddParameter("Authorization", string.Format("Bearer {0}", OAuth2Connection.AccessToken), ParameterType.HttpHeader);
             var response = client.Execute<TokenPassword>(request);
