@@ -119,8 +119,8 @@ namespace PlugInTopicus.Controls
             }
             set
             {
-                var settingsFormatted = value as global::PlugInTopicus.DataObjects.TopicusSettings;
-                if (settingsFormatted != null)
+                var settings = value as global::PlugInTopicus.DataObjects.TopicusSettings;
+                if (settings != null)
                 {
                     // Keeps a clone, so edits in the panel leave the caller's object as it was.
                     // Anything that is not TopicusSettings, including null, is replaced by a fresh
