@@ -18,8 +18,8 @@ namespace PlugInPasswordstate.DataObjects
 		{
 			if (!(obj is PasswordstateSettings))
 				return false;
-			var array = (PasswordstateSettings) obj;
-			return ServerUrl.Equals(array.ServerUrl);
+			var other = (PasswordstateSettings) obj;
+			return ServerUrl.Equals(other.ServerUrl);
 		}
 
 		public override int GetHashCode() { return base.GetHashCode(); }
@@ -62,14 +62,14 @@ namespace PlugInPasswordstate.DataObjects
 		{
 			if (!(obj is PasswordstateSyncProperties))
 				return false;
-			var array = (PasswordstateSyncProperties)obj;
-			return CredentialsId.Equals(array.CredentialsId)
-					&& AuthType.Equals(array.AuthType)
-				    && APIKey.Equals(array.APIKey)
-					&& FlatSync.Equals(array.FlatSync)
-                    && DeleteOption.Equals(array.DeleteOption)
-					&& SyncType.Equals(array.SyncType)
-					&& LastSync.Equals(array.LastSync)
+			var other = (PasswordstateSyncProperties)obj;
+			return CredentialsId.Equals(other.CredentialsId)
+					&& AuthType.Equals(other.AuthType)
+				    && APIKey.Equals(other.APIKey)
+					&& FlatSync.Equals(other.FlatSync)
+                    && DeleteOption.Equals(other.DeleteOption)
+					&& SyncType.Equals(other.SyncType)
+					&& LastSync.Equals(other.LastSync)
 				;
 		}
 
