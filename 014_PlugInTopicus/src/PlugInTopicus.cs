@@ -309,9 +309,9 @@ namespace PlugInTopicus
             if (props.PropertiesId == NodeRolePropertyIds.Sync_CredFolder_Topicus)
             {
                 Helper.TopicusSync sync = new Helper.TopicusSync(parentWin);
-                var ldapProps = (DataObjects.TopicusSyncProperties)CommonHelper.Helper.SerializerFunctions.GetObjectFromXmlString(typeof(DataObjects.TopicusSyncProperties), props.XmlData);
+                var syncProps = (DataObjects.TopicusSyncProperties)CommonHelper.Helper.SerializerFunctions.GetObjectFromXmlString(typeof(DataObjects.TopicusSyncProperties), props.XmlData);
 
-                sync.SyncTopicus(id, ldapProps, showMessage);
+                sync.SyncTopicus(id, syncProps, showMessage);
             }
         }
         #endregion 
