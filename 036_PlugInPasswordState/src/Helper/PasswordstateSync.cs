@@ -163,13 +163,13 @@ namespace PlugInPasswordstate.Helper
 
                 //Set the last sync time
                 props.LastSync = DateTime.UtcNow;
-                var props2 = new PropertiesItemData
+                var propsItemData = new PropertiesItemData
                 {
                     ItemId = startItemId,
                     PropertiesId = NodeRolePropertyIds.Sync_CredFolder_Passwordstate,
                     XmlData = SerializerFunctions.GetXmlStringForObject(typeof(PasswordstateSyncProperties), props)
                 };
-                DataAccessor.PropertiesSet(startItem, props2);
+                DataAccessor.PropertiesSet(startItem, propsItemData);
 
                 //Refresh the desktop to show the new icons.
                 if (!ConfigDataAccessor.RunInSilentMode)
