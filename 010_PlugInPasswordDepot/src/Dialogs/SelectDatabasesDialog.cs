@@ -71,11 +71,11 @@ namespace PlugInPasswordDepot.Dialogs
 
                 if (loginResultTask.Result)
                 {
-                    var entriesTask = System.Threading.Tasks.Task.Run(async ()
+                    var databasesTask = System.Threading.Tasks.Task.Run(async ()
                      => await apiHelper.GetDatabases()); ;
-                    entriesTask.Wait();
+                    databasesTask.Wait();
 
-                    DatabaseEntries dbEntries = entriesTask.Result;
+                    DatabaseEntries dbEntries = databasesTask.Result;
                     if (dbEntries != null)
                     {
                         checkedListBoxControl1.Items.Clear();
