@@ -187,16 +187,16 @@ namespace PlugInPleasant
 
       if (type == "Pleasant") // Sync Pleasant
       {
-        DataObjects.PleasantSyncProperties syncPleasantobject = (DataObjects.PleasantSyncProperties)PropertiesHelper.GetPropertyObjectFromList(properties, typeof(DataObjects.PleasantSyncProperties));
+        DataObjects.PleasantSyncProperties syncProps = (DataObjects.PleasantSyncProperties)PropertiesHelper.GetPropertyObjectFromList(properties, typeof(DataObjects.PleasantSyncProperties));
 
-        if (item == null || syncPleasantobject == null)
+        if (item == null || syncProps == null)
           return -71; // No Sync Parameters from source  
 
         using (PleasantSync sync = new PleasantSync())
         {
           // Passes a null owner, so a credential set to always prompt makes SyncPleasant return
           // false here, yielding -100.
-          if (sync.SyncPleasant(null, item.ItemId, syncPleasantobject, true))
+          if (sync.SyncPleasant(null, item.ItemId, syncProps, true))
             return 1; // OK
           else
             return -100; // sync failed
@@ -214,10 +214,10 @@ namespace PlugInPleasant
     /// </summary>
     public string GetCredentials(string externalSystem, IBaseItem baseItem, ref CredentialsProperties credProps, ref string errorMessage)
     {
-      string newValue = String.Empty;
+      string result = String.Empty;
       if (externalSystem == "Pleasant")
       {
-        newValue = "?";
+        result = "?";
 
         // Try to find sync credprops...
         DataObjects.PleasantSyncProperties props = null;
@@ -239,13 +239,13 @@ namespace PlugInPleasant
           {
             using (PleasantSync sync = new PleasantSync())
             {
-              newValue = sync.GetCredentialsFromPleasant(props, ref credProps, credExtId, ref errorMessage);
+              result = sync.GetCredentialsFromPleasant(props, ref credProps, credExtId, ref errorMessage);
             }
           }
         }
       }
 
-      return newValue;
+      return result;
     }
   }
 }
