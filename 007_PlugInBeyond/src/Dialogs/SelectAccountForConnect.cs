@@ -12,7 +12,7 @@ namespace PlugInBeyond.Dialogs
 {
     public partial class SelectAccountForConnect : DevExpress.XtraEditors.XtraForm
     {
-        private List<AccountInfo> accountIds;
+        private List<AccountInfo> accounts;
         private DataTable dt;
 
         public SelectAccountForConnect()
@@ -55,18 +55,18 @@ namespace PlugInBeyond.Dialogs
         {
             set
             {
-                this.accountIds = value;
+                this.accounts = value;
                 LoadAccountList();
             }
             get
             {
-                return accountIds;
+                return accounts;
             }
         }
 
         private void LoadAccountList()
         {
-            dt = DataTableHelper.ToDataTable<AccountInfo>(accountIds);
+            dt = DataTableHelper.ToDataTable<AccountInfo>(accounts);
             gridControl1.DataSource = dt;
         }
 
