@@ -1,5 +1,6 @@
 using CommonUIHelper.KeyValue;
 using DevExpress.XtraEditors;
+using PlugInCyberArk.DataObjects;
 
 namespace PlugInCyberArk.Helper
 {
@@ -13,15 +14,15 @@ namespace PlugInCyberArk.Helper
         {
             // Cleared first so repeated calls do not duplicate entries.
             comboBoxEditLogonMethod.Properties.Items.Clear();
-            comboBoxEditLogonMethod.Properties.Items.Add(new KeyValueIntString(1, "Cyberark"));
-            comboBoxEditLogonMethod.Properties.Items.Add(new KeyValueIntString(2, "LDAP"));
-            comboBoxEditLogonMethod.Properties.Items.Add(new KeyValueIntString(0, "Windows"));
-            comboBoxEditLogonMethod.Properties.Items.Add(new KeyValueIntString(3, "RADIUS"));
-            comboBoxEditLogonMethod.Properties.Items.Add(new KeyValueIntString(6, "RADIUS (OTP)"));
-            comboBoxEditLogonMethod.Properties.Items.Add(new KeyValueIntString(8, "RADIUS (Mail-PIN/Passcode)"));
-            comboBoxEditLogonMethod.Properties.Items.Add(new KeyValueIntString(4, "SAML"));
-            comboBoxEditLogonMethod.Properties.Items.Add(new KeyValueIntString(5, "Identity Provider (<TenantID>.my.idaptive.app)"));
-            comboBoxEditLogonMethod.Properties.Items.Add(new KeyValueIntString(7, "Identity Provider (<TenantID>.id.cyberark.cloud)"));
+            comboBoxEditLogonMethod.Properties.Items.Add(new KeyValueIntString((int)CyberArkAuthTypes.CyberArk, "Cyberark"));
+            comboBoxEditLogonMethod.Properties.Items.Add(new KeyValueIntString((int)CyberArkAuthTypes.LDAP, "LDAP"));
+            comboBoxEditLogonMethod.Properties.Items.Add(new KeyValueIntString((int)CyberArkAuthTypes.Windows, "Windows"));
+            comboBoxEditLogonMethod.Properties.Items.Add(new KeyValueIntString((int)CyberArkAuthTypes.Radius, "RADIUS"));
+            comboBoxEditLogonMethod.Properties.Items.Add(new KeyValueIntString((int)CyberArkAuthTypes.RadiusOTP, "RADIUS (OTP)"));
+            comboBoxEditLogonMethod.Properties.Items.Add(new KeyValueIntString((int)CyberArkAuthTypes.RadiusMailPin, "RADIUS (Mail-PIN/Passcode)"));
+            comboBoxEditLogonMethod.Properties.Items.Add(new KeyValueIntString((int)CyberArkAuthTypes.SAML, "SAML"));
+            comboBoxEditLogonMethod.Properties.Items.Add(new KeyValueIntString((int)CyberArkAuthTypes.IdentityProvider, "Identity Provider (<TenantID>.my.idaptive.app)"));
+            comboBoxEditLogonMethod.Properties.Items.Add(new KeyValueIntString((int)CyberArkAuthTypes.CyberArkIdentity, "Identity Provider (<TenantID>.id.cyberark.cloud)"));
         }
     }
 }
