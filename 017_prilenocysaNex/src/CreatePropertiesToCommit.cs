@@ -228,9 +228,7 @@ namespace prileno.cysaNex
             createPropertiesToCommit.SCVMMPinToPath = SCVMMPinToPath;
             createPropertiesToCommit.VEVersion = VEVersion;
             createPropertiesToCommit.VEType = VEType;
-            var result = (object)createPropertiesToCommit;
-            createPropertiesToCommit = null;
-            return result;
+            return createPropertiesToCommit;
         }
 
         public CreatePropertiesToCommit Copy()
@@ -247,9 +245,7 @@ namespace prileno.cysaNex
             Clear();
             this.VEType = VEType;
 
-            VirtualEnvironmentType vEType = VEType;
-
-            switch (vEType)
+            switch (VEType)
             {
                 case VirtualEnvironmentType.VMware:
                     GuestID = "winNetStandardGuest";
@@ -324,7 +320,7 @@ namespace prileno.cysaNex
             row["SettingID"] = VESettings.CreateTemplateClusterIdentifier;
             // A null item is written as empty strings so that the row count and order stay the
             // same whether or not the item is set.
-            row["SettingValue"] = Cluster == null ? (object)string.Empty : (object)Cluster.Identifier;
+            row["SettingValue"] = Cluster == null ? string.Empty : Cluster.Identifier;
             row["ModifiedFrom"] = currentUserFullName;
             Table.Rows.Add(row);
             obj = checked(obj + 1);
@@ -333,7 +329,7 @@ namespace prileno.cysaNex
             row["VEType"] = VEType;
             row["ObjectID"] = ObjectID;
             row["SettingID"] = VESettings.CreateTemplateClusterType;
-            row["SettingValue"] = Cluster == null ? (object)string.Empty : (object)Cluster.MyType.ToString();
+            row["SettingValue"] = Cluster == null ? string.Empty : Cluster.MyType.ToString();
             row["ModifiedFrom"] = currentUserFullName;
             Table.Rows.Add(row);
             obj = checked(obj + 1);
@@ -342,7 +338,7 @@ namespace prileno.cysaNex
             row["VEType"] = VEType;
             row["ObjectID"] = ObjectID;
             row["SettingID"] = VESettings.CreateTemplateClusterName;
-            row["SettingValue"] = Cluster == null ? (object)string.Empty : (object)Cluster.Name;
+            row["SettingValue"] = Cluster == null ? string.Empty : Cluster.Name;
             row["ModifiedFrom"] = currentUserFullName;
             Table.Rows.Add(row);
             obj = checked(obj + 1);
@@ -360,7 +356,7 @@ namespace prileno.cysaNex
             row["VEType"] = VEType;
             row["ObjectID"] = ObjectID;
             row["SettingID"] = VESettings.CreateTemplateDatacenterIdentifier;
-            row["SettingValue"] = Datacenter == null ? (object)string.Empty : (object)Datacenter.Identifier;
+            row["SettingValue"] = Datacenter == null ? string.Empty : Datacenter.Identifier;
             row["ModifiedFrom"] = currentUserFullName;
             Table.Rows.Add(row);
             obj = checked(obj + 1);
@@ -369,7 +365,7 @@ namespace prileno.cysaNex
             row["VEType"] = VEType;
             row["ObjectID"] = ObjectID;
             row["SettingID"] = VESettings.CreateTemplateDatacenterName;
-            row["SettingValue"] = Datacenter == null ? (object)string.Empty : (object)Datacenter.Name;
+            row["SettingValue"] = Datacenter == null ? string.Empty : Datacenter.Name;
             row["ModifiedFrom"] = currentUserFullName;
             Table.Rows.Add(row);
             obj = checked(obj + 1);
@@ -378,7 +374,7 @@ namespace prileno.cysaNex
             row["VEType"] = VEType;
             row["ObjectID"] = ObjectID;
             row["SettingID"] = VESettings.CreateTemplateDatastoreIdentifier;
-            row["SettingValue"] = Datastore == null ? (object)string.Empty : (object)Datastore.Identifier;
+            row["SettingValue"] = Datastore == null ? string.Empty : Datastore.Identifier;
             row["ModifiedFrom"] = currentUserFullName;
             Table.Rows.Add(row);
             obj = checked(obj + 1);
@@ -387,7 +383,7 @@ namespace prileno.cysaNex
             row["VEType"] = VEType;
             row["ObjectID"] = ObjectID;
             row["SettingID"] = VESettings.CreateTemplateDatastoreName;
-            row["SettingValue"] = Datastore == null ? (object)string.Empty : (object)Datastore.Name;
+            row["SettingValue"] = Datastore == null ? string.Empty : Datastore.Name;
             row["ModifiedFrom"] = currentUserFullName;
             Table.Rows.Add(row);
             obj = checked(obj + 1);
@@ -396,7 +392,7 @@ namespace prileno.cysaNex
             row["VEType"] = VEType;
             row["ObjectID"] = ObjectID;
             row["SettingID"] = VESettings.CreateTemplateDatastoreType;
-            row["SettingValue"] = Datastore == null ? (object)string.Empty : (object)Datastore.MyType.ToString();
+            row["SettingValue"] = Datastore == null ? string.Empty : Datastore.MyType.ToString();
             row["ModifiedFrom"] = currentUserFullName;
             Table.Rows.Add(row);
             obj = checked(obj + 1);
@@ -433,7 +429,7 @@ namespace prileno.cysaNex
             row["ObjectID"] = ObjectID;
             row["SettingID"] = VESettings.CreateTemplateGuestType;
             // GuestOsFamilyID is never set by Clear, so when it is null an empty string is written.
-            row["SettingValue"] = GuestOsFamilyID == null ? (object)string.Empty : (object)GuestOsFamilyID;
+            row["SettingValue"] = GuestOsFamilyID == null ? string.Empty : GuestOsFamilyID;
             row["ModifiedFrom"] = currentUserFullName;
             Table.Rows.Add(row);
             obj = checked(obj + 1);
@@ -442,7 +438,7 @@ namespace prileno.cysaNex
             row["VEType"] = VEType;
             row["ObjectID"] = ObjectID;
             row["SettingID"] = VESettings.CreateTemplateHostIdentifier;
-            row["SettingValue"] = Host == null ? (object)string.Empty : (object)Host.Identifier;
+            row["SettingValue"] = Host == null ? string.Empty : Host.Identifier;
             row["ModifiedFrom"] = currentUserFullName;
             Table.Rows.Add(row);
             obj = checked(obj + 1);
@@ -451,7 +447,7 @@ namespace prileno.cysaNex
             row["VEType"] = VEType;
             row["ObjectID"] = ObjectID;
             row["SettingID"] = VESettings.CreateTemplateHostName;
-            row["SettingValue"] = Host == null ? (object)string.Empty : (object)Host.Name;
+            row["SettingValue"] = Host == null ? string.Empty : Host.Name;
             row["ModifiedFrom"] = currentUserFullName;
             Table.Rows.Add(row);
             obj = checked(obj + 1);
@@ -514,7 +510,7 @@ namespace prileno.cysaNex
             row["VEType"] = VEType;
             row["ObjectID"] = ObjectID;
             row["SettingID"] = VESettings.CreateTemplateResourcePoolIdentifier;
-            row["SettingValue"] = ResourcePool == null ? (object)string.Empty : (object)ResourcePool.Identifier;
+            row["SettingValue"] = ResourcePool == null ? string.Empty : ResourcePool.Identifier;
             row["ModifiedFrom"] = currentUserFullName;
             Table.Rows.Add(row);
             obj = checked(obj + 1);
@@ -523,7 +519,7 @@ namespace prileno.cysaNex
             row["VEType"] = VEType;
             row["ObjectID"] = ObjectID;
             row["SettingID"] = VESettings.CreateTemplateResourcePoolName;
-            row["SettingValue"] = ResourcePool == null ? (object)string.Empty : (object)ResourcePool.Name;
+            row["SettingValue"] = ResourcePool == null ? string.Empty : ResourcePool.Name;
             row["ModifiedFrom"] = currentUserFullName;
             Table.Rows.Add(row);
             obj = checked(obj + 1);
@@ -532,7 +528,7 @@ namespace prileno.cysaNex
             row["VEType"] = VEType;
             row["ObjectID"] = ObjectID;
             row["SettingID"] = VESettings.CreateTemplateResourcePoolType;
-            row["SettingValue"] = ResourcePool == null ? (object)string.Empty : (object)ResourcePool.MyType.ToString();
+            row["SettingValue"] = ResourcePool == null ? string.Empty : ResourcePool.MyType.ToString();
             row["ModifiedFrom"] = currentUserFullName;
             Table.Rows.Add(row);
             obj = checked(obj + 1);
@@ -586,7 +582,7 @@ namespace prileno.cysaNex
             row["VEType"] = VEType;
             row["ObjectID"] = ObjectID;
             row["SettingID"] = VESettings.CreateTemplateVMFolderIdentifier;
-            row["SettingValue"] = VMFolder == null ? (object)string.Empty : (object)VMFolder.Identifier;
+            row["SettingValue"] = VMFolder == null ? string.Empty : VMFolder.Identifier;
             row["ModifiedFrom"] = currentUserFullName;
             Table.Rows.Add(row);
             obj = checked(obj + 1);
@@ -595,7 +591,7 @@ namespace prileno.cysaNex
             row["VEType"] = VEType;
             row["ObjectID"] = ObjectID;
             row["SettingID"] = VESettings.CreateTemplateVMFolderName;
-            row["SettingValue"] = VMFolder == null ? (object)string.Empty : (object)VMFolder.Name;
+            row["SettingValue"] = VMFolder == null ? string.Empty : VMFolder.Name;
             row["ModifiedFrom"] = currentUserFullName;
             Table.Rows.Add(row);
             obj = checked(obj + 1);
@@ -604,7 +600,7 @@ namespace prileno.cysaNex
             row["VEType"] = VEType;
             row["ObjectID"] = ObjectID;
             row["SettingID"] = VESettings.CreateTemplateVMFolderDisplayName;
-            row["SettingValue"] = VMFolder == null ? (object)string.Empty : (object)VMFolder.DisplayName;
+            row["SettingValue"] = VMFolder == null ? string.Empty : VMFolder.DisplayName;
             row["ModifiedFrom"] = currentUserFullName;
             Table.Rows.Add(row);
             obj = checked(obj + 1);
