@@ -88,30 +88,22 @@ namespace prileno.cysaNex.vMSH
         /// </summary>
         public override VEFunctionsResult GuestSystemReboot(VirtualMachine VMObject)
         {
-            VEFunctionsResult functionReturn = new VEFunctionsResult();
-            functionReturn = RequestStateChange(VMObject, VMRequestedStateChange.RebootVM, true);
-            return functionReturn;
+            return RequestStateChange(VMObject, VMRequestedStateChange.RebootVM, true);
         }
 
         public override VEFunctionsResult GuestSystemReboot(VirtualMachine VMObject, bool Asynchron)
         {
-            VEFunctionsResult functionReturn = new VEFunctionsResult();
-            functionReturn = RequestStateChange(VMObject, VMRequestedStateChange.RebootVM, Asynchron);
-            return functionReturn;
+            return RequestStateChange(VMObject, VMRequestedStateChange.RebootVM, Asynchron);
         }
 
         public override VEFunctionsResult GuestSystemShutdown(VirtualMachine VMObject)
         {
-            VEFunctionsResult functionReturn = new VEFunctionsResult();
-            functionReturn = RequestStateChange(VMObject, VMRequestedStateChange.ShutdownVM, true);
-            return functionReturn;
+            return RequestStateChange(VMObject, VMRequestedStateChange.ShutdownVM, true);
         }
 
         public override VEFunctionsResult GuestSystemShutdown(VirtualMachine VMObject, bool Asynchron)
         {
-            VEFunctionsResult functionReturn = new VEFunctionsResult();
-            functionReturn = RequestStateChange(VMObject, VMRequestedStateChange.ShutdownVM, Asynchron);
-            return functionReturn;
+            return RequestStateChange(VMObject, VMRequestedStateChange.ShutdownVM, Asynchron);
         }
 
         public static void StartMonitoringJob(TaskEntry TaskItem)
@@ -176,30 +168,22 @@ namespace prileno.cysaNex.vMSH
 
         public override VEFunctionsResult PauseVM(VirtualMachine VMObject)
         {
-            VEFunctionsResult functionReturn = new VEFunctionsResult();
-            functionReturn = RequestStateChange(VMObject, VMRequestedStateChange.PauseVM, true);
-            return functionReturn;
+            return RequestStateChange(VMObject, VMRequestedStateChange.PauseVM, true);
         }
 
         public override VEFunctionsResult PauseVM(VirtualMachine VMObject, bool Asynchron)
         {
-            VEFunctionsResult functionReturn = new VEFunctionsResult();
-            functionReturn = RequestStateChange(VMObject, VMRequestedStateChange.PauseVM, Asynchron);
-            return functionReturn;
+            return RequestStateChange(VMObject, VMRequestedStateChange.PauseVM, Asynchron);
         }
 
         public override VEFunctionsResult ResetVM(VirtualMachine VMObject)
         {
-            VEFunctionsResult functionReturn = new VEFunctionsResult();
-            functionReturn = RequestStateChange(VMObject, VMRequestedStateChange.ResetVM, true);
-            return functionReturn;
+            return RequestStateChange(VMObject, VMRequestedStateChange.ResetVM, true);
         }
 
         public override VEFunctionsResult ResetVM(VirtualMachine VMObject, bool Asynchron)
         {
-            VEFunctionsResult functionReturn = new VEFunctionsResult();
-            functionReturn = RequestStateChange(VMObject, VMRequestedStateChange.ResetVM, Asynchron);
-            return functionReturn;
+            return RequestStateChange(VMObject, VMRequestedStateChange.ResetVM, Asynchron);
         }
 
         #endregion
