@@ -19,11 +19,11 @@ namespace prileno.cysaNex.vMSH
         /// </summary>
         private static VirtualMachine SetVMProperties(PSObject VMObject, ObjectTypes ChildType, CPowershellHelper p_PowerShellHelper, bool AllProperties = false)
         {
-            VirtualMachine tempSetVMProperties = default;
+            VirtualMachine result = default;
             try
             {
                 if (VMObject is null)
-                    return tempSetVMProperties;
+                    return result;
                 var vm = new VirtualMachine { VEObject = VMObject, AllProperties = AllProperties, VMVirtualEnvironment = p_PowerShellHelper.VirtualEnvironment, IsTemplate = ChildType == ObjectTypes.Template };
                 var VMObjectProperties = VMObject.Properties;
                 // base
@@ -32,17 +32,17 @@ namespace prileno.cysaNex.vMSH
                 SetGuidStringFromPSPropertyInfo(VMObjectProperties["ID"], ref vm.UUID);
                 vm.Identifier = vm.UUID;
                 SetStringFromPSPropertyInfo(VMObjectProperties["VMId"], ref vm.ConsoleIdentifier);
-                string tempObjectType = "unknown";
-                SetStringFromPSPropertyInfo(VMObjectProperties["ObjectType"], ref tempObjectType);
+                string objectType = "unknown";
+                SetStringFromPSPropertyInfo(VMObjectProperties["ObjectType"], ref objectType);
                 // The record's own ObjectType overrides the template flag taken from ChildType;
                 // any value other than Template or VM leaves the flag as ChildType set it.
-                if (string.Equals(tempObjectType, "Template", StringComparison.InvariantCultureIgnoreCase))
+                if (string.Equals(objectType, "Template", StringComparison.InvariantCultureIgnoreCase))
                 {
                     vm.IsTemplate = true;
                 }
                 else
                 {
-                    if (string.Equals(tempObjectType, "VM", StringComparison.InvariantCultureIgnoreCase))
+                    if (string.Equals(objectType, "VM", StringComparison.InvariantCultureIgnoreCase))
                     {
                         vm.IsTemplate = false;
                     }
@@ -51,9 +51,9 @@ namespace prileno.cysaNex.vMSH
                 SetStringFromPSPropertyInfo(VMObjectProperties["Description"], ref vm.Description);
 
                 {
-                    int tempGeneration = -1;
-                    SetIntegerFromPSPropertyInfo(VMObjectProperties["Generation"], ref tempGeneration);
-                    switch (tempGeneration)
+                    int generation = -1;
+                    SetIntegerFromPSPropertyInfo(VMObjectProperties["Generation"], ref generation);
+                    switch (generation)
                     {
                         case 1:
                             {
@@ -294,15 +294,15 @@ namespace prileno.cysaNex.vMSH
                 }
 
                 SetGuidStringFromPSPropertyInfo(VMObjectProperties["HostId"], ref vm.VMHost.HostIdentifier);
-                string temptype = null;
-                SetStringFromPSPropertyInfo(VMObjectProperties["HostType"], ref temptype);
-                if (string.Equals(temptype, "LibraryServer", StringComparison.InvariantCultureIgnoreCase))
+                string hostType = null;
+                SetStringFromPSPropertyInfo(VMObjectProperties["HostType"], ref hostType);
+                if (string.Equals(hostType, "LibraryServer", StringComparison.InvariantCultureIgnoreCase))
                 {
                     vm.VMHost.HostType = VEStructureTypes.LibraryServer;
                 }
                 else
                 {
-                    if (string.Equals(temptype, "VMHost", StringComparison.InvariantCultureIgnoreCase))
+                    if (string.Equals(hostType, "VMHost", StringComparison.InvariantCultureIgnoreCase))
                     {
                         vm.VMHost.HostType = VEStructureTypes.HostSystem;
                     }
@@ -390,17 +390,17 @@ namespace prileno.cysaNex.vMSH
                                 var TempVENetworkAdapter = new VENetworkAdapter() { Identifier = TempCounter, Order = TempCounter };
                                 TempCounter += 1;
                                 SetGuidStringFromPSPropertyInfo(TempProperties["ID"], ref TempVENetworkAdapter.VEAdapterID);
-                                string tempadaptertype = null;
-                                SetStringFromPSPropertyInfo(TempProperties["VirtualNetworkAdapterType"], ref tempadaptertype);
+                                string adapterType = null;
+                                SetStringFromPSPropertyInfo(TempProperties["VirtualNetworkAdapterType"], ref adapterType);
                                 // Adapter types are compared without regard to case, and anything
                                 // other than Synthetic or Emulated maps to Unknown.
-                                if (string.Equals(tempadaptertype, "Synthetic", StringComparison.InvariantCultureIgnoreCase))
+                                if (string.Equals(adapterType, "Synthetic", StringComparison.InvariantCultureIgnoreCase))
                                 {
                                     TempVENetworkAdapter.NetWorkControllerType = NetworkControllerTypes.SYNTHETIC;
                                 }
                                 else
                                 {
-                                    if (string.Equals(tempadaptertype, "Emulated", StringComparison.InvariantCultureIgnoreCase))
+                                    if (string.Equals(adapterType, "Emulated", StringComparison.InvariantCultureIgnoreCase))
                                     {
                                         TempVENetworkAdapter.NetWorkControllerType = NetworkControllerTypes.EMULATED;
                                     }
@@ -412,11 +412,11 @@ namespace prileno.cysaNex.vMSH
 
                                 SetStringFromPSPropertyInfo(TempProperties["Description"], ref TempVENetworkAdapter.Description);
                                 SetStringFromPSPropertyInfo(TempProperties["MACAddress"], ref TempVENetworkAdapter.MACAddress);
-                                string tempstaticaddress = null;
-                                SetStringFromPSPropertyInfo(TempProperties["MACAddressType"], ref tempstaticaddress);
+                                string macAddressType = null;
+                                SetStringFromPSPropertyInfo(TempProperties["MACAddressType"], ref macAddressType);
                                 // Only a Static MAC address type marks the address as manually
                                 // set; a missing type counts as dynamic.
-                                if (string.Equals(tempstaticaddress, "Static", StringComparison.InvariantCultureIgnoreCase))
+                                if (string.Equals(macAddressType, "Static", StringComparison.InvariantCultureIgnoreCase))
                                 {
                                     TempVENetworkAdapter.UseManualMacAddress = true;
                                 }
@@ -429,12 +429,12 @@ namespace prileno.cysaNex.vMSH
                                 SetNullableBooleanFromPSPropertyInfo(TempProperties["MACAddressSpoofingEnabled"], ref TempVENetworkAdapter.MACAddressSpoofingEnabled);
                                 SetNullableBooleanFromPSPropertyInfo(TempProperties["GuestIPNetworkVirtualizationUpdatesEnabled"], ref TempVENetworkAdapter.GuestIPNetworkVirtualizationUpdatesEnabled);
                                 SetStringFromPSPropertyInfo(TempProperties["LogicalNetwork"], ref TempVENetworkAdapter.LogicalNetworkName);
-                                string tempvmnetname = null;
-                                SetStringFromPSPropertyInfo(TempProperties["VMNetwork"], ref tempvmnetname);
-                                if (!string.IsNullOrEmpty(tempvmnetname))
+                                string vmNetworkName = null;
+                                SetStringFromPSPropertyInfo(TempProperties["VMNetwork"], ref vmNetworkName);
+                                if (!string.IsNullOrEmpty(vmNetworkName))
                                 {
-                                    TempVENetworkAdapter.VMNetworkName = tempvmnetname;
-                                    TempVENetworkAdapter.NetworkName = tempvmnetname;
+                                    TempVENetworkAdapter.VMNetworkName = vmNetworkName;
+                                    TempVENetworkAdapter.NetworkName = vmNetworkName;
                                     // The network list must already be filled from the VMNetwork
                                     // property before this loop runs; if no network matches,
                                     // NetworkName keeps the adapter's own VM network name and
@@ -443,7 +443,7 @@ namespace prileno.cysaNex.vMSH
                                     // the name, the last match wins.
                                     foreach (var TempNet in TempMSHVMNetworks)
                                     {
-                                        if (string.Equals(TempNet.Name, tempvmnetname))
+                                        if (string.Equals(TempNet.Name, vmNetworkName))
                                         {
                                             TempVENetworkAdapter.NetworkName = TempNet.Name;
                                             TempVENetworkAdapter.NetworkId = TempNet.ID;
@@ -531,22 +531,22 @@ namespace prileno.cysaNex.vMSH
                                         vm.VirtualDisks = new SortedList<string, VEVirtualDisk>();
                                     }
 
-                                    var tempvimvd = new VEVirtualDisk(TempMSHVirtualHardDisk.ID) { Tag = TempMSHVirtualHardDisk, Name = TempMSHVirtualHardDisk.Name };
+                                    var virtualDisk = new VEVirtualDisk(TempMSHVirtualHardDisk.ID) { Tag = TempMSHVirtualHardDisk, Name = TempMSHVirtualHardDisk.Name };
                                     // The storage location depends on where the disk lives: a host
                                     // volume on a host, a library share on a library server. For
                                     // any other host type, no datastore is set.
                                     if (string.Equals(TempMSHVirtualHardDisk.HostType, "VMHost", StringComparison.InvariantCultureIgnoreCase))
                                     {
                                         var TempDatastore = new VEStructureItem(TempMSHVirtualHardDisk.HostVolume, TempMSHVirtualHardDisk.HostVolumeId, VEStructureTypes.Datastore) { VEType = VirtualEnvironmentType.MicrosoftSCVMM };
-                                        tempvimvd.Datastore = TempDatastore;
+                                        virtualDisk.Datastore = TempDatastore;
                                     }
                                     else if (string.Equals(TempMSHVirtualHardDisk.HostType, "LibraryServer", StringComparison.InvariantCultureIgnoreCase))
                                     {
                                         var TempDatastore = new VEStructureItem(TempMSHVirtualHardDisk.LibraryShareName, TempMSHVirtualHardDisk.LibraryShareId, VEStructureTypes.Datastore) { VEType = VirtualEnvironmentType.MicrosoftSCVMM };
-                                        tempvimvd.Datastore = TempDatastore;
+                                        virtualDisk.Datastore = TempDatastore;
                                     }
 
-                                    vm.VirtualDisks.Add(tempvimvd.ID, tempvimvd);
+                                    vm.VirtualDisks.Add(virtualDisk.ID, virtualDisk);
                                     // Only positive sizes are summed, so a disk whose size was
                                     // never read and stays at zero or below adds nothing.
                                     if (decimal.Compare((decimal)TempMSHVirtualHardDisk.MaximumSize, decimal.Zero) > 0)
@@ -572,15 +572,15 @@ namespace prileno.cysaNex.vMSH
                 }
 
                 // customize
-                bool tempiscustom = false;
-                SetBooleanFromPSPropertyInfo(VMObjectProperties["IsCustomizable"], ref tempiscustom);
-                vm.IsCustomizable = tempiscustom;
+                bool isCustomizable = false;
+                SetBooleanFromPSPropertyInfo(VMObjectProperties["IsCustomizable"], ref isCustomizable);
+                vm.IsCustomizable = isCustomizable;
                 // The guest profile is read only for customizable records; otherwise
                 // GuestCustomizationProperties and GuestOSProfile keep their defaults.
-                if (tempiscustom)
+                if (isCustomizable)
                 {
                     var TempGuestOSProfile = SetGuestOSProfileProperties(VMObject);
-                    var tempProp = new GuestCustomizationProperties()
+                    var customization = new GuestCustomizationProperties()
                     {
                         Admin = TempGuestOSProfile.Admin,
                         AdminPasswordHasValue = TempGuestOSProfile.AdminPasswordHasValue
@@ -590,69 +590,69 @@ namespace prileno.cysaNex.vMSH
                     // present.
                     if (TempGuestOSProfile.AdminPasswordRunAsAccount is object)
                     {
-                        tempProp.AdminPasswordRunAsAccount = TempGuestOSProfile.AdminPasswordRunAsAccount.Name;
-                        tempProp.AdminPasswordRunAsAccountId = TempGuestOSProfile.AdminPasswordRunAsAccount.ID;
+                        customization.AdminPasswordRunAsAccount = TempGuestOSProfile.AdminPasswordRunAsAccount.Name;
+                        customization.AdminPasswordRunAsAccountId = TempGuestOSProfile.AdminPasswordRunAsAccount.ID;
                     }
 
                     if (TempGuestOSProfile.AutoLogonCount is object)
                     {
-                        tempProp.AutoLogonNumber = Convert.ToInt32(TempGuestOSProfile.AutoLogonCount.Value);
+                        customization.AutoLogonNumber = Convert.ToInt32(TempGuestOSProfile.AutoLogonCount.Value);
                     }
 
                     if (TempGuestOSProfile.AutoLogonCredential is object)
                     {
-                        tempProp.AutoLogonCredential = TempGuestOSProfile.AutoLogonCredential.Name;
-                        tempProp.AutoLogonCredentialId = TempGuestOSProfile.AutoLogonCredential.ID;
+                        customization.AutoLogonCredential = TempGuestOSProfile.AutoLogonCredential.Name;
+                        customization.AutoLogonCredentialId = TempGuestOSProfile.AutoLogonCredential.ID;
                     }
 
-                    tempProp.ComputerName = TempGuestOSProfile.ComputerName;
-                    tempProp.DomainAdminName = TempGuestOSProfile.DomainAdmin;
-                    tempProp.DomainAdminPasswordHasValue = TempGuestOSProfile.DomainAdminPasswordHasValue;
-                    tempProp.DomainJoinOrganizationalUnit = TempGuestOSProfile.DomainJoinOrganizationalUnit;
-                    tempProp.RegisteredOwnerName = TempGuestOSProfile.FullName;
-                    tempProp.RunOnceCommands = TempGuestOSProfile.GuiRunOnceCommands;
-                    tempProp.DomainToJoin = TempGuestOSProfile.JoinDomain;
+                    customization.ComputerName = TempGuestOSProfile.ComputerName;
+                    customization.DomainAdminName = TempGuestOSProfile.DomainAdmin;
+                    customization.DomainAdminPasswordHasValue = TempGuestOSProfile.DomainAdminPasswordHasValue;
+                    customization.DomainJoinOrganizationalUnit = TempGuestOSProfile.DomainJoinOrganizationalUnit;
+                    customization.RegisteredOwnerName = TempGuestOSProfile.FullName;
+                    customization.RunOnceCommands = TempGuestOSProfile.GuiRunOnceCommands;
+                    customization.DomainToJoin = TempGuestOSProfile.JoinDomain;
                     if (TempGuestOSProfile.JoinDomainRunAsAccount is object)
                     {
-                        tempProp.JoinDomainRunAsAccount = TempGuestOSProfile.JoinDomainRunAsAccount.Name;
-                        tempProp.JoinDomainRunAsAccountId = TempGuestOSProfile.JoinDomainRunAsAccount.ID;
+                        customization.JoinDomainRunAsAccount = TempGuestOSProfile.JoinDomainRunAsAccount.Name;
+                        customization.JoinDomainRunAsAccountId = TempGuestOSProfile.JoinDomainRunAsAccount.ID;
                     }
 
-                    tempProp.WorkgroupToJoin = TempGuestOSProfile.JoinWorkgroup;
+                    customization.WorkgroupToJoin = TempGuestOSProfile.JoinWorkgroup;
                     if (TempGuestOSProfile.OperatingSystem is object)
                     {
-                        tempProp.OperatingSystem = TempGuestOSProfile.OperatingSystem.Name;
-                        tempProp.OperatingSystemId = TempGuestOSProfile.OperatingSystem.ID;
+                        customization.OperatingSystem = TempGuestOSProfile.OperatingSystem.Name;
+                        customization.OperatingSystemId = TempGuestOSProfile.OperatingSystem.ID;
                     }
 
-                    tempProp.RegisteredOwnerOrganization = TempGuestOSProfile.OrgName;
-                    tempProp.ProductKey = TempGuestOSProfile.ProductKey;
-                    tempProp.ProductKeyHasValue = TempGuestOSProfile.ProductKeyHasValue;
+                    customization.RegisteredOwnerOrganization = TempGuestOSProfile.OrgName;
+                    customization.ProductKey = TempGuestOSProfile.ProductKey;
+                    customization.ProductKeyHasValue = TempGuestOSProfile.ProductKeyHasValue;
                     if (TempGuestOSProfile.TimeZone is object)
                     {
                         // The profile's numeric time zone index is turned into the product's time
                         // zone specification.
-                        tempProp.TimeZone = TimeZoneSpecification.GetTimeZone((int)TempGuestOSProfile.TimeZone);
+                        customization.TimeZone = TimeZoneSpecification.GetTimeZone((int)TempGuestOSProfile.TimeZone);
                     }
 
                     if (TempGuestOSProfile.SysprepScript is object)
                     {
-                        tempProp.SysprepScriptSharePath = TempGuestOSProfile.SysprepScript.SharePath;
+                        customization.SysprepScriptSharePath = TempGuestOSProfile.SysprepScript.SharePath;
                     }
 
-                    tempProp.UnattendSettings = TempGuestOSProfile.UnattendSettings;
-                    vm.GuestCustomizationProperties = tempProp;
+                    customization.UnattendSettings = TempGuestOSProfile.UnattendSettings;
+                    vm.GuestCustomizationProperties = customization;
                     vm.GuestOSProfile = TempGuestOSProfile;
                 }
 
-                tempSetVMProperties = vm;
+                result = vm;
             }
             catch (Exception)
             {
                 throw;
             }
 
-            return tempSetVMProperties;
+            return result;
         }
     }
 }
