@@ -350,9 +350,8 @@ namespace prileno.cysaNex.vMSH
                     if (TempVMNetOHash.BaseObject is ArrayList)
                     {
                         var TempArrayList = (ArrayList)TempVMNetOHash.BaseObject;
-                        foreach (object tempLoopVar_Obj in TempArrayList)
+                        foreach (object Obj in TempArrayList)
                         {
-                            var Obj = tempLoopVar_Obj;
                             if (Obj is PSObject)
                             {
                                 var TempMSHVMNetwork = SetVMNetworkProperties((PSObject)Obj, null);
@@ -380,9 +379,8 @@ namespace prileno.cysaNex.vMSH
                     {
                         var TempArrayList = (ArrayList)TempVMNetOHash.BaseObject;
                         int TempCounter = 0;
-                        foreach (object tempLoopVar_Obj in TempArrayList)
+                        foreach (object Obj in TempArrayList)
                         {
-                            var Obj = tempLoopVar_Obj;
                             if (Obj is PSObject)
                             {
                                 var TempObject = (PSObject)Obj;
@@ -515,9 +513,8 @@ namespace prileno.cysaNex.vMSH
                     if (TempDisksOHash.BaseObject is ArrayList)
                     {
                         var TempArrayList = (ArrayList)TempDisksOHash.BaseObject;
-                        foreach (object tempLoopVar_Obj in TempArrayList)
+                        foreach (object Obj in TempArrayList)
                         {
-                            var Obj = tempLoopVar_Obj;
                             if (Obj is PSObject)
                             {
                                 var TempMSHVirtualHardDisk = SetVirtualHardDiskProperties((PSObject)Obj);
