@@ -177,9 +177,9 @@ namespace prileno.cysaNex.vMSH
                 SetGuidStringFromPSPropertyInfo(subnetPSProps["ID"], ref strproptemp);
                 withBlock.ID = strproptemp;
 
-                uint tempUint = withBlock.VMSubnetID;
-                SetUIntegerFromPSPropertyInfo(subnetPSProps["VMSubnetID"], ref tempUint);
-                withBlock.VMSubnetID = tempUint;
+                uint uintValue = withBlock.VMSubnetID;
+                SetUIntegerFromPSPropertyInfo(subnetPSProps["VMSubnetID"], ref uintValue);
+                withBlock.VMSubnetID = uintValue;
                 
 
                 string strVMNetwork = null;
@@ -346,9 +346,9 @@ namespace prileno.cysaNex.vMSH
                     vmNetwork.IsolationType = MSHVMNetwork.GetVmNetworkIsolationType(strIsolType);
                 }
 
-                bool tempBool = vmNetwork.IsPrivateVLan;
-                SetBooleanFromPSPropertyInfo(vmNetworkPSProps["IsPrivateVlan"], ref tempBool);
-                vmNetwork.IsPrivateVLan = tempBool;
+                bool boolValue = vmNetwork.IsPrivateVLan;
+                SetBooleanFromPSPropertyInfo(vmNetworkPSProps["IsPrivateVlan"], ref boolValue);
+                vmNetwork.IsPrivateVLan = boolValue;
 
                 //Logical network details
                 if (vmNetworkPSProps["LogicalNetwork"] != null && vmNetworkPSProps["LogicalNetwork"].Value is PSObject)
@@ -379,17 +379,17 @@ namespace prileno.cysaNex.vMSH
                             var withBlock = new MSHLogicalNetwork();
                             withBlock.ID = strLogicalNetworkID;
 
-                            string tempName = withBlock.Name;
-                            SetStringFromPSPropertyInfo(logicalNetPSProps["Name"], ref tempName);
-                            withBlock.Name = tempName;
+                            string stringValue = withBlock.Name;
+                            SetStringFromPSPropertyInfo(logicalNetPSProps["Name"], ref stringValue);
+                            withBlock.Name = stringValue;
 
-                            tempBool = withBlock.NetworkVirtualizationEnabled;
-                            SetBooleanFromPSPropertyInfo(logicalNetPSProps["NetworkVirtualizationEnabled"], ref tempBool);
-                            withBlock.NetworkVirtualizationEnabled = tempBool;
+                            boolValue = withBlock.NetworkVirtualizationEnabled;
+                            SetBooleanFromPSPropertyInfo(logicalNetPSProps["NetworkVirtualizationEnabled"], ref boolValue);
+                            withBlock.NetworkVirtualizationEnabled = boolValue;
 
-                            tempBool = withBlock.IsLogicalNetworkDefinitionIsolated;
-                            SetBooleanFromPSPropertyInfo(logicalNetPSProps["IsLogicalNetworkDefinitionIsolated"], ref tempBool);
-                            withBlock.IsLogicalNetworkDefinitionIsolated = tempBool;
+                            boolValue = withBlock.IsLogicalNetworkDefinitionIsolated;
+                            SetBooleanFromPSPropertyInfo(logicalNetPSProps["IsLogicalNetworkDefinitionIsolated"], ref boolValue);
+                            withBlock.IsLogicalNetworkDefinitionIsolated = boolValue;
 
                             vmNetwork.LogicalNetwork = withBlock;
                         }
@@ -585,19 +585,19 @@ namespace prileno.cysaNex.vMSH
 
             string strComPort = null;
             string strComPortID = null;
-            byte? tempByteNull = default(byte?);
+            byte? byteValue = default(byte?);
             SetStringFromPSPropertyInfo(comPortPSProps["Name"], ref strComPort);
             SetGuidStringFromPSPropertyInfo(comPortPSProps["ID"], ref strComPortID);
             // PortNumber is read as a nullable byte so that a missing value can be told apart from
             // port 0.
-            SetNullableByteFromPSPropertyInfo(comPortPSProps["PortNumber"], ref tempByteNull);
-            if (string.IsNullOrEmpty(strComPort) || string.IsNullOrEmpty(strComPortID) || tempByteNull == null)
+            SetNullableByteFromPSPropertyInfo(comPortPSProps["PortNumber"], ref byteValue);
+            if (string.IsNullOrEmpty(strComPort) || string.IsNullOrEmpty(strComPortID) || byteValue == null)
             {
                 returnValue = null;
             }
             else
             {
-                MSHVirtualCOMPort comPort = new MSHVirtualCOMPort(strComPort, strComPortID, (byte)tempByteNull);
+                MSHVirtualCOMPort comPort = new MSHVirtualCOMPort(strComPort, strComPortID, (byte)byteValue);
 
                 var withBlock = comPort;
                 string withKey=null;
@@ -606,11 +606,11 @@ namespace prileno.cysaNex.vMSH
                 SetStringFromPSPropertyInfo(comPortPSProps["Connection"], ref withKey);
                 (withReceiver=withBlock).Connection = withKey;
 
-                // tempByteNull is reused here after the constructor call, so the earlier
+                // byteValue is reused here after the constructor call, so the earlier
                 // PortNumber value is overwritten on purpose.
-                tempByteNull = withBlock.HostPort;
-                SetNullableByteFromPSPropertyInfo(comPortPSProps["HostPort"], ref tempByteNull);
-                (withReceiver=withBlock).HostPort = tempByteNull;
+                byteValue = withBlock.HostPort;
+                SetNullableByteFromPSPropertyInfo(comPortPSProps["HostPort"], ref byteValue);
+                (withReceiver=withBlock).HostPort = byteValue;
 
                 withKey = withBlock.NamedPipe;
                 SetStringFromPSPropertyInfo(comPortPSProps["NamedPipe"], ref withKey);
@@ -621,13 +621,13 @@ namespace prileno.cysaNex.vMSH
                 SetStringFromPSPropertyInfo(comPortPSProps["TextFile"], ref withKey);
                 (withReceiver=withBlock).TextFile = withKey;
 
-                tempByteNull = withBlock.VMHostCOMPort;
-                SetNullableByteFromPSPropertyInfo(comPortPSProps["VMHostCOMPort"], ref tempByteNull);
-                (withReceiver=withBlock).VMHostCOMPort = tempByteNull;
+                byteValue = withBlock.VMHostCOMPort;
+                SetNullableByteFromPSPropertyInfo(comPortPSProps["VMHostCOMPort"], ref byteValue);
+                (withReceiver=withBlock).VMHostCOMPort = byteValue;
 
-                bool? tempBNull = withBlock.WaitForModem;
-                SetNullableBooleanFromPSPropertyInfo(comPortPSProps["WaitForModem"], ref tempBNull);
-                (withReceiver=withBlock).WaitForModem = tempBNull;
+                bool? boolValue = withBlock.WaitForModem;
+                SetNullableBooleanFromPSPropertyInfo(comPortPSProps["WaitForModem"], ref boolValue);
+                (withReceiver=withBlock).WaitForModem = boolValue;
 
                 returnValue = comPort;
             }
@@ -655,17 +655,17 @@ namespace prileno.cysaNex.vMSH
                 MSHVirtualScsiAdapter scsiAdap = new MSHVirtualScsiAdapter(strAdapID);
 
                 var withBlock = scsiAdap;
-                byte? tempByteNull = default(byte?);
+                byte? byteValue = default(byte?);
                 string strKey = null;
                 MSHVirtualScsiAdapter withReceiver;
 
-                tempByteNull = withBlock.AdapterID;
-                SetNullableByteFromPSPropertyInfo(scsiAPSProps["AdapterID"], ref tempByteNull);
-                (withReceiver=withBlock).AdapterID = tempByteNull;
+                byteValue = withBlock.AdapterID;
+                SetNullableByteFromPSPropertyInfo(scsiAPSProps["AdapterID"], ref byteValue);
+                (withReceiver=withBlock).AdapterID = byteValue;
 
-                tempByteNull = withBlock.Bus;
-                SetNullableByteFromPSPropertyInfo(scsiAPSProps["Bus"], ref tempByteNull);
-                (withReceiver=withBlock).Bus = tempByteNull;
+                byteValue = withBlock.Bus;
+                SetNullableByteFromPSPropertyInfo(scsiAPSProps["Bus"], ref byteValue);
+                (withReceiver=withBlock).Bus = byteValue;
 
                 strKey = withBlock.Description;
                 SetStringFromPSPropertyInfo(scsiAPSProps["Description"], ref strKey);
@@ -679,9 +679,9 @@ namespace prileno.cysaNex.vMSH
                 SetStringFromPSPropertyInfo(scsiAPSProps["SCSIControllerType"], ref strKey);
                 (withReceiver=withBlock).SCSIControllerType = strKey;
                 
-                bool? tempBNull = withBlock.Shared;
-                SetNullableBooleanFromPSPropertyInfo(scsiAPSProps["Shared"], ref tempBNull);
-                (withReceiver=withBlock).Shared = tempBNull;
+                bool? boolValue = withBlock.Shared;
+                SetNullableBooleanFromPSPropertyInfo(scsiAPSProps["Shared"], ref boolValue);
+                (withReceiver=withBlock).Shared = boolValue;
 
 
 
@@ -735,9 +735,9 @@ namespace prileno.cysaNex.vMSH
                 SetStringFromPSPropertyInfo(floppyDiskPSProps["SharePath"], ref strKey);
                 (withReceiver=withBlock).SharePath = strKey;
 
-                long? tempLongNull = withBlock.Size;
-                SetNullableLongFromPSPropertyInfo(floppyDiskPSProps["Size"], ref tempLongNull);
-                (withReceiver=withBlock).Size = tempLongNull;
+                long? longValue = withBlock.Size;
+                SetNullableLongFromPSPropertyInfo(floppyDiskPSProps["Size"], ref longValue);
+                (withReceiver=withBlock).Size = longValue;
 
                 strKey = withBlock.State;
                 SetStringFromPSPropertyInfo(floppyDiskPSProps["State"], ref strKey);

@@ -36,18 +36,18 @@ namespace prileno.cysaNex.vMSH
       // This would require handling several different properties and exceptions which sse get specific here.
       // This would require the helper method to have a ton of arguments and special cases.
       //
-      var tempVar = new StringBuilder();
+      var commandText = new StringBuilder();
 
       try
       {
         t_TaskItem.TaskIdentifier = p_TaskIdentifier;
 
         //Get-SCJob -ID 19fac35f-edaa-4918-90d7-7098b225d6c0 | Select-Object -Property..."
-        tempVar.AppendFormat("Get-SCJob -ID '{0}' | Select-Object -Property {1}", p_TaskIdentifier.Replace("'", "''"), c_JobPropertyNamesExtended);
+        commandText.AppendFormat("Get-SCJob -ID '{0}' | Select-Object -Property {1}", p_TaskIdentifier.Replace("'", "''"), c_JobPropertyNamesExtended);
 
         if (p_PowershellHelper != null)
         {
-          var t_psReturnMessage = p_PowershellHelper.ExecuteCommand(tempVar.ToString(), false);
+          var t_psReturnMessage = p_PowershellHelper.ExecuteCommand(commandText.ToString(), false);
 
           // An empty result, or a null last element, is treated as the job not existing on the
           // server.
