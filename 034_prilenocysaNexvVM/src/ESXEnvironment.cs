@@ -36,7 +36,7 @@ namespace prileno.cysaNex.vVM
 		/// </summary>
 		public string ServerVersion
 		{
-			get { return Service.about.version; }
+			get { return Content.about.version; }
 		}
 
 		public override bool CheckEnvironmentSettings(VirtualEnvironment environment)
@@ -89,7 +89,7 @@ namespace prileno.cysaNex.vVM
 		public override SortedList<string, VEStructureItem> GetDatastores(string ParentIdentifier)
 		{
 			SortedList<string, VEStructureItem> result = new SortedList<string, VEStructureItem>();
-			foreach (KeyValuePair<ManagedObjectReference, Dictionary<string, object>> ds in Read(View(ParentIdentifier == null ? Service.rootFolder : Ref("Datacenter", ParentIdentifier), "Datastore"), "summary"))
+			foreach (KeyValuePair<ManagedObjectReference, Dictionary<string, object>> ds in Read(View(ParentIdentifier == null ? Content.rootFolder : Ref("Datacenter", ParentIdentifier), "Datastore"), "summary"))
 			{
 				DatastoreSummary summary = ds.Value.ContainsKey("summary") ? (DatastoreSummary)ds.Value["summary"] : new DatastoreSummary();
 				VEStructureItem item = Item(ds.Key, summary.name, VEStructureTypes.Datastore);
@@ -127,7 +127,7 @@ namespace prileno.cysaNex.vVM
 		/// </summary>
 		protected override Dictionary<string, VirtualMachine> GetObjectChilds(VEStructureItem StartObject, ObjectTypes ChildType, bool AllProperties)
 		{
-			ManagedObjectReference start = StartObject == null ? Service.rootFolder : Ref(StartObject);
+			ManagedObjectReference start = StartObject == null ? Content.rootFolder : Ref(StartObject);
 			m_ChildList = new Dictionary<string, VirtualMachine>();
 			foreach (KeyValuePair<ManagedObjectReference, Dictionary<string, object>> vm in Read(View(start, "VirtualMachine"), VMProperties))
 			{
@@ -165,7 +165,7 @@ namespace prileno.cysaNex.vVM
 
 		public override SortedList<string, VEStructureItem> GetVMFolders(string ParentIdentifier)
 		{
-			ManagedObjectReference parent = ParentIdentifier == null ? Service.rootFolder : Ref("Folder", ParentIdentifier);
+			ManagedObjectReference parent = ParentIdentifier == null ? Content.rootFolder : Ref("Folder", ParentIdentifier);
 			SortedList<string, VEStructureItem> result = new SortedList<string, VEStructureItem>();
 			foreach (KeyValuePair<ManagedObjectReference, Dictionary<string, object>> folder in Read(Children(parent).Where(c => c.type == "Folder").ToArray(), "name"))
 				result[folder.Key.Value] = Item(folder.Key, (string)folder.Value["name"], VEStructureTypes.VMFolder);
@@ -178,7 +178,7 @@ namespace prileno.cysaNex.vVM
 		/// </summary>
 		public override VEStructureItem GetVmAndTemplatesView(VEStructureItem StartObject, bool AllProperties)
 		{
-			ManagedObjectReference start = StartObject == null ? Service.rootFolder : Ref(StartObject);
+			ManagedObjectReference start = StartObject == null ? Content.rootFolder : Ref(StartObject);
 			Dictionary<string, object> props = Read(new[] { start }, "name")[start];
 			VEStructureItem root = Item(start, (string)props["name"], start.type == "Datacenter" ? VEStructureTypes.Datacenter : VEStructureTypes.VMFolder);
 			Fill(root, start, AllProperties);
@@ -192,7 +192,7 @@ namespace prileno.cysaNex.vVM
 
 		public override VEFunctionsResult GuestSystemReboot(VirtualMachine VMObject, bool Asynchron)
 		{
-			return Guest(VMObject, vm => Service0.RebootGuest(vm));
+			return Guest(VMObject, vm => Service.RebootGuest(vm));
 		}
 
 		public override VEFunctionsResult GuestSystemShutdown(VirtualMachine VMObject)
@@ -202,7 +202,7 @@ namespace prileno.cysaNex.vVM
 
 		public override VEFunctionsResult GuestSystemShutdown(VirtualMachine VMObject, bool Asynchron)
 		{
-			return Guest(VMObject, vm => Service0.ShutdownGuest(vm));
+			return Guest(VMObject, vm => Service.ShutdownGuest(vm));
 		}
 
 		public override VEFunctionsResult PauseVM(VirtualMachine VMObject)
@@ -212,7 +212,7 @@ namespace prileno.cysaNex.vVM
 
 		public override VEFunctionsResult PauseVM(VirtualMachine VMObject, bool Asynchron)
 		{
-			return Power(VMObject, Asynchron, vm => Service0.SuspendVM_Task(vm));
+			return Power(VMObject, Asynchron, vm => Service.SuspendVM_Task(vm));
 		}
 
 		public override bool IsExistingItem(VEStructureItem item, ref string message)
@@ -236,12 +236,12 @@ namespace prileno.cysaNex.vVM
 
 		public override VEFunctionsResult ResetVM(VirtualMachine VMObject, bool Asynchron)
 		{
-			return Power(VMObject, Asynchron, vm => Service0.ResetVM_Task(vm));
+			return Power(VMObject, Asynchron, vm => Service.ResetVM_Task(vm));
 		}
 
 		public override VEFunctionsResult StartVM(VirtualMachine VMObject, bool Asynchron)
 		{
-			return Power(VMObject, Asynchron, vm => Service0.PowerOnVM_Task(vm, null));
+			return Power(VMObject, Asynchron, vm => Service.PowerOnVM_Task(vm, null));
 		}
 
 		public override VEFunctionsResult StopVM(VirtualMachine VMObject)
@@ -251,7 +251,7 @@ namespace prileno.cysaNex.vVM
 
 		public override VEFunctionsResult StopVM(VirtualMachine VMObject, bool Asynchron)
 		{
-			return Power(VMObject, Asynchron, vm => Service0.PowerOffVM_Task(vm));
+			return Power(VMObject, Asynchron, vm => Service.PowerOffVM_Task(vm));
 		}
 
 		/// <summary>
@@ -267,12 +267,12 @@ namespace prileno.cysaNex.vVM
 		/// </summary>
 		public string AcquireWebMksTicket(VirtualMachine VMObject)
 		{
-			return Service0.AcquireTicket(Ref("VirtualMachine", VMObject.Identifier), "webmks").ticket;
+			return Service.AcquireTicket(Ref("VirtualMachine", VMObject.Identifier), "webmks").ticket;
 		}
 
 		#region Private
 
-		private ServiceContent Service
+		private ServiceContent Content
 		{
 			get
 			{
@@ -282,7 +282,7 @@ namespace prileno.cysaNex.vVM
 			}
 		}
 
-		private VimService Service0
+		private VimService Service
 		{
 			get
 			{
@@ -326,9 +326,9 @@ namespace prileno.cysaNex.vVM
 
 		private ManagedObjectReference[] View(ManagedObjectReference container, string type)
 		{
-			ManagedObjectReference view = Service0.CreateContainerView(Service.viewManager, container, new string[] { type }, true);
+			ManagedObjectReference view = Service.CreateContainerView(Content.viewManager, container, new string[] { type }, true);
 			ManagedObjectReference[] objects = (ManagedObjectReference[])Read(new[] { view }, "view")[view]["view"];
-			Service0.DestroyView(view);
+			Service.DestroyView(view);
 			return objects;
 		}
 
@@ -349,7 +349,7 @@ namespace prileno.cysaNex.vVM
 			PropertyFilterSpec spec = new PropertyFilterSpec();
 			spec.propSet = objects.Select(o => o.type).Distinct().Select(t => new PropertySpec { type = t, pathSet = paths }).ToArray();
 			spec.objectSet = objects.Distinct().Select(o => new ObjectSpec { obj = o }).ToArray();
-			foreach (ObjectContent content in Service0.RetrieveProperties(Service.propertyCollector, new PropertyFilterSpec[] { spec }) ?? new ObjectContent[0])
+			foreach (ObjectContent content in Service.RetrieveProperties(Content.propertyCollector, new PropertyFilterSpec[] { spec }) ?? new ObjectContent[0])
 				foreach (DynamicProperty prop in content.propSet ?? new DynamicProperty[0])
 					result[content.obj][prop.name] = prop.val;
 			return result;
