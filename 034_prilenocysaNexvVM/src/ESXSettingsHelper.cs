@@ -1,5 +1,3 @@
-using Settings = prileno.cysaNex;
-
 namespace prileno.cysaNex.vVM
 {
 	public class ESXSettingsHelper : VESettingsHelper
@@ -7,7 +5,7 @@ namespace prileno.cysaNex.vVM
 		/// <summary>
 		/// Fixes the environment type to ESX, so callers supply only the VM index and data access.
 		/// </summary>
-		public ESXSettingsHelper(int vmDBIndex, IDataAccess dataAccess) : base(vmDBIndex, dataAccess, Settings.VirtualEnvironmentType.VMware) { }
+		public ESXSettingsHelper(int vmDBIndex, IDataAccess dataAccess) : base(vmDBIndex, dataAccess, VirtualEnvironmentType.VMware) { }
 
 	}
 }
