@@ -325,8 +325,7 @@ namespace prileno.cysaNex.vVM.Frontend
         // ----------------------------------------------------------------
         private string GetVCenterServerURL(string ServerAddress)
         {
-            string serverURL = "https://" + ServerAddress;
-            return serverURL;
+            return "https://" + ServerAddress;
         }
         // ----------------------------------------------------------------
         private string GetConsoleURL(string webmksTicket, string ServerAddress)
@@ -361,9 +360,9 @@ namespace prileno.cysaNex.vVM.Frontend
         {
             // The guard stops a reload from adding the same browser control twice. Docking is
             // reapplied each time.
-            if (!this.Controls.Contains((Control)CustomBrowser.BrowserControl))
+            if (!this.Controls.Contains(CustomBrowser.BrowserControl))
             {
-                this.Controls.Add((Control)CustomBrowser.BrowserControl);
+                this.Controls.Add(CustomBrowser.BrowserControl);
             }
 
             CustomBrowser.BrowserControl.Dock = DockStyle.Fill;
