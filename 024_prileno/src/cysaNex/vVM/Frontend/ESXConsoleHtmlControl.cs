@@ -339,12 +339,12 @@ namespace prileno.cysaNex.vVM.Frontend
 
             // new Version throws for an empty or non-numeric string. Because vSphereClientVersion
             // starts empty, it has to be set before Connect.
-            Version clientVersionObj = new System.Version(this.vSphereClientVersion);
-            Version supportetClientVersionObj = new System.Version(minSupportedVSphereClientVersion);
+            Version clientVersion = new System.Version(this.vSphereClientVersion);
+            Version minSupportedClientVersion = new System.Version(minSupportedVSphereClientVersion);
 
             // "6.0.3" gives the legacy page. So does "6.5", because its missing build component
             // counts as -1 and sorts below "6.5.0".
-            if (clientVersionObj < supportetClientVersionObj)
+            if (clientVersion < minSupportedClientVersion)
             {
                 sourceFileName = "HtmlConsoleLegacy.html";
             }
