@@ -166,17 +166,15 @@ namespace prileno.cysaNex.vMSH
 				catch (Exception ex)
 				{
 					ProjectData.SetProjectError(ex);
-					var ex2 = ex;
-					throw ex2;
+					throw ex;
 				}
 				try
 				{
 					ConnectedAddress = environment.ServerAddress;
 				}
-				catch (Exception ex3)
+				catch (Exception ex)
 				{
-					ProjectData.SetProjectError(ex3);
-					Exception ex4 = ex3;
+					ProjectData.SetProjectError(ex);
 					ProjectData.ClearProjectError();
 				}
 				result = true;
@@ -268,7 +266,6 @@ namespace prileno.cysaNex.vMSH
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				Exception ex2 = ex;
 				ProjectData.ClearProjectError();
 			}
 
@@ -324,7 +321,6 @@ namespace prileno.cysaNex.vMSH
 				catch (Exception ex)
 				{
 					ProjectData.SetProjectError(ex);
-					Exception ex2 = ex;
 					ProjectData.ClearProjectError();
 				}
 
@@ -366,12 +362,11 @@ namespace prileno.cysaNex.vMSH
 			catch (MSHPowerShellInvocationException ex) // MSHPowerShellInvocationException "wrong type" error also occurs when try to grab a VM as an template
 			{
 				ProjectData.SetProjectError(ex);
-				MSHPowerShellInvocationException ex2 = ex;
 				// the following Exception means that Identifier was found as Template in SCVMM but could not be created as VirtualMachine-Object
 				// since Templates has no "Status..." attributes. In this case this exception has to be ignored and will be handled by the next part of this function.
-				if (ex2.InnerException != null && ex2.InnerException is RemoteException)
+				if (ex.InnerException != null && ex.InnerException is RemoteException)
 				{
-					RemoteException remexInner = (RemoteException)ex2.InnerException;
+					RemoteException remexInner = (RemoteException)ex.InnerException;
 					if (!(remexInner.ErrorRecord.FullyQualifiedErrorId.Contains("System.InvalidCastException") || remexInner.ErrorRecord.FullyQualifiedErrorId.Contains("2915")))
 					{
 						throw;
@@ -380,10 +375,9 @@ namespace prileno.cysaNex.vMSH
 				}
 				ProjectData.ClearProjectError();
 			}
-			catch (RemoteException ex3) // RemoteException "wrong type" or "host does not exist"
+			catch (RemoteException ex) // RemoteException "wrong type" or "host does not exist"
 			{
-				ProjectData.SetProjectError(ex3);
-				RemoteException ex2 = ex3;
+				ProjectData.SetProjectError(ex);
 				ProjectData.ClearProjectError();
 			}
 
@@ -424,12 +418,11 @@ namespace prileno.cysaNex.vMSH
 				catch (MSHPowerShellInvocationException ex) // MSHPowerShellInvocationException "wrong type" error also occurs when try to grab a Temlate as a VM
 				{
 					ProjectData.SetProjectError(ex);
-					MSHPowerShellInvocationException ex2 = ex;
-					if (ex2.InnerException != null)
+					if (ex.InnerException != null)
 					{
-						if (ex2.InnerException is RemoteException)
+						if (ex.InnerException is RemoteException)
 						{
-							RemoteException remexInner = (RemoteException)ex2.InnerException;
+							RemoteException remexInner = (RemoteException)ex.InnerException;
 							if (remexInner.ErrorRecord.FullyQualifiedErrorId.Contains("System.InvalidCastException"))
 							{
 								// throw exception here because it is not resolved by the execution itself.
@@ -447,11 +440,10 @@ namespace prileno.cysaNex.vMSH
 					}
 					ProjectData.ClearProjectError();
 				}
-				catch (RemoteException ex3) // RemoteException "wrong type" or "host does not exist" 
+				catch (RemoteException ex) // RemoteException "wrong type" or "host does not exist" 
 				{
-					ProjectData.SetProjectError(ex3);
-					RemoteException ex2 = ex3;
-					if (ex2.ErrorRecord.FullyQualifiedErrorId.Contains("System.InvalidCastException"))
+					ProjectData.SetProjectError(ex);
+					if (ex.ErrorRecord.FullyQualifiedErrorId.Contains("System.InvalidCastException"))
 					{
 						// throw exception here because it is not resolved by the execution itself.
 						throw;
@@ -497,12 +489,11 @@ namespace prileno.cysaNex.vMSH
 				catch (MSHPowerShellInvocationException ex) // MSHPowerShellInvocationException "wrong type" error also occurs when try to grab a VM as an template
 				{
 					ProjectData.SetProjectError(ex);
-					MSHPowerShellInvocationException ex2 = ex;
 					// the following Exception means that Identifier was found as Template in SCVMM but could not be created as VirtualMachine-Object
 					// since Templates has no "Status..." attributes. In this case this exception has to be ignored and will be handled by the next part of this function.
-					if (ex2.InnerException != null && ex2.InnerException is RemoteException)
+					if (ex.InnerException != null && ex.InnerException is RemoteException)
 					{
-						RemoteException remexInner = (RemoteException)ex2.InnerException;
+						RemoteException remexInner = (RemoteException)ex.InnerException;
 						if (!(remexInner.ErrorRecord.FullyQualifiedErrorId.Contains("System.InvalidCastException") || remexInner.ErrorRecord.FullyQualifiedErrorId.Contains("2915")))
 						{
 							throw;
@@ -536,12 +527,11 @@ namespace prileno.cysaNex.vMSH
 					catch (MSHPowerShellInvocationException ex) // MSHPowerShellInvocationException "wrong type" error also occurs when try to grab a Temlate as a VM
 					{
 						ProjectData.SetProjectError(ex);
-						MSHPowerShellInvocationException ex2 = ex;
-						if (ex2.InnerException != null)
+						if (ex.InnerException != null)
 						{
-							if (ex2.InnerException is RemoteException)
+							if (ex.InnerException is RemoteException)
 							{
-								RemoteException remexInner = (RemoteException)ex2.InnerException;
+								RemoteException remexInner = (RemoteException)ex.InnerException;
 								if (remexInner.ErrorRecord.FullyQualifiedErrorId.Contains("System.InvalidCastException"))
 								{
 									// throw exception here because it is not resolved by the execution itself.
@@ -573,7 +563,6 @@ namespace prileno.cysaNex.vMSH
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				Exception ex2 = ex;
 				ProjectData.ClearProjectError();
 				return null;
 			}
