@@ -463,10 +463,10 @@ namespace prileno.cysaNex
             // and there is one per adapter in key order.
             if (Networks != null)
             {
-                int num = 0;
-                foreach (NetworkAdapterOptions value in Networks.Values)
+                int adapterNumber = 0;
+                foreach (NetworkAdapterOptions adapter in Networks.Values)
                 {
-                    num = checked(num + 1);
+                    adapterNumber = checked(adapterNumber + 1);
                     rowId = checked(rowId + 1);
                     row = Table.NewRow();
                     row["ID"] = rowId;
@@ -475,7 +475,7 @@ namespace prileno.cysaNex
 
                     // Only the first four adapters get a SettingID. A fifth adapter leaves the
                     // SettingID column unset, and the row is still added.
-                    switch (num)
+                    switch (adapterNumber)
                     {
                         case 1:
                             row["SettingID"] = VESettings.CreateTemplateNetworkController1;
@@ -490,7 +490,7 @@ namespace prileno.cysaNex
                             row["SettingID"] = VESettings.CreateTemplateNetworkController4;
                             break;
                     }
-                    row["SettingValue"] = value.ToString();
+                    row["SettingValue"] = adapter.ToString();
                     row["ModifiedFrom"] = currentUserFullName;
                     Table.Rows.Add(row);
                 }
@@ -681,10 +681,10 @@ namespace prileno.cysaNex
             Table.Rows.Add(row);
             if (Disks != null)
             {
-                int num = 0;
-                foreach (CreateDiskOptions value2 in Disks.Values)
+                int diskNumber = 0;
+                foreach (CreateDiskOptions disk in Disks.Values)
                 {
-                    num = checked(num + 1);
+                    diskNumber = checked(diskNumber + 1);
                     rowId = checked(rowId + 1);
                     row = Table.NewRow();
                     row["ID"] = rowId;
@@ -692,7 +692,7 @@ namespace prileno.cysaNex
                     row["ObjectID"] = ObjectID;
                     // The limit is four disks, handled the same way as adapters: a fifth disk gets
                     // no SettingID, and its row is still added.
-                    switch (num)
+                    switch (diskNumber)
                     {
                         case 1:
                             row["SettingID"] = VESettings.CreateTemplateDisk1;
@@ -707,7 +707,7 @@ namespace prileno.cysaNex
                             row["SettingID"] = VESettings.CreateTemplateDisk4;
                             break;
                     }
-                    row["SettingValue"] = value2.ToString();
+                    row["SettingValue"] = disk.ToString();
                     row["ModifiedFrom"] = currentUserFullName;
                     Table.Rows.Add(row);
                 }
