@@ -212,13 +212,12 @@ namespace prileno.cysaNex
                 {
                     flag = this.ConnectTheEnvironment(EnvironmentClass);
                 }
-                catch (Exception exception1)
+                catch (Exception exception)
                 {
                     // ProjectData.SetProjectError records the exception for the Visual Basic
                     // runtime's Err object before it is rethrown unchanged, so callers still see
                     // the original exception and stack.
-                    ProjectData.SetProjectError(exception1);
-                    Exception exception = exception1;
+                    ProjectData.SetProjectError(exception);
                     throw;
                 }
                 // The stored environment is replaced only after a successful connect, so a failed
