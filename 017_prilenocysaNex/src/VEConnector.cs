@@ -204,13 +204,13 @@ namespace prileno.cysaNex
 
         public bool ConnectEnvironment(VirtualEnvironment EnvironmentClass)
         {
-            bool flag = false;
+            bool connected = false;
             // A null environment returns false rather than throwing.
             if (EnvironmentClass != null)
             {
                 try
                 {
-                    flag = this.ConnectTheEnvironment(EnvironmentClass);
+                    connected = this.ConnectTheEnvironment(EnvironmentClass);
                 }
                 catch (Exception exception)
                 {
@@ -222,12 +222,12 @@ namespace prileno.cysaNex
                 }
                 // The stored environment is replaced only after a successful connect, so a failed
                 // attempt leaves the previous settings in place for the parameterless overload.
-                if (flag)
+                if (connected)
                 {
                     this.m_clsEnvironment = EnvironmentClass;
                 }
             }
-            return flag;
+            return connected;
         }
 
         public bool ConnectEnvironment(string EnvironmentAddress, string Username, string Password, int Port)
@@ -247,9 +247,9 @@ namespace prileno.cysaNex
         {
             // Unlike ConnectEnvironment, this stores the environment even when the connect fails,
             // so a later parameterless ConnectEnvironment retries with these job settings.
-            bool flag = this.ConnectTheEnvironment(EnvironmentClass);
+            bool connected = this.ConnectTheEnvironment(EnvironmentClass);
             this.m_clsEnvironment = EnvironmentClass;
-            return flag;
+            return connected;
         }
 
         public Dictionary<string, VirtualMachine> GetVirtualMachines(bool AllProperties)
