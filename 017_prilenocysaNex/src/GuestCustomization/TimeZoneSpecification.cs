@@ -37,12 +37,12 @@ namespace prileno.cysaNex.GuestCustomization {
             // The list enumerator is a struct held in a local, so MoveNext advances this copy
             // directly. Replacing the loop with foreach or a Find call gives the same first-match
             // result.
-            List<TimeZoneSpecification>.Enumerator _with1 = m_TimeZoneList.GetEnumerator();
-            while (_with1.MoveNext())
+            List<TimeZoneSpecification>.Enumerator enumerator = m_TimeZoneList.GetEnumerator();
+            while (enumerator.MoveNext())
             {
-                if ((_with1.Current.Index == tzIndex))
+                if ((enumerator.Current.Index == tzIndex))
                 {
-                    oReturn = _with1.Current;
+                    oReturn = enumerator.Current;
                     break;
                 }
             }
