@@ -394,13 +394,13 @@ namespace prileno.cysaNex.vMSH {
                         newItem.VMwarePortGroups = textArray;
                         virtualNetworks.Add(newItem);
                     } else if (Operators.CompareString(networkObjectType, "LogicalNetwork", false) == 0) {
-                        MSHLogicalNetwork newItem2 = new MSHLogicalNetwork(networkName, networkID);
-                        bool flag = newItem2.NetworkVirtualizationEnabled;
-                        SetBooleanFromPSPropertyInfo(psProperties["NetworkVirtualizationEnabled"], ref flag);
-                        newItem2.NetworkVirtualizationEnabled = flag;
-                        flag = newItem2.IsLogicalNetworkDefinitionIsolated;
-                        SetBooleanFromPSPropertyInfo(psProperties["IsLogicalNetworkDefinitionIsolated"], ref flag);
-                        newItem2.IsLogicalNetworkDefinitionIsolated = flag;
+                        MSHLogicalNetwork newLogicalNetwork = new MSHLogicalNetwork(networkName, networkID);
+                        bool boolValue = newLogicalNetwork.NetworkVirtualizationEnabled;
+                        SetBooleanFromPSPropertyInfo(psProperties["NetworkVirtualizationEnabled"], ref boolValue);
+                        newLogicalNetwork.NetworkVirtualizationEnabled = boolValue;
+                        boolValue = newLogicalNetwork.IsLogicalNetworkDefinitionIsolated;
+                        SetBooleanFromPSPropertyInfo(psProperties["IsLogicalNetworkDefinitionIsolated"], ref boolValue);
+                        newLogicalNetwork.IsLogicalNetworkDefinitionIsolated = boolValue;
                         // LogicalNetDefs may arrive as a list or as a single wrapped object. Both
                         // shapes are handled, and a non-PSObject entry in a list is skipped.
                         if (psProperties["LogicalNetDefs"] != null && psProperties["LogicalNetDefs"].Value is PSObject) {
@@ -410,11 +410,11 @@ namespace prileno.cysaNex.vMSH {
                                 ArrayList logicalNetworkDefinitionsArray = (ArrayList) logicalNetworkDefinitionsObject;
                                 foreach (object logicalNetworkDefinition in logicalNetworkDefinitionsArray) {
                                     if (logicalNetworkDefinition is PSObject) {
-                                        MSHEnvironment.AddLogicalNetworkDefintionProperties((PSObject) logicalNetworkDefinition, newItem2);
+                                        MSHEnvironment.AddLogicalNetworkDefintionProperties((PSObject) logicalNetworkDefinition, newLogicalNetwork);
                                     }
                                 }
                             } else {
-                                MSHEnvironment.AddLogicalNetworkDefintionProperties(logicalNetworkDefinitions, newItem2);
+                                MSHEnvironment.AddLogicalNetworkDefintionProperties(logicalNetworkDefinitions, newLogicalNetwork);
                             }
                         }
                         // A logical network is linked only to virtual networks already read, so
@@ -425,13 +425,13 @@ namespace prileno.cysaNex.vMSH {
                             if (virtualNetwork.LogicalNetworks != null && virtualNetwork.LogicalNetworks.Length > 0) {
                                 string[] logicalNetworksList = virtualNetwork.LogicalNetworks;
                                 for (int i = 0; i < logicalNetworksList.Length; i = checked(i + 1)) {
-                                    if (string.Equals(logicalNetworksList[i], newItem2.Name)) {
-                                        newItem2.VirtualNetwork = virtualNetwork;
+                                    if (string.Equals(logicalNetworksList[i], newLogicalNetwork.Name)) {
+                                        newLogicalNetwork.VirtualNetwork = virtualNetwork;
                                     }
                                 }
                             }
                         }
-                        logicalNetworks.Add(newItem2);
+                        logicalNetworks.Add(newLogicalNetwork);
                     } else if (Operators.CompareString(networkObjectType, "VMNetwork", false) == 0) {
                         MSHVMNetwork newItem3 = new MSHVMNetwork(networkName, networkID);
                         string vmNetworkIsolationType = null;
