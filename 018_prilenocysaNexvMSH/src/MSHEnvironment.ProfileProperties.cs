@@ -240,12 +240,12 @@ namespace prileno.cysaNex.vMSH
             // container type leaves the list empty without an error.
             if (pSPropertyInfos["VirtualCOMPorts"] != null && (pSPropertyInfos["VirtualCOMPorts"].Value is PSObject))
             {
-                PSObject value1 = (PSObject)pSPropertyInfos["VirtualCOMPorts"].Value;
+                PSObject comPorts = (PSObject)pSPropertyInfos["VirtualCOMPorts"].Value;
                 // BaseObject is the unwrapped .NET object behind the PSObject.
-                if (value1.BaseObject is System.Collections.ArrayList)
+                if (comPorts.BaseObject is System.Collections.ArrayList)
                 {
-                    System.Collections.ArrayList baseObject = (System.Collections.ArrayList)value1.BaseObject;
-                    enumerator = baseObject.GetEnumerator();
+                    System.Collections.ArrayList comPortList = (System.Collections.ArrayList)comPorts.BaseObject;
+                    enumerator = comPortList.GetEnumerator();
                     while (enumerator.MoveNext())
                     {
                         object current = enumerator.Current;
@@ -268,19 +268,19 @@ namespace prileno.cysaNex.vMSH
             }
             if (pSPropertyInfos["VirtualSCSIAdapters"] != null && (pSPropertyInfos["VirtualSCSIAdapters"].Value is PSObject))
             {
-                PSObject value2 = (PSObject)pSPropertyInfos["VirtualSCSIAdapters"].Value;
-                if (value2.BaseObject is System.Collections.ArrayList)
+                PSObject scsiAdapters = (PSObject)pSPropertyInfos["VirtualSCSIAdapters"].Value;
+                if (scsiAdapters.BaseObject is System.Collections.ArrayList)
                 {
-                    System.Collections.ArrayList baseObject1 = (System.Collections.ArrayList)value2.BaseObject;
-                    scsiEnumerator = baseObject1.GetEnumerator();
+                    System.Collections.ArrayList scsiAdapterList = (System.Collections.ArrayList)scsiAdapters.BaseObject;
+                    scsiEnumerator = scsiAdapterList.GetEnumerator();
                     while (scsiEnumerator.MoveNext())
                     {
-                        object obj = scsiEnumerator.Current;
-                        if (!(obj is PSObject))
+                        object current = scsiEnumerator.Current;
+                        if (!(current is PSObject))
                         {
                             continue;
                         }
-                        MSHVirtualScsiAdapter mSHVirtualScsiAdapter = MSHEnvironment.SetVirtualSCSIAdapterProperties((PSObject)obj);
+                        MSHVirtualScsiAdapter mSHVirtualScsiAdapter = MSHEnvironment.SetVirtualSCSIAdapterProperties((PSObject)current);
                         // Rejected adapters are skipped the same way as ports, so the adapter
                         // count can be lower than the shell reported.
                         if (mSHVirtualScsiAdapter == null)
@@ -293,21 +293,21 @@ namespace prileno.cysaNex.vMSH
             }
             if (pSPropertyInfos["VirtualDVDDrives"] != null && (pSPropertyInfos["VirtualDVDDrives"].Value is PSObject))
             {
-                PSObject value3 = (PSObject)pSPropertyInfos["VirtualDVDDrives"].Value;
-                if (value3.BaseObject is System.Collections.ArrayList)
+                PSObject dvdDrives = (PSObject)pSPropertyInfos["VirtualDVDDrives"].Value;
+                if (dvdDrives.BaseObject is System.Collections.ArrayList)
                 {
-                    System.Collections.ArrayList baseObject2 = (System.Collections.ArrayList)value3.BaseObject;
-                    dvdEnumerator = baseObject2.GetEnumerator();
+                    System.Collections.ArrayList dvdDriveList = (System.Collections.ArrayList)dvdDrives.BaseObject;
+                    dvdEnumerator = dvdDriveList.GetEnumerator();
                     while (dvdEnumerator.MoveNext())
                     {
-                        object current1 = dvdEnumerator.Current;
-                        if (!(current1 is PSObject))
+                        object current = dvdEnumerator.Current;
+                        if (!(current is PSObject))
                         {
                             continue;
                         }
                         // Drives without an ID come back null from SetVirtualDVDDriveProperties
                         // and are not added.
-                        MSHVirtualDVDDrive mSHVirtualDVDDrive = MSHEnvironment.SetVirtualDVDDriveProperties((PSObject)current1);
+                        MSHVirtualDVDDrive mSHVirtualDVDDrive = MSHEnvironment.SetVirtualDVDDriveProperties((PSObject)current);
                         if (mSHVirtualDVDDrive == null)
                         {
                             continue;
