@@ -388,8 +388,7 @@ namespace prileno.cysaNex.vMSH
             // is still assigned and clears the field.
             if (pSPropertyInfos["AdminPasswordRunAsAccount"] != null && (pSPropertyInfos["AdminPasswordRunAsAccount"].Value is PSObject))
             {
-                MSHRunAsAccount mSHRunAsAccount = MSHEnvironment.SetRunAsAccountProperties((PSObject)pSPropertyInfos["AdminPasswordRunAsAccount"].Value);
-                mSHGuestOSProfile.AdminPasswordRunAsAccount = mSHRunAsAccount;
+                mSHGuestOSProfile.AdminPasswordRunAsAccount = MSHEnvironment.SetRunAsAccountProperties((PSObject)pSPropertyInfos["AdminPasswordRunAsAccount"].Value);
             }
             uint? uintValue = mSHGuestOSProfile.AutoLogonCount;
             MSHEnvironment.SetNullableUIntegerFromPSPropertyInfo(pSPropertyInfos["AutoLogonCount"], ref uintValue);
@@ -398,8 +397,7 @@ namespace prileno.cysaNex.vMSH
             // ObjectType, ID and Name checks.
             if (pSPropertyInfos["AutoLogonCredential"] != null && (pSPropertyInfos["AutoLogonCredential"].Value is PSObject))
             {
-                MSHRunAsAccount mSHRunAsAccount1 = MSHEnvironment.SetRunAsAccountProperties((PSObject)pSPropertyInfos["AutoLogonCredential"].Value);
-                mSHGuestOSProfile.AutoLogonCredential = mSHRunAsAccount1;
+                mSHGuestOSProfile.AutoLogonCredential = MSHEnvironment.SetRunAsAccountProperties((PSObject)pSPropertyInfos["AutoLogonCredential"].Value);
             }
             stringValue = mSHGuestOSProfile.ComputerName;
             MSHEnvironment.SetStringFromPSPropertyInfo(pSPropertyInfos["ComputerName"], ref stringValue);
@@ -429,8 +427,7 @@ namespace prileno.cysaNex.vMSH
             if (pSPropertyInfos["JoinDomainRunAsAccount"] != null && (pSPropertyInfos["JoinDomainRunAsAccount"].Value is PSObject))
             {
                 PSObject value = (PSObject)pSPropertyInfos["JoinDomainRunAsAccount"].Value;
-                MSHRunAsAccount mSHRunAsAccount2 = MSHEnvironment.SetRunAsAccountProperties(value);
-                mSHGuestOSProfile.JoinDomainRunAsAccount = mSHRunAsAccount2;
+                mSHGuestOSProfile.JoinDomainRunAsAccount = MSHEnvironment.SetRunAsAccountProperties(value);
             }
             stringValue = mSHGuestOSProfile.JoinWorkgroup;
             MSHEnvironment.SetStringFromPSPropertyInfo(pSPropertyInfos["JoinWorkgroup"], ref stringValue);
