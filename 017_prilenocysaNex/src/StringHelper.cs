@@ -12,18 +12,18 @@ namespace prileno.cysaNex
         /// </summary>
         public static string ThisOrEmptyString(string CheckForNothing)
         {
-            string ThisOrEmptyString;
+            string result;
 
             if (string.IsNullOrEmpty(CheckForNothing))
             {
-                ThisOrEmptyString = string.Empty;
+                result = string.Empty;
             }
             else
             {
-                ThisOrEmptyString = CheckForNothing;
+                result = CheckForNothing;
             }
 
-            return ThisOrEmptyString;
+            return result;
         }
     }
 }
