@@ -548,42 +548,42 @@ public partial class MSHEnvironment : VEConnector
 
     private static List<TaskEntry> CopyTaskList()
     {
-        List<TaskEntry> CopyTaskList;
+        List<TaskEntry> copy;
         lock (m_lstTasksSyncObject)
         {
             if (m_lstTasks is null)
                 m_lstTasks = new List<TaskEntry>();
-            CopyTaskList = new List<TaskEntry>(m_lstTasks);
+            copy = new List<TaskEntry>(m_lstTasks);
         }
 
-        return CopyTaskList;
+        return copy;
     }
 
     public static int TaskListCount
     {
         get
         {
-            int TaskListCount;
+            int count;
             if (m_lstTasks is object)
             {
                 lock (m_lstTasksSyncObject)
                 {
                     if (m_lstTasks is object)
                     {
-                        TaskListCount = m_lstTasks.Count;
+                        count = m_lstTasks.Count;
                     }
                     else
                     {
-                        TaskListCount = 0;
+                        count = 0;
                     }
                 }
             }
             else
             {
-                TaskListCount = 0;
+                count = 0;
             }
 
-            return TaskListCount;
+            return count;
         }
     }
 }
