@@ -627,7 +627,7 @@ namespace prileno.cysaNex
             row["VEType"] = VEType;
             row["ObjectID"] = ObjectID;
             row["SettingID"] = VESettings.CreateTemplateVideoRAMIsCustomized;
-            // The "IsCustomized" setting holds VideoCardUseAutoDetect, and case 1037 reads it back
+            // The "IsCustomized" setting holds VideoCardUseAutoDetect, and LoadProperties reads it back
             // into the same field.
             row["SettingValue"] = VideoCardUseAutoDetect.ToString();
             row["ModifiedFrom"] = currentUserFullName;
@@ -712,7 +712,7 @@ namespace prileno.cysaNex
                     Table.Rows.Add(row);
                 }
             }
-            // The VEVersion row is written last and stores the enum name, which case 184 parses
+            // The VEVersion row is written last and stores the enum name, which LoadProperties parses
             // back.
             rowId = checked(rowId + 1);
             row = Table.NewRow();
@@ -746,15 +746,14 @@ namespace prileno.cysaNex
             for (int index = 0; index < dataRowArray.Length; index = checked(index + 1))
             {
                 DataRow dataRow = dataRowArray[index];
-                // These literal numbers have to match the VESettings values that
-                // PropertiesInDataTable writes. If a VESettings value is renumbered without
-                // changing its case here, that setting is no longer read back.
-                switch (Convert.ToInt32(RuntimeHelpers.GetObjectValue(dataRow["SettingID"])))
+                // Each case is the VESettings value that PropertiesInDataTable writes for the
+                // field it reads back.
+                switch ((VESettings)Convert.ToInt32(RuntimeHelpers.GetObjectValue(dataRow["SettingID"])))
                 {
-                    case 1017:
+                    case VESettings.CreateTemplateAlternateGuestName:
                         AlternateGuestName = dataRow["SettingValue"].ToString();
                         continue;
-                    case 1009:
+                    case VESettings.CreateTemplateClusterIdentifier:
                         // Structure items are created the first time any of their rows appears,
                         // using the default type for that item. The rows that follow fill in the
                         // name, identifier or type.
@@ -762,42 +761,42 @@ namespace prileno.cysaNex
                             Cluster = new VEStructureItem(string.Empty, string.Empty, VEStructureTypes.Cluster);
                         Cluster.Identifier = dataRow["SettingValue"].ToString();
                         continue;
-                    case 1047:
+                    case VESettings.CreateTemplateClusterType:
                         if (Cluster == null)
                             Cluster = new VEStructureItem(string.Empty, string.Empty, VEStructureTypes.Cluster);
                         // This parse ignores case. An unknown name throws and stops the whole
                         // load.
                         Cluster.MyType = (VEStructureTypes)Enum.Parse(typeof(VEStructureTypes), dataRow["SettingValue"].ToString(), true);
                         continue;
-                    case 1010:
+                    case VESettings.CreateTemplateClusterName:
                         if (Cluster == null)
                             Cluster = new VEStructureItem(string.Empty, string.Empty, VEStructureTypes.Cluster);
                         Cluster.Name = dataRow["SettingValue"].ToString();
                         continue;
-                    case 1026:
+                    case VESettings.CreateTemplateConvertToTemplateAfterCreate:
                         ConvertToTemplateAfterCreate = VELogicHelperClass.StringToBoolean(dataRow["SettingValue"].ToString());
                         continue;
-                    case 1011:
+                    case VESettings.CreateTemplateDatacenterIdentifier:
                         if (Datacenter == null)
                             Datacenter = new VEStructureItem(string.Empty, string.Empty, VEStructureTypes.Datacenter);
                         Datacenter.Identifier = dataRow["SettingValue"].ToString();
                         continue;
-                    case 1012:
+                    case VESettings.CreateTemplateDatacenterName:
                         if (Datacenter == null)
                             Datacenter = new VEStructureItem(string.Empty, string.Empty, VEStructureTypes.Datacenter);
                         Datacenter.Name = dataRow["SettingValue"].ToString();
                         continue;
-                    case 1013:
+                    case VESettings.CreateTemplateDatastoreIdentifier:
                         if (Datastore == null)
                             Datastore = new VEStructureItem(string.Empty, string.Empty, VEStructureTypes.Datastore);
                         Datastore.Identifier = dataRow["SettingValue"].ToString();
                         continue;
-                    case 1014:
+                    case VESettings.CreateTemplateDatastoreName:
                         if (Datastore == null)
                             Datastore = new VEStructureItem(string.Empty, string.Empty, VEStructureTypes.Datastore);
                         Datastore.Name = dataRow["SettingValue"].ToString();
                         continue;
-                    case 1049:
+                    case VESettings.CreateTemplateDatastoreType:
                         if (Datastore == null)
                             Datastore = new VEStructureItem(string.Empty, string.Empty, VEStructureTypes.Datastore);
                         // Unlike the cluster type, which ignores case, this parse is
@@ -805,37 +804,37 @@ namespace prileno.cysaNex
                         // MyType.ToString().
                         Datastore.MyType = (VEStructureTypes)Conversions.ToInteger(Enum.Parse(typeof(VEStructureTypes), dataRow["SettingValue"].ToString()));
                         continue;
-                    case 1001:
+                    case VESettings.CreateTemplateEnvironmentID:
                         // Convert.ToInt32 on a string value parses it as culture-sensitive text. A
                         // null value gives 0, while DBNull and non-numeric text throw.
                         EnvironmentID = Convert.ToInt32(RuntimeHelpers.GetObjectValue(dataRow["SettingValue"]));
                         continue;
-                    case 1002:
+                    case VESettings.CreateTemplateEnvironmentName:
                         EnvironmentName = dataRow["SettingValue"].ToString();
                         continue;
-                    case 1016:
+                    case VESettings.CreateTemplateGuestID:
                         GuestID = dataRow["SettingValue"].ToString();
                         continue;
-                    case 1015:
+                    case VESettings.CreateTemplateGuestType:
                         GuestOsFamilyID = dataRow["SettingValue"].ToString();
                         continue;
-                    case 1003:
+                    case VESettings.CreateTemplateHostIdentifier:
                         if (Host == null)
                             Host = new VEStructureItem(string.Empty, string.Empty, VEStructureTypes.HostSystem);
                         Host.Identifier = dataRow["SettingValue"].ToString();
                         continue;
-                    case 1004:
+                    case VESettings.CreateTemplateHostName:
                         if (Host == null)
                             Host = new VEStructureItem(string.Empty, string.Empty, VEStructureTypes.HostSystem);
                         Host.Name = dataRow["SettingValue"].ToString();
                         continue;
-                    case 1032:
+                    case VESettings.CreateTemplateIsCustomConfiguration:
                         // bool.Parse accepts only "True" or "False" in any case, which is what
                         // bool.ToString writes. Other text throws, unlike the StringToBoolean
                         // rows.
                         IsCustomConfiguration = bool.Parse(dataRow["SettingValue"].ToString());
                         continue;
-                    case 1022:
+                    case VESettings.CreateTemplateMemoryinMB:
                         // The value is read as an Int32 even though the field is a long, so memory
                         // above Int32.MaxValue MB throws on load.
                         MemoryinMB = Convert.ToInt32(RuntimeHelpers.GetObjectValue(dataRow["SettingValue"]));
@@ -844,10 +843,10 @@ namespace prileno.cysaNex
                     // 0..n-1 by count, not taken from the SettingID. The rows must therefore be
                     // sorted by SettingID so adapter 1 comes first, as LoadProperties(DataSet)
                     // does. Loading twice without clearing appends again.
-                    case 1028:
-                    case 1029:
-                    case 1030:
-                    case 1031:
+                    case VESettings.CreateTemplateNetworkController1:
+                    case VESettings.CreateTemplateNetworkController2:
+                    case VESettings.CreateTemplateNetworkController3:
+                    case VESettings.CreateTemplateNetworkController4:
                         if (Networks == null)
                             Networks = new SortedList<int, NetworkAdapterOptions>();
                         // One scratch object is reused for every adapter row, so it is cleared
@@ -857,87 +856,87 @@ namespace prileno.cysaNex
                         networkAdapterOptions.FromString(dataRow["SettingValue"].ToString());
                         Networks.Add(Networks.Count, networkAdapterOptions.Copy());
                         continue;
-                    case 1025:
+                    case VESettings.CreateTemplatePowerOnAfterCreate:
                         PowerOnAfterCreate = bool.Parse(dataRow["SettingValue"].ToString());
                         continue;
-                    case 1005:
+                    case VESettings.CreateTemplateResourcePoolIdentifier:
                         if (ResourcePool == null)
                             ResourcePool = new VEStructureItem(string.Empty, string.Empty, VEStructureTypes.ResourcePool);
                         ResourcePool.Identifier = dataRow["SettingValue"].ToString();
                         continue;
-                    case 1006:
+                    case VESettings.CreateTemplateResourcePoolName:
                         if (ResourcePool == null)
                             ResourcePool = new VEStructureItem(string.Empty, string.Empty, VEStructureTypes.ResourcePool);
                         ResourcePool.Name = dataRow["SettingValue"].ToString();
                         continue;
-                    case 1052:
+                    case VESettings.CreateTemplateResourcePoolType:
                         if (ResourcePool == null)
                             ResourcePool = new VEStructureItem(string.Empty, string.Empty, VEStructureTypes.ResourcePool);
                         ResourcePool.MyType = (VEStructureTypes)Conversions.ToInteger(Enum.Parse(typeof(VEStructureTypes), dataRow["SettingValue"].ToString()));
                         continue;
-                    case 1023:
+                    case VESettings.CreateTemplateSCSIControllerType:
                         // Enums written with ToString("d") hold their numeric value, so they are
                         // read back as a byte. A value above 255 or non-numeric text throws.
                         SCSIControllerType = (SCSIControllerTypes)Convert.ToByte(RuntimeHelpers.GetObjectValue(dataRow["SettingValue"]));
                         continue;
-                    case 1027:
+                    case VESettings.CreateTemplateUseDefaultNetworkController:
                         UseDefaultNetworkController = bool.Parse(dataRow["SettingValue"].ToString());
                         continue;
-                    case 1024:
+                    case VESettings.CreateTemplateVirtualDiskOption:
                         VirtualDiskOption = (VirtualDiskOptions)Convert.ToByte(RuntimeHelpers.GetObjectValue(dataRow["SettingValue"]));
                         continue;
-                    case 1021:
+                    case VESettings.CreateTemplateVirtualProcessors:
                         VirtualProcessors = Convert.ToInt32(RuntimeHelpers.GetObjectValue(dataRow["SettingValue"]));
                         continue;
-                    case 1048:
+                    case VESettings.CreateTemplateCoresPerSocket:
                         CoresPerSocket = Convert.ToInt32(RuntimeHelpers.GetObjectValue(dataRow["SettingValue"]));
                         continue;
-                    case 1007:
+                    case VESettings.CreateTemplateVMFolderIdentifier:
                         if (VMFolder == null)
                             VMFolder = new VEStructureItem(string.Empty, string.Empty, VEStructureTypes.VMFolder);
                         VMFolder.Identifier = dataRow["SettingValue"].ToString();
                         continue;
-                    case 1008:
+                    case VESettings.CreateTemplateVMFolderName:
                         if (VMFolder == null)
                             VMFolder = new VEStructureItem(string.Empty, string.Empty, VEStructureTypes.VMFolder);
                         VMFolder.Name = dataRow["SettingValue"].ToString();
                         continue;
-                    case 1051:
+                    case VESettings.CreateTemplateVMFolderDisplayName:
                         if (VMFolder == null)
                             VMFolder = new VEStructureItem(string.Empty, string.Empty, VEStructureTypes.VMFolder);
                         VMFolder.DisplayName = dataRow["SettingValue"].ToString();
                         continue;
-                    case 1034:
+                    case VESettings.CreateTemplatevQARouterDBIndex:
                         vQARouterIndex = Convert.ToInt32(RuntimeHelpers.GetObjectValue(dataRow["SettingValue"]));
                         continue;
-                    case 1033:
+                    case VESettings.CreateTemplatevQARouterName:
                         vQARouterName = dataRow["SettingValue"].ToString();
                         continue;
-                    case 1039:
+                    case VESettings.CreateTemplateUseDefaultVideoCardSettings:
                         UseDefaultVideoCardSettings = bool.Parse(dataRow["SettingValue"].ToString());
                         continue;
-                    case 1037:
+                    case VESettings.CreateTemplateVideoRAMIsCustomized:
                         VideoCardUseAutoDetect = bool.Parse(dataRow["SettingValue"].ToString());
                         continue;
-                    case 1038:
+                    case VESettings.CreateTemplateVideoRAM:
                         VideoRAM = Convert.ToInt64(RuntimeHelpers.GetObjectValue(dataRow["SettingValue"]));
                         continue;
-                    case 1040:
+                    case VESettings.CreateTemplateAttachFloppy:
                         AttachFloppy = bool.Parse(dataRow["SettingValue"].ToString());
                         continue;
-                    case 1041:
+                    case VESettings.CreateTemplateCDRomType:
                         CDRomType = (CDRomTypes)Convert.ToByte(RuntimeHelpers.GetObjectValue(dataRow["SettingValue"]));
                         continue;
-                    case 1042:
+                    case VESettings.CreateTemplateAddSCSIController:
                         AddSCSIController = bool.Parse(dataRow["SettingValue"].ToString());
                         continue;
                     // Disk rows follow the same rules as the adapter rows above: they are appended
                     // by count, the rows must be sorted, and one scratch object is cleared, parsed
                     // with VEType and copied for each row.
-                    case 1043:
-                    case 1044:
-                    case 1045:
-                    case 1046:
+                    case VESettings.CreateTemplateDisk1:
+                    case VESettings.CreateTemplateDisk2:
+                    case VESettings.CreateTemplateDisk3:
+                    case VESettings.CreateTemplateDisk4:
                         if (Disks == null)
                             Disks = new SortedList<int, CreateDiskOptions>();
                         // Clearing with VEType resets the disk to the defaults for the current
@@ -946,21 +945,21 @@ namespace prileno.cysaNex
                         createDiskOptions.FromString(dataRow["SettingValue"].ToString(), VEType);
                         Disks.Add(Disks.Count, createDiskOptions.Copy());
                         continue;
-                    // These low numbers are SCVMM-specific IDs, so their rows sort ahead of the
+                    // The SCVMM-specific IDs are low numbers (180 to 184), so their rows sort ahead of the
                     // 1000-range rows. PropertiesInDataTable never writes them.
-                    case 180:
+                    case VESettings.SCVMMStoreInLibrary:
                         SCVMMStoreInLibrary = VELogicHelperClass.StringToBoolean(dataRow["SettingValue"].ToString());
                         continue;
-                    case 182:
+                    case VESettings.SCVMMAddPathToList:
                         SCVMMAddPathToList = VELogicHelperClass.StringToBoolean(dataRow["SettingValue"].ToString());
                         continue;
-                    case 183:
+                    case VESettings.SCVMMPinToPath:
                         SCVMMPinToPath = VELogicHelperClass.StringToBoolean(dataRow["SettingValue"].ToString());
                         continue;
-                    case 181:
+                    case VESettings.SCVMMFilePath:
                         SCVMMFilePath = dataRow["SettingValue"].ToString();
                         continue;
-                    case 184:
+                    case VESettings.VEVersion:
                         // The version name is parsed exactly, with case-sensitive matching, and an
                         // unknown name throws.
                         VEVersion = (VirtualEnvironmentVersion)Enum.Parse(typeof(VirtualEnvironmentVersion), dataRow["SettingValue"].ToString());
