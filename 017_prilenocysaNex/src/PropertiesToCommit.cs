@@ -896,11 +896,11 @@ namespace prileno.cysaNex
                 // Row IDs are consecutive negative numbers starting at -700000. The first row gets
                 // -700000 and the hard disk format row, the 23rd, gets -699978. Each optional row
                 // increments the counter only when it is written, so IDs stay unique and gap-free.
-                int tmpID = -700000;
+                int rowId = -700000;
                 DataRow drNew;
 
                 drNew = Table.NewRow();
-                drNew["ID"] = tmpID;
+                drNew["ID"] = rowId;
                 drNew["VEType"] = VEType;
                 drNew["ObjectID"] = ObjectID;
                 drNew["SettingID"] = VESettings.TemplateEnvironmentID;
@@ -910,9 +910,9 @@ namespace prileno.cysaNex
                 drNew["ModifiedFrom"] = currentUserFullName;
                 Table.Rows.Add(drNew);
 
-                tmpID = tmpID + 1;
+                rowId = rowId + 1;
                 drNew = Table.NewRow();
-                drNew["ID"] = tmpID;
+                drNew["ID"] = rowId;
                 drNew["VEType"] = VEType;
                 drNew["ObjectID"] = ObjectID;
                 drNew["SettingID"] = VESettings.TemplateEnvironmentName;
@@ -920,9 +920,9 @@ namespace prileno.cysaNex
                 drNew["ModifiedFrom"] = currentUserFullName;
                 Table.Rows.Add(drNew);
 
-                tmpID = tmpID + 1;
+                rowId = rowId + 1;
                 drNew = Table.NewRow();
-                drNew["ID"] = tmpID;
+                drNew["ID"] = rowId;
                 drNew["VEType"] = VEType;
                 drNew["ObjectID"] = ObjectID;
                 drNew["SettingID"] = VESettings.TemplateVMIdentifier;
@@ -930,9 +930,9 @@ namespace prileno.cysaNex
                 drNew["ModifiedFrom"] = currentUserFullName;
                 Table.Rows.Add(drNew);
 
-                tmpID = tmpID + 1;
+                rowId = rowId + 1;
                 drNew = Table.NewRow();
-                drNew["ID"] = tmpID;
+                drNew["ID"] = rowId;
                 drNew["VEType"] = VEType;
                 drNew["ObjectID"] = ObjectID;
                 drNew["SettingID"] = VESettings.TemplateVMName;
@@ -940,9 +940,9 @@ namespace prileno.cysaNex
                 drNew["ModifiedFrom"] = currentUserFullName;
                 Table.Rows.Add(drNew);
 
-                tmpID = tmpID + 1;
+                rowId = rowId + 1;
                 drNew = Table.NewRow();
-                drNew["ID"] = tmpID;
+                drNew["ID"] = rowId;
                 drNew["VEType"] = VEType;
                 drNew["ObjectID"] = ObjectID;
                 drNew["SettingID"] = VESettings.TemplateVMType;
@@ -952,9 +952,9 @@ namespace prileno.cysaNex
                 drNew["ModifiedFrom"] = currentUserFullName;
                 Table.Rows.Add(drNew);
 
-                tmpID = tmpID + 1;
+                rowId = rowId + 1;
                 drNew = Table.NewRow();
-                drNew["ID"] = tmpID;
+                drNew["ID"] = rowId;
                 drNew["VEType"] = VEType;
                 drNew["ObjectID"] = ObjectID;
                 drNew["SettingID"] = VESettings.TemplateDatacenterIdentifier;
@@ -962,9 +962,9 @@ namespace prileno.cysaNex
                 drNew["ModifiedFrom"] = currentUserFullName;
                 Table.Rows.Add(drNew);
 
-                tmpID = tmpID + 1;
+                rowId = rowId + 1;
                 drNew = Table.NewRow();
-                drNew["ID"] = tmpID;
+                drNew["ID"] = rowId;
                 drNew["VEType"] = VEType;
                 drNew["ObjectID"] = ObjectID;
                 drNew["SettingID"] = VESettings.TemplateDatacenterName;
@@ -972,9 +972,9 @@ namespace prileno.cysaNex
                 drNew["ModifiedFrom"] = currentUserFullName;
                 Table.Rows.Add(drNew);
 
-                tmpID = tmpID + 1;
+                rowId = rowId + 1;
                 drNew = Table.NewRow();
-                drNew["ID"] = tmpID;
+                drNew["ID"] = rowId;
                 drNew["VEType"] = VEType;
                 drNew["ObjectID"] = ObjectID;
                 drNew["SettingID"] = VESettings.TemplateVMFolderIdentifier;
@@ -982,9 +982,9 @@ namespace prileno.cysaNex
                 drNew["ModifiedFrom"] = currentUserFullName;
                 Table.Rows.Add(drNew);
 
-                tmpID = tmpID + 1;
+                rowId = rowId + 1;
                 drNew = Table.NewRow();
-                drNew["ID"] = tmpID;
+                drNew["ID"] = rowId;
                 drNew["VEType"] = VEType;
                 drNew["ObjectID"] = ObjectID;
                 drNew["SettingID"] = VESettings.TemplateVMFolderName;
@@ -992,9 +992,9 @@ namespace prileno.cysaNex
                 drNew["ModifiedFrom"] = currentUserFullName;
                 Table.Rows.Add(drNew);
 
-                tmpID = tmpID + 1;
+                rowId = rowId + 1;
                 drNew = Table.NewRow();
-                drNew["ID"] = tmpID;
+                drNew["ID"] = rowId;
                 drNew["VEType"] = VEType;
                 drNew["ObjectID"] = ObjectID;
                 drNew["SettingID"] = VESettings.TemplateVMFolderDisplayName;
@@ -1002,9 +1002,9 @@ namespace prileno.cysaNex
                 drNew["ModifiedFrom"] = currentUserFullName;
                 Table.Rows.Add(drNew);
 
-                tmpID = tmpID + 1;
+                rowId = rowId + 1;
                 drNew = Table.NewRow();
-                drNew["ID"] = tmpID;
+                drNew["ID"] = rowId;
                 drNew["VEType"] = VEType;
                 drNew["ObjectID"] = ObjectID;
                 drNew["SettingID"] = VESettings.TemplateClusterIdentifier;
@@ -1012,9 +1012,9 @@ namespace prileno.cysaNex
                 drNew["ModifiedFrom"] = currentUserFullName;
                 Table.Rows.Add(drNew);
 
-                tmpID = tmpID + 1;
+                rowId = rowId + 1;
                 drNew = Table.NewRow();
-                drNew["ID"] = tmpID;
+                drNew["ID"] = rowId;
                 drNew["VEType"] = VEType;
                 drNew["ObjectID"] = ObjectID;
                 drNew["SettingID"] = VESettings.TemplateClusterType;
@@ -1022,9 +1022,9 @@ namespace prileno.cysaNex
                 drNew["ModifiedFrom"] = currentUserFullName;
                 Table.Rows.Add(drNew);
 
-                tmpID = tmpID + 1;
+                rowId = rowId + 1;
                 drNew = Table.NewRow();
-                drNew["ID"] = tmpID;
+                drNew["ID"] = rowId;
                 drNew["VEType"] = VEType;
                 drNew["ObjectID"] = ObjectID;
                 drNew["SettingID"] = VESettings.TemplateClusterName;
@@ -1032,9 +1032,9 @@ namespace prileno.cysaNex
                 drNew["ModifiedFrom"] = currentUserFullName;
                 Table.Rows.Add(drNew);
 
-                tmpID = tmpID + 1;
+                rowId = rowId + 1;
                 drNew = Table.NewRow();
-                drNew["ID"] = tmpID;
+                drNew["ID"] = rowId;
                 drNew["VEType"] = VEType;
                 drNew["ObjectID"] = ObjectID;
                 drNew["SettingID"] = VESettings.TemplateHostIdentifier;
@@ -1042,9 +1042,9 @@ namespace prileno.cysaNex
                 drNew["ModifiedFrom"] = currentUserFullName;
                 Table.Rows.Add(drNew);
 
-                tmpID = tmpID + 1;
+                rowId = rowId + 1;
                 drNew = Table.NewRow();
-                drNew["ID"] = tmpID;
+                drNew["ID"] = rowId;
                 drNew["VEType"] = VEType;
                 drNew["ObjectID"] = ObjectID;
                 drNew["SettingID"] = VESettings.TemplateHostName;
@@ -1052,9 +1052,9 @@ namespace prileno.cysaNex
                 drNew["ModifiedFrom"] = currentUserFullName;
                 Table.Rows.Add(drNew);
 
-                tmpID = tmpID + 1;
+                rowId = rowId + 1;
                 drNew = Table.NewRow();
-                drNew["ID"] = tmpID;
+                drNew["ID"] = rowId;
                 drNew["VEType"] = VEType;
                 drNew["ObjectID"] = ObjectID;
                 drNew["SettingID"] = VESettings.TemplateHostType;
@@ -1062,9 +1062,9 @@ namespace prileno.cysaNex
                 drNew["ModifiedFrom"] = currentUserFullName;
                 Table.Rows.Add(drNew);
 
-                tmpID = tmpID + 1;
+                rowId = rowId + 1;
                 drNew = Table.NewRow();
-                drNew["ID"] = tmpID;
+                drNew["ID"] = rowId;
                 drNew["VEType"] = VEType;
                 drNew["ObjectID"] = ObjectID;
                 drNew["SettingID"] = VESettings.TemplateDatastoreIdentifier;
@@ -1072,9 +1072,9 @@ namespace prileno.cysaNex
                 drNew["ModifiedFrom"] = currentUserFullName;
                 Table.Rows.Add(drNew);
 
-                tmpID = tmpID + 1;
+                rowId = rowId + 1;
                 drNew = Table.NewRow();
-                drNew["ID"] = tmpID;
+                drNew["ID"] = rowId;
                 drNew["VEType"] = VEType;
                 drNew["ObjectID"] = ObjectID;
                 drNew["SettingID"] = VESettings.TemplateDatastoreName;
@@ -1082,9 +1082,9 @@ namespace prileno.cysaNex
                 drNew["ModifiedFrom"] = currentUserFullName;
                 Table.Rows.Add(drNew);
 
-                tmpID = tmpID + 1;
+                rowId = rowId + 1;
                 drNew = Table.NewRow();
-                drNew["ID"] = tmpID;
+                drNew["ID"] = rowId;
                 drNew["VEType"] = VEType;
                 drNew["ObjectID"] = ObjectID;
                 drNew["SettingID"] = VESettings.TemplateDatastoreType;
@@ -1092,9 +1092,9 @@ namespace prileno.cysaNex
                 drNew["ModifiedFrom"] = currentUserFullName;
                 Table.Rows.Add(drNew);
 
-                tmpID = tmpID + 1;
+                rowId = rowId + 1;
                 drNew = Table.NewRow();
-                drNew["ID"] = tmpID;
+                drNew["ID"] = rowId;
                 drNew["VEType"] = VEType;
                 drNew["ObjectID"] = ObjectID;
                 drNew["SettingID"] = VESettings.TemplateResourcePoolIdentifier;
@@ -1102,9 +1102,9 @@ namespace prileno.cysaNex
                 drNew["ModifiedFrom"] = currentUserFullName;
                 Table.Rows.Add(drNew);
 
-                tmpID = tmpID + 1;
+                rowId = rowId + 1;
                 drNew = Table.NewRow();
-                drNew["ID"] = tmpID;
+                drNew["ID"] = rowId;
                 drNew["VEType"] = VEType;
                 drNew["ObjectID"] = ObjectID;
                 drNew["SettingID"] = VESettings.TemplateResourcePoolName;
@@ -1112,9 +1112,9 @@ namespace prileno.cysaNex
                 drNew["ModifiedFrom"] = currentUserFullName;
                 Table.Rows.Add(drNew);
 
-                tmpID = tmpID + 1;
+                rowId = rowId + 1;
                 drNew = Table.NewRow();
-                drNew["ID"] = tmpID;
+                drNew["ID"] = rowId;
                 drNew["VEType"] = VEType;
                 drNew["ObjectID"] = ObjectID;
                 drNew["SettingID"] = VESettings.TemplateResourcePoolType;
@@ -1122,9 +1122,9 @@ namespace prileno.cysaNex
                 drNew["ModifiedFrom"] = currentUserFullName;
                 Table.Rows.Add(drNew);
 
-                tmpID = tmpID + 1;
+                rowId = rowId + 1;
                 drNew = Table.NewRow();
-                drNew["ID"] = tmpID;
+                drNew["ID"] = rowId;
                 drNew["VEType"] = VEType;
                 drNew["ObjectID"] = ObjectID;
                 drNew["SettingID"] = VESettings.TemplateHardDiskFormatID;
@@ -1138,22 +1138,22 @@ namespace prileno.cysaNex
                 {
                     if (this.Networks != null)
                     {
-                        int Num = 0;
+                        int adapterNumber = 0;
 
                         // Adapters are numbered by position in key order, not by their key. Keys
                         // 0, 2 and 4 become controllers 1, 2 and 3, and an adapter loaded at key 0
                         // becomes controller 1.
-                        foreach (NetworkAdapterOptions i in this.Networks.Values)
+                        foreach (NetworkAdapterOptions adapter in this.Networks.Values)
                         {
-                            Num = Num + 1;
-                            tmpID = tmpID + 1;
+                            adapterNumber = adapterNumber + 1;
+                            rowId = rowId + 1;
 
                             drNew = Table.NewRow();
-                            drNew["ID"] = tmpID;
+                            drNew["ID"] = rowId;
                             drNew["VEType"] = VEType;
                             drNew["ObjectID"] = ObjectID;
 
-                            switch (Num)
+                            switch (adapterNumber)
                             {
                                 case 1:
                                     {
@@ -1182,16 +1182,16 @@ namespace prileno.cysaNex
 
                             // NetworkAdapterOptions is serialized to the string form that its
                             // string constructor parses on load.
-                            drNew["SettingValue"] = i.ToString();
+                            drNew["SettingValue"] = adapter.ToString();
                             drNew["ModifiedFrom"] = currentUserFullName;
                             Table.Rows.Add(drNew);
                         }
                     }
                 }
 
-                tmpID = tmpID + 1;
+                rowId = rowId + 1;
                 drNew = Table.NewRow();
-                drNew["ID"] = tmpID;
+                drNew["ID"] = rowId;
                 drNew["VEType"] = VEType;
                 drNew["ObjectID"] = ObjectID;
                 drNew["SettingID"] = VESettings.CloneTemplateUseSameNetworksAsSource;
@@ -1201,9 +1201,9 @@ namespace prileno.cysaNex
                 drNew["ModifiedFrom"] = currentUserFullName;
                 Table.Rows.Add(drNew);
 
-                tmpID = tmpID + 1;
+                rowId = rowId + 1;
                 drNew = Table.NewRow();
-                drNew["ID"] = tmpID;
+                drNew["ID"] = rowId;
                 drNew["VEType"] = VEType;
                 drNew["ObjectID"] = ObjectID;
                 drNew["SettingID"] = VESettings.TemplatePowerOnByCreate;
@@ -1211,9 +1211,9 @@ namespace prileno.cysaNex
                 drNew["ModifiedFrom"] = currentUserFullName;
                 Table.Rows.Add(drNew);
 
-                tmpID = tmpID + 1;
+                rowId = rowId + 1;
                 drNew = Table.NewRow();
-                drNew["ID"] = tmpID;
+                drNew["ID"] = rowId;
                 drNew["VEType"] = VEType;
                 drNew["ObjectID"] = ObjectID;
                 drNew["SettingID"] = VESettings.SCVMMAddPathToList;
@@ -1221,9 +1221,9 @@ namespace prileno.cysaNex
                 drNew["ModifiedFrom"] = currentUserFullName;
                 Table.Rows.Add(drNew);
 
-                tmpID = tmpID + 1;
+                rowId = rowId + 1;
                 drNew = Table.NewRow();
-                drNew["ID"] = tmpID;
+                drNew["ID"] = rowId;
                 drNew["VEType"] = VEType;
                 drNew["ObjectID"] = ObjectID;
                 drNew["SettingID"] = VESettings.SCVMMFilePath;
@@ -1231,9 +1231,9 @@ namespace prileno.cysaNex
                 drNew["ModifiedFrom"] = currentUserFullName;
                 Table.Rows.Add(drNew);
 
-                tmpID = tmpID + 1;
+                rowId = rowId + 1;
                 drNew = Table.NewRow();
-                drNew["ID"] = tmpID;
+                drNew["ID"] = rowId;
                 drNew["VEType"] = VEType;
                 drNew["ObjectID"] = ObjectID;
                 drNew["SettingID"] = VESettings.SCVMMPinToPath;
@@ -1241,9 +1241,9 @@ namespace prileno.cysaNex
                 drNew["ModifiedFrom"] = currentUserFullName;
                 Table.Rows.Add(drNew);
 
-                tmpID = tmpID + 1;
+                rowId = rowId + 1;
                 drNew = Table.NewRow();
-                drNew["ID"] = tmpID;
+                drNew["ID"] = rowId;
                 drNew["VEType"] = VEType;
                 drNew["ObjectID"] = ObjectID;
                 drNew["SettingID"] = VESettings.SCVMMStoreInLibrary;
@@ -1255,9 +1255,9 @@ namespace prileno.cysaNex
                 // absence leaves them null, which preserves the "not set" state.
                 if (this.SCVMMBlockDynamicOptimization.HasValue)
                 {
-                    tmpID = tmpID + 1;
+                    rowId = rowId + 1;
                     drNew = Table.NewRow();
-                    drNew["ID"] = tmpID;
+                    drNew["ID"] = rowId;
                     drNew["VEType"] = VEType;
                     drNew["ObjectID"] = ObjectID;
                     drNew["SettingID"] = VESettings.SCVMMBlockDynamicOptimization;
@@ -1269,9 +1269,9 @@ namespace prileno.cysaNex
                 // Null and empty are both skipped, so an empty action reloads as null.
                 if (!string.IsNullOrEmpty(this.SCVMMStartAction))
                 {
-                    tmpID = tmpID + 1;
+                    rowId = rowId + 1;
                     drNew = Table.NewRow();
-                    drNew["ID"] = tmpID;
+                    drNew["ID"] = rowId;
                     drNew["VEType"] = VEType;
                     drNew["ObjectID"] = ObjectID;
                     drNew["SettingID"] = VESettings.SCVMMStartAction;
@@ -1282,9 +1282,9 @@ namespace prileno.cysaNex
 
                 if (!string.IsNullOrEmpty(this.SCVMMStopAction))
                 {
-                    tmpID = tmpID + 1;
+                    rowId = rowId + 1;
                     drNew = Table.NewRow();
-                    drNew["ID"] = tmpID;
+                    drNew["ID"] = rowId;
                     drNew["VEType"] = VEType;
                     drNew["ObjectID"] = ObjectID;
                     drNew["SettingID"] = VESettings.SCVMMStopAction;
@@ -1295,9 +1295,9 @@ namespace prileno.cysaNex
 
                 if (this.SCVMMDelayStartSeconds.HasValue)
                 {
-                    tmpID = tmpID + 1;
+                    rowId = rowId + 1;
                     drNew = Table.NewRow();
-                    drNew["ID"] = tmpID;
+                    drNew["ID"] = rowId;
                     drNew["VEType"] = VEType;
                     drNew["ObjectID"] = ObjectID;
                     drNew["SettingID"] = VESettings.SCVMMDelayStartSeconds;
@@ -1306,9 +1306,9 @@ namespace prileno.cysaNex
                     Table.Rows.Add(drNew);
                 }
 
-                tmpID = tmpID + 1;
+                rowId = rowId + 1;
                 drNew = Table.NewRow();
-                drNew["ID"] = tmpID;
+                drNew["ID"] = rowId;
                 drNew["VEType"] = VEType;
                 drNew["ObjectID"] = ObjectID;
                 drNew["SettingID"] = VESettings.GuestCustomizationOsFamily;
@@ -1318,9 +1318,9 @@ namespace prileno.cysaNex
                 drNew["ModifiedFrom"] = currentUserFullName;
                 Table.Rows.Add(drNew);
 
-                tmpID = tmpID + 1;
+                rowId = rowId + 1;
                 drNew = Table.NewRow();
-                drNew["ID"] = tmpID;
+                drNew["ID"] = rowId;
                 drNew["VEType"] = VEType;
                 drNew["ObjectID"] = ObjectID;
                 drNew["SettingID"] = VESettings.GuestCustomizationCustomizeGuestOS;
@@ -1332,9 +1332,9 @@ namespace prileno.cysaNex
                 // Otherwise any values held in GuestCustomizationProperties are not saved.
                 if (this.GuestCustomizationOsFamily != GuestOsFamily.Unsupported && this.GuestCustomizationCustomizeGuestOS)
                 {
-                    tmpID = tmpID + 1;
+                    rowId = rowId + 1;
                     drNew = Table.NewRow();
-                    drNew["ID"] = tmpID;
+                    drNew["ID"] = rowId;
                     drNew["VEType"] = VEType;
                     drNew["ObjectID"] = ObjectID;
                     drNew["SettingID"] = VESettings.GuestCustomizationRegisteredOwnerName;
@@ -1342,9 +1342,9 @@ namespace prileno.cysaNex
                     drNew["ModifiedFrom"] = currentUserFullName;
                     Table.Rows.Add(drNew);
 
-                    tmpID = tmpID + 1;
+                    rowId = rowId + 1;
                     drNew = Table.NewRow();
-                    drNew["ID"] = tmpID;
+                    drNew["ID"] = rowId;
                     drNew["VEType"] = VEType;
                     drNew["ObjectID"] = ObjectID;
                     drNew["SettingID"] = VESettings.GuestCustomizationRegisteredOwnerOrganization;
@@ -1352,9 +1352,9 @@ namespace prileno.cysaNex
                     drNew["ModifiedFrom"] = currentUserFullName;
                     Table.Rows.Add(drNew);
 
-                    tmpID = tmpID + 1;
+                    rowId = rowId + 1;
                     drNew = Table.NewRow();
-                    drNew["ID"] = tmpID;
+                    drNew["ID"] = rowId;
                     drNew["VEType"] = VEType;
                     drNew["ObjectID"] = ObjectID;
                     drNew["SettingID"] = VESettings.GuestCustomizationProductKey;
@@ -1362,9 +1362,9 @@ namespace prileno.cysaNex
                     drNew["ModifiedFrom"] = currentUserFullName;
                     Table.Rows.Add(drNew);
 
-                    tmpID = tmpID + 1;
+                    rowId = rowId + 1;
                     drNew = Table.NewRow();
-                    drNew["ID"] = tmpID;
+                    drNew["ID"] = rowId;
                     drNew["VEType"] = VEType;
                     drNew["ObjectID"] = ObjectID;
                     drNew["SettingID"] = VESettings.GuestCustomizationIncludeServerLicenseMode;
@@ -1372,9 +1372,9 @@ namespace prileno.cysaNex
                     drNew["ModifiedFrom"] = currentUserFullName;
                     Table.Rows.Add(drNew);
 
-                    tmpID = tmpID + 1;
+                    rowId = rowId + 1;
                     drNew = Table.NewRow();
-                    drNew["ID"] = tmpID;
+                    drNew["ID"] = rowId;
                     drNew["VEType"] = VEType;
                     drNew["ObjectID"] = ObjectID;
                     drNew["SettingID"] = VESettings.GuestCustomizationServerLicenseMode;
@@ -1382,9 +1382,9 @@ namespace prileno.cysaNex
                     drNew["ModifiedFrom"] = currentUserFullName;
                     Table.Rows.Add(drNew);
 
-                    tmpID = tmpID + 1;
+                    rowId = rowId + 1;
                     drNew = Table.NewRow();
-                    drNew["ID"] = tmpID;
+                    drNew["ID"] = rowId;
                     drNew["VEType"] = VEType;
                     drNew["ObjectID"] = ObjectID;
                     drNew["SettingID"] = VESettings.GuestCustomizationMaximumUserConnections;
@@ -1392,9 +1392,9 @@ namespace prileno.cysaNex
                     drNew["ModifiedFrom"] = currentUserFullName;
                     Table.Rows.Add(drNew);
 
-                    tmpID = tmpID + 1;
+                    rowId = rowId + 1;
                     drNew = Table.NewRow();
-                    drNew["ID"] = tmpID;
+                    drNew["ID"] = rowId;
                     drNew["VEType"] = VEType;
                     drNew["ObjectID"] = ObjectID;
                     drNew["SettingID"] = VESettings.GuestCustomizationTimeZone;
@@ -1404,9 +1404,9 @@ namespace prileno.cysaNex
                     drNew["ModifiedFrom"] = currentUserFullName;
                     Table.Rows.Add(drNew);
 
-                    tmpID = tmpID + 1;
+                    rowId = rowId + 1;
                     drNew = Table.NewRow();
-                    drNew["ID"] = tmpID;
+                    drNew["ID"] = rowId;
                     drNew["VEType"] = VEType;
                     drNew["ObjectID"] = ObjectID;
                     drNew["SettingID"] = VESettings.GuestCustomizationComputerName;
@@ -1414,9 +1414,9 @@ namespace prileno.cysaNex
                     drNew["ModifiedFrom"] = currentUserFullName;
                     Table.Rows.Add(drNew);
 
-                    tmpID = tmpID + 1;
+                    rowId = rowId + 1;
                     drNew = Table.NewRow();
-                    drNew["ID"] = tmpID;
+                    drNew["ID"] = rowId;
                     drNew["VEType"] = VEType;
                     drNew["ObjectID"] = ObjectID;
                     drNew["SettingID"] = VESettings.GuestCustomizationComputerNamingMode;
@@ -1424,9 +1424,9 @@ namespace prileno.cysaNex
                     drNew["ModifiedFrom"] = currentUserFullName;
                     Table.Rows.Add(drNew);
 
-                    tmpID = tmpID + 1;
+                    rowId = rowId + 1;
                     drNew = Table.NewRow();
-                    drNew["ID"] = tmpID;
+                    drNew["ID"] = rowId;
                     drNew["VEType"] = VEType;
                     drNew["ObjectID"] = ObjectID;
                     drNew["SettingID"] = VESettings.GuestCustomizationAdminPassword;
@@ -1445,9 +1445,9 @@ namespace prileno.cysaNex
                     drNew["ModifiedFrom"] = currentUserFullName;
                     Table.Rows.Add(drNew);
 
-                    tmpID = tmpID + 1;
+                    rowId = rowId + 1;
                     drNew = Table.NewRow();
-                    drNew["ID"] = tmpID;
+                    drNew["ID"] = rowId;
                     drNew["VEType"] = VEType;
                     drNew["ObjectID"] = ObjectID;
                     drNew["SettingID"] = VESettings.GuestCustomizationAutoLogon;
@@ -1455,9 +1455,9 @@ namespace prileno.cysaNex
                     drNew["ModifiedFrom"] = currentUserFullName;
                     Table.Rows.Add(drNew);
 
-                    tmpID = tmpID + 1;
+                    rowId = rowId + 1;
                     drNew = Table.NewRow();
-                    drNew["ID"] = tmpID;
+                    drNew["ID"] = rowId;
                     drNew["VEType"] = VEType;
                     drNew["ObjectID"] = ObjectID;
                     drNew["SettingID"] = VESettings.GuestCustomizationAutoLogonNumber;
@@ -1471,9 +1471,9 @@ namespace prileno.cysaNex
                         // those IDs, so the command order is kept.
                         foreach (string i in this.GuestCustomizationProperties.RunOnceCommands)
                         {
-                            tmpID = tmpID + 1;
+                            rowId = rowId + 1;
                             drNew = Table.NewRow();
-                            drNew["ID"] = tmpID;
+                            drNew["ID"] = rowId;
                             drNew["VEType"] = VEType;
                             drNew["ObjectID"] = ObjectID;
                             drNew["SettingID"] = VESettings.GuestCustomizationRunOnceCommands;
@@ -1483,9 +1483,9 @@ namespace prileno.cysaNex
                         }
                     }
 
-                    tmpID = tmpID + 1;
+                    rowId = rowId + 1;
                     drNew = Table.NewRow();
-                    drNew["ID"] = tmpID;
+                    drNew["ID"] = rowId;
                     drNew["VEType"] = VEType;
                     drNew["ObjectID"] = ObjectID;
                     drNew["SettingID"] = VESettings.GuestCustomizationWorkgroupToJoin;
@@ -1493,9 +1493,9 @@ namespace prileno.cysaNex
                     drNew["ModifiedFrom"] = currentUserFullName;
                     Table.Rows.Add(drNew);
 
-                    tmpID = tmpID + 1;
+                    rowId = rowId + 1;
                     drNew = Table.NewRow();
-                    drNew["ID"] = tmpID;
+                    drNew["ID"] = rowId;
                     drNew["VEType"] = VEType;
                     drNew["ObjectID"] = ObjectID;
                     drNew["SettingID"] = VESettings.GuestCustomizationDomainToJoin;
@@ -1503,9 +1503,9 @@ namespace prileno.cysaNex
                     drNew["ModifiedFrom"] = currentUserFullName;
                     Table.Rows.Add(drNew);
 
-                    tmpID = tmpID + 1;
+                    rowId = rowId + 1;
                     drNew = Table.NewRow();
-                    drNew["ID"] = tmpID;
+                    drNew["ID"] = rowId;
                     drNew["VEType"] = VEType;
                     drNew["ObjectID"] = ObjectID;
                     drNew["SettingID"] = VESettings.GuestCustomizationDomainAdminName;
@@ -1513,9 +1513,9 @@ namespace prileno.cysaNex
                     drNew["ModifiedFrom"] = currentUserFullName;
                     Table.Rows.Add(drNew);
 
-                    tmpID = tmpID + 1;
+                    rowId = rowId + 1;
                     drNew = Table.NewRow();
-                    drNew["ID"] = tmpID;
+                    drNew["ID"] = rowId;
                     drNew["VEType"] = VEType;
                     drNew["ObjectID"] = ObjectID;
                     drNew["SettingID"] = VESettings.GuestCustomizationDomainAdminPassword;
@@ -1532,9 +1532,9 @@ namespace prileno.cysaNex
                     drNew["ModifiedFrom"] = currentUserFullName;
                     Table.Rows.Add(drNew);
 
-                    tmpID = tmpID + 1;
+                    rowId = rowId + 1;
                     drNew = Table.NewRow();
-                    drNew["ID"] = tmpID;
+                    drNew["ID"] = rowId;
                     drNew["VEType"] = VEType;
                     drNew["ObjectID"] = ObjectID;
                     drNew["SettingID"] = VESettings.GuestCustomizationGenerateNewComputerSid;
@@ -1542,9 +1542,9 @@ namespace prileno.cysaNex
                     drNew["ModifiedFrom"] = currentUserFullName;
                     Table.Rows.Add(drNew);
 
-                    tmpID = tmpID + 1;
+                    rowId = rowId + 1;
                     drNew = Table.NewRow();
-                    drNew["ID"] = tmpID;
+                    drNew["ID"] = rowId;
                     drNew["VEType"] = VEType;
                     drNew["ObjectID"] = ObjectID;
                     drNew["SettingID"] = VESettings.GuestCustomizationObtainIPAddress;
@@ -1552,9 +1552,9 @@ namespace prileno.cysaNex
                     drNew["ModifiedFrom"] = currentUserFullName;
                     Table.Rows.Add(drNew);
 
-                    tmpID = tmpID + 1;
+                    rowId = rowId + 1;
                     drNew = Table.NewRow();
-                    drNew["ID"] = tmpID;
+                    drNew["ID"] = rowId;
                     drNew["VEType"] = VEType;
                     drNew["ObjectID"] = ObjectID;
                     drNew["SettingID"] = VESettings.GuestCustomizationObtainDNSServerAddress;
@@ -1562,9 +1562,9 @@ namespace prileno.cysaNex
                     drNew["ModifiedFrom"] = currentUserFullName;
                     Table.Rows.Add(drNew);
 
-                    tmpID = tmpID + 1;
+                    rowId = rowId + 1;
                     drNew = Table.NewRow();
-                    drNew["ID"] = tmpID;
+                    drNew["ID"] = rowId;
                     drNew["VEType"] = VEType;
                     drNew["ObjectID"] = ObjectID;
                     drNew["SettingID"] = VESettings.GuestCustomizationPreferredDNSServerAddress;
@@ -1572,9 +1572,9 @@ namespace prileno.cysaNex
                     drNew["ModifiedFrom"] = currentUserFullName;
                     Table.Rows.Add(drNew);
 
-                    tmpID = tmpID + 1;
+                    rowId = rowId + 1;
                     drNew = Table.NewRow();
-                    drNew["ID"] = tmpID;
+                    drNew["ID"] = rowId;
                     drNew["VEType"] = VEType;
                     drNew["ObjectID"] = ObjectID;
                     drNew["SettingID"] = VESettings.GuestCustomizationAlternateDNSServerAddress;
@@ -1586,9 +1586,9 @@ namespace prileno.cysaNex
                     // defaults from Clear.
                     if (!string.IsNullOrEmpty(this.GuestCustomizationProperties.DomainJoinOrganizationalUnit))
                     {
-                        tmpID = tmpID + 1;
+                        rowId = rowId + 1;
                         drNew = Table.NewRow();
-                        drNew["ID"] = tmpID;
+                        drNew["ID"] = rowId;
                         drNew["VEType"] = VEType;
                         drNew["ObjectID"] = ObjectID;
                         drNew["SettingID"] = VESettings.GuestCustomizationDomainJoinOrganizationalUnit;
@@ -1599,9 +1599,9 @@ namespace prileno.cysaNex
 
                     if (this.GuestCustomizationProperties.UnattendSettings != null && this.GuestCustomizationProperties.UnattendSettings.Count > 0)
                     {
-                        tmpID = tmpID + 1;
+                        rowId = rowId + 1;
                         drNew = Table.NewRow();
-                        drNew["ID"] = tmpID;
+                        drNew["ID"] = rowId;
                         drNew["VEType"] = VEType;
                         drNew["ObjectID"] = ObjectID;
                         drNew["SettingID"] = VESettings.GuestCustomizationUnattendSettings;
@@ -1613,9 +1613,9 @@ namespace prileno.cysaNex
 
                     if (!string.IsNullOrEmpty(this.GuestCustomizationProperties.SysprepScriptSharePath))
                     {
-                        tmpID = tmpID + 1;
+                        rowId = rowId + 1;
                         drNew = Table.NewRow();
-                        drNew["ID"] = tmpID;
+                        drNew["ID"] = rowId;
                         drNew["VEType"] = VEType;
                         drNew["ObjectID"] = ObjectID;
                         drNew["SettingID"] = VESettings.GuestCustomizationSysprepScriptSharePath;
@@ -1626,9 +1626,9 @@ namespace prileno.cysaNex
 
                     if (!string.IsNullOrEmpty(this.GuestCustomizationProperties.Admin))
                     {
-                        tmpID = tmpID + 1;
+                        rowId = rowId + 1;
                         drNew = Table.NewRow();
-                        drNew["ID"] = tmpID;
+                        drNew["ID"] = rowId;
                         drNew["VEType"] = VEType;
                         drNew["ObjectID"] = ObjectID;
                         drNew["SettingID"] = VESettings.GuestCustomizationAdmin;
@@ -1639,9 +1639,9 @@ namespace prileno.cysaNex
 
                     if (!string.IsNullOrEmpty(this.GuestCustomizationProperties.AdminPasswordRunAsAccount))
                     {
-                        tmpID = tmpID + 1;
+                        rowId = rowId + 1;
                         drNew = Table.NewRow();
-                        drNew["ID"] = tmpID;
+                        drNew["ID"] = rowId;
                         drNew["VEType"] = VEType;
                         drNew["ObjectID"] = ObjectID;
                         drNew["SettingID"] = VESettings.GuestCustomizationAdminPasswordRunAsAccount;
@@ -1652,9 +1652,9 @@ namespace prileno.cysaNex
 
                     if (!string.IsNullOrEmpty(this.GuestCustomizationProperties.AdminPasswordRunAsAccountId))
                     {
-                        tmpID = tmpID + 1;
+                        rowId = rowId + 1;
                         drNew = Table.NewRow();
-                        drNew["ID"] = tmpID;
+                        drNew["ID"] = rowId;
                         drNew["VEType"] = VEType;
                         drNew["ObjectID"] = ObjectID;
                         drNew["SettingID"] = VESettings.GuestCustomizationAdminPasswordRunAsAccountId;
@@ -1665,9 +1665,9 @@ namespace prileno.cysaNex
 
                     if (!string.IsNullOrEmpty(this.GuestCustomizationProperties.JoinDomainRunAsAccount))
                     {
-                        tmpID = tmpID + 1;
+                        rowId = rowId + 1;
                         drNew = Table.NewRow();
-                        drNew["ID"] = tmpID;
+                        drNew["ID"] = rowId;
                         drNew["VEType"] = VEType;
                         drNew["ObjectID"] = ObjectID;
                         drNew["SettingID"] = VESettings.GuestCustomizationJoinDomainRunAsAccount;
@@ -1678,9 +1678,9 @@ namespace prileno.cysaNex
 
                     if (!string.IsNullOrEmpty(this.GuestCustomizationProperties.JoinDomainRunAsAccountId))
                     {
-                        tmpID = tmpID + 1;
+                        rowId = rowId + 1;
                         drNew = Table.NewRow();
-                        drNew["ID"] = tmpID;
+                        drNew["ID"] = rowId;
                         drNew["VEType"] = VEType;
                         drNew["ObjectID"] = ObjectID;
                         drNew["SettingID"] = VESettings.GuestCustomizationJoinDomainRunAsAccountId;
@@ -1691,9 +1691,9 @@ namespace prileno.cysaNex
 
                     if (!string.IsNullOrEmpty(this.GuestCustomizationProperties.AutoLogonCredential))
                     {
-                        tmpID = tmpID + 1;
+                        rowId = rowId + 1;
                         drNew = Table.NewRow();
-                        drNew["ID"] = tmpID;
+                        drNew["ID"] = rowId;
                         drNew["VEType"] = VEType;
                         drNew["ObjectID"] = ObjectID;
                         drNew["SettingID"] = VESettings.GuestCustomizationAutoLogonCredential;
@@ -1704,9 +1704,9 @@ namespace prileno.cysaNex
 
                     if (!string.IsNullOrEmpty(this.GuestCustomizationProperties.AutoLogonCredentialId))
                     {
-                        tmpID = tmpID + 1;
+                        rowId = rowId + 1;
                         drNew = Table.NewRow();
-                        drNew["ID"] = tmpID;
+                        drNew["ID"] = rowId;
                         drNew["VEType"] = VEType;
                         drNew["ObjectID"] = ObjectID;
                         drNew["SettingID"] = VESettings.GuestCustomizationAutoLogonCredentialId;
@@ -1717,9 +1717,9 @@ namespace prileno.cysaNex
 
                     if (!string.IsNullOrEmpty(this.GuestCustomizationProperties.OperatingSystem))
                     {
-                        tmpID = tmpID + 1;
+                        rowId = rowId + 1;
                         drNew = Table.NewRow();
-                        drNew["ID"] = tmpID;
+                        drNew["ID"] = rowId;
                         drNew["VEType"] = VEType;
                         drNew["ObjectID"] = ObjectID;
                         drNew["SettingID"] = VESettings.GuestCustomizationOperatingSystem;
@@ -1730,9 +1730,9 @@ namespace prileno.cysaNex
 
                     if (!string.IsNullOrEmpty(this.GuestCustomizationProperties.OperatingSystemId))
                     {
-                        tmpID = tmpID + 1;
+                        rowId = rowId + 1;
                         drNew = Table.NewRow();
-                        drNew["ID"] = tmpID;
+                        drNew["ID"] = rowId;
                         drNew["VEType"] = VEType;
                         drNew["ObjectID"] = ObjectID;
                         drNew["SettingID"] = VESettings.GuestCustomizationOperatingSystemId;
@@ -1743,9 +1743,9 @@ namespace prileno.cysaNex
 
                     if (this.GuestCustomizationProperties.UseProductKeySpecifiedInTemplate.HasValue)
                     {
-                        tmpID = tmpID + 1;
+                        rowId = rowId + 1;
                         drNew = Table.NewRow();
-                        drNew["ID"] = tmpID;
+                        drNew["ID"] = rowId;
                         drNew["VEType"] = VEType;
                         drNew["ObjectID"] = ObjectID;
                         drNew["SettingID"] = VESettings.GuestCustomizationUseProductKeyOffTemplate;
@@ -1756,9 +1756,9 @@ namespace prileno.cysaNex
 
                     if (this.GuestCustomizationProperties.AdminCredentialTypeToUse.HasValue)
                     {
-                        tmpID = tmpID + 1;
+                        rowId = rowId + 1;
                         drNew = Table.NewRow();
-                        drNew["ID"] = tmpID;
+                        drNew["ID"] = rowId;
                         drNew["VEType"] = VEType;
                         drNew["ObjectID"] = ObjectID;
                         drNew["SettingID"] = VESettings.GuestCustomizationAdminCredentialTypeToUse;
@@ -1769,9 +1769,9 @@ namespace prileno.cysaNex
 
                     if (this.GuestCustomizationProperties.JoinDomainCredentialTypeToUse.HasValue)
                     {
-                        tmpID = tmpID + 1;
+                        rowId = rowId + 1;
                         drNew = Table.NewRow();
-                        drNew["ID"] = tmpID;
+                        drNew["ID"] = rowId;
                         drNew["VEType"] = VEType;
                         drNew["ObjectID"] = ObjectID;
                         drNew["SettingID"] = VESettings.GuestCustomizationJoinDomainCredentialTypeToUse;
