@@ -40,15 +40,14 @@ namespace prileno.cysaNex.vMSH
                 // keeps the model's default.
                 var withBlock = logicalNetDef;
                 string withKey=null;
-                MSHLogicalNetworkDefinition withReciever;
 
                 withKey = withBlock.ID;
                 SetGuidStringFromPSPropertyInfo(logicalNetDefPSProps["ID"], ref withKey);
-                (withReciever=withBlock).ID = withKey;
+                withBlock.ID = withKey;
 
                 withKey = withBlock.Name;
                 SetStringFromPSPropertyInfo(logicalNetDefPSProps["Name"], ref withKey);
-                (withReciever=withBlock).Name = withKey;
+                withBlock.Name = withKey;
 
                 // The collection arrives as a PSObject wrapping an ArrayList. Any other base type
                 // is skipped, which leaves HostGroupPaths empty.
@@ -117,35 +116,34 @@ namespace prileno.cysaNex.vMSH
             string withKey=null;
             int withInt = 0;
             bool withBool = false;
-            VESubnetVLan withReceive;
                     
             withKey = withBlock.Subnet;
             SetStringFromPSPropertyInfo(subnetVLanPSProps["Subnet"], ref withKey);
-            (withReceive=withBlock).Subnet = withKey;
+            withBlock.Subnet = withKey;
                 
             withInt = withBlock.VLanID;
             SetIntegerFromPSPropertyInfo(subnetVLanPSProps["VLanID"], ref withInt);
-            (withReceive=withBlock).VLanID = withInt;
+            withBlock.VLanID = withInt;
 
             withInt = withBlock.SecondaryVLanID;
             SetIntegerFromPSPropertyInfo(subnetVLanPSProps["SecondaryVLanID"], ref withInt);
-            (withReceive=withBlock).SecondaryVLanID = withInt;
+            withBlock.SecondaryVLanID = withInt;
 
             withBool = withBlock.IsVLanEnabled;
             SetBooleanFromPSPropertyInfo(subnetVLanPSProps["IsVLanEnabled"], ref withBool);
-            (withReceive=withBlock).IsVLanEnabled = withBool;
+            withBlock.IsVLanEnabled = withBool;
 
             withBool = withBlock.IsSecondaryVLanEnabled;
             SetBooleanFromPSPropertyInfo(subnetVLanPSProps["IsSecondaryVLanEnabled"], ref withBool);
-            (withReceive=withBlock).IsSecondaryVLanEnabled = withBool;
+            withBlock.IsSecondaryVLanEnabled = withBool;
 
             withBool = withBlock.SupportsDHCP;
             SetBooleanFromPSPropertyInfo(subnetVLanPSProps["SupportsDHCP"], ref withBool);
-            (withReceive=withBlock).SupportsDHCP = withBool;
+            withBlock.SupportsDHCP = withBool;
 
             withBool = withBlock.IsAssignedToVMSubnet;
             SetBooleanFromPSPropertyInfo(subnetVLanPSProps["IsAssignedToVMSubnet"], ref withBool);
-            (withReceive=withBlock).IsAssignedToVMSubnet = withBool;
+            withBlock.IsAssignedToVMSubnet = withBool;
         }
 
         /// <summary>
@@ -471,80 +469,79 @@ namespace prileno.cysaNex.vMSH
 
                 var withBlock = vhdDisk;
                 string withKey=null;
-                MSHVirtualHardDisk withReceiver;
 
                 withKey = withBlock.Classification;
                 SetStringFromPSPropertyInfo(diskPSProps["Classification"], ref withKey);
-                (withReceiver=withBlock).Classification = withKey;
+                withBlock.Classification = withKey;
 
                 withKey = withBlock.Description;
                 SetStringFromPSPropertyInfo(diskPSProps["Description"], ref withKey);
-                (withReceiver=withBlock).Description = withKey;
+                withBlock.Description = withKey;
 
                 withKey = withBlock.Directory;
                 SetStringFromPSPropertyInfo(diskPSProps["Directory"], ref withKey);
-                (withReceiver=withBlock).Directory = withKey;
+                withBlock.Directory = withKey;
 
 
                 bool withKeyB = withBlock.Enabled;
                 SetBooleanFromPSPropertyInfo(diskPSProps["Enabled"], ref withKeyB);
-                (withReceiver=withBlock).Enabled = withKeyB;
+                withBlock.Enabled = withKeyB;
 
                 withKey = withBlock.HostId;
                 SetGuidStringFromPSPropertyInfo(diskPSProps["HostId"], ref withKey);
-                (withReceiver=withBlock).HostId = withKey;
+                withBlock.HostId = withKey;
 
                 withKey = withBlock.HostName;
                 SetStringFromPSPropertyInfo(diskPSProps["HostName"], ref withKey);
-                (withReceiver=withBlock).HostName = withKey;
+                withBlock.HostName = withKey;
 
                 withKey = withBlock.HostType;
                 SetStringFromPSPropertyInfo(diskPSProps["HostType"], ref withKey);
-                (withReceiver=withBlock).HostType = withKey;
+                withBlock.HostType = withKey;
 
                 withKey = withBlock.HostVolume;
                 SetStringFromPSPropertyInfo(diskPSProps["HostVolume"], ref withKey);
-                (withReceiver=withBlock).HostVolume = withKey;
+                withBlock.HostVolume = withKey;
 
                 withKey = withBlock.HostVolumeId;
                 SetGuidStringFromPSPropertyInfo(diskPSProps["HostVolumeId"], ref withKey);
-                (withReceiver=withBlock).HostVolumeId = withKey;
+                withBlock.HostVolumeId = withKey;
 
                 withKey = withBlock.LibraryShareId;
                 SetGuidStringFromPSPropertyInfo(diskPSProps["LibraryShareId"], ref withKey);
-                (withReceiver=withBlock).LibraryShareId = withKey;
+                withBlock.LibraryShareId = withKey;
 
                 ulong withKeyUL = withBlock.MaximumSize;
                 SetULongFromPSPropertyInfo(diskPSProps["MaximumSize"], ref withKeyUL);
-                (withReceiver=withBlock).MaximumSize = withKeyUL;
+                withBlock.MaximumSize = withKeyUL;
 
                 withKeyB = withBlock.SANCopyCapable;
                 SetBooleanFromPSPropertyInfo(diskPSProps["SANCopyCapable"], ref withKeyB);
-                (withReceiver=withBlock).SANCopyCapable = withKeyB;
+                withBlock.SANCopyCapable = withKeyB;
 
                 withKey = withBlock.SharePath;
                 SetStringFromPSPropertyInfo(diskPSProps["SharePath"], ref withKey);
-                (withReceiver=withBlock).SharePath = withKey;
+                withBlock.SharePath = withKey;
 
                 withKeyUL = withBlock.Size;
                 SetULongFromPSPropertyInfo(diskPSProps["Size"], ref withKeyUL);
-                (withReceiver=withBlock).Size = withKeyUL;
+                withBlock.Size = withKeyUL;
 
                 withKey = withBlock.State;
                 SetStringFromPSPropertyInfo(diskPSProps["State"], ref withKey);
-                (withReceiver=withBlock).State = withKey;
+                withBlock.State = withKey;
                 
                 withKey = withBlock.VHDFormatType;
                 SetStringFromPSPropertyInfo(diskPSProps["VHDFormatType"], ref withKey);
-                (withReceiver=withBlock).VHDFormatType = withKey;
+                withBlock.VHDFormatType = withKey;
 
                 withKey = withBlock.VHDType;
                 SetStringFromPSPropertyInfo(diskPSProps["VHDType"], ref withKey);
-                (withReceiver=withBlock).VHDType = withKey;
+                withBlock.VHDType = withKey;
 
                 withKey = withBlock.VirtualizationPlatform;
                 SetStringFromPSPropertyInfo(diskPSProps["VirtualizationPlatform"], ref withKey);
-                (withReceiver=withBlock).VirtualizationPlatform = withKey;
+                withBlock.VirtualizationPlatform = withKey;
 
                 // For disks held on a library server, the share name is the first path segment
                 // after \\HostName\. For example, HostName "lib1" and SharePath
@@ -601,33 +598,32 @@ namespace prileno.cysaNex.vMSH
 
                 var withBlock = comPort;
                 string withKey=null;
-                MSHVirtualCOMPort withReceiver;
                 withKey = withBlock.Connection;
                 SetStringFromPSPropertyInfo(comPortPSProps["Connection"], ref withKey);
-                (withReceiver=withBlock).Connection = withKey;
+                withBlock.Connection = withKey;
 
                 // byteValue is reused here after the constructor call, so the earlier
                 // PortNumber value is overwritten on purpose.
                 byteValue = withBlock.HostPort;
                 SetNullableByteFromPSPropertyInfo(comPortPSProps["HostPort"], ref byteValue);
-                (withReceiver=withBlock).HostPort = byteValue;
+                withBlock.HostPort = byteValue;
 
                 withKey = withBlock.NamedPipe;
                 SetStringFromPSPropertyInfo(comPortPSProps["NamedPipe"], ref withKey);
-                (withReceiver=withBlock).NamedPipe = withKey;
+                withBlock.NamedPipe = withKey;
 
 
                 withKey = withBlock.TextFile;
                 SetStringFromPSPropertyInfo(comPortPSProps["TextFile"], ref withKey);
-                (withReceiver=withBlock).TextFile = withKey;
+                withBlock.TextFile = withKey;
 
                 byteValue = withBlock.VMHostCOMPort;
                 SetNullableByteFromPSPropertyInfo(comPortPSProps["VMHostCOMPort"], ref byteValue);
-                (withReceiver=withBlock).VMHostCOMPort = byteValue;
+                withBlock.VMHostCOMPort = byteValue;
 
                 bool? boolValue = withBlock.WaitForModem;
                 SetNullableBooleanFromPSPropertyInfo(comPortPSProps["WaitForModem"], ref boolValue);
-                (withReceiver=withBlock).WaitForModem = boolValue;
+                withBlock.WaitForModem = boolValue;
 
                 returnValue = comPort;
             }
@@ -657,31 +653,30 @@ namespace prileno.cysaNex.vMSH
                 var withBlock = scsiAdap;
                 byte? byteValue = default(byte?);
                 string strKey = null;
-                MSHVirtualScsiAdapter withReceiver;
 
                 byteValue = withBlock.AdapterID;
                 SetNullableByteFromPSPropertyInfo(scsiAPSProps["AdapterID"], ref byteValue);
-                (withReceiver=withBlock).AdapterID = byteValue;
+                withBlock.AdapterID = byteValue;
 
                 byteValue = withBlock.Bus;
                 SetNullableByteFromPSPropertyInfo(scsiAPSProps["Bus"], ref byteValue);
-                (withReceiver=withBlock).Bus = byteValue;
+                withBlock.Bus = byteValue;
 
                 strKey = withBlock.Description;
                 SetStringFromPSPropertyInfo(scsiAPSProps["Description"], ref strKey);
-                (withReceiver=withBlock).Description = strKey;
+                withBlock.Description = strKey;
 
                 strKey = withBlock.Name;
                 SetStringFromPSPropertyInfo(scsiAPSProps["Name"], ref strKey);
-                (withReceiver=withBlock).Name = strKey;
+                withBlock.Name = strKey;
 
                 strKey = withBlock.SCSIControllerType;
                 SetStringFromPSPropertyInfo(scsiAPSProps["SCSIControllerType"], ref strKey);
-                (withReceiver=withBlock).SCSIControllerType = strKey;
+                withBlock.SCSIControllerType = strKey;
                 
                 bool? boolValue = withBlock.Shared;
                 SetNullableBooleanFromPSPropertyInfo(scsiAPSProps["Shared"], ref boolValue);
-                (withReceiver=withBlock).Shared = boolValue;
+                withBlock.Shared = boolValue;
 
 
 
@@ -713,35 +708,34 @@ namespace prileno.cysaNex.vMSH
 
                 var withBlock = virtualFloppyDisk;
                 string strKey = null;
-                MSHVirtualFloppyDisk withReceiver;
 
                 strKey = withBlock.Directory;
                 SetStringFromPSPropertyInfo(floppyDiskPSProps["Directory"], ref strKey);
-                (withReceiver=withBlock).Directory = strKey;
+                withBlock.Directory = strKey;
 
                 strKey = withBlock.HostId;
                 SetGuidStringFromPSPropertyInfo(floppyDiskPSProps["HostId"], ref strKey);
-                (withReceiver=withBlock).HostId = strKey;
+                withBlock.HostId = strKey;
 
                 strKey = withBlock.HostName;
                 SetStringFromPSPropertyInfo(floppyDiskPSProps["HostName"], ref strKey);
-                (withReceiver=withBlock).HostName = strKey;
+                withBlock.HostName = strKey;
 
                 strKey = withBlock.HostType;
                 SetStringFromPSPropertyInfo(floppyDiskPSProps["HostType"], ref strKey);
-                (withReceiver=withBlock).HostType = strKey;
+                withBlock.HostType = strKey;
 
                 strKey = withBlock.SharePath;
                 SetStringFromPSPropertyInfo(floppyDiskPSProps["SharePath"], ref strKey);
-                (withReceiver=withBlock).SharePath = strKey;
+                withBlock.SharePath = strKey;
 
                 long? longValue = withBlock.Size;
                 SetNullableLongFromPSPropertyInfo(floppyDiskPSProps["Size"], ref longValue);
-                (withReceiver=withBlock).Size = longValue;
+                withBlock.Size = longValue;
 
                 strKey = withBlock.State;
                 SetStringFromPSPropertyInfo(floppyDiskPSProps["State"], ref strKey);
-                (withReceiver=withBlock).State = strKey;
+                withBlock.State = strKey;
 
 
 
@@ -773,19 +767,18 @@ namespace prileno.cysaNex.vMSH
 
                 var withBlock = virtualFloppyDrive;
                 string strKey = null;
-                MSHVirtualFloppyDrive withReceiver;
 
                 strKey = withBlock.Connection;
                 SetStringFromPSPropertyInfo(floppyDrivePSProps["Connection"], ref strKey);
-                (withReceiver=withBlock).Connection = strKey;
+                withBlock.Connection = strKey;
 
                 strKey = withBlock.Description;
                 SetStringFromPSPropertyInfo(floppyDrivePSProps["Description"], ref strKey);
-                (withReceiver=withBlock).Description = strKey;
+                withBlock.Description = strKey;
 
                 strKey = withBlock.Name;
                 SetStringFromPSPropertyInfo(floppyDrivePSProps["Name"], ref strKey);
-                (withReceiver=withBlock).Name = strKey;
+                withBlock.Name = strKey;
 
                 if (floppyDrivePSProps["VirtualFloppyDisk"] != null)
                 {
