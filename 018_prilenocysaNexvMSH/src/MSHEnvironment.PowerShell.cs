@@ -38,16 +38,15 @@ namespace prileno.cysaNex.vMSH
                 // Each property is read through a temporary, because a property cannot be passed
                 // by ref. The temporary starts at the current value, so a missing shell property
                 // keeps the model's default.
-                var withBlock = logicalNetDef;
                 string withKey=null;
 
-                withKey = withBlock.ID;
+                withKey = logicalNetDef.ID;
                 SetGuidStringFromPSPropertyInfo(logicalNetDefPSProps["ID"], ref withKey);
-                withBlock.ID = withKey;
+                logicalNetDef.ID = withKey;
 
-                withKey = withBlock.Name;
+                withKey = logicalNetDef.Name;
                 SetStringFromPSPropertyInfo(logicalNetDefPSProps["Name"], ref withKey);
-                withBlock.Name = withKey;
+                logicalNetDef.Name = withKey;
 
                 // The collection arrives as a PSObject wrapping an ArrayList. Any other base type
                 // is skipped, which leaves HostGroupPaths empty.
@@ -112,38 +111,37 @@ namespace prileno.cysaNex.vMSH
         {
             PSMemberInfoCollection<PSPropertyInfo> subnetVLanPSProps = subnetVLanPSObject.Properties;
 
-            var withBlock = subnetVLan;
             string withKey=null;
             int withInt = 0;
             bool withBool = false;
                     
-            withKey = withBlock.Subnet;
+            withKey = subnetVLan.Subnet;
             SetStringFromPSPropertyInfo(subnetVLanPSProps["Subnet"], ref withKey);
-            withBlock.Subnet = withKey;
+            subnetVLan.Subnet = withKey;
                 
-            withInt = withBlock.VLanID;
+            withInt = subnetVLan.VLanID;
             SetIntegerFromPSPropertyInfo(subnetVLanPSProps["VLanID"], ref withInt);
-            withBlock.VLanID = withInt;
+            subnetVLan.VLanID = withInt;
 
-            withInt = withBlock.SecondaryVLanID;
+            withInt = subnetVLan.SecondaryVLanID;
             SetIntegerFromPSPropertyInfo(subnetVLanPSProps["SecondaryVLanID"], ref withInt);
-            withBlock.SecondaryVLanID = withInt;
+            subnetVLan.SecondaryVLanID = withInt;
 
-            withBool = withBlock.IsVLanEnabled;
+            withBool = subnetVLan.IsVLanEnabled;
             SetBooleanFromPSPropertyInfo(subnetVLanPSProps["IsVLanEnabled"], ref withBool);
-            withBlock.IsVLanEnabled = withBool;
+            subnetVLan.IsVLanEnabled = withBool;
 
-            withBool = withBlock.IsSecondaryVLanEnabled;
+            withBool = subnetVLan.IsSecondaryVLanEnabled;
             SetBooleanFromPSPropertyInfo(subnetVLanPSProps["IsSecondaryVLanEnabled"], ref withBool);
-            withBlock.IsSecondaryVLanEnabled = withBool;
+            subnetVLan.IsSecondaryVLanEnabled = withBool;
 
-            withBool = withBlock.SupportsDHCP;
+            withBool = subnetVLan.SupportsDHCP;
             SetBooleanFromPSPropertyInfo(subnetVLanPSProps["SupportsDHCP"], ref withBool);
-            withBlock.SupportsDHCP = withBool;
+            subnetVLan.SupportsDHCP = withBool;
 
-            withBool = withBlock.IsAssignedToVMSubnet;
+            withBool = subnetVLan.IsAssignedToVMSubnet;
             SetBooleanFromPSPropertyInfo(subnetVLanPSProps["IsAssignedToVMSubnet"], ref withBool);
-            withBlock.IsAssignedToVMSubnet = withBool;
+            subnetVLan.IsAssignedToVMSubnet = withBool;
         }
 
         /// <summary>
@@ -165,19 +163,18 @@ namespace prileno.cysaNex.vMSH
             }
             else
             {
-                var withBlock = subnet;
                 
-                string strproptemp = withBlock.Name;
+                string strproptemp = subnet.Name;
                 SetStringFromPSPropertyInfo(subnetPSProps["Name"], ref strproptemp);
-                withBlock.Name = strproptemp;
+                subnet.Name = strproptemp;
 
-                strproptemp = withBlock.ID;
+                strproptemp = subnet.ID;
                 SetGuidStringFromPSPropertyInfo(subnetPSProps["ID"], ref strproptemp);
-                withBlock.ID = strproptemp;
+                subnet.ID = strproptemp;
 
-                uint uintValue = withBlock.VMSubnetID;
+                uint uintValue = subnet.VMSubnetID;
                 SetUIntegerFromPSPropertyInfo(subnetPSProps["VMSubnetID"], ref uintValue);
-                withBlock.VMSubnetID = uintValue;
+                subnet.VMSubnetID = uintValue;
                 
 
                 string strVMNetwork = null;
@@ -374,22 +371,22 @@ namespace prileno.cysaNex.vMSH
                         // logicalNetworks.
                         if (vmNetwork.LogicalNetwork == null)
                         {
-                            var withBlock = new MSHLogicalNetwork();
-                            withBlock.ID = strLogicalNetworkID;
+                            var newLogicalNetwork = new MSHLogicalNetwork();
+                            newLogicalNetwork.ID = strLogicalNetworkID;
 
-                            string stringValue = withBlock.Name;
+                            string stringValue = newLogicalNetwork.Name;
                             SetStringFromPSPropertyInfo(logicalNetPSProps["Name"], ref stringValue);
-                            withBlock.Name = stringValue;
+                            newLogicalNetwork.Name = stringValue;
 
-                            boolValue = withBlock.NetworkVirtualizationEnabled;
+                            boolValue = newLogicalNetwork.NetworkVirtualizationEnabled;
                             SetBooleanFromPSPropertyInfo(logicalNetPSProps["NetworkVirtualizationEnabled"], ref boolValue);
-                            withBlock.NetworkVirtualizationEnabled = boolValue;
+                            newLogicalNetwork.NetworkVirtualizationEnabled = boolValue;
 
-                            boolValue = withBlock.IsLogicalNetworkDefinitionIsolated;
+                            boolValue = newLogicalNetwork.IsLogicalNetworkDefinitionIsolated;
                             SetBooleanFromPSPropertyInfo(logicalNetPSProps["IsLogicalNetworkDefinitionIsolated"], ref boolValue);
-                            withBlock.IsLogicalNetworkDefinitionIsolated = boolValue;
+                            newLogicalNetwork.IsLogicalNetworkDefinitionIsolated = boolValue;
 
-                            vmNetwork.LogicalNetwork = withBlock;
+                            vmNetwork.LogicalNetwork = newLogicalNetwork;
                         }
                     }
                 }
@@ -467,81 +464,80 @@ namespace prileno.cysaNex.vMSH
             {
                 MSHVirtualHardDisk vhdDisk = new MSHVirtualHardDisk(strDiskName, strDiskID);
 
-                var withBlock = vhdDisk;
                 string withKey=null;
 
-                withKey = withBlock.Classification;
+                withKey = vhdDisk.Classification;
                 SetStringFromPSPropertyInfo(diskPSProps["Classification"], ref withKey);
-                withBlock.Classification = withKey;
+                vhdDisk.Classification = withKey;
 
-                withKey = withBlock.Description;
+                withKey = vhdDisk.Description;
                 SetStringFromPSPropertyInfo(diskPSProps["Description"], ref withKey);
-                withBlock.Description = withKey;
+                vhdDisk.Description = withKey;
 
-                withKey = withBlock.Directory;
+                withKey = vhdDisk.Directory;
                 SetStringFromPSPropertyInfo(diskPSProps["Directory"], ref withKey);
-                withBlock.Directory = withKey;
+                vhdDisk.Directory = withKey;
 
 
-                bool withKeyB = withBlock.Enabled;
+                bool withKeyB = vhdDisk.Enabled;
                 SetBooleanFromPSPropertyInfo(diskPSProps["Enabled"], ref withKeyB);
-                withBlock.Enabled = withKeyB;
+                vhdDisk.Enabled = withKeyB;
 
-                withKey = withBlock.HostId;
+                withKey = vhdDisk.HostId;
                 SetGuidStringFromPSPropertyInfo(diskPSProps["HostId"], ref withKey);
-                withBlock.HostId = withKey;
+                vhdDisk.HostId = withKey;
 
-                withKey = withBlock.HostName;
+                withKey = vhdDisk.HostName;
                 SetStringFromPSPropertyInfo(diskPSProps["HostName"], ref withKey);
-                withBlock.HostName = withKey;
+                vhdDisk.HostName = withKey;
 
-                withKey = withBlock.HostType;
+                withKey = vhdDisk.HostType;
                 SetStringFromPSPropertyInfo(diskPSProps["HostType"], ref withKey);
-                withBlock.HostType = withKey;
+                vhdDisk.HostType = withKey;
 
-                withKey = withBlock.HostVolume;
+                withKey = vhdDisk.HostVolume;
                 SetStringFromPSPropertyInfo(diskPSProps["HostVolume"], ref withKey);
-                withBlock.HostVolume = withKey;
+                vhdDisk.HostVolume = withKey;
 
-                withKey = withBlock.HostVolumeId;
+                withKey = vhdDisk.HostVolumeId;
                 SetGuidStringFromPSPropertyInfo(diskPSProps["HostVolumeId"], ref withKey);
-                withBlock.HostVolumeId = withKey;
+                vhdDisk.HostVolumeId = withKey;
 
-                withKey = withBlock.LibraryShareId;
+                withKey = vhdDisk.LibraryShareId;
                 SetGuidStringFromPSPropertyInfo(diskPSProps["LibraryShareId"], ref withKey);
-                withBlock.LibraryShareId = withKey;
+                vhdDisk.LibraryShareId = withKey;
 
-                ulong withKeyUL = withBlock.MaximumSize;
+                ulong withKeyUL = vhdDisk.MaximumSize;
                 SetULongFromPSPropertyInfo(diskPSProps["MaximumSize"], ref withKeyUL);
-                withBlock.MaximumSize = withKeyUL;
+                vhdDisk.MaximumSize = withKeyUL;
 
-                withKeyB = withBlock.SANCopyCapable;
+                withKeyB = vhdDisk.SANCopyCapable;
                 SetBooleanFromPSPropertyInfo(diskPSProps["SANCopyCapable"], ref withKeyB);
-                withBlock.SANCopyCapable = withKeyB;
+                vhdDisk.SANCopyCapable = withKeyB;
 
-                withKey = withBlock.SharePath;
+                withKey = vhdDisk.SharePath;
                 SetStringFromPSPropertyInfo(diskPSProps["SharePath"], ref withKey);
-                withBlock.SharePath = withKey;
+                vhdDisk.SharePath = withKey;
 
-                withKeyUL = withBlock.Size;
+                withKeyUL = vhdDisk.Size;
                 SetULongFromPSPropertyInfo(diskPSProps["Size"], ref withKeyUL);
-                withBlock.Size = withKeyUL;
+                vhdDisk.Size = withKeyUL;
 
-                withKey = withBlock.State;
+                withKey = vhdDisk.State;
                 SetStringFromPSPropertyInfo(diskPSProps["State"], ref withKey);
-                withBlock.State = withKey;
+                vhdDisk.State = withKey;
                 
-                withKey = withBlock.VHDFormatType;
+                withKey = vhdDisk.VHDFormatType;
                 SetStringFromPSPropertyInfo(diskPSProps["VHDFormatType"], ref withKey);
-                withBlock.VHDFormatType = withKey;
+                vhdDisk.VHDFormatType = withKey;
 
-                withKey = withBlock.VHDType;
+                withKey = vhdDisk.VHDType;
                 SetStringFromPSPropertyInfo(diskPSProps["VHDType"], ref withKey);
-                withBlock.VHDType = withKey;
+                vhdDisk.VHDType = withKey;
 
-                withKey = withBlock.VirtualizationPlatform;
+                withKey = vhdDisk.VirtualizationPlatform;
                 SetStringFromPSPropertyInfo(diskPSProps["VirtualizationPlatform"], ref withKey);
-                withBlock.VirtualizationPlatform = withKey;
+                vhdDisk.VirtualizationPlatform = withKey;
 
                 // For disks held on a library server, the share name is the first path segment
                 // after \\HostName\. For example, HostName "lib1" and SharePath
@@ -596,34 +592,33 @@ namespace prileno.cysaNex.vMSH
             {
                 MSHVirtualCOMPort comPort = new MSHVirtualCOMPort(strComPort, strComPortID, (byte)byteValue);
 
-                var withBlock = comPort;
                 string withKey=null;
-                withKey = withBlock.Connection;
+                withKey = comPort.Connection;
                 SetStringFromPSPropertyInfo(comPortPSProps["Connection"], ref withKey);
-                withBlock.Connection = withKey;
+                comPort.Connection = withKey;
 
                 // byteValue is reused here after the constructor call, so the earlier
                 // PortNumber value is overwritten on purpose.
-                byteValue = withBlock.HostPort;
+                byteValue = comPort.HostPort;
                 SetNullableByteFromPSPropertyInfo(comPortPSProps["HostPort"], ref byteValue);
-                withBlock.HostPort = byteValue;
+                comPort.HostPort = byteValue;
 
-                withKey = withBlock.NamedPipe;
+                withKey = comPort.NamedPipe;
                 SetStringFromPSPropertyInfo(comPortPSProps["NamedPipe"], ref withKey);
-                withBlock.NamedPipe = withKey;
+                comPort.NamedPipe = withKey;
 
 
-                withKey = withBlock.TextFile;
+                withKey = comPort.TextFile;
                 SetStringFromPSPropertyInfo(comPortPSProps["TextFile"], ref withKey);
-                withBlock.TextFile = withKey;
+                comPort.TextFile = withKey;
 
-                byteValue = withBlock.VMHostCOMPort;
+                byteValue = comPort.VMHostCOMPort;
                 SetNullableByteFromPSPropertyInfo(comPortPSProps["VMHostCOMPort"], ref byteValue);
-                withBlock.VMHostCOMPort = byteValue;
+                comPort.VMHostCOMPort = byteValue;
 
-                bool? boolValue = withBlock.WaitForModem;
+                bool? boolValue = comPort.WaitForModem;
                 SetNullableBooleanFromPSPropertyInfo(comPortPSProps["WaitForModem"], ref boolValue);
-                withBlock.WaitForModem = boolValue;
+                comPort.WaitForModem = boolValue;
 
                 returnValue = comPort;
             }
@@ -650,33 +645,32 @@ namespace prileno.cysaNex.vMSH
             {
                 MSHVirtualScsiAdapter scsiAdap = new MSHVirtualScsiAdapter(strAdapID);
 
-                var withBlock = scsiAdap;
                 byte? byteValue = default(byte?);
                 string strKey = null;
 
-                byteValue = withBlock.AdapterID;
+                byteValue = scsiAdap.AdapterID;
                 SetNullableByteFromPSPropertyInfo(scsiAPSProps["AdapterID"], ref byteValue);
-                withBlock.AdapterID = byteValue;
+                scsiAdap.AdapterID = byteValue;
 
-                byteValue = withBlock.Bus;
+                byteValue = scsiAdap.Bus;
                 SetNullableByteFromPSPropertyInfo(scsiAPSProps["Bus"], ref byteValue);
-                withBlock.Bus = byteValue;
+                scsiAdap.Bus = byteValue;
 
-                strKey = withBlock.Description;
+                strKey = scsiAdap.Description;
                 SetStringFromPSPropertyInfo(scsiAPSProps["Description"], ref strKey);
-                withBlock.Description = strKey;
+                scsiAdap.Description = strKey;
 
-                strKey = withBlock.Name;
+                strKey = scsiAdap.Name;
                 SetStringFromPSPropertyInfo(scsiAPSProps["Name"], ref strKey);
-                withBlock.Name = strKey;
+                scsiAdap.Name = strKey;
 
-                strKey = withBlock.SCSIControllerType;
+                strKey = scsiAdap.SCSIControllerType;
                 SetStringFromPSPropertyInfo(scsiAPSProps["SCSIControllerType"], ref strKey);
-                withBlock.SCSIControllerType = strKey;
+                scsiAdap.SCSIControllerType = strKey;
                 
-                bool? boolValue = withBlock.Shared;
+                bool? boolValue = scsiAdap.Shared;
                 SetNullableBooleanFromPSPropertyInfo(scsiAPSProps["Shared"], ref boolValue);
-                withBlock.Shared = boolValue;
+                scsiAdap.Shared = boolValue;
 
 
 
@@ -706,36 +700,35 @@ namespace prileno.cysaNex.vMSH
             {
                 MSHVirtualFloppyDisk virtualFloppyDisk = new MSHVirtualFloppyDisk(strVFDName, strVFDID);
 
-                var withBlock = virtualFloppyDisk;
                 string strKey = null;
 
-                strKey = withBlock.Directory;
+                strKey = virtualFloppyDisk.Directory;
                 SetStringFromPSPropertyInfo(floppyDiskPSProps["Directory"], ref strKey);
-                withBlock.Directory = strKey;
+                virtualFloppyDisk.Directory = strKey;
 
-                strKey = withBlock.HostId;
+                strKey = virtualFloppyDisk.HostId;
                 SetGuidStringFromPSPropertyInfo(floppyDiskPSProps["HostId"], ref strKey);
-                withBlock.HostId = strKey;
+                virtualFloppyDisk.HostId = strKey;
 
-                strKey = withBlock.HostName;
+                strKey = virtualFloppyDisk.HostName;
                 SetStringFromPSPropertyInfo(floppyDiskPSProps["HostName"], ref strKey);
-                withBlock.HostName = strKey;
+                virtualFloppyDisk.HostName = strKey;
 
-                strKey = withBlock.HostType;
+                strKey = virtualFloppyDisk.HostType;
                 SetStringFromPSPropertyInfo(floppyDiskPSProps["HostType"], ref strKey);
-                withBlock.HostType = strKey;
+                virtualFloppyDisk.HostType = strKey;
 
-                strKey = withBlock.SharePath;
+                strKey = virtualFloppyDisk.SharePath;
                 SetStringFromPSPropertyInfo(floppyDiskPSProps["SharePath"], ref strKey);
-                withBlock.SharePath = strKey;
+                virtualFloppyDisk.SharePath = strKey;
 
-                long? longValue = withBlock.Size;
+                long? longValue = virtualFloppyDisk.Size;
                 SetNullableLongFromPSPropertyInfo(floppyDiskPSProps["Size"], ref longValue);
-                withBlock.Size = longValue;
+                virtualFloppyDisk.Size = longValue;
 
-                strKey = withBlock.State;
+                strKey = virtualFloppyDisk.State;
                 SetStringFromPSPropertyInfo(floppyDiskPSProps["State"], ref strKey);
-                withBlock.State = strKey;
+                virtualFloppyDisk.State = strKey;
 
 
 
@@ -765,20 +758,19 @@ namespace prileno.cysaNex.vMSH
             {
                 MSHVirtualFloppyDrive virtualFloppyDrive = new MSHVirtualFloppyDrive();
 
-                var withBlock = virtualFloppyDrive;
                 string strKey = null;
 
-                strKey = withBlock.Connection;
+                strKey = virtualFloppyDrive.Connection;
                 SetStringFromPSPropertyInfo(floppyDrivePSProps["Connection"], ref strKey);
-                withBlock.Connection = strKey;
+                virtualFloppyDrive.Connection = strKey;
 
-                strKey = withBlock.Description;
+                strKey = virtualFloppyDrive.Description;
                 SetStringFromPSPropertyInfo(floppyDrivePSProps["Description"], ref strKey);
-                withBlock.Description = strKey;
+                virtualFloppyDrive.Description = strKey;
 
-                strKey = withBlock.Name;
+                strKey = virtualFloppyDrive.Name;
                 SetStringFromPSPropertyInfo(floppyDrivePSProps["Name"], ref strKey);
-                withBlock.Name = strKey;
+                virtualFloppyDrive.Name = strKey;
 
                 if (floppyDrivePSProps["VirtualFloppyDisk"] != null)
                 {
