@@ -38,15 +38,15 @@ namespace prileno.cysaNex.vMSH
                 // Each property is read through a temporary, because a property cannot be passed
                 // by ref. The temporary starts at the current value, so a missing shell property
                 // keeps the model's default.
-                string withKey=null;
+                string stringValue=null;
 
-                withKey = logicalNetDef.ID;
-                SetGuidStringFromPSPropertyInfo(logicalNetDefPSProps["ID"], ref withKey);
-                logicalNetDef.ID = withKey;
+                stringValue = logicalNetDef.ID;
+                SetGuidStringFromPSPropertyInfo(logicalNetDefPSProps["ID"], ref stringValue);
+                logicalNetDef.ID = stringValue;
 
-                withKey = logicalNetDef.Name;
-                SetStringFromPSPropertyInfo(logicalNetDefPSProps["Name"], ref withKey);
-                logicalNetDef.Name = withKey;
+                stringValue = logicalNetDef.Name;
+                SetStringFromPSPropertyInfo(logicalNetDefPSProps["Name"], ref stringValue);
+                logicalNetDef.Name = stringValue;
 
                 // The collection arrives as a PSObject wrapping an ArrayList. Any other base type
                 // is skipped, which leaves HostGroupPaths empty.
@@ -111,37 +111,37 @@ namespace prileno.cysaNex.vMSH
         {
             PSMemberInfoCollection<PSPropertyInfo> subnetVLanPSProps = subnetVLanPSObject.Properties;
 
-            string withKey=null;
-            int withInt = 0;
-            bool withBool = false;
+            string stringValue=null;
+            int intValue = 0;
+            bool boolValue = false;
                     
-            withKey = subnetVLan.Subnet;
-            SetStringFromPSPropertyInfo(subnetVLanPSProps["Subnet"], ref withKey);
-            subnetVLan.Subnet = withKey;
+            stringValue = subnetVLan.Subnet;
+            SetStringFromPSPropertyInfo(subnetVLanPSProps["Subnet"], ref stringValue);
+            subnetVLan.Subnet = stringValue;
                 
-            withInt = subnetVLan.VLanID;
-            SetIntegerFromPSPropertyInfo(subnetVLanPSProps["VLanID"], ref withInt);
-            subnetVLan.VLanID = withInt;
+            intValue = subnetVLan.VLanID;
+            SetIntegerFromPSPropertyInfo(subnetVLanPSProps["VLanID"], ref intValue);
+            subnetVLan.VLanID = intValue;
 
-            withInt = subnetVLan.SecondaryVLanID;
-            SetIntegerFromPSPropertyInfo(subnetVLanPSProps["SecondaryVLanID"], ref withInt);
-            subnetVLan.SecondaryVLanID = withInt;
+            intValue = subnetVLan.SecondaryVLanID;
+            SetIntegerFromPSPropertyInfo(subnetVLanPSProps["SecondaryVLanID"], ref intValue);
+            subnetVLan.SecondaryVLanID = intValue;
 
-            withBool = subnetVLan.IsVLanEnabled;
-            SetBooleanFromPSPropertyInfo(subnetVLanPSProps["IsVLanEnabled"], ref withBool);
-            subnetVLan.IsVLanEnabled = withBool;
+            boolValue = subnetVLan.IsVLanEnabled;
+            SetBooleanFromPSPropertyInfo(subnetVLanPSProps["IsVLanEnabled"], ref boolValue);
+            subnetVLan.IsVLanEnabled = boolValue;
 
-            withBool = subnetVLan.IsSecondaryVLanEnabled;
-            SetBooleanFromPSPropertyInfo(subnetVLanPSProps["IsSecondaryVLanEnabled"], ref withBool);
-            subnetVLan.IsSecondaryVLanEnabled = withBool;
+            boolValue = subnetVLan.IsSecondaryVLanEnabled;
+            SetBooleanFromPSPropertyInfo(subnetVLanPSProps["IsSecondaryVLanEnabled"], ref boolValue);
+            subnetVLan.IsSecondaryVLanEnabled = boolValue;
 
-            withBool = subnetVLan.SupportsDHCP;
-            SetBooleanFromPSPropertyInfo(subnetVLanPSProps["SupportsDHCP"], ref withBool);
-            subnetVLan.SupportsDHCP = withBool;
+            boolValue = subnetVLan.SupportsDHCP;
+            SetBooleanFromPSPropertyInfo(subnetVLanPSProps["SupportsDHCP"], ref boolValue);
+            subnetVLan.SupportsDHCP = boolValue;
 
-            withBool = subnetVLan.IsAssignedToVMSubnet;
-            SetBooleanFromPSPropertyInfo(subnetVLanPSProps["IsAssignedToVMSubnet"], ref withBool);
-            subnetVLan.IsAssignedToVMSubnet = withBool;
+            boolValue = subnetVLan.IsAssignedToVMSubnet;
+            SetBooleanFromPSPropertyInfo(subnetVLanPSProps["IsAssignedToVMSubnet"], ref boolValue);
+            subnetVLan.IsAssignedToVMSubnet = boolValue;
         }
 
         /// <summary>
@@ -164,13 +164,13 @@ namespace prileno.cysaNex.vMSH
             else
             {
                 
-                string strproptemp = subnet.Name;
-                SetStringFromPSPropertyInfo(subnetPSProps["Name"], ref strproptemp);
-                subnet.Name = strproptemp;
+                string stringValue = subnet.Name;
+                SetStringFromPSPropertyInfo(subnetPSProps["Name"], ref stringValue);
+                subnet.Name = stringValue;
 
-                strproptemp = subnet.ID;
-                SetGuidStringFromPSPropertyInfo(subnetPSProps["ID"], ref strproptemp);
-                subnet.ID = strproptemp;
+                stringValue = subnet.ID;
+                SetGuidStringFromPSPropertyInfo(subnetPSProps["ID"], ref stringValue);
+                subnet.ID = stringValue;
 
                 uint uintValue = subnet.VMSubnetID;
                 SetUIntegerFromPSPropertyInfo(subnetPSProps["VMSubnetID"], ref uintValue);
@@ -464,80 +464,80 @@ namespace prileno.cysaNex.vMSH
             {
                 MSHVirtualHardDisk vhdDisk = new MSHVirtualHardDisk(strDiskName, strDiskID);
 
-                string withKey=null;
+                string stringValue=null;
 
-                withKey = vhdDisk.Classification;
-                SetStringFromPSPropertyInfo(diskPSProps["Classification"], ref withKey);
-                vhdDisk.Classification = withKey;
+                stringValue = vhdDisk.Classification;
+                SetStringFromPSPropertyInfo(diskPSProps["Classification"], ref stringValue);
+                vhdDisk.Classification = stringValue;
 
-                withKey = vhdDisk.Description;
-                SetStringFromPSPropertyInfo(diskPSProps["Description"], ref withKey);
-                vhdDisk.Description = withKey;
+                stringValue = vhdDisk.Description;
+                SetStringFromPSPropertyInfo(diskPSProps["Description"], ref stringValue);
+                vhdDisk.Description = stringValue;
 
-                withKey = vhdDisk.Directory;
-                SetStringFromPSPropertyInfo(diskPSProps["Directory"], ref withKey);
-                vhdDisk.Directory = withKey;
+                stringValue = vhdDisk.Directory;
+                SetStringFromPSPropertyInfo(diskPSProps["Directory"], ref stringValue);
+                vhdDisk.Directory = stringValue;
 
 
-                bool withKeyB = vhdDisk.Enabled;
-                SetBooleanFromPSPropertyInfo(diskPSProps["Enabled"], ref withKeyB);
-                vhdDisk.Enabled = withKeyB;
+                bool boolValue = vhdDisk.Enabled;
+                SetBooleanFromPSPropertyInfo(diskPSProps["Enabled"], ref boolValue);
+                vhdDisk.Enabled = boolValue;
 
-                withKey = vhdDisk.HostId;
-                SetGuidStringFromPSPropertyInfo(diskPSProps["HostId"], ref withKey);
-                vhdDisk.HostId = withKey;
+                stringValue = vhdDisk.HostId;
+                SetGuidStringFromPSPropertyInfo(diskPSProps["HostId"], ref stringValue);
+                vhdDisk.HostId = stringValue;
 
-                withKey = vhdDisk.HostName;
-                SetStringFromPSPropertyInfo(diskPSProps["HostName"], ref withKey);
-                vhdDisk.HostName = withKey;
+                stringValue = vhdDisk.HostName;
+                SetStringFromPSPropertyInfo(diskPSProps["HostName"], ref stringValue);
+                vhdDisk.HostName = stringValue;
 
-                withKey = vhdDisk.HostType;
-                SetStringFromPSPropertyInfo(diskPSProps["HostType"], ref withKey);
-                vhdDisk.HostType = withKey;
+                stringValue = vhdDisk.HostType;
+                SetStringFromPSPropertyInfo(diskPSProps["HostType"], ref stringValue);
+                vhdDisk.HostType = stringValue;
 
-                withKey = vhdDisk.HostVolume;
-                SetStringFromPSPropertyInfo(diskPSProps["HostVolume"], ref withKey);
-                vhdDisk.HostVolume = withKey;
+                stringValue = vhdDisk.HostVolume;
+                SetStringFromPSPropertyInfo(diskPSProps["HostVolume"], ref stringValue);
+                vhdDisk.HostVolume = stringValue;
 
-                withKey = vhdDisk.HostVolumeId;
-                SetGuidStringFromPSPropertyInfo(diskPSProps["HostVolumeId"], ref withKey);
-                vhdDisk.HostVolumeId = withKey;
+                stringValue = vhdDisk.HostVolumeId;
+                SetGuidStringFromPSPropertyInfo(diskPSProps["HostVolumeId"], ref stringValue);
+                vhdDisk.HostVolumeId = stringValue;
 
-                withKey = vhdDisk.LibraryShareId;
-                SetGuidStringFromPSPropertyInfo(diskPSProps["LibraryShareId"], ref withKey);
-                vhdDisk.LibraryShareId = withKey;
+                stringValue = vhdDisk.LibraryShareId;
+                SetGuidStringFromPSPropertyInfo(diskPSProps["LibraryShareId"], ref stringValue);
+                vhdDisk.LibraryShareId = stringValue;
 
-                ulong withKeyUL = vhdDisk.MaximumSize;
-                SetULongFromPSPropertyInfo(diskPSProps["MaximumSize"], ref withKeyUL);
-                vhdDisk.MaximumSize = withKeyUL;
+                ulong ulongValue = vhdDisk.MaximumSize;
+                SetULongFromPSPropertyInfo(diskPSProps["MaximumSize"], ref ulongValue);
+                vhdDisk.MaximumSize = ulongValue;
 
-                withKeyB = vhdDisk.SANCopyCapable;
-                SetBooleanFromPSPropertyInfo(diskPSProps["SANCopyCapable"], ref withKeyB);
-                vhdDisk.SANCopyCapable = withKeyB;
+                boolValue = vhdDisk.SANCopyCapable;
+                SetBooleanFromPSPropertyInfo(diskPSProps["SANCopyCapable"], ref boolValue);
+                vhdDisk.SANCopyCapable = boolValue;
 
-                withKey = vhdDisk.SharePath;
-                SetStringFromPSPropertyInfo(diskPSProps["SharePath"], ref withKey);
-                vhdDisk.SharePath = withKey;
+                stringValue = vhdDisk.SharePath;
+                SetStringFromPSPropertyInfo(diskPSProps["SharePath"], ref stringValue);
+                vhdDisk.SharePath = stringValue;
 
-                withKeyUL = vhdDisk.Size;
-                SetULongFromPSPropertyInfo(diskPSProps["Size"], ref withKeyUL);
-                vhdDisk.Size = withKeyUL;
+                ulongValue = vhdDisk.Size;
+                SetULongFromPSPropertyInfo(diskPSProps["Size"], ref ulongValue);
+                vhdDisk.Size = ulongValue;
 
-                withKey = vhdDisk.State;
-                SetStringFromPSPropertyInfo(diskPSProps["State"], ref withKey);
-                vhdDisk.State = withKey;
+                stringValue = vhdDisk.State;
+                SetStringFromPSPropertyInfo(diskPSProps["State"], ref stringValue);
+                vhdDisk.State = stringValue;
                 
-                withKey = vhdDisk.VHDFormatType;
-                SetStringFromPSPropertyInfo(diskPSProps["VHDFormatType"], ref withKey);
-                vhdDisk.VHDFormatType = withKey;
+                stringValue = vhdDisk.VHDFormatType;
+                SetStringFromPSPropertyInfo(diskPSProps["VHDFormatType"], ref stringValue);
+                vhdDisk.VHDFormatType = stringValue;
 
-                withKey = vhdDisk.VHDType;
-                SetStringFromPSPropertyInfo(diskPSProps["VHDType"], ref withKey);
-                vhdDisk.VHDType = withKey;
+                stringValue = vhdDisk.VHDType;
+                SetStringFromPSPropertyInfo(diskPSProps["VHDType"], ref stringValue);
+                vhdDisk.VHDType = stringValue;
 
-                withKey = vhdDisk.VirtualizationPlatform;
-                SetStringFromPSPropertyInfo(diskPSProps["VirtualizationPlatform"], ref withKey);
-                vhdDisk.VirtualizationPlatform = withKey;
+                stringValue = vhdDisk.VirtualizationPlatform;
+                SetStringFromPSPropertyInfo(diskPSProps["VirtualizationPlatform"], ref stringValue);
+                vhdDisk.VirtualizationPlatform = stringValue;
 
                 // For disks held on a library server, the share name is the first path segment
                 // after \\HostName\. For example, HostName "lib1" and SharePath
@@ -592,10 +592,10 @@ namespace prileno.cysaNex.vMSH
             {
                 MSHVirtualCOMPort comPort = new MSHVirtualCOMPort(strComPort, strComPortID, (byte)byteValue);
 
-                string withKey=null;
-                withKey = comPort.Connection;
-                SetStringFromPSPropertyInfo(comPortPSProps["Connection"], ref withKey);
-                comPort.Connection = withKey;
+                string stringValue=null;
+                stringValue = comPort.Connection;
+                SetStringFromPSPropertyInfo(comPortPSProps["Connection"], ref stringValue);
+                comPort.Connection = stringValue;
 
                 // byteValue is reused here after the constructor call, so the earlier
                 // PortNumber value is overwritten on purpose.
@@ -603,14 +603,14 @@ namespace prileno.cysaNex.vMSH
                 SetNullableByteFromPSPropertyInfo(comPortPSProps["HostPort"], ref byteValue);
                 comPort.HostPort = byteValue;
 
-                withKey = comPort.NamedPipe;
-                SetStringFromPSPropertyInfo(comPortPSProps["NamedPipe"], ref withKey);
-                comPort.NamedPipe = withKey;
+                stringValue = comPort.NamedPipe;
+                SetStringFromPSPropertyInfo(comPortPSProps["NamedPipe"], ref stringValue);
+                comPort.NamedPipe = stringValue;
 
 
-                withKey = comPort.TextFile;
-                SetStringFromPSPropertyInfo(comPortPSProps["TextFile"], ref withKey);
-                comPort.TextFile = withKey;
+                stringValue = comPort.TextFile;
+                SetStringFromPSPropertyInfo(comPortPSProps["TextFile"], ref stringValue);
+                comPort.TextFile = stringValue;
 
                 byteValue = comPort.VMHostCOMPort;
                 SetNullableByteFromPSPropertyInfo(comPortPSProps["VMHostCOMPort"], ref byteValue);
@@ -646,7 +646,7 @@ namespace prileno.cysaNex.vMSH
                 MSHVirtualScsiAdapter scsiAdap = new MSHVirtualScsiAdapter(strAdapID);
 
                 byte? byteValue = default(byte?);
-                string strKey = null;
+                string stringValue = null;
 
                 byteValue = scsiAdap.AdapterID;
                 SetNullableByteFromPSPropertyInfo(scsiAPSProps["AdapterID"], ref byteValue);
@@ -656,17 +656,17 @@ namespace prileno.cysaNex.vMSH
                 SetNullableByteFromPSPropertyInfo(scsiAPSProps["Bus"], ref byteValue);
                 scsiAdap.Bus = byteValue;
 
-                strKey = scsiAdap.Description;
-                SetStringFromPSPropertyInfo(scsiAPSProps["Description"], ref strKey);
-                scsiAdap.Description = strKey;
+                stringValue = scsiAdap.Description;
+                SetStringFromPSPropertyInfo(scsiAPSProps["Description"], ref stringValue);
+                scsiAdap.Description = stringValue;
 
-                strKey = scsiAdap.Name;
-                SetStringFromPSPropertyInfo(scsiAPSProps["Name"], ref strKey);
-                scsiAdap.Name = strKey;
+                stringValue = scsiAdap.Name;
+                SetStringFromPSPropertyInfo(scsiAPSProps["Name"], ref stringValue);
+                scsiAdap.Name = stringValue;
 
-                strKey = scsiAdap.SCSIControllerType;
-                SetStringFromPSPropertyInfo(scsiAPSProps["SCSIControllerType"], ref strKey);
-                scsiAdap.SCSIControllerType = strKey;
+                stringValue = scsiAdap.SCSIControllerType;
+                SetStringFromPSPropertyInfo(scsiAPSProps["SCSIControllerType"], ref stringValue);
+                scsiAdap.SCSIControllerType = stringValue;
                 
                 bool? boolValue = scsiAdap.Shared;
                 SetNullableBooleanFromPSPropertyInfo(scsiAPSProps["Shared"], ref boolValue);
@@ -700,35 +700,35 @@ namespace prileno.cysaNex.vMSH
             {
                 MSHVirtualFloppyDisk virtualFloppyDisk = new MSHVirtualFloppyDisk(strVFDName, strVFDID);
 
-                string strKey = null;
+                string stringValue = null;
 
-                strKey = virtualFloppyDisk.Directory;
-                SetStringFromPSPropertyInfo(floppyDiskPSProps["Directory"], ref strKey);
-                virtualFloppyDisk.Directory = strKey;
+                stringValue = virtualFloppyDisk.Directory;
+                SetStringFromPSPropertyInfo(floppyDiskPSProps["Directory"], ref stringValue);
+                virtualFloppyDisk.Directory = stringValue;
 
-                strKey = virtualFloppyDisk.HostId;
-                SetGuidStringFromPSPropertyInfo(floppyDiskPSProps["HostId"], ref strKey);
-                virtualFloppyDisk.HostId = strKey;
+                stringValue = virtualFloppyDisk.HostId;
+                SetGuidStringFromPSPropertyInfo(floppyDiskPSProps["HostId"], ref stringValue);
+                virtualFloppyDisk.HostId = stringValue;
 
-                strKey = virtualFloppyDisk.HostName;
-                SetStringFromPSPropertyInfo(floppyDiskPSProps["HostName"], ref strKey);
-                virtualFloppyDisk.HostName = strKey;
+                stringValue = virtualFloppyDisk.HostName;
+                SetStringFromPSPropertyInfo(floppyDiskPSProps["HostName"], ref stringValue);
+                virtualFloppyDisk.HostName = stringValue;
 
-                strKey = virtualFloppyDisk.HostType;
-                SetStringFromPSPropertyInfo(floppyDiskPSProps["HostType"], ref strKey);
-                virtualFloppyDisk.HostType = strKey;
+                stringValue = virtualFloppyDisk.HostType;
+                SetStringFromPSPropertyInfo(floppyDiskPSProps["HostType"], ref stringValue);
+                virtualFloppyDisk.HostType = stringValue;
 
-                strKey = virtualFloppyDisk.SharePath;
-                SetStringFromPSPropertyInfo(floppyDiskPSProps["SharePath"], ref strKey);
-                virtualFloppyDisk.SharePath = strKey;
+                stringValue = virtualFloppyDisk.SharePath;
+                SetStringFromPSPropertyInfo(floppyDiskPSProps["SharePath"], ref stringValue);
+                virtualFloppyDisk.SharePath = stringValue;
 
                 long? longValue = virtualFloppyDisk.Size;
                 SetNullableLongFromPSPropertyInfo(floppyDiskPSProps["Size"], ref longValue);
                 virtualFloppyDisk.Size = longValue;
 
-                strKey = virtualFloppyDisk.State;
-                SetStringFromPSPropertyInfo(floppyDiskPSProps["State"], ref strKey);
-                virtualFloppyDisk.State = strKey;
+                stringValue = virtualFloppyDisk.State;
+                SetStringFromPSPropertyInfo(floppyDiskPSProps["State"], ref stringValue);
+                virtualFloppyDisk.State = stringValue;
 
 
 
@@ -758,19 +758,19 @@ namespace prileno.cysaNex.vMSH
             {
                 MSHVirtualFloppyDrive virtualFloppyDrive = new MSHVirtualFloppyDrive();
 
-                string strKey = null;
+                string stringValue = null;
 
-                strKey = virtualFloppyDrive.Connection;
-                SetStringFromPSPropertyInfo(floppyDrivePSProps["Connection"], ref strKey);
-                virtualFloppyDrive.Connection = strKey;
+                stringValue = virtualFloppyDrive.Connection;
+                SetStringFromPSPropertyInfo(floppyDrivePSProps["Connection"], ref stringValue);
+                virtualFloppyDrive.Connection = stringValue;
 
-                strKey = virtualFloppyDrive.Description;
-                SetStringFromPSPropertyInfo(floppyDrivePSProps["Description"], ref strKey);
-                virtualFloppyDrive.Description = strKey;
+                stringValue = virtualFloppyDrive.Description;
+                SetStringFromPSPropertyInfo(floppyDrivePSProps["Description"], ref stringValue);
+                virtualFloppyDrive.Description = stringValue;
 
-                strKey = virtualFloppyDrive.Name;
-                SetStringFromPSPropertyInfo(floppyDrivePSProps["Name"], ref strKey);
-                virtualFloppyDrive.Name = strKey;
+                stringValue = virtualFloppyDrive.Name;
+                SetStringFromPSPropertyInfo(floppyDrivePSProps["Name"], ref stringValue);
+                virtualFloppyDrive.Name = stringValue;
 
                 if (floppyDrivePSProps["VirtualFloppyDisk"] != null)
                 {
