@@ -440,10 +440,9 @@ public partial class MSHEnvironment : VEConnector
                 if (colPowerShellResult is object)
                 {
                     {
-                        var withBlock = colPowerShellResult;
-                        if (withBlock.Count > 0)
+                        if (colPowerShellResult.Count > 0)
                         {
-                            strJobID = withBlock[withBlock.Count - 1].Properties["ID"].Value.ToString();
+                            strJobID = colPowerShellResult[colPowerShellResult.Count - 1].Properties["ID"].Value.ToString();
                             if (string.IsNullOrEmpty(strJobID) == false && s_bSendEvents)
                             {
                                 EventCloneVMTaskIdentifier(TaskIdentifier: strJobID, VirtualEnvironmentType.HyperV);
