@@ -91,17 +91,17 @@ namespace prileno.cysaNex
             return result;
         }
 
-        public static List<T> StringToList<T>(string dictSerialized)
+        public static List<T> StringToList<T>(string listSerialized)
         {
             List<T> result;
             // Null and empty input both give null rather than an empty list.
-            if (string.IsNullOrEmpty(dictSerialized))
+            if (string.IsNullOrEmpty(listSerialized))
             {
                 result = null;
             }
             else
             {
-                System.IO.StringReader reader = new System.IO.StringReader(dictSerialized);
+                System.IO.StringReader reader = new System.IO.StringReader(listSerialized);
                 System.Xml.XmlTextReader xmlReader = new System.Xml.XmlTextReader(reader);
                 // DTDs are refused and external resolution is switched off, so the text cannot
                 // pull in outside entities.
