@@ -120,12 +120,12 @@ namespace prileno.cysaNex.vMSH
             {
                 if (bgwMonitoringJob != null && bgwMonitoringJob.IsBusy)
                 {
-                    DateTime Now = DateTime.Now;
-                    var t = Now.Subtract(m_Heartbeat);
+                    DateTime now = DateTime.Now;
+                    var sinceHeartbeat = now.Subtract(m_Heartbeat);
                     // The heartbeat is stamped here on start; a busy worker whose heartbeat is
                     // more than 30 seconds old, e.g. stamped at 10:00:00 and checked at 10:00:31,
                     // counts as stalled.
-                    if (t.TotalSeconds > 30)
+                    if (sinceHeartbeat.TotalSeconds > 30)
                     {
                         // Background Worker stalled
                         bgwMonitoringJob.CancelAsync();
