@@ -38,9 +38,9 @@ namespace prileno.cysaNex.vMSH
         /// new job's default and is overwritten only by the helper when the property is present, so
         /// absent properties keep their defaults.
         /// </summary>
-        private static MSHJob SetJobProperties(System.Management.Automation.PSObject jobPSPbject)
+        private static MSHJob SetJobProperties(System.Management.Automation.PSObject jobPSObject)
         {
-            System.Management.Automation.PSMemberInfoCollection<System.Management.Automation.PSPropertyInfo> jobProperties = jobPSPbject.Properties;
+            System.Management.Automation.PSMemberInfoCollection<System.Management.Automation.PSPropertyInfo> jobProperties = jobPSObject.Properties;
             MSHJob newMSHJob = new MSHJob();
 
             // AdditionalMessages is taken only when it wraps an ArrayList; any other shape leaves

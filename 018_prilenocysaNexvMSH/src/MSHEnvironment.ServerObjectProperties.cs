@@ -146,11 +146,11 @@ public partial class MSHEnvironment : VEConnector {
 	/// <summary>
 	/// Sets the field properties for a VMM Server
 	/// </summary>
-	/// <param name="vmmServerPSPbject">The PSObject from which to set the record's fields.</param>
+	/// <param name="vmmServerPSObject">The PSObject from which to set the record's fields.</param>
 	/// <returns>A fully aetted VMM Server</returns>
 
-	private static MSHVMMServer SetVMMServerProperties(PSObject vmmServerPSPbject) {
-		var props = vmmServerPSPbject.Properties;
+	private static MSHVMMServer SetVMMServerProperties(PSObject vmmServerPSObject) {
+		var props = vmmServerPSObject.Properties;
 
 		string name = null;
 		SetStringFromPSPropertyInfo(props["Name"], ref name);
@@ -257,11 +257,11 @@ public partial class MSHEnvironment : VEConnector {
 	/// <summary>
 	/// Sets the field properties for a Error Info
 	/// </summary>
-	/// <param name="errorInfoPSPbject">The PSObject from which to set the record's fields.</param>
+	/// <param name="errorInfoPSObject">The PSObject from which to set the record's fields.</param>
 	/// <returns>A fully aetted Error Info</returns>
 
-	private static MSHErrorInfo SetErrorInfoProperties(PSObject errorInfoPSPbject) {
-		var props = errorInfoPSPbject.Properties;
+	private static MSHErrorInfo SetErrorInfoProperties(PSObject errorInfoPSObject) {
+		var props = errorInfoPSObject.Properties;
 
 		// Error info has no required values either, so this method always returns a record, even
 		// when every property is absent.
@@ -320,11 +320,11 @@ public partial class MSHEnvironment : VEConnector {
 	/// <summary>
 	/// Sets the field properties for a Job Step
 	/// </summary>
-	/// <param name="jobStepPSPbject">The PSObject from which to set the record's fields.</param>
+	/// <param name="jobStepPSObject">The PSObject from which to set the record's fields.</param>
 	/// <returns>A fully aetted Job Step</returns>
 
-	private static MSHJobStep SetJobStepProperties(PSObject jobStepPSPbject) {
-		var props = jobStepPSPbject.Properties;
+	private static MSHJobStep SetJobStepProperties(PSObject jobStepPSObject) {
+		var props = jobStepPSObject.Properties;
 
 		// Unlike scripts and server features, a job step has no required values, so a PSObject
 		// with none of the expected properties still yields a record whose fields all stay at
