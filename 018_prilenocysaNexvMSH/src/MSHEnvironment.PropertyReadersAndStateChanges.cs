@@ -60,11 +60,11 @@ public partial class MSHEnvironment : VEConnector
         }
     }
 
-    private static void SetUIntegerFromPSPropertyInfo(PSPropertyInfo propertyInfo, ref uint ulongToSet)
+    private static void SetUIntegerFromPSPropertyInfo(PSPropertyInfo propertyInfo, ref uint uintegerToSet)
     {
         if (propertyInfo is not null && propertyInfo.Value is not null)
         {
-            ulongToSet = Convert.ToUInt32(propertyInfo.Value);
+            uintegerToSet = Convert.ToUInt32(propertyInfo.Value);
         }
     }
 
