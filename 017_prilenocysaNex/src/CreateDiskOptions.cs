@@ -50,8 +50,7 @@ namespace prileno.cysaNex
         // helper
         public CreateDiskOptions Copy()
         {
-            CreateDiskOptions CopyI = (CreateDiskOptions)MemberwiseClone();
-            return CopyI;
+            return (CreateDiskOptions)MemberwiseClone();
         }
     }
 }
