@@ -330,8 +330,6 @@ namespace prileno.cysaNex.vVM.Frontend
         // ----------------------------------------------------------------
         private string GetConsoleURL(string webmksTicket, string ServerAddress)
         {
-            string _ConsoleURL;
-
             // The page is read from the HtmlConsoleSourceFiles folder under the application's
             // start folder.
             string sourceFilePath = "file:///" + Application.StartupPath + "/HtmlConsoleSourceFiles/";
@@ -351,9 +349,8 @@ namespace prileno.cysaNex.vVM.Frontend
 
             // The ticket and server address reach the page as query parameters, e.g.
             // HtmlConsole.html?ticket=T&servername=S.
-            _ConsoleURL = sourceFilePath + sourceFileName + "?ticket=" + webmksTicket
+            return sourceFilePath + sourceFileName + "?ticket=" + webmksTicket
                 + "&servername=" + ServerAddress;
-            return _ConsoleURL;
         }
         // ----------------------------------------------------------------
         private void AddBrowserControlToParentForm()
@@ -370,8 +367,6 @@ namespace prileno.cysaNex.vVM.Frontend
         // ----------------------------------------------------------------
         private bool LoadConsole(string webMKSTicket)
         {
-            bool result;
-
             try
             {
                 string consoleURL = this.GetConsoleURL(webMKSTicket, m_VCenterServerAddress);
@@ -408,8 +403,7 @@ namespace prileno.cysaNex.vVM.Frontend
 
             // True only means no exception was raised while loading. It does not mean the console
             // is connected.
-            result = true;
-            return result;
+            return true;
         }
         // ----------------------------------------------------------------
         // "Browser" specific methods
