@@ -546,12 +546,12 @@ namespace prileno.cysaNex.vMSH
                                     vm.VirtualDisks.Add(virtualDisk.ID, virtualDisk);
                                     // Only positive sizes are summed, so a disk whose size was
                                     // never read and stays at zero or below adds nothing.
-                                    if (decimal.Compare((decimal)TempMSHVirtualHardDisk.MaximumSize, decimal.Zero) > 0)
+                                    if (decimal.Compare(TempMSHVirtualHardDisk.MaximumSize, decimal.Zero) > 0)
                                     {
                                         vm.ProvisionedStorage = decimal.Add(vm.ProvisionedStorage, Convert.ToDecimal(TempMSHVirtualHardDisk.MaximumSize));
                                     }
 
-                                    if (decimal.Compare((decimal)TempMSHVirtualHardDisk.Size, decimal.Zero) > 0)
+                                    if (decimal.Compare(TempMSHVirtualHardDisk.Size, decimal.Zero) > 0)
                                     {
                                         vm.NotSharedStorage = decimal.Add(vm.NotSharedStorage, Convert.ToDecimal(TempMSHVirtualHardDisk.Size));
                                     }
