@@ -80,15 +80,15 @@ namespace prileno.cysaNex.vMSH
                 // fields are read only for virtual machines and keep their defaults for templates.
                 if (!vm.IsTemplate)
                 {
-                    double TempUsedStorage = -1d;
-                    SetDoubleFromPSPropertyInfo(VMObjectProperties["TotalSize"], ref TempUsedStorage);
-                    if (TempUsedStorage > -1)
+                    double usedStorage = -1d;
+                    SetDoubleFromPSPropertyInfo(VMObjectProperties["TotalSize"], ref usedStorage);
+                    if (usedStorage > -1)
                     {
                         // The total size arrives in bytes and is stored in gigabytes with two
                         // decimals, for example 10,737,418,240 bytes gives 10.00. The -1 sentinel
                         // is left in place when the property is absent, so UsedStorage then keeps
                         // its previous value.
-                        vm.UsedStorage = decimal.Round(Convert.ToDecimal((TempUsedStorage / 1024d) / 1024d / 1024d), 2);
+                        vm.UsedStorage = decimal.Round(Convert.ToDecimal((usedStorage / 1024d) / 1024d / 1024d), 2);
                     }
 
                     SetLongFromPSPropertyInfo(VMObjectProperties["PerfMemory"], ref vm.GuestMemory);
@@ -318,11 +318,11 @@ namespace prileno.cysaNex.vMSH
                 vm.RoleAssigned = true;
 
                 // tools
-                bool TempHasVMAdditions = false;
-                SetBooleanFromPSPropertyInfo(VMObjectProperties["HasVMAdditions"], ref TempHasVMAdditions);
+                bool hasVMAdditions = false;
+                SetBooleanFromPSPropertyInfo(VMObjectProperties["HasVMAdditions"], ref hasVMAdditions);
                 // The integration services record only shows whether they are present, not whether
                 // they are current, so presence is reported as old rather than as up to date.
-                if (TempHasVMAdditions)
+                if (hasVMAdditions)
                 {
                     vm.ToolsStatus = VMToolsStatus.ToolsOld;
                 }
@@ -341,144 +341,144 @@ namespace prileno.cysaNex.vMSH
                 }
 
                 // network
-                var TempMSHVMNetworks = new List<MSHVMNetwork>();
+                var vmNetworks = new List<MSHVMNetwork>();
                 // A single network comes back as a bare PSObject and several come back wrapped
                 // around an ArrayList, so both shapes are handled.
                 if (VMObjectProperties["VMNetwork"] is object && VMObjectProperties["VMNetwork"].Value is PSObject)
                 {
-                    var TempVMNetOHash = (PSObject)VMObjectProperties["VMNetwork"].Value;
-                    if (TempVMNetOHash.BaseObject is ArrayList)
+                    var vmNetworkObject = (PSObject)VMObjectProperties["VMNetwork"].Value;
+                    if (vmNetworkObject.BaseObject is ArrayList)
                     {
-                        var TempArrayList = (ArrayList)TempVMNetOHash.BaseObject;
-                        foreach (object Obj in TempArrayList)
+                        var items = (ArrayList)vmNetworkObject.BaseObject;
+                        foreach (object Obj in items)
                         {
                             if (Obj is PSObject)
                             {
-                                var TempMSHVMNetwork = SetVMNetworkProperties((PSObject)Obj, null);
-                                if (TempMSHVMNetwork is object)
+                                var vmNetwork = SetVMNetworkProperties((PSObject)Obj, null);
+                                if (vmNetwork is object)
                                 {
-                                    TempMSHVMNetworks.Add(TempMSHVMNetwork);
+                                    vmNetworks.Add(vmNetwork);
                                 }
                             }
                         }
                     }
                     else
                     {
-                        var TempMSHVMNetwork = SetVMNetworkProperties(TempVMNetOHash, null);
-                        if (TempMSHVMNetwork is object)
+                        var vmNetwork = SetVMNetworkProperties(vmNetworkObject, null);
+                        if (vmNetwork is object)
                         {
-                            TempMSHVMNetworks.Add(TempMSHVMNetwork);
+                            vmNetworks.Add(vmNetwork);
                         }
                     }
                 }
 
                 if (VMObjectProperties["VirtualNetworkAdapters"] is object && VMObjectProperties["VirtualNetworkAdapters"].Value is PSObject)
                 {
-                    var TempVMNetOHash = (PSObject)VMObjectProperties["VirtualNetworkAdapters"].Value;
-                    if (TempVMNetOHash.BaseObject is ArrayList)
+                    var adaptersObject = (PSObject)VMObjectProperties["VirtualNetworkAdapters"].Value;
+                    if (adaptersObject.BaseObject is ArrayList)
                     {
-                        var TempArrayList = (ArrayList)TempVMNetOHash.BaseObject;
-                        int TempCounter = 0;
-                        foreach (object Obj in TempArrayList)
+                        var items = (ArrayList)adaptersObject.BaseObject;
+                        int adapterIndex = 0;
+                        foreach (object Obj in items)
                         {
                             if (Obj is PSObject)
                             {
-                                var TempObject = (PSObject)Obj;
-                                var TempProperties = TempObject.Properties;
-                                var TempVENetworkAdapter = new VENetworkAdapter() { Identifier = TempCounter, Order = TempCounter };
-                                TempCounter += 1;
-                                SetGuidStringFromPSPropertyInfo(TempProperties["ID"], ref TempVENetworkAdapter.VEAdapterID);
+                                var adapterObject = (PSObject)Obj;
+                                var adapterProperties = adapterObject.Properties;
+                                var networkAdapter = new VENetworkAdapter() { Identifier = adapterIndex, Order = adapterIndex };
+                                adapterIndex += 1;
+                                SetGuidStringFromPSPropertyInfo(adapterProperties["ID"], ref networkAdapter.VEAdapterID);
                                 string adapterType = null;
-                                SetStringFromPSPropertyInfo(TempProperties["VirtualNetworkAdapterType"], ref adapterType);
+                                SetStringFromPSPropertyInfo(adapterProperties["VirtualNetworkAdapterType"], ref adapterType);
                                 // Adapter types are compared without regard to case, and anything
                                 // other than Synthetic or Emulated maps to Unknown.
                                 if (string.Equals(adapterType, "Synthetic", StringComparison.InvariantCultureIgnoreCase))
                                 {
-                                    TempVENetworkAdapter.NetWorkControllerType = NetworkControllerTypes.SYNTHETIC;
+                                    networkAdapter.NetWorkControllerType = NetworkControllerTypes.SYNTHETIC;
                                 }
                                 else
                                 {
                                     if (string.Equals(adapterType, "Emulated", StringComparison.InvariantCultureIgnoreCase))
                                     {
-                                        TempVENetworkAdapter.NetWorkControllerType = NetworkControllerTypes.EMULATED;
+                                        networkAdapter.NetWorkControllerType = NetworkControllerTypes.EMULATED;
                                     }
                                     else
                                     {
-                                        TempVENetworkAdapter.NetWorkControllerType = NetworkControllerTypes.Unknown;
+                                        networkAdapter.NetWorkControllerType = NetworkControllerTypes.Unknown;
                                     }
                                 }
 
-                                SetStringFromPSPropertyInfo(TempProperties["Description"], ref TempVENetworkAdapter.Description);
-                                SetStringFromPSPropertyInfo(TempProperties["MACAddress"], ref TempVENetworkAdapter.MACAddress);
+                                SetStringFromPSPropertyInfo(adapterProperties["Description"], ref networkAdapter.Description);
+                                SetStringFromPSPropertyInfo(adapterProperties["MACAddress"], ref networkAdapter.MACAddress);
                                 string macAddressType = null;
-                                SetStringFromPSPropertyInfo(TempProperties["MACAddressType"], ref macAddressType);
+                                SetStringFromPSPropertyInfo(adapterProperties["MACAddressType"], ref macAddressType);
                                 // Only a Static MAC address type marks the address as manually
                                 // set; a missing type counts as dynamic.
                                 if (string.Equals(macAddressType, "Static", StringComparison.InvariantCultureIgnoreCase))
                                 {
-                                    TempVENetworkAdapter.UseManualMacAddress = true;
+                                    networkAdapter.UseManualMacAddress = true;
                                 }
                                 else
                                 {
-                                    TempVENetworkAdapter.UseManualMacAddress = false;
+                                    networkAdapter.UseManualMacAddress = false;
                                 }
 
-                                SetNullableBooleanFromPSPropertyInfo(TempProperties["VMNetworkOptimizationEnabled"], ref TempVENetworkAdapter.VMNetworkOptimizationEnabled);
-                                SetNullableBooleanFromPSPropertyInfo(TempProperties["MACAddressSpoofingEnabled"], ref TempVENetworkAdapter.MACAddressSpoofingEnabled);
-                                SetNullableBooleanFromPSPropertyInfo(TempProperties["GuestIPNetworkVirtualizationUpdatesEnabled"], ref TempVENetworkAdapter.GuestIPNetworkVirtualizationUpdatesEnabled);
-                                SetStringFromPSPropertyInfo(TempProperties["LogicalNetwork"], ref TempVENetworkAdapter.LogicalNetworkName);
+                                SetNullableBooleanFromPSPropertyInfo(adapterProperties["VMNetworkOptimizationEnabled"], ref networkAdapter.VMNetworkOptimizationEnabled);
+                                SetNullableBooleanFromPSPropertyInfo(adapterProperties["MACAddressSpoofingEnabled"], ref networkAdapter.MACAddressSpoofingEnabled);
+                                SetNullableBooleanFromPSPropertyInfo(adapterProperties["GuestIPNetworkVirtualizationUpdatesEnabled"], ref networkAdapter.GuestIPNetworkVirtualizationUpdatesEnabled);
+                                SetStringFromPSPropertyInfo(adapterProperties["LogicalNetwork"], ref networkAdapter.LogicalNetworkName);
                                 string vmNetworkName = null;
-                                SetStringFromPSPropertyInfo(TempProperties["VMNetwork"], ref vmNetworkName);
+                                SetStringFromPSPropertyInfo(adapterProperties["VMNetwork"], ref vmNetworkName);
                                 if (!string.IsNullOrEmpty(vmNetworkName))
                                 {
-                                    TempVENetworkAdapter.VMNetworkName = vmNetworkName;
-                                    TempVENetworkAdapter.NetworkName = vmNetworkName;
+                                    networkAdapter.VMNetworkName = vmNetworkName;
+                                    networkAdapter.NetworkName = vmNetworkName;
                                     // The network list must already be filled from the VMNetwork
                                     // property before this loop runs; if no network matches,
                                     // NetworkName keeps the adapter's own VM network name and
                                     // NetworkId and NetworkType stay unset. The comparison is
                                     // ordinal and case sensitive, and when several networks share
                                     // the name, the last match wins.
-                                    foreach (var TempNet in TempMSHVMNetworks)
+                                    foreach (var network in vmNetworks)
                                     {
-                                        if (string.Equals(TempNet.Name, vmNetworkName))
+                                        if (string.Equals(network.Name, vmNetworkName))
                                         {
-                                            TempVENetworkAdapter.NetworkName = TempNet.Name;
-                                            TempVENetworkAdapter.NetworkId = TempNet.ID;
-                                            TempVENetworkAdapter.NetworkType = VEStructureTypes.Network;
+                                            networkAdapter.NetworkName = network.Name;
+                                            networkAdapter.NetworkId = network.ID;
+                                            networkAdapter.NetworkType = VEStructureTypes.Network;
                                         }
                                     }
                                 }
 
-                                SetStringFromPSPropertyInfo(TempProperties["VMSubnet"], ref TempVENetworkAdapter.VMSubnetName);
-                                SetBooleanFromPSPropertyInfo(TempProperties["VLanEnabled"], ref TempVENetworkAdapter.VLanEnabled);
-                                SetIntegerFromPSPropertyInfo(TempProperties["VLanID"], ref TempVENetworkAdapter.VLanID);
-                                SetStringFromPSPropertyInfo(TempProperties["IPv4AddressType"], ref TempVENetworkAdapter.IPv4AddressType);
-                                if (TempProperties["IPv4Addresses"] is object && TempProperties["IPv4Addresses"].Value is PSObject)
+                                SetStringFromPSPropertyInfo(adapterProperties["VMSubnet"], ref networkAdapter.VMSubnetName);
+                                SetBooleanFromPSPropertyInfo(adapterProperties["VLanEnabled"], ref networkAdapter.VLanEnabled);
+                                SetIntegerFromPSPropertyInfo(adapterProperties["VLanID"], ref networkAdapter.VLanID);
+                                SetStringFromPSPropertyInfo(adapterProperties["IPv4AddressType"], ref networkAdapter.IPv4AddressType);
+                                if (adapterProperties["IPv4Addresses"] is object && adapterProperties["IPv4Addresses"].Value is PSObject)
                                 {
-                                    var TempIPv4OHash = (PSObject)TempProperties["IPv4Addresses"].Value;
-                                    if (TempIPv4OHash.BaseObject is ArrayList)
+                                    var ipv4Object = (PSObject)adapterProperties["IPv4Addresses"].Value;
+                                    if (ipv4Object.BaseObject is ArrayList)
                                     {
-                                        var TempArrayList2 = (ArrayList)TempIPv4OHash.BaseObject;
+                                        var addresses = (ArrayList)ipv4Object.BaseObject;
                                         // Only the first address of each family is kept, and an
                                         // empty list leaves the field unset.
-                                        if (TempArrayList2.Count > 0)
+                                        if (addresses.Count > 0)
                                         {
-                                            TempVENetworkAdapter.IP_v4 = TempArrayList2[0].ToString();
+                                            networkAdapter.IP_v4 = addresses[0].ToString();
                                         }
                                     }
                                 }
 
-                                SetStringFromPSPropertyInfo(TempProperties["IPv6AddressType"], ref TempVENetworkAdapter.IPv6AddressType);
-                                if (TempProperties["IPv6Addresses"] is object && TempProperties["IPv6Addresses"].Value is PSObject)
+                                SetStringFromPSPropertyInfo(adapterProperties["IPv6AddressType"], ref networkAdapter.IPv6AddressType);
+                                if (adapterProperties["IPv6Addresses"] is object && adapterProperties["IPv6Addresses"].Value is PSObject)
                                 {
-                                    var TempIPv6OHash = (PSObject)TempProperties["IPv6Addresses"].Value;
-                                    if (TempIPv6OHash.BaseObject is ArrayList)
+                                    var ipv6Object = (PSObject)adapterProperties["IPv6Addresses"].Value;
+                                    if (ipv6Object.BaseObject is ArrayList)
                                     {
-                                        var TempArrayList2 = (ArrayList)TempIPv6OHash.BaseObject;
-                                        if (TempArrayList2.Count > 0)
+                                        var addresses = (ArrayList)ipv6Object.BaseObject;
+                                        if (addresses.Count > 0)
                                         {
-                                            TempVENetworkAdapter.IP_v6 = TempArrayList2[0].ToString();
+                                            networkAdapter.IP_v6 = addresses[0].ToString();
                                         }
                                     }
                                 }
@@ -488,10 +488,10 @@ namespace prileno.cysaNex.vMSH
                                 // arise here because the counter only grows, and adapters that are
                                 // not PSObjects are skipped before the counter moves, leaving no
                                 // gaps.
-                                vm.NetworkAdapter.Add(TempVENetworkAdapter.Order, TempVENetworkAdapter);
+                                vm.NetworkAdapter.Add(networkAdapter.Order, networkAdapter);
                                 if (NewHardwareProfile is object)
                                 {
-                                    NewHardwareProfile.VirtualNetworkAdapters.Add(TempVENetworkAdapter);
+                                    NewHardwareProfile.VirtualNetworkAdapters.Add(networkAdapter);
                                 }
                             }
                         }
@@ -509,16 +509,16 @@ namespace prileno.cysaNex.vMSH
                 // storage
                 if (VMObjectProperties["VirtualHardDisks"] is object && VMObjectProperties["VirtualHardDisks"].Value is PSObject)
                 {
-                    var TempDisksOHash = (PSObject)VMObjectProperties["VirtualHardDisks"].Value;
-                    if (TempDisksOHash.BaseObject is ArrayList)
+                    var disksObject = (PSObject)VMObjectProperties["VirtualHardDisks"].Value;
+                    if (disksObject.BaseObject is ArrayList)
                     {
-                        var TempArrayList = (ArrayList)TempDisksOHash.BaseObject;
-                        foreach (object Obj in TempArrayList)
+                        var items = (ArrayList)disksObject.BaseObject;
+                        foreach (object Obj in items)
                         {
                             if (Obj is PSObject)
                             {
-                                var TempMSHVirtualHardDisk = SetVirtualHardDiskProperties((PSObject)Obj);
-                                if (TempMSHVirtualHardDisk is object)
+                                var hardDisk = SetVirtualHardDiskProperties((PSObject)Obj);
+                                if (hardDisk is object)
                                 {
                                     // The disk list is created lazily, so it stays null for a
                                     // machine that has no readable disks. Disks are keyed by ID,
@@ -528,32 +528,32 @@ namespace prileno.cysaNex.vMSH
                                         vm.VirtualDisks = new SortedList<string, VEVirtualDisk>();
                                     }
 
-                                    var virtualDisk = new VEVirtualDisk(TempMSHVirtualHardDisk.ID) { Tag = TempMSHVirtualHardDisk, Name = TempMSHVirtualHardDisk.Name };
+                                    var virtualDisk = new VEVirtualDisk(hardDisk.ID) { Tag = hardDisk, Name = hardDisk.Name };
                                     // The storage location depends on where the disk lives: a host
                                     // volume on a host, a library share on a library server. For
                                     // any other host type, no datastore is set.
-                                    if (string.Equals(TempMSHVirtualHardDisk.HostType, "VMHost", StringComparison.InvariantCultureIgnoreCase))
+                                    if (string.Equals(hardDisk.HostType, "VMHost", StringComparison.InvariantCultureIgnoreCase))
                                     {
-                                        var TempDatastore = new VEStructureItem(TempMSHVirtualHardDisk.HostVolume, TempMSHVirtualHardDisk.HostVolumeId, VEStructureTypes.Datastore) { VEType = VirtualEnvironmentType.MicrosoftSCVMM };
-                                        virtualDisk.Datastore = TempDatastore;
+                                        var datastore = new VEStructureItem(hardDisk.HostVolume, hardDisk.HostVolumeId, VEStructureTypes.Datastore) { VEType = VirtualEnvironmentType.MicrosoftSCVMM };
+                                        virtualDisk.Datastore = datastore;
                                     }
-                                    else if (string.Equals(TempMSHVirtualHardDisk.HostType, "LibraryServer", StringComparison.InvariantCultureIgnoreCase))
+                                    else if (string.Equals(hardDisk.HostType, "LibraryServer", StringComparison.InvariantCultureIgnoreCase))
                                     {
-                                        var TempDatastore = new VEStructureItem(TempMSHVirtualHardDisk.LibraryShareName, TempMSHVirtualHardDisk.LibraryShareId, VEStructureTypes.Datastore) { VEType = VirtualEnvironmentType.MicrosoftSCVMM };
-                                        virtualDisk.Datastore = TempDatastore;
+                                        var datastore = new VEStructureItem(hardDisk.LibraryShareName, hardDisk.LibraryShareId, VEStructureTypes.Datastore) { VEType = VirtualEnvironmentType.MicrosoftSCVMM };
+                                        virtualDisk.Datastore = datastore;
                                     }
 
                                     vm.VirtualDisks.Add(virtualDisk.ID, virtualDisk);
                                     // Only positive sizes are summed, so a disk whose size was
                                     // never read and stays at zero or below adds nothing.
-                                    if (decimal.Compare(TempMSHVirtualHardDisk.MaximumSize, decimal.Zero) > 0)
+                                    if (decimal.Compare(hardDisk.MaximumSize, decimal.Zero) > 0)
                                     {
-                                        vm.ProvisionedStorage = decimal.Add(vm.ProvisionedStorage, Convert.ToDecimal(TempMSHVirtualHardDisk.MaximumSize));
+                                        vm.ProvisionedStorage = decimal.Add(vm.ProvisionedStorage, Convert.ToDecimal(hardDisk.MaximumSize));
                                     }
 
-                                    if (decimal.Compare(TempMSHVirtualHardDisk.Size, decimal.Zero) > 0)
+                                    if (decimal.Compare(hardDisk.Size, decimal.Zero) > 0)
                                     {
-                                        vm.NotSharedStorage = decimal.Add(vm.NotSharedStorage, Convert.ToDecimal(TempMSHVirtualHardDisk.Size));
+                                        vm.NotSharedStorage = decimal.Add(vm.NotSharedStorage, Convert.ToDecimal(hardDisk.Size));
                                     }
                                 }
                             }
@@ -576,70 +576,70 @@ namespace prileno.cysaNex.vMSH
                 // GuestCustomizationProperties and GuestOSProfile keep their defaults.
                 if (isCustomizable)
                 {
-                    var TempGuestOSProfile = SetGuestOSProfileProperties(VMObject);
+                    var guestOSProfile = SetGuestOSProfileProperties(VMObject);
                     var customization = new GuestCustomizationProperties()
                     {
-                        Admin = TempGuestOSProfile.Admin,
-                        AdminPasswordHasValue = TempGuestOSProfile.AdminPasswordHasValue
+                        Admin = guestOSProfile.Admin,
+                        AdminPasswordHasValue = guestOSProfile.AdminPasswordHasValue
                     };
                     // Referenced accounts, the operating system and the sysprep script are
                     // optional, so each name and ID pair is copied only when the reference is
                     // present.
-                    if (TempGuestOSProfile.AdminPasswordRunAsAccount is object)
+                    if (guestOSProfile.AdminPasswordRunAsAccount is object)
                     {
-                        customization.AdminPasswordRunAsAccount = TempGuestOSProfile.AdminPasswordRunAsAccount.Name;
-                        customization.AdminPasswordRunAsAccountId = TempGuestOSProfile.AdminPasswordRunAsAccount.ID;
+                        customization.AdminPasswordRunAsAccount = guestOSProfile.AdminPasswordRunAsAccount.Name;
+                        customization.AdminPasswordRunAsAccountId = guestOSProfile.AdminPasswordRunAsAccount.ID;
                     }
 
-                    if (TempGuestOSProfile.AutoLogonCount is object)
+                    if (guestOSProfile.AutoLogonCount is object)
                     {
-                        customization.AutoLogonNumber = Convert.ToInt32(TempGuestOSProfile.AutoLogonCount.Value);
+                        customization.AutoLogonNumber = Convert.ToInt32(guestOSProfile.AutoLogonCount.Value);
                     }
 
-                    if (TempGuestOSProfile.AutoLogonCredential is object)
+                    if (guestOSProfile.AutoLogonCredential is object)
                     {
-                        customization.AutoLogonCredential = TempGuestOSProfile.AutoLogonCredential.Name;
-                        customization.AutoLogonCredentialId = TempGuestOSProfile.AutoLogonCredential.ID;
+                        customization.AutoLogonCredential = guestOSProfile.AutoLogonCredential.Name;
+                        customization.AutoLogonCredentialId = guestOSProfile.AutoLogonCredential.ID;
                     }
 
-                    customization.ComputerName = TempGuestOSProfile.ComputerName;
-                    customization.DomainAdminName = TempGuestOSProfile.DomainAdmin;
-                    customization.DomainAdminPasswordHasValue = TempGuestOSProfile.DomainAdminPasswordHasValue;
-                    customization.DomainJoinOrganizationalUnit = TempGuestOSProfile.DomainJoinOrganizationalUnit;
-                    customization.RegisteredOwnerName = TempGuestOSProfile.FullName;
-                    customization.RunOnceCommands = TempGuestOSProfile.GuiRunOnceCommands;
-                    customization.DomainToJoin = TempGuestOSProfile.JoinDomain;
-                    if (TempGuestOSProfile.JoinDomainRunAsAccount is object)
+                    customization.ComputerName = guestOSProfile.ComputerName;
+                    customization.DomainAdminName = guestOSProfile.DomainAdmin;
+                    customization.DomainAdminPasswordHasValue = guestOSProfile.DomainAdminPasswordHasValue;
+                    customization.DomainJoinOrganizationalUnit = guestOSProfile.DomainJoinOrganizationalUnit;
+                    customization.RegisteredOwnerName = guestOSProfile.FullName;
+                    customization.RunOnceCommands = guestOSProfile.GuiRunOnceCommands;
+                    customization.DomainToJoin = guestOSProfile.JoinDomain;
+                    if (guestOSProfile.JoinDomainRunAsAccount is object)
                     {
-                        customization.JoinDomainRunAsAccount = TempGuestOSProfile.JoinDomainRunAsAccount.Name;
-                        customization.JoinDomainRunAsAccountId = TempGuestOSProfile.JoinDomainRunAsAccount.ID;
+                        customization.JoinDomainRunAsAccount = guestOSProfile.JoinDomainRunAsAccount.Name;
+                        customization.JoinDomainRunAsAccountId = guestOSProfile.JoinDomainRunAsAccount.ID;
                     }
 
-                    customization.WorkgroupToJoin = TempGuestOSProfile.JoinWorkgroup;
-                    if (TempGuestOSProfile.OperatingSystem is object)
+                    customization.WorkgroupToJoin = guestOSProfile.JoinWorkgroup;
+                    if (guestOSProfile.OperatingSystem is object)
                     {
-                        customization.OperatingSystem = TempGuestOSProfile.OperatingSystem.Name;
-                        customization.OperatingSystemId = TempGuestOSProfile.OperatingSystem.ID;
+                        customization.OperatingSystem = guestOSProfile.OperatingSystem.Name;
+                        customization.OperatingSystemId = guestOSProfile.OperatingSystem.ID;
                     }
 
-                    customization.RegisteredOwnerOrganization = TempGuestOSProfile.OrgName;
-                    customization.ProductKey = TempGuestOSProfile.ProductKey;
-                    customization.ProductKeyHasValue = TempGuestOSProfile.ProductKeyHasValue;
-                    if (TempGuestOSProfile.TimeZone is object)
+                    customization.RegisteredOwnerOrganization = guestOSProfile.OrgName;
+                    customization.ProductKey = guestOSProfile.ProductKey;
+                    customization.ProductKeyHasValue = guestOSProfile.ProductKeyHasValue;
+                    if (guestOSProfile.TimeZone is object)
                     {
                         // The profile's numeric time zone index is turned into the product's time
                         // zone specification.
-                        customization.TimeZone = TimeZoneSpecification.GetTimeZone((int)TempGuestOSProfile.TimeZone);
+                        customization.TimeZone = TimeZoneSpecification.GetTimeZone((int)guestOSProfile.TimeZone);
                     }
 
-                    if (TempGuestOSProfile.SysprepScript is object)
+                    if (guestOSProfile.SysprepScript is object)
                     {
-                        customization.SysprepScriptSharePath = TempGuestOSProfile.SysprepScript.SharePath;
+                        customization.SysprepScriptSharePath = guestOSProfile.SysprepScript.SharePath;
                     }
 
-                    customization.UnattendSettings = TempGuestOSProfile.UnattendSettings;
+                    customization.UnattendSettings = guestOSProfile.UnattendSettings;
                     vm.GuestCustomizationProperties = customization;
-                    vm.GuestOSProfile = TempGuestOSProfile;
+                    vm.GuestOSProfile = guestOSProfile;
                 }
 
                 result = vm;
