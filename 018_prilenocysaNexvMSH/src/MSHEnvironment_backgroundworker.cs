@@ -267,10 +267,10 @@ namespace prileno.cysaNex.vMSH
                 taskEntry.Progress = 0;
                 if (String.IsNullOrEmpty(taskEntry.VMIdentifier) == false)
                 {
-                  var pm = GetVirtualMachineOrTemplateViaPSHelper(previousPSHelper, taskEntry.VMIdentifier, true, false);
-                  if (pm != null)
+                  var machine = GetVirtualMachineOrTemplateViaPSHelper(previousPSHelper, taskEntry.VMIdentifier, true, false);
+                  if (machine != null)
                   {
-                    monitor.ReportProgress(10, pm);
+                    monitor.ReportProgress(10, machine);
                   }
                 }
               }
