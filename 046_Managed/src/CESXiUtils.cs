@@ -141,7 +141,7 @@ namespace Managed {
                     if (objContent.propSet != null) {
                         var localProps = new Dictionary<string, object>(objContent.propSet.Length);
                         foreach (var localProp in objContent.propSet) {
-                            localProps.Add(localProp.name, (object)localProp.val);
+                            localProps.Add(localProp.name, localProp.val);
                         }
                         objectList.Add(objContent.obj, localProps);
                     }
@@ -161,7 +161,7 @@ namespace Managed {
                     percent = info.progress;
                 }
                 if (info.state == TaskInfoState.success) {
-                    retobj = (object) info.result;
+                    retobj = info.result;
                 }
                 if (info.state == TaskInfoState.error) {
                     lastError = info.error.localizedMessage;
