@@ -638,7 +638,7 @@ namespace RDMDisk
                             break;
                         }
 
-                        virLen = (int)virDev.Length;
+                        virLen = virDev.Length;
                         break;
                     }
                 }
@@ -955,7 +955,7 @@ namespace RDMDisk
                             break;
                         }
                         found = true;
-                        virLen = (int)virDev.Length;
+                        virLen = virDev.Length;
                         break;
                     }
                 }
