@@ -172,7 +172,7 @@ DateTime MaxJahr;
       //Es wird geprüft, ob auf der Baustelle Probleme mit der Seite aufgetreten sind. Im Falle einer Meldung wird
       //statt der Grafik eine Info über die Probleme Ausgegeben
       Boolean probleme = false; //Boolen der abfragt ob es Probleme auf einer Baustelle gibt
-      DataSet dsnet = this.ladeWBNet();
+      DataSet dsnet = this.LoadNetworks();
       if (Database.sqlconnect.State.ToString() != "Open")
       {
          Database.sqlconnect.Open();
@@ -489,7 +489,7 @@ try {
    string separator = ResourceStrings.LookupString(2117558105);
    string noneValue = ResourceStrings.LookupString(2117561165);
 
-   DataSet ds1 = this.ladeWBNet();
+   DataSet ds1 = this.LoadNetworks();
    foreach (DataRow dr1 in ds1.Tables[0].Rows)
    {
       string ipaddr= dr1["IP"].ToString().Trim();
@@ -898,7 +898,7 @@ private void WriteLastSendTime(DateTime lastsend)
    cmdsend.Dispose();
 }
 
-private DataSet ladeWBNet()
+private DataSet LoadNetworks()
 {
    string netquery = ResourceStrings.LookupString(2117584104);
    DataSet dsnet = new DataSet();
@@ -959,7 +959,7 @@ private void DetailDataFetch(DateTime detq, DateTime dettrials, object sender)
    ds.Tables[0].Columns.Add(ResourceStrings.LookupString(2117583592));
    daa.Dispose();
 
-   DataSet dsnet = this.ladeWBNet();
+   DataSet dsnet = this.LoadNetworks();
 
    foreach (DataRow drnet in dsnet.Tables[0].Rows)
    {
