@@ -427,12 +427,12 @@ DateTime MaxJahr;
    }
 }
 
-private DataSet Querygeneraterfunction( string vorwer, DateTime datcounter)
+private DataSet RunQuerySince( string query, DateTime startTime)
 {
    DataSet ds = new DataSet();
-   SqlDataAdapter daab = new SqlDataAdapter(vorwer, Database.sqlconnect);
+   SqlDataAdapter daab = new SqlDataAdapter(query, Database.sqlconnect);
    // The query text must contain @netztime. It receives the rebuild start time.
-   daab.SelectCommand.Parameters.AddWithValue("@netztime", datcounter);
+   daab.SelectCommand.Parameters.AddWithValue("@netztime", startTime);
    daab.Fill(ds);
    daab.Dispose();
    return ds;
@@ -502,7 +502,7 @@ try {
       // splice, so it follows any closing bracket they add.
       cmdstr1 += ResourceStrings.LookupString(2117585644);
 
-      DataSet dataz = Querygeneraterfunction(cmdstr1, an_dtm);
+      DataSet dataz = RunQuerySince(cmdstr1, an_dtm);
       DataView dvview1 = dataz.Tables[0].DefaultView;
       dvview1.RowFilter = ResourceStrings.LookupString(2117585614);
       string filterstr = string.Empty;
