@@ -53,17 +53,14 @@ internal DatabaseContext Database;
 
 internal bool IsHourInRange (int von, int bis, int zeitpunkt)
 {
-bool returnValue;
    // Hours are inclusive at both ends. When von > bis the range wraps past midnight. For example,
    // with 22..6 the hours 23 and 3 are in range and 12 is not; with 8..17 both 8 and 17 are in
    // range.
-   returnValue = (von <= bis) && (von <= zeitpunkt && zeitpunkt <= bis) || (von > bis) && (von <= zeitpunkt || zeitpunkt <= bis); 
-   return returnValue;
+   return (von <= bis) && (von <= zeitpunkt && zeitpunkt <= bis) || (von > bis) && (von <= zeitpunkt || zeitpunkt <= bis); 
 }
 
 DateTime GetLetzterTag(DateTime datDatum)
 {
-DateTime  returnValue;
 DateTime  dat;
    dat = datDatum;
    dat = dat.AddMonths(1);
@@ -71,21 +68,18 @@ DateTime  dat;
    // original month. For example, 15 Jan → 15 Feb → minus 15 days → 31 Jan. 31 Jan → 28 Feb
    // (AddMonths clamps the day) → minus 28 days → 31 Jan. The time of day is kept.
    dat = dat.AddDays(-dat.Day);
-   returnValue = dat;
-   return returnValue;
+   return dat;
 }
 
 // Achtung heissen 1 Tag und nicht 1 Monat
 DateTime GetErsterTag(DateTime datDatum) 
 {
-DateTime  returnValue;
 DateTime  dat;
    dat = datDatum;
    // Subtracting Day − 1 days gives the first of the same month, for example 17 Mar → 1 Mar. The
    // time of day is kept, so callers that need midnight must clear it themselves.
    dat = dat.AddDays(-(dat.Day - 1));
-   returnValue = dat;
-   return returnValue;
+   return dat;
 }
 
 protected void Page_Load(object sender, System.EventArgs e)
@@ -449,7 +443,6 @@ private static string SqlLiteralText(string value)
 
 private string ScheduleQueryGet(string escab, string esnet)
 {
-string returnValue;
    string strssave = escab; string[] daves = strssave.Split(new char[] {','});
    string secquery = ResourceStrings.LookupString(2117586133); bool firsttime = true; string strfilter = string.Empty; foreach (string value in daves)
       {
@@ -474,8 +467,7 @@ string returnValue;
          // just before the last closing bracket.
          secquery = secquery.Insert(secquery.LastIndexOf(")"), ExtraCondition);
       }
-   returnValue = secquery;
-   return returnValue;
+   return secquery;
 }
 
 internal void RebuildSchedule(DateTime an_dtm)
@@ -1509,7 +1501,6 @@ protected void Chart1_Click(object sender, ImageMapEventArgs e)
 
 private string ReportQueryGet(string escab, string esnet)
 {
-string returnValue;
    string strssave = escab; string[] daves = strssave.Split(new char[] {','}); 
    string secquery = "SELECT Status,Cabinet FROM slaDetailedData WHERE Site=@Site AND ChangesToFrom=@ChangesToFrom AND Status=@Status "; string strfilter = string.Empty; bool firsttime = true; foreach (string value in daves)
       {
@@ -1534,13 +1525,11 @@ string returnValue;
       {
          secquery = secquery.Insert(secquery.LastIndexOf(")"), ExtraCondition);
       }
-   returnValue = secquery;
-   return returnValue;
+   return secquery;
 }
 
 private string ModifyCabinetsValue(string strvalue, ObsoleteAttribute eslick)
 {
-   string returnValue;
    string equery = ResourceStrings.LookupString(2117582328);
    string[] arrmodulename = strvalue.Split(new char[] {','});
       string lastnum = string.Empty;
@@ -1599,8 +1588,7 @@ private string ModifyCabinetsValue(string strvalue, ObsoleteAttribute eslick)
       }
    }
    equery = equery.Trim();
-   returnValue = equery;
-   return returnValue;
+   return equery;
 }
 
 protected void ButtonBack_Click(object sender, EventArgs e)
