@@ -51,8 +51,7 @@ internal sealed class RijndaelCipher : IDisposable
         cryptoStream.Write(plainBytes, 0, plainBytes.Length);
         cryptoStream.FlushFinalBlock();
         byte[] cipherBytes = memoryStream.ToArray();
-        string result = Convert.ToBase64String(cipherBytes);
-        return result;
+        return Convert.ToBase64String(cipherBytes);
     }
 
     internal string Decrypt(string cipherText)
