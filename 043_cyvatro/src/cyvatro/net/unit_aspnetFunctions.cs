@@ -204,8 +204,7 @@ namespace cyvatro.net {
         domainEntry = new DirectoryEntry("WinNT://" + Domain + ",domain");
         userEntry = domainEntry.Children.Find(Username, "user");
         groupEntry = domainEntry.Children.Find(Groupname, "group");
-        bool ret = (bool)groupEntry.Invoke("IsMember", new object[] { userEntry.Path.ToString() });
-        return ret;
+        return (bool)groupEntry.Invoke("IsMember", new object[] { userEntry.Path.ToString() });
       }
       catch (Exception E) {
         LogEvent(MESSAGES.ERROR_CHECKING_IS_MEMBER_OF, MESSAGES.ERROR_CHECKING_IS_MEMBER_OF, "Error Checking if user name+" + Username + ", Error Description: " + E.Message, EventLogEntryType.Warning, 741);
