@@ -396,9 +396,7 @@ The hitwaitbox event logging service uses the computer name to name the account.
                 if (httpWebResponse.StatusCode == HttpStatusCode.OK)
                 {
                     sr = new StreamReader(httpWebResponse.GetResponseStream());
-                    string filetoreturn = sr.ReadToEnd();
-
-                    return filetoreturn;
+                    return sr.ReadToEnd();
                 }
             }
             catch (System.Exception e)
