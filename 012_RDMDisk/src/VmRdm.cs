@@ -245,8 +245,7 @@ namespace RDMDisk
             ObjectContent[] objContent = GetObjectProps(null, mORef, new String[] { pName });
             ObjectContent objContentVal = objContent[0];
 
-            DynamicProperty[] dynPro = objContentVal.propSet;
-            return dynPro;
+            return objContentVal.propSet;
         }
         private void CreateServiceRef(String serviceRefValue)
         {
