@@ -468,8 +468,7 @@ namespace UpgradeHelper2012.OldClasses
                     // If no row comes back, Rows[0] throws and the catch returns null, so "not
                     // found" and "query failed" look the same to the caller.
                     DataRow dr = ds.Tables[0].Rows[0];
-                    CredentialsParams credParams = GetCredentialsParamsFromDataRow(dr);
-                    return credParams;
+                    return GetCredentialsParamsFromDataRow(dr);
                 }
                 catch (Exception) {
                     return null;

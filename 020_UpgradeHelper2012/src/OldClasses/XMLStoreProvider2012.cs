@@ -1277,9 +1277,7 @@ namespace UpgradeHelper2012.OldClasses
 
 		public List<ServerLogData> GetServerLogEntries(int serverId)
 		{
-			List<ServerLogData> result = new List<ServerLogData>();
-
-			return result;
+			return new List<ServerLogData>();
 		}
 
 		public ExternalAppParams GetExternalApplication(int itemId)
