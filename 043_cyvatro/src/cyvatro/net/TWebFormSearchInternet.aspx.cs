@@ -529,18 +529,18 @@ The hitwaitbox event logging service uses the computer name to name the account.
         DatabaseContext oper;
         oper = new DatabaseContext(constring);
         oper.cnIgnoreEvent.CommandText = @"insert into tblWBIgnoreEvents (Descript,until,enabled) values (@descript,@Until,True)";
-        string bleh = string.Empty;
+        string ignoredEventKey = string.Empty;
         //Changed this to account for source override
         if (TextBoxEventSource.Text.ToLower() != "knookup")
         {
-            bleh = TextBoxEventSource.Text + "." + TextBoxEventID.Text;
+            ignoredEventKey = TextBoxEventSource.Text + "." + TextBoxEventID.Text;
         }
         else
         {
-            bleh = TextBoxDescription.Text;
+            ignoredEventKey = TextBoxDescription.Text;
         }
 
-        oper.cnIgnoreEvent.Parameters.AddWithValue("@descript", bleh);
+        oper.cnIgnoreEvent.Parameters.AddWithValue("@descript", ignoredEventKey);
         try
         {
             oper.cnIgnoreEvent.Parameters.AddWithValue("@Until", DateTime.Parse(TextBoxIgnoreUntil.Text));
