@@ -1267,7 +1267,7 @@ private void DetailDataFetch(DateTime detq, DateTime dettrials, object sender)
 
             SqlCommand cmdtext = new SqlCommand(stringcut);
             SqlDataReader cmdreader = null;
-            DataTable dftba = null;
+            DataTable filteredRows = null;
             try
             {
                SqlDataAdapter da = new SqlDataAdapter(stringcut, Database.sqlconnect);
@@ -1303,11 +1303,11 @@ private void DetailDataFetch(DateTime detq, DateTime dettrials, object sender)
                   daview.RowFilter = daview.RowFilter + filterstr;
                }
 
-               dftba = daview.ToTable();
+               filteredRows = daview.ToTable();
                // Any earlier alarm marker for this chart is removed first, so a marker set by a
                // previous build does not survive when no matching rows are found now.
                Session.Remove(diagm.ID);
-               if (dftba.Rows.Count > 0)
+               if (filteredRows.Rows.Count > 0)
                {
                   cmdtext.Connection = Database.sqlconnect;
                   if (cmdtext.Connection.State != ConnectionState.Open)
