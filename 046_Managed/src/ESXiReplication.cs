@@ -621,9 +621,9 @@ namespace Managed
 							}
 						}
 
-						var tmp1 = offset * (bufferSize / 512);
-						var tmp2 = bufferSize / 512;
-						diskLibErr = vixDisk.vixDisk.Read(srcHandle, tmp1, tmp2, buffer);
+						var startSector = offset * (bufferSize / 512);
+						var numSectors = bufferSize / 512;
+						diskLibErr = vixDisk.vixDisk.Read(srcHandle, startSector, numSectors, buffer);
 						if (diskLibErr != 0)
 						{
 							mutex = NamedMutex.GetMutex(srcVmId);
@@ -635,7 +635,7 @@ namespace Managed
 							return false;
 						}
 
-						diskLibErr = vixDisk.vixDisk.Write(dstHandle, tmp1, tmp2, buffer);
+						diskLibErr = vixDisk.vixDisk.Write(dstHandle, startSector, numSectors, buffer);
 						if (diskLibErr != 0)
 						{
 							mutex = NamedMutex.GetMutex(srcVmId);
@@ -663,9 +663,9 @@ namespace Managed
 
 					if (capacity % bufferSize > 0)
 					{
-						var tmp1 = (capacity - capacity % bufferSize) / 512;
-						var tmp2 = (capacity % bufferSize)/512;
-						diskLibErr = vixDisk.vixDisk.Read(srcHandle, tmp1, tmp2, buffer);
+						var startSector = (capacity - capacity % bufferSize) / 512;
+						var numSectors = (capacity % bufferSize)/512;
+						diskLibErr = vixDisk.vixDisk.Read(srcHandle, startSector, numSectors, buffer);
 						if (diskLibErr != 0)
 						{
 							vixDisk.vixDisk.Close(srcHandle);
@@ -1215,9 +1215,9 @@ namespace Managed
 					}
 					for (ulong i = 0; i < lba /bufferSize; i++)
 					{
-						var tmp1 = (start + (i*bufferSize))/512;
-						var tmp2 = bufferSize/512;
-						diskLibErr = vixDisk.vixDisk.Read(src, tmp1, tmp2, buffer);
+						var startSector = (start + (i*bufferSize))/512;
+						var numSectors = bufferSize/512;
+						diskLibErr = vixDisk.vixDisk.Read(src, startSector, numSectors, buffer);
 						if (diskLibErr != 0)
 						{
 							vixDisk.vixDisk.Close(src);
@@ -1225,7 +1225,7 @@ namespace Managed
 							return false;
 						}
 
-						diskLibErr = vixDisk.vixDisk.Write(dst, tmp1, tmp2, buffer);
+						diskLibErr = vixDisk.vixDisk.Write(dst, startSector, numSectors, buffer);
 						if (diskLibErr != 0)
 						{
 							vixDisk.vixDisk.Close(src);
@@ -1248,9 +1248,9 @@ namespace Managed
 
 					if (lba % bufferSize != 0)
 					{
-						var tmp1 = (start + (lba - lba%bufferSize))/512;
-						var tmp2 = (lba%bufferSize)/512;
-						diskLibErr = vixDisk.vixDisk.Read(src, tmp1, tmp2, buffer);
+						var startSector = (start + (lba - lba%bufferSize))/512;
+						var numSectors = (lba%bufferSize)/512;
+						diskLibErr = vixDisk.vixDisk.Read(src, startSector, numSectors, buffer);
 						if (diskLibErr != 0)
 						{
 							vixDisk.vixDisk.Close(src);
@@ -1258,7 +1258,7 @@ namespace Managed
 							return false;
 						}
 
-						diskLibErr = vixDisk.vixDisk.Write(dst, tmp1, tmp2, buffer);
+						diskLibErr = vixDisk.vixDisk.Write(dst, startSector, numSectors, buffer);
 						if (diskLibErr != 0)
 						{
 							vixDisk.vixDisk.Close(src);
