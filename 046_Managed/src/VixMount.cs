@@ -17,10 +17,10 @@ namespace Managed {
         /// <summary>
         /// Disk-definition flag bits that can be OR-ed together, as 1 | 4 = 5.
         /// </summary>
-        public const Int64 DDD_RAW_TARGET_PATH = (Int64)1;
-        public const Int64 DDD_REMOVE_DEFINITION = (Int64)2;
-        public const Int64 DDD_EXACT_MATCH_ON_REMOVE = (Int64)4;
-        public const Int64 DDD_NO_BROADCAST_SYSTEM = (Int64)8;
+        public const Int64 DDD_RAW_TARGET_PATH = 1;
+        public const Int64 DDD_REMOVE_DEFINITION = 2;
+        public const Int64 DDD_EXACT_MATCH_ON_REMOVE = 4;
+        public const Int64 DDD_NO_BROADCAST_SYSTEM = 8;
         #endregion 
 
         #endregion 
