@@ -139,10 +139,8 @@ namespace SelviLix
 		/// </summary>
 		private static int GetOSVersion()
 		{
-			int iVersion=0;
 			OperatingSystem osVersionInfo=System.Environment.OSVersion;
-			iVersion=osVersionInfo.Version.Major;
-			return iVersion;
+			return osVersionInfo.Version.Major;
 		}
 		#endregion
 		#region GetTaskInfo
