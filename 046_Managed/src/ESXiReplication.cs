@@ -198,9 +198,9 @@ namespace Managed
 				try
 				{
 					// get vmx path
-					var tmp = vmxPath.LastIndexOf(']') + 1;
-					while (vmxPath[tmp] == ' ') tmp++;
-					vmxPath = vmxPath.Substring(tmp);
+					var pathStart = vmxPath.LastIndexOf(']') + 1;
+					while (vmxPath[pathStart] == ' ') pathStart++;
+					vmxPath = vmxPath.Substring(pathStart);
 
 					// copy the vmx file to the destination datastore
 					string vmxUriPath = "https://" + _srcIp + "/folder/" + System.Web.HttpUtility.UrlEncode(vmxPath).Replace("+", "%20")
@@ -383,9 +383,9 @@ namespace Managed
 								if (disk.key == dstDisk.key)
 								{
 									string dstFilePath = srcVmLayoutEx.file[dstDisk.chain[dstDisk.chain.Length - 1].fileKey[0]].name;
-									var tmpStr1 = dstVmPath.Remove(dstVmPath.LastIndexOf('/'));
-									var tmpStr2 = dstFilePath.Substring(dstFilePath.LastIndexOf('/') + 1);
-									dstFilePaths.Add(tmpStr1 + "/" + tmpStr2);
+									var dstVmFolder = dstVmPath.Remove(dstVmPath.LastIndexOf('/'));
+									var diskFileName = dstFilePath.Substring(dstFilePath.LastIndexOf('/') + 1);
+									dstFilePaths.Add(dstVmFolder + "/" + diskFileName);
 								}
 							}
 							i++;
@@ -1028,9 +1028,9 @@ namespace Managed
 					dstDiskPath = dstDiskPath.Substring(dstDiskPath.LastIndexOf("] ") + 2);
 
 					// send disk changes
-					var tmpBl = ApplyDiskChangeInfo(srcDiskPath, dstDiskPath, diskChange, ref performance, perfInfo);
+					var changesApplied = ApplyDiskChangeInfo(srcDiskPath, dstDiskPath, diskChange, ref performance, perfInfo);
 
-					if (!tmpBl)
+					if (!changesApplied)
 					{
 						mutex = NamedMutex.GetMutex(incInfo.targets.srcVmId);
 						mutex.WaitOne();
