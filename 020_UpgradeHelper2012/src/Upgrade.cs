@@ -424,7 +424,7 @@ namespace UpgradeHelper2012
 
         private List<OldConfigData> TransformSettingsHashtable(System.Collections.Hashtable localSettings)
         {
-            List<OldConfigData> tmp = new List<OldConfigData>();
+            List<OldConfigData> configItems = new List<OldConfigData>();
             foreach (string s in localSettings.Keys)
             {
                 OldConfigData cData = new OldConfigData();
@@ -434,10 +434,10 @@ namespace UpgradeHelper2012
                 // running user's id as a string. MigrateSettingsData parses this back into a Guid.
                 cData.Username = DataAccessor.UserId.ToString();
 
-                tmp.Add(cData);
+                configItems.Add(cData);
             }
 
-            return tmp;
+            return configItems;
         }
         #endregion
 
