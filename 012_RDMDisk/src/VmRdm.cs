@@ -737,9 +737,9 @@ namespace RDMDisk
 				vmConfigSpec.deviceChange = vmDevceConfgSpecArr;
 			}
 			String reConfigRC = null;
-			ManagedObjectReference virtualM;
-			virtualM = mVimSvc.ReconfigVM_Task(mVMObjectRef, vmConfigSpec);
-			reConfigRC = WaitForTask(virtualM);
+			ManagedObjectReference addAdapterTask;
+			addAdapterTask = mVimSvc.ReconfigVM_Task(mVMObjectRef, vmConfigSpec);
+			reConfigRC = WaitForTask(addAdapterTask);
 			if (!reConfigRC.Equals("success"))
 			{
 				PrintTrace("Contoso ERROR: Unable to reconfigure virtual machine");
@@ -822,10 +822,10 @@ namespace RDMDisk
             vmConfigSpec2.deviceChange = vmDevceConfgSpecArr2;
 
             String reConfigRC1 = null;
-            ManagedObjectReference virtualM1;
+            ManagedObjectReference addDiskTask;
 
-            virtualM1 = mVimSvc.ReconfigVM_Task(mVMObjectRef, vmConfigSpec2);
-            reConfigRC1 = WaitForTask(virtualM1);
+            addDiskTask = mVimSvc.ReconfigVM_Task(mVMObjectRef, vmConfigSpec2);
+            reConfigRC1 = WaitForTask(addDiskTask);
             if (!reConfigRC1.Equals("success"))
             {
                 EventLogEntry("Unable to reconfigure virtual machine");
@@ -1006,10 +1006,10 @@ namespace RDMDisk
             vmConfigSpec.deviceChange = vmDevceConfgSpecArr;
 
             String reConfigValue = null;
-            ManagedObjectReference virtualM;
+            ManagedObjectReference removeDiskTask;
 
-            virtualM = mVimSvc.ReconfigVM_Task(mVMObjectRef, vmConfigSpec);
-            reConfigValue = WaitForTask(virtualM);
+            removeDiskTask = mVimSvc.ReconfigVM_Task(mVMObjectRef, vmConfigSpec);
+            reConfigValue = WaitForTask(removeDiskTask);
             if (!reConfigValue.Equals("success"))
             {
                 PrintTrace("Contoso ERROR: Unable to reconfigure Virtual machine");
