@@ -408,8 +408,8 @@ namespace Managed
             {
                 if (m_Snaps.ContainsKey(moref.Value))
                 {
-                    SnapRef ref2 = m_Snaps[moref.Value];
-                    return ref2.name;
+                    SnapRef snap = m_Snaps[moref.Value];
+                    return snap.name;
                 }
             }
 
