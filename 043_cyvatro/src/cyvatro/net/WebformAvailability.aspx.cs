@@ -188,12 +188,12 @@ DateTime MaxJahr;
          {
             while (myReaderloop.Read())
             {
-               string andress = myReaderloop["IP"].ToString().Trim();
-               string schrneue = myReaderloop["Cabinets"].ToString();
-               string[] netzwerk = schrneue.Split(new char [] {','});
+               string address = myReaderloop["IP"].ToString().Trim();
+               string cabinets = myReaderloop["Cabinets"].ToString();
+               string[] cabinetIds = cabinets.Split(new char [] {','});
                //
                //.. hier  wird der Baustellen - Report eingelesen -
-               string  esrqlstring = ReportQueryGet(andress, schrneue);
+               string  esrqlstring = ReportQueryGet(address, cabinets);
 
                DataTable dtfi = null;
                try
@@ -208,7 +208,7 @@ DateTime MaxJahr;
                   string filterstr = string.Empty;
                   bool firsttime = true;
 
-                  foreach (string value in netzwerk)
+                  foreach (string value in cabinetIds)
                   {
                      // Blank entries, for example from a trailing comma, add no condition.
                      if (value.Trim().Length >= 1)
