@@ -1420,8 +1420,8 @@ namespace cyvatro.net
         {
             StopTimer();
             string AssetAdminLink = Session["ImpersonatedPassword"].ToString();
-            RijndaelCipher AFriendlyObject = new RijndaelCipher();
-            AssetAdminLink = AFriendlyObject.Encrypt(AssetAdminLink);
+            RijndaelCipher cipher = new RijndaelCipher();
+            AssetAdminLink = cipher.Encrypt(AssetAdminLink);
 
             StringBuilder MyLINK = new StringBuilder();
 
@@ -1495,8 +1495,8 @@ namespace cyvatro.net
         {
             StopTimer();
             string AssetAdminLink = Session["ImpersonatedPassword"].ToString();
-            RijndaelCipher AFriendlyObject = new RijndaelCipher();
-            AssetAdminLink = AFriendlyObject.Encrypt(AssetAdminLink);
+            RijndaelCipher cipher = new RijndaelCipher();
+            AssetAdminLink = cipher.Encrypt(AssetAdminLink);
 
             StringBuilder MyLINK = new StringBuilder();
 
