@@ -183,10 +183,10 @@ namespace cyvatro.net
                 }
                 else
                 {
-                    RijndaelCipher crip = new RijndaelCipher();
-                    string cript = crip.Encrypt(TextBoxPassword.Text);
-                    obj.cw.Parameters["@Password"].Value = cript;
-                    Session.Add("AlternatePwd",cript);
+                    RijndaelCipher cipher = new RijndaelCipher();
+                    string encryptedPassword = cipher.Encrypt(TextBoxPassword.Text);
+                    obj.cw.Parameters["@Password"].Value = encryptedPassword;
+                    Session.Add("AlternatePwd",encryptedPassword);
                 }
                 
 
