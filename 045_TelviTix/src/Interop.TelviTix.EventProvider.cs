@@ -43,7 +43,7 @@ namespace TelviTix {
             // If this throws, m_ConnectionPoint stays null and the next subscription tries Init
             // again.
             m_ConnectionPointContainer.FindConnectionPoint(ref g, out pCP);
-            m_ConnectionPoint = ((System.Runtime.InteropServices.ComTypes.IConnectionPoint)(pCP));
+            m_ConnectionPoint = pCP;
             m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
         
