@@ -1491,7 +1491,7 @@ namespace UpgradeHelper2012.OldClasses
                 item.Id = m_DbControl.GetInt32FromReader("Id");
                 item.ParentId = m_DbControl.GetInt32FromReader("ParentItemId");
                 item.ObjectType = GetObjectTypeFromvRDType(m_DbControl.GetStringFromReader("Type"));
-                result.Add((ITreeNodeItem)item);
+                result.Add(item);
             }
             m_DbControl.CloseConnection();
 
