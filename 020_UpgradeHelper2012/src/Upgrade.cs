@@ -645,10 +645,10 @@ namespace UpgradeHelper2012
                         switch (data.ConfigKey)
                         {
                             case "vRD_WOL_Method":
-                                network.WOLMethod = (Int32)GetConfigInt(data.ConfigValue);
+                                network.WOLMethod = GetConfigInt(data.ConfigValue);
                                 break;
                             case "vRD_WOL_Port":
-                                network.WOLPort = (Int32)GetConfigInt(data.ConfigValue);
+                                network.WOLPort = GetConfigInt(data.ConfigValue);
                                 break;
                         }
 
