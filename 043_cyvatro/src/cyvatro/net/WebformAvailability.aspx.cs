@@ -919,17 +919,17 @@ public static bool validateDateNotFuture(DateTime ParDate)
    return returnValue;
 }
 
-private void DetailDataFetch(DateTime detq, DateTime dettrials, object sender)
+private void DetailDataFetch(DateTime firstMonth, DateTime lastMonth, object sender)
 {
-   DateTime detdate = detq;
-   DateTime rdate = GetErsterTag(detdate);
-   // The end bound is the first day after the month of dettrials. For example, dettrials in June
-   // gives 1 Jul 00:00. Together with rdate on the first of the start month, this covers whole
+   DateTime detdate = firstMonth;
+   DateTime rangeStart = GetErsterTag(detdate);
+   // The end bound is the first day after the month of lastMonth. For example, lastMonth in June
+   // gives 1 Jul 00:00. Together with rangeStart on the first of the start month, this covers whole
    // months.
-   DateTime detrialdate = GetLetzterTag(dettrials); detrialdate = detrialdate.AddDays(1);
+   DateTime rangeEnd = GetLetzterTag(lastMonth); rangeEnd = rangeEnd.AddDays(1);
    // Only the start month is checked against now. A range that starts in the past but reaches into
    // the future is accepted.
-   if (validateDateNotFuture(rdate) == false)
+   if (validateDateNotFuture(rangeStart) == false)
    {
       PageWriter.WriteResource("You cannot select periods which are in future");
    }
@@ -937,15 +937,15 @@ private void DetailDataFetch(DateTime detq, DateTime dettrials, object sender)
    {
       // The chosen range is stored so that a later visit or chart click can restore the same
       // selectors.
-      Session.Add("Baustellendatumvon", detq);
-      Session.Add("Baustellendatumbis", dettrials);
+      Session.Add("Baustellendatumvon", firstMonth);
+      Session.Add("Baustellendatumbis", lastMonth);
    //
    //... hier werden die SQL - Sätze mit den aktuellen Berechnungsdaten zusammengestellt ..
    string qltxt = "select * from slaData WHERE (ChangesToFrom >=@chgfromdate) AND (ChangesToFrom <=@chghtodate) order by ChangesToFrom ASC";
    DataSet ds = new DataSet();
    SqlDataAdapter daa = new SqlDataAdapter(qltxt,Database.sqlconnect);
-   daa.SelectCommand.Parameters.AddWithValue("@chgfromdate", rdate);
-   daa.SelectCommand.Parameters.AddWithValue("@chghtodate", detrialdate);
+   daa.SelectCommand.Parameters.AddWithValue("@chgfromdate", rangeStart);
+   daa.SelectCommand.Parameters.AddWithValue("@chghtodate", rangeEnd);
    daa.Fill(ds);
 
    ds.Tables[0].Columns.Add(ResourceStrings.LookupString(2117583592));
@@ -967,8 +967,8 @@ private void DetailDataFetch(DateTime detq, DateTime dettrials, object sender)
          Database.sqlconnect.Open();
       }
       cmdp.CommandText = qltxt;
-      cmdp.Parameters.AddWithValue(ResourceStrings.LookupString(2117583425), rdate);
-      cmdp.Parameters.AddWithValue("@chghtodate", detrialdate);
+      cmdp.Parameters.AddWithValue(ResourceStrings.LookupString(2117583425), rangeStart);
+      cmdp.Parameters.AddWithValue("@chghtodate", rangeEnd);
       cmdp.Parameters.AddWithValue(ResourceStrings.LookupString(2117583444), detailid);
       SqlDataReader datire = null;
       try
@@ -998,8 +998,8 @@ private void DetailDataFetch(DateTime detq, DateTime dettrials, object sender)
          cmdp = new SqlCommand();
          cmdp.Connection = Database.sqlconnect;
          cmdp.CommandText = qltxt;
-         cmdp.Parameters.AddWithValue(ResourceStrings.LookupString(2117583425), rdate);
-         cmdp.Parameters.AddWithValue("@chghtodate", detrialdate);
+         cmdp.Parameters.AddWithValue(ResourceStrings.LookupString(2117583425), rangeStart);
+         cmdp.Parameters.AddWithValue("@chghtodate", rangeEnd);
          cmdp.Parameters.AddWithValue(ResourceStrings.LookupString(2117583444), detailid);
          SqlDataReader scr = null;
          try
@@ -1026,7 +1026,7 @@ private void DetailDataFetch(DateTime detq, DateTime dettrials, object sender)
 
    // Example for a 31-day month: 44640 minutes in the range. With 446 minutes of downtime, detmins
    // is about 0.999, so availability shows 99.00 and downtime 1.00.
-   TimeSpan detdifference = detrialdate.Subtract(rdate);
+   TimeSpan detdifference = rangeEnd.Subtract(rangeStart);
    double detsecsss = detdifference.TotalMinutes;
    ds.Tables[0].Columns.Add("CalSumTime");
    ds.Tables[0].Columns.Add(ResourceStrings.LookupString(2117583692));
@@ -1141,7 +1141,7 @@ private void DetailDataFetch(DateTime detq, DateTime dettrials, object sender)
       diagm.Titles.Add("diag2");
 
       // The range end is exclusive, so the title shows the day before it.
-      diagm.Titles[2].Text = "From: " + rdate.ToShortDateString() + " until: " + detrialdate.AddDays(-1).ToShortDateString();
+      diagm.Titles[2].Text = "From: " + rangeStart.ToShortDateString() + " until: " + rangeEnd.AddDays(-1).ToShortDateString();
 
       if (AlternateRow==true)
       {
@@ -1344,8 +1344,8 @@ private void DetailDataFetch(DateTime detq, DateTime dettrials, object sender)
       string txtqlstrcom = "SELECT Status,Cabinet,Type FROM slaDetailedData WHERE (ChangesToFrom >= @chgfromdate) AND (ChangesToFrom <= @chghtodate) AND CabinetDescription NOT IN (1000) AND (Site = @Site)";
       DataSet dsnew = new DataSet();
       SqlDataAdapter daexport = new SqlDataAdapter(txtqlstrcom, Database.sqlconnect);
-      daexport.SelectCommand.Parameters.AddWithValue("@chgfromdate", rdate);
-      daexport.SelectCommand.Parameters.AddWithValue("@chghtodate", detrialdate);
+      daexport.SelectCommand.Parameters.AddWithValue("@chgfromdate", rangeStart);
+      daexport.SelectCommand.Parameters.AddWithValue("@chghtodate", rangeEnd);
       daexport.SelectCommand.Parameters.AddWithValue("@Site", dr["Site"].ToString());
       daexport.Fill(dsnew);
       daexport.Dispose();
