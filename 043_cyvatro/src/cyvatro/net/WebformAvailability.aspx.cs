@@ -1436,9 +1436,9 @@ protected void DropDownListMonth_SelectedIndexChanged(object sender, EventArgs e
 {
    // The day is always 1 and both dates are equal. DetailDataFetch widens this to the whole
    // selected month.
-   DateTime ls1 = DateTime.Parse(string.Format("{1:0#}.{0:0#}.{2:0#}", 1, DropDownListMonth.SelectedValue, DropDownListSelectedYear.SelectedValue) + " 00:00:00", CultureInfo.GetCultureInfo("en-US"));
-   DateTime ls2 = ls1;
-   DetailDataFetch(ls1, ls2, sender);
+   DateTime firstMonth = DateTime.Parse(string.Format("{1:0#}.{0:0#}.{2:0#}", 1, DropDownListMonth.SelectedValue, DropDownListSelectedYear.SelectedValue) + " 00:00:00", CultureInfo.GetCultureInfo("en-US"));
+   DateTime lastMonth = firstMonth;
+   DetailDataFetch(firstMonth, lastMonth, sender);
 }
 
 protected void DropDownListQuarter_SelectedIndexChanged(object sender, EventArgs e)
@@ -1447,27 +1447,27 @@ protected void DropDownListQuarter_SelectedIndexChanged(object sender, EventArgs
    {
       // Each quarter passes its first and last month. DetailDataFetch extends the end to the day
       // after that month's last day.
-      DateTime lw2 = DateTime.Parse(string.Format("{1:0#}.{0:0#}.{2:0#}", 1, 1, DropDownListSelectedYear.SelectedValue) + " 00:00:00", CultureInfo.GetCultureInfo("en-US"));
-      DateTime derq = DateTime.Parse(string.Format("{1:0#}.{0:0#}.{2:0#}", 1, 3, DropDownListSelectedYear.SelectedValue) + " 00:00:00", CultureInfo.GetCultureInfo("en-US"));
-      DetailDataFetch(lw2, derq, sender);
+      DateTime firstMonth = DateTime.Parse(string.Format("{1:0#}.{0:0#}.{2:0#}", 1, 1, DropDownListSelectedYear.SelectedValue) + " 00:00:00", CultureInfo.GetCultureInfo("en-US"));
+      DateTime lastMonth = DateTime.Parse(string.Format("{1:0#}.{0:0#}.{2:0#}", 1, 3, DropDownListSelectedYear.SelectedValue) + " 00:00:00", CultureInfo.GetCultureInfo("en-US"));
+      DetailDataFetch(firstMonth, lastMonth, sender);
    }
    if (DropDownListQuarter.SelectedIndex == 1)
    {
-      DateTime lw3 = DateTime.Parse(string.Format("{1:0#}.{0:0#}.{2:0#}", 1, 4, DropDownListSelectedYear.SelectedValue) + " 00:00:00", CultureInfo.GetCultureInfo("en-US"));
-      DateTime dct = DateTime.Parse(string.Format("{1:0#}.{0:0#}.{2:0#}", 1, 6, DropDownListSelectedYear.SelectedValue) + " 00:00:00", CultureInfo.GetCultureInfo("en-US"));
-      DetailDataFetch(lw3, dct, sender);
+      DateTime firstMonth = DateTime.Parse(string.Format("{1:0#}.{0:0#}.{2:0#}", 1, 4, DropDownListSelectedYear.SelectedValue) + " 00:00:00", CultureInfo.GetCultureInfo("en-US"));
+      DateTime lastMonth = DateTime.Parse(string.Format("{1:0#}.{0:0#}.{2:0#}", 1, 6, DropDownListSelectedYear.SelectedValue) + " 00:00:00", CultureInfo.GetCultureInfo("en-US"));
+      DetailDataFetch(firstMonth, lastMonth, sender);
    }
    if (DropDownListQuarter.SelectedIndex == 2)
    {
-      DateTime lw4 = DateTime.Parse(string.Format("{1:0#}.{0:0#}.{2:0#}", 1, 7, DropDownListSelectedYear.SelectedValue) + " 00:00:00", CultureInfo.GetCultureInfo("en-US"));
-      DateTime dcm = DateTime.Parse(string.Format("{1:0#}.{0:0#}.{2:0#}", 1, 9, DropDownListSelectedYear.SelectedValue) + " 00:00:00", CultureInfo.GetCultureInfo("en-US"));
-      DetailDataFetch(lw4, dcm, sender);
+      DateTime firstMonth = DateTime.Parse(string.Format("{1:0#}.{0:0#}.{2:0#}", 1, 7, DropDownListSelectedYear.SelectedValue) + " 00:00:00", CultureInfo.GetCultureInfo("en-US"));
+      DateTime lastMonth = DateTime.Parse(string.Format("{1:0#}.{0:0#}.{2:0#}", 1, 9, DropDownListSelectedYear.SelectedValue) + " 00:00:00", CultureInfo.GetCultureInfo("en-US"));
+      DetailDataFetch(firstMonth, lastMonth, sender);
    }
    if (DropDownListQuarter.SelectedIndex == 3)
    {
-      DateTime lw5 = DateTime.Parse(String.Format(string.Format("{0:0#}.{1:0#}.{2:0#}", 1, 10, DropDownListSelectedYear.SelectedValue) + " 00:00:00"));
-      DateTime dccq = DateTime.Parse(String.Format(string.Format("{0:0#}.{1:0#}.{2:0#}", 1, 12, DropDownListSelectedYear.SelectedValue) + " 00:00:00"));
-      DetailDataFetch(lw5, dccq, sender);
+      DateTime firstMonth = DateTime.Parse(String.Format(string.Format("{0:0#}.{1:0#}.{2:0#}", 1, 10, DropDownListSelectedYear.SelectedValue) + " 00:00:00"));
+      DateTime lastMonth = DateTime.Parse(String.Format(string.Format("{0:0#}.{1:0#}.{2:0#}", 1, 12, DropDownListSelectedYear.SelectedValue) + " 00:00:00"));
+      DetailDataFetch(firstMonth, lastMonth, sender);
    }
 }
 
@@ -1476,21 +1476,21 @@ protected void DropDownListYear_SelectedIndexChanged(object sender, EventArgs e)
    if (DropDownListYear.SelectedIndex == 0)
    {
       // The half-years are Jan–Jun and Jul–Dec, and index 2 spans Jan–Dec.
-      DateTime lw1 = DateTime.Parse(string.Format("{1:0#}.{0:0#}.{2:0#}", 1, 1, DropDownListSelectedYear.SelectedValue) + " 00:00:00", CultureInfo.GetCultureInfo("en-US"));
-      DateTime dcd = DateTime.Parse(string.Format("{1:0#}.{0:0#}.{2:0#}", 1, 6, DropDownListSelectedYear.SelectedValue) + " 00:00:00", CultureInfo.GetCultureInfo("en-US"));
-      DetailDataFetch(lw1, dcd, sender);
+      DateTime firstMonth = DateTime.Parse(string.Format("{1:0#}.{0:0#}.{2:0#}", 1, 1, DropDownListSelectedYear.SelectedValue) + " 00:00:00", CultureInfo.GetCultureInfo("en-US"));
+      DateTime lastMonth = DateTime.Parse(string.Format("{1:0#}.{0:0#}.{2:0#}", 1, 6, DropDownListSelectedYear.SelectedValue) + " 00:00:00", CultureInfo.GetCultureInfo("en-US"));
+      DetailDataFetch(firstMonth, lastMonth, sender);
    }
    if (DropDownListYear.SelectedIndex == 1)
    {
-      DateTime lw = DateTime.Parse(string.Format("{1:0#}.{0:0#}.{2:0#}", 1, 7, DropDownListSelectedYear.SelectedValue) + " 00:00:00", CultureInfo.GetCultureInfo("en-US"));
-      DateTime cet = DateTime.Parse(string.Format("{1:0#}.{0:0#}.{2:0#}", 1, 12, DropDownListSelectedYear.SelectedValue) + " 00:00:00", CultureInfo.GetCultureInfo("en-US"));
-      DetailDataFetch(lw, cet, sender);
+      DateTime firstMonth = DateTime.Parse(string.Format("{1:0#}.{0:0#}.{2:0#}", 1, 7, DropDownListSelectedYear.SelectedValue) + " 00:00:00", CultureInfo.GetCultureInfo("en-US"));
+      DateTime lastMonth = DateTime.Parse(string.Format("{1:0#}.{0:0#}.{2:0#}", 1, 12, DropDownListSelectedYear.SelectedValue) + " 00:00:00", CultureInfo.GetCultureInfo("en-US"));
+      DetailDataFetch(firstMonth, lastMonth, sender);
    }
    if (DropDownListYear.SelectedIndex == 2)
    {
-      DateTime lstart = DateTime.Parse(string.Format("{1:0#}.{0:0#}.{2:0#}", 1, 1, DropDownListSelectedYear.SelectedValue) + " 00:00:00", CultureInfo.GetCultureInfo("en-US"));
-      DateTime lend = DateTime.Parse(string.Format("{1:0#}.{0:0#}.{2:0#}", 1, 12, DropDownListSelectedYear.SelectedValue) + " 00:00:00", CultureInfo.GetCultureInfo("en-US"));
-      DetailDataFetch(lstart, lend, sender);
+      DateTime firstMonth = DateTime.Parse(string.Format("{1:0#}.{0:0#}.{2:0#}", 1, 1, DropDownListSelectedYear.SelectedValue) + " 00:00:00", CultureInfo.GetCultureInfo("en-US"));
+      DateTime lastMonth = DateTime.Parse(string.Format("{1:0#}.{0:0#}.{2:0#}", 1, 12, DropDownListSelectedYear.SelectedValue) + " 00:00:00", CultureInfo.GetCultureInfo("en-US"));
+      DetailDataFetch(firstMonth, lastMonth, sender);
    }
 }
 
@@ -1601,8 +1601,8 @@ protected void DropDownListSelectedYear_SelectedIndexChanged(object sender, Even
 {
 // The month and year come from the current selectors, so changing the year re-shows the selected
 // month in the new year.
-DateTime ls1 = DateTime.Parse(string.Format("{1:0#}.{0:0#}.{2:0#}", 1, DropDownListMonth.SelectedValue, DropDownListSelectedYear.SelectedValue) + " 00:00:00", CultureInfo.GetCultureInfo("en-US"));
-DateTime ls2 = ls1;
-DetailDataFetch(ls1, ls2, sender);
+DateTime firstMonth = DateTime.Parse(string.Format("{1:0#}.{0:0#}.{2:0#}", 1, DropDownListMonth.SelectedValue, DropDownListSelectedYear.SelectedValue) + " 00:00:00", CultureInfo.GetCultureInfo("en-US"));
+DateTime lastMonth = firstMonth;
+DetailDataFetch(firstMonth, lastMonth, sender);
 }
 }}
