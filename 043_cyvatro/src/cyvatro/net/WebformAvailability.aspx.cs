@@ -279,41 +279,41 @@ DateTime MaxJahr;
       {
          if (Session["Baustellendatumvon"] != null)
          {
-            DateTime Baustellendatumvon = DateTime.Parse(Session["Baustellendatumvon"].ToString()); //Eingehendes Startdatum
-            DateTime Baustellendatumbis = DateTime.Parse(Session["Baustellendatumbis"].ToString()); //Eingehendes Enddatum
-            DateTime Baustellendatumend = GetLetzterTag(Baustellendatumbis); //Letzter Tag des Enddatatums
-            Baustellendatumend = Baustellendatumend.AddDays(1);
+            DateTime firstMonth = DateTime.Parse(Session["Baustellendatumvon"].ToString()); //Eingehendes Startdatum
+            DateTime lastMonth = DateTime.Parse(Session["Baustellendatumbis"].ToString()); //Eingehendes Enddatum
+            DateTime rangeEnd = GetLetzterTag(lastMonth); //Letzter Tag des Enddatatums
+            rangeEnd = rangeEnd.AddDays(1);
             // The span runs from the start to the day after the end month's last day. For example,
             // 1 Mar..1 Mar gives 31 days, 1 Apr..1 Jun gives 91, 1 Jan..1 Jun gives 181 and a full
             // year gives 365 or 366. A span of exactly 40 or 100 days matches no branch.
-            TimeSpan span = Baustellendatumend.Subtract(Baustellendatumvon); //Enddatum - Startdatum = Zeitspanne
-            double Bsdayscount = span.TotalDays; //Zeitspanne wird in Tage konvertiert
+            TimeSpan span = rangeEnd.Subtract(firstMonth); //Enddatum - Startdatum = Zeitspanne
+            double dayCount = span.TotalDays; //Zeitspanne wird in Tage konvertiert
 
-            //Die Bsdayscount wird nun abgefragt nach verschiedenen Zeitrahmen, zB Tage,Monate oda Jahre
+            //Die dayCount wird nun abgefragt nach verschiedenen Zeitrahmen, zB Tage,Monate oda Jahre
             //somit kann auf eine bestimmte bedingung gepr?ft werden und die passende DropDownlist wird ausgew?hlt,Chart wird generiert
-            if (Bsdayscount < 40) //Monat
+            if (dayCount < 40) //Monat
             {
                DropDownListSelector.SelectedIndex = 0;
                DropDownListSelectedYear.ClearSelection();
                foreach (ListItem li in DropDownListSelectedYear.Items)
                {
-                  if (li.Value.ToString() == Baustellendatumbis.Year.ToString())
+                  if (li.Value.ToString() == lastMonth.Year.ToString())
                   {
                      li.Selected = true;
                     break;
                   }
                }
                DropDownListMonth.ClearSelection();
-               DropDownListMonth.SelectedIndex = Baustellendatumbis.Month - 1;
+               DropDownListMonth.SelectedIndex = lastMonth.Month - 1;
                DropDownListSelector_SelectedIndexChanged(sender, e);
             }
-            if (Bsdayscount > 40 & Bsdayscount < 100) //Quartal
+            if (dayCount > 40 & dayCount < 100) //Quartal
             {
                DropDownListSelector.SelectedIndex = 1;
                DropDownListSelectedYear.ClearSelection();
                foreach (ListItem li in DropDownListSelectedYear.Items)
                {
-                  if (li.Value.ToString() == Baustellendatumbis.Year.ToString())
+                  if (li.Value.ToString() == lastMonth.Year.ToString())
                   {
                      li.Selected = true;
                      break;
@@ -323,32 +323,32 @@ DateTime MaxJahr;
                DropDownListQuarter.ClearSelection();
                // Quarters are picked by start month. 1–3 gives index 0, 4 gives index 1, 7 gives
                // index 2, and 10 or later gives index 3.
-               if (Baustellendatumvon.Month < 4)
+               if (firstMonth.Month < 4)
                {
                   DropDownListQuarter.SelectedIndex = 0;
                }
-               if (Baustellendatumvon.Month == 4)
+               if (firstMonth.Month == 4)
                {
                   DropDownListQuarter.SelectedIndex = 1;
                }
-               if (Baustellendatumvon.Month == 7)
+               if (firstMonth.Month == 7)
                {
                   DropDownListQuarter.SelectedIndex = 2;
                }
-               if (Baustellendatumvon.Month >= 10)
+               if (firstMonth.Month >= 10)
                {
                   DropDownListQuarter.SelectedIndex = 3;
                }
                //
                DropDownListSelector_SelectedIndexChanged(sender, e);
             }
-            if (Bsdayscount > 100) //Jahr
+            if (dayCount > 100) //Jahr
             {
                DropDownListSelector.SelectedIndex = 2;
                DropDownListSelectedYear.ClearSelection();
                foreach (ListItem li in DropDownListSelectedYear.Items)
                {
-                  if (li.Value.ToString() == Baustellendatumbis.Year.ToString())
+                  if (li.Value.ToString() == lastMonth.Year.ToString())
                   {
                      li.Selected = true;
                      break;
@@ -356,15 +356,15 @@ DateTime MaxJahr;
                }
                DropDownListYear.ClearSelection();
    //
-               if (Baustellendatumvon.Month == 1 & Baustellendatumbis.Month < 12)
+               if (firstMonth.Month == 1 & lastMonth.Month < 12)
                {
                   DropDownListYear.SelectedIndex = 0;
                }
-               if (Baustellendatumvon.Month == 1 & Baustellendatumbis.Month == 12)
+               if (firstMonth.Month == 1 & lastMonth.Month == 12)
                {
                   DropDownListYear.SelectedIndex = 2;
                }
-               if (Baustellendatumvon.Month == 7)
+               if (firstMonth.Month == 7)
                {
                   DropDownListYear.SelectedIndex = 1;
                }
@@ -412,10 +412,10 @@ DateTime MaxJahr;
 
           if (Session["Baustellendatumvon"] != null)
           {
-             DateTime Baustellendatumvon = DateTime.Parse(Session["Baustellendatumvon"].ToString());
-             DateTime Baustellendatumbis = DateTime.Parse(Session["Baustellendatumbis"].ToString());
+             DateTime firstMonth = DateTime.Parse(Session["Baustellendatumvon"].ToString());
+             DateTime lastMonth = DateTime.Parse(Session["Baustellendatumbis"].ToString());
 
-             DetailDataFetch(Baustellendatumvon, Baustellendatumbis, new object());
+             DetailDataFetch(firstMonth, lastMonth, new object());
           }
       }
    }
