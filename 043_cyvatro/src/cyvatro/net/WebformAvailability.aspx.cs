@@ -1024,10 +1024,10 @@ private void DetailDataFetch(DateTime firstMonth, DateTime lastMonth, object sen
       }
    }
 
-   // Example for a 31-day month: 44640 minutes in the range. With 446 minutes of downtime, detmins
+   // Example for a 31-day month: 44640 minutes in the range. With 446 minutes of downtime, downtimePercent
    // is about 0.999, so availability shows 99.00 and downtime 1.00.
    TimeSpan detdifference = rangeEnd.Subtract(rangeStart);
-   double detsecsss = detdifference.TotalMinutes;
+   double rangeMinutes = detdifference.TotalMinutes;
    ds.Tables[0].Columns.Add("CalSumTime");
    ds.Tables[0].Columns.Add(ResourceStrings.LookupString(2117583692));
    int detortq = 0;
@@ -1040,11 +1040,11 @@ private void DetailDataFetch(DateTime firstMonth, DateTime lastMonth, object sen
 
    foreach (DataRow dr in dtmain.Rows)
    {
-      int detzeit = int.Parse(dr[ResourceStrings.LookupString(2117583418)].ToString());
-      double detmins = (detzeit / detsecsss) * 100;
+      int downtimeMinutes = int.Parse(dr[ResourceStrings.LookupString(2117583418)].ToString());
+      double downtimePercent = (downtimeMinutes / rangeMinutes) * 100;
       // Availability is 100 minus the downtime percentage. xval therefore equals the downtime
       // percentage again, rounded to two places when displayed.
-      decimal dtcab = new decimal(100) - decimal.Parse(detmins.ToString());
+      decimal dtcab = new decimal(100) - decimal.Parse(downtimePercent.ToString());
       bool xstatus = false;
       bool.TryParse(dr[ResourceStrings.LookupString(2117583592)].ToString(), out xstatus);
       decimal xval = new decimal(100) - dtcab;
