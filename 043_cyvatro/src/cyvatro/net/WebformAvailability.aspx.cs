@@ -1536,12 +1536,12 @@ private string ModifyCabinetsValue(string strvalue, ObsoleteAttribute eslick)
    //
    for (int i = 0; i < arrmodulename.Length; i++)
    {
-      string westval = arrmodulename[i];
-      if (westval.ToLower() == "castp")
+      string entry = arrmodulename[i];
+      if (entry.ToLower() == "castp")
       {
          equery = equery + ResourceStrings.LookupString(2117596788);
       }
-      else if (westval.ToLower() == "minimum_alarms")
+      else if (entry.ToLower() == "minimum_alarms")
       {
          equery = equery + ResourceStrings.LookupString(2117563072);
       }
@@ -1550,19 +1550,19 @@ private string ModifyCabinetsValue(string strvalue, ObsoleteAttribute eslick)
          // Each entry reads "low x high". A leading '|' in the low part adds " AND " and a
          // trailing ')' in the high part closes a group. For example, "3x7" gives low 3 and high
          // 7.
-         string vlo = westval.Substring(0, westval.IndexOf("x"));
-         string vhi = westval.Substring(westval.IndexOf("x") + 1);
+         string vlo = entry.Substring(0, entry.IndexOf("x"));
+         string vhi = entry.Substring(entry.IndexOf("x") + 1);
          string comparer = ResourceStrings.LookupString(2117534631);
-         string orconcale = string.Empty;
-         string nexd = string.Empty;
+         string joinPrefix = string.Empty;
+         string groupClose = string.Empty;
          if (vlo.Contains("|"))
          {
-            orconcale = " AND ";
+            joinPrefix = " AND ";
             vlo = vlo.Replace("|", string.Empty);
          }
          if (vhi.Contains(")"))
          {
-            nexd = " )";
+            groupClose = " )";
             vhi = vhi.Replace(")", string.Empty);
          }
          if (vlo.ToLower() == ResourceStrings.LookupString(2117583024))
@@ -1574,15 +1574,15 @@ private string ModifyCabinetsValue(string strvalue, ObsoleteAttribute eslick)
          // the previous low part for that check.
          if (lastnum != vlo)
          {
-            equery = equery + ResourceStrings.LookupString(2117563320) + orconcale + vlo + comparer + ResourceStrings.LookupString(2117582092) + vhi + ResourceStrings.LookupString(2117535428) + nexd;
+            equery = equery + ResourceStrings.LookupString(2117563320) + joinPrefix + vlo + comparer + ResourceStrings.LookupString(2117582092) + vhi + ResourceStrings.LookupString(2117535428) + groupClose;
          }
          else if (!equery.EndsWith(ResourceStrings.LookupString(2117563072)))
          {
-            equery = equery + ResourceStrings.LookupString(2117596788) + orconcale + vlo + comparer + ResourceStrings.LookupString(2117535428) + vhi + ResourceStrings.LookupString(2117535428) + nexd;
+            equery = equery + ResourceStrings.LookupString(2117596788) + joinPrefix + vlo + comparer + ResourceStrings.LookupString(2117535428) + vhi + ResourceStrings.LookupString(2117535428) + groupClose;
          }
          else
          {
-            equery = equery + ResourceStrings.LookupString(2117563320) + orconcale + vlo + comparer + ResourceStrings.LookupString(2117535428) + vhi + ResourceStrings.LookupString(2117535428) + nexd;
+            equery = equery + ResourceStrings.LookupString(2117563320) + joinPrefix + vlo + comparer + ResourceStrings.LookupString(2117535428) + vhi + ResourceStrings.LookupString(2117535428) + groupClose;
          }
          lastnum = vlo;
       }
