@@ -1099,15 +1099,15 @@ private void DetailDataFetch(DateTime firstMonth, DateTime lastMonth, object sen
             int uppertextheight = (int)(g.MeasureString(capp, dbackfnt).Height); //Höhe vom Schriftzug oben berechnen
             int bottomtextheight = (int)(g.MeasureString(ipp, dbackfnt).Height); //Höhe vom Schriftzug Unten berechnen
 
-            int popisition = (int)oq.Chart.Height.Value; //Position des Visuellen Alarms
+            int alarmPosition = (int)oq.Chart.Height.Value; //Position des Visuellen Alarms
             // Text is placed from the chart's bottom edge. With the height of 356, the upper line
             // starts at 356 − text height − 35 and the footnote at 356 − text height − 20.
-            popisition = popisition - uppertextheight - 35;
+            alarmPosition = alarmPosition - uppertextheight - 35;
 
             int ipposition = (int)oq.Chart.Height.Value; //Position des IP Texts
             ipposition = ipposition - bottomtextheight - 20;
 
-            g.DrawString(capp, dbackfnt, fontcolor, (float)xpos, popisition); //Schriftzug Oben
+            g.DrawString(capp, dbackfnt, fontcolor, (float)xpos, alarmPosition); //Schriftzug Oben
             g.DrawString(ipp, footnote, fontcolor, (float)xpos, ipposition); //Schriftzug Unten
          }
       };
