@@ -377,26 +377,26 @@ namespace cyvatro.net
 
 			for(int i = 0;i < input.Length;)
 			{
-				string str1 = string.Empty;
-				int tempI = stringlength + i;
-				if(tempI < input.Length)
-					str1 = input.Substring(i,stringlength);
+				string chunk = string.Empty;
+				int chunkEnd = stringlength + i;
+				if(chunkEnd < input.Length)
+					chunk = input.Substring(i,stringlength);
 				else if (i <= input.Length)
-					str1 = input.Substring(i);
-				int lastIndex = str1.LastIndexOf(" ");
+					chunk = input.Substring(i);
+				int lastIndex = chunk.LastIndexOf(" ");
 				if(lastIndex <0)
 					lastIndex = 0;
 				if(lastIndex > 0)
-					str1 = str1.Substring(0,lastIndex);
+					chunk = chunk.Substring(0,lastIndex);
 				// With no space, or a space only at position 0, the loop advances a full chunk.
 				// That keeps the loop from stalling on a long word.
 				if(lastIndex == 0)
 					lastIndex = stringlength;
 
 				if(output.Length == 0)
-					output = str1;
+					output = chunk;
 				else
-					output = output + strTag + str1;
+					output = output + strTag + chunk;
 				i += lastIndex;
 			}
 			input = output;
