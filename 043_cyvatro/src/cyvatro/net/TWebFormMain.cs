@@ -741,16 +741,16 @@ namespace cyvatro.net
 			// request.
 			if(latest <= DateTime.Now.AddHours(-1))
 			{
-				Boolean flag = false;
+				Boolean markerPresent = false;
 				foreach (Control control in PanelTop.Controls)
 				{
 					if (control.ID == "ctrlHitWaitBox1")
 					{ 
-						flag = true;
+						markerPresent = true;
 						break;
 					}
 				}
-				if (flag == false)
+				if (markerPresent == false)
 				{
 					Image hourglass = new Image();
 					hourglass.ImageUrl = "HitWaitControl/ProgressBar_Small.gif";
