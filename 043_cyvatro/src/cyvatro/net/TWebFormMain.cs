@@ -1029,8 +1029,8 @@ namespace cyvatro.net
 							continue;
 						}
 
-						int myLabel1 = int.Parse(((Label)childRow.FindControl("LabelMessageID")).Text);
-						mySQLConnect.sqlCmdUpdateMsgState.Parameters["@MessageID"].Value = myLabel1.ToString();
+						int messageId = int.Parse(((Label)childRow.FindControl("LabelMessageID")).Text);
+						mySQLConnect.sqlCmdUpdateMsgState.Parameters["@MessageID"].Value = messageId.ToString();
 						// The command name decides the value. "Lock" stores '1' and any other
 						// button stores '0', which lets one handler serve both the Lock and Unlock
 						// buttons. If the sender is not a Button, @mLock keeps the value from the
@@ -1058,7 +1058,7 @@ namespace cyvatro.net
 						// are both logged as a failure and not counted.
 						if (mySQLConnect.sqlCmdUpdateMsgState.ExecuteNonQuery() != 1)
 						{
-							unit_aspnetFunctions.LogEvent(ResourceStrings.LookupString(2117538955), ResourceStrings.LookupString(2117538955), "Command " + ((Button)sender).CommandName + " failed for MessageId " + myLabel1, EventLogEntryType.Warning, 10);
+							unit_aspnetFunctions.LogEvent(ResourceStrings.LookupString(2117538955), ResourceStrings.LookupString(2117538955), "Command " + ((Button)sender).CommandName + " failed for MessageId " + messageId, EventLogEntryType.Warning, 10);
 
 						}
 						else
@@ -1211,8 +1211,8 @@ namespace cyvatro.net
 								((Label)childRow.FindControl("LabelStatus")).Text.ToUpper(CultureInfo.InvariantCulture) == "FOUR_DAILY" ||
 								((Label)childRow.FindControl("LabelStatus")).Text.ToUpper(CultureInfo.InvariantCulture) == "SEND_COMMAND")
 							{
-								int myLabel1 =  int.Parse(((Label)childRow.FindControl("LabelMessageID")).Text);
-								mySQLConnect.sqlCmdAcknowledgeMsg.Parameters["@MessageID"].Value =  myLabel1.ToString();
+								int messageId =  int.Parse(((Label)childRow.FindControl("LabelMessageID")).Text);
+								mySQLConnect.sqlCmdAcknowledgeMsg.Parameters["@MessageID"].Value =  messageId.ToString();
 								mySQLConnect.sqlCmdAcknowledgeMsg.Parameters["@ModifiedUser"].Value = Session["Full_Username"].ToString() + @"\" + Session["f_short_FirstName"].ToString();
 								if (mySQLConnect.sqlConnection.State != System.Data.ConnectionState.Open)
 								{
@@ -1220,7 +1220,7 @@ namespace cyvatro.net
 								}
 								if (mySQLConnect.sqlCmdAcknowledgeMsg.ExecuteNonQuery() != 1)
 								{
-									unit_aspnetFunctions.LogEvent(ResourceStrings.LookupString(2117538955), ResourceStrings.LookupString(2117538955), "Unable to Acknowledge message " +  myLabel1.ToString(), EventLogEntryType.Warning, 10);
+									unit_aspnetFunctions.LogEvent(ResourceStrings.LookupString(2117538955), ResourceStrings.LookupString(2117538955), "Unable to Acknowledge message " +  messageId.ToString(), EventLogEntryType.Warning, 10);
 								}
 								else
 								{
