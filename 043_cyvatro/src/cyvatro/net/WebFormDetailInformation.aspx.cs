@@ -440,7 +440,7 @@ namespace cyvatro.net
             string CPUUsage = null, MemoryUsage = null;
             WSManClient myWMIUtil = null;
 
-            double Ussage = 0;
+            double Usage = 0;
             try
             {
                 if (TextBoxOS.Text.ToLower(CultureInfo.InvariantCulture).Contains("vmware"))
@@ -502,12 +502,12 @@ namespace cyvatro.net
 
 
                         //write the CPU usage
-                        Ussage = double.Parse(CPUUsage);
-                        if (Ussage > 50)
+                        Usage = double.Parse(CPUUsage);
+                        if (Usage > 50)
                         {
                             TableCPUUsage.Rows[0].Cells[1].Text = string.Empty;
-                            TableCPUUsage.Rows[0].Cells[0].Text = Ussage.ToString("0.0") + '%';
-                            if (Ussage > 90)
+                            TableCPUUsage.Rows[0].Cells[0].Text = Usage.ToString("0.0") + '%';
+                            if (Usage > 90)
                             {
                                 TableCPUUsage.Rows[0].Cells[0].BackColor = System.Drawing.Color.Red;
                                 TableCPUUsage.Rows[0].Cells[0].ForeColor = System.Drawing.Color.White;
@@ -516,42 +516,42 @@ namespace cyvatro.net
                         else
                         {
                             TableCPUUsage.Rows[0].Cells[0].Text = string.Empty;
-                            TableCPUUsage.Rows[0].Cells[1].Text = Ussage.ToString("0.0") + '%';
+                            TableCPUUsage.Rows[0].Cells[1].Text = Usage.ToString("0.0") + '%';
                             TableCPUUsage.Rows[0].Cells[1].BackColor = TextBoxDescription.BackColor;
                             TableCPUUsage.Rows[0].Cells[1].ForeColor = TextBoxDescription.ForeColor;
                         }
-                        if (Ussage <= 0.5)
+                        if (Usage <= 0.5)
                         {
-                            Ussage = 0.5;
+                            Usage = 0.5;
                         }
-                        TableCPUUsage.Rows[0].Cells[0].Width = new System.Web.UI.WebControls.Unit(Ussage.ToString("0.0", CultureInfo.CurrentCulture) + '%');
+                        TableCPUUsage.Rows[0].Cells[0].Width = new System.Web.UI.WebControls.Unit(Usage.ToString("0.0", CultureInfo.CurrentCulture) + '%');
 
                         //write the CPU Queue Leght
                         TextBoxCPUQLength.Text = "NA";
 
-                        Ussage = double.Parse(MemoryUsage);
-                        if (Ussage > 50)
+                        Usage = double.Parse(MemoryUsage);
+                        if (Usage > 50)
                         {
                             TableMemoryUsage.Rows[0].Cells[1].Text = string.Empty;
-                            if (Ussage > 90)
+                            if (Usage > 90)
                             {
                                 TableMemoryUsage.Rows[0].Cells[0].BackColor = System.Drawing.Color.Red;
                                 TableMemoryUsage.Rows[0].Cells[0].ForeColor = System.Drawing.Color.White;
                             }
-                            TableMemoryUsage.Rows[0].Cells[0].Text = Ussage.ToString("0.0") + '%';
+                            TableMemoryUsage.Rows[0].Cells[0].Text = Usage.ToString("0.0") + '%';
                         }
                         else
                         {
                             TableMemoryUsage.Rows[0].Cells[0].Text = string.Empty;
-                            TableMemoryUsage.Rows[0].Cells[1].Text = Ussage.ToString("0.0") + '%';
+                            TableMemoryUsage.Rows[0].Cells[1].Text = Usage.ToString("0.0") + '%';
                             TableMemoryUsage.Rows[0].Cells[1].BackColor = TextBoxDescription.BackColor;
                             TableMemoryUsage.Rows[0].Cells[1].ForeColor = TextBoxDescription.ForeColor;
                         }
-                        if (Ussage <= 0.5)
+                        if (Usage <= 0.5)
                         {
-                            Ussage = 0.5;
+                            Usage = 0.5;
                         }
-                        TableMemoryUsage.Rows[0].Cells[0].Width = new System.Web.UI.WebControls.Unit(Ussage.ToString("0.0") + '%');
+                        TableMemoryUsage.Rows[0].Cells[0].Width = new System.Web.UI.WebControls.Unit(Usage.ToString("0.0") + '%');
 
 
                         //writes the total memory the system have
@@ -719,7 +719,7 @@ namespace cyvatro.net
 
 
                                     // Calcutate % Usage
-                                    Ussage = Value * 100;
+                                    Usage = Value * 100;
 
                                     Bandwidth = Bandwidth / 1000 / 1000;
 
@@ -746,13 +746,13 @@ namespace cyvatro.net
                                         TableNetworkUsage.Rows.Add(NetworkRow);
                                     }
 
-                                    TableNetworkUsage.Rows[RowIndex - 1].Cells[0].Width = new System.Web.UI.WebControls.Unit(Ussage.ToString("0.0") + '%');
+                                    TableNetworkUsage.Rows[RowIndex - 1].Cells[0].Width = new System.Web.UI.WebControls.Unit(Usage.ToString("0.0") + '%');
                                     CheckTerminate();
-                                    if (Ussage > 50)
+                                    if (Usage > 50)
                                     {
                                         TableNetworkUsage.Rows[RowIndex - 1].Cells[1].Text = string.Empty;
-                                        TableNetworkUsage.Rows[RowIndex - 1].Cells[0].Text = Ussage.ToString("0.0") + '%';
-                                        if (Ussage > 70)
+                                        TableNetworkUsage.Rows[RowIndex - 1].Cells[0].Text = Usage.ToString("0.0") + '%';
+                                        if (Usage > 70)
                                         {
                                             TableNetworkUsage.Rows[RowIndex - 1].Cells[0].BackColor = System.Drawing.Color.Red;
                                             TableNetworkUsage.Rows[RowIndex - 1].Cells[0].ForeColor = System.Drawing.Color.White;
@@ -764,7 +764,7 @@ namespace cyvatro.net
                                         TableNetworkUsage.Rows[RowIndex - 1].Cells[1].ForeColor = TextBoxDescription.ForeColor;
 
                                         TableNetworkUsage.Rows[RowIndex - 1].Cells[0].Text = string.Empty;
-                                        TableNetworkUsage.Rows[RowIndex - 1].Cells[1].Text = Ussage.ToString("0.0") + '%';
+                                        TableNetworkUsage.Rows[RowIndex - 1].Cells[1].Text = Usage.ToString("0.0") + '%';
                                     }
 
                                     TextBoxNetworkSpeed.Rows = RowIndex;
@@ -786,13 +786,13 @@ namespace cyvatro.net
                         }
                         Value = (Value / SampleCount) / 100;
 
-                        Ussage = Value * 100;
+                        Usage = Value * 100;
 
-                        if (Ussage > 50)
+                        if (Usage > 50)
                         {
                             TableCPUUsage.Rows[0].Cells[1].Text = string.Empty;
-                            TableCPUUsage.Rows[0].Cells[0].Text = Ussage.ToString("0.0") + '%';
-                            if (Ussage > 90)
+                            TableCPUUsage.Rows[0].Cells[0].Text = Usage.ToString("0.0") + '%';
+                            if (Usage > 90)
                             {
                                 TableCPUUsage.Rows[0].Cells[0].BackColor = System.Drawing.Color.Red;
                                 TableCPUUsage.Rows[0].Cells[0].ForeColor = System.Drawing.Color.White;
@@ -801,17 +801,17 @@ namespace cyvatro.net
                         else
                         {
                             TableCPUUsage.Rows[0].Cells[0].Text = string.Empty;
-                            TableCPUUsage.Rows[0].Cells[1].Text = Ussage.ToString("0.0") + '%';
+                            TableCPUUsage.Rows[0].Cells[1].Text = Usage.ToString("0.0") + '%';
 
                             TableCPUUsage.Rows[0].Cells[1].BackColor = TextBoxDescription.BackColor;
                             TableCPUUsage.Rows[0].Cells[1].ForeColor = TextBoxDescription.ForeColor;
                         }
-                        if (Ussage <= 0.5)
+                        if (Usage <= 0.5)
                         {
-                            Ussage = 0.5;
+                            Usage = 0.5;
                         }
                         CheckTerminate();
-                        TableCPUUsage.Rows[0].Cells[0].Width = new System.Web.UI.WebControls.Unit(Ussage.ToString("0.0") + '%');
+                        TableCPUUsage.Rows[0].Cells[0].Width = new System.Web.UI.WebControls.Unit(Usage.ToString("0.0") + '%');
 
                         // Actualiza Queue Length y colorea celda
                         Avg = Avg / SampleCount;
@@ -1005,38 +1005,38 @@ namespace cyvatro.net
 
                             try
                             {
-                                Ussage = TotalInUse / Value * 100;
+                                Usage = TotalInUse / Value * 100;
                             }
-                            catch { Ussage = 0; }
+                            catch { Usage = 0; }
 
-                            if (Ussage < 0)
+                            if (Usage < 0)
                             {
-                                Ussage = 0;
+                                Usage = 0;
                             }
 
-                            if (Ussage > 50)
+                            if (Usage > 50)
                             {
                                 TableMemoryUsage.Rows[0].Cells[1].Text = string.Empty;
-                                if (Ussage > 90)
+                                if (Usage > 90)
                                 {
                                     TableMemoryUsage.Rows[0].Cells[0].BackColor = System.Drawing.Color.Red;
                                     TableMemoryUsage.Rows[0].Cells[0].ForeColor = System.Drawing.Color.White;
                                 }
-                                TableMemoryUsage.Rows[0].Cells[0].Text = Ussage.ToString("0.0") + '%';
+                                TableMemoryUsage.Rows[0].Cells[0].Text = Usage.ToString("0.0") + '%';
                             }
                             else
                             {
                                 TableMemoryUsage.Rows[0].Cells[0].Text = string.Empty;
-                                TableMemoryUsage.Rows[0].Cells[1].Text = Ussage.ToString("0.0") + '%';
+                                TableMemoryUsage.Rows[0].Cells[1].Text = Usage.ToString("0.0") + '%';
                                 TableMemoryUsage.Rows[0].Cells[1].BackColor = TextBoxDescription.BackColor;
                                 TableMemoryUsage.Rows[0].Cells[1].ForeColor = TextBoxDescription.ForeColor;
                             }
 
-                            if (Ussage <= 0.5)
+                            if (Usage <= 0.5)
                             {
-                                Ussage = 0.5;
+                                Usage = 0.5;
                             }
-                            TableMemoryUsage.Rows[0].Cells[0].Width = new System.Web.UI.WebControls.Unit(Ussage.ToString("0.0") + '%');
+                            TableMemoryUsage.Rows[0].Cells[0].Width = new System.Web.UI.WebControls.Unit(Usage.ToString("0.0") + '%');
 
                             TextBoxTotalMemory.Text = Value.ToString("0.0") + " Mbyte";
 
@@ -1064,12 +1064,12 @@ namespace cyvatro.net
                     System.Threading.Thread.Sleep(50);
                     myWMIUtil.Enumerate(99, out result, mySQLQueryString, Server, TextBoxSystem.Text.Trim());
 
-                    Ussage = double.Parse(WSManClient.ExtractBetween(result[0], @"""PercentProcessorTime"" = ").ToString());
-                    TableCPUUsage.Rows[0].Cells[0].Width = new System.Web.UI.WebControls.Unit(Ussage.ToString(CultureInfo.InvariantCulture));
+                    Usage = double.Parse(WSManClient.ExtractBetween(result[0], @"""PercentProcessorTime"" = ").ToString());
+                    TableCPUUsage.Rows[0].Cells[0].Width = new System.Web.UI.WebControls.Unit(Usage.ToString(CultureInfo.InvariantCulture));
 
                     System.Threading.Thread.Sleep(50);
 
-                    TableCPUUsage.Rows[0].Cells[0].Text = Ussage.ToString() + "%";
+                    TableCPUUsage.Rows[0].Cells[0].Text = Usage.ToString() + "%";
 
                     result.Clear();
                     CheckTerminate();
@@ -1085,11 +1085,11 @@ namespace cyvatro.net
                     result.Clear();
                     CheckTerminate();
 
-                    if (Ussage > 50)
+                    if (Usage > 50)
                     {
                         TableCPUUsage.Rows[0].Cells[1].Text = string.Empty;
-                        TableCPUUsage.Rows[0].Cells[0].Text = Ussage.ToString("0.0") + '%';
-                        if (Ussage > 90)
+                        TableCPUUsage.Rows[0].Cells[0].Text = Usage.ToString("0.0") + '%';
+                        if (Usage > 90)
                         {
                             TableCPUUsage.Rows[0].Cells[0].BackColor = System.Drawing.Color.Red;
                             TableCPUUsage.Rows[0].Cells[0].ForeColor = System.Drawing.Color.White;
@@ -1098,18 +1098,18 @@ namespace cyvatro.net
                     else
                     {
                         TableCPUUsage.Rows[0].Cells[0].Text = string.Empty;
-                        TableCPUUsage.Rows[0].Cells[1].Text = Ussage.ToString("0.0") + '%';
+                        TableCPUUsage.Rows[0].Cells[1].Text = Usage.ToString("0.0") + '%';
 
                         TableCPUUsage.Rows[0].Cells[1].BackColor = TextBoxDescription.BackColor;
                         TableCPUUsage.Rows[0].Cells[1].ForeColor = TextBoxDescription.ForeColor;
                     }
-                    if (Ussage <= 0.5)
+                    if (Usage <= 0.5)
                     {
-                        Ussage = 0.5;
+                        Usage = 0.5;
                     }
                     CheckTerminate();
 
-                    TableCPUUsage.Rows[0].Cells[0].Width = new System.Web.UI.WebControls.Unit(Ussage.ToString("0.0") + '%');
+                    TableCPUUsage.Rows[0].Cells[0].Width = new System.Web.UI.WebControls.Unit(Usage.ToString("0.0") + '%');
 
                     // Check and normalize queue length
                     // Normalize queue length vs processors number
@@ -1222,39 +1222,39 @@ namespace cyvatro.net
                     // Obtiene Memoria del servidor en Mbytes
                     try
                     {
-                        Ussage = TIU / (TPM / 100);
+                        Usage = TIU / (TPM / 100);
                     }
-                    catch { Ussage = 0; }
+                    catch { Usage = 0; }
 
-                    if (Ussage < 0)
+                    if (Usage < 0)
                     {
-                        Ussage = 0;
+                        Usage = 0;
                     }
 
-                    if (Ussage > 50)
+                    if (Usage > 50)
                     {
                         TableMemoryUsage.Rows[0].Cells[1].Text = string.Empty;
-                        if (Ussage > 90)
+                        if (Usage > 90)
                         {
                             TableMemoryUsage.Rows[0].Cells[0].BackColor = System.Drawing.Color.Red;
                             TableMemoryUsage.Rows[0].Cells[0].ForeColor = System.Drawing.Color.White;
                         }
-                        TableMemoryUsage.Rows[0].Cells[0].Text = Ussage.ToString("0.0") + '%';
+                        TableMemoryUsage.Rows[0].Cells[0].Text = Usage.ToString("0.0") + '%';
                     }
                     else
                     {
                         TableMemoryUsage.Rows[0].Cells[0].Text = string.Empty;
-                        TableMemoryUsage.Rows[0].Cells[1].Text = Ussage.ToString("0.0") + '%';
+                        TableMemoryUsage.Rows[0].Cells[1].Text = Usage.ToString("0.0") + '%';
                         TableMemoryUsage.Rows[0].Cells[1].BackColor = TextBoxDescription.BackColor;
                         TableMemoryUsage.Rows[0].Cells[1].ForeColor = TextBoxDescription.ForeColor;
                     }
 
-                    if (Ussage <= 0.5)
+                    if (Usage <= 0.5)
                     {
-                        Ussage = 0.5;
+                        Usage = 0.5;
                     }
 
-                    TableMemoryUsage.Rows[0].Cells[0].Width = new System.Web.UI.WebControls.Unit(Ussage.ToString("0.0") + '%');
+                    TableMemoryUsage.Rows[0].Cells[0].Width = new System.Web.UI.WebControls.Unit(Usage.ToString("0.0") + '%');
 
                     TextBoxTotalMemory.Text = TPM.ToString("0.0") + " Mbyte";
                     result.Clear();
@@ -1284,7 +1284,7 @@ namespace cyvatro.net
                             BytesTotalPerSec = 8 * BytesPerSec / InterfaceSpeed;
 
                             // Calcutate % Usage
-                            Ussage = BytesTotalPerSec * 100;
+                            Usage = BytesTotalPerSec * 100;
 
                             TextBoxNetworkSpeed.Text += SpeedMbps.ToString("0.0") + "Mbps" + Environment.NewLine;
 
@@ -1303,13 +1303,13 @@ namespace cyvatro.net
 
                                 TableNetworkUsage.Rows.Add(NetworkRow);
                             }
-                            TableNetworkUsage.Rows[RowIndex - 1].Cells[0].Width = new System.Web.UI.WebControls.Unit(Ussage.ToString("0.0") + '%');
+                            TableNetworkUsage.Rows[RowIndex - 1].Cells[0].Width = new System.Web.UI.WebControls.Unit(Usage.ToString("0.0") + '%');
                             CheckTerminate();
-                            if (Ussage > 50)
+                            if (Usage > 50)
                             {
                                 TableNetworkUsage.Rows[RowIndex - 1].Cells[1].Text = string.Empty;
-                                TableNetworkUsage.Rows[RowIndex - 1].Cells[0].Text = Ussage.ToString("0.0") + '%';
-                                if (Ussage > 70)
+                                TableNetworkUsage.Rows[RowIndex - 1].Cells[0].Text = Usage.ToString("0.0") + '%';
+                                if (Usage > 70)
                                 {
                                     TableNetworkUsage.Rows[RowIndex - 1].Cells[0].BackColor = System.Drawing.Color.Red;
                                     TableNetworkUsage.Rows[RowIndex - 1].Cells[0].ForeColor = System.Drawing.Color.White;
@@ -1320,7 +1320,7 @@ namespace cyvatro.net
                                 TableNetworkUsage.Rows[RowIndex - 1].Cells[1].BackColor = TextBoxDescription.BackColor;
                                 TableNetworkUsage.Rows[RowIndex - 1].Cells[1].ForeColor = TextBoxDescription.ForeColor;
                                 TableNetworkUsage.Rows[RowIndex - 1].Cells[0].Text = string.Empty;
-                                TableNetworkUsage.Rows[RowIndex - 1].Cells[1].Text = Ussage.ToString("0.0") + '%';
+                                TableNetworkUsage.Rows[RowIndex - 1].Cells[1].Text = Usage.ToString("0.0") + '%';
                             }
 
                             TextBoxNetworkSpeed.Rows = RowIndex;
