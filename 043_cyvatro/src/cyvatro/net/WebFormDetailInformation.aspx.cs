@@ -1215,14 +1215,14 @@ namespace cyvatro.net
 
                     DateTime LastReboot = ManagementDateTimeConverter.ToDateTime(WSManClient.ExtractBetween(result[0], @"""LastBootUpTime"" = ").ToString());
                     TextBoxSystemStarted.Text = LastReboot.ToString();
-                    int TPM = (int)(Int64.Parse(WSManClient.ExtractBetween(result[0], @"""TotalVisibleMemorySize"" = ").ToString()) / 1024);
-                    int FSp = (int)(Int64.Parse(WSManClient.ExtractBetween(result[0], @"""FreePhysicalMemory"" = ").ToString()) / 1024);
-                    int TIU = TPM - FSp;
+                    int totalMb = (int)(Int64.Parse(WSManClient.ExtractBetween(result[0], @"""TotalVisibleMemorySize"" = ").ToString()) / 1024);
+                    int freeMb = (int)(Int64.Parse(WSManClient.ExtractBetween(result[0], @"""FreePhysicalMemory"" = ").ToString()) / 1024);
+                    int inUseMb = totalMb - freeMb;
 
                     // Obtiene Memoria del servidor en Mbytes
                     try
                     {
-                        Usage = TIU / (TPM / 100);
+                        Usage = inUseMb / (totalMb / 100);
                     }
                     catch { Usage = 0; }
 
@@ -1256,7 +1256,7 @@ namespace cyvatro.net
 
                     TableMemoryUsage.Rows[0].Cells[0].Width = new System.Web.UI.WebControls.Unit(Usage.ToString("0.0") + '%');
 
-                    TextBoxTotalMemory.Text = TPM.ToString("0.0") + " Mbyte";
+                    TextBoxTotalMemory.Text = totalMb.ToString("0.0") + " Mbyte";
                     result.Clear();
 
                     CheckTerminate();
