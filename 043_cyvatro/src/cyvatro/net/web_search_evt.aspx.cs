@@ -181,17 +181,17 @@ namespace cyvatro.net
 					string strSystem = Session["admin_group"].ToString();
 					CheckBoxSelectEVT.Checked = Boolean.Parse(Session["admin_select_by_event"].ToString());
 
-					int seected_index = -1;
+					int selectedIndex = -1;
 					for(int i = 1; i < DropDownListSystems.Items.Count; i++)
 					{
 						if(DropDownListSystems.Items[i].Text.ToLower() == strSystem.ToLower())
 						{
-							seected_index = i;
+							selectedIndex = i;
 							break;
 						}
 					}
 
-					DropDownListSystems.SelectedIndex = seected_index;
+					DropDownListSystems.SelectedIndex = selectedIndex;
 					DropDownListOrderBy.SelectedIndex = 1;
 					ButtonSearch_Click(sender, e);					
 					Session.Remove("admin_group");
