@@ -271,8 +271,7 @@ namespace SelviLix
 			// Reached when no registered task in the folder matches. The message is shown by Load.
 			if (bTaskFound==false)
 			{
-				string strValue="Task doesn't exist";
-				throw new Exception(strValue.ToString());
+				throw new Exception("Task doesn't exist");
 			}
 		}
 		void GetTaskV1Info()
