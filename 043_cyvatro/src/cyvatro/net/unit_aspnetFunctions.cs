@@ -46,7 +46,7 @@ namespace cyvatro.net {
     static internal string ValidateUserCredentials(string UserDomain, string Username, string Password) {
       PrincipalContext oPrinContext = null;
       String OutString = string.Empty;
-      bool oError = false;
+      bool credentialsValid = false;
 
       try {
         try {
@@ -58,9 +58,9 @@ namespace cyvatro.net {
           else {
             oPrinContext = new PrincipalContext(ContextType.Machine);
           }
-          oError = oPrinContext.ValidateCredentials(UserDomain + Username, Password);
+          credentialsValid = oPrinContext.ValidateCredentials(UserDomain + Username, Password);
 
-          if (!oError) {
+          if (!credentialsValid) {
             OutString = MESSAGES.WRONG_USER_PASSWORD;
           }
           else {
@@ -72,7 +72,7 @@ namespace cyvatro.net {
               OutString = MESSAGES.LOCKED_USER + oUserPrincipal.AccountLockoutTime.Value.ToString();
             }
             else {
-              OutString = oError.ToString();
+              OutString = credentialsValid.ToString();
             }
           }
         }
@@ -83,7 +83,7 @@ namespace cyvatro.net {
         }
       }
       catch {
-        OutString = oError.ToString();
+        OutString = credentialsValid.ToString();
       }
       return (OutString);
     }
