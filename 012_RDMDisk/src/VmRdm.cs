@@ -929,7 +929,7 @@ namespace RDMDisk
                 return (int)output.UNABLE_TO_GET_THE_HARD_DRIVE_DETAILS;
             }
 
-            bool busBool = false;
+            bool busEmpty = false;
             Int32 busNum = 0;
             Int32[] virDev = null;
             int virLen = 2;
@@ -939,7 +939,7 @@ namespace RDMDisk
 
             for (int vmc = 0; vmc < 4; ++vmc)
             {
-                busBool = false;
+                busEmpty = false;
                 for (int i = 0; i < vmDevicesLen; ++i)
                 {
                     if (vmDevices[i].deviceInfo.label.ToLower().Equals("scsi controller " + vmc))
@@ -950,7 +950,7 @@ namespace RDMDisk
                         if (virDev == null)
                         {
                             virLen = 0;
-                            busBool = true;
+                            busEmpty = true;
                             break;
                         }
                         found = true;
@@ -958,12 +958,12 @@ namespace RDMDisk
                         break;
                     }
                 }
-                if (busBool)
+                if (busEmpty)
                 {
                     continue;
                 }
 
-                if (found && !busBool)
+                if (found && !busEmpty)
                 {
                     for (int i = 0; i < vmDevicesLen; ++i)
                     {
