@@ -426,133 +426,133 @@ namespace UpgradeHelper2012
             p.Properties = new List<Object>();
 
             // General
-            ConnectionExtAppProperties prop1 = new ConnectionExtAppProperties();
-            prop1.ExtAppId = GetExtAppId(oldParams.ExtAppParams.ExternalAppId);
-            prop1.Port = oldParams.ExtAppParams.Port;
-            p.Properties.Add(prop1);//--------------------------------------------
+            ConnectionExtAppProperties extAppProps = new ConnectionExtAppProperties();
+            extAppProps.ExtAppId = GetExtAppId(oldParams.ExtAppParams.ExternalAppId);
+            extAppProps.Port = oldParams.ExtAppParams.Port;
+            p.Properties.Add(extAppProps);//--------------------------------------------
 
             // ICA ---------------------------------------------------------------
-            ICAConnectionProperties prop2 = new ICAConnectionProperties();
-            prop2.ColorDepth = oldParams.ICAParams.ColorDepth;
-            prop2.Encryption = oldParams.ICAParams.Encryption;
-            prop2.Port = oldParams.ICAParams.Port;
-            prop2.SmartSizing = oldParams.ICAParams.SmartSizing;
-            p.Properties.Add(prop2);//--------------------------------------------
+            ICAConnectionProperties icaConnectionProps = new ICAConnectionProperties();
+            icaConnectionProps.ColorDepth = oldParams.ICAParams.ColorDepth;
+            icaConnectionProps.Encryption = oldParams.ICAParams.Encryption;
+            icaConnectionProps.Port = oldParams.ICAParams.Port;
+            icaConnectionProps.SmartSizing = oldParams.ICAParams.SmartSizing;
+            p.Properties.Add(icaConnectionProps);//--------------------------------------------
 
-            ICAResourcesProperties prop3 = new ICAResourcesProperties();
-            prop3.Audio = oldParams.ICAParams.RemoteAudio;
-            prop3.COMPort = oldParams.ICAParams.COMPort;
-            prop3.LocalDrives = oldParams.ICAParams.LocalDrives;
-            prop3.LPTPort = oldParams.ICAParams.LPTPort;
-            prop3.Printer = oldParams.ICAParams.Printer;
-            p.Properties.Add(prop3);//--------------------------------------------
+            ICAResourcesProperties icaResourcesProps = new ICAResourcesProperties();
+            icaResourcesProps.Audio = oldParams.ICAParams.RemoteAudio;
+            icaResourcesProps.COMPort = oldParams.ICAParams.COMPort;
+            icaResourcesProps.LocalDrives = oldParams.ICAParams.LocalDrives;
+            icaResourcesProps.LPTPort = oldParams.ICAParams.LPTPort;
+            icaResourcesProps.Printer = oldParams.ICAParams.Printer;
+            p.Properties.Add(icaResourcesProps);//--------------------------------------------
 
             // RDP ---------------------------------------------------------------
-            RDPConnectionProperties prop4 = new RDPConnectionProperties();
-            prop4.Authentication = oldParams.RDPAdvancedParams.AuthenticationLevel;
-            prop4.Compression = oldParams.RDPParams.Compression;
-            prop4.ConnectToConsole = oldParams.RDPParams.Console;
-            prop4.DisableCredSSP = oldParams.RDPParams.DisableCredSspSupport;
+            RDPConnectionProperties rdpConnectionProps = new RDPConnectionProperties();
+            rdpConnectionProps.Authentication = oldParams.RDPAdvancedParams.AuthenticationLevel;
+            rdpConnectionProps.Compression = oldParams.RDPParams.Compression;
+            rdpConnectionProps.ConnectToConsole = oldParams.RDPParams.Console;
+            rdpConnectionProps.DisableCredSSP = oldParams.RDPParams.DisableCredSspSupport;
             // Same as in TransformRDPConnection: an unparsable port leaves the default in place.
             try
             {
-                prop4.Port = Convert.ToInt32(oldParams.RDPParams.Port);
+                rdpConnectionProps.Port = Convert.ToInt32(oldParams.RDPParams.Port);
             }
             catch (Exception) { ;}
-            prop4.ReconnectIfConnectionDroped = oldParams.RDPParams.ReconnectIfDropped;
-            prop4.UseMultiMonitor = oldParams.RDPParams.UseMultimon;
-            p.Properties.Add(prop4);//--------------------------------------------
+            rdpConnectionProps.ReconnectIfConnectionDroped = oldParams.RDPParams.ReconnectIfDropped;
+            rdpConnectionProps.UseMultiMonitor = oldParams.RDPParams.UseMultimon;
+            p.Properties.Add(rdpConnectionProps);//--------------------------------------------
 
-            RDPExperienceProperties prop5 = new RDPExperienceProperties();
-            prop5.BitmapCaching = oldParams.RDPParams.BitmapCaching;
-            prop5.ColorDepth = oldParams.RDPParams.ColorDepth;
-            prop5.DesktopBackground = oldParams.RDPParams.DesktopBackground;
-            prop5.DesktopComposition = oldParams.RDPParams.EnableDesktopComposition;
-            prop5.DirectX = oldParams.RDPParams.DirectX;
-            prop5.FontSmoothing = oldParams.RDPParams.EnableFontSmoothing;
-            prop5.ShowContentsWhileDraging = oldParams.RDPParams.WindowDrag;
-            prop5.SmartSizing = oldParams.RDPParams.SmartSizing;
-            prop5.VisualStyles = oldParams.RDPParams.Themes;
-            p.Properties.Add(prop5);//--------------------------------------------
+            RDPExperienceProperties rdpExperienceProps = new RDPExperienceProperties();
+            rdpExperienceProps.BitmapCaching = oldParams.RDPParams.BitmapCaching;
+            rdpExperienceProps.ColorDepth = oldParams.RDPParams.ColorDepth;
+            rdpExperienceProps.DesktopBackground = oldParams.RDPParams.DesktopBackground;
+            rdpExperienceProps.DesktopComposition = oldParams.RDPParams.EnableDesktopComposition;
+            rdpExperienceProps.DirectX = oldParams.RDPParams.DirectX;
+            rdpExperienceProps.FontSmoothing = oldParams.RDPParams.EnableFontSmoothing;
+            rdpExperienceProps.ShowContentsWhileDraging = oldParams.RDPParams.WindowDrag;
+            rdpExperienceProps.SmartSizing = oldParams.RDPParams.SmartSizing;
+            rdpExperienceProps.VisualStyles = oldParams.RDPParams.Themes;
+            p.Properties.Add(rdpExperienceProps);//--------------------------------------------
 
-            RDPGatewayProperties prop6 = new RDPGatewayProperties();
-            prop6.BypassRDG = oldParams.RDPAdvancedParams.TSGBypass;
-            prop6.CredentialsId = GetCredentialsId(oldParams.RDPAdvancedParams.TSGCredentialsId);
-            prop6.LogonType = oldParams.RDPAdvancedParams.TSGCredMode;
-            prop6.Servername = oldParams.RDPAdvancedParams.TSGServerName;
-            prop6.UsageType = oldParams.RDPAdvancedParams.TSGUsageMethod;
-            p.Properties.Add(prop6);//--------------------------------------------
+            RDPGatewayProperties rdpGatewayProps = new RDPGatewayProperties();
+            rdpGatewayProps.BypassRDG = oldParams.RDPAdvancedParams.TSGBypass;
+            rdpGatewayProps.CredentialsId = GetCredentialsId(oldParams.RDPAdvancedParams.TSGCredentialsId);
+            rdpGatewayProps.LogonType = oldParams.RDPAdvancedParams.TSGCredMode;
+            rdpGatewayProps.Servername = oldParams.RDPAdvancedParams.TSGServerName;
+            rdpGatewayProps.UsageType = oldParams.RDPAdvancedParams.TSGUsageMethod;
+            p.Properties.Add(rdpGatewayProps);//--------------------------------------------
 
-            RDPLocalResourcesProperties prop7 = new RDPLocalResourcesProperties();
-            prop7.ClipBoard = oldParams.RDPParams.ClipBoard;
-            prop7.KeyboardMode = oldParams.RDPParams.KeyboardMode;
-            prop7.LocalDrives = oldParams.RDPParams.LocalDrives;
-            prop7.PlugAndPlayDevices = oldParams.RDPParams.PlugAndPlayDevices;
-            prop7.Printer = oldParams.RDPParams.Printer;
-            prop7.RemoteAudioPlayback = oldParams.RDPParams.RemoteAudioPlayback;
-            prop7.RemoteAudioRecording = oldParams.RDPParams.RemoteAudioRecording;
-            prop7.Serial = oldParams.RDPParams.Serial;
-            prop7.SmartCard = oldParams.RDPParams.SmartCard;
-            p.Properties.Add(prop7);//--------------------------------------------
+            RDPLocalResourcesProperties rdpLocalResourcesProps = new RDPLocalResourcesProperties();
+            rdpLocalResourcesProps.ClipBoard = oldParams.RDPParams.ClipBoard;
+            rdpLocalResourcesProps.KeyboardMode = oldParams.RDPParams.KeyboardMode;
+            rdpLocalResourcesProps.LocalDrives = oldParams.RDPParams.LocalDrives;
+            rdpLocalResourcesProps.PlugAndPlayDevices = oldParams.RDPParams.PlugAndPlayDevices;
+            rdpLocalResourcesProps.Printer = oldParams.RDPParams.Printer;
+            rdpLocalResourcesProps.RemoteAudioPlayback = oldParams.RDPParams.RemoteAudioPlayback;
+            rdpLocalResourcesProps.RemoteAudioRecording = oldParams.RDPParams.RemoteAudioRecording;
+            rdpLocalResourcesProps.Serial = oldParams.RDPParams.Serial;
+            rdpLocalResourcesProps.SmartCard = oldParams.RDPParams.SmartCard;
+            p.Properties.Add(rdpLocalResourcesProps);//--------------------------------------------
 
-            RDPStartProgramProperties prop8 = new RDPStartProgramProperties();
-            prop8.ExecutablePath = oldParams.RDPAdvancedParams.StartProgram;
-            prop8.StartFolder = oldParams.RDPAdvancedParams.WorkDir;
-            prop8.StartProgram = oldParams.RDPAdvancedParams.UseStartProgram;
-            p.Properties.Add(prop8);//--------------------------------------------
+            RDPStartProgramProperties rdpStartProgramProps = new RDPStartProgramProperties();
+            rdpStartProgramProps.ExecutablePath = oldParams.RDPAdvancedParams.StartProgram;
+            rdpStartProgramProps.StartFolder = oldParams.RDPAdvancedParams.WorkDir;
+            rdpStartProgramProps.StartProgram = oldParams.RDPAdvancedParams.UseStartProgram;
+            p.Properties.Add(rdpStartProgramProps);//--------------------------------------------
 
             // SSH
-            SSHConnectionProperties prop9 = new SSHConnectionProperties();
-            prop9.Compression = oldParams.SSHParams.Compression;
-            prop9.Port = oldParams.SSHParams.Port;
-            prop9.PuTTYSession = oldParams.SSHParams.PuTTYSession;
-            p.Properties.Add(prop9);//--------------------------------------------
+            SSHConnectionProperties sshConnectionProps = new SSHConnectionProperties();
+            sshConnectionProps.Compression = oldParams.SSHParams.Compression;
+            sshConnectionProps.Port = oldParams.SSHParams.Port;
+            sshConnectionProps.PuTTYSession = oldParams.SSHParams.PuTTYSession;
+            p.Properties.Add(sshConnectionProps);//--------------------------------------------
 
             // Telnet
-            TelnetConnectionProperties prop10 = new TelnetConnectionProperties();
-            prop10.Port = oldParams.TelnetParams.Port;
-            prop10.PuTTYSession = oldParams.TelnetParams.PuTTYSession;
-            p.Properties.Add(prop10);//--------------------------------------------
+            TelnetConnectionProperties telnetConnectionProps = new TelnetConnectionProperties();
+            telnetConnectionProps.Port = oldParams.TelnetParams.Port;
+            telnetConnectionProps.PuTTYSession = oldParams.TelnetParams.PuTTYSession;
+            p.Properties.Add(telnetConnectionProps);//--------------------------------------------
 
             // VNC
-            VNCConnectionProperties prop11 = new VNCConnectionProperties();
-            prop11.AuthenticationMode = oldParams.VNCParams.Authentication;
-            prop11.CopyRect = oldParams.VNCParams.CopyRect;
-            prop11.Encoding = (VNCEncoding)oldParams.VNCParams.Encoding;
-            prop11.Port = oldParams.VNCParams.Port;
-            prop11.ProxyCredentialsId = GetCredentialsId(oldParams.VNCParams.ProxyCredentialsId); ;
-            prop11.ProxyIP = oldParams.VNCParams.ProxyIP;
-            prop11.ProxyPort = oldParams.VNCParams.ProxyPort;
-            prop11.ProxyType = oldParams.VNCParams.ProxyType;
-            prop11.SharedConnection = oldParams.VNCParams.SharedConnection;
-            p.Properties.Add(prop11);//--------------------------------------------
+            VNCConnectionProperties vncConnectionProps = new VNCConnectionProperties();
+            vncConnectionProps.AuthenticationMode = oldParams.VNCParams.Authentication;
+            vncConnectionProps.CopyRect = oldParams.VNCParams.CopyRect;
+            vncConnectionProps.Encoding = (VNCEncoding)oldParams.VNCParams.Encoding;
+            vncConnectionProps.Port = oldParams.VNCParams.Port;
+            vncConnectionProps.ProxyCredentialsId = GetCredentialsId(oldParams.VNCParams.ProxyCredentialsId); ;
+            vncConnectionProps.ProxyIP = oldParams.VNCParams.ProxyIP;
+            vncConnectionProps.ProxyPort = oldParams.VNCParams.ProxyPort;
+            vncConnectionProps.ProxyType = oldParams.VNCParams.ProxyType;
+            vncConnectionProps.SharedConnection = oldParams.VNCParams.SharedConnection;
+            p.Properties.Add(vncConnectionProps);//--------------------------------------------
 
-            VNCExperienceProperties prop12 = new VNCExperienceProperties();
-            prop12.AutoSizeMode = oldParams.VNCParams.AutoSizeMode;
-            prop12.ColorMode8Bit = oldParams.VNCParams.Enable8BitColor;
-            prop12.CustomCompression = oldParams.VNCParams.CustomCompression;
-            prop12.CustomCompressionValue = oldParams.VNCParams.CustomCompressionValue;
-            prop12.CustomJpegQuality = oldParams.VNCParams.JPEGCompression;
-            prop12.CustomJpegQualityValue = oldParams.VNCParams.JPEGCompressionValue;
-            prop12.MSRC4KeyPath = oldParams.VNCParams.DSMKeyPath;
+            VNCExperienceProperties vncExperienceProps = new VNCExperienceProperties();
+            vncExperienceProps.AutoSizeMode = oldParams.VNCParams.AutoSizeMode;
+            vncExperienceProps.ColorMode8Bit = oldParams.VNCParams.Enable8BitColor;
+            vncExperienceProps.CustomCompression = oldParams.VNCParams.CustomCompression;
+            vncExperienceProps.CustomCompressionValue = oldParams.VNCParams.CustomCompressionValue;
+            vncExperienceProps.CustomJpegQuality = oldParams.VNCParams.JPEGCompression;
+            vncExperienceProps.CustomJpegQualityValue = oldParams.VNCParams.JPEGCompressionValue;
+            vncExperienceProps.MSRC4KeyPath = oldParams.VNCParams.DSMKeyPath;
             if (oldParams.VNCParams.DSMKeyStorage == VNCDSMKeyStorage.File)
             {
-                prop12.DSMPlugin = VNCDSMPlugin.MSRC4;
+                vncExperienceProps.DSMPlugin = VNCDSMPlugin.MSRC4;
             }
             else
             {
-                prop12.DSMPlugin = VNCDSMPlugin.None;
+                vncExperienceProps.DSMPlugin = VNCDSMPlugin.None;
             }
-            prop12.ViewOnly = oldParams.VNCParams.ViewOnly;
-            p.Properties.Add(prop12);//--------------------------------------------
+            vncExperienceProps.ViewOnly = oldParams.VNCParams.ViewOnly;
+            p.Properties.Add(vncExperienceProps);//--------------------------------------------
 
-            VNCResourcesProperties prop13 = new VNCResourcesProperties();
-            prop13.Clipboard = oldParams.VNCParams.Clipboard;
-            prop13.CursorShapeType = oldParams.VNCParams.CursorShape;
-            prop13.CursorType = oldParams.VNCParams.Cursor;
-            prop13.MouseButtonEmulation = oldParams.VNCParams.Emulate3Button;
-            prop13.SwapMouseButtons = oldParams.VNCParams.SwapButtons;
-            p.Properties.Add(prop13);//--------------------------------------------
+            VNCResourcesProperties vncResourcesProps = new VNCResourcesProperties();
+            vncResourcesProps.Clipboard = oldParams.VNCParams.Clipboard;
+            vncResourcesProps.CursorShapeType = oldParams.VNCParams.CursorShape;
+            vncResourcesProps.CursorType = oldParams.VNCParams.Cursor;
+            vncResourcesProps.MouseButtonEmulation = oldParams.VNCParams.Emulate3Button;
+            vncResourcesProps.SwapMouseButtons = oldParams.VNCParams.SwapButtons;
+            p.Properties.Add(vncResourcesProps);//--------------------------------------------
 
             return p;
         }
