@@ -278,23 +278,23 @@ namespace Diskspace
                 myChart.Series[2].ChartType = SeriesChartType.Spline;
 
                 // FORECASTING DIFFERENCE
-                decimal tempInt = 0;
-                double tempDouble = 0;
+                decimal availableChange = 0;
+                double lastNeeded = 0;
 
                 if (dsChartData.Tables[0].Rows.Count > 0)
                 {
                     // The change is the first row's value minus the last row's value. For example,
-                    // 55 in row 0 and 40 in the last row give 15. With no rows, tempInt stays 0
+                    // 55 in row 0 and 40 in the last row give 15. With no rows, availableChange stays 0
                     // and the axis title shows 0.
                     decimal oldDate = decimal.Parse(dsChartData.Tables[0].Rows[0]["Available/w"].ToString());
                     decimal newestDate = decimal.Parse(dsChartData.Tables[0].Rows[dsChartData.Tables[0].Rows.Count - 1]["Available/w"].ToString());
-                    // tempDouble is later used to raise the Y axis maximum.
-                    tempDouble = double.Parse(dsChartData.Tables[0].Rows[dsChartData.Tables[0].Rows.Count - 1]["Needed/w"].ToString().Split(',')[0]);
-                    tempInt = oldDate - newestDate;
-                    totalDiff = totalDiff + tempInt;
+                    // lastNeeded is later used to raise the Y axis maximum.
+                    lastNeeded = double.Parse(dsChartData.Tables[0].Rows[dsChartData.Tables[0].Rows.Count - 1]["Needed/w"].ToString().Split(',')[0]);
+                    availableChange = oldDate - newestDate;
+                    totalDiff = totalDiff + availableChange;
                 }
 
-                myChart.ChartAreas[0].AxisX.Title = string.Format("Total availablility changes: {0}", tempInt) + Environment.NewLine + "Available memory ";
+                myChart.ChartAreas[0].AxisX.Title = string.Format("Total availablility changes: {0}", availableChange) + Environment.NewLine + "Available memory ";
                 myChart.ChartAreas[0].AxisX.TitleFont = new Font("Microsoft Sans Serif", 11, myChart.Titles[0].Font.Style, myChart.Titles[0].Font.Unit, myChart.Titles[0].Font.GdiCharSet, myChart.Titles[0].Font.GdiVerticalFont);
                 myChart.ChartAreas[0].AxisY.Title = "Available Disk Space (Gb)";
 
@@ -353,12 +353,12 @@ namespace Diskspace
                 // reads the points that binding creates.
                 myChart.DataBind();
                 // Set Maximum Y Value
-                if (tempDouble > 500)
+                if (lastNeeded > 500)
                 {
-                    // The maximum is set to 120% of tempDouble. For example, 600 gives 600 + 120 =
+                    // The maximum is set to 120% of lastNeeded. For example, 600 gives 600 + 120 =
                     // 720. At 500 or below, the axis scales itself.
-                    double maximumYValue = tempDouble / 5;
-                    myChart.ChartAreas[0].AxisY.Maximum = Convert.ToDouble(tempDouble) + Convert.ToDouble(maximumYValue);
+                    double maximumYValue = lastNeeded / 5;
+                    myChart.ChartAreas[0].AxisY.Maximum = Convert.ToDouble(lastNeeded) + Convert.ToDouble(maximumYValue);
                 }
                 myChart.Series[1].ToolTip = "DiskSpace Needed: #AXISGB";
                 myChart.Series[0].ToolTip = "Available Disk Space: #AXISGB";
