@@ -369,7 +369,7 @@ namespace Diskspace
                 {
                     DataPointCollection SeriesPointsCollection = myChart.Series[0].Points;
                     double[] ckpoint = null;
-                    int ff = 0;
+                    int pointIndex = 0;
                     foreach (DataPoint i in SeriesPointsCollection)
                     {
                         ckpoint = i.YValues;
@@ -385,10 +385,10 @@ namespace Diskspace
                                 ckpoint[0] = n;
                             }
                         }
-                        // The edited array is assigned back to the point at index ff. ff follows
+                        // The edited array is assigned back to the point at index pointIndex. pointIndex follows
                         // the position in the collection during the foreach.
-                        myChart.Series[0].Points[ff].YValues = ckpoint;
-                        ff = ff + 1;
+                        myChart.Series[0].Points[pointIndex].YValues = ckpoint;
+                        pointIndex = pointIndex + 1;
                     }
                     // If the formula throws with the chosen sample count, it is retried once with
                     // 3 samples. A second failure is not caught.
