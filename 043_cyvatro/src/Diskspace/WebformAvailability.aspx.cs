@@ -358,7 +358,7 @@ namespace Diskspace
                     // The maximum is set to 120% of lastNeeded. For example, 600 gives 600 + 120 =
                     // 720. At 500 or below, the axis scales itself.
                     double maximumYValue = lastNeeded / 5;
-                    myChart.ChartAreas[0].AxisY.Maximum = Convert.ToDouble(lastNeeded) + Convert.ToDouble(maximumYValue);
+                    myChart.ChartAreas[0].AxisY.Maximum = lastNeeded + maximumYValue;
                 }
                 myChart.Series[1].ToolTip = "DiskSpace Needed: #AXISGB";
                 myChart.Series[0].ToolTip = "Available Disk Space: #AXISGB";
