@@ -258,17 +258,17 @@ The hitwaitbox event logging service uses the computer name to name the account.
            return;
        }
 
-       List<string> googlestring = ParseSearchResults(inet);
-       if (googlestring != null)
+       List<string> googleResults = ParseSearchResults(inet);
+       if (googleResults != null)
        {
-           googlestring = RemoveDuplicates(googlestring);
+           googleResults = RemoveDuplicates(googleResults);
            
            DivInternet.InnerHtml = string.Empty;
            StringBuilder builder = new StringBuilder();
-           foreach (string str1 in googlestring)
+           foreach (string searchResult in googleResults)
            {
                //Poor man's implementation
-               string entry = str1.Replace(ResourceStrings.LookupString(2117541292), string.Empty);
+               string entry = searchResult.Replace(ResourceStrings.LookupString(2117541292), string.Empty);
                builder.Append(@"<li>");
                builder.Append(string.Format(@"{0}", entry));
                builder.Append(@"</li>");
@@ -276,11 +276,11 @@ The hitwaitbox event logging service uses the computer name to name the account.
            }
            DivInternet.InnerHtml += builder.ToString();
        }
-       if (googlestring == null)
+       if (googleResults == null)
        {
            DivInternet.InnerHtml = @"No Results Found.";
        }
-       else if (googlestring.Count == 0)
+       else if (googleResults.Count == 0)
        {
            DivInternet.InnerHtml = @"No Results Found.";
        }
@@ -310,10 +310,10 @@ The hitwaitbox event logging service uses the computer name to name the account.
            List<string> wikiList = GoogleList(wiki);
            StringBuilder builder2 = new StringBuilder();
 
-           foreach (string str1 in wikiList)
+           foreach (string wikiResult in wikiList)
            {
                builder2.Append(@"<li>");
-               builder2.Append(str1);
+               builder2.Append(wikiResult);
                builder2.Append(@"</li>");
                builder2.Append(@"<li>");
 
