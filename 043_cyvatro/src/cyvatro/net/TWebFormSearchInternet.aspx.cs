@@ -178,10 +178,10 @@ The hitwaitbox event logging service uses the computer name to name the account.
     {
         List<string> HTMLSearchResults;
         HTMLSearchResults = new List<string>();
-        MatchCollection mr5tvalues = Regex.Matches(file, @"<h3 class=""r"">(.*?)</div>", RegexOptions.Singleline);
+        MatchCollection titleMatches = Regex.Matches(file, @"<h3 class=""r"">(.*?)</div>", RegexOptions.Singleline);
         int iMatchCount = 5;
         int iCounter = 1;
-        foreach (Match HTMLSearchResult in mr5tvalues)
+        foreach (Match HTMLSearchResult in titleMatches)
         {
             if (iCounter > iMatchCount)
             {
