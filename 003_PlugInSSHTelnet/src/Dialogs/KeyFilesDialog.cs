@@ -188,13 +188,13 @@ public class KeyFilesDialog : XtraForm
 				string[] array = subKeyNames;
 				foreach (string name in array)
 				{
-					RegistryKey registryKey2 = Registry.CurrentUser.OpenSubKey($"Software\\SimonTatham\\PuTTY\\Sessions\\{name}");
-					if (registryKey2 != null)
+					RegistryKey sessionKey = Registry.CurrentUser.OpenSubKey($"Software\\SimonTatham\\PuTTY\\Sessions\\{name}");
+					if (sessionKey != null)
 					{
-						string text = registryKey2.GetValue("PublicKeyFile")?.ToString();
-						if (!string.IsNullOrEmpty(text))
+						string publicKeyFile = sessionKey.GetValue("PublicKeyFile")?.ToString();
+						if (!string.IsNullOrEmpty(publicKeyFile))
 						{
-							list.Add(text);
+							list.Add(publicKeyFile);
 						}
 					}
 				}
@@ -331,47 +331,47 @@ public class KeyFilesDialog : XtraForm
 	private void simpleButtonSync_Click(object sender, EventArgs e)
 	{
 		base.Cursor = Cursors.WaitCursor;
-		int num = 0;
-		int num2 = 0;
+		int uploadedCount = 0;
+		int downloadedCount = 0;
 		List<string> keyFilesFromRegistry = GetKeyFilesFromRegistry();
 		foreach (KeyFileItem keyFile in m_AllKeyFiles)
 		{
-			string text = Path.Combine(keyFile.KeyFilePath, keyFile.KeyFileName);
-			if (!File.Exists(text))
+			string keyFilePath = Path.Combine(keyFile.KeyFilePath, keyFile.KeyFileName);
+			if (!File.Exists(keyFilePath))
 			{
-				DownloadFile(text, keyFile.Data);
-				num2++;
+				DownloadFile(keyFilePath, keyFile.Data);
+				downloadedCount++;
 			}
 		}
-		bool flag = false;
+		bool anyUploaded = false;
 		foreach (string item in keyFilesFromRegistry)
 		{
-			bool flag2 = true;
+			bool isNewKey = true;
 			// Only shared entries are compared, so a session key that is already stored as private
 			// is uploaded again. The path check is case-sensitive, so paths differing only in case
 			// count as new.
 			foreach (KeyFileItem sharedKeyFile in m_KeyFiles)
 			{
-				string obj = Path.Combine(sharedKeyFile.KeyFilePath, sharedKeyFile.KeyFileName);
-				if (item.Equals(obj))
+				string sharedKeyFilePath = Path.Combine(sharedKeyFile.KeyFilePath, sharedKeyFile.KeyFileName);
+				if (item.Equals(sharedKeyFilePath))
 				{
-					flag2 = false;
+					isNewKey = false;
 				}
 			}
-			if (flag2 && File.Exists(item))
+			if (isNewKey && File.Exists(item))
 			{
 				UploadFile(item);
-				num++;
-				flag = true;
+				uploadedCount++;
+				anyUploaded = true;
 			}
 		}
 		// The report shows both counts, but it appears only when something was uploaded. When
 		// files were only downloaded, the "no action" message is shown and the download count is
 		// not reported.
-		if (flag)
+		if (anyUploaded)
 		{
 			SaveData();
-			MessagesAccessor.Messages.AddMessage(this, MessageTypes.Information, Resources.KeyFileSyncTitle, string.Format(Resources.KeyFileSyncActionReport, num2, num));
+			MessagesAccessor.Messages.AddMessage(this, MessageTypes.Information, Resources.KeyFileSyncTitle, string.Format(Resources.KeyFileSyncActionReport, downloadedCount, uploadedCount));
 			ShowItems();
 		}
 		else
