@@ -188,7 +188,7 @@ namespace PlugInSSHTelnet.Dialogs
             {
                 // A missing or unreadable setting yields an empty list instead of null, so callers
                 // can add and remove without null checks.
-                System.Collections.Generic.List<PuttySession> sessions = (System.Collections.Generic.List<PuttySession>)(object)Common.SerializerFunctions.GetObjectFromXmlString(typeof(System.Collections.Generic.List<PuttySession>), DataAccessor.PropertiesGet(DataAccessor.GlobalSettingsBaseItem, CloudAdminAPI.BaseIds.NodeTypeIds.Settings, CloudAdminAPI.BaseIds.NodeRolePropertyIds.EnvironmentSettings_PuttySessions));
+                System.Collections.Generic.List<PuttySession> sessions = (System.Collections.Generic.List<PuttySession>)Common.SerializerFunctions.GetObjectFromXmlString(typeof(System.Collections.Generic.List<PuttySession>), DataAccessor.PropertiesGet(DataAccessor.GlobalSettingsBaseItem, CloudAdminAPI.BaseIds.NodeTypeIds.Settings, CloudAdminAPI.BaseIds.NodeRolePropertyIds.EnvironmentSettings_PuttySessions));
                 if (sessions == null) { return new System.Collections.Generic.List<PuttySession>(); }
                 return sessions;
             }
