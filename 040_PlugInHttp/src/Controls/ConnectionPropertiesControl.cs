@@ -227,7 +227,7 @@ namespace PlugInHttp.Controls
 
         private void simpleButtonParseDoc_Click(object sender, EventArgs e)
         {
-            if ((int)((KeyValueIntString)(comboBoxEditBrowser.SelectedItem)).Key == (int)BrowserTypes.GoogleChrome)
+            if (((KeyValueIntString)(comboBoxEditBrowser.SelectedItem)).Key == (int)BrowserTypes.GoogleChrome)
             {
                 XtraMessageBox.Show(this, Resources.AquireHtmlFields_ParseChromeOnlyConnActive, 
                     "Rocket Remote Desktop 2025 (ARM64)", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
