@@ -46,7 +46,7 @@ namespace PlugInVMware
 
         public CloudAdminAPI.BaseIds.PlugInTypes PlugInType
         {
-            get { return PlugInTypes.IOIO; }
+            get { return PlugInTypes.Virtualization; }
         }
 
         public bool PlugInDisableAllowed
