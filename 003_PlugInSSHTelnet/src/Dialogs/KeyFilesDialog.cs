@@ -185,8 +185,7 @@ public class KeyFilesDialog : XtraForm
 			registryKey?.Close();
 			if (subKeyNames != null)
 			{
-				string[] array = subKeyNames;
-				foreach (string name in array)
+				foreach (string name in subKeyNames)
 				{
 					RegistryKey sessionKey = Registry.CurrentUser.OpenSubKey($"Software\\SimonTatham\\PuTTY\\Sessions\\{name}");
 					if (sessionKey != null)
