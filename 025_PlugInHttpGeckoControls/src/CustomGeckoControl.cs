@@ -443,34 +443,34 @@ namespace PlugInHttpGecko.Controls
                 string prefix = string.Empty;
 
                 // Get the focused element, it can be a frame element and we have to dig down
-                var x = (geckoWebBrowser.Document as GeckoDomDocument)?.ActiveElement;
-                while (x.TagName.ToLower().Contains("frame"))
+                var activeElement = (geckoWebBrowser.Document as GeckoDomDocument)?.ActiveElement;
+                while (activeElement.TagName.ToLower().Contains("frame"))
                 {
-                    var frame = (GeckoFrameElement)x;
+                    var frame = (GeckoFrameElement)activeElement;
                     prefix = prefix + "Frame:" + frame.Name + ";";
-                    x = frame.ContentWindow.Document.ActiveElement;
+                    activeElement = frame.ContentWindow.Document.ActiveElement;
                 }
 
                 // Prefer the Id
-                if (!string.IsNullOrEmpty(x.Id))
+                if (!string.IsNullOrEmpty(activeElement.Id))
                 {
-                    rowData.FieldId = prefix + x.Id;
+                    rowData.FieldId = prefix + activeElement.Id;
                 }
                 // Sometimes we have to take the Name (%name%) attribute
                 else
                 {
-                    rowData.FieldId = prefix + x.GetAttribute("Name");
+                    rowData.FieldId = prefix + activeElement.GetAttribute("Name");
                 }
 
                 // Checkout the tag type
-                if (x.TagName.ToLower().Contains("input"))
+                if (activeElement.TagName.ToLower().Contains("input"))
                 {
                     rowData.FieldType = HtmlRowType.Input;
                 }
-                else if (x.TagName.ToLower().Contains("select"))
+                else if (activeElement.TagName.ToLower().Contains("select"))
                 {
                     rowData.FieldType = HtmlRowType.Select;
-                    rowData.FieldContent = (x as GeckoSelectElement).Value;
+                    rowData.FieldContent = (activeElement as GeckoSelectElement).Value;
                 }
                 else
                 {
@@ -494,10 +494,10 @@ namespace PlugInHttpGecko.Controls
                     if (f.Name == fName)
                     {
                         // Find the Input using the Name like "FormName;InputName"
-                        var iu = f.ContentWindow.Document.GetElementById(id.Substring(id.IndexOf(';') + 1));
+                        var fieldElement = f.ContentWindow.Document.GetElementById(id.Substring(id.IndexOf(';') + 1));
 
                         // Set content
-                        var input = iu as GeckoInputElement;
+                        var input = fieldElement as GeckoInputElement;
 
                         if (input != null)
                         {
@@ -509,13 +509,13 @@ namespace PlugInHttpGecko.Controls
                         }
 
                         // Set content
-                        else if (iu is GeckoSelectElement)
+                        else if (fieldElement is GeckoSelectElement)
                         {
                             if (setFocus)
                             {
-                                (iu as GeckoSelectElement).Focus();
+                                (fieldElement as GeckoSelectElement).Focus();
                             }
-                            (iu as GeckoSelectElement).Value = val;
+                            (fieldElement as GeckoSelectElement).Value = val;
                         }
                     }
                 }
@@ -523,10 +523,10 @@ namespace PlugInHttpGecko.Controls
             else
             {
                 // Find the Input
-                var iu = geckoWebBrowser.Document.GetElementById(id);
+                var fieldElement = geckoWebBrowser.Document.GetElementById(id);
 
                 // Set content
-                var input = iu as GeckoInputElement;
+                var input = fieldElement as GeckoInputElement;
 
                 if (input != null)
                 {
@@ -537,13 +537,13 @@ namespace PlugInHttpGecko.Controls
                     input.Value = val;
                 }
                 // Set content
-                else if (iu is GeckoSelectElement)
+                else if (fieldElement is GeckoSelectElement)
                 {
                     if (setFocus)
                     {
-                        (iu as GeckoSelectElement).Focus();
+                        (fieldElement as GeckoSelectElement).Focus();
                     }
-                    (iu as GeckoSelectElement).Value = val;
+                    (fieldElement as GeckoSelectElement).Value = val;
                 }
             }
         }
@@ -562,10 +562,10 @@ namespace PlugInHttpGecko.Controls
                 {
                     var frame = (GeckoFrameElement)el;
                     prefix = prefix + "Frame:" + frame.Name + ";";
-                    var x = GetSubmitButtonFromHtmlCollection(((GeckoDocument)frame.ContentWindow.Document).Forms, prefix);
-                    if (!string.IsNullOrEmpty(x))
+                    var submitButtonId = GetSubmitButtonFromHtmlCollection(((GeckoDocument)frame.ContentWindow.Document).Forms, prefix);
+                    if (!string.IsNullOrEmpty(submitButtonId))
                     {
-                        return x;
+                        return submitButtonId;
                     }
                 }
 
@@ -582,10 +582,10 @@ namespace PlugInHttpGecko.Controls
                 {
                     if (el.HasChildNodes && el.ChildNodes != null)
                     {
-                        var x = GetSubmitButtonFromHtmlCollection(el.ChildNodes, prefix);
-                        if (!string.IsNullOrEmpty(x))
+                        var submitButtonId = GetSubmitButtonFromHtmlCollection(el.ChildNodes, prefix);
+                        if (!string.IsNullOrEmpty(submitButtonId))
                         {
-                            return x;
+                            return submitButtonId;
                         }
                     }
                 }
@@ -616,10 +616,10 @@ namespace PlugInHttpGecko.Controls
 
                 if (node.HasChildNodes && node.ChildNodes != null)
                 {
-                    var x = GetSubmitButtonFromHtmlCollection(node.ChildNodes, prefix);
-                    if (!string.IsNullOrEmpty(x))
+                    var submitButtonId = GetSubmitButtonFromHtmlCollection(node.ChildNodes, prefix);
+                    if (!string.IsNullOrEmpty(submitButtonId))
                     {
-                        return x;
+                        return submitButtonId;
                     }
                 }
             }
