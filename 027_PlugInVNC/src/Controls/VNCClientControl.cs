@@ -933,21 +933,21 @@ namespace PlugInVNC.Controls
 			this.CustomAutoSizeMode = expProps.AutoSizeMode;
 
 			// proxy 
-			string proxyNname = String.Empty;
+			string proxyUser = String.Empty;
 			string proxyPass = String.Empty;
-			CredentialsParameter ncredParams = null;
+			CredentialsParameter proxyCredParams = null;
 
 			// An empty Guid means no proxy credentials; user and password then stay empty strings
 			// and are still sent for HTTP, SOCKS5 and repeater proxies.
 			if (!connProps.ProxyCredentialsId.Equals(Guid.Empty))
 			{
-				ncredParams = StandardItemHelper.GetCredentials(connProps.ProxyCredentialsId);
+				proxyCredParams = StandardItemHelper.GetCredentials(connProps.ProxyCredentialsId);
 			}
 
-			if (ncredParams != null)
+			if (proxyCredParams != null)
 			{
-				proxyNname = ncredParams.CredentialsProperties.Username;
-				proxyPass = vSecureIT2.GetClearTextPassword(ncredParams.CredentialsProperties.Password);
+				proxyUser = proxyCredParams.CredentialsProperties.Username;
+				proxyPass = vSecureIT2.GetClearTextPassword(proxyCredParams.CredentialsProperties.Password);
 			}
 
 			switch (connProps.ProxyType)
@@ -976,7 +976,7 @@ namespace PlugInVNC.Controls
 				connProps.ProxyType == VNCProxyTypes.Socks5 ||
 				connProps.ProxyType == VNCProxyTypes.UnltraVNCRepeater)
 			{
-				axVNCClient.ProxyUser = proxyNname;
+				axVNCClient.ProxyUser = proxyUser;
 				axVNCClient.ProxyPassword = proxyPass;
 			}
 
