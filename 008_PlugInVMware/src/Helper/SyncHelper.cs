@@ -395,8 +395,8 @@ namespace PlugInVMware.Helper
                                     DataObjects.ProtocolMapping.WindowsOthers)
                                 {
                                     // The comparison ignores case, so "Microsoft Windows Server"
-                                    // matches. A known non-Windows OS gets vSocket, and an unknown
-                                    // or empty OS falls back to vSPEED.
+                                    // matches. A known non-Windows OS gets SSH, and an unknown
+                                    // or empty OS falls back to RDP.
                                     if (!string.IsNullOrEmpty(vm.OSSystemname) &&
                                         vm.OSSystemname.ToLower().Contains("windows"))
                                         source.Protocol = ConnectionProtocols.RDP;
