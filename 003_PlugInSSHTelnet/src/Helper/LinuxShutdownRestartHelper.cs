@@ -65,11 +65,11 @@ namespace PlugInSSHTelnet.Helper
 
                         // Port 22 is kept when the stored port cannot be converted.
                         int portAsInt = 22;
-                        SSHConnectionProperties lcConnectionPropertiesRDP = (SSHConnectionProperties)PropertiesHelper.GetPropertyObjectFromList(connectionParameter.Properties, typeof(SSHConnectionProperties));
+                        SSHConnectionProperties sshConnectionProperties = (SSHConnectionProperties)PropertiesHelper.GetPropertyObjectFromList(connectionParameter.Properties, typeof(SSHConnectionProperties));
 
                         try
                         {
-                            portAsInt = Convert.ToInt32(lcConnectionPropertiesRDP.Port);
+                            portAsInt = Convert.ToInt32(sshConnectionProperties.Port);
                         }
                         catch (Exception)
                         {
