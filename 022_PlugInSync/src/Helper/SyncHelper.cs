@@ -638,7 +638,7 @@ namespace PlugInSync.Helper
         // For group sync the OU text holds one group distinguished name per line, while the
         // multiple-OU mode separates entries with "||".
         string[] ous = props.OU.Split(new string[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
-        string[] copputerSearchFields = GetComputerSearchFieldsList(props);
+        string[] computerSearchFields = GetComputerSearchFieldsList(props);
         foreach (string ou in ous)
         {
           using (DirProvider cnProvider = GetDirProviderForOU(ou, props))
@@ -655,7 +655,7 @@ namespace PlugInSync.Helper
             {
               // Each member is looked up by its own distinguished name with base scope; the result
               // count is not checked, so a member that is not a computer is still read as one.
-              cnProvider.ExecuteSearch(string.Format("cn={0}", EscapeLdapFilterValue(CommonHelper.Helper.DirectoryHelper.GetFirstCNFromOU(result))), result, SearchScope.Base, copputerSearchFields);
+              cnProvider.ExecuteSearch(string.Format("cn={0}", EscapeLdapFilterValue(CommonHelper.Helper.DirectoryHelper.GetFirstCNFromOU(result))), result, SearchScope.Base, computerSearchFields);
 
               if (props.SyncOnlyOSType != ActiveDirectoryProperties.SyncOSType.All)
               {
@@ -836,8 +836,8 @@ namespace PlugInSync.Helper
       {
         if (ouPart.StartsWith("DC="))
         {
-          string tmp = ouPart.Replace("DC=", string.Empty);
-          domainName += tmp + ".";
+          string domainComponent = ouPart.Replace("DC=", string.Empty);
+          domainName += domainComponent + ".";
         }
       }
       if (domainName.EndsWith("."))
@@ -1009,12 +1009,12 @@ namespace PlugInSync.Helper
           // The same exclusion check keeps computers of an excluded OU from being read.
           if (!OUInExcludes(props.OU, props.ExcludeOU))
           {
-            string[] copputerSearchFields = GetComputerSearchFieldsList(props);
+            string[] computerSearchFields = GetComputerSearchFieldsList(props);
 
-            string filter2 = "objectCategory=computer";
+            string computerFilter = "objectCategory=computer";
             // One-level scope: only computers directly in this OU; deeper ones are reached only
             // through IncludeStructure.
-            int memberCounter = cnProvider.ExecuteSearch(filter2, props.OU, SearchScope.OneLevel, copputerSearchFields);
+            int memberCounter = cnProvider.ExecuteSearch(computerFilter, props.OU, SearchScope.OneLevel, computerSearchFields);
             int memberId = -1;
             if (memberCounter > 0)
             {
