@@ -129,10 +129,10 @@ namespace CloudAdminPSModule
                 // Returns an empty list when the helper yields no table, so the caller just writes
                 // nothing.
                 DataTable changeLogDataTable = new LogHelper().GetChangeLogDataTable(logs, Username, Computer, ItemName);
-                List<RDChangeLogItem> temp = new List<RDChangeLogItem>();
+                List<RDChangeLogItem> logItems = new List<RDChangeLogItem>();
                 if (changeLogDataTable == null)
                 {
-                    return temp;
+                    return logItems;
                 }
 
                 foreach (DataRow row in changeLogDataTable.Rows)
@@ -149,19 +149,19 @@ namespace CloudAdminPSModule
                     // InvalidCastException.
                     changeItem.Timestamp = (DateTime)row["Timestamp"];
                     changeItem.Username = row["Username"].ToString();
-                    temp.Add(changeItem);
+                    logItems.Add(changeItem);
                 }
-                return temp;
+                return logItems;
             }
 
             private List<RDErrorLogItem> GetErrorLogItems(List<LogItem> logs)
             {
                 // The error table takes no item name filter, unlike the change and history tables.
                 DataTable errorLogDataTable = new LogHelper().GetErrorLogDataTable(logs, Username, Computer);
-                List<RDErrorLogItem> temp = new List<RDErrorLogItem>();
+                List<RDErrorLogItem> logItems = new List<RDErrorLogItem>();
                 if (errorLogDataTable == null)
                 {
-                    return temp;
+                    return logItems;
                 }
 
                 foreach (DataRow row in errorLogDataTable.Rows)
@@ -174,19 +174,19 @@ namespace CloudAdminPSModule
                     errorItem.LogId = new Guid(row["LogId"].ToString());
                     errorItem.Timestamp = (DateTime)row["Timestamp"];
                     errorItem.Username = row["Username"].ToString();
-                    temp.Add(errorItem);
+                    logItems.Add(errorItem);
                 }
-                return temp;
+                return logItems;
             }
 
             private List<RDSecurityLogItem> GetSecurityLogItems(List<LogItem> logs)
             {
                 // Passes false as the last argument; its meaning is set by LogHelper.
                 DataTable securityLogDataTable = new LogHelper().GetSecurityLogDataTable(logs, Username, Computer, false);
-                List<RDSecurityLogItem> temp = new List<RDSecurityLogItem>();
+                List<RDSecurityLogItem> logItems = new List<RDSecurityLogItem>();
                 if (securityLogDataTable == null)
                 {
-                    return temp;
+                    return logItems;
                 }
 
                 foreach (DataRow row in securityLogDataTable.Rows)
@@ -198,18 +198,18 @@ namespace CloudAdminPSModule
                     securityItem.LogId = new Guid(row["LogId"].ToString());
                     securityItem.Timestamp = (DateTime)row["Timestamp"];
                     securityItem.Username = row["Username"].ToString();
-                    temp.Add(securityItem);
+                    logItems.Add(securityItem);
                 }
-                return temp;
+                return logItems;
             }
 
             private List<RDHistoryLogItem> GetHistoryLogItems(List<LogItem> logs)
             {
                 DataTable historyLogDataTable = new LogHelper().GetHistoryLogDataTable(logs, Username, Computer, ItemName);
-                List<RDHistoryLogItem> temp = new List<RDHistoryLogItem>();
+                List<RDHistoryLogItem> logItems = new List<RDHistoryLogItem>();
                 if (historyLogDataTable == null)
                 {
-                    return temp;
+                    return logItems;
                 }
 
                 foreach (DataRow row in historyLogDataTable.Rows)
@@ -228,9 +228,9 @@ namespace CloudAdminPSModule
                     // Username is assigned a second time from the same column; the value is
                     // unchanged.
                     historyItem.Username = row["Username"].ToString();
-                    temp.Add(historyItem);
+                    logItems.Add(historyItem);
                 }
-                return temp;
+                return logItems;
             }
 
             private List<RDLogbookItem> GetLogbookItems(List<LogItem> logs)
@@ -238,10 +238,10 @@ namespace CloudAdminPSModule
                 // The logbook table gets empty user and computer filters here, so those parameters
                 // only apply through the earlier LogsGet call.
                 DataTable logbookDataTable = new LogHelper().GetComputerLogDataTable(logs, string.Empty, string.Empty);
-                List<RDLogbookItem> temp = new List<RDLogbookItem>();
+                List<RDLogbookItem> logItems = new List<RDLogbookItem>();
                 if (logbookDataTable == null)
                 {
-                    return temp;
+                    return logItems;
                 }
 
                 foreach (DataRow row in logbookDataTable.Rows)
@@ -251,9 +251,9 @@ namespace CloudAdminPSModule
                     item.LogId = new Guid(row["LogId"].ToString());
                     item.Timestamp = (DateTime)row["Timestamp"];
                     item.Username = row["Username"].ToString();
-                    temp.Add(item);
+                    logItems.Add(item);
                 }
-                return temp;
+                return logItems;
             }
         }
     }
