@@ -47,11 +47,11 @@ namespace CloudAdminPSModule
                 }
 
                 // Get the properties of the connection item
-                string PropsSSH4 = CloudAdminCommon.Access.DataAccessor.PropertiesGet(item, CloudAdminAPI.BaseIds.NodeTypeIds.Connection, CloudAdminAPI.BaseIds.NodeRolePropertyIds.SSH_Connection);
+                string PropsSSH = CloudAdminCommon.Access.DataAccessor.PropertiesGet(item, CloudAdminAPI.BaseIds.NodeTypeIds.Connection, CloudAdminAPI.BaseIds.NodeRolePropertyIds.SSH_Connection);
 
                 // Missing settings yield a fresh default object, so callers always receive an
                 // object and can pipe it straight into the set command.
-                if (string.IsNullOrEmpty(PropsSSH4))
+                if (string.IsNullOrEmpty(PropsSSH))
                 {
                     // No properties for SSH connections exist, so write an empty SSH object
                     WriteObject(new PlugInSSHTelnet.DataObjects.SSHConnectionProperties(), true);
@@ -59,10 +59,10 @@ namespace CloudAdminPSModule
                 }
 
                 // Deserialize the SSH properties object
-                PlugInSSHTelnet.DataObjects.SSHConnectionProperties propsSSH4Obj = (PlugInSSHTelnet.DataObjects.SSHConnectionProperties)CommonHelper.Helper.SerializerFunctions.GetObjectFromXmlString(typeof(PlugInSSHTelnet.DataObjects.SSHConnectionProperties), PropsSSH4);
+                PlugInSSHTelnet.DataObjects.SSHConnectionProperties propsSSHObj = (PlugInSSHTelnet.DataObjects.SSHConnectionProperties)CommonHelper.Helper.SerializerFunctions.GetObjectFromXmlString(typeof(PlugInSSHTelnet.DataObjects.SSHConnectionProperties), PropsSSH);
 
                 // Return the properties object
-                WriteObject(propsSSH4Obj, true);
+                WriteObject(propsSSHObj, true);
             }
         }
 
@@ -217,11 +217,11 @@ namespace CloudAdminPSModule
                 }
 
                 // Serialize the SSH Props object
-                string PropsSSH4 = CommonHelper.Helper.SerializerFunctions.GetXmlStringForObject(typeof(PlugInSSHTelnet.DataObjects.SSHConnectionProperties), propsToWrite);
+                string PropsSSH = CommonHelper.Helper.SerializerFunctions.GetXmlStringForObject(typeof(PlugInSSHTelnet.DataObjects.SSHConnectionProperties), propsToWrite);
                 
                 // An empty result is treated as failure and nothing is written, so a stored entry
                 // is never cleared by a failed serialization.
-                if (string.IsNullOrEmpty(PropsSSH4))
+                if (string.IsNullOrEmpty(PropsSSH))
                 {
                     // Serialization failed
                     WriteObject(Properties.Resources.TransformObjectFailed, true);
@@ -244,7 +244,7 @@ namespace CloudAdminPSModule
                     propsItem.UserId = CloudAdminCommon.Access.DataAccessor.UserId;
                 }
 
-                propsItem.XmlData = PropsSSH4;
+                propsItem.XmlData = PropsSSH;
 
                 // Update the database value for the properties
                 if (CloudAdminCommon.Access.DataAccessor.PropertiesSet(item, propsItem))

@@ -47,8 +47,8 @@ namespace CloudAdminPSModule
           return;
         }
 
-        var result2 = (CloudAdminCommon.DataObjects.AssignedCredentialsProperties)CommonHelper.Helper.SerializerFunctions.GetObjectFromXmlString(typeof(CloudAdminCommon.DataObjects.AssignedCredentialsProperties), lConnProperties);
-        WriteObject(result2, true);
+        var assignedCredentials = (CloudAdminCommon.DataObjects.AssignedCredentialsProperties)CommonHelper.Helper.SerializerFunctions.GetObjectFromXmlString(typeof(CloudAdminCommon.DataObjects.AssignedCredentialsProperties), lConnProperties);
+        WriteObject(assignedCredentials, true);
       }
     }
 
