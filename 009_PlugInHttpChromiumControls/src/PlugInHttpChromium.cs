@@ -30,7 +30,7 @@ namespace PlugInHttpChromium
         /// </summary>
         public PlugInTypes PlugInType
         {
-            get { return PlugInTypes.MainForm; }
+            get { return PlugInTypes.RemoteAccess; }
         }
 
         /// <summary>

@@ -55,7 +55,7 @@ namespace PlugInVNC
         {
             get
             {
-                return PlugInTypes.Proprietary;
+                return PlugInTypes.RemoteAccess;
             }
         }
 

@@ -14,7 +14,7 @@ namespace PlugInHttp
     {
         public string PlugInName { get { return Properties.Resources.PlugIn_Name; } }
         public DevExpress.Utils.Svg.SvgImage PlugInImage { get { return Properties.Resources.Protocol_Http; } }
-        public PlugInTypes PlugInType { get { return PlugInTypes.ShellOptions; } }
+        public PlugInTypes PlugInType { get { return PlugInTypes.RemoteAccess; } }
         /// <summary>
         /// Returning false means the user cannot turn this plug-in off.
         /// </summary>

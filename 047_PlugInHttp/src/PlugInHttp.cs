@@ -33,7 +33,7 @@ namespace PlugInHttpIE
         /// </summary>
         public PlugInTypes PlugInType
         {
-            get { return PlugInTypes.MainForm; }
+            get { return PlugInTypes.RemoteAccess; }
         }
 
         /// <summary>
