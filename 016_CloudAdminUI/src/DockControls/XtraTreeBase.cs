@@ -1771,19 +1771,19 @@ namespace CloudAdminUI.DockControls
 			{
 				baseItem = CloudAdminCommon.Access.DataAccessor.BaseItemGet(new Guid(baseItem.ExternalId));
 			}
-			bool flag = false;
-			bool flag2 = false;
+			bool baseItemChanged = false;
+			bool connectionPropertiesChanged = false;
 			// Name and description apply to any item type. The other columns only exist for
 			// connections and are stored in their connection properties.
 			if (treeList.FocusedColumn == columnName && e.Value.ToString() != baseItem.Text)
 			{
 				baseItem.Text = e.Value.ToString();
-				flag = true;
+				baseItemChanged = true;
 			}
 			else if (treeList.FocusedColumn == columnDesc && e.Value.ToString() != baseItem.Description)
 			{
 				baseItem.Description = e.Value.ToString();
-				flag = true;
+				baseItemChanged = true;
 			}
 			else if (baseItem.NodeTypeId == NodeTypeIds.Connection)
 			{
@@ -1794,12 +1794,12 @@ namespace CloudAdminUI.DockControls
 					if (treeList.FocusedColumn == columnDest && e.Value.ToString() != connectionProperties.Destination)
 					{
 						connectionProperties.Destination = e.Value.ToString();
-						flag2 = true;
+						connectionPropertiesChanged = true;
 					}
 					if (treeList.FocusedColumn == columnIp && e.Value.ToString() != connectionProperties.IpAddress)
 					{
 						connectionProperties.IpAddress = e.Value.ToString();
-						flag2 = true;
+						connectionPropertiesChanged = true;
 					}
 					// The protocol combo shows text, which is turned back into the enum before
 					// being compared.
@@ -1809,32 +1809,32 @@ namespace CloudAdminUI.DockControls
 						if (protocolFromText != connectionProperties.Protocol)
 						{
 							connectionProperties.Protocol = protocolFromText;
-							flag2 = true;
+							connectionPropertiesChanged = true;
 						}
 					}
 					else if (treeList.FocusedColumn == columnCustom1 && e.Value.ToString() != connectionProperties.Custom1)
 					{
 						connectionProperties.Custom1 = e.Value.ToString();
-						flag2 = true;
+						connectionPropertiesChanged = true;
 					}
 					else if (treeList.FocusedColumn == columnCustom2 && e.Value.ToString() != connectionProperties.Custom2)
 					{
 						connectionProperties.Custom2 = e.Value.ToString();
-						flag2 = true;
+						connectionPropertiesChanged = true;
 					}
 					else if (treeList.FocusedColumn == columnCustom3 && e.Value.ToString() != connectionProperties.Custom3)
 					{
 						connectionProperties.Custom3 = e.Value.ToString();
-						flag2 = true;
+						connectionPropertiesChanged = true;
 					}
 				}
 			}
-			if (flag)
+			if (baseItemChanged)
 			{
 				DataAccessor.BaseItemSet(baseItem);
 				TreeListBuilder.RefreshNode(treeList.FocusedNode, baseItem, false);
 			}
-			if (flag2)
+			if (connectionPropertiesChanged)
 			{
 				PropertiesItemData propertiesItemData = new PropertiesItemData();
 				propertiesItemData.PropertiesId = NodeRolePropertyIds.ConnectionProperties;
@@ -1862,33 +1862,27 @@ namespace CloudAdminUI.DockControls
 				m_MenuStates.PossibleNewTypes.Clear();
 			}
 			m_MenuStates.IsSyncedItem = false;
-			// Flag meanings: flag allows delete and rename (a single, non-root, non-session node);
-			// flag2 means children may be created; flag3 means the node is not a root; flag4,
-			// flag5 and flag6 are the delete, edit and create rights; flag7 means several nodes
-			// are selected; flag8 marks a favorites link; flag9 marks any link; flag10 a favorites
-			// folder; flag11 a folder link; flag12 a session; flag13 a folder that allows
-			// multi-edit of its children; flag16 means multi-edit is allowed.
-			bool flag = false;
-			bool flag2 = false;
-			bool flag3 = false;
+			bool deleteRenameAllowed = false;
+			bool canCreateChildren = false;
+			bool isNotRoot = false;
 			// The rights default to true, so private items, which skip the checks below, stay
 			// fully usable.
-			bool flag4 = true;
-			bool flag5 = true;
-			bool flag6 = true;
-			bool flag7 = false;
-			bool flag8 = false;
-			bool flag9 = false;
-			bool flag10 = false;
-			bool flag11 = false;
-			bool flag12 = false;
-			bool flag13 = false;
-			bool flag16 = false;
+			bool deleteRight = true;
+			bool editRight = true;
+			bool createRight = true;
+			bool multipleSelected = false;
+			bool isFavoritesLink = false;
+			bool isLink = false;
+			bool isFavoritesFolder = false;
+			bool isFolderLink = false;
+			bool isSession = false;
+			bool isMultiEditFolder = false;
+			bool multiEditAllowed = false;
 			string multiEditText = string.Empty;
 			IBaseItem baseItem = null;
 			if (selectedNode != null)
 			{
-				IBaseItem baseItem2 = null;
+				IBaseItem linkTarget = null;
 				baseItem = (IBaseItem)selectedNode.Tag;
 				if (baseItem == null)
 				{
@@ -1904,16 +1898,16 @@ namespace CloudAdminUI.DockControls
 				{
 					if (baseItem.NodeTypeId == NodeTypeIds.FavoritesLink)
 					{
-						flag8 = true;
+						isFavoritesLink = true;
 					}
 					if (baseItem.NodeTypeId == NodeTypeIds.FavoritesLink || baseItem.NodeTypeId == NodeTypeIds.FolderLink)
 					{
-						flag9 = true;
+						isLink = true;
 						// A link whose ExternalId is not a valid Guid, or whose target is missing,
-						// leaves baseItem2 null, and the link itself is used.
+						// leaves linkTarget null, and the link itself is used.
 						try
 						{
-							baseItem2 = CloudAdminCommon.Access.DataAccessor.BaseItemGet(new Guid(baseItem.ExternalId));
+							linkTarget = CloudAdminCommon.Access.DataAccessor.BaseItemGet(new Guid(baseItem.ExternalId));
 						}
 						catch (Exception)
 						{
@@ -1921,18 +1915,18 @@ namespace CloudAdminUI.DockControls
 					}
 					if (baseItem.NodeTypeId == NodeTypeIds.FolderFavorites)
 					{
-						flag10 = true;
+						isFavoritesFolder = true;
 					}
 					if (baseItem.NodeTypeId == NodeTypeIds.FolderLink)
 					{
-						flag11 = true;
+						isFolderLink = true;
 					}
 					
 					INodeType nodeType;
 					if (baseItem.NodeTypeId == NodeTypeIds.Session)
 					{
 						nodeType = NodeTypesAccessor.GetNodeType(NodeTypeIds.Session);
-						flag12 = true;
+						isSession = true;
 						m_MenuStates.PropertiesEnabled = false;
 					}
 					else
@@ -1941,36 +1935,36 @@ namespace CloudAdminUI.DockControls
 						m_MenuStates.PropertiesEnabled = true;
 					}
 					
-					flag7 = (TreeList.Selection.Count > 1);
+					multipleSelected = (TreeList.Selection.Count > 1);
 					multiEditText = string.Empty;
-					flag13 = (nodeType.NodeTypeId == NodeTypeIds.FolderConnections || nodeType.NodeTypeId == NodeTypeIds.FolderCredentials || nodeType.NodeTypeId == NodeTypeIds.FolderApplications);
-					if (flag13)
+					isMultiEditFolder = (nodeType.NodeTypeId == NodeTypeIds.FolderConnections || nodeType.NodeTypeId == NodeTypeIds.FolderCredentials || nodeType.NodeTypeId == NodeTypeIds.FolderApplications);
+					if (isMultiEditFolder)
 					{
 						multiEditText = CloudAdminUI.Properties.Resources.Command_MultiEditChilds;
 					}
-					flag16 = (DataAccessor.SecurityItemIsAllowedForIdent(SecurityIdents.AllowMultiEdit) || flag9 || flag10);
-					if (selectedNode.ParentNode == null || flag12)
+					multiEditAllowed = (DataAccessor.SecurityItemIsAllowedForIdent(SecurityIdents.AllowMultiEdit) || isLink || isFavoritesFolder);
+					if (selectedNode.ParentNode == null || isSession)
 					{
-						flag = false;
+						deleteRenameAllowed = false;
 					}
 					else
 					{
-						flag = true;
-						flag3 = true;
+						deleteRenameAllowed = true;
+						isNotRoot = true;
 					}
-					if (flag7)
+					if (multipleSelected)
 					{
-						flag = false;
+						deleteRenameAllowed = false;
 					}
-					if (flag7 || flag12)
+					if (multipleSelected || isSession)
 					{
 						m_MenuStates.CurrentItemId = Guid.Empty;
 						m_MenuStates.CurrentItemText = string.Empty;
 					}
-					else if (baseItem2 != null)
+					else if (linkTarget != null)
 					{
-						m_MenuStates.CurrentItemId = baseItem2.ItemId;
-						m_MenuStates.CurrentItemText = baseItem2.Text;
+						m_MenuStates.CurrentItemId = linkTarget.ItemId;
+						m_MenuStates.CurrentItemText = linkTarget.Text;
 					}
 					else
 					{
@@ -1985,15 +1979,15 @@ namespace CloudAdminUI.DockControls
 						{
 							if (!child.ReadOnlyNew)
 							{
-								flag2 = true;
-								INodeType nodeType2 = NodeTypesAccessor.GetNodeType(child.NodeTypeId);
+								canCreateChildren = true;
+								INodeType childNodeType = NodeTypesAccessor.GetNodeType(child.NodeTypeId);
 								if (m_MenuStates.PossibleNewTypes == null)
 								{
 									m_MenuStates.PossibleNewTypes = new List<Guid>();
 								}
-								if (!m_MenuStates.PossibleNewTypes.Contains(nodeType2.NodeTypeId))
+								if (!m_MenuStates.PossibleNewTypes.Contains(childNodeType.NodeTypeId))
 								{
-									m_MenuStates.PossibleNewTypes.Add(nodeType2.NodeTypeId);
+									m_MenuStates.PossibleNewTypes.Add(childNodeType.NodeTypeId);
 								}
 							}
 						}
@@ -2001,10 +1995,10 @@ namespace CloudAdminUI.DockControls
 					m_MenuStates.SortAlphaVisible = false;
 					if (baseItem.NodeTypeId == NodeTypeIds.Connection || baseItem.NodeTypeId == NodeTypeIds.Application || baseItem.NodeTypeId == NodeTypeIds.Credential)
 					{
-						if (baseItem2 != null)
+						if (linkTarget != null)
 						{
-							m_MenuStates.MoveUpEnabled = !baseItem2.ParentSort;
-							m_MenuStates.MoveDownEnabled = !baseItem2.ParentSort;
+							m_MenuStates.MoveUpEnabled = !linkTarget.ParentSort;
+							m_MenuStates.MoveDownEnabled = !linkTarget.ParentSort;
 						}
 						else
 						{
@@ -2019,45 +2013,45 @@ namespace CloudAdminUI.DockControls
 						m_MenuStates.MoveDownEnabled = !baseItem.ParentSort;
 						m_MenuStates.SortAlphaVisible = true;
 					}
-					flag2 = (flag2 && !flag7 && !m_MenuStates.IsSyncedItem);
+					canCreateChildren = (canCreateChildren && !multipleSelected && !m_MenuStates.IsSyncedItem);
 					if (baseItem != null && !baseItem.Private)
 					{
-						if (!flag8)
+						if (!isFavoritesLink)
 						{
-							flag4 = DataAccessor.SecurityItemIsAllowedForIdent(baseItem, "_Delete_");
+							deleteRight = DataAccessor.SecurityItemIsAllowedForIdent(baseItem, "_Delete_");
 						}
 						else
 						{
 							// For a favorites link, the delete right is only checked when a
 							// favorites folder, or at least some parent, exists above it.
 							TreeListNode parentNode = selectedNode;
-							IBaseItem baseItem3 = null;
+							IBaseItem ancestorItem = null;
 							while (parentNode.ParentNode != null)
 							{
 								parentNode = parentNode.ParentNode;
-								baseItem3 = (parentNode.Tag as IBaseItem);
-								if (baseItem3.NodeTypeId == NodeTypeIds.FolderFavorites)
+								ancestorItem = (parentNode.Tag as IBaseItem);
+								if (ancestorItem.NodeTypeId == NodeTypeIds.FolderFavorites)
 								{
 									break;
 								}
 							}
-							if (baseItem3 != null)
+							if (ancestorItem != null)
 							{
-								flag4 = DataAccessor.SecurityItemIsAllowedForIdent(baseItem, "_Delete_");
+								deleteRight = DataAccessor.SecurityItemIsAllowedForIdent(baseItem, "_Delete_");
 							}
 						}
-						flag5 = CloudAdminCommon.Access.DataAccessor.SecurityItemIsAllowedForIdent(baseItem, "_Edit_");
-						flag6 = CloudAdminCommon.Access.DataAccessor.SecurityItemIsAllowedForIdent(baseItem, "_CreateSubItems_");
+						editRight = CloudAdminCommon.Access.DataAccessor.SecurityItemIsAllowedForIdent(baseItem, "_Edit_");
+						createRight = CloudAdminCommon.Access.DataAccessor.SecurityItemIsAllowedForIdent(baseItem, "_CreateSubItems_");
 						// Without the create right, the right to create private items is enough to
 						// enable New and Paste.
-						if (!flag6)
+						if (!createRight)
 						{
-							flag6 = CloudAdminCommon.Access.DataAccessor.SecurityItemIsAllowedForIdent(baseItem, "_Private_");
+							createRight = CloudAdminCommon.Access.DataAccessor.SecurityItemIsAllowedForIdent(baseItem, "_Private_");
 						}
 					}
-					if (flag9 && baseItem2 != null)
+					if (isLink && linkTarget != null)
 					{
-						flag5 = CloudAdminCommon.Access.DataAccessor.SecurityItemIsAllowedForIdent(baseItem2, "_Edit_");
+						editRight = CloudAdminCommon.Access.DataAccessor.SecurityItemIsAllowedForIdent(linkTarget, "_Edit_");
 					}
 				}
 			}
@@ -2066,16 +2060,16 @@ namespace CloudAdminUI.DockControls
 				m_MenuStates.PropertiesEnabled = false;
 				m_MenuStates.CopyEnabled = false;
 			}
-			bool flag14 = CloudAdminCommon.Access.DataAccessor.SecurityItemIsAllowedForIdent(SecurityIdents.MoveItems);
-			bool flag15 = CloudAdminCommon.Access.DataAccessor.SecurityItemIsAllowedForIdent(SecurityIdents.CopyItems);
-			m_MenuStates.NewEnabled = (flag2 && flag6 && !m_MenuStates.IsSyncedItem);
-			m_MenuStates.CopyEnabled = (flag3 && flag5 && flag15 && !flag10);
-			m_MenuStates.PasteEnabled = (flag2 && flag6 && !m_MenuStates.IsSyncedItem);
-			m_MenuStates.DeleteEnabled = (flag && flag4 && !m_MenuStates.IsSyncedItem);
-			m_MenuStates.MultiEditEnabled = flag16;
-			m_MenuStates.MultiEditVisible = flag13;
+			bool moveAllowed = CloudAdminCommon.Access.DataAccessor.SecurityItemIsAllowedForIdent(SecurityIdents.MoveItems);
+			bool copyAllowed = CloudAdminCommon.Access.DataAccessor.SecurityItemIsAllowedForIdent(SecurityIdents.CopyItems);
+			m_MenuStates.NewEnabled = (canCreateChildren && createRight && !m_MenuStates.IsSyncedItem);
+			m_MenuStates.CopyEnabled = (isNotRoot && editRight && copyAllowed && !isFavoritesFolder);
+			m_MenuStates.PasteEnabled = (canCreateChildren && createRight && !m_MenuStates.IsSyncedItem);
+			m_MenuStates.DeleteEnabled = (deleteRenameAllowed && deleteRight && !m_MenuStates.IsSyncedItem);
+			m_MenuStates.MultiEditEnabled = multiEditAllowed;
+			m_MenuStates.MultiEditVisible = isMultiEditFolder;
 			m_MenuStates.MultiEditText = multiEditText;
-			if (flag9 || flag11)
+			if (isLink || isFolderLink)
 			{
 				m_MenuStates.DeleteCaption = CloudAdminUI.Properties.Resources.Command_RemoveFavorite;
 			}
@@ -2085,12 +2079,12 @@ namespace CloudAdminUI.DockControls
 			}
 			// This overrides the delete state computed above for every item that is neither a
 			// favorites folder nor a favorites link.
-			if (!flag10 && !flag8)
+			if (!isFavoritesFolder && !isFavoritesLink)
 			{
 				m_MenuStates.DeleteEnabled = (IsDeleteAllowed() && !m_MenuStates.IsSyncedItem);
 			}
-			m_MenuStates.CutEnabled = (m_MenuStates.DeleteEnabled && flag14 && !m_MenuStates.IsSyncedItem);
-			m_MenuStates.RenameEnabled = (flag && flag5 && !flag11);
+			m_MenuStates.CutEnabled = (m_MenuStates.DeleteEnabled && moveAllowed && !m_MenuStates.IsSyncedItem);
+			m_MenuStates.RenameEnabled = (deleteRenameAllowed && editRight && !isFolderLink);
 			if (baseItem == null)
 			{
 				m_MenuStates.RenameEnabled = false;
