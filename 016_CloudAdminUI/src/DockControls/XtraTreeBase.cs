@@ -562,25 +562,25 @@ namespace CloudAdminUI.DockControls
 		private List<DXMenuItem> CreateContextMenu()
 		{
 			List<DXMenuItem> list = new List<DXMenuItem>();
-			DXMenuCheckItem dXMenuCheckItem = new DXMenuCheckItem(CloudAdminUI.Properties.Resources.MenuItem_ShowFilter);
-			dXMenuCheckItem.Click += MenuItemShowFilter_Click;
-			dXMenuCheckItem.Checked = treeList.IsFindPanelVisible;
-			DXMenuItem dXMenuItem = new DXMenuItem(CloudAdminUI.Properties.Resources.MenuItem_ExpandAll, MenuItemExpandAll_Click);
-			dXMenuItem.BeginGroup = true;
-			DXMenuItem item = new DXMenuItem(CloudAdminUI.Properties.Resources.MenuItem_ExpandSelected, MenuItemExpandSelected_Click);
-			DXMenuItem dXMenuItem2 = new DXMenuItem(CloudAdminUI.Properties.Resources.MenuItem_CollapseAll, MenuItemCollapseAll_Click);
-			dXMenuItem2.BeginGroup = true;
-			DXMenuItem item2 = new DXMenuItem(CloudAdminUI.Properties.Resources.MenuItem_CollapseSelected, MenuItemCollapseSelected_Click);
-			DXMenuCheckItem dXMenuCheckItem2 = new DXMenuCheckItem(CloudAdminUI.Properties.Resources.MenuItem_EntireBranch);
-			dXMenuCheckItem2.Checked = CloudAdminCommon.Access.ConfigDataAccessor.FilterSettings.ShowEntireBranch;
-			dXMenuCheckItem2.CheckedChanged += MenuItemShowEntireBranch_CheckedChanged;
-			dXMenuCheckItem2.BeginGroup = true;
+			DXMenuCheckItem showFilterItem = new DXMenuCheckItem(CloudAdminUI.Properties.Resources.MenuItem_ShowFilter);
+			showFilterItem.Click += MenuItemShowFilter_Click;
+			showFilterItem.Checked = treeList.IsFindPanelVisible;
+			DXMenuItem expandAllItem = new DXMenuItem(CloudAdminUI.Properties.Resources.MenuItem_ExpandAll, MenuItemExpandAll_Click);
+			expandAllItem.BeginGroup = true;
+			DXMenuItem expandSelectedItem = new DXMenuItem(CloudAdminUI.Properties.Resources.MenuItem_ExpandSelected, MenuItemExpandSelected_Click);
+			DXMenuItem collapseAllItem = new DXMenuItem(CloudAdminUI.Properties.Resources.MenuItem_CollapseAll, MenuItemCollapseAll_Click);
+			collapseAllItem.BeginGroup = true;
+			DXMenuItem collapseSelectedItem = new DXMenuItem(CloudAdminUI.Properties.Resources.MenuItem_CollapseSelected, MenuItemCollapseSelected_Click);
+			DXMenuCheckItem entireBranchItem = new DXMenuCheckItem(CloudAdminUI.Properties.Resources.MenuItem_EntireBranch);
+			entireBranchItem.Checked = CloudAdminCommon.Access.ConfigDataAccessor.FilterSettings.ShowEntireBranch;
+			entireBranchItem.CheckedChanged += MenuItemShowEntireBranch_CheckedChanged;
+			entireBranchItem.BeginGroup = true;
 			list.Clear();
-			list.Add(dXMenuItem);
-			list.Add(item);
-			list.Add(dXMenuItem2);
-			list.Add(item2);
-			list.Add(dXMenuCheckItem2);
+			list.Add(expandAllItem);
+			list.Add(expandSelectedItem);
+			list.Add(collapseAllItem);
+			list.Add(collapseSelectedItem);
+			list.Add(entireBranchItem);
 			return list;
 		}
 
@@ -980,97 +980,97 @@ namespace CloudAdminUI.DockControls
 					// after saving it.
 					if (currItem.NodeTypeId == NodeTypeIds.FavoritesLink)
 					{
-						BaseItem baseItem = (BaseItem)((BaseItem)currItem).Clone();
-						baseItem.ExternalId = currItem.ExternalId.ToString();
-						baseItem.ItemId = Guid.NewGuid();
-						baseItem.ParentItemId = destItem.ItemId;
-						baseItem.Description = string.Empty;
-						baseItem.Text = string.Empty;
+						BaseItem linkCopy = (BaseItem)((BaseItem)currItem).Clone();
+						linkCopy.ExternalId = currItem.ExternalId.ToString();
+						linkCopy.ItemId = Guid.NewGuid();
+						linkCopy.ParentItemId = destItem.ItemId;
+						linkCopy.Description = string.Empty;
+						linkCopy.Text = string.Empty;
 						if (currItem.NodeTypeId == NodeTypeIds.FavoritesLink)
 						{
-							baseItem.Private = true;
+							linkCopy.Private = true;
 						}
-						baseItem.UserId = DataAccessor.UserId;
+						linkCopy.UserId = DataAccessor.UserId;
 						// If the destination already shows a node for the source item, that node
 						// is rebound to the new link instead of a second node being added.
 						TreeListNode copiedNode = GetCopiedNode(destinationNode, currItem);
 						if (copiedNode != null)
 						{
-							baseItem.SetAssignedNode(copiedNode);
-							copiedNode.Tag = baseItem;
+							linkCopy.SetAssignedNode(copiedNode);
+							copiedNode.Tag = linkCopy;
 						}
-						DataAccessor.BaseItemSet(baseItem);
+						DataAccessor.BaseItemSet(linkCopy);
 						DataAccessor.BaseItemSortSet(destItem);
 						continue;
 					}
-					IBaseItem baseItem2;
+					IBaseItem copiedItem;
 					// A public item pasted into a folder where the user may not create sub-items
 					// is still copied, but as a private copy owned by the current user, with a
 					// fresh id. Private items, and destinations that allow creation, go through
 					// ItemCopy instead.
 					if (!currItem.Private && !DataAccessor.SecurityItemIsAllowedForIdent(destItem, "_CreateSubItems_"))
 					{
-						baseItem2 = (BaseItem)((BaseItem)currItem).Clone();
-						((BaseItem)baseItem2).ItemId = Guid.NewGuid();
-						((BaseItem)baseItem2).ParentItemId = destItem.ItemId;
-						((BaseItem)baseItem2).Private = true;
-						((BaseItem)baseItem2).UserId = DataAccessor.UserId;
+						copiedItem = (BaseItem)((BaseItem)currItem).Clone();
+						((BaseItem)copiedItem).ItemId = Guid.NewGuid();
+						((BaseItem)copiedItem).ParentItemId = destItem.ItemId;
+						((BaseItem)copiedItem).Private = true;
+						((BaseItem)copiedItem).UserId = DataAccessor.UserId;
 						// The name is made unique before the public item is converted to a private
 						// one.
-						MakeCopyNameUnique(baseItem2, destItem);
-						DataAccessor.ConvertPublicItemToPrivateItem(baseItem2);
+						MakeCopyNameUnique(copiedItem, destItem);
+						DataAccessor.ConvertPublicItemToPrivateItem(copiedItem);
 						// The name is checked against the siblings again after the conversion, so
 						// the text that gets stored is the one checked last.
-						MakeCopyNameUnique(baseItem2, destItem);
-						DataAccessor.BaseItemSet(baseItem2);
+						MakeCopyNameUnique(copiedItem, destItem);
+						DataAccessor.BaseItemSet(copiedItem);
 						// The property data and usage entries are copied into plain lists first.
 						// The write loops below then do not enumerate the item's own collections
 						// while the data accessor writes to that same item.
-						List<PropertiesItemData> list = new List<PropertiesItemData>();
-						foreach (PropertiesItemData propertiesDatum in baseItem2.PropertiesData)
+						List<PropertiesItemData> propertiesDataList = new List<PropertiesItemData>();
+						foreach (PropertiesItemData propertiesDatum in copiedItem.PropertiesData)
 						{
-							list.Add(propertiesDatum);
+							propertiesDataList.Add(propertiesDatum);
 						}
-						List<PropertiesItemUsage> list2 = new List<PropertiesItemUsage>();
-						foreach (PropertiesItemUsage propertiesU in baseItem2.PropertiesUsage)
+						List<PropertiesItemUsage> propertiesUsageList = new List<PropertiesItemUsage>();
+						foreach (PropertiesItemUsage propertiesU in copiedItem.PropertiesUsage)
 						{
-							list2.Add(propertiesU);
+							propertiesUsageList.Add(propertiesU);
 						}
-						foreach (PropertiesItemData item in list)
+						foreach (PropertiesItemData propertiesData in propertiesDataList)
 						{
-							DataAccessor.PropertiesSet(baseItem2, item);
+							DataAccessor.PropertiesSet(copiedItem, propertiesData);
 						}
-						foreach (PropertiesItemUsage item2 in list2)
+						foreach (PropertiesItemUsage propertiesUsage in propertiesUsageList)
 						{
-							DataAccessor.PropertiesUsageSet(baseItem2, item2);
+							DataAccessor.PropertiesUsageSet(copiedItem, propertiesUsage);
 						}
 					}
 					else
 					{
-						baseItem2 = DataAccessor.ItemCopy(currItem, destItem.ItemId);
+						copiedItem = DataAccessor.ItemCopy(currItem, destItem.ItemId);
             
-						MakeCopyNameUnique(baseItem2, destItem);
-						DataAccessor.BaseItemSet(baseItem2);
+						MakeCopyNameUnique(copiedItem, destItem);
+						DataAccessor.BaseItemSet(copiedItem);
 					}
-					TreeListNode node2 = m_TreeBuilder.AddNodeFromBaseItem(destinationNode.Nodes, baseItem2);
-					node2.Tag = baseItem2;
+					TreeListNode copiedItemNode = m_TreeBuilder.AddNodeFromBaseItem(destinationNode.Nodes, copiedItem);
+					copiedItemNode.Tag = copiedItem;
 					// Only the first item created by a paste is remembered, including items
 					// created in recursive calls, so the paste handler can focus it afterwards.
 					if (Guid.Empty.Equals(firstPastedGuid))
 					{
-						firstPastedGuid = baseItem2.ItemId;
+						firstPastedGuid = copiedItem.ItemId;
 					}
-					baseItem2.SetAssignedNode(node2);
+					copiedItem.SetAssignedNode(copiedItemNode);
 					// Children are copied depth-first under the newly created node. The same copy
 					// flag is used, so a copy always copies the whole subtree.
 					if (node.Nodes != null && node.Nodes.Count > 0)
 					{
-						List<TreeListNode> list3 = new List<TreeListNode>();
-						foreach (TreeListNode node3 in node.Nodes)
+						List<TreeListNode> childNodes = new List<TreeListNode>();
+						foreach (TreeListNode childNode in node.Nodes)
 						{
-							list3.Add(node3);
+							childNodes.Add(childNode);
 						}
-						CopyNodesToItem(list3, node2, copy);
+						CopyNodesToItem(childNodes, copiedItemNode, copy);
 					}
 				}
 				else
@@ -1084,23 +1084,23 @@ namespace CloudAdminUI.DockControls
 					}
 					DataAccessor.BaseItemSet(currItem);
 					DataAccessor.BaseItemSortSet(destItem);
-					TreeListNode nodeById = TreeListHelper.GetNodeById(TreeList.Nodes, parentItemId);
-					if (nodeById != null)
+					TreeListNode oldParentNode = TreeListHelper.GetNodeById(TreeList.Nodes, parentItemId);
+					if (oldParentNode != null)
 					{
-						TreeListNode treeListNode = null;
-						foreach (TreeListNode node4 in nodeById.Nodes)
+						TreeListNode movedNode = null;
+						foreach (TreeListNode siblingNode in oldParentNode.Nodes)
 						{
-							if (((IBaseItem)node4.Tag).ItemId == ((IBaseItem)node.Tag).ItemId)
+							if (((IBaseItem)siblingNode.Tag).ItemId == ((IBaseItem)node.Tag).ItemId)
 							{
-								treeListNode = node4;
+								movedNode = siblingNode;
 							}
 						}
-						if (treeListNode != null)
+						if (movedNode != null)
 						{
 							// Only the node matching the moved item is removed from the old
 							// parent. The new placement comes from RefreshNodeChilds after the
 							// paste.
-							nodeById.Nodes.Remove(treeListNode);
+							oldParentNode.Nodes.Remove(movedNode);
 						}
 					}
 				}
@@ -1406,14 +1406,14 @@ namespace CloudAdminUI.DockControls
 				return;
 			}
 			IBaseItem baseItem = TreeList.Selection[0].Tag as IBaseItem;
-			IBaseItem baseItem2 = CloudAdminCommon.Access.DataAccessor.BaseItemGet(baseItem.ItemId);
+			IBaseItem itemToOpen = CloudAdminCommon.Access.DataAccessor.BaseItemGet(baseItem.ItemId);
 			// A synced entry is replaced by the item it is linked to, and a link is resolved to
 			// its target before the dialog opens. Plain items open with a fresh copy loaded from
 			// the data layer.
 			if (TreeListBuilder.m_LinkedItems.ContainsKey(baseItem.ItemId))
 			{
 				baseItem = CloudAdminCommon.Access.DataAccessor.BaseItemGet(TreeListBuilder.m_LinkedItems[baseItem.ItemId]);
-				baseItem2 = baseItem;
+				itemToOpen = baseItem;
 			}
 			if (baseItem == null)
 			{
@@ -1421,12 +1421,12 @@ namespace CloudAdminUI.DockControls
 			}
 			if (baseItem.NodeTypeId == NodeTypeIds.FavoritesLink || baseItem.NodeTypeId == NodeTypeIds.FolderLink)
 			{
-				IBaseItem baseItem3 = CloudAdminCommon.Access.DataAccessor.BaseItemGet(new Guid(baseItem.ExternalId));
-				if (baseItem3 == null)
+				IBaseItem linkTarget = CloudAdminCommon.Access.DataAccessor.BaseItemGet(new Guid(baseItem.ExternalId));
+				if (linkTarget == null)
 				{
 					return;
 				}
-				using (CloudAdminUI.Dialogs.CustomPropertiesDialog customPropertiesDialog = new CloudAdminUI.Dialogs.CustomPropertiesDialog(baseItem3, this))
+				using (CloudAdminUI.Dialogs.CustomPropertiesDialog customPropertiesDialog = new CloudAdminUI.Dialogs.CustomPropertiesDialog(linkTarget, this))
 				{
 					if (customPropertiesDialog.ShowDialog() == DialogResult.OK)
 					{
@@ -1435,7 +1435,7 @@ namespace CloudAdminUI.DockControls
 					return;
 				}
 			}
-			using (CloudAdminUI.Dialogs.CustomPropertiesDialog customPropertiesDialog = new CloudAdminUI.Dialogs.CustomPropertiesDialog(baseItem2, this))
+			using (CloudAdminUI.Dialogs.CustomPropertiesDialog customPropertiesDialog = new CloudAdminUI.Dialogs.CustomPropertiesDialog(itemToOpen, this))
 			{
 				if (customPropertiesDialog.ShowDialog() == DialogResult.OK)
 				{
@@ -1677,9 +1677,9 @@ namespace CloudAdminUI.DockControls
 			{
 				if (treeList.Selection.Count > 0)
 				{
-					IBaseItem baseItem = treeList.Selection[0].Tag as IBaseItem;
-					IBaseItem baseItem2 = e.Node.Tag as IBaseItem;
-					if (baseItem.NodeTypeId != baseItem2.NodeTypeId)
+					IBaseItem firstSelectedItem = treeList.Selection[0].Tag as IBaseItem;
+					IBaseItem focusItem = e.Node.Tag as IBaseItem;
+					if (firstSelectedItem.NodeTypeId != focusItem.NodeTypeId)
 					{
 						e.CanFocus = false;
 					}
@@ -2242,40 +2242,40 @@ namespace CloudAdminUI.DockControls
 			{
 				return;
 			}
-			BaseItem baseItem2 = new BaseItem();
-			baseItem2.ImageId = childType.ImageId;
-			baseItem2.NodeTypeId = childType.NodeTypeId;
-			baseItem2.ParentItemId = baseItem.ItemId;
-			baseItem2.Text = childType.Text;
+			BaseItem newItem = new BaseItem();
+			newItem.ImageId = childType.ImageId;
+			newItem.NodeTypeId = childType.NodeTypeId;
+			newItem.ParentItemId = baseItem.ItemId;
+			newItem.Text = childType.Text;
 			// The privacy rules run in order, and later rules override earlier ones. A new
 			// credential is private unless the parent denies the private right; in that case it is
 			// public. A private credential also gets the private icon. Every other new item is
 			// private only when it is a favorites folder.
-			baseItem2.Private = (EnvironmentAccessor.CurrentEnvironment.EnvironmentType == EnvironmentTypes.LocalClient);
-			if (baseItem2.NodeTypeId == NodeTypeIds.Credential)
+			newItem.Private = (EnvironmentAccessor.CurrentEnvironment.EnvironmentType == EnvironmentTypes.LocalClient);
+			if (newItem.NodeTypeId == NodeTypeIds.Credential)
 			{
-				baseItem2.Private = true;
+				newItem.Private = true;
 			}
 			if (!DataAccessor.SecurityItemIsAllowedForIdent(baseItem, "_CreateSubItems_"))
 			{
-				baseItem2.Private = true;
+				newItem.Private = true;
 			}
 			if (!DataAccessor.SecurityItemIsAllowedForIdent(baseItem, "_Private_"))
 			{
-				baseItem2.Private = false;
+				newItem.Private = false;
 			}
-			if (baseItem2.NodeTypeId == NodeTypeIds.Credential)
+			if (newItem.NodeTypeId == NodeTypeIds.Credential)
 			{
-				if (baseItem2.Private)
+				if (newItem.Private)
 				{
-					baseItem2.ImageId = ImageIds.Credential_Private;
+					newItem.ImageId = ImageIds.Credential_Private;
 				}
 			}
 			else
 			{
-				baseItem2.Private = (baseItem2.NodeTypeId == NodeTypeIds.FolderFavorites);
+				newItem.Private = (newItem.NodeTypeId == NodeTypeIds.FolderFavorites);
 			}
-			using (CloudAdminUI.Dialogs.CustomPropertiesDialog customPropertiesDialog = new CloudAdminUI.Dialogs.CustomPropertiesDialog(baseItem2, this))
+			using (CloudAdminUI.Dialogs.CustomPropertiesDialog customPropertiesDialog = new CloudAdminUI.Dialogs.CustomPropertiesDialog(newItem, this))
 			{
 				if (customPropertiesDialog.ShowDialog() == DialogResult.OK)
 				{
@@ -2319,11 +2319,11 @@ namespace CloudAdminUI.DockControls
 			{
 				return;
 			}
-			IBaseItem baseItem2 = (IBaseItem)dxDragEventArgs.TargetNode.Tag;
-			INodeType nodeType = NodeTypesAccessor.GetNodeType(baseItem2.NodeTypeId);
-			IBaseItem baseItem3 = (IBaseItem)dxDragEventArgs.Node.Tag;
-			INodeType nodeType2 = NodeTypesAccessor.GetNodeType(baseItem3.NodeTypeId);
-			if (nodeType2.NodeTypeId == NodeTypeIds.Session)
+			IBaseItem destinationItem = (IBaseItem)dxDragEventArgs.TargetNode.Tag;
+			INodeType destinationNodeType = NodeTypesAccessor.GetNodeType(destinationItem.NodeTypeId);
+			IBaseItem draggedItem = (IBaseItem)dxDragEventArgs.Node.Tag;
+			INodeType draggedNodeType = NodeTypesAccessor.GetNodeType(draggedItem.NodeTypeId);
+			if (draggedNodeType.NodeTypeId == NodeTypeIds.Session)
 			{
 				e.Effect = DragDropEffects.None;
 				return;
@@ -2338,17 +2338,17 @@ namespace CloudAdminUI.DockControls
 					return;
 				}
 				NodeTypesAccessor.GetNodeType(((IBaseItem)dxDragEventArgs.TargetNode.Tag).NodeTypeId);
-				baseItem2 = (IBaseItem)dxDragEventArgs.TargetNode.ParentNode.Tag;
-				nodeType = NodeTypesAccessor.GetNodeType(baseItem2.NodeTypeId);
+				destinationItem = (IBaseItem)dxDragEventArgs.TargetNode.ParentNode.Tag;
+				destinationNodeType = NodeTypesAccessor.GetNodeType(destinationItem.NodeTypeId);
 			}
 			// Dropping into favorites always creates links. Real items are copied as links, while
 			// existing links and favorites folders move unless Ctrl is held.
-			if (nodeType.NodeTypeId == NodeTypeIds.FolderFavorites)
+			if (destinationNodeType.NodeTypeId == NodeTypeIds.FolderFavorites)
 			{
-				if (nodeType2.NodeTypeId == NodeTypeIds.Application || nodeType2.NodeTypeId == NodeTypeIds.FolderApplications || nodeType2.NodeTypeId == NodeTypeIds.Connection || nodeType2.NodeTypeId == NodeTypeIds.FolderConnections || nodeType2.NodeTypeId == NodeTypeIds.Credential || nodeType2.NodeTypeId == NodeTypeIds.FolderCredentials || nodeType2.NodeTypeId == NodeTypeIds.FolderLink || nodeType2.NodeTypeId == NodeTypeIds.FavoritesLink || nodeType2.NodeTypeId == NodeTypeIds.FolderFavorites)
+				if (draggedNodeType.NodeTypeId == NodeTypeIds.Application || draggedNodeType.NodeTypeId == NodeTypeIds.FolderApplications || draggedNodeType.NodeTypeId == NodeTypeIds.Connection || draggedNodeType.NodeTypeId == NodeTypeIds.FolderConnections || draggedNodeType.NodeTypeId == NodeTypeIds.Credential || draggedNodeType.NodeTypeId == NodeTypeIds.FolderCredentials || draggedNodeType.NodeTypeId == NodeTypeIds.FolderLink || draggedNodeType.NodeTypeId == NodeTypeIds.FavoritesLink || draggedNodeType.NodeTypeId == NodeTypeIds.FolderFavorites)
 				{
 					e.Effect = DragDropEffects.All;
-					if (nodeType2.NodeTypeId != NodeTypeIds.FavoritesLink && nodeType2.NodeTypeId != NodeTypeIds.FolderLink)
+					if (draggedNodeType.NodeTypeId != NodeTypeIds.FavoritesLink && draggedNodeType.NodeTypeId != NodeTypeIds.FolderLink)
 					{
 						e.Effect = DragDropEffects.Copy;
 						return;
@@ -2365,16 +2365,16 @@ namespace CloudAdminUI.DockControls
 			{
 				// A private folder never takes a public item, and a public folder needs the create
 				// right. Dropping a node into its own subtree is refused.
-				if (baseItem2.Private && !baseItem3.Private)
+				if (destinationItem.Private && !draggedItem.Private)
 				{
 					e.Effect = DragDropEffects.None;
 					return;
 				}
-				foreach (INodeRelation child in nodeType.Childs)
+				foreach (INodeRelation child in destinationNodeType.Childs)
 				{
-					if (child.NodeTypeId == nodeType2.NodeTypeId)
+					if (child.NodeTypeId == draggedNodeType.NodeTypeId)
 					{
-						if (!baseItem2.Private && !DataAccessor.SecurityItemIsAllowedForIdent(baseItem2, "_CreateSubItems_"))
+						if (!destinationItem.Private && !DataAccessor.SecurityItemIsAllowedForIdent(destinationItem, "_CreateSubItems_"))
 						{
 							e.Effect = DragDropEffects.None;
 						}
@@ -2416,13 +2416,13 @@ namespace CloudAdminUI.DockControls
 		private void TreeList_DragDrop(object sender, DragEventArgs e)
 		{
 			DXDragEventArgs dxDragEventArgs = e.GetDXDragEventArgs(treeList);
-			bool flag = false;
+			bool linksOrCopiesCreated = false;
 			IBaseItem baseItem = (IBaseItem)dxDragEventArgs.TargetNode.Tag;
-			IBaseItem baseItem2 = null;
+			IBaseItem siblingItem = null;
 			// The original target is kept, because the sort check after the loop must use the node
 			// that was dropped on even when the drop was before or after it.
-			IBaseItem baseItem3 = baseItem;
-			TreeListNode treeListNode = null;
+			IBaseItem droppedOnItem = baseItem;
+			TreeListNode dropParentNode = null;
 			if (dxDragEventArgs.DragInsertPosition == DragInsertPosition.After || dxDragEventArgs.DragInsertPosition == DragInsertPosition.Before)
 			{
 				if (dxDragEventArgs.TargetNode.ParentNode == null)
@@ -2430,81 +2430,81 @@ namespace CloudAdminUI.DockControls
 					return;
 				}
 				baseItem = (IBaseItem)dxDragEventArgs.TargetNode.ParentNode.Tag;
-				treeListNode = dxDragEventArgs.TargetNode.ParentNode;
-				baseItem2 = (IBaseItem)dxDragEventArgs.TargetNode.Tag;
+				dropParentNode = dxDragEventArgs.TargetNode.ParentNode;
+				siblingItem = (IBaseItem)dxDragEventArgs.TargetNode.Tag;
 			}
 			else
 			{
-				treeListNode = dxDragEventArgs.TargetNode;
+				dropParentNode = dxDragEventArgs.TargetNode;
 			}
 			// Every selected node is processed, not just the one under the mouse.
 			foreach (TreeListNode item in treeList.Selection)
 			{
-				IBaseItem baseItem4 = (IBaseItem)item.Tag;
+				IBaseItem draggedItem = (IBaseItem)item.Tag;
 				if (baseItem.NodeTypeId == NodeTypeIds.FolderFavorites)
 				{
-					if (baseItem4.NodeTypeId == NodeTypeIds.FavoritesLink || baseItem4.NodeTypeId == NodeTypeIds.FolderLink || baseItem4.NodeTypeId == NodeTypeIds.FolderFavorites)
+					if (draggedItem.NodeTypeId == NodeTypeIds.FavoritesLink || draggedItem.NodeTypeId == NodeTypeIds.FolderLink || draggedItem.NodeTypeId == NodeTypeIds.FolderFavorites)
 					{
 						if (e.Effect == DragDropEffects.Copy)
 						{
 							// A copy dropped into favorites becomes a new favorites link. A link's
 							// copy points to the same target, while a folder's copy points to the
 							// folder.
-							BaseItem baseItem5 = (BaseItem)((BaseItem)baseItem4).Clone();
-							if (baseItem4.NodeTypeId == NodeTypeIds.FavoritesLink)
+							BaseItem favoritesLink = (BaseItem)((BaseItem)draggedItem).Clone();
+							if (draggedItem.NodeTypeId == NodeTypeIds.FavoritesLink)
 							{
-								baseItem5.ExternalId = baseItem4.ExternalId.ToString();
+								favoritesLink.ExternalId = draggedItem.ExternalId.ToString();
 							}
 							else
 							{
-								baseItem5.ExternalId = baseItem4.ItemId.ToString();
+								favoritesLink.ExternalId = draggedItem.ItemId.ToString();
 							}
-							baseItem5.ItemId = Guid.NewGuid();
-							baseItem5.NodeTypeId = NodeTypeIds.FavoritesLink;
-							baseItem5.Description = string.Empty;
-							baseItem5.Text = string.Empty;
-							baseItem5.UserId = DataAccessor.UserId;
+							favoritesLink.ItemId = Guid.NewGuid();
+							favoritesLink.NodeTypeId = NodeTypeIds.FavoritesLink;
+							favoritesLink.Description = string.Empty;
+							favoritesLink.Text = string.Empty;
+							favoritesLink.UserId = DataAccessor.UserId;
 							if (dxDragEventArgs.DragInsertPosition == DragInsertPosition.AsChild)
 							{
-								baseItem5.ParentItemId = baseItem.ItemId;
-								m_TreeBuilder.AddNodeFromBaseItem(dxDragEventArgs.TargetNode.Nodes, baseItem5);
+								favoritesLink.ParentItemId = baseItem.ItemId;
+								m_TreeBuilder.AddNodeFromBaseItem(dxDragEventArgs.TargetNode.Nodes, favoritesLink);
 							}
 							else
 							{
-								if (baseItem2 != null)
+								if (siblingItem != null)
 								{
-									baseItem5.ParentItemId = baseItem2.ParentItemId;
+									favoritesLink.ParentItemId = siblingItem.ParentItemId;
 								}
-								TreeListNode node = m_TreeBuilder.AddNodeFromBaseItem(dxDragEventArgs.TargetNode.ParentNode.Nodes, baseItem5);
+								TreeListNode node = m_TreeBuilder.AddNodeFromBaseItem(dxDragEventArgs.TargetNode.ParentNode.Nodes, favoritesLink);
 								// The new node takes the target's index, which places it where the
 								// drop marker was.
 								treeList.SetNodeIndex(node, treeList.GetNodeIndex(dxDragEventArgs.TargetNode));
 							}
-							DataAccessor.BaseItemSet(baseItem5);
-							flag = true;
+							DataAccessor.BaseItemSet(favoritesLink);
+							linksOrCopiesCreated = true;
 						}
 						else
 						{
-							BaseItem baseItem6 = (BaseItem)((BaseItem)baseItem4).Clone();
+							BaseItem movedLink = (BaseItem)((BaseItem)draggedItem).Clone();
 							if (dxDragEventArgs.DragInsertPosition == DragInsertPosition.AsChild)
 							{
-								if (baseItem6.ParentItemId != baseItem.ItemId)
+								if (movedLink.ParentItemId != baseItem.ItemId)
 								{
-									baseItem6.ParentItemId = baseItem.ItemId;
+									movedLink.ParentItemId = baseItem.ItemId;
 								}
 							}
-							else if (baseItem2 != null)
+							else if (siblingItem != null)
 							{
-								if (baseItem6.ParentItemId != baseItem.ItemId)
+								if (movedLink.ParentItemId != baseItem.ItemId)
 								{
-									baseItem6.ParentItemId = baseItem2.ParentItemId;
+									movedLink.ParentItemId = siblingItem.ParentItemId;
 								}
-								TreeListNode assignedNode = baseItem2.GetAssignedNode();
-								TreeListNode assignedNode2 = baseItem4.GetAssignedNode();
-								int nodeIndex = assignedNode.TreeList.GetNodeIndex(assignedNode);
-								assignedNode.TreeList.SetNodeIndex(assignedNode2, nodeIndex);
+								TreeListNode siblingNode = siblingItem.GetAssignedNode();
+								TreeListNode draggedNode = draggedItem.GetAssignedNode();
+								int siblingIndex = siblingNode.TreeList.GetNodeIndex(siblingNode);
+								siblingNode.TreeList.SetNodeIndex(draggedNode, siblingIndex);
 							}
-							DataAccessor.BaseItemSet(baseItem6);
+							DataAccessor.BaseItemSet(movedLink);
 						}
 					}
 					else
@@ -2512,33 +2512,33 @@ namespace CloudAdminUI.DockControls
 						// A real item dropped into favorites becomes a link with no text of its
 						// own. Folders and folder links become folder links, and everything else
 						// becomes a favorites link.
-						BaseItem baseItem7 = (BaseItem)((BaseItem)baseItem4).Clone();
-                        baseItem7.ExternalId = baseItem4.ItemId.ToString();
-						baseItem7.ItemId = Guid.NewGuid();
-						baseItem7.Description = string.Empty;
-						baseItem7.Text = string.Empty;
-						baseItem7.UserId = DataAccessor.UserId;
-						if (baseItem4.NodeTypeId == NodeTypeIds.FolderApplications || baseItem4.NodeTypeId == NodeTypeIds.FolderCredentials || baseItem4.NodeTypeId == NodeTypeIds.FolderConnections || baseItem4.NodeTypeId == NodeTypeIds.FolderLink)
+						BaseItem newLink = (BaseItem)((BaseItem)draggedItem).Clone();
+                        newLink.ExternalId = draggedItem.ItemId.ToString();
+						newLink.ItemId = Guid.NewGuid();
+						newLink.Description = string.Empty;
+						newLink.Text = string.Empty;
+						newLink.UserId = DataAccessor.UserId;
+						if (draggedItem.NodeTypeId == NodeTypeIds.FolderApplications || draggedItem.NodeTypeId == NodeTypeIds.FolderCredentials || draggedItem.NodeTypeId == NodeTypeIds.FolderConnections || draggedItem.NodeTypeId == NodeTypeIds.FolderLink)
 						{
-							baseItem7.NodeTypeId = NodeTypeIds.FolderLink;
+							newLink.NodeTypeId = NodeTypeIds.FolderLink;
 						}
 						else
 						{
-							baseItem7.NodeTypeId = NodeTypeIds.FavoritesLink;
+							newLink.NodeTypeId = NodeTypeIds.FavoritesLink;
 						}
 						if (dxDragEventArgs.DragInsertPosition == DragInsertPosition.AsChild)
 						{
-							baseItem7.ParentItemId = baseItem.ItemId;
-							m_TreeBuilder.AddNodeFromBaseItem(dxDragEventArgs.TargetNode.Nodes, baseItem7);
+							newLink.ParentItemId = baseItem.ItemId;
+							m_TreeBuilder.AddNodeFromBaseItem(dxDragEventArgs.TargetNode.Nodes, newLink);
 						}
-						else if (baseItem2 != null)
+						else if (siblingItem != null)
 						{
-							baseItem7.ParentItemId = baseItem2.ParentItemId;
-							TreeListNode node2 = m_TreeBuilder.AddNodeFromBaseItem(dxDragEventArgs.TargetNode.ParentNode.Nodes, baseItem7);
-							treeList.SetNodeIndex(node2, treeList.GetNodeIndex(dxDragEventArgs.TargetNode));
+							newLink.ParentItemId = siblingItem.ParentItemId;
+							TreeListNode linkNode = m_TreeBuilder.AddNodeFromBaseItem(dxDragEventArgs.TargetNode.ParentNode.Nodes, newLink);
+							treeList.SetNodeIndex(linkNode, treeList.GetNodeIndex(dxDragEventArgs.TargetNode));
 						}
-						DataAccessor.BaseItemSet(baseItem7);
-						flag = true;
+						DataAccessor.BaseItemSet(newLink);
+						linksOrCopiesCreated = true;
 					}
 				}
 				else if (e.Effect == DragDropEffects.Copy)
@@ -2547,53 +2547,53 @@ namespace CloudAdminUI.DockControls
 					{
 						// Copy creates a full item copy under the destination through the data
 						// layer.
-						IBaseItem baseItem8 = DataAccessor.ItemCopy(baseItem4, baseItem.ItemId);
-						m_TreeBuilder.AddNodeFromBaseItem(dxDragEventArgs.TargetNode.Nodes, baseItem8);
+						IBaseItem copiedItem = DataAccessor.ItemCopy(draggedItem, baseItem.ItemId);
+						m_TreeBuilder.AddNodeFromBaseItem(dxDragEventArgs.TargetNode.Nodes, copiedItem);
 					}
-					else if (baseItem2 != null)
+					else if (siblingItem != null)
 					{
-						IBaseItem baseItem9 = DataAccessor.ItemCopy(baseItem4, baseItem2.ParentItemId);
-						TreeListNode node3 = m_TreeBuilder.AddNodeFromBaseItem(dxDragEventArgs.TargetNode.ParentNode.Nodes, baseItem9);
-						treeList.SetNodeIndex(node3, treeList.GetNodeIndex(dxDragEventArgs.TargetNode));
+						IBaseItem copiedItem = DataAccessor.ItemCopy(draggedItem, siblingItem.ParentItemId);
+						TreeListNode copyNode = m_TreeBuilder.AddNodeFromBaseItem(dxDragEventArgs.TargetNode.ParentNode.Nodes, copiedItem);
+						treeList.SetNodeIndex(copyNode, treeList.GetNodeIndex(dxDragEventArgs.TargetNode));
 					}
-					flag = true;
+					linksOrCopiesCreated = true;
 				}
 				else if (e.Effect == DragDropEffects.Move)
 				{
 					if (dxDragEventArgs.DragInsertPosition == DragInsertPosition.AsChild)
 					{
-						BaseItem baseItem10 = (BaseItem)((BaseItem)baseItem4).Clone();
-						if (baseItem10.ParentItemId != baseItem.ItemId)
+						BaseItem movedItem = (BaseItem)((BaseItem)draggedItem).Clone();
+						if (movedItem.ParentItemId != baseItem.ItemId)
 						{
-							baseItem10.ParentItemId = baseItem.ItemId;
+							movedItem.ParentItemId = baseItem.ItemId;
 						}
-						DataAccessor.BaseItemSet(baseItem10);
+						DataAccessor.BaseItemSet(movedItem);
 					}
-					else if (baseItem2 != null)
+					else if (siblingItem != null)
 					{
-						TreeListNode assignedNode3 = baseItem2.GetAssignedNode();
-						TreeListNode assignedNode4 = baseItem4.GetAssignedNode();
-						int nodeIndex2 = assignedNode3.TreeList.GetNodeIndex(assignedNode3);
+						TreeListNode siblingNode = siblingItem.GetAssignedNode();
+						TreeListNode draggedNode = draggedItem.GetAssignedNode();
+						int siblingIndex = siblingNode.TreeList.GetNodeIndex(siblingNode);
 						if (dxDragEventArgs.DragInsertPosition == DragInsertPosition.After || dxDragEventArgs.DragInsertPosition == DragInsertPosition.Before)
 						{
 							// Moving before or after a sibling that has a different parent
 							// re-parents the item first, then reorders it.
-							if (baseItem2.ParentItemId != baseItem4.ParentItemId)
+							if (siblingItem.ParentItemId != draggedItem.ParentItemId)
 							{
-								((BaseItem)baseItem4).ParentItemId = baseItem.ItemId;
-								DataAccessor.BaseItemSet(baseItem4);
+								((BaseItem)draggedItem).ParentItemId = baseItem.ItemId;
+								DataAccessor.BaseItemSet(draggedItem);
 							}
-							assignedNode3.TreeList.SetNodeIndex(assignedNode4, nodeIndex2);
+							siblingNode.TreeList.SetNodeIndex(draggedNode, siblingIndex);
 						}
 					}
 				}
 			}
-			if (!baseItem3.Sort)
+			if (!droppedOnItem.Sort)
 			{
-				CheckChildNodesSequence(treeListNode);
+				CheckChildNodesSequence(dropParentNode);
 			}
-			treeListNode.Expand();
-			if (flag)
+			dropParentNode.Expand();
+			if (linksOrCopiesCreated)
 			{
 				// When links or copies were created here, the effect is cleared so the tree does
 				// not also move the dragged nodes itself.
@@ -2975,10 +2975,10 @@ namespace CloudAdminUI.DockControls
 			// does nothing.
 			if (baseItem.NodeTypeId == NodeTypeIds.FavoritesLink)
 			{
-				IBaseItem baseItem2 = CloudAdminCommon.Access.DataAccessor.BaseItemGet(new Guid(baseItem.ExternalId));
-				if (baseItem2 != null)
+				IBaseItem linkTarget = CloudAdminCommon.Access.DataAccessor.BaseItemGet(new Guid(baseItem.ExternalId));
+				if (linkTarget != null)
 				{
-					CloudAdminCommon.Access.PlugInAccessor.ExecuteDoubleClickOnNode(baseItem2.ItemId, baseItem2.NodeTypeId);
+					CloudAdminCommon.Access.PlugInAccessor.ExecuteDoubleClickOnNode(linkTarget.ItemId, linkTarget.NodeTypeId);
 				}
 			}
 			else
