@@ -640,19 +640,19 @@ namespace CloudAdminUI.Dialogs
 		private PropertiesUsageTypes GetPropertyUsageFromActiveButton()
 		{
 			if (Convert.ToBoolean(
-				((object)this.dropDownButtonDefault.Tag)))
+				this.dropDownButtonDefault.Tag))
 			{
 				return PropertiesUsageTypes.Default;
 			}
 
 			if (Convert.ToBoolean(
-				((object)this.dropDownButtonPersonal.Tag)))
+				this.dropDownButtonPersonal.Tag))
 			{
 				return PropertiesUsageTypes.Personal;
 			}
 
 			if (Convert.ToBoolean(
-				((object)this.simpleButtonInherit.Tag)))
+				this.simpleButtonInherit.Tag))
 			{
 				return PropertiesUsageTypes.Inherit;
 			}

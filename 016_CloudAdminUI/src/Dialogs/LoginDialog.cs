@@ -289,7 +289,7 @@ namespace CloudAdminUI.Dialogs
             if (cmdArgs.LoginIntegratedSet)
             {
                 // LoginIntegrated is read only when LoginIntegratedSet says it was given.
-                checkBoxIntegrated.Checked = (bool)cmdArgs.LoginIntegrated;
+                checkBoxIntegrated.Checked = cmdArgs.LoginIntegrated;
             }
             else
             {
