@@ -263,14 +263,14 @@ namespace CloudAdminUI.DockControls
                 }
                 // Reached only when no item matched. The new image is stored under the handle
                 // string so later refreshes and RemoveThumbnail can find it by key.
-                int num = this.imageList1.Images.Add(image, Color.Transparent);
-                string text = connDoc.WndHandle.ToString();
-                this.imageList1.Images.SetKeyName(num, text);
-                ListViewItem item2 = new ListViewItem(connDoc.ConnectionParameter.BaseItem.Text, text)
+                int imageIndex = this.imageList1.Images.Add(image, Color.Transparent);
+                string imageKey = connDoc.WndHandle.ToString();
+                this.imageList1.Images.SetKeyName(imageIndex, imageKey);
+                ListViewItem newItem = new ListViewItem(connDoc.ConnectionParameter.BaseItem.Text, imageKey)
                 {
                     Tag = connDoc
                 };
-                this.lvThumbnails.Items.Add(item2);
+                this.lvThumbnails.Items.Add(newItem);
             }
             catch (Exception) { }
 		}
@@ -469,7 +469,7 @@ namespace CloudAdminUI.DockControls
         /// userParam must be the dictionary of sessions taken before the disconnect. Only
         /// connections whose error message is the empty string are handled.
         /// </summary>
-        private static void DoLogOffTotal2(List<Guid> connIds, Hashtable errorMessages, object userParam)
+        private static void DoLogOffTotalAfterDisconnect(List<Guid> connIds, Hashtable errorMessages, object userParam)
         {
             List<SMConnectionItem> validConnectionForLogOffList = new();
             Dictionary<Guid, List<SessionItem>> sessionItemBeforeList = (Dictionary<Guid, List<SessionItem>>)userParam;
@@ -487,8 +487,8 @@ namespace CloudAdminUI.DockControls
                         // disconnecting all connections left behind.
                         if (sessionItemBefore.SessionState == SessionState.Active)
                         {
-                            SessionItem sessionItem2 = sessionItemList.Find(s => s.SessionID == sessionItemBefore.SessionID);
-                            if (sessionItem2 != null && sessionItem2.SessionState == SessionState.Disconnected)
+                            SessionItem sessionItemNow = sessionItemList.Find(s => s.SessionID == sessionItemBefore.SessionID);
+                            if (sessionItemNow != null && sessionItemNow.SessionState == SessionState.Disconnected)
                             {
                                 ConnectionParameter connParam = StandardItemHelper.GetConnection(connId, false);
                                 if (connParam == null)
@@ -517,16 +517,16 @@ namespace CloudAdminUI.DockControls
                                         break;
                                     }
                                     string ClientProtocol = "";
-                                    if (sessionItem2.ClientProtocolType == SessionItem.ProtocolType.ICA)
+                                    if (sessionItemNow.ClientProtocolType == SessionItem.ProtocolType.ICA)
                                     {
                                         ClientProtocol = "ICA";
                                     }
-                                    else if (sessionItem2.ClientProtocolType == SessionItem.ProtocolType.RDP)
+                                    else if (sessionItemNow.ClientProtocolType == SessionItem.ProtocolType.RDP)
                                     {
                                         ClientProtocol = "RDP";
                                     }
-                                    string.Format(Resources.RemoteDesktop_Session_Text, sessionItem2.UserName, sessionItem2.ClientName, ClientProtocol != "" ? (" via " + ClientProtocol) : "", (sessionItem2.SessionState == SessionState.Active) ? CloudAdminUI.Properties.Resources.RemoteDesktop_Session_Active : CloudAdminUI.Properties.Resources.RemoteDesktop_Session_Disconnected);
-                                    validConnectionForLogOffList.Add(new SMConnectionItem(connParam, sessionItem2.SessionID, false, null, SMOperation.LogOff));
+                                    string.Format(Resources.RemoteDesktop_Session_Text, sessionItemNow.UserName, sessionItemNow.ClientName, ClientProtocol != "" ? (" via " + ClientProtocol) : "", (sessionItemNow.SessionState == SessionState.Active) ? CloudAdminUI.Properties.Resources.RemoteDesktop_Session_Active : CloudAdminUI.Properties.Resources.RemoteDesktop_Session_Disconnected);
+                                    validConnectionForLogOffList.Add(new SMConnectionItem(connParam, sessionItemNow.SessionID, false, null, SMOperation.LogOff));
                                     break;
                                 }
                                 MessagesAccessor.Messages.AddMessage(null, MessageTypes.Warning, string.Format(Resources.MessageBox_NoCredentialsForShutdownOrRestartOrLogOff, connParam.BaseItem.Text));
@@ -547,7 +547,7 @@ namespace CloudAdminUI.DockControls
         /// <summary>
         /// First stage of "log off all active sessions". It records the sessions of each connection
         /// that refreshed without error, disconnects all open connections, then refreshes again so
-        /// DoLogOffTotal2 can compare the two snapshots.
+        /// DoLogOffTotalAfterDisconnect can compare the two snapshots.
         /// </summary>
         private static void DoLogOffTotal(List<Guid> connIds, Hashtable errorMessages, object userParam)
         {
@@ -574,7 +574,7 @@ namespace CloudAdminUI.DockControls
             Thread.Sleep(3000);
             // Only connections without an error are refreshed, and the snapshot is passed along as
             // userParam.
-            SessionWatcher.Instance.RefreshMultiple(validConnIdList, DoLogOffTotal2, false, sessionItemBeforeList);
+            SessionWatcher.Instance.RefreshMultiple(validConnIdList, DoLogOffTotalAfterDisconnect, false, sessionItemBeforeList);
         }
 
         private void barButtonItemDisconnectAllActive_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)

@@ -2679,42 +2679,42 @@ namespace CloudAdminUI.DockControls
 			ItemStateProperties itemStateProperties = CloudAdminCommon.Access.DataAccessor.ItemStateGet(itemId);
 			if (itemStateProperties != null)
 			{
-				string text2 = itemStateProperties.Start.ToLocalTime().ToShortDateString() + " " + itemStateProperties.Start.ToLocalTime().ToShortTimeString();
+				string startTime = itemStateProperties.Start.ToLocalTime().ToShortDateString() + " " + itemStateProperties.Start.ToLocalTime().ToShortTimeString();
 				// The "Client:" prefix is stripped from ExtraTag, which is only shown for items
 				// held by other users.
-				string text3 = itemStateProperties.ExtraTag.Replace("Client:", string.Empty);
+				string clientInfo = itemStateProperties.ExtraTag.Replace("Client:", string.Empty);
 				if (itemStateProperties.UserId == CloudAdminCommon.Access.DataAccessor.UserId)
 				{
 					if (itemStateProperties.StateType == ItemStateTypes.Connected)
 					{
-						text = string.Format(CloudAdminUI.Properties.Resources.Tooltip_ItemState_Connected, text2);
+						text = string.Format(CloudAdminUI.Properties.Resources.Tooltip_ItemState_Connected, startTime);
 					}
 					else if (itemStateProperties.StateType == ItemStateTypes.Checkout)
 					{
-						text = string.Format(CloudAdminUI.Properties.Resources.Tooltip_ItemState_Checkout, text2);
+						text = string.Format(CloudAdminUI.Properties.Resources.Tooltip_ItemState_Checkout, startTime);
 					}
 					else if (itemStateProperties.StateType == ItemStateTypes.CheckoutAndConnected)
 					{
-						text = string.Format(CloudAdminUI.Properties.Resources.Tooltip_ItemState_CheckoutAndConnected, text2);
+						text = string.Format(CloudAdminUI.Properties.Resources.Tooltip_ItemState_CheckoutAndConnected, startTime);
 					}
 				}
 				else
 				{
 					if (itemStateProperties.StateType == ItemStateTypes.Connected)
 					{
-						text = string.Format(CloudAdminUI.Properties.Resources.Tooltip_ItemState_OtherUser_Connected, text2, itemStateProperties.UserName);
+						text = string.Format(CloudAdminUI.Properties.Resources.Tooltip_ItemState_OtherUser_Connected, startTime, itemStateProperties.UserName);
 					}
 					else if (itemStateProperties.StateType == ItemStateTypes.Checkout)
 					{
-						text = string.Format(CloudAdminUI.Properties.Resources.Tooltip_ItemState_OtherUser_Checkout, text2, itemStateProperties.UserName);
+						text = string.Format(CloudAdminUI.Properties.Resources.Tooltip_ItemState_OtherUser_Checkout, startTime, itemStateProperties.UserName);
 					}
 					else if (itemStateProperties.StateType == ItemStateTypes.CheckoutAndConnected)
 					{
-						text = string.Format(CloudAdminUI.Properties.Resources.Tooltip_ItemState_OtherUser_CheckoutAndConnected, text2, itemStateProperties.UserName);
+						text = string.Format(CloudAdminUI.Properties.Resources.Tooltip_ItemState_OtherUser_CheckoutAndConnected, startTime, itemStateProperties.UserName);
 					}
-					if (!string.IsNullOrEmpty(text3))
+					if (!string.IsNullOrEmpty(clientInfo))
 					{
-						text = text + " (" + text3 + ")";
+						text = text + " (" + clientInfo + ")";
 					}
 				}
 				if (!string.IsNullOrEmpty(itemStateProperties.Comment))
