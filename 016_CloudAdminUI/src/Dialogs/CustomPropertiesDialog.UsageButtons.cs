@@ -144,30 +144,30 @@ namespace CloudAdminUI.Dialogs
 				if (treeList1.Nodes.Count > 0)
 				{
 					treeList1.ClearSelection();
-					bool flag = false;
+					bool previousGroupFound = false;
 					// Only visible second-level nodes are searched for the previous group.
-					foreach (DevExpress.XtraTreeList.Nodes.TreeListNode treeListNode in treeList1.Nodes)
+					foreach (DevExpress.XtraTreeList.Nodes.TreeListNode rootNode in treeList1.Nodes)
 					{
-						foreach (DevExpress.XtraTreeList.Nodes.TreeListNode treeListNode2 in treeListNode.Nodes)
+						foreach (DevExpress.XtraTreeList.Nodes.TreeListNode childNode in rootNode.Nodes)
 						{
-							if (treeListNode2.Visible)
+							if (childNode.Visible)
 							{
-								CloudAdminAPI.DataObjects.NodeRoleProperties nodeRoleProperties2 = treeListNode2.Tag as CloudAdminAPI.DataObjects.NodeRoleProperties;
-								if (nodeRoleProperties2 != null && nodeRoleProperties2.Equals(nodeRoleProperties))
+								CloudAdminAPI.DataObjects.NodeRoleProperties childNodeRoleProperties = childNode.Tag as CloudAdminAPI.DataObjects.NodeRoleProperties;
+								if (childNodeRoleProperties != null && childNodeRoleProperties.Equals(nodeRoleProperties))
 								{
-									flag = true;
-									treeList1.FocusedNode = treeListNode2;
+									previousGroupFound = true;
+									treeList1.FocusedNode = childNode;
 									break;
 								}
 							}
 						}
-						if (flag)
+						if (previousGroupFound)
 						{
 							break;
 						}
 					}
 					// The fallback assumes the first root node has at least one child.
-					if (!flag)
+					if (!previousGroupFound)
 					{
 						treeList1.FocusedNode = treeList1.Nodes[0].Nodes[0];
 					}

@@ -868,14 +868,14 @@ namespace CloudAdminUI.DockControls
 			// overwrite the stored position.
 			if (window.WindowState == FormWindowState.Normal)
 			{
-				object obj = PropertiesHelper.GetPropertyObjectFromList_OnlyExisting(m_ConnectionParameter.Properties, typeof(SizeAndPositionProperties));
+				object storedSizePos = PropertiesHelper.GetPropertyObjectFromList_OnlyExisting(m_ConnectionParameter.Properties, typeof(SizeAndPositionProperties));
 				SizeAndPositionProperties sizePosProps = new SizeAndPositionProperties();
 				sizePosProps.X = window.Location.X;
 				sizePosProps.Y = window.Location.Y;
 				// Equals is compared against the stored property object, or null when none exists.
 				// The write to the database happens only when the position actually changed,
 				// because LocationChanged fires for every pixel while the window is dragged.
-				if (!sizePosProps.Equals(obj))
+				if (!sizePosProps.Equals(storedSizePos))
 				{
 					PropertiesItemData data = new PropertiesItemData();
 					data.UserId = DataAccessor.UserId;

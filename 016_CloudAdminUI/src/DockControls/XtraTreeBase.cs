@@ -1115,25 +1115,25 @@ namespace CloudAdminUI.DockControls
 
 		private void MakeCopyNameUnique(IBaseItem copyItem, IBaseItem itemOver)
 		{
-			List<string> list = new List<string>();
+			List<string> siblingNames = new List<string>();
 			foreach (IBaseItem item in DataAccessor.BaseItemGetChilds(itemOver.ItemId))
 			{
-				list.Add(item.Text);
+				siblingNames.Add(item.Text);
 			}
-			bool flag = true;
+			bool searching = true;
 			int i;
 			// Every copy gets a numbered suffix, even when the plain name is still free. Counting
 			// starts at 1 and stops at the first name no sibling of itemOver uses. For example,
 			// copying "Server" into a folder that already holds "Server (1)" and "Server (2)"
 			// gives "Server (3)". The loop always ends, because the sibling list is finite and
 			// each pass tries a new number.
-			for (i = 0; flag; i++)
+			for (i = 0; searching; i++)
 			{
-				string text = string.Format("{0} ({1})", copyItem.Text, i + 1);
-				if (!list.Contains(text))
+				string candidateName = string.Format("{0} ({1})", copyItem.Text, i + 1);
+				if (!siblingNames.Contains(candidateName))
 				{
-					copyItem.Text = text;
-					flag = false;
+					copyItem.Text = candidateName;
+					searching = false;
 				}
 			}
 		}
@@ -1232,19 +1232,19 @@ namespace CloudAdminUI.DockControls
 			DeleteItemsData deleteItemsData = (DeleteItemsData)e.Argument;
 			// Worker threads do not inherit the UI culture, so it is set from the value passed in.
 			Thread.CurrentThread.CurrentUICulture = deleteItemsData.CurrentCulture;
-			bool flag = false;
+			bool removeSucceeded = false;
 			try
 			{
 				// The transaction is opened here but closed in the completion handler, using the
 				// result flag. Any exception counts as a failed delete.
 				DataAccessor.StartTransaction();
-				flag = DataAccessor.BaseItemRemoveList(deleteItemsData.Ids, deleteItemsData.Bgw);
+				removeSucceeded = DataAccessor.BaseItemRemoveList(deleteItemsData.Ids, deleteItemsData.Bgw);
 			}
 			catch (Exception)
 			{
-				flag = false;
+				removeSucceeded = false;
 			}
-			e.Result = flag;
+			e.Result = removeSucceeded;
 		}
 
 		private void bgwDelItems_RunWorkerCompleted(List<TreeListNode> deletedNodes, RunWorkerCompletedEventArgs e)
@@ -2175,15 +2175,15 @@ namespace CloudAdminUI.DockControls
 			{
 				return false;
 			}
-			bool flag = false;
+			bool isSession = false;
 			TreeListNode selectedNode = SelectedNode;
 			if (selectedNode == null)
 			{
 				return false;
 			}
 			IBaseItem baseItem = (IBaseItem)selectedNode.Tag;
-			flag = (baseItem.NodeTypeId == NodeTypeIds.Session);
-			if (selectedNode.ParentNode == null || flag)
+			isSession = (baseItem.NodeTypeId == NodeTypeIds.Session);
+			if (selectedNode.ParentNode == null || isSession)
 			{
 				return false;
 			}
@@ -2805,22 +2805,22 @@ namespace CloudAdminUI.DockControls
 
 		public void ChangeNodeImage(TreeListNode node, Guid imageId)
 		{
-			int num = 0;
+			int imageIndex = 0;
 			Guid empty = Guid.Empty;
 			// An empty imageId restores the item's own image. The node is only touched when the
 			// index actually changes.
 			if (empty.Equals(imageId))
 			{
-				num = TreeListBuilder.GetImageIndex(((IBaseItem)node.Tag).ImageId);
+				imageIndex = TreeListBuilder.GetImageIndex(((IBaseItem)node.Tag).ImageId);
 			}
 			else
 			{
-				num = TreeListBuilder.GetImageIndex(imageId);
+				imageIndex = TreeListBuilder.GetImageIndex(imageId);
 			}
-			if (num != node.ImageIndex)
+			if (imageIndex != node.ImageIndex)
 			{
-				node.ImageIndex = num;
-				node.SelectImageIndex = num;
+				node.ImageIndex = imageIndex;
+				node.SelectImageIndex = imageIndex;
 			}
 		}
 
