@@ -46,20 +46,20 @@ namespace CloudAdminUI.Dialogs
             // can restore the item as it was loaded.
             m_BaseItemBackup = (BaseItem)((BaseItem)baseItem).Clone();
             m_NodeType = NodeTypesAccessor.GetNodeType(m_BaseItem.NodeTypeId);
-            var assignemntsGetExtentedItems = DataAccessor.SecurityAssignmentsGetExtentedItems();
-            if (assignemntsGetExtentedItems != null && assignemntsGetExtentedItems.Count > 0)
+            var extendedItems = DataAccessor.SecurityAssignmentsGetExtentedItems();
+            if (extendedItems != null && extendedItems.Count > 0)
             {
-                foreach (var item in assignemntsGetExtentedItems)
+                foreach (var item in extendedItems)
                 {
                     // Entries are read as "kind:field". Only two-part entries whose kind is
                     // "PasswordChar" take effect, and each field is recorded once no matter how
                     // often it repeats.
-                    var s = item.Split(':');
-                    if (s.Length == 2)
+                    var parts = item.Split(':');
+                    if (parts.Length == 2)
                     {
-                        if (s[0].Equals("PasswordChar"))
+                        if (parts[0].Equals("PasswordChar"))
                         {
-                            var field = s[1];
+                            var field = parts[1];
                             m_ExtendedPasswordCharCheck = true;
                             if (!m_ExtendedPasswordCharFields.Contains(field))
                             {
@@ -632,11 +632,11 @@ namespace CloudAdminUI.Dialogs
                     {
                         if (!m_IgnoreDestinationDefault && m_DestinationSetForNewItems)
                         {
-                            var itemData1 = m_PropertiesData.Find(cp =>
+                            var connectionPropertiesData = m_PropertiesData.Find(cp =>
                                 (cp.PropertiesId == NodeRolePropertyIds.ConnectionProperties));
-                            if (itemData1 == null)
+                            if (connectionPropertiesData == null)
                             {
-                                itemData1 = new PropertiesItemData
+                                connectionPropertiesData = new PropertiesItemData
                                 {
                                     ItemId = m_BaseItem.ItemId,
                                     PropertiesId = NodeRolePropertyIds.ConnectionProperties
@@ -644,34 +644,34 @@ namespace CloudAdminUI.Dialogs
                             }
                             else
                             {
-                                m_PropertiesData.Remove(itemData1);
+                                m_PropertiesData.Remove(connectionPropertiesData);
                             }
 
                             ConnectionProperties connProps;
-                            if (string.IsNullOrEmpty(itemData1.XmlData))
+                            if (string.IsNullOrEmpty(connectionPropertiesData.XmlData))
                             {
                                 connProps = new ConnectionProperties();
                             }
                             else
                             {
-                                connProps = (ConnectionProperties)SerializerFunctions.GetObjectFromXmlString(typeof(ConnectionProperties), itemData1.XmlData);
+                                connProps = (ConnectionProperties)SerializerFunctions.GetObjectFromXmlString(typeof(ConnectionProperties), connectionPropertiesData.XmlData);
                             }
 
-                            var itemData2 = m_PropertiesData.Find(cp =>
+                            var basePropertiesData = m_PropertiesData.Find(cp =>
                                 (cp.PropertiesId == NodeRolePropertyIds.BaseProperties));
-                            if (itemData2 != null)
+                            if (basePropertiesData != null)
                             {
-                                var bi = (BaseItem)SerializerFunctions.GetObjectFromXmlString(typeof(BaseItem), itemData2.XmlData);
-                                if (bi != null)
+                                var storedBaseItem = (BaseItem)SerializerFunctions.GetObjectFromXmlString(typeof(BaseItem), basePropertiesData.XmlData);
+                                if (storedBaseItem != null)
                                 {
                                     // For example, an item named "srv01" gets the destination
                                     // "srv01".
-                                    connProps.Destination = bi.Text;
+                                    connProps.Destination = storedBaseItem.Text;
 
-                                    itemData1.XmlData =
+                                    connectionPropertiesData.XmlData =
                                         SerializerFunctions.GetXmlStringForObject(typeof(ConnectionProperties),
                                             connProps);
-                                    m_PropertiesData.Add(itemData1);
+                                    m_PropertiesData.Add(connectionPropertiesData);
                                     m_DestinationSetForNewItems = false;
                                 }
                             }

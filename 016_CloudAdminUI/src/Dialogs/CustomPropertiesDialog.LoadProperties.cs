@@ -340,10 +340,10 @@ namespace CloudAdminUI.Dialogs
                 return;
 
             // A node with children is a group, not a properties page.
-            var nodeNotPropertiesGroup = e.Node.Nodes != null && e.Node.Nodes.Count > 0;
+            var nodeIsGroup = e.Node.Nodes != null && e.Node.Nodes.Count > 0;
 
             //Not allowed to select a node, that has subnodes
-            if (nodeNotPropertiesGroup)
+            if (nodeIsGroup)
             {
                 e.CanFocus = false;
                 // Focus is moved to the first child after the current focus change finishes.

@@ -171,7 +171,7 @@ namespace CloudAdminUI.Dialogs
                 // missing item ends it.
                 if (roleProperty.ShowOnParentNodeRoleId != Guid.Empty)
                 {
-                    Boolean notContinue = false;
+                    Boolean ancestorHasRole = false;
                     Guid parentId = m_BaseItem.ParentItemId;
 
                     // In multi-edit the ancestry of the first selected item is used. With no first
@@ -196,7 +196,7 @@ namespace CloudAdminUI.Dialogs
                             {
                                 if (parentBaseItem.RoleIds.Contains(roleProperty.ShowOnParentNodeRoleId))
                                 {
-                                    notContinue = true;
+                                    ancestorHasRole = true;
                                     break;
                                 }
                             }
@@ -214,7 +214,7 @@ namespace CloudAdminUI.Dialogs
                         }
                     }
 
-                    if (!notContinue)
+                    if (!ancestorHasRole)
                     {
                         continue;
                     }
@@ -224,7 +224,7 @@ namespace CloudAdminUI.Dialogs
                 // given role. The walk stops the same way as the one above.
                 if (roleProperty.DoNotShowOnParentNodeRoleId != Guid.Empty)
                 {
-                    Boolean notContinue = false;
+                    Boolean ancestorHasRole = false;
                     Guid parentId = m_BaseItem.ParentItemId;
                     if (m_MultiEdit)
                     {
@@ -242,7 +242,7 @@ namespace CloudAdminUI.Dialogs
                             {
                                 if (parentBaseItem.RoleIds.Contains(roleProperty.DoNotShowOnParentNodeRoleId))
                                 {
-                                    notContinue = true;
+                                    ancestorHasRole = true;
                                     break;
                                 }
                             }
@@ -260,7 +260,7 @@ namespace CloudAdminUI.Dialogs
                         }
                     }
 
-                    if (notContinue)
+                    if (ancestorHasRole)
                     {
                         continue;
                     }
@@ -414,13 +414,13 @@ namespace CloudAdminUI.Dialogs
 
             foreach (TreeListNode roleNode in treeList1.Nodes)
             {
-                INodeRole nodeRotle = (INodeRole)roleNode.Tag;
-                if (!activeIds.Contains(nodeRotle.NodeRoleId))
+                INodeRole nodeRole = (INodeRole)roleNode.Tag;
+                if (!activeIds.Contains(nodeRole.NodeRoleId))
                 {
                     Boolean alwaysShow = false;
                     foreach (INodeRoleProperties prop in m_NodeRoleProperties)
                     {
-                        if (prop.NodeRoleId == nodeRotle.NodeRoleId)
+                        if (prop.NodeRoleId == nodeRole.NodeRoleId)
                         {
                             if (prop.ShowAlways)
                             {
@@ -511,21 +511,21 @@ namespace CloudAdminUI.Dialogs
             // exists.
             if (role.ShowAlways)
             {
-                List<Guid> properitesRoles = this.GetBaseRolesFromProperties(m_PropertiesData);
-                if (properitesRoles == null)
+                List<Guid> propertiesRoles = this.GetBaseRolesFromProperties(m_PropertiesData);
+                if (propertiesRoles == null)
                 {
-                    properitesRoles = new List<Guid>();
+                    propertiesRoles = new List<Guid>();
                 }
 
-                if (!properitesRoles.Contains(role.NodeRoleId))
+                if (!propertiesRoles.Contains(role.NodeRoleId))
                 {
-                    properitesRoles.Add(role.NodeRoleId);
+                    propertiesRoles.Add(role.NodeRoleId);
 
                     PropertiesItemData roleData = m_PropertiesData.Find(cp => cp.PropertiesId == NodeRolePropertyIds.BaseRoles);
                     if (roleData != null)
                     {
                         m_PropertiesData.Remove(roleData);
-                        roleData.XmlData = CommonHelper.Helper.SerializerFunctions.GetXmlStringForObject(typeof(List<Guid>), properitesRoles);
+                        roleData.XmlData = CommonHelper.Helper.SerializerFunctions.GetXmlStringForObject(typeof(List<Guid>), propertiesRoles);
                         m_PropertiesData.Add(roleData);
                     }
                 }

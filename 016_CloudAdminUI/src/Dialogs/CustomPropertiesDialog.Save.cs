@@ -13,7 +13,7 @@ namespace CloudAdminUI.Dialogs
     {
         private bool SaveMultiEditData()
         {
-            bool returnBool = true;
+            bool succeeded = true;
 
             try
             {
@@ -349,14 +349,14 @@ namespace CloudAdminUI.Dialogs
                 CloudAdminAPI.Access.MessagesAccessor.Messages.AddMessage(this, CloudAdminAPI.Access.MessageTypes.Error,
                     Properties.Resources.MultiEditError, showex);
 
-                returnBool = false;
+                succeeded = false;
             }
 
             // The tree lists are refreshed after both commit and rollback, so they show the stored
             // state either way.
             CloudAdminAPI.Access.DesktopAccessor.DesktopInterface.RefreshTreeLists(true);
 
-            return returnBool;
+            return succeeded;
         }
 
         private bool SaveData(bool saveAllWithoutChanges)

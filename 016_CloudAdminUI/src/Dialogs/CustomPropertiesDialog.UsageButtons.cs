@@ -340,8 +340,8 @@ namespace CloudAdminUI.Dialogs
 			m_PropertiesData.Add(propertiesItemData);
 			foreach (CloudAdminAPI.Interfaces.IPropertiesItemData defaultData in CloudAdminCommon.Access.DataAccessor.GlobalDefaultConnectionBaseItem.PropertiesData)
 			{
-				CloudAdminAPI.DataObjects.PropertiesItemData propertiesItemData2 = m_PropertiesData.Find((CloudAdminAPI.DataObjects.PropertiesItemData cp) => cp.PropertiesId == defaultData.PropertiesId);
-				if (propertiesItemData2 == null)
+				CloudAdminAPI.DataObjects.PropertiesItemData existingData = m_PropertiesData.Find((CloudAdminAPI.DataObjects.PropertiesItemData cp) => cp.PropertiesId == defaultData.PropertiesId);
+				if (existingData == null)
 				{
 					m_PropertiesData.Add(new CloudAdminAPI.DataObjects.PropertiesItemData
 					{

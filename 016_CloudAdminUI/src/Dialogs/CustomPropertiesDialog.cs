@@ -216,13 +216,13 @@ namespace CloudAdminUI.Dialogs
             }
             // The base properties entry is added after the details, so it sits last in
             // m_PropertiesData.
-            var propertiesData2 = new PropertiesItemData
+            var basePropertiesData = new PropertiesItemData
             {
                 ItemId = profile.Id,
                 PropertiesId = BaseIds.NodeRolePropertyIds.BaseProperties,
                 XmlData = SerializerFunctions.GetXmlStringForObject(typeof(BaseItem), baseItem)
             };
-            m_PropertiesData.Add(propertiesData2);
+            m_PropertiesData.Add(basePropertiesData);
             m_WorkingProfileDetails = profile;
             InternalInit(baseItem, null);
         }
@@ -530,14 +530,14 @@ namespace CloudAdminUI.Dialogs
                     INodeRoleProperties nodeRoleSecurity = m_NodeRoleProperties.Find(cp => cp.CreateDataOnParentNodeRoleId != Guid.Empty);
                     if(nodeRoleSecurity != null)
                     {
-                        IBaseItem getSecIfor = baseItem;
+                        IBaseItem currentItem = baseItem;
                         // The walk goes up from the item through its parents. It stops at the
                         // first ancestor whose active roles contain the required role, where the
                         // data object is serialized once for the new item, or at a root whose
                         // ParentItemId is Guid.Empty. If no ancestor qualifies, nothing is added.
-                        while(getSecIfor != null)
+                        while(currentItem != null)
                         {
-                            if(DataAccessor.BaseItemRolesGetActive(getSecIfor.ItemId).Contains(nodeRoleSecurity.CreateDataOnParentNodeRoleId))
+                            if(DataAccessor.BaseItemRolesGetActive(currentItem.ItemId).Contains(nodeRoleSecurity.CreateDataOnParentNodeRoleId))
                             {
                                 PropertiesItemData dataSecurity = new PropertiesItemData();
                                 dataSecurity.PropertiesId = nodeRoleSecurity.RolePropertiesId;
@@ -546,11 +546,11 @@ namespace CloudAdminUI.Dialogs
                                 m_PropertiesData.Add(dataSecurity);
                                 break;
                             }
-                            if(getSecIfor.ParentItemId.Equals(Guid.Empty))
+                            if(currentItem.ParentItemId.Equals(Guid.Empty))
                             {
                                 break;
                             }
-                            getSecIfor = DataAccessor.BaseItemGet(getSecIfor.ParentItemId);
+                            currentItem = DataAccessor.BaseItemGet(currentItem.ParentItemId);
                         }
                     }
                 }
