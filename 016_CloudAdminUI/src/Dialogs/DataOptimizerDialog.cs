@@ -1758,10 +1758,10 @@ namespace CloudAdminUI.Dialogs
 
 			// Reused for every step. Each call overwrites Result, and Argument carries the current
 			// UI culture.
-			DoWorkEventArgs ev = new DoWorkEventArgs(Thread.CurrentThread.CurrentUICulture);
+			DoWorkEventArgs doWorkArgs = new DoWorkEventArgs(Thread.CurrentThread.CurrentUICulture);
 			// A completed-event argument with Result true and no error, so each direct fix call
 			// ends in a commit.
-			RunWorkerCompletedEventArgs ev2 = new RunWorkerCompletedEventArgs(true, null, false);
+			RunWorkerCompletedEventArgs commitArgs = new RunWorkerCompletedEventArgs(true, null, false);
 
 			m_OptimizerLogFile = optimizerLogFile;
 			if (!string.IsNullOrEmpty(m_OptimizerLogFile))
@@ -1813,14 +1813,14 @@ namespace CloudAdminUI.Dialogs
 				if (m_RunSteps.Contains(1))
 				{
 					m_CurrentStep = 1;
-					BackgroundWorkerAnalyse_DoWork(null, ev);
+					BackgroundWorkerAnalyse_DoWork(null, doWorkArgs);
 					// The analyse completed handler accepts null arguments, so null is passed.
 					// It still updates the dialog's labels and writes the log line.
 					BackgroundWorkerAnalyse_RunWorkerCompleted(null, null);
 					if (m_RecursiveIds.Count > 0)
 					{
-						BackgroundWorkerFix_DoWork(null, ev);
-						BackgroundWorkerFix_RunWorkerCompleted(null, ev2);
+						BackgroundWorkerFix_DoWork(null, doWorkArgs);
+						BackgroundWorkerFix_RunWorkerCompleted(null, commitArgs);
 					}
 				}
 
@@ -1832,12 +1832,12 @@ namespace CloudAdminUI.Dialogs
 					// Kann eine verschachtelte Struktur sein, muss vielleicht mehrfach durchgeführt werden
 					while (bRun)
 					{
-						BackgroundWorkerAnalyse_DoWork(null, ev);
+						BackgroundWorkerAnalyse_DoWork(null, doWorkArgs);
 						BackgroundWorkerAnalyse_RunWorkerCompleted(null, null);
 						if (m_LostBaseItemIds.Count > 0)
 						{
-							BackgroundWorkerFix_DoWork(null, ev);
-							BackgroundWorkerFix_RunWorkerCompleted(null, ev2);
+							BackgroundWorkerFix_DoWork(null, doWorkArgs);
+							BackgroundWorkerFix_RunWorkerCompleted(null, commitArgs);
 						}
 						else
 							bRun = false;
@@ -1848,12 +1848,12 @@ namespace CloudAdminUI.Dialogs
 				if (m_RunSteps.Contains(3))
 				{
 					m_CurrentStep = 3;
-					BackgroundWorkerAnalyse_DoWork(null, ev);
+					BackgroundWorkerAnalyse_DoWork(null, doWorkArgs);
 					BackgroundWorkerAnalyse_RunWorkerCompleted(null, null);
 					if (m_LostPropertiesData.Count > 0 || m_LostPropertiesUsage.Count > 0)
 					{
-						BackgroundWorkerFix_DoWork(null, ev);
-						BackgroundWorkerFix_RunWorkerCompleted(null, ev2);
+						BackgroundWorkerFix_DoWork(null, doWorkArgs);
+						BackgroundWorkerFix_RunWorkerCompleted(null, commitArgs);
 					}
 				}
 
@@ -1861,12 +1861,12 @@ namespace CloudAdminUI.Dialogs
 				if (m_RunSteps.Contains(4))
 				{
 					m_CurrentStep = 4;
-					BackgroundWorkerAnalyse_DoWork(null, ev);
+					BackgroundWorkerAnalyse_DoWork(null, doWorkArgs);
 					BackgroundWorkerAnalyse_RunWorkerCompleted(null, null);
 					if (m_InvalidFavoritesIds.Count > 0)
 					{
-						BackgroundWorkerFix_DoWork(null, ev);
-						BackgroundWorkerFix_RunWorkerCompleted(null, ev2);
+						BackgroundWorkerFix_DoWork(null, doWorkArgs);
+						BackgroundWorkerFix_RunWorkerCompleted(null, commitArgs);
 					}
 				}
 
@@ -1878,12 +1878,12 @@ namespace CloudAdminUI.Dialogs
 					// Kann eine verschachtelte Struktur sein, muss vielleicht mehrfach durchgeführt werden
 					while (bRun)
 					{
-						BackgroundWorkerAnalyse_DoWork(null, ev);
+						BackgroundWorkerAnalyse_DoWork(null, doWorkArgs);
 						BackgroundWorkerAnalyse_RunWorkerCompleted(null, null);
 						if (m_StandardChildEqualsStandardParentProps.Count > 0)
 						{
-							BackgroundWorkerFix_DoWork(null, ev);
-							BackgroundWorkerFix_RunWorkerCompleted(null, ev2);
+							BackgroundWorkerFix_DoWork(null, doWorkArgs);
+							BackgroundWorkerFix_RunWorkerCompleted(null, commitArgs);
 						}
 						else
 							bRun = false;
@@ -1907,7 +1907,7 @@ namespace CloudAdminUI.Dialogs
 						if (m_ItemsFoundToMerge > 0)
 						{
 							BackgroundWorkerFix_DoWork(null, new DoWorkEventArgs(Thread.CurrentThread.CurrentUICulture));
-							BackgroundWorkerFix_RunWorkerCompleted(null, ev2);
+							BackgroundWorkerFix_RunWorkerCompleted(null, commitArgs);
 						}
 						else
 							bRun = false;
@@ -1918,12 +1918,12 @@ namespace CloudAdminUI.Dialogs
 				if (m_RunSteps.Contains(7))
 				{
 					m_CurrentStep = 7;
-					BackgroundWorkerAnalyse_DoWork(null, ev);
+					BackgroundWorkerAnalyse_DoWork(null, doWorkArgs);
 					BackgroundWorkerAnalyse_RunWorkerCompleted(null, null);
 					if (m_InvalidUsageData.Count > 0)
 					{
-						BackgroundWorkerFix_DoWork(null, ev);
-						BackgroundWorkerFix_RunWorkerCompleted(null, ev2);
+						BackgroundWorkerFix_DoWork(null, doWorkArgs);
+						BackgroundWorkerFix_RunWorkerCompleted(null, commitArgs);
 					}
 				}
 
@@ -1931,12 +1931,12 @@ namespace CloudAdminUI.Dialogs
 				if (m_RunSteps.Contains(8))
 				{
 					m_CurrentStep = 8;
-					BackgroundWorkerAnalyse_DoWork(null, ev);
+					BackgroundWorkerAnalyse_DoWork(null, doWorkArgs);
 					BackgroundWorkerAnalyse_RunWorkerCompleted(null, null);
 					if (m_InvalidSecurityAssignments.Count + m_InvalidSecurityUsers.Count > 0)
 					{
-						BackgroundWorkerFix_DoWork(null, ev);
-						BackgroundWorkerFix_RunWorkerCompleted(null, ev2);
+						BackgroundWorkerFix_DoWork(null, doWorkArgs);
+						BackgroundWorkerFix_RunWorkerCompleted(null, commitArgs);
 					}
 				}
 
@@ -1944,12 +1944,12 @@ namespace CloudAdminUI.Dialogs
 				if (m_RunSteps.Contains(9))
 				{
 					m_CurrentStep = 9;
-					BackgroundWorkerAnalyse_DoWork(null, ev);
+					BackgroundWorkerAnalyse_DoWork(null, doWorkArgs);
 					BackgroundWorkerAnalyse_RunWorkerCompleted(null, null);
 					if (m_DuplicateUsageData.Count > 0)
 					{
-						BackgroundWorkerFix_DoWork(null, ev);
-						BackgroundWorkerFix_RunWorkerCompleted(null, ev2);
+						BackgroundWorkerFix_DoWork(null, doWorkArgs);
+						BackgroundWorkerFix_RunWorkerCompleted(null, commitArgs);
 					}
 				}
 
@@ -1957,12 +1957,12 @@ namespace CloudAdminUI.Dialogs
 				if (m_RunSteps.Contains(10))
 				{
 					m_CurrentStep = 10;
-					BackgroundWorkerAnalyse_DoWork(null, ev);
+					BackgroundWorkerAnalyse_DoWork(null, doWorkArgs);
 					BackgroundWorkerAnalyse_RunWorkerCompleted(null, null);
 					if (m_InvalidItemIdPropertiesData.Count + m_InvalidItemIdPropertiesUsage.Count > 0)
 					{
-						BackgroundWorkerFix_DoWork(null, ev);
-						BackgroundWorkerFix_RunWorkerCompleted(null, ev2);
+						BackgroundWorkerFix_DoWork(null, doWorkArgs);
+						BackgroundWorkerFix_RunWorkerCompleted(null, commitArgs);
 					}
 				}
 
@@ -1971,8 +1971,8 @@ namespace CloudAdminUI.Dialogs
 			{
 				// Result false makes BackgroundWorkerFix_RunWorkerCompleted roll back the open
 				// transaction and reset the change log. The method then returns false.
-				RunWorkerCompletedEventArgs ev3 = new RunWorkerCompletedEventArgs(false, null, false);
-				BackgroundWorkerFix_RunWorkerCompleted(null, ev3);
+				RunWorkerCompletedEventArgs rollbackArgs = new RunWorkerCompletedEventArgs(false, null, false);
+				BackgroundWorkerFix_RunWorkerCompleted(null, rollbackArgs);
 
 				if (!string.IsNullOrEmpty(m_OptimizerLogFile))
 				{

@@ -173,26 +173,26 @@ namespace CloudAdminUI.Dialogs
                 // Every value is copied from the controls here on the UI thread, because DoWork
                 // runs on a worker thread and reads only this object. The UI culture is passed
                 // explicitly so that the background run can use it.
-                DatabaseScriptParameter arg1 = new DatabaseScriptParameter
+                DatabaseScriptParameter scriptParameter = new DatabaseScriptParameter
                 {
                     CultureInfo = System.Threading.Thread.CurrentThread.CurrentUICulture
                 };
-                arg1.DatabaseServer = textEditDatabaseServer.Text;
-                arg1.DatabaseName = textEditDatabaseName.Text;
-                arg1.DatabaseCreateUser = textEditUsername.Text;
-                arg1.DatabaseCreatePassword = textEditPassword.Text;
-                arg1.TrustServerCertificate = m_TrustCert;
-                arg1.UseSSLEncryption = m_Encrypt;
-                arg1.SPNServer = m_SPNServer;
-                arg1.DatabaseCreateAuth = (CloudAdminDataAccess.SqlAuthTypes)((KeyValueIntString)comboBoxEditAuthentication.SelectedItem).Key;
-                arg1.CurrentDatabaseVersion = m_CurrentVersion;
-                arg1.CurrentStoredProcVersion = m_CurrentStoredProcVersion;             
+                scriptParameter.DatabaseServer = textEditDatabaseServer.Text;
+                scriptParameter.DatabaseName = textEditDatabaseName.Text;
+                scriptParameter.DatabaseCreateUser = textEditUsername.Text;
+                scriptParameter.DatabaseCreatePassword = textEditPassword.Text;
+                scriptParameter.TrustServerCertificate = m_TrustCert;
+                scriptParameter.UseSSLEncryption = m_Encrypt;
+                scriptParameter.SPNServer = m_SPNServer;
+                scriptParameter.DatabaseCreateAuth = (CloudAdminDataAccess.SqlAuthTypes)((KeyValueIntString)comboBoxEditAuthentication.SelectedItem).Key;
+                scriptParameter.CurrentDatabaseVersion = m_CurrentVersion;
+                scriptParameter.CurrentStoredProcVersion = m_CurrentStoredProcVersion;             
 
                 // Next stays blocked until RunWorkerCompleted sees the result. Back is only
                 // allowed again after a failure, which lets the user return and start a fresh run.
                 this.wizardPageProgress.AllowNext = false;
                 this.wizardPageProgress.AllowBack = false;
-                backgroundWorkerDatabaseUpdate.RunWorkerAsync(arg1);
+                backgroundWorkerDatabaseUpdate.RunWorkerAsync(scriptParameter);
             }
         }
 
