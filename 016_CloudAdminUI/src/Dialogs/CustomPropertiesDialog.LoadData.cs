@@ -232,7 +232,7 @@ namespace CloudAdminUI.Dialogs
                 // Security assignments go only into the DataAccessor cache, not into
                 // m_PropertiesData. The cast throws if SecurityAssignments holds a different list
                 // type.
-                var secAssignments = (List<SecurityGroupAssignments>)m_BaseItem.SecurityAssignments;
+                var secAssignments = m_BaseItem.SecurityAssignments;
                 if (secAssignments != null && secAssignments.Count > 0)
                 {
                     var propData = new PropertiesItemData

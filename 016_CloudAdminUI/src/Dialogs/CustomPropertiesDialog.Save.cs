@@ -464,7 +464,7 @@ namespace CloudAdminUI.Dialogs
                                             // Without m_CreateCredOutside, the new node goes under
                                             // the first selected node. This requires at least one
                                             // selected node.
-                                            DevExpress.XtraTreeList.Nodes.TreeListNode newParentNode = m_TreeListBase.TreeListBuilder.AddNodeFromBaseItem(((DevExpress.XtraTreeList.TreeListMultiSelection)m_TreeListBase.TreeList.Selection)[0].Nodes, m_BaseItem, false);
+                                            DevExpress.XtraTreeList.Nodes.TreeListNode newParentNode = m_TreeListBase.TreeListBuilder.AddNodeFromBaseItem(m_TreeListBase.TreeList.Selection[0].Nodes, m_BaseItem, false);
 
                                             newParentNode.Expanded = true;
                                             newParentNode.ParentNode.Expand(false);

@@ -27,7 +27,7 @@ namespace CloudAdminUI.Dialogs
             // Both the title-bar help button and F1 open the same help topic.
             HelpButtonClicked += new CancelEventHandler(DialogInfoAbout_HelpButtonClicked);
             HelpRequested += new HelpEventHandler(DialogInfoAbout_HelpRequested);
-            pictureBox2.BackgroundImage = (System.Drawing.Image)CloudAdminResources.Images.img_about;
+            pictureBox2.BackgroundImage = CloudAdminResources.Images.img_about;
             this.IconOptions.SvgImage = CloudAdminResources.SvgImages.AppLogo;
             labelInfoLine1.HyperlinkClick += new HyperlinkClickEventHandler(LabelInfoLine1_HyperlinkClick);
             labelInfoLine4.HyperlinkClick += new HyperlinkClickEventHandler(LabelInfoLine4_HyperlinkClick);
