@@ -561,7 +561,7 @@ namespace CloudAdminUI.DockControls
 
 		private List<DXMenuItem> CreateContextMenu()
 		{
-			List<DXMenuItem> list = new List<DXMenuItem>();
+			List<DXMenuItem> menuItems = new List<DXMenuItem>();
 			DXMenuCheckItem showFilterItem = new DXMenuCheckItem(CloudAdminUI.Properties.Resources.MenuItem_ShowFilter);
 			showFilterItem.Click += MenuItemShowFilter_Click;
 			showFilterItem.Checked = treeList.IsFindPanelVisible;
@@ -575,13 +575,13 @@ namespace CloudAdminUI.DockControls
 			entireBranchItem.Checked = CloudAdminCommon.Access.ConfigDataAccessor.FilterSettings.ShowEntireBranch;
 			entireBranchItem.CheckedChanged += MenuItemShowEntireBranch_CheckedChanged;
 			entireBranchItem.BeginGroup = true;
-			list.Clear();
-			list.Add(expandAllItem);
-			list.Add(expandSelectedItem);
-			list.Add(collapseAllItem);
-			list.Add(collapseSelectedItem);
-			list.Add(entireBranchItem);
-			return list;
+			menuItems.Clear();
+			menuItems.Add(expandAllItem);
+			menuItems.Add(expandSelectedItem);
+			menuItems.Add(collapseAllItem);
+			menuItems.Add(collapseSelectedItem);
+			menuItems.Add(entireBranchItem);
+			return menuItems;
 		}
 
 		private void MenuItemShowEntireBranch_CheckedChanged(object sender, EventArgs e)
@@ -776,16 +776,16 @@ namespace CloudAdminUI.DockControls
 					return;
 				}
 				IBaseItem baseItem = selectedNode.Tag as IBaseItem;
-				List<TreeListNode> list = new List<TreeListNode>();
-				TreeListHelper.GetNodeCollectionFromIdList(TreeList.Nodes, ref list, nodesCopyData.NodeIds);
+				List<TreeListNode> nodesToPaste = new List<TreeListNode>();
+				TreeListHelper.GetNodeCollectionFromIdList(TreeList.Nodes, ref nodesToPaste, nodesCopyData.NodeIds);
 				// The child ids of every node being pasted are collected into one list across the
 				// loop. If the paste target is among them, the paste is refused, because an item
 				// would otherwise be pasted into its own subtree.
-				List<Guid> list2 = new List<Guid>();
-				foreach (TreeListNode item in list)
+				List<Guid> childIds = new List<Guid>();
+				foreach (TreeListNode item in nodesToPaste)
 				{
-					list2 = TreeListHelper.GetNodeChildIds(item, list2);
-					if (list2.Contains(baseItem.ItemId))
+					childIds = TreeListHelper.GetNodeChildIds(item, childIds);
+					if (childIds.Contains(baseItem.ItemId))
 					{
 						XtraMessageBox.Show(this, CloudAdminUI.Properties.Resources.CutToChildNotPossible, CloudAdminAPI.Access.ProgramName.Fullname, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 						return;
@@ -800,7 +800,7 @@ namespace CloudAdminUI.DockControls
 				treeList.BeginUpdate();
 				try
 				{
-					CopyNodesToItem(list, selectedNode, nodesCopyData.Copy);
+					CopyNodesToItem(nodesToPaste, selectedNode, nodesCopyData.Copy);
 				}
 				finally
 				{
@@ -905,7 +905,7 @@ namespace CloudAdminUI.DockControls
 			{
 				return;
 			}
-			List<IBaseItem> list = DataAccessor.LoadAllData(ConfigDataAccessor.PermissionsSettings.ActivatePermissions, RootType);
+			List<IBaseItem> loadedItems = DataAccessor.LoadAllData(ConfigDataAccessor.PermissionsSettings.ActivatePermissions, RootType);
 			TreeList.BeginUpdate();
 			if (!refreshOnly)
 			{
@@ -918,16 +918,16 @@ namespace CloudAdminUI.DockControls
 			{
 				// If the number of roots differs from the loaded data, each root is rebuilt.
 				// Otherwise the nodes are updated in place.
-				if (TreeList.Nodes.Count != list.Count)
+				if (TreeList.Nodes.Count != loadedItems.Count)
 				{
-					foreach (TreeListNode item2 in TreeList.Nodes)
+					foreach (TreeListNode rootNode in TreeList.Nodes)
 					{
-						TreeListBuilder.RefreshNode(item2, (IBaseItem)item2.Tag, false);
+						TreeListBuilder.RefreshNode(rootNode, (IBaseItem)rootNode.Tag, false);
 					}
 				}
 				else
 				{
-					TreeListBuilder.UpdateNodes(list, TreeList.Nodes, false);
+					TreeListBuilder.UpdateNodes(loadedItems, TreeList.Nodes, false);
 				}
 			}
 			TreeList.EndUpdate();
@@ -1194,10 +1194,10 @@ namespace CloudAdminUI.DockControls
 			// Selection handling stays off from here until the background delete has finished.
 			// This keeps menu states from being computed against nodes that are being removed.
 			m_DoNotCheckTreeSelectionChanged = true;
-			List<Guid> list = new List<Guid>();
+			List<Guid> deleteIds = new List<Guid>();
 			// Ids are gathered on the UI thread before the worker starts, because the worker must
 			// not touch tree nodes.
-			list = AddDeleteItems(list, TreeList.Selection);
+			deleteIds = AddDeleteItems(deleteIds, TreeList.Selection);
 			List<TreeListNode> deleteNodes = new List<TreeListNode>();
 			foreach (TreeListNode selNode in TreeList.Selection)
 			{
@@ -1219,7 +1219,7 @@ namespace CloudAdminUI.DockControls
 			}
 			// The UI culture is passed to the worker so resource strings it reports are in the
 			// user's language.
-			backgroundWorker.RunWorkerAsync(new DeleteItemsData(list, Thread.CurrentThread.CurrentUICulture, backgroundWorker));
+			backgroundWorker.RunWorkerAsync(new DeleteItemsData(deleteIds, Thread.CurrentThread.CurrentUICulture, backgroundWorker));
 		}
 
 		private void bgwDelItems_ProgressChanged(object sender, ProgressChangedEventArgs e)
@@ -1333,12 +1333,12 @@ namespace CloudAdminUI.DockControls
 		{
 			get
 			{
-				List<Guid> list = new List<Guid>();
+				List<Guid> selectedIds = new List<Guid>();
 				foreach (TreeListNode item in TreeList.Selection)
 				{
-					list.Add(((IBaseItem)item.Tag).ItemId);
+					selectedIds.Add(((IBaseItem)item.Tag).ItemId);
 				}
-				return list;
+				return selectedIds;
 			}
 		}
 
@@ -1364,12 +1364,12 @@ namespace CloudAdminUI.DockControls
 
 		private void MenuItemMultiEditChilds_Click(object sender, EventArgs e)
 		{
-			List<Guid> list = new List<Guid>();
+			List<Guid> selectedIds = new List<Guid>();
 			foreach (TreeListNode item in treeList.Selection)
 			{
-				list.Add(((IBaseItem)item.Tag).ItemId);
+				selectedIds.Add(((IBaseItem)item.Tag).ItemId);
 			}
-			using (CloudAdminUI.Dialogs.CustomPropertiesDialog customPropertiesDialog = new CloudAdminUI.Dialogs.CustomPropertiesDialog(list, this))
+			using (CloudAdminUI.Dialogs.CustomPropertiesDialog customPropertiesDialog = new CloudAdminUI.Dialogs.CustomPropertiesDialog(selectedIds, this))
 			{
 				customPropertiesDialog.ShowDialog();
 			}
