@@ -452,7 +452,7 @@ namespace CloudAdminUI.DockControls
 
 			// paramGuid holds the id from the clicked item's Tag. The special ids open the
 			// username/password or browse dialogs; other ids go to the credentials lookup at the end.
-			if (paramGuid == new Guid("99999999-9999-9999-9999-999999999999")) //enter username and password
+			if (paramGuid == ContextMenuBuilder.CustomCredentialsId) //enter username and password
 			{
 				using (UsernamePwdDialog dlg = new UsernamePwdDialog())
 				{
@@ -470,7 +470,7 @@ namespace CloudAdminUI.DockControls
 					return;
 				}
 			}
-			else if(paramGuid == new Guid("99999999-9999-9999-9999-888888888888")) //browse
+			else if(paramGuid == ContextMenuBuilder.BrowseCredentialsId) //browse
 			{
 				using (BrowseNavigationObjectsDialog dlg = new BrowseNavigationObjectsDialog())
 				{
