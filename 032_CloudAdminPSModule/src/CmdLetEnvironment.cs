@@ -159,7 +159,7 @@ namespace CloudAdminPSModule
                 // unloaded data.
                 bool permissions = ConfigDataAccessor.PermissionsSettings.ActivatePermissions;
                 MessagesAccessor.Messages = new CloudAdminCommon.Access.MessageHandler();
-                DataAccessor.LoadAllData(permissions, 0);
+                DataAccessor.LoadAllData(permissions, RootNodeType.MainRoot);
                 UpgradeNeeded = false;
                 Connected = true;
             }

@@ -144,7 +144,7 @@ namespace CloudAdminConsole
         {
             // Layouts and views are read from their root folder with argument 1, while favourites,
             // connections and applications use 0.
-            MenuPopupHelper.BuildSubMenu(barSubItemLayouts, DataAccessor.GetRootItem(BaseIds.NodeTypeIds.FolderLayouts, 1), BaseIds.NodeTypeIds.FolderLayouts);
+            MenuPopupHelper.BuildSubMenu(barSubItemLayouts, DataAccessor.GetRootItem(BaseIds.NodeTypeIds.FolderLayouts, RootNodeType.LayoutsRoot), BaseIds.NodeTypeIds.FolderLayouts);
         }
 
         /// <summary>
@@ -154,7 +154,7 @@ namespace CloudAdminConsole
         /// <param name="e">EventArgs e.</param>
         private void BarSubItemViews_Popup(object sender, EventArgs e)
         {
-            MenuPopupHelper.BuildSubMenu(barSubItemViews, DataAccessor.GetRootItem(BaseIds.NodeTypeIds.FolderViews, 1), BaseIds.NodeTypeIds.FolderViews);
+            MenuPopupHelper.BuildSubMenu(barSubItemViews, DataAccessor.GetRootItem(BaseIds.NodeTypeIds.FolderViews, RootNodeType.LayoutsRoot), BaseIds.NodeTypeIds.FolderViews);
         }
 
         /// <summary>
@@ -164,7 +164,7 @@ namespace CloudAdminConsole
         /// <param name="e">EventArgs e.</param>
         private void BarSubItemFavorites_Popup(object sender, EventArgs e)
         {
-            MenuPopupHelper.BuildFavoritesMenu(barSubItemFavorites, DataAccessor.GetRootItem(BaseIds.NodeTypeIds.FolderFavorites, 0));
+            MenuPopupHelper.BuildFavoritesMenu(barSubItemFavorites, DataAccessor.GetRootItem(BaseIds.NodeTypeIds.FolderFavorites, RootNodeType.MainRoot));
         }
 
         /// <summary>
@@ -174,7 +174,7 @@ namespace CloudAdminConsole
         /// <param name="e">EventArgs e.</param>
         private void BarSubItemConnections_Popup(object sender, EventArgs e)
         {
-            MenuPopupHelper.BuildSubMenu(barSubItemConnections, DataAccessor.GetRootItem(BaseIds.NodeTypeIds.FolderConnections, 0), BaseIds.NodeTypeIds.FolderConnections);
+            MenuPopupHelper.BuildSubMenu(barSubItemConnections, DataAccessor.GetRootItem(BaseIds.NodeTypeIds.FolderConnections, RootNodeType.MainRoot), BaseIds.NodeTypeIds.FolderConnections);
         }
 
         /// <summary>
@@ -184,7 +184,7 @@ namespace CloudAdminConsole
         /// <param name="e">EventArgs e.</param>
         private void BarSubItemExtApps_Popup(object sender, EventArgs e)
         {
-            MenuPopupHelper.BuildSubMenu(barSubItemExtApps, DataAccessor.GetRootItem(BaseIds.NodeTypeIds.FolderApplications, 0), BaseIds.NodeTypeIds.FolderApplications);
+            MenuPopupHelper.BuildSubMenu(barSubItemExtApps, DataAccessor.GetRootItem(BaseIds.NodeTypeIds.FolderApplications, RootNodeType.MainRoot), BaseIds.NodeTypeIds.FolderApplications);
         }
 
         /// <summary>

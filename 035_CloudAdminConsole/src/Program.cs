@@ -299,7 +299,7 @@ namespace CloudAdminConsole
                         return Convert.ToInt32(LicenseHelper.ImportNewLicenseFromFile(m_CommandLine.ImportLicenseFile, true));
                     }
                     else if (m_CommandLine.RunDataOptimzer) {
-                        DataAccessor.LoadAllData(getPermissions, 0);
+                        DataAccessor.LoadAllData(getPermissions, RootNodeType.MainRoot);
                         using (DataOptimizerDialog dlgOptimizer = new DataOptimizerDialog(true)) {
                             if (dlgOptimizer.StartOptimizer(m_CommandLine.OptimizerLogFile, m_CommandLine.OptimizerExcludeSteps, m_CommandLine.OptimizerRunSteps)) {
                                 return 1;
@@ -314,7 +314,7 @@ namespace CloudAdminConsole
                         ConfigDataAccessor.RunInSilentMode = true;
                         ConfigDataAccessor.SilentModeOutputFile = m_CommandLine.SyncOutputFile;
 
-                        DataAccessor.LoadAllData(getPermissions, 0);
+                        DataAccessor.LoadAllData(getPermissions, RootNodeType.MainRoot);
 
                         // ab Version 3.0: Synchronisierung kann auch sofort auf allen Synchronisierungs-Objekten laufen
                         if (Guid.Empty.Equals(m_CommandLine.SyncId) && !m_CommandLine.SyncAll && m_CommandLine.SyncMultipleIds.Count <= 1) {
@@ -344,7 +344,7 @@ namespace CloudAdminConsole
                         return PlugInAccessor.SyncSilent(m_CommandLine.SyncId, m_CommandLine.SyncAction, syncOptions, m_CommandLine.SyncExcludeIds);
                     }
                     else if (!String.IsNullOrEmpty(m_CommandLine.ExportAction)) {
-                        DataAccessor.LoadAllData(getPermissions, 0);
+                        DataAccessor.LoadAllData(getPermissions, RootNodeType.MainRoot);
                         // Erst ein CleanUp machen, um alte Log-Einträge entfernen
                         DataAccessor.ClearProtocols();
 
@@ -397,7 +397,7 @@ namespace CloudAdminConsole
                         }
                     }
                     else if (!String.IsNullOrEmpty(m_CommandLine.ImportAction)) {
-                        DataAccessor.LoadAllData(getPermissions, 0);
+                        DataAccessor.LoadAllData(getPermissions, RootNodeType.MainRoot);
                         // Erst ein CleanUp machen, um alte Log-Einträge entfernen
                         DataAccessor.ClearProtocols();
 

@@ -9,6 +9,7 @@ using CloudAdminAPI.DataObjects;
 using CloudAdminAPI.Interfaces;
 using CloudAdminCommon.Access;
 using CloudAdminCommon.Config;
+using CloudAdminCommon.Helper;
 using UpgradeHelper2012;
 using UpgradeHelper2012.OldClasses;
 
@@ -62,7 +63,7 @@ namespace UpgradeHelper2012Example
                 return false;
             }
             DataAccessor.CacheActive = true;
-            DataAccessor.LoadAllData(false, 0);
+            DataAccessor.LoadAllData(false, RootNodeType.MainRoot);
             return true;
         }
 

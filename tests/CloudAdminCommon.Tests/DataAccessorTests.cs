@@ -9,6 +9,7 @@ using CloudAdminAPI.Security;
 using CloudAdminCommon.Access;
 using CloudAdminCommon.Config;
 using CloudAdminCommon.DataObjects;
+using CloudAdminCommon.Helper;
 using CloudAdminDataAccess;
 using CommonHelper.Helper;
 using Xunit;
@@ -36,7 +37,7 @@ namespace CloudAdminCommon.Tests
         {
             Assert.True(DataAccessor.InitializeUser(name, "DOMAIN", "S-1-5-21-" + name, default(EnvironmentProtectionTypes), string.Empty));
             DataAccessor.CacheActive = true;
-            DataAccessor.LoadAllData(false, 0);
+            DataAccessor.LoadAllData(false, RootNodeType.MainRoot);
         }
 
         private static BaseItem NewItem(Guid parentId, Guid nodeTypeId, string text)
@@ -48,7 +49,7 @@ namespace CloudAdminCommon.Tests
 
         private static Guid ConnectionsRoot
         {
-            get { return DataAccessor.GetRootItem(NodeTypeIds.FolderConnections, 0).ItemId; }
+            get { return DataAccessor.GetRootItem(NodeTypeIds.FolderConnections, RootNodeType.MainRoot).ItemId; }
         }
 
         private static PropertiesItemData Data(Guid page, Guid userId, string xml)
@@ -67,7 +68,7 @@ namespace CloudAdminCommon.Tests
             BaseItem folder = NewItem(ConnectionsRoot, NodeTypeIds.FolderConnections, "Servers");
             BaseItem sub = NewItem(folder.ItemId, NodeTypeIds.FolderConnections, "Web");
             BaseItem conn = NewItem(sub.ItemId, NodeTypeIds.Connection, "srv1");
-            BaseItem cred = NewItem(DataAccessor.GetRootItem(NodeTypeIds.FolderCredentials, 0).ItemId, NodeTypeIds.Credential, "admin");
+            BaseItem cred = NewItem(DataAccessor.GetRootItem(NodeTypeIds.FolderCredentials, RootNodeType.MainRoot).ItemId, NodeTypeIds.Credential, "admin");
             conn.Text = "srv01";
             Assert.True(DataAccessor.BaseItemSet(conn));
             IBaseItem copy = DataAccessor.ItemCopy(conn, ConnectionsRoot);
@@ -127,7 +128,7 @@ namespace CloudAdminCommon.Tests
                 SecurityIdents = new List<string> { StandardSecurityIdents.READ, StandardSecurityIdents.EDIT_STANDARD }
             });
 
-            DataAccessor.LoadAllData(true, 0);
+            DataAccessor.LoadAllData(true, RootNodeType.MainRoot);
             Assert.Null(DataAccessor.BaseItemGet(conn.ItemId));
             Assert.False(DataAccessor.SecurityItemIsAllowedForIdent(conn, StandardSecurityIdents.READ));
 
@@ -173,7 +174,7 @@ namespace CloudAdminCommon.Tests
             DataAccessor.InitializeOfflineData();
             Assert.True(DataAccessor.Offline);
             Assert.True(DataAccessor.Initialize(string.Empty));
-            DataAccessor.LoadAllData(false, 0);
+            DataAccessor.LoadAllData(false, RootNodeType.MainRoot);
             IBaseItem offlineConn = DataAccessor.BaseItemGet(conn.ItemId);
             offlineConn.Text = "srv1-offline";
             Assert.True(DataAccessor.BaseItemSet(offlineConn));
@@ -181,7 +182,7 @@ namespace CloudAdminCommon.Tests
 
             Assert.True(DataAccessor.TryReconnectFromOffline());
             Assert.False(DataAccessor.Offline);
-            DataAccessor.LoadAllData(false, 0);
+            DataAccessor.LoadAllData(false, RootNodeType.MainRoot);
             Assert.Equal("srv1", DataAccessor.BaseItemGet(conn.ItemId).Text);
 
             OfflineChangeItem change = Assert.Single(DataAccessor.GetOfflineChanges().FindAll(cp => cp.ChangeDestination == ChangeDestinationTypes.Items));

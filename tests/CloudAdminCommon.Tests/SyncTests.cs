@@ -39,12 +39,12 @@ namespace CloudAdminCommon.Tests
         {
             Assert.True(DataAccessor.InitializeUser("alice", "DOMAIN", "S-1-5-21-alice", default(EnvironmentProtectionTypes), string.Empty));
             DataAccessor.CacheActive = true;
-            DataAccessor.LoadAllData(false, 0);
+            DataAccessor.LoadAllData(false, RootNodeType.MainRoot);
         }
 
         public static IBaseItem NewFolder(Guid rootNodeType, string name)
         {
-            BaseItem item = new BaseItem { ItemId = Guid.NewGuid(), ParentItemId = DataAccessor.GetRootItem(rootNodeType, 0).ItemId, NodeTypeId = rootNodeType, Text = name };
+            BaseItem item = new BaseItem { ItemId = Guid.NewGuid(), ParentItemId = DataAccessor.GetRootItem(rootNodeType, RootNodeType.MainRoot).ItemId, NodeTypeId = rootNodeType, Text = name };
             Assert.True(DataAccessor.BaseItemSet(item));
             return item;
         }

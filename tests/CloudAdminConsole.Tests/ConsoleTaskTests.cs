@@ -4,6 +4,7 @@ using CloudAdminAPI.Access;
 using CloudAdminAPI.DataObjects;
 using CloudAdminCommon.Access;
 using CloudAdminCommon.Config;
+using CloudAdminCommon.Helper;
 using CloudAdminUI.Dialogs;
 using Xunit;
 
@@ -27,7 +28,7 @@ namespace CloudAdminConsole.Tests
             Assert.True(DataAccessor.Initialize(string.Empty));
             Assert.True(DataAccessor.InitializeUser("alice", "DOMAIN", "S-1-5-21-alice", default(EnvironmentProtectionTypes), string.Empty));
             DataAccessor.CacheActive = true;
-            DataAccessor.LoadAllData(false, 0);
+            DataAccessor.LoadAllData(false, RootNodeType.MainRoot);
 
             string log = Path.Combine(folder, "optimizer.log");
             using (DataOptimizerDialog dlgOptimizer = new DataOptimizerDialog(true))

@@ -84,7 +84,7 @@ namespace CloudAdminPSModule.Tests
 
             PlugInAccessor.InitializeExtensionPlugIns();
             MessagesAccessor.Messages = new MessageHandler();
-            DataAccessor.LoadAllData(ConfigDataAccessor.PermissionsSettings.ActivatePermissions, 0);
+            DataAccessor.LoadAllData(ConfigDataAccessor.PermissionsSettings.ActivatePermissions, RootNodeType.MainRoot);
             CmdLetEnvironment.Connected = true;
         }
 

@@ -1731,7 +1731,7 @@ namespace CloudAdminUI.Dialogs
 
 			// Baumstruktur holen und hier von oben beginnen
 
-			List<IBaseItem> rootItems = DataAccessor.GetRootItems(0);
+			List<IBaseItem> rootItems = DataAccessor.GetRootItems(RootNodeType.MainRoot);
 
 			// Progress für die momentane bearbeitung
 			ProgressInfo progressInfo = new ProgressInfo()

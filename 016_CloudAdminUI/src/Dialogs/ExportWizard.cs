@@ -581,10 +581,10 @@ namespace CloudAdminUI.Dialogs
             }
 
             // get data
-            List<IBaseItem> oConnections = DataAccessor.GetRootItems(0);
+            List<IBaseItem> oConnections = DataAccessor.GetRootItems(RootNodeType.MainRoot);
             // Root items from both calls are merged into one list before names are checked and
             // nodes built.
-            foreach (IBaseItem tag in DataAccessor.GetRootItems(1))
+            foreach (IBaseItem tag in DataAccessor.GetRootItems(RootNodeType.LayoutsRoot))
             {
                 oConnections.Add(tag);
             }

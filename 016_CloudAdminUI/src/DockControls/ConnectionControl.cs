@@ -168,7 +168,7 @@ namespace CloudAdminUI.DockControls
 				ContextMenuBuilder.BuildConnectAsMenu(
 					barButtonItemReconnectAs,
 					m_ConnectionParameter.BaseItem,
-					DataAccessor.GetRootItem(NodeTypeIds.FolderCredentials, 0),
+					DataAccessor.GetRootItem(NodeTypeIds.FolderCredentials, RootNodeType.MainRoot),
 					settings.ShowConnectAsNone,
 					settings.ShowConnectAsCustom,
 					settings.ShowConnectAsBrowse,
@@ -300,7 +300,7 @@ namespace CloudAdminUI.DockControls
 
 			ContextMenuBuilder.BuildConnectAsMenu(itemReconnectAs,
 													m_ConnectionParameter.BaseItem,
-													DataAccessor.GetRootItem(NodeTypeIds.FolderCredentials, 0),
+													DataAccessor.GetRootItem(NodeTypeIds.FolderCredentials, RootNodeType.MainRoot),
 													settings.ShowConnectAsNone,
 													settings.ShowConnectAsCustom,
 													settings.ShowConnectAsBrowse,
@@ -355,7 +355,7 @@ namespace CloudAdminUI.DockControls
 			itemChangeColor.ImageOptions.SvgImage = CloudAdminResources.SvgImages.ChooseColor;
 			itemChangeColor.Enabled = barButtonItemChangeColor.Enabled;
 
-			ContextMenuBuilder.BuildConnectExtAppMenu(extAppMenu, DataAccessor.GetRootItem(NodeTypeIds.FolderApplications, 0), ExtAppStartOnConn);
+			ContextMenuBuilder.BuildConnectExtAppMenu(extAppMenu, DataAccessor.GetRootItem(NodeTypeIds.FolderApplications, RootNodeType.MainRoot), ExtAppStartOnConn);
 
 			#region Create Context Menu
 			items.Add(itemDisconnect);
@@ -417,7 +417,7 @@ namespace CloudAdminUI.DockControls
 			barButtonItemSendMessage.Caption = Properties.Resources.Connection_MenuExtension_SendMessageAll;
 
 			//ExtApps-Menü erzeugen
-			ContextMenuBuilder.BuildConnectExtAppMenu(barSubItemExtApp, DataAccessor.GetRootItem(NodeTypeIds.FolderApplications, 0), ExtAppStartOnConn);
+			ContextMenuBuilder.BuildConnectExtAppMenu(barSubItemExtApp, DataAccessor.GetRootItem(NodeTypeIds.FolderApplications, RootNodeType.MainRoot), ExtAppStartOnConn);
 
 			SwitchVideoRecordItems(false);
 		}
