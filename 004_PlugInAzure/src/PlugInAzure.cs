@@ -164,7 +164,7 @@ namespace PlugInAzure
         /// </summary>
         public int SyncSilent(string type, Guid id, Dictionary<string, string> commands, List<Guid> excludeIds)
         {
-            return -1;
+            return (int)SyncSilentResult.Unknown;
         }
         /// <summary>
         /// Returns true only when a Bastion tunnel was set up for the connection. When no

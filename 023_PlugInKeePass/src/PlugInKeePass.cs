@@ -205,7 +205,7 @@ namespace PlugInKeePass
                 }
                 // Results of the per-folder syncs are not collected, so this branch reports
                 // success even if some folders failed.
-                return 1;
+                return (int)SyncSilentResult.Complete;
             }
 
             // From here on a single folder is synced; a missing folder is a general sync error.
@@ -220,16 +220,16 @@ namespace PlugInKeePass
                 // A folder without KeePass sync properties returns -71, one of the sync-specific
                 // negative codes.
                 if (keepassProps == null)
-                    return -71;
+                    return (int)SyncSilentResult.NoSyncProperties;
 
                 // A failed sync, whatever the cause, is reported as -100 (cancelled by user).
                 if (KeePassSync.SyncKeePass(null, baseItem.ItemId, keepassProps, false))
-                    return 1;
+                    return (int)SyncSilentResult.Complete;
 
-                return -100;
+                return (int)SyncSilentResult.Failed;
             }
             // Any type other than "KeePass" returns -1.
-            return -1;
+            return (int)SyncSilentResult.Unknown;
         }
 
         #endregion

@@ -189,31 +189,31 @@ namespace PlugInRPort
 
                 // Reports 1 even when a single folder fails, because the results of the recursive
                 // calls are not checked.
-                return 1;
+                return (int)SyncSilentResult.Complete;
             }
 
             IBaseItem item2 = DataAccessor.BaseItemGet(id);
             if (item2 == null)
-                return -71;
+                return (int)SyncSilentResult.NoSyncProperties;
 
             if (item2.NodeTypeId == NodeTypeIds.FolderConnections && type == "RPort")
             {
                 List<object> props = DataAccessor.PropertiesItemGet(item2, NodeTypeIds.FolderConnections);
                 RPortFolderProperties sprops = (RPortFolderProperties)PropertiesHelper.GetPropertyObjectFromList(props, typeof(RPortFolderProperties));
                 if (sprops == null)
-                    return -71;
+                    return (int)SyncSilentResult.NoSyncProperties;
 
                 RPortSync sync = new RPortSync();
 
                 Task<bool> t = sync.SyncRPortConnections(null, item2.ItemId, sprops, false);
                 // Blocks the calling thread until the asynchronous sync has finished.
                 if (t.Result)
-                    return 1;
+                    return (int)SyncSilentResult.Complete;
 
-                return -100;
+                return (int)SyncSilentResult.Failed;
             }
 
-            return -1;
+            return (int)SyncSilentResult.Unknown;
         }
 
         #endregion

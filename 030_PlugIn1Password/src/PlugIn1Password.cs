@@ -171,7 +171,7 @@ namespace PlugIn1Password
                     }
                 }
 
-                return 1;
+                return (int)SyncSilentResult.Complete;
             }
 
             IBaseItem baseItem = DataAccessor.BaseItemGet(id);
@@ -184,22 +184,22 @@ namespace PlugIn1Password
                 OnePasswordSyncProperties syncProperties = (OnePasswordSyncProperties)PropertiesHelper.GetPropertyObjectFromList(props2, typeof(OnePasswordSyncProperties));
                 if (baseItem == null || syncProperties == null)
                 {
-                    return -71;
+                    return (int)SyncSilentResult.NoSyncProperties;
                 }
 
                 using (global::PlugIn1Password.Helper.OnePasswordSync sync = new global::PlugIn1Password.Helper.OnePasswordSync(syncProperties))
                 {
                     if (sync.SyncOnePassword(null, baseItem.ItemId))
                     {
-                        return 1;
+                        return (int)SyncSilentResult.Complete;
                     }
                     
-                    return -100;
+                    return (int)SyncSilentResult.Failed;
                 }
             }
             else
             {
-                return -1;
+                return (int)SyncSilentResult.Unknown;
             }
         }
 

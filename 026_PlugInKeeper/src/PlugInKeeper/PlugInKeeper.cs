@@ -143,7 +143,7 @@ namespace PlugInKeeper
                         SyncSilent(type, account.ItemId, commands, null);
                     }
                 }
-                return 1;
+                return (int)SyncSilentResult.Complete;
             }
 
             IBaseItem baseItem = DataAccessor.BaseItemGet(id);
@@ -155,7 +155,7 @@ namespace PlugInKeeper
                     (KeeperSyncProperties)PropertiesHelper.GetPropertyObjectFromList(props,
                         typeof(KeeperSyncProperties));
                 // -71 means the folder has no Keeper sync properties.
-                if (baseItem == null || syncProperties == null) return -71;
+                if (baseItem == null || syncProperties == null) return (int)SyncSilentResult.NoSyncProperties;
 
                 KeeperSync keeperSync = new KeeperSync();
                 // Blocks on the task result; -100 covers any failed sync, including a missing
@@ -165,7 +165,7 @@ namespace PlugInKeeper
             }
 
             // -1 is returned for any type other than "Keeper".
-            return -1;
+            return (int)SyncSilentResult.Unknown;
         }
 
         // Für das Resolve der CredExternArt muss diese PlugIn Methode hier vorhanden sein
