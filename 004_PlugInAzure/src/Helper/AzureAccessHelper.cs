@@ -140,8 +140,8 @@ namespace PlugInAzure.Helper
                 var vmList = group.GetVirtualMachines();
                 foreach (var vm in vmList)
                 {
-                    var networkInterface00 = vm.Data.NetworkProfile.NetworkInterfaces.First().Id;
-                    var networkInterface = armclient.GetNetworkInterfaceResource(networkInterface00);
+                    var networkInterfaceId = vm.Data.NetworkProfile.NetworkInterfaces.First().Id;
+                    var networkInterface = armclient.GetNetworkInterfaceResource(networkInterfaceId);
 
                     foreach (var ipconfig in networkInterface.Data.IPConfigurations)
                     {
