@@ -206,14 +206,14 @@ namespace PlugInRPort.Helper
                             // A detail request per client supplies os_kernel. A kernel containing
                             // "windows" in any case maps to RDP, and every other value maps to
                             // SSH.
-                            ClientDetailData result2 = JsonConvert.DeserializeObject<ClientDetailData>(client.GetAsync("api/v1/clients/" + datum.id).Result.Content.ReadAsStringAsync().Result);
+                            ClientDetailData clientDetails = JsonConvert.DeserializeObject<ClientDetailData>(client.GetAsync("api/v1/clients/" + datum.id).Result.Content.ReadAsStringAsync().Result);
 
                             SyncParameter sp = new SyncParameter();
                             sp.ExternalIdentifier = datum.id;
                             sp.Name = datum.name;
                             sp.ComputerName = datum.hostname;
                             sp.NodeTypeId = NodeTypeIds.Connection;
-                            if (result2.data.os_kernel.ToLower().Contains("windows"))
+                            if (clientDetails.data.os_kernel.ToLower().Contains("windows"))
                                 sp.Protocol = ConnectionProtocols.RDP;
                             else
                                 sp.Protocol = ConnectionProtocols.SSH;
