@@ -192,20 +192,20 @@ namespace PlugInRPort
                 return (int)SyncSilentResult.Complete;
             }
 
-            IBaseItem item2 = DataAccessor.BaseItemGet(id);
-            if (item2 == null)
+            IBaseItem baseItem = DataAccessor.BaseItemGet(id);
+            if (baseItem == null)
                 return (int)SyncSilentResult.NoSyncProperties;
 
-            if (item2.NodeTypeId == NodeTypeIds.FolderConnections && type == "RPort")
+            if (baseItem.NodeTypeId == NodeTypeIds.FolderConnections && type == "RPort")
             {
-                List<object> props = DataAccessor.PropertiesItemGet(item2, NodeTypeIds.FolderConnections);
+                List<object> props = DataAccessor.PropertiesItemGet(baseItem, NodeTypeIds.FolderConnections);
                 RPortFolderProperties sprops = (RPortFolderProperties)PropertiesHelper.GetPropertyObjectFromList(props, typeof(RPortFolderProperties));
                 if (sprops == null)
                     return (int)SyncSilentResult.NoSyncProperties;
 
                 RPortSync sync = new RPortSync();
 
-                Task<bool> t = sync.SyncRPortConnections(null, item2.ItemId, sprops, false);
+                Task<bool> t = sync.SyncRPortConnections(null, baseItem.ItemId, sprops, false);
                 // Blocks the calling thread until the asynchronous sync has finished.
                 if (t.Result)
                     return (int)SyncSilentResult.Complete;
