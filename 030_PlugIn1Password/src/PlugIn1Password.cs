@@ -175,13 +175,13 @@ namespace PlugIn1Password
             }
 
             IBaseItem baseItem = DataAccessor.BaseItemGet(id);
-            List<object> props2 = DataAccessor.PropertiesItemGet(baseItem, NodeTypeIds.FolderCredentials);
+            List<object> folderProps = DataAccessor.PropertiesItemGet(baseItem, NodeTypeIds.FolderCredentials);
 
             if (type == "1Password")
             {
                 // The result is -71 when the folder has no 1Password sync properties, -100 when
                 // the sync fails and 1 on success. Other types give -1.
-                OnePasswordSyncProperties syncProperties = (OnePasswordSyncProperties)PropertiesHelper.GetPropertyObjectFromList(props2, typeof(OnePasswordSyncProperties));
+                OnePasswordSyncProperties syncProperties = (OnePasswordSyncProperties)PropertiesHelper.GetPropertyObjectFromList(folderProps, typeof(OnePasswordSyncProperties));
                 if (baseItem == null || syncProperties == null)
                 {
                     return (int)SyncSilentResult.NoSyncProperties;
