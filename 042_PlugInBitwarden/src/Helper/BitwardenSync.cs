@@ -60,15 +60,15 @@ namespace PlugInBitwarden.Helper
                 }
             }
 
-            var cp1 = StandardItemHelper.GetCredentials(props.CredentialsId);
+            var credentials = StandardItemHelper.GetCredentials(props.CredentialsId);
 
-            if (cp1 is null)
+            if (credentials is null)
             {
                 MessagesAccessor.Messages.AddMessage(owner, MessageTypes.Information, CloudAdminResources.Resources.Sync_SaveFailedTitle, CloudAdminResources.Resources.SyncErrorReadingCreds);
                 return false;
             }
 
-            if (cp1.CredentialsProperties.AlwaysPromptForPassword)
+            if (credentials.CredentialsProperties.AlwaysPromptForPassword)
             {
                 if (ConfigDataAccessor.RunInSilentMode || owner is null)
                 {
@@ -77,7 +77,7 @@ namespace PlugInBitwarden.Helper
 
                 using (PasswordDialog dlg = new PasswordDialog(false))
                 {
-                    dlg.CustomTitle = string.Format(CloudAdminResources.Resources.SyncEnterPwdForCred, cp1.BaseItem.Text);
+                    dlg.CustomTitle = string.Format(CloudAdminResources.Resources.SyncEnterPwdForCred, credentials.BaseItem.Text);
 
                     if (dlg.ShowDialog(owner) != DialogResult.OK)
                     {
@@ -160,7 +160,7 @@ namespace PlugInBitwarden.Helper
             Environment.SetEnvironmentVariable("BW_CLIENTID", props.ClientId);
             Environment.SetEnvironmentVariable("BW_CLIENTSECRET", props.ClientSecret);
             // Get the credentials object
-            var cp1 = StandardItemHelper.GetCredentials(props.CredentialsId);
+            var credentials = StandardItemHelper.GetCredentials(props.CredentialsId);
 
             psi.FileName = this.m_Settings.Path;
             psi.UseShellExecute = false;
@@ -172,12 +172,12 @@ namespace PlugInBitwarden.Helper
                 // With AlwaysPromptForPassword, the password comes from props.CredPwd, which
                 // SyncBitwarden fills from the dialog. Otherwise it comes from the stored
                 // credential.
-                psi.Arguments = "login " + QuoteArgument(cp1.CredentialsProperties.Username) + " --passwordenv BW_PASSWORD";
+                psi.Arguments = "login " + QuoteArgument(credentials.CredentialsProperties.Username) + " --passwordenv BW_PASSWORD";
                 if (props.TwoFactorAuth != BitwardenSyncProperties.TwoFactorAuthTypes.None)
                 {
                     psi.Arguments += " --method " + ((int)props.TwoFactorAuth).ToString() + " --code " + QuoteArgument(props.TwoFactorCode);
                 }
-                psi.EnvironmentVariables["BW_PASSWORD"] = cp1.CredentialsProperties.AlwaysPromptForPassword ? props.CredPwd : prileno.vSIT2.vSecureIT2.GetClearTextPassword(cp1.CredentialsProperties.Password);
+                psi.EnvironmentVariables["BW_PASSWORD"] = credentials.CredentialsProperties.AlwaysPromptForPassword ? props.CredPwd : prileno.vSIT2.vSecureIT2.GetClearTextPassword(credentials.CredentialsProperties.Password);
                 process.StartInfo = psi;
                 process.Start();
                 psi.EnvironmentVariables.Remove("BW_PASSWORD");
@@ -234,7 +234,7 @@ namespace PlugInBitwarden.Helper
                 System.Threading.Thread.Sleep(500);
 
                 StreamWriter sw = process.StandardInput;
-                sw.WriteLine(cp1.CredentialsProperties.AlwaysPromptForPassword ? props.CredPwd : prileno.vSIT2.vSecureIT2.GetClearTextPassword(cp1.CredentialsProperties.Password));
+                sw.WriteLine(credentials.CredentialsProperties.AlwaysPromptForPassword ? props.CredPwd : prileno.vSIT2.vSecureIT2.GetClearTextPassword(credentials.CredentialsProperties.Password));
                 // Closing stdin ends the input, so the client stops waiting for a password and
                 // ReadToEnd on its output can complete.
                 sw.Close();
