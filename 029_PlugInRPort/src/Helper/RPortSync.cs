@@ -123,7 +123,7 @@ namespace PlugInRPort.Helper
 
         private static SyncColumns GetRPortSyncColumns()
         {
-            SyncColumns sSync = new SyncColumns
+            return new SyncColumns
             {
                 ConnectionExternalId = true,
                 ConnectionName = true,
@@ -131,8 +131,6 @@ namespace PlugInRPort.Helper
                 ConnectionDescription = true,
                 ConnectionProtocolForNew = true,
             };
-
-            return sSync;
         }
 
         /// <summary>
