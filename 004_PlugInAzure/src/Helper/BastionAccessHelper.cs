@@ -213,14 +213,14 @@ namespace PlugInAzure.Helper
 
                 foreach (var vm in vms)
                 {
-                    var Id = vm["Id"]?.ToString();
+                    var vmId = vm["Id"]?.ToString();
                     var vmName = vm["Name"]?.ToString();
                     var resourceGroup = vm["ResourceGroup"]?.ToString();
 
                     if (!string.IsNullOrEmpty(vmName) && !string.IsNullOrEmpty(resourceGroup))
                     {
                         SyncParameter syncParameter = new SyncParameter();
-                        syncParameter.ExternalIdentifier = Id;
+                        syncParameter.ExternalIdentifier = vmId;
                         syncParameter.ImageId = BaseIds.ImageIds.Connection;
                         syncParameter.Name = vmName;
                         syncParameter.ComputerName = vmName;
@@ -280,9 +280,9 @@ namespace PlugInAzure.Helper
                 string bastionName = folderProps.BastionName;
                 string resourceGroup = GetResourceGroupFromID(connParams.BaseItem.ExternalId);
              
-                int targetResource = 3389;
+                int resourcePort = 3389;
 
-                int connectionPort = BastionManager.StartBastionTunnel(ConnectionProtocols.RDP, bastionName, resourceGroup, targetResourceId, targetResource, folderProps.WaitForTunnel);
+                int connectionPort = BastionManager.StartBastionTunnel(ConnectionProtocols.RDP, bastionName, resourceGroup, targetResourceId, resourcePort, folderProps.WaitForTunnel);
 
                 connParams.ConnectionProperties.Destination = "localhost";
                 connParams.CustomPort = connectionPort;
@@ -297,9 +297,9 @@ namespace PlugInAzure.Helper
                 string bastionName = folderProps.BastionName;
                 string resourceGroup = GetResourceGroupFromID(connParams.BaseItem.ExternalId);
 
-                int targetResource = 22;
+                int resourcePort = 22;
 
-                int connectionPort = BastionManager.StartBastionTunnel(ConnectionProtocols.SSH, bastionName, resourceGroup, targetResourceId, targetResource, folderProps.WaitForTunnel);
+                int connectionPort = BastionManager.StartBastionTunnel(ConnectionProtocols.SSH, bastionName, resourceGroup, targetResourceId, resourcePort, folderProps.WaitForTunnel);
 
                 connParams.ConnectionProperties.Destination = "localhost";
                 connParams.CustomPort = connectionPort;
