@@ -98,10 +98,10 @@ namespace PlugInAzure.Helper
                 process.Start();
                 // Registered only after Start, under the port chosen above.
                 bastionProcesses[localPort] = process;
-                string error = process.StandardOutput.ReadToEnd();
-                if (!string.IsNullOrEmpty(error))
+                string output = process.StandardOutput.ReadToEnd();
+                if (!string.IsNullOrEmpty(output))
                 {
-                    MessageBox.Show(error);
+                    MessageBox.Show(output);
                 }
 
                 process.WaitForExit();
