@@ -155,8 +155,8 @@ namespace PlugInAzure
             if (props.PropertiesId == NodeRolePropertyIds.Sync_Folder_Azure)
             {
                 var azureProps = (DataObjects.AzureSyncProperties)CommonHelper.Helper.SerializerFunctions.GetObjectFromXmlString(typeof(DataObjects.AzureSyncProperties), props.XmlData);
-                Helper.SyncHelper plugin = new Helper.SyncHelper();
-                plugin.SyncAzure(parentWin, id, azureProps, showMessage);
+                Helper.SyncHelper syncHelper = new Helper.SyncHelper();
+                syncHelper.SyncAzure(parentWin, id, azureProps, showMessage);
             }
         }
         /// <summary>
