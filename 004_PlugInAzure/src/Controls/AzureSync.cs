@@ -104,8 +104,8 @@ namespace PlugInAzure.Controls
 
             comboBoxEditAuthType.Properties.AccessibleName = global::PlugInAzure.Properties.Resources.Properties_SynchField.Replace("&", string.Empty);
             comboBoxEditAuthType.Properties.Items.Clear();
-            comboBoxEditAuthType.Properties.Items.Add(new KeyValueIntString(0, global::PlugInAzure.Properties.Resources.AzureAuth_LoginPrompt));
-            comboBoxEditAuthType.Properties.Items.Add(new KeyValueIntString(1, global::PlugInAzure.Properties.Resources.AzureAuth_UseDefault));
+            comboBoxEditAuthType.Properties.Items.Add(new KeyValueIntString((int)AzureSyncProperties.AuthTypes.LoginPrompt, global::PlugInAzure.Properties.Resources.AzureAuth_LoginPrompt));
+            comboBoxEditAuthType.Properties.Items.Add(new KeyValueIntString((int)AzureSyncProperties.AuthTypes.UseDefault, global::PlugInAzure.Properties.Resources.AzureAuth_UseDefault));
 
             // Rows 5 and 6 hold the Field Mapping header and the ignore-description checkbox, so
             // this whole section is hidden.
