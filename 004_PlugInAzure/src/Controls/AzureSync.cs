@@ -59,10 +59,10 @@ namespace PlugInAzure.Controls
         /// </summary>
         void RegisterFocusLostHandlers(Control.ControlCollection controls)
         {
-            foreach (Control cb in controls)
+            foreach (Control control in controls)
             {
-                RegisterFocusLostHandlers(cb.Controls);
-                cb.LostFocus += new EventHandler(ValueChanged);
+                RegisterFocusLostHandlers(control.Controls);
+                control.LostFocus += new EventHandler(ValueChanged);
             }
         }
 
