@@ -154,16 +154,16 @@ namespace PlugInAzure.Controls
         /// A null or empty list means all groups. Otherwise names are joined with "; ", so groups
         /// "a" and "b" show as "a; b".
         /// </summary>
-        void SetResourceGroupsLabel(List<AzureResourceGroupInfo> props)
+        void SetResourceGroupsLabel(List<AzureResourceGroupInfo> resourceGroups)
         {
-            if (props == null || props.Count == 0)
+            if (resourceGroups == null || resourceGroups.Count == 0)
             {
                 buttonEditResourceGroups.Text = global::PlugInAzure.Properties.Resources.ResourceGroupsAll;
                 return;
             }
 
             string res = string.Empty;
-            foreach (var rg in props)
+            foreach (var rg in resourceGroups)
             {
                 if(res != string.Empty)
                 {
