@@ -25,13 +25,13 @@ namespace PlugInAzure.Dialogs
         private DevExpress.XtraEditors.SimpleButton simpleButtonSelectAll;
         private DevExpress.XtraEditors.SimpleButton simpleButtonSelectNone;
 
-        public AzureSelectResourcesDialog(AzureAccessHelper AzureAccessHelper)
+        public AzureSelectResourcesDialog(AzureAccessHelper azureAccessHelper)
         {
             InitializeComponent();
             // LocalizeControls sets text on controls that InitializeComponent creates, so it has
             // to run second.
             LocalizeControls();
-            m_AzureAccessHelper = AzureAccessHelper;
+            m_AzureAccessHelper = azureAccessHelper;
         }
 
         /// <summary>
@@ -85,7 +85,7 @@ namespace PlugInAzure.Dialogs
             {
                 // An item starts checked when its group is in the assigned list.
                 bool isChecked = m_ResourceGroups != null && m_ResourceGroups.Exists(g => g != null && g.Name == rg.Data.Name);
-                DevExpress.XtraEditors.Controls.CheckedListBoxItem item = new DevExpress.XtraEditors.Controls.CheckedListBoxItem((object)rg.Data.Name, isChecked);
+                DevExpress.XtraEditors.Controls.CheckedListBoxItem item = new DevExpress.XtraEditors.Controls.CheckedListBoxItem(rg.Data.Name, isChecked);
                 AzureResourceGroupInfo rgInfo = new AzureResourceGroupInfo
                 {
                     Name = rg.Data.Name,
