@@ -221,20 +221,20 @@ namespace PlugInAzure.Controls
         {
             // With no sign-in selected, LoginPrompt is assumed, which disables credentials, tenant
             // and client/resource id.
-            BastionSyncProperties.AuthTypes s = BastionSyncProperties.AuthTypes.LoginPrompt;
+            BastionSyncProperties.AuthTypes authType = BastionSyncProperties.AuthTypes.LoginPrompt;
 
             if (this.comboBoxEditSignIn.SelectedItem != null)
             {
-                s = (BastionSyncProperties.AuthTypes)((CommonUIHelper.KeyValue.KeyValueIntString)this.comboBoxEditSignIn.SelectedItem).Key;
+                authType = (BastionSyncProperties.AuthTypes)((CommonUIHelper.KeyValue.KeyValueIntString)this.comboBoxEditSignIn.SelectedItem).Key;
             }
 
-            if (s == BastionSyncProperties.AuthTypes.ManagedIdentityClientId)
+            if (authType == BastionSyncProperties.AuthTypes.ManagedIdentityClientId)
                 this.labelControlClientResourceId.Text = global::PlugInAzure.Properties.Resources.Properties_ClientId;
             else
                 this.labelControlClientResourceId.Text = global::PlugInAzure.Properties.Resources.Properties_ResourceId;
 
             // Credentials apply only to username/password and service principal sign-in.
-            bool allow = !m_ReadOnly && (s == BastionSyncProperties.AuthTypes.UsernamePwd || s == BastionSyncProperties.AuthTypes.ServicePrincipal);
+            bool allow = !m_ReadOnly && (authType == BastionSyncProperties.AuthTypes.UsernamePwd || authType == BastionSyncProperties.AuthTypes.ServicePrincipal);
             this.popupContainerEditCreds.Enabled = allow;
             this.labelControlCredentials.Enabled = allow;
 
@@ -246,7 +246,7 @@ namespace PlugInAzure.Controls
             this.comboBoxEditDeleteObjects.Enabled = !m_ReadOnly;
 
             // Managed Identity
-            allow = !m_ReadOnly && (s == BastionSyncProperties.AuthTypes.ManagedIdentityClientId || s == BastionSyncProperties.AuthTypes.ManagedIdentityResourceId);
+            allow = !m_ReadOnly && (authType == BastionSyncProperties.AuthTypes.ManagedIdentityClientId || authType == BastionSyncProperties.AuthTypes.ManagedIdentityResourceId);
             // Only the two managed-identity variants use this field; its label switches between
             // client id and resource id above.
             this.labelControlClientResourceId.Enabled = allow;
@@ -254,7 +254,7 @@ namespace PlugInAzure.Controls
 
 
             // Source
-            allow = !m_ReadOnly && s == BastionSyncProperties.AuthTypes.ServicePrincipal;
+            allow = !m_ReadOnly && authType == BastionSyncProperties.AuthTypes.ServicePrincipal;
             // The tenant editor is saved as SubscriptionId and is editable only for service
             // principal sign-in.
             this.labelTenantId.Enabled = allow;
