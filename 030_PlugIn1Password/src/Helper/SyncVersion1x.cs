@@ -70,10 +70,10 @@ namespace PlugIn1Password.Helper
 
             // The first output line carries the client version. Out-String joins the output into
             // one string, so only the first item is read.
-            System.Collections.ObjectModel.Collection<System.Management.Automation.PSObject> progressData = this.m_Powershell.Invoke();
+            System.Collections.ObjectModel.Collection<System.Management.Automation.PSObject> output = this.m_Powershell.Invoke();
 
             string version = string.Empty;
-            foreach (System.Management.Automation.PSObject item in progressData)
+            foreach (System.Management.Automation.PSObject item in output)
             {
                 version = item.ToString();
                 break;
@@ -138,7 +138,7 @@ namespace PlugIn1Password.Helper
             this.m_Powershell.AddScript("& '" + this.m_Settings.OpPath + "' list vaults");
             this.m_Powershell.AddCommand("Out-String");
 
-            System.Collections.ObjectModel.Collection<System.Management.Automation.PSObject> progressData = this.m_Powershell.Invoke();
+            System.Collections.ObjectModel.Collection<System.Management.Automation.PSObject> output = this.m_Powershell.Invoke();
 
             // Streams are cleared before parsing so a failure here does not leave stale errors for
             // the per-vault calls.
@@ -146,7 +146,7 @@ namespace PlugIn1Password.Helper
             this.m_Powershell.Commands.Clear();
 
             StringBuilder sb = new StringBuilder();
-            foreach (System.Management.Automation.PSObject item in progressData)
+            foreach (System.Management.Automation.PSObject item in output)
             {
                 sb.Append(item.ToString());
             }
@@ -194,13 +194,13 @@ namespace PlugIn1Password.Helper
             this.m_Powershell.AddScript("& '" + this.m_Settings.OpPath + "' list vaults");
             this.m_Powershell.AddCommand("Out-String");
 
-            System.Collections.ObjectModel.Collection<System.Management.Automation.PSObject> progressData = this.m_Powershell.Invoke();
+            System.Collections.ObjectModel.Collection<System.Management.Automation.PSObject> output = this.m_Powershell.Invoke();
 
             this.m_Powershell.Streams.ClearStreams();
             this.m_Powershell.Commands.Clear();
 
             StringBuilder sb = new StringBuilder();
-            foreach (System.Management.Automation.PSObject item in progressData)
+            foreach (System.Management.Automation.PSObject item in output)
             {
                 sb.Append(item.ToString());
             }  
@@ -239,7 +239,7 @@ namespace PlugIn1Password.Helper
             this.m_Powershell.AddScript("& '" + this.m_Settings.OpPath + "' get vault " + QuoteArgument(uuid));
             this.m_Powershell.AddCommand("Out-String");
 
-            System.Collections.ObjectModel.Collection<System.Management.Automation.PSObject> progressData = this.m_Powershell.Invoke();
+            System.Collections.ObjectModel.Collection<System.Management.Automation.PSObject> output = this.m_Powershell.Invoke();
 
             // The streams and commands are cleared when returning here, so the next vault starts
             // on a clean instance.
@@ -253,13 +253,13 @@ namespace PlugIn1Password.Helper
             this.m_Powershell.Streams.ClearStreams();
             this.m_Powershell.Commands.Clear();
 
-            if (progressData == null)
+            if (output == null)
             {
                 return;
             }
 
             StringBuilder sb  = new StringBuilder();
-            foreach (System.Management.Automation.PSObject item in progressData)
+            foreach (System.Management.Automation.PSObject item in output)
             {
                 sb.Append(item.ToString());
             }
@@ -302,7 +302,7 @@ namespace PlugIn1Password.Helper
             }
             this.m_Powershell.AddCommand("Out-String");
 
-            progressData = this.m_Powershell.Invoke();
+            output = this.m_Powershell.Invoke();
 
             //Checkl for an errors, but it shouldn't be because it is in the Trycatch-Block
             if (this.m_Powershell.HadErrors)
@@ -315,13 +315,13 @@ namespace PlugIn1Password.Helper
             this.m_Powershell.Streams.ClearStreams();
             this.m_Powershell.Commands.Clear();
 
-            if (progressData == null)
+            if (output == null)
             {
                 return;
             }
 
             sb.Clear();
-            foreach (System.Management.Automation.PSObject item in progressData)
+            foreach (System.Management.Automation.PSObject item in output)
             {
                 sb.Append(item.ToString());
             }            
@@ -334,7 +334,7 @@ namespace PlugIn1Password.Helper
                 this.m_Powershell.AddScript("& '" + this.m_Settings.OpPath + "' get item " + QuoteArgument(root.uuid) + " --fields username,password,desc,title");
                 this.m_Powershell.AddCommand("Out-String");
 
-                progressData = this.m_Powershell.Invoke();
+                output = this.m_Powershell.Invoke();
 
                 // A failing item is reported and skipped, and the remaining items of the vault are
                 // still read. The streams and commands are cleared before the next item runs.
@@ -350,10 +350,10 @@ namespace PlugIn1Password.Helper
                 this.m_Powershell.Commands.Clear();
                 sb.Clear();
 
-                if (progressData != null)
+                if (output != null)
                 {
 
-                    foreach (System.Management.Automation.PSObject item in progressData)
+                    foreach (System.Management.Automation.PSObject item in output)
                     {
                         sb.Append(item.ToString());
                     }
@@ -403,7 +403,7 @@ namespace PlugIn1Password.Helper
             this.m_Powershell.AddScript("& '" + this.m_Settings.OpPath + "' get item " + QuoteArgument(ident) + " --fields username,password,desc,title");
             this.m_Powershell.AddCommand("Out-String");
 
-            System.Collections.ObjectModel.Collection<System.Management.Automation.PSObject> progressData = this.m_Powershell.Invoke();
+            System.Collections.ObjectModel.Collection<System.Management.Automation.PSObject> output = this.m_Powershell.Invoke();
 
             //Checkl for an errors, but it shouldn't be because it is in the Trycatch-Block
             if (this.m_Powershell.HadErrors)
@@ -420,7 +420,7 @@ namespace PlugIn1Password.Helper
             // This Clear has no effect on a new builder.
             sb.Clear();
 
-            foreach (System.Management.Automation.PSObject item in progressData)
+            foreach (System.Management.Automation.PSObject item in output)
             {
                 sb.Append(item.ToString());
             }

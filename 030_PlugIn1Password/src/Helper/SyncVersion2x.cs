@@ -64,7 +64,7 @@ namespace PlugIn1Password.Helper
             }
             this.m_Powershell.AddCommand("Out-String");
 
-            System.Collections.ObjectModel.Collection<System.Management.Automation.PSObject> progressData = this.m_Powershell.Invoke();
+            System.Collections.ObjectModel.Collection<System.Management.Automation.PSObject> output = this.m_Powershell.Invoke();
 
             // Unlike the 1.x path, a failure of the version call itself is reported before its
             // output is inspected.
@@ -75,7 +75,7 @@ namespace PlugIn1Password.Helper
             }
 
             string version = string.Empty;
-            foreach (System.Management.Automation.PSObject item in progressData)
+            foreach (System.Management.Automation.PSObject item in output)
             {
                 version = item.ToString();
                 break;
@@ -171,13 +171,13 @@ namespace PlugIn1Password.Helper
             }
             this.m_Powershell.AddCommand("Out-String");
 
-            System.Collections.ObjectModel.Collection<System.Management.Automation.PSObject> progressData = this.m_Powershell.Invoke();
+            System.Collections.ObjectModel.Collection<System.Management.Automation.PSObject> output = this.m_Powershell.Invoke();
 
             this.m_Powershell.Streams.ClearStreams();
             this.m_Powershell.Commands.Clear();
 
             StringBuilder sb = new StringBuilder();
-            foreach (System.Management.Automation.PSObject item in progressData)
+            foreach (System.Management.Automation.PSObject item in output)
             {
                 sb.Append(item.ToString());
             }
@@ -228,13 +228,13 @@ namespace PlugIn1Password.Helper
             }
             this.m_Powershell.AddCommand("Out-String");
 
-            System.Collections.ObjectModel.Collection<System.Management.Automation.PSObject> progressData = this.m_Powershell.Invoke();
+            System.Collections.ObjectModel.Collection<System.Management.Automation.PSObject> output = this.m_Powershell.Invoke();
 
             this.m_Powershell.Streams.ClearStreams();
             this.m_Powershell.Commands.Clear();
 
             StringBuilder sb = new StringBuilder();
-            foreach (System.Management.Automation.PSObject item in progressData)
+            foreach (System.Management.Automation.PSObject item in output)
             {
                 sb.Append(item.ToString());
             }
@@ -281,7 +281,7 @@ namespace PlugIn1Password.Helper
 
             this.m_Powershell.AddCommand("Out-String");
 
-            System.Collections.ObjectModel.Collection<System.Management.Automation.PSObject> progressData = this.m_Powershell.Invoke();
+            System.Collections.ObjectModel.Collection<System.Management.Automation.PSObject> output = this.m_Powershell.Invoke();
 
             // Errors are shown only when sync logging is on, otherwise the vault is skipped
             // silently.
@@ -299,13 +299,13 @@ namespace PlugIn1Password.Helper
             this.m_Powershell.Streams.ClearStreams();
             this.m_Powershell.Commands.Clear();
 
-            if (progressData == null)
+            if (output == null)
             {
                 return;
             }
 
             StringBuilder sb = new StringBuilder();
-            foreach (System.Management.Automation.PSObject item in progressData)
+            foreach (System.Management.Automation.PSObject item in output)
             {
                 sb.Append(item.ToString());
             }
@@ -354,7 +354,7 @@ namespace PlugIn1Password.Helper
             this.m_Powershell.AddScript(cmd);
             this.m_Powershell.AddCommand("Out-String");
 
-            progressData = this.m_Powershell.Invoke();
+            output = this.m_Powershell.Invoke();
 
             if (this.m_Powershell.HadErrors)
             {
@@ -370,13 +370,13 @@ namespace PlugIn1Password.Helper
             this.m_Powershell.Streams.ClearStreams();
             this.m_Powershell.Commands.Clear();
 
-            if (progressData == null)
+            if (output == null)
             {
                 return;
             }
 
             sb.Clear();
-            foreach (System.Management.Automation.PSObject item in progressData)
+            foreach (System.Management.Automation.PSObject item in output)
             {
                 sb.Append(item.ToString());
             }
@@ -401,7 +401,7 @@ namespace PlugIn1Password.Helper
 
                     this.m_Powershell.AddCommand("Out-String");
 
-                    progressData = this.m_Powershell.Invoke();
+                    output = this.m_Powershell.Invoke();
                     
                     if (this.m_Powershell.HadErrors)
                     {
@@ -421,9 +421,9 @@ namespace PlugIn1Password.Helper
 
                     sb.Clear();
 
-                    if (progressData != null)
+                    if (output != null)
                     {
-                        foreach (System.Management.Automation.PSObject item in progressData)
+                        foreach (System.Management.Automation.PSObject item in output)
                         {
                             sb.Append(item.ToString());
                         }
@@ -489,7 +489,7 @@ namespace PlugIn1Password.Helper
             this.m_Powershell.AddScript("& '" + this.m_Settings.OpPath + "' item get " + QuoteArgument(ident) + " --fields label=username,label=password --format json");
             this.m_Powershell.AddCommand("Out-String");
 
-            System.Collections.ObjectModel.Collection<System.Management.Automation.PSObject> progressData = this.m_Powershell.Invoke();
+            System.Collections.ObjectModel.Collection<System.Management.Automation.PSObject> output = this.m_Powershell.Invoke();
             this.m_Powershell.Commands.Clear();
 
             // The same tolerance as in the vault read applies: a missing username or password
@@ -508,7 +508,7 @@ namespace PlugIn1Password.Helper
             StringBuilder sb = new StringBuilder();
             sb.Clear();
 
-            foreach (System.Management.Automation.PSObject item in progressData)
+            foreach (System.Management.Automation.PSObject item in output)
             {
                 sb.Append(item.ToString());
             }
