@@ -59,17 +59,17 @@ namespace PlugInEnpass.Controls
 
         private void LocalizeControls()
         {
-            ((Control)this.labelOptions).Text = Resources.Properties_Options_Caption;
+            this.labelOptions.Text = Resources.Properties_Options_Caption;
 
-            ((Control)this.labelExportFile).Text = global::PlugInEnpass.Properties.Resources.Properties_ExportFile;
-            ((Control)this.labelType).Text = global::PlugInEnpass.Properties.Resources.Properties_SyncType;
+            this.labelExportFile.Text = global::PlugInEnpass.Properties.Resources.Properties_ExportFile;
+            this.labelType.Text = global::PlugInEnpass.Properties.Resources.Properties_SyncType;
 
-            ((Control)this.checkBoxFlat).Text = Resources.Sync_SyncFlat;
+            this.checkBoxFlat.Text = Resources.Sync_SyncFlat;
 
-            ((Control)this.simpleButtonSync).Text = Resources.Sync_SynchNow;
-            ((Control)this.simpleButtonCommandLine).Text = Resources.Button_CommandLineSync;
+            this.simpleButtonSync.Text = Resources.Sync_SynchNow;
+            this.simpleButtonCommandLine.Text = Resources.Button_CommandLineSync;
 
-            ((Control)this.labelDeleteObjects).Text = Resources.Sync_DeleteOptions;
+            this.labelDeleteObjects.Text = Resources.Sync_DeleteOptions;
 
             // The combo boxes are filled here, in the constructor, so they already hold items when
             // the Properties setter selects an index.
@@ -77,8 +77,8 @@ namespace PlugInEnpass.Controls
 
             CredSyncHelper.SetSyncTypeComboBox(this.comboBoxEditType);
 
-            ((RepositoryItem)this.comboBoxEditType.Properties).AccessibleName = global::PlugInEnpass.Properties.Resources.Properties_SyncType.Replace("&", string.Empty);
-            ((RepositoryItem)this.comboBoxEditDeleteObjects.Properties).AccessibleName = Resources.Sync_DeleteOptions.Replace("&", string.Empty);
+            this.comboBoxEditType.Properties.AccessibleName = global::PlugInEnpass.Properties.Resources.Properties_SyncType.Replace("&", string.Empty);
+            this.comboBoxEditDeleteObjects.Properties.AccessibleName = Resources.Sync_DeleteOptions.Replace("&", string.Empty);
         }
 
         /// <summary>
@@ -107,7 +107,7 @@ namespace PlugInEnpass.Controls
 
         private void SetProperties(EnpassSyncProperties props)
         {
-            ((Control)this.buttonEditPathExportFile).Text = props.ExportFile;
+            this.buttonEditPathExportFile.Text = props.ExportFile;
 
             // The stored numbers are used as list positions, so the item order set by
             // CredSyncHelper must match SyncType values and the SyncDeleteOptions enum values.
@@ -127,7 +127,7 @@ namespace PlugInEnpass.Controls
             if (m_Properties == null)
                 m_Properties = new EnpassSyncProperties();
 
-            m_Properties.ExportFile = ((Control)this.buttonEditPathExportFile).Text;
+            m_Properties.ExportFile = this.buttonEditPathExportFile.Text;
             m_Properties.SyncType = this.comboBoxEditType.SelectedIndex;
             // The selected position is cast straight to the enum, which holds only while the list
             // order matches the enum values.
@@ -142,15 +142,15 @@ namespace PlugInEnpass.Controls
         private void CustomizeControls()
         {
 
-            ((Control)this.comboBoxEditType).Enabled = !this.m_ReadOnly;
-            ((Control)this.labelType).Enabled = !this.m_ReadOnly;
+            this.comboBoxEditType.Enabled = !this.m_ReadOnly;
+            this.labelType.Enabled = !this.m_ReadOnly;
 
-            ((Control)this.labelExportFile).Enabled = !this.m_ReadOnly;
-            ((BaseEdit)this.buttonEditPathExportFile).ReadOnly = this.m_ReadOnly;
+            this.labelExportFile.Enabled = !this.m_ReadOnly;
+            this.buttonEditPathExportFile.ReadOnly = this.m_ReadOnly;
 
-            ((Control)this.checkBoxFlat).Enabled = !this.m_ReadOnly;
-            ((Control)this.comboBoxEditDeleteObjects).Enabled = !this.m_ReadOnly;
-            ((Control)this.labelDeleteObjects).Enabled = !this.m_ReadOnly;
+            this.checkBoxFlat.Enabled = !this.m_ReadOnly;
+            this.comboBoxEditDeleteObjects.Enabled = !this.m_ReadOnly;
+            this.labelDeleteObjects.Enabled = !this.m_ReadOnly;
            
         }
 
@@ -225,7 +225,7 @@ namespace PlugInEnpass.Controls
 
                 if (openFileDialog.ShowDialog() == DialogResult.OK)
                 {
-                    ((Control)this.buttonEditPathExportFile).Text = openFileDialog.FileName;
+                    this.buttonEditPathExportFile.Text = openFileDialog.FileName;
                 }
             }
         }
