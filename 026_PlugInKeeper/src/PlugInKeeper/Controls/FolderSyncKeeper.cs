@@ -65,8 +65,8 @@ namespace PlugInKeeper.Controls
             CredSyncHelper.SetDeleteObjectsComboBox(this.comboBoxEditDeleteObjects);
             CredSyncHelper.SetSyncTypeComboBox(this.comboBoxEditType);
 
-            ((RepositoryItem)this.comboBoxEditType.Properties).AccessibleName = global::PlugInKeeper.Properties.Resources.Properties_SyncType.Replace("&", string.Empty);
-            ((RepositoryItem)this.comboBoxEditDeleteObjects.Properties).AccessibleName = Resources.Sync_DeleteOptions.Replace("&", string.Empty);
+            this.comboBoxEditType.Properties.AccessibleName = global::PlugInKeeper.Properties.Resources.Properties_SyncType.Replace("&", string.Empty);
+            this.comboBoxEditDeleteObjects.Properties.AccessibleName = Resources.Sync_DeleteOptions.Replace("&", string.Empty);
         }
 
         public object Properties
