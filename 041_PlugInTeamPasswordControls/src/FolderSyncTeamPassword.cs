@@ -129,7 +129,7 @@ namespace PlugInTeamPassword.Controls
             {
                 // Without the permission, the sync type is forced to 1 before it reaches the
                 // combo, so the disabled combo shows the value that will be saved.
-                props.SyncType = 1;
+                props.SyncType = (int)SyncOptions.SyncTypes.External;
             }
 
             // SyncType is used directly as the combo index, so the item order set by
@@ -185,7 +185,7 @@ namespace PlugInTeamPassword.Controls
             // saves type 1 whatever the combo holds.
             if (!DataAccessor.SecurityItemIsAllowedForIdent(SecurityIdents.CredSyncChooseType))
             {
-                m_Properties.SyncType = 1;
+                m_Properties.SyncType = (int)SyncOptions.SyncTypes.External;
             }
             else
             {

@@ -67,7 +67,7 @@ namespace PlugInKeePass.Helper
                 syncOptions.ImportOnly = false;
                 // Any sync type other than 0 imports only the structure, and credentials are
                 // resolved from KeePass when they are needed.
-                syncOptions.ResolveCredExternal = (props.SyncType != 0);
+                syncOptions.ResolveCredExternal = (props.SyncType != (int)SyncOptions.SyncTypes.Import);
 
                 var startItem = DataAccessor.BaseItemGet(startItemId);
 
@@ -150,7 +150,7 @@ namespace PlugInKeePass.Helper
                     cItem.NodeTypeId = NodeTypeIds.Credential;
                     // SyncType 0 copies usernames and passwords; otherwise blank credentials are
                     // stored and filled later from KeePass.
-                    if (props.SyncType == 0)
+                    if (props.SyncType == (int)SyncOptions.SyncTypes.Import)
                     {
                         cItem.Password = vSecureIT2.SetClearTextPassword(e.Strings.ReadSafe("Password"));
                         cItem.Username = DomainUserHelper.GetUsernameFromDomainUsername(e.Strings.ReadSafe("UserName"));

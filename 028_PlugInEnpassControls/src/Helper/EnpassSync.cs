@@ -53,7 +53,7 @@ namespace PlugInEnpass.Helper
                 var syncOptions = new SyncOptions();
                 syncOptions.DeleteOption = m_Properties.DeleteOption;
                 syncOptions.ImportOnly = false;
-                syncOptions.ResolveCredExternal = (m_Properties.SyncType != 0);
+                syncOptions.ResolveCredExternal = (m_Properties.SyncType != (int)SyncOptions.SyncTypes.Import);
 
                 var startItem = DataAccessor.BaseItemGet(startItemId);
 
@@ -164,7 +164,7 @@ namespace PlugInEnpass.Helper
                 cItem.Description = item.note ?? string.Empty;
                 cItem.ExternalIdentifier = item.uuid;
                 // External sync types store empty credentials, which are read from the file when used.
-                if (m_Properties.SyncType == 0)
+                if (m_Properties.SyncType == (int)SyncOptions.SyncTypes.Import)
                 {
                     cItem.Password = vSecureIT2.SetClearTextPassword(item.Field("password"));
                     cItem.Username = DomainUserHelper.GetUsernameFromDomainUsername(item.Username());

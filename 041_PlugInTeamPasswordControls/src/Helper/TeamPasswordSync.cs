@@ -61,7 +61,7 @@ namespace PlugInTeamPassword.Helper
                 var syncOptions = new SyncOptions();
                 syncOptions.DeleteOption = props.DeleteOption;
                 syncOptions.ImportOnly = false;
-                syncOptions.ResolveCredExternal = (props.SyncType != 0);
+                syncOptions.ResolveCredExternal = (props.SyncType != (int)SyncOptions.SyncTypes.Import);
 
                 var startItem = DataAccessor.BaseItemGet(startItemId);
 
@@ -151,7 +151,7 @@ namespace PlugInTeamPassword.Helper
                 cItem.Name = pw.name;
                 cItem.Description = pw.notes_snippet ?? string.Empty;
                 cItem.ExternalIdentifier = pw.id.ToString();
-                if (props.SyncType == 0)
+                if (props.SyncType == (int)SyncOptions.SyncTypes.Import)
                 {
                     var full = Get<TpPassword>(props, login, "passwords/" + pw.id + ".json");
                     cItem.Password = vSecureIT2.SetClearTextPassword(full.password ?? string.Empty);

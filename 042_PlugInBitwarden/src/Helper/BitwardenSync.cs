@@ -108,7 +108,7 @@ namespace PlugInBitwarden.Helper
                 syncOptions.DeleteOption = props.DeleteOption;
                 syncOptions.ImportOnly = false;
                 // Any SyncType other than 0 resolves credentials externally.
-                syncOptions.ResolveCredExternal = (props.SyncType != 0);
+                syncOptions.ResolveCredExternal = (props.SyncType != (int)SyncOptions.SyncTypes.Import);
                 syncOptions.ExcludePersonalFolder = !props.SyncPrivateItems;
                 syncOptions.ExcludePublicFolders = !props.SyncPublicItems;
                 // Must match the ExternalIdentifier given to the private folder in

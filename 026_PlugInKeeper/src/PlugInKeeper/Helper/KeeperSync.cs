@@ -71,7 +71,7 @@ namespace PlugInKeeper.Helper
                 {
                     DeleteOption = props.DeleteOption,
                     ImportOnly = false,
-                    ResolveCredExternal = props.SyncType != 0,
+                    ResolveCredExternal = props.SyncType != (int)SyncOptions.SyncTypes.Import,
                 };
 
                 // Tree changes are wrapped in a transaction so a failure rolls them all back in
