@@ -75,8 +75,8 @@ namespace PlugInKeePass.Helper
                 // the catch block.
                 DataAccessor.StartTransaction();
 
-                Dictionary<Guid, string> deletedItems = null;
-                CredSyncHelper.SyncSubObjects(owner, startItem, syncList, syncOptions, CredSyncColumns.GetSyncColumns(), ref deletedItems, "KeePass", showMessage);
+                Dictionary<Guid, string> credsSynced = null;
+                CredSyncHelper.SyncSubObjects(owner, startItem, syncList, syncOptions, CredSyncColumns.GetSyncColumns(), ref credsSynced, "KeePass", showMessage);
 
                 DataAccessor.EndTransaction(true);
 
