@@ -74,10 +74,10 @@ namespace PlugInRPort.Helper
                     return false;
                 }
 
-                var sync = new SyncOptions();
-                sync.DeleteOption = props.DeleteOption;
-                sync.ImportOnly = false;
-                sync.IgnoreDestination = props.IgnoreDestination;
+                var syncOptions = new SyncOptions();
+                syncOptions.DeleteOption = props.DeleteOption;
+                syncOptions.ImportOnly = false;
+                syncOptions.IgnoreDestination = props.IgnoreDestination;
 
                 IBaseItem startItem = DataAccessor.BaseItemGet(startItemId);
 
@@ -86,7 +86,7 @@ namespace PlugInRPort.Helper
                 DataAccessor.StartTransaction();
 
                 Dictionary<Guid, string> syncedList = null;
-                ConnectionSyncHelper.SyncSubObjects(owner, startItem, syncList, sync, GetRPortSyncColumns(), ref syncedList, showMessage);
+                ConnectionSyncHelper.SyncSubObjects(owner, startItem, syncList, syncOptions, GetRPortSyncColumns(), ref syncedList, showMessage);
 
                 // Stores each imported connection's external id as its RPort client id. Tunnel
                 // creation later uses that id.
