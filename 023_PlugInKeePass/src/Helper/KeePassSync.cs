@@ -223,13 +223,13 @@ namespace PlugInKeePass.Helper
             // The key parts are added in this order: master password, key file, Windows account.
             if (props.SetMasterPassword)
             {
-                var item = StandardItemHelper.GetCredentials(props.CredentialsId);
-                if (item == null)
+                var credentials = StandardItemHelper.GetCredentials(props.CredentialsId);
+                if (credentials == null)
                 {
                     MessagesAccessor.Messages.AddMessage(owner, MessageTypes.Error, CloudAdminResources.Resources.Sync_SaveFailedTitle, CloudAdminResources.Resources.SyncErrorReadingCreds);
                     return null;
                 }
-                if (item.CredentialsProperties.AlwaysPromptForPassword)
+                if (credentials.CredentialsProperties.AlwaysPromptForPassword)
                 {
                     // A prompt needs a window and may not run in silent mode, so the sync stops
                     // here.
@@ -238,14 +238,14 @@ namespace PlugInKeePass.Helper
 
                     using (var dlg = new PasswordDialog(false))
                     {
-                        dlg.CustomTitle = string.Format(CloudAdminResources.Resources.SyncEnterPwdForCred, item.BaseItem.Text);
+                        dlg.CustomTitle = string.Format(CloudAdminResources.Resources.SyncEnterPwdForCred, credentials.BaseItem.Text);
                         if (dlg.ShowDialog(owner) != DialogResult.OK)
                             return null;
                         // The prompted password is stored only in the unserialized CredPwd field.
                         props.CredPwd = dlg.Password;
                     }
                 }
-                compositeKey.AddUserKey(new KeePassLib.Keys.KcpPassword(item.CredentialsProperties.AlwaysPromptForPassword ? props.CredPwd : vSecureIT2.GetClearTextPassword(item.CredentialsProperties.Password)));
+                compositeKey.AddUserKey(new KeePassLib.Keys.KcpPassword(credentials.CredentialsProperties.AlwaysPromptForPassword ? props.CredPwd : vSecureIT2.GetClearTextPassword(credentials.CredentialsProperties.Password)));
             }
             if (props.UseKeyFile)
             {
@@ -290,11 +290,11 @@ namespace PlugInKeePass.Helper
             if (compositeKey == null || (compositeKey != null && compositeKey.UserKeyCount < 1))
                 return null;
 
-            var options = new KeePassLib.Serialization.IOConnectionInfo();
-            options.Path = props.Filename;
+            var connectionInfo = new KeePassLib.Serialization.IOConnectionInfo();
+            connectionInfo.Path = props.Filename;
             try
             {
-                pwdatabase.Open(options, compositeKey, null);
+                pwdatabase.Open(connectionInfo, compositeKey, null);
             }
             catch (Exception e)
             {
