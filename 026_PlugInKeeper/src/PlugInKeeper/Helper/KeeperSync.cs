@@ -86,13 +86,13 @@ namespace PlugInKeeper.Helper
                 // LastSync is set and saved only after the transaction committed, so a failed sync
                 // keeps the old time.
                 props.LastSync = DateTime.UtcNow;
-                CloudAdminAPI.DataObjects.PropertiesItemData props1 = new CloudAdminAPI.DataObjects.PropertiesItemData()
+                CloudAdminAPI.DataObjects.PropertiesItemData itemData = new CloudAdminAPI.DataObjects.PropertiesItemData()
                 {
                     ItemId = startItemId,
                     PropertiesId = NodeRolePropertyIds.Sync_CredFolder_Keeper,
                     XmlData = SerializerFunctions.GetXmlStringForObject(typeof(KeeperSyncProperties), props),
                 };
-                DataAccessor.PropertiesSet(startItem, props1);
+                DataAccessor.PropertiesSet(startItem, itemData);
 
                 // Silent runs have no desktop to refresh.
                 if (!CloudAdminCommon.Access.ConfigDataAccessor.RunInSilentMode) DesktopAccessor.DesktopInterface.RefreshNodeChilds(startItem);
@@ -194,10 +194,10 @@ namespace PlugInKeeper.Helper
             }
         }
 
-        private void StructureSubFolders(List<KeeperFolder> FolderList, List<CredSyncParameter> syncList, string parentFolderId)
+        private void StructureSubFolders(List<KeeperFolder> folderList, List<CredSyncParameter> syncList, string parentFolderId)
         {
             // A null parentFolderId selects the top-level folders.
-            List<KeeperFolder> childFolders = FolderList.FindAll(cp => cp.ParentUid == parentFolderId);
+            List<KeeperFolder> childFolders = folderList.FindAll(cp => cp.ParentUid == parentFolderId);
 
             if (childFolders != null)
             {
@@ -214,7 +214,7 @@ namespace PlugInKeeper.Helper
 
                     // Childs
                     child.Childs = new List<CredSyncParameter>();
-                    StructureSubFolders(FolderList, child.Childs, folder.FolderUid);
+                    StructureSubFolders(folderList, child.Childs, folder.FolderUid);
                 }
             }
         }
