@@ -126,11 +126,11 @@ namespace PlugInBitwarden.Helper
                 DataAccessor.EndTransaction(true);
                 // LastSync is set only after the transaction commits, and it is stored in UTC.
                 props.LastSync = DateTime.UtcNow;
-                PropertiesItemData props1 = new PropertiesItemData();
-                props1.ItemId = startItemId;
-                props1.PropertiesId = NodeRolePropertyIds.Sync_CredFolder_Bitwarden;
-                props1.XmlData = SerializerFunctions.GetXmlStringForObject(typeof(BitwardenSyncProperties), props);
-                DataAccessor.PropertiesSet(startItem, props1);
+                PropertiesItemData itemData = new PropertiesItemData();
+                itemData.ItemId = startItemId;
+                itemData.PropertiesId = NodeRolePropertyIds.Sync_CredFolder_Bitwarden;
+                itemData.XmlData = SerializerFunctions.GetXmlStringForObject(typeof(BitwardenSyncProperties), props);
+                DataAccessor.PropertiesSet(startItem, itemData);
 
                 if (!ConfigDataAccessor.RunInSilentMode)
                 {
