@@ -577,7 +577,7 @@ namespace PlugInBitwarden.Helper
         /// </summary>
         public string GetCredentialsFromBitwarden(BitwardenSyncProperties props, ref CredentialsProperties credProps, string ident, ref string errorMessage)
         {
-            string exitCode = "?";
+            string state = "?";
             string session = null;
             try
             {
@@ -585,7 +585,7 @@ namespace PlugInBitwarden.Helper
                 session = this.LogonBitwarden(null, props);
                 if (string.IsNullOrEmpty(session))
                 {
-                    return exitCode;
+                    return state;
                 }
                 // Read 
                 psi.Arguments = "get item " + QuoteArgument(ident) + " --session " + QuoteArgument(session);
@@ -597,7 +597,7 @@ namespace PlugInBitwarden.Helper
                 {
                     errorMessage = err;
                     this.LogoffBitwarden(null);
-                    return exitCode;
+                    return state;
                 }
                 if (output.Length > 0)
                 {
@@ -608,14 +608,14 @@ namespace PlugInBitwarden.Helper
                     credProps.Password = prileno.vSIT2.vSecureIT2.SetClearTextPassword(cred.login.password);
                 }
                 // An empty output still yields "!" with credProps unchanged.
-                exitCode = "!";
+                state = "!";
                 //Logout
                 this.LogoffBitwarden(null);
             }
             catch (Exception ex)
             {
                 errorMessage = ex.Message;
-                if (!string.IsNullOrEmpty(session) && exitCode != "!")
+                if (!string.IsNullOrEmpty(session) && state != "!")
                 {
                     try
                     {
@@ -626,7 +626,7 @@ namespace PlugInBitwarden.Helper
                     }
                 }
             }
-            return exitCode;
+            return state;
         }
     }
 }
