@@ -42,12 +42,12 @@ namespace Examples.Tests
         {
             CESXiAPI_sharp[] callers = Connect(2);
             CESXiAPI_sharp first = callers[0], second = callers[1];
-            string a = null, b = null;
+            string firstSnapshot = null, secondSnapshot = null;
             // a replication holds the VM's mutex while both callers ask for a snapshot
             Mutex vm = NamedMutex.GetMutex("12");
             vm.WaitOne();
-            Thread one = new Thread(() => a = first.snapshotMgr("12").Create("backup", "nightly backup"));
-            Thread two = new Thread(() => b = second.snapshotMgr("12").Create("backup", "nightly backup"));
+            Thread one = new Thread(() => firstSnapshot = first.snapshotMgr("12").Create("backup", "nightly backup"));
+            Thread two = new Thread(() => secondSnapshot = second.snapshotMgr("12").Create("backup", "nightly backup"));
             one.Start();
             two.Start();
             Thread.Sleep(500);
@@ -55,8 +55,8 @@ namespace Examples.Tests
             one.Join();
             two.Join();
 
-            Assert.NotNull(a);
-            Assert.Equal(a, b);
+            Assert.NotNull(firstSnapshot);
+            Assert.Equal(firstSnapshot, secondSnapshot);
             Assert.True(first.snapshotMgr("12").Delete());
             Assert.True(second.snapshotMgr("12").Delete());
             Assert.Null(first.CurrentSnapshot("12"));
