@@ -102,7 +102,7 @@ namespace PlugIn1Password.Dialogs
 
                     using (PowerShell powerShell = PowerShell.Create())
                     {
-                        using (var syncHelper = new OnePasswordSync(m_Properties))
+                        using (var sync = new OnePasswordSync(m_Properties))
                         {
                             SyncHelper syncer;
 
@@ -128,7 +128,7 @@ namespace PlugIn1Password.Dialogs
                             syncer.GetVaultsOnly(ref items);
                             // Sign-off uses the same PowerShell instance that was used for
                             // sign-in.
-                            syncHelper.Logoff1Password(powerShell);
+                            sync.Logoff1Password(powerShell);
                         }
                     }
                 }
@@ -221,9 +221,9 @@ namespace PlugIn1Password.Dialogs
                     key = version2xVault.id!;
                 }
 
-                if (node.Tag is FolderItem Item)
+                if (node.Tag is FolderItem folderItem)
                 {
-                    key = Item.Id;
+                    key = folderItem.Id;
                 }
 
                 if (node.CheckState != CheckState.Unchecked)
