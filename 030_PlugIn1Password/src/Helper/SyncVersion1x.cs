@@ -58,7 +58,7 @@ namespace PlugIn1Password.Helper
 
             // For settings version 0 the sign-in needs the sub domain as its first argument, so an
             // empty one stops here before any command runs.
-            if (this.m_Settings.Version == 0 && string.IsNullOrEmpty(this.m_Settings.SubDomain))
+            if (this.m_Settings.Version == OnePasswordCliVersion.Version1x && string.IsNullOrEmpty(this.m_Settings.SubDomain))
             {
                 CloudAdminAPI.Access.MessagesAccessor.Messages.AddMessage(this.m_Owner, CloudAdminAPI.Access.MessageTypes.Information, CloudAdminResources.Resources.Sync_SaveFailedTitle, Properties.Resources.SyncErrorEnvironmentNoTeamName);
                 return false;
