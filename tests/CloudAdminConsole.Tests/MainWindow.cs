@@ -119,7 +119,7 @@ namespace CloudAdminConsole.Tests
 
         /// <summary>
         /// Stands behind the licence check for a job that reads the licence again in its middle
-        /// (DESIGN.md, Licence): ConfigDataAccessor keeps the licence object a passed check leaves
+        /// (the licence stays in force): ConfigDataAccessor keeps the licence object a passed check leaves
         /// in memory, of the product type given, until ConfigDataAccessor.ResetCachedSettings.
         /// </summary>
         public static LicenseClass PassedLicense(ProductType productType)

@@ -45,7 +45,7 @@ namespace SyncPlugIns.Tests
 
         /// <summary>
         /// Stands behind the licence check: the licence object a passed check leaves in memory,
-        /// with the product type the job needs (DESIGN.md, Licence).
+        /// with the product type the job needs.
         /// </summary>
         public static void Licence(ProductType type)
         {
