@@ -20,7 +20,7 @@ namespace PlugInAzure
         /// <summary>The type of the plugin.</summary>
         public CloudAdminAPI.BaseIds.PlugInTypes PlugInType
         {
-            get { return PlugInTypes.AdSyncPlugIn; }
+            get { return PlugInTypes.Virtualization; }
         }
         public bool PlugInDisableAllowed
         {

@@ -35,7 +35,7 @@ namespace PlugInPleasant
 
     public PlugInTypes PlugInType
     {
-      get { return PlugInTypes.Sync; }
+      get { return PlugInTypes.PasswordManager; }
     }
 
     public bool PlugInDisableAllowed

@@ -25,7 +25,7 @@ namespace PlugInBeyond
 
         public string PlugInName { get { return Properties.Resources.PlugIn_Name; } }
 
-        public CloudAdminAPI.BaseIds.PlugInTypes PlugInType { get { return CloudAdminAPI.BaseIds.PlugInTypes.General; } }
+        public CloudAdminAPI.BaseIds.PlugInTypes PlugInType { get { return CloudAdminAPI.BaseIds.PlugInTypes.PasswordManager; } }
 
         public bool PlugInDisableAllowed { get { return true; } }
 

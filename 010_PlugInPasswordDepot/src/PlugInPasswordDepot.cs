@@ -20,7 +20,7 @@ namespace PlugInPasswordDepot
     {
         #region IPlugIn
         public string PlugInName => Properties.Resources.PlugIn_Name;
-        public BaseIds.PlugInTypes PlugInType => BaseIds.PlugInTypes.RES;
+        public BaseIds.PlugInTypes PlugInType => BaseIds.PlugInTypes.PasswordManager;
         public bool PlugInDisableAllowed => true;
         #endregion
 

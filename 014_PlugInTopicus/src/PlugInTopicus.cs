@@ -37,7 +37,7 @@ namespace PlugInTopicus
         #region properties
         public string PlugInName { get { return Properties.Resources.PlugIn_Name; } }
 
-        public CloudAdminAPI.BaseIds.PlugInTypes PlugInType { get { return PlugInTypes.Sync; } }
+        public CloudAdminAPI.BaseIds.PlugInTypes PlugInType { get { return PlugInTypes.PasswordManager; } }
 
         public bool PlugInDisableAllowed { get { return true; } }
 

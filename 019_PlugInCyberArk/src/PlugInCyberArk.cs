@@ -34,7 +34,7 @@ namespace PlugInCyberArk
 
         public string PlugInName { get { return Properties.Resources.PlugIn_Name; } }
 
-        public PlugInTypes PlugInType { get { return PlugInTypes.Credentials; } }
+        public PlugInTypes PlugInType { get { return PlugInTypes.PasswordManager; } }
 
         public bool PlugInDisableAllowed { get { return true; } }
 

@@ -36,7 +36,7 @@ namespace PlugInPasswordSafe
         /// </summary>
         public PlugInTypes PlugInType
         {
-            get { return PlugInTypes.Credentials; }
+            get { return PlugInTypes.PasswordManager; }
         }
 
         /// <summary>

@@ -31,7 +31,7 @@ namespace PlugInSync
 
         public PlugInTypes PlugInType
         {
-            get { return PlugInTypes.AdSyncPlugIn; }
+            get { return PlugInTypes.Virtualization; }
         }
 
         public bool PlugInDisableAllowed

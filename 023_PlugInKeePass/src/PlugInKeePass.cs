@@ -36,7 +36,7 @@ namespace PlugInKeePass
         /// </summary>
         public PlugInTypes PlugInType
         {
-            get { return PlugInTypes.External; }
+            get { return PlugInTypes.PasswordManager; }
         }
 
         /// <summary>

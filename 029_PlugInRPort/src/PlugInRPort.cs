@@ -29,7 +29,7 @@ namespace PlugInRPort
     {
         public string PlugInName => Properties.Resources.PlugIn_Name;
 
-        public PlugInTypes PlugInType => PlugInTypes.user;
+        public PlugInTypes PlugInType => PlugInTypes.RemoteAccess;
 
         public bool PlugInDisableAllowed => true;
 

@@ -34,7 +34,7 @@ namespace PlugIn1Password
         public PlugInTypes PlugInType
         {
             get { 
-                return PlugInTypes.Password; 
+                return PlugInTypes.PasswordManager; 
             }
         }
         

@@ -19,7 +19,7 @@ namespace PlugInRdp
 
 		public CloudAdminAPI.BaseIds.PlugInTypes PlugInType
 		{
-			get { return CloudAdminAPI.BaseIds.PlugInTypes.Protocols; }
+			get { return CloudAdminAPI.BaseIds.PlugInTypes.RemoteAccess; }
 		}
 
 		public bool PlugInDisableAllowed

@@ -22,7 +22,7 @@ namespace PlugInPasswordState
     {
 
         public string PlugInName => PlugInPasswordstate.Properties.Resources.PlugIn_Name;
-        public PlugInTypes PlugInType => PlugInTypes.Credentials;
+        public PlugInTypes PlugInType => PlugInTypes.PasswordManager;
         public bool PlugInDisableAllowed => true;
 
         public SvgImage PlugInImage => PlugInPasswordstate.Properties.Resources.PasswordStateSvg;

@@ -28,7 +28,7 @@ namespace PlugInTeamPassword
 
         public PlugInTypes PlugInType
         {
-            get { return PlugInTypes.Sync; }
+            get { return PlugInTypes.PasswordManager; }
         }
 
         public bool PlugInDisableAllowed

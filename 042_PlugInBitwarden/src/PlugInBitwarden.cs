@@ -30,7 +30,7 @@ namespace PlugInBitwarden
     /// </summary>
     public PlugInTypes PlugInType
     {
-      get { return PlugInTypes.Sync; }
+      get { return PlugInTypes.PasswordManager; }
     }
 
     /// <summary>

@@ -25,7 +25,7 @@ namespace PlugInKeeper
     {
         public string PlugInName => Properties.Resources.PlugIn_Name;
 
-        public PlugInTypes PlugInType => PlugInTypes.Credentials_Full;
+        public PlugInTypes PlugInType => PlugInTypes.PasswordManager;
 
         public bool PlugInDisableAllowed => true;
 
