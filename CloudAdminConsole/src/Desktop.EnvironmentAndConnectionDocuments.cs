@@ -131,8 +131,8 @@ namespace CloudAdminConsole
 			catch (Exception ex)
 			{
 #if DEBUG
-				var st180 = new StackTrace(new StackFrame(0, true));
-				Debug.Print($"{st180.GetFrame(0).GetFileLineNumber()} - {ex.Message}");
+				var stackTrace = new StackTrace(new StackFrame(0, true));
+				Debug.Print($"{stackTrace.GetFrame(0).GetFileLineNumber()} - {ex.Message}");
 #endif
 			}
 
@@ -184,8 +184,8 @@ namespace CloudAdminConsole
 				catch (Exception ex)
 				{
 #if DEBUG
-					var st215 = new StackTrace(new StackFrame(0, true));
-					Debug.Print($"{st215.GetFrame(0).GetFileLineNumber()} - {ex.Message}");
+					var stackTrace = new StackTrace(new StackFrame(0, true));
+					Debug.Print($"{stackTrace.GetFrame(0).GetFileLineNumber()} - {ex.Message}");
 #endif
 				}
 			}
@@ -439,8 +439,8 @@ namespace CloudAdminConsole
 				catch (Exception ex)
 				{
 #if DEBUG
-					var st555 = new StackTrace(new StackFrame(0, true));
-					Debug.Print($"{st555.GetFrame(0).GetFileLineNumber()} - {ex.Message}");
+					var stackTrace = new StackTrace(new StackFrame(0, true));
+					Debug.Print($"{stackTrace.GetFrame(0).GetFileLineNumber()} - {ex.Message}");
 #endif
 				}
 
