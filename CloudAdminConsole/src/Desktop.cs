@@ -73,10 +73,10 @@ namespace CloudAdminConsole
 
         private CmdLineArguments m_CmdLineArgs;
         /// <summary>
-        /// Despite the name, 60000 is one minute in milliseconds, the unit of the Windows Forms
+        /// 60000 is one minute in milliseconds, the unit of the Windows Forms
         /// timer interval.
         /// </summary>
-        private const int MinuteMicroseconds = 60000;
+        private const int MinuteMilliseconds = 60000;
         private PropertyInfo reasonInfo;
 
         /// <summary>
