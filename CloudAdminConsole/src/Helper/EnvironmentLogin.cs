@@ -470,7 +470,7 @@ namespace CloudAdminConsole.Helper
                     try
                     {
                         var tmpLoginType = Convert.ToInt32(cmd.LoginMethod);
-                        if (tmpLoginType == 0 || tmpLoginType == 1 || tmpLoginType == 5)
+                        if (tmpLoginType == (int)EnvironmentProtectionTypes.WindowsAccount || tmpLoginType == (int)EnvironmentProtectionTypes.UsernamePassword || tmpLoginType == (int)EnvironmentProtectionTypes.EntraID)
                             envLoginType = (EnvironmentProtectionTypes)tmpLoginType;
                     }
                     catch (Exception)
