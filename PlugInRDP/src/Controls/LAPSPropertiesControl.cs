@@ -91,7 +91,7 @@ namespace PlugInRDP.Controls
             // The version is stored as the combo index, so the item order added in
             // LocalizeControls must match the stored numbering; an out-of-range value makes this
             // setter fail.
-            this.comboBoxEditLAPSVersion.SelectedIndex = (int)props.Version;
+            this.comboBoxEditLAPSVersion.SelectedIndex = props.Version;
             this.checkEditUseDomainFromCred.Checked = props.UseDomainParameter;
             this.checkEditUseDCFromCred.Checked = props.UseDomainControllerParameter;
             // An empty GUID means no decryption credential is set.
