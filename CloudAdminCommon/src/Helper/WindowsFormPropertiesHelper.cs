@@ -57,7 +57,7 @@ namespace CloudAdminCommon.Helper
         }
 
         /// <summary>Like CheckForValidScreen, but a window that lay outside every screen is centered.</summary>
-        public static void CheckForValidScreen2(Form form, WindowProperties props)
+        public static void CheckForValidScreenOrCenter(Form form, WindowProperties props)
         {
             EnsureOnScreen(form, true, true);
         }

@@ -327,7 +327,7 @@ namespace CloudAdminUI.Dialogs
             if(ProfileAccessor.Profile.PropertiesWindow != null)
             {
                 WindowsFormPropertiesHelper.LoadWindowProperties(this, ProfileAccessor.Profile.PropertiesWindow);
-                WindowsFormPropertiesHelper.CheckForValidScreen2(this, ProfileAccessor.Profile.PropertiesWindow);
+                WindowsFormPropertiesHelper.CheckForValidScreenOrCenter(this, ProfileAccessor.Profile.PropertiesWindow);
             }
 
             if(m_ProfileMode)
