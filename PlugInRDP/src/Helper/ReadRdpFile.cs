@@ -351,16 +351,16 @@ namespace PlugInRDP.Helper
 			}
 		}
 
-		private void SetAssignedCredsProperties(string firstvar, string lastvar, AssignedCredentialsProperties props)
+		private void SetAssignedCredsProperties(string key, string value, AssignedCredentialsProperties props)
 		{
 			try
 			{
-				if (firstvar == "username")
+				if (key == "username")
 				{
 					// Splits a domain-qualified user name and links the connection to a matching
 					// stored credential object. The plain password is never read from the file.
-					string usernameFromDomainUsername = CommonHelper.Helper.DomainUserHelper.GetUsernameFromDomainUsername(lastvar);
-					string domainFromDomainUsername = CommonHelper.Helper.DomainUserHelper.GetDomainFromDomainUsername(lastvar);
+					string usernameFromDomainUsername = CommonHelper.Helper.DomainUserHelper.GetUsernameFromDomainUsername(value);
+					string domainFromDomainUsername = CommonHelper.Helper.DomainUserHelper.GetDomainFromDomainUsername(value);
 					props.CredentialsId = CredSyncHelper.SearchUserObject(usernameFromDomainUsername, domainFromDomainUsername);
 				}
 			}
@@ -369,7 +369,7 @@ namespace PlugInRDP.Helper
 			}
 		}
 
-		private void SetCredentialsProperties(string firstvar, string lastvar, CredentialsProperties props)
+		private void SetCredentialsProperties(string key, string value, CredentialsProperties props)
 		{
 			try
 			{
@@ -379,13 +379,13 @@ namespace PlugInRDP.Helper
 			}
 		}
 
-		private void SetConnectionProperties(string firstvar, string lastvar, ConnectionProperties props)
+		private void SetConnectionProperties(string key, string value, ConnectionProperties props)
 		{
 			try
 			{
-				if (firstvar == "full address")
+				if (key == "full address")
 				{
-					props.Destination = lastvar;
+					props.Destination = value;
 				}
 			}
 			catch (Exception)
@@ -393,24 +393,24 @@ namespace PlugInRDP.Helper
 			}
 		}
 
-		private void SetDisplayProperties(string firstvar, string lastvar, DisplayProperties props)
+		private void SetDisplayProperties(string key, string value, DisplayProperties props)
 		{
 			try
 			{
-				switch (firstvar)
+				switch (key)
 				{
 					case "desktopwidth":
-						props.ResolutionX = Convert.ToInt32(lastvar);
+						props.ResolutionX = Convert.ToInt32(value);
 						break;
 
 					case "desktopheight":
-						props.ResolutionY = Convert.ToInt32(lastvar);
+						props.ResolutionY = Convert.ToInt32(value);
 						break;
 
 					case "screen mode id":
 						// Only 2 means full screen. Any other number, such as 1, opens a window
 						// with automatic sizing.
-						if (Convert.ToInt32(lastvar) == 2)
+						if (Convert.ToInt32(value) == 2)
 						{
 							props.AutoSize = false;
 							props.ConnectionPlace = ConnectionPlace.Fullscreen;
@@ -431,48 +431,48 @@ namespace PlugInRDP.Helper
 			}
 		}
 
-		private void SetRdpConnectionProperty(string firstvar, string lastvar, RDPConnectionProperties props)
+		private void SetRdpConnectionProperty(string key, string value, RDPConnectionProperties props)
 		{
 			try
 			{
-				switch (firstvar)
+				switch (key)
 				{
 					case "autoreconnection enabled":
-						props.ReconnectIfConnectionDroped = Convert.ToInt32(lastvar) == 1;
+						props.ReconnectIfConnectionDroped = Convert.ToInt32(value) == 1;
 						break;
 
 					case "administrative session":
 					case "connect to console":
-						props.ConnectToConsole = Convert.ToInt32(lastvar) == 1;
+						props.ConnectToConsole = Convert.ToInt32(value) == 1;
 						break;
 
 					case "server port":
-						props.Port = Convert.ToInt32(lastvar);
+						props.Port = Convert.ToInt32(value);
 						break;
 
 					case "compression":
-						props.Compression = Convert.ToInt32(lastvar) == 1;
+						props.Compression = Convert.ToInt32(value) == 1;
 						break;
 
 					case "use multimon":
-						props.UseMultiMonitor = (Convert.ToInt32(lastvar) == 1);
+						props.UseMultiMonitor = (Convert.ToInt32(value) == 1);
 						break;
 
 					case "enablecredsspsupport":
 						// The file states whether CredSSP is enabled while the property stores the
 						// opposite, so 1 becomes DisableCredSSP = false.
-						props.DisableCredSSP = !(Convert.ToInt32(lastvar) == 1);
+						props.DisableCredSSP = !(Convert.ToInt32(value) == 1);
 						break;
 
 					case "load balancer info":
 					case "loadbalanceinfo":
-						props.LoadBalancerInfo = lastvar;
+						props.LoadBalancerInfo = value;
 						break;
 
 					case "authentication level":
 						// Levels 0 and 2 map to AttemptAuth, and 1 and 3 map to NoAuth. Any other
 						// number leaves the current value.
-						switch (Convert.ToInt32(lastvar))
+						switch (Convert.ToInt32(value))
 						{
 							case 0:
 								props.Authentication = RDPConnectionProperties.AuthenticationLevel.AttemptAuth;
@@ -501,28 +501,28 @@ namespace PlugInRDP.Helper
 			}
 		}
 
-		private void SetRdpLocalResourcesProperty(string firstvar, string lastvar, RDPLocalResourcesProperties props)
+		private void SetRdpLocalResourcesProperty(string key, string value, RDPLocalResourcesProperties props)
 		{
 			try
 			{
-				switch (firstvar)
+				switch (key)
 				{
 					case "drivestoredirect":
 						// An empty list turns drive redirection off, and "*" redirects all drives
 						// dynamically. Otherwise the ';'-separated entries become drives numbered
 						// 0, 1, 2 in file order.
-						if (string.IsNullOrEmpty(lastvar))
+						if (string.IsNullOrEmpty(value))
 						{
 							props.LocalDrives = false;
 							break;
 						}
 						props.LocalDrives = true;
-						if (lastvar == "*")
+						if (value == "*")
 						{
 							props.DynamicLocalDrives = true;
 							break;
 						}
-						string[] drivePaths = lastvar.Split(';');
+						string[] drivePaths = value.Split(';');
 						if (drivePaths != null)
 						{
 							props.RdpDrives = new List<RdpDrive>();
@@ -537,11 +537,11 @@ namespace PlugInRDP.Helper
 
 					case "audiomode":
 						// 1 plays on the server, 2 redirects, and every other number means none.
-						if (Convert.ToInt32(lastvar) == 1)
+						if (Convert.ToInt32(value) == 1)
 						{
 							props.RemoteAudioPlayback = RDPLocalResourcesProperties.RDPRemoteAudioPlayback.PlayOnServer;
 						}
-						else if (Convert.ToInt32(lastvar) == 2)
+						else if (Convert.ToInt32(value) == 2)
 						{
 							props.RemoteAudioPlayback = RDPLocalResourcesProperties.RDPRemoteAudioPlayback.Redirect;
 						}
@@ -552,7 +552,7 @@ namespace PlugInRDP.Helper
 						break;
 
 					case "audiocapturemode":
-						if (Convert.ToInt32(lastvar) == 1)
+						if (Convert.ToInt32(value) == 1)
 						{
 							props.RemoteAudioRecording = RDPLocalResourcesProperties.RDPRemoteAudioRecording.RecordFromThisComputer;
 						}
@@ -563,29 +563,29 @@ namespace PlugInRDP.Helper
 						break;
 
 					case "redirectdrives":
-						props.LocalDrives = Convert.ToInt32(lastvar) == 1;
+						props.LocalDrives = Convert.ToInt32(value) == 1;
 						break;
 
 					case "redirectprinters":
-						props.Printer = Convert.ToInt32(lastvar) == 1;
+						props.Printer = Convert.ToInt32(value) == 1;
 						break;
 
 					case "redirectcomports":
-						props.Serial = Convert.ToInt32(lastvar) == 1;
+						props.Serial = Convert.ToInt32(value) == 1;
 						break;
 
 					case "keyboardhook":
 						// The number is cast straight to the enum. The enum's numeric values must
 						// match the file's, and an undefined number is stored as is.
-						props.KeyboardMode = (RDPLocalResourcesProperties.RDPKeyboardMode)Convert.ToInt32(lastvar);
+						props.KeyboardMode = (RDPLocalResourcesProperties.RDPKeyboardMode)Convert.ToInt32(value);
 						break;
 
 					case "redirectsmartcards":
-						props.SmartCard = Convert.ToInt32(lastvar) == 1;
+						props.SmartCard = Convert.ToInt32(value) == 1;
 						break;
 
 					case "redirectclipboard":
-						props.ClipBoard = Convert.ToInt32(lastvar) == 1;
+						props.ClipBoard = Convert.ToInt32(value) == 1;
 						break;
 				}
 			}
@@ -594,20 +594,20 @@ namespace PlugInRDP.Helper
 			}
 		}
 
-		private void SetRdpGatewayProperties(string firstvar, string lastvar, RDPGatewayProperties props)
+		private void SetRdpGatewayProperties(string key, string value, RDPGatewayProperties props)
 		{
 			try
 			{
-				switch (firstvar)
+				switch (key)
 				{
 					case "gatewayhostname":
 					case "rdgateway":
-						props.Servername = lastvar;
+						props.Servername = value;
 						break;
 
 					case "gatewaycredentialssource":
 						// Only 0, 1 and 4 are mapped. Other numbers keep the previous logon type.
-						switch (Convert.ToInt32(lastvar))
+						switch (Convert.ToInt32(value))
 						{
 							case 0:
 								props.LogonType = RDGatewayLogonTypes.UsernamePassword;
@@ -626,7 +626,7 @@ namespace PlugInRDP.Helper
 					case "gatewayusagemethod":
 						// 0 and 4 turn the gateway off. 1, 2 and 3 use it, and only 2 also
 						// bypasses it.
-						switch (Convert.ToInt32(lastvar))
+						switch (Convert.ToInt32(value))
 						{
 							case 0:
 								props.UsageType = RDPGatewayProperties.RDGatewayUsageTypes.DoNotUse;
@@ -664,16 +664,16 @@ namespace PlugInRDP.Helper
 			}
 		}
 
-		private void SetRdpExperienceProperties(string firstvar, string lastvar, RDPExperienceProperties props)
+		private void SetRdpExperienceProperties(string key, string value, RDPExperienceProperties props)
 		{
 			try
 			{
-				switch (firstvar)
+				switch (key)
 				{
 					case "session bpp":
 						// Only 8, 15, 16, 24 and 32 are recognised. Any other depth keeps the
 						// previous value.
-						switch (Convert.ToInt32(lastvar))
+						switch (Convert.ToInt32(value))
 						{
 							case 8:
 								props.ColorDepth = RDPExperienceProperties.RDPColorDepthTypes._8bit;
@@ -698,43 +698,43 @@ namespace PlugInRDP.Helper
 						break;
 
 					case "bandwidthautodetect":
-						props.DetectConnectionQuality = Convert.ToInt32(lastvar) == 1;
+						props.DetectConnectionQuality = Convert.ToInt32(value) == 1;
 						break;
 
 					case "redirectdirectx":
-						props.DirectX = Convert.ToInt32(lastvar) == 1;
+						props.DirectX = Convert.ToInt32(value) == 1;
 						break;
 
 					case "allow desktop composition":
-						props.DesktopComposition = Convert.ToInt32(lastvar) == 1;
+						props.DesktopComposition = Convert.ToInt32(value) == 1;
 						break;
 
 					case "allow font smoothing":
-						props.FontSmoothing = Convert.ToInt32(lastvar) == 1;
+						props.FontSmoothing = Convert.ToInt32(value) == 1;
 						break;
 
 					case "bitmapcachepersistenable":
-						props.BitmapCaching = Convert.ToInt32(lastvar) == 1;
+						props.BitmapCaching = Convert.ToInt32(value) == 1;
 						break;
 
 					case "smart sizing":
-						props.SmartSizing = Convert.ToInt32(lastvar) == 1;
+						props.SmartSizing = Convert.ToInt32(value) == 1;
 						break;
 
 					case "disable wallpaper":
 						// The "disable ..." keys are inverted: 0 in the file turns the feature on.
-						props.DesktopBackground = Convert.ToInt32(lastvar) == 0;
+						props.DesktopBackground = Convert.ToInt32(value) == 0;
 						break;
 
 					case "disable full window drag":
-						props.ShowContentsWhileDraging = Convert.ToInt32(lastvar) == 0;
+						props.ShowContentsWhileDraging = Convert.ToInt32(value) == 0;
 						break;
 
 					case "disable cursor setting":
 						break;
 
 					case "disable themes":
-						props.VisualStyles = Convert.ToInt32(lastvar) == 0;
+						props.VisualStyles = Convert.ToInt32(value) == 0;
 						break;
 				}
 			}
@@ -743,25 +743,25 @@ namespace PlugInRDP.Helper
 			}
 		}
 
-		private void SetRdpStartProgramProperties(string firstvar, string lastvar, RDPStartProgramProperties props)
+		private void SetRdpStartProgramProperties(string key, string value, RDPStartProgramProperties props)
 		{
 			try
 			{
-				switch (firstvar)
+				switch (key)
 				{
 					case "shell working directory":
-						props.StartFolder = lastvar;
+						props.StartFolder = value;
 						break;
 					// "alternate shell" and "remoteapplicationprogram" both set ExecutablePath, so
 					// whichever comes later in the file wins.
 					case "remoteapplicationprogram":
-						props.ExecutablePath = lastvar;
+						props.ExecutablePath = value;
 						break;
 					case "remoteapplicationmode":
-						props.StartProgram = Convert.ToInt32(lastvar) == 1;
+						props.StartProgram = Convert.ToInt32(value) == 1;
 						break;
 					case "alternate shell":
-						props.ExecutablePath = lastvar;
+						props.ExecutablePath = value;
 						break;
 
 				}
