@@ -127,9 +127,9 @@ namespace PlugInRDP.Controls
             {
                 //INFO: Disabling event handlers when checking node
                 m_initDone = false;
-                foreach (TreeListNode node2 in node.Nodes)
+                foreach (TreeListNode child in node.Nodes)
                 {
-                    node2.Checked = node.Checked;
+                    child.Checked = node.Checked;
                 }
                 m_initDone = true;
             }
