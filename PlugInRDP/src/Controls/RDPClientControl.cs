@@ -742,7 +742,7 @@ namespace PlugInRDP.Controls
         /// <summary>
         /// Add a reconnect button to rdpcontrol to reconnect on the same place
         /// </summary>
-        private void AddReconnectButtonToControl(string msg1, string msg2)
+        private void AddReconnectButtonToControl(string message, string details)
         {
             // The layout has seven rows. The 50% rows at the top and bottom center the content
             // vertically. Rows 1 and 2 hold the messages, row 3 the button in the 120 px middle
@@ -802,7 +802,7 @@ namespace PlugInRDP.Controls
             this.labelMsg1.Appearance.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Center;
             this.labelMsg1.Name = "labelMsg1";
             this.labelMsg1.AutoSize = true;
-            this.labelMsg1.Text = msg1;
+            this.labelMsg1.Text = message;
             this.tableLayoutPanel1.SetColumnSpan(this.labelMsg1, 3);
 
             // 
@@ -813,7 +813,7 @@ namespace PlugInRDP.Controls
             this.labelMsg2.Appearance.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Center;
             this.labelMsg2.Name = "labelMsg2";
             this.labelMsg2.AutoSize = true;
-            this.labelMsg2.Text = msg2;
+            this.labelMsg2.Text = details;
             this.tableLayoutPanel1.SetColumnSpan(this.labelMsg2, 3);
 
             // The RDP view is hidden while the panel is shown; Reconnect makes it visible again.
