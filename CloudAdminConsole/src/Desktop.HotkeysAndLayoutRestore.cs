@@ -548,7 +548,7 @@ namespace CloudAdminConsole
             {
                 dest = connDest;
             }
-            var opProt = csParams.Protocol;
+            var protocol = csParams.Protocol;
 
             connParams.BaseItem.Text = dest;
             connParams.BaseItem.ImageId = ImageIds.Connection;
@@ -557,8 +557,8 @@ namespace CloudAdminConsole
                 connParams.ConnectionProperties = new ConnectionProperties();
             }
             connParams.ConnectionProperties.Destination = dest;
-            connParams.Protocol = opProt;
-            connParams.ConnectionProperties.Protocol = opProt;
+            connParams.Protocol = protocol;
+            connParams.ConnectionProperties.Protocol = protocol;
             if (connParams.DisplayProperties == null)
             {
                 connParams.DisplayProperties = new DisplayProperties();
