@@ -463,7 +463,7 @@ namespace CloudAdminConsole.Helper
             else
             {
                 // LoginMethod must parse to 0, 1 or 5 to take effect. Any other number, or text
-                // that does not convert, leaves WinNTLogin in place.
+                // that does not convert, leaves WindowsAccount in place.
                 var envLoginType = EnvironmentProtectionTypes.WindowsAccount;
                 if (!String.IsNullOrEmpty(cmd.LoginMethod))
                 {
