@@ -36,14 +36,14 @@ namespace PlugInVMware.Helper
 
 				try
 				{
-					prileno.cysaNex.VirtualEnvironment vexX = GetVirtualEnvironment(connectionId);
+					prileno.cysaNex.VirtualEnvironment virtualEnvironment = GetVirtualEnvironment(connectionId);
 
 					// This continues, so a connection without usable credentials is skipped
 					// and the rest of the batch still runs.
-					if (vexX == null)
+					if (virtualEnvironment == null)
 						continue;
 
-					((prileno.cysaNex.VEConnector)esxEnv).ConnectEnvironment(vexX);
+					((prileno.cysaNex.VEConnector)esxEnv).ConnectEnvironment(virtualEnvironment);
 					IBaseItem connectionItem = CloudAdminCommon.Access.DataAccessor.BaseItemGet(connectionId);
 
 					prileno.cysaNex.VirtualMachine virtualMachine = ((prileno.cysaNex.VEConnector)esxEnv).GetVirtualMachineOrTemplate(connectionItem.ExternalId, false);
