@@ -48,10 +48,10 @@ namespace PlugInVMware.Helper
 					if (hyperVProps == null)
 						continue;
 
-					((prileno.cysaNex.VEConnector)hypervEnv).ConnectEnvironment4Job(hyperVProps);
+					hypervEnv.ConnectEnvironment4Job(hyperVProps);
 					CloudAdminAPI.Interfaces.IBaseItem connectionItem = CloudAdminCommon.Access.DataAccessor.BaseItemGet(connectionId);
 
-					prileno.cysaNex.VirtualMachine virtualMachine = ((prileno.cysaNex.VEConnector)hypervEnv).GetVirtualMachineOrTemplate(connectionItem.ExternalId, false);
+					prileno.cysaNex.VirtualMachine virtualMachine = hypervEnv.GetVirtualMachineOrTemplate(connectionItem.ExternalId, false);
 
 					prileno.cysaNex.VEFunctionsResult answerCommand = default(prileno.cysaNex.VEFunctionsResult);
 
@@ -70,23 +70,23 @@ namespace PlugInVMware.Helper
 					{
 						case HyperVActionTypes.PauseVM:
 							commandText = "PauseVM";
-							answerCommand = ((prileno.cysaNex.VEConnector)hypervEnv).PauseVM(virtualMachine, false);
+							answerCommand = hypervEnv.PauseVM(virtualMachine, false);
 							break;
 						case HyperVActionTypes.ResetVM:
 							commandText = "ResetVM";
-							answerCommand = ((prileno.cysaNex.VEConnector)hypervEnv).ResetVM(virtualMachine, false);
+							answerCommand = hypervEnv.ResetVM(virtualMachine, false);
 							break;
 						case HyperVActionTypes.ShutdownVM:
 							commandText = "ShutdownVM";
-							answerCommand = ((prileno.cysaNex.VEConnector)hypervEnv).GuestSystemShutdown(virtualMachine, false);
+							answerCommand = hypervEnv.GuestSystemShutdown(virtualMachine, false);
 							break;
 						case HyperVActionTypes.StartVM:
 							commandText = "StartVM";
-							answerCommand = ((prileno.cysaNex.VEConnector)hypervEnv).StartVM(virtualMachine, false);
+							answerCommand = hypervEnv.StartVM(virtualMachine, false);
 							break;
 						case HyperVActionTypes.StopVM:
 							commandText = "StopVM";
-							answerCommand = ((prileno.cysaNex.VEConnector)hypervEnv).StopVM(virtualMachine, false);
+							answerCommand = hypervEnv.StopVM(virtualMachine, false);
 							break;
 					}
 
@@ -103,7 +103,7 @@ namespace PlugInVMware.Helper
 				}
 				finally
 				{
-					((prileno.cysaNex.VEConnector)hypervEnv).Dispose();
+					hypervEnv.Dispose();
 					// Resets the wait cursor after every connection, including ones that fail or
 					// are skipped.
 					System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.Default;

@@ -43,10 +43,10 @@ namespace PlugInVMware.Helper
 					if (virtualEnvironment == null)
 						continue;
 
-					((prileno.cysaNex.VEConnector)esxEnv).ConnectEnvironment(virtualEnvironment);
+					esxEnv.ConnectEnvironment(virtualEnvironment);
 					IBaseItem connectionItem = CloudAdminCommon.Access.DataAccessor.BaseItemGet(connectionId);
 
-					prileno.cysaNex.VirtualMachine virtualMachine = ((prileno.cysaNex.VEConnector)esxEnv).GetVirtualMachineOrTemplate(connectionItem.ExternalId, false);
+					prileno.cysaNex.VirtualMachine virtualMachine = esxEnv.GetVirtualMachineOrTemplate(connectionItem.ExternalId, false);
 
 					prileno.cysaNex.VEFunctionsResult answer = default(prileno.cysaNex.VEFunctionsResult);
 
@@ -64,29 +64,29 @@ namespace PlugInVMware.Helper
 					{
 						case EsxActionTypes.PauseVM:
 							commandText = "PauseVM";
-							answer = ((prileno.cysaNex.VEConnector)esxEnv).PauseVM(virtualMachine);
+							answer = esxEnv.PauseVM(virtualMachine);
 							break;
 						case EsxActionTypes.ResetVM:
 							commandText = "ResetVM";
-							answer = ((prileno.cysaNex.VEConnector)esxEnv).ResetVM(virtualMachine);
+							answer = esxEnv.ResetVM(virtualMachine);
 							break;
 						case EsxActionTypes.RebootVM:
 							commandText = "RebootVM";
-							answer = ((prileno.cysaNex.VEConnector)esxEnv).GuestSystemReboot(virtualMachine);
+							answer = esxEnv.GuestSystemReboot(virtualMachine);
 							break;
 						case EsxActionTypes.ShutdownVM:
 							commandText = "ShutdownVM";
-							answer = ((prileno.cysaNex.VEConnector)esxEnv).GuestSystemShutdown(virtualMachine);
+							answer = esxEnv.GuestSystemShutdown(virtualMachine);
 							break;
 						case EsxActionTypes.StartVM:
 							commandText = "StartVM";
-							answer = ((prileno.cysaNex.VEConnector)esxEnv).StartVM(virtualMachine, true);
+							answer = esxEnv.StartVM(virtualMachine, true);
 							break;
 						case EsxActionTypes.StopVM:
 							// The command text is written to the change log as-is, so changing it
 							// also changes what existing log consumers see.
 							commandText = "StoptVM";
-							answer = ((prileno.cysaNex.VEConnector)esxEnv).StopVM(virtualMachine);
+							answer = esxEnv.StopVM(virtualMachine);
 							break;
 					}
 
@@ -102,7 +102,7 @@ namespace PlugInVMware.Helper
 				}
 				finally
 				{
-					((prileno.cysaNex.VEConnector)esxEnv).Dispose();
+					esxEnv.Dispose();
 				}
 			}
 		}
