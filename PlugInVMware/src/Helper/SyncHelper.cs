@@ -239,7 +239,7 @@ namespace PlugInVMware.Helper
                 }
 
                 Dictionary<string, prileno.cysaNex.VirtualMachine> allMachines = null;
-                prileno.cysaNex.VEStructureItem vStr = null;
+                prileno.cysaNex.VEStructureItem vmsAndTemplatesView = null;
                 DataObjects.SyncType syncType = DataObjects.SyncType.HostAndClusters;
                 DataObjects.SyncMapping mapping = DataObjects.SyncMapping.NameName;
                 bool flatSync = false;
@@ -258,17 +258,17 @@ namespace PlugInVMware.Helper
                     options.IgnoreDestination = esxProps.IgnoreDestinationStructure;
                     mapping = esxProps.Mapping;
                     flatSync = esxProps.FlatSync;
-                    prileno.cysaNex.vVM.ESXEnvironment vVMW = new prileno.cysaNex.vVM.ESXEnvironment(ve);
+                    prileno.cysaNex.vVM.ESXEnvironment esxEnv = new prileno.cysaNex.vVM.ESXEnvironment(ve);
                     
                     // A Hosts sync needs only the flat machine list. Every other sync type loads
                     // the full VM-and-templates inventory tree.
                     if (esxProps.SyncType == DataObjects.SyncType.HostAndClusters)
                     {
-                        allMachines = vVMW.GetVirtualMachines(true);
+                        allMachines = esxEnv.GetVirtualMachines(true);
                     }
                     else
                     {
-                        vStr = vVMW.GetVmAndTemplatesView(null, true);
+                        vmsAndTemplatesView = esxEnv.GetVmAndTemplatesView(null, true);
                     }
                         
                 }
@@ -285,14 +285,14 @@ namespace PlugInVMware.Helper
                     options.IgnoreDestinationField = hvProps.IgnoreDestination;
                     flatSync = hvProps.FlatSync;
 
-                    prileno.cysaNex.vMSH.MSHEnvironment vVMW = new prileno.cysaNex.vMSH.MSHEnvironment(ve);
+                    prileno.cysaNex.vMSH.MSHEnvironment hypervEnv = new prileno.cysaNex.vMSH.MSHEnvironment(ve);
                     // The Hyper-V environment connects before the machines are read.
-                    vVMW.ConnectEnvironment4Job(ve);
+                    hypervEnv.ConnectEnvironment4Job(ve);
                     // No inventory tree is loaded for Hyper-V. Any sync type other than Hosts
-                    // leaves vStr null and ends with the "no valid server" message.
+                    // leaves vmsAndTemplatesView null and ends with the "no valid server" message.
                     if (hvProps.SyncType == DataObjects.SyncType.HostAndClusters)
                     {
-                        allMachines = vVMW.GetVirtualMachines(true);
+                        allMachines = hypervEnv.GetVirtualMachines(true);
                     }
                 }
 
@@ -436,14 +436,14 @@ namespace PlugInVMware.Helper
                 {
                     // Also reached by a Hyper-V sync with a type other than Hosts, because no tree
                     // is loaded there.
-                    if (vStr == null)
+                    if (vmsAndTemplatesView == null)
                     {
                         MessagesAccessor.Messages.AddMessage(owner, MessageTypes.Information, Properties.Resources.NoValidEsxServer);
                         return false;
                     }
 
-                    if(vStr != null)
-                        AddSyncObjectToList(sourceFolders, vStr, null, mapping,
+                    if(vmsAndTemplatesView != null)
+                        AddSyncObjectToList(sourceFolders, vmsAndTemplatesView, null, mapping,
                             props,
                             customFields); 
                 }
