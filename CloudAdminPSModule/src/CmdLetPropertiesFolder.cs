@@ -38,16 +38,16 @@ namespace CloudAdminPSModule
           return;
         }
 
-        var lConnProperties = DataAccessor.PropertiesGet(result, CloudAdminAPI.BaseIds.NodeTypeIds.FolderConnections, CloudAdminAPI.BaseIds.NodeRolePropertyIds.CredAssignment, UsageType);
+        var xmlPropData = DataAccessor.PropertiesGet(result, CloudAdminAPI.BaseIds.NodeTypeIds.FolderConnections, CloudAdminAPI.BaseIds.NodeRolePropertyIds.CredAssignment, UsageType);
         // A missing or empty stored value yields an empty credentials object, so callers always
         // get the same output type.
-        if (string.IsNullOrEmpty(lConnProperties))
+        if (string.IsNullOrEmpty(xmlPropData))
         {
           WriteObject(new CloudAdminCommon.DataObjects.AssignedCredentialsProperties(), true);
           return;
         }
 
-        var assignedCredentials = (CloudAdminCommon.DataObjects.AssignedCredentialsProperties)CommonHelper.Helper.SerializerFunctions.GetObjectFromXmlString(typeof(CloudAdminCommon.DataObjects.AssignedCredentialsProperties), lConnProperties);
+        var assignedCredentials = (CloudAdminCommon.DataObjects.AssignedCredentialsProperties)CommonHelper.Helper.SerializerFunctions.GetObjectFromXmlString(typeof(CloudAdminCommon.DataObjects.AssignedCredentialsProperties), xmlPropData);
         WriteObject(assignedCredentials, true);
       }
     }
@@ -107,14 +107,14 @@ namespace CloudAdminPSModule
         CloudAdminCommon.DataObjects.AssignedCredentialsProperties lConnProperties = null;
         if (lConnProperties == null)
         {
-          var lTemp = DataAccessor.PropertiesGet(item, CloudAdminAPI.BaseIds.NodeTypeIds.FolderConnections, CloudAdminAPI.BaseIds.NodeRolePropertyIds.CredAssignment, UsageType);
-          if (string.IsNullOrEmpty(lTemp))
+          var xmlPropData = DataAccessor.PropertiesGet(item, CloudAdminAPI.BaseIds.NodeTypeIds.FolderConnections, CloudAdminAPI.BaseIds.NodeRolePropertyIds.CredAssignment, UsageType);
+          if (string.IsNullOrEmpty(xmlPropData))
           {
             lConnProperties = new CloudAdminCommon.DataObjects.AssignedCredentialsProperties();
           }
           else
           {
-            lConnProperties = (CloudAdminCommon.DataObjects.AssignedCredentialsProperties)CommonHelper.Helper.SerializerFunctions.GetObjectFromXmlString(typeof(CloudAdminCommon.DataObjects.AssignedCredentialsProperties), lTemp);
+            lConnProperties = (CloudAdminCommon.DataObjects.AssignedCredentialsProperties)CommonHelper.Helper.SerializerFunctions.GetObjectFromXmlString(typeof(CloudAdminCommon.DataObjects.AssignedCredentialsProperties), xmlPropData);
           }
 
           // BoundParameters is checked instead of the value so that an omitted CredentialsItemId
