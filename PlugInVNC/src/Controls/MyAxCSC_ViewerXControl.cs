@@ -15,10 +15,10 @@ namespace PlugInVNC.Controls
                 try {
                     base.Select();
                     base.Focus();
-                    DockPanel dockPanel = DockHelper.GetDockPanelOfControl((Control)this);
+                    DockPanel dockPanel = DockHelper.GetDockPanelOfControl(this);
                     if (dockPanel != null) {
-                       ((Control)dockPanel).Select();
-                    ((Control)dockPanel).Focus();
+                       dockPanel.Select();
+                    dockPanel.Focus();
                     }
                 } catch (Exception) { }
             }
