@@ -40,19 +40,19 @@ namespace CommonHelper.Directory
     // constructor to oberwrite all variables
     public DirectoryView(string nodeName, string dispName, TreeNodeType nodeType, List<DirectoryView> children, DirectoryView parent, DirProvider dirProv, string searchFilter)
 		{
-			inizializeIt(nodeName, dispName, nodeType, children, parent, dirProv, searchFilter);
+			initialize(nodeName, dispName, nodeType, children, parent, dirProv, searchFilter);
 		}
 
     //for inner usage where dirProv and searchFilter is already initialized with parent
     public DirectoryView(string nodeName, string dispName, TreeNodeType nodeType, List<DirectoryView> children, DirectoryView parent)
     {
-      inizializeIt(nodeName, dispName, nodeType, children, parent, null, null);
+      initialize(nodeName, dispName, nodeType, children, parent, null, null);
     }
 
 		//constructor to use for collect nodes without child in constructorCall
 		public DirectoryView(string nodeName, string dispName, TreeNodeType nodeType, DirectoryView parent, DirProvider dirProv, string searchFilter)
 		{
-			inizializeIt(nodeName, dispName, nodeType, null, parent, dirProv, searchFilter);
+			initialize(nodeName, dispName, nodeType, null, parent, dirProv, searchFilter);
 		}
 
     //constructor to use for collect nodes without child in constructorCall
@@ -60,17 +60,17 @@ namespace CommonHelper.Directory
     {
       // The display name is taken from the first element of the path, so "CN=Srv01,OU=IT,DC=x"
       // shows as "Srv01".
-      inizializeIt(nodeName, getNameFromPath(nodeName), nodeType, null, parent, dirProv, searchFilter);
+      initialize(nodeName, getNameFromPath(nodeName), nodeType, null, parent, dirProv, searchFilter);
     }
 
     //for inner usage where dirProv and searchFilter is already initialized with parent
     public DirectoryView(string nodeName, string dispName, TreeNodeType nodeType, DirectoryView parent)
 		{
-			inizializeIt(nodeName, dispName, nodeType, null, parent, null, null);
+			initialize(nodeName, dispName, nodeType, null, parent, null, null);
 		}
 
 		// function to initialize the object
-		private void inizializeIt(string nodeName, string dispName, TreeNodeType nodeType, List<DirectoryView> children, DirectoryView parent, DirProvider dirProv, string searchFilter)
+		private void initialize(string nodeName, string dispName, TreeNodeType nodeType, List<DirectoryView> children, DirectoryView parent, DirProvider dirProv, string searchFilter)
 		{
 			m_nodeName = nodeName;
 			m_NodeType = nodeType;
