@@ -103,7 +103,7 @@ namespace PlugInHttp.Controls
                 {
                     try
                     {
-                        Guid parentGuid = new Guid((string)m_ConnectionParams.SpecialParameters["ParentConnId"].ToString());
+                        Guid parentGuid = new Guid(m_ConnectionParams.SpecialParameters["ParentConnId"].ToString());
                         if (!parentGuid.Equals(Guid.Empty))
                         {
                             parentConnId = parentGuid;
