@@ -665,7 +665,7 @@ namespace PlugInVNC.Controls
 					// viewonly
 					DXMenuCheckItem btnVncViewOnly = new DXMenuCheckItem(Resources.Connection_MenuExtension_VNCViewOnly, this.btnVncViewOnly.Checked);
 					btnVncViewOnly.Checked = this.btnVncViewOnly.Checked;
-					btnVncViewOnly.Click += new EventHandler(BtnVncViewOnly2_Click);
+					btnVncViewOnly.Click += new EventHandler(menuItemVncViewOnly_Click);
 
 					// refreshscreen
 					DXMenuItem btnVncRefreshScreen = new DXMenuItem(Resources.Connection_MenuExtension_RefreshScreen, this.btnVncRefreshScreen_Click);
@@ -695,7 +695,7 @@ namespace PlugInVNC.Controls
 		/// <summary>
 		/// this procedure is neccessary for avoiding unchecking the state  of the monu item by default
 		/// </summary>
-		private void BtnVncViewOnly2_Click(object sender, EventArgs e)
+		private void menuItemVncViewOnly_Click(object sender, EventArgs e)
 		{
 			btnVncViewOnly_Click(null, null);
 		}
