@@ -713,29 +713,29 @@ namespace PlugInSync.Helper
                   { }
                 }
 
-                string nameName = cnProvider.GetStringFromResponse("Name", 0, 0);
+                string objectName = cnProvider.GetStringFromResponse("Name", 0, 0);
                 string fqdn = cnProvider.GetStringFromResponse("dNSHostName", 0, 0);
 
                 switch (props.NameMapping)
                 {
                   case ActiveDirectoryProperties.SyncNameMapping.NameName:
-                    syncParam.Name = nameName;
+                    syncParam.Name = objectName;
                     syncParam.ComputerName = syncParam.Name;
                     break;
                   case ActiveDirectoryProperties.SyncNameMapping.NameFQDN:
-                    syncParam.Name = nameName;
+                    syncParam.Name = objectName;
                     syncParam.ComputerName = fqdn;
                     break;
                   case ActiveDirectoryProperties.SyncNameMapping.NameDescName:
-                    syncParam.Name = nameName;
+                    syncParam.Name = objectName;
                     if (!string.IsNullOrEmpty(syncParam.Description))
                     {
                       syncParam.Name = syncParam.Name + " (" + syncParam.Description + ")";
                     }
-                    syncParam.ComputerName = nameName;
+                    syncParam.ComputerName = objectName;
                     break;
                   case ActiveDirectoryProperties.SyncNameMapping.NameDescFQDN:
-                    syncParam.Name = nameName;
+                    syncParam.Name = objectName;
                     if (!string.IsNullOrEmpty(syncParam.Description))
                     {
                       syncParam.Name = syncParam.Name + " (" + syncParam.Description + ")";
@@ -1087,29 +1087,29 @@ namespace PlugInSync.Helper
                     { }
                   }
 
-                  string nameName = cnProvider.GetStringFromResponse("Name", memberId, 0);
+                  string objectName = cnProvider.GetStringFromResponse("Name", memberId, 0);
                   string fqdn = cnProvider.GetStringFromResponse("dNSHostName", memberId, 0);
 
                   switch (props.NameMapping)
                   {
                     case ActiveDirectoryProperties.SyncNameMapping.NameName:
-                      syncParam.Name = nameName;
+                      syncParam.Name = objectName;
                       syncParam.ComputerName = syncParam.Name;
                       break;
                     case ActiveDirectoryProperties.SyncNameMapping.NameFQDN:
-                      syncParam.Name = nameName;
+                      syncParam.Name = objectName;
                       syncParam.ComputerName = fqdn;
                       break;
                     case ActiveDirectoryProperties.SyncNameMapping.NameDescName:
-                      syncParam.Name = nameName;
+                      syncParam.Name = objectName;
                       if (!string.IsNullOrEmpty(syncParam.Description))
                       {
                         syncParam.Name = syncParam.Name + " (" + syncParam.Description + ")";
                       }
-                      syncParam.ComputerName = nameName;
+                      syncParam.ComputerName = objectName;
                       break;
                     case ActiveDirectoryProperties.SyncNameMapping.NameDescFQDN:
-                      syncParam.Name = nameName;
+                      syncParam.Name = objectName;
                       if (!string.IsNullOrEmpty(syncParam.Description))
                       {
                         syncParam.Name = syncParam.Name + " (" + syncParam.Description + ")";
