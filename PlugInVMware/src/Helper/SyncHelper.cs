@@ -637,13 +637,13 @@ namespace PlugInVMware.Helper
                                     }
                                     if (customFields != null && customFields.UseForESXSync)
                                     {
-                                        DataObjects.EsxSyncProperties esxNProps = (DataObjects.EsxSyncProperties) props;
-                                        if (!string.IsNullOrEmpty(esxNProps.Custom1) && !string.IsNullOrEmpty(customFields.Custom1Text))
-                                            paConn.Custom1 = GetESXField(esxNProps.Custom1, vm);
-                                        if (!string.IsNullOrEmpty(esxNProps.Custom2) && !string.IsNullOrEmpty(customFields.Custom2Text))
-                                            paConn.Custom2 = GetESXField(esxNProps.Custom2, vm);
-                                        if (!string.IsNullOrEmpty(esxNProps.Custom3) && !string.IsNullOrEmpty(customFields.Custom3Text))
-                                            paConn.Custom3 = GetESXField(esxNProps.Custom3, vm);
+                                        DataObjects.EsxSyncProperties esxProps = (DataObjects.EsxSyncProperties) props;
+                                        if (!string.IsNullOrEmpty(esxProps.Custom1) && !string.IsNullOrEmpty(customFields.Custom1Text))
+                                            paConn.Custom1 = GetESXField(esxProps.Custom1, vm);
+                                        if (!string.IsNullOrEmpty(esxProps.Custom2) && !string.IsNullOrEmpty(customFields.Custom2Text))
+                                            paConn.Custom2 = GetESXField(esxProps.Custom2, vm);
+                                        if (!string.IsNullOrEmpty(esxProps.Custom3) && !string.IsNullOrEmpty(customFields.Custom3Text))
+                                            paConn.Custom3 = GetESXField(esxProps.Custom3, vm);
                                     }
                                 }
                             }
