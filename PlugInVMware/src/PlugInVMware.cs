@@ -490,7 +490,7 @@ namespace PlugInVMware
                     
                     // The all-folders branch returns 1 regardless of how each folder fared; the
                     // results of the individual calls are not collected.
-                    return 1;
+                    return (int)SyncSilentResult.Complete;
                 }
             }
 
@@ -503,27 +503,27 @@ namespace PlugInVMware
                 EsxSyncProperties esxSyncProperties = (EsxSyncProperties)PropertiesHelper.GetPropertyObjectFromList(properties, typeof(EsxSyncProperties));
                 // -71 means the folder holds no sync properties of the requested type; -100 means
                 // the sync itself reported failure.
-                if (baseItem == null || esxSyncProperties == null) return -71;
+                if (baseItem == null || esxSyncProperties == null) return (int)SyncSilentResult.NoSyncProperties;
 
                 if (SyncHelper.StartSyncVMware(null, baseItem, esxSyncProperties, true))
                 {
-                    return 1;
+                    return (int)SyncSilentResult.Complete;
                 }
-                return -100;
+                return (int)SyncSilentResult.Failed;
             }
             else if (type == "HV")
             {
                 HyperVSyncProperties hyperVSyncProperties = (HyperVSyncProperties)PropertiesHelper.GetPropertyObjectFromList(properties, typeof(HyperVSyncProperties));
-                if (baseItem == null || hyperVSyncProperties == null) return -71;
+                if (baseItem == null || hyperVSyncProperties == null) return (int)SyncSilentResult.NoSyncProperties;
 
                 if (SyncHelper.StartSyncHyperV(null, baseItem, hyperVSyncProperties, true))
                 {
-                    return 1;
+                    return (int)SyncSilentResult.Complete;
                 }
-                return -100;
+                return (int)SyncSilentResult.Failed;
             }
 
-            return -1;
+            return (int)SyncSilentResult.Unknown;
         }       
 
         #endregion IPlugInSync
