@@ -278,12 +278,12 @@ namespace PlugInBeyond
                             if (excludeIds == null || !excludeIds.Contains(itemProps.ItemId))
                                 SyncSilent(type, itemProps.ItemId, commands, null);
 
-                    return 1;
+                    return (int)SyncSilentResult.Complete;
                 }
 
                 CloudAdminAPI.Interfaces.IBaseItem item = CloudAdminCommon.Access.DataAccessor.BaseItemGet(id);
                 if (item == null)
-                    return -71;
+                    return (int)SyncSilentResult.NoSyncProperties;
 
                 // Return codes: 1 success, -71 folder has no sync properties, -100 sync reported
                 // failure, -1 unknown type or a node type other than the two folder kinds.
@@ -292,31 +292,31 @@ namespace PlugInBeyond
                     BeyondSyncProperties syncProps = (BeyondSyncProperties)CloudAdminCommon.Helper.PropertiesHelper.GetPropertyObjectFromList(CloudAdminCommon.Access.DataAccessor.PropertiesItemGet(item, NodeTypeIds.FolderCredentials), typeof(BeyondSyncProperties));
 
                     if (syncProps == null)
-                        return -71;
+                        return (int)SyncSilentResult.NoSyncProperties;
 
                     BeyondSync beyondSync = new();
                     // Blocks on the task with Result. There is no parent window in silent mode,
                     // yet showMessage is still passed as true.
                     if (beyondSync.SyncBeyondCredentials(null, item.ItemId, syncProps, true).Result)
-                        return 1;
+                        return (int)SyncSilentResult.Complete;
                     else
-                        return -100;
+                        return (int)SyncSilentResult.Failed;
                 }
                 else if (item.NodeTypeId == NodeTypeIds.FolderConnections)
                 {
                     BeyondConnSyncProperties syncProps = (BeyondConnSyncProperties)CloudAdminCommon.Helper.PropertiesHelper.GetPropertyObjectFromList(CloudAdminCommon.Access.DataAccessor.PropertiesItemGet(item, NodeTypeIds.FolderConnections), typeof(BeyondConnSyncProperties));
 
                     if (syncProps == null)
-                        return -71;
+                        return (int)SyncSilentResult.NoSyncProperties;
 
                     BeyondSync beyondSync = new();
                     if (beyondSync.SyncBeyondConnections(null, item.ItemId, syncProps, true).Result)
-                        return 1;
+                        return (int)SyncSilentResult.Complete;
                     else
-                        return -100;
+                        return (int)SyncSilentResult.Failed;
                 }
             }
-            return -1;
+            return (int)SyncSilentResult.Unknown;
         }
         #endregion IPlugInSync
 

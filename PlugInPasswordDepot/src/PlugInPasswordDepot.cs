@@ -158,7 +158,7 @@ namespace PlugInPasswordDepot
                         this.SyncSilent(type, item.ItemId, commands, null);
                     }
                 }
-                return 1;
+                return (int)BaseIds.SyncSilentResult.Complete;
             }
             // For a non-empty id, the folder's own credential-folder properties are read; returns
             // -71 when it has no sync properties, -100 when the sync reports failure, -1 for any
@@ -170,18 +170,18 @@ namespace PlugInPasswordDepot
                 PasswordDepotSyncProperties pdProps = (PasswordDepotSyncProperties)CloudAdminCommon.Helper.PropertiesHelper.GetPropertyObjectFromList(objects, typeof(PasswordDepotSyncProperties));
                 if (baseItem == null || pdProps == null)
                 {
-                    return -71;
+                    return (int)BaseIds.SyncSilentResult.NoSyncProperties;
                 }
                 PasswordDepotApiHelper syncHelper = new PasswordDepotApiHelper(null);
                 // Blocks on the task result, so this call waits until the sync has finished; a
                 // null parent window is passed because no dialog owner exists in silent mode.
                 if (syncHelper.SyncPasswordDepotCreds(baseItem.ItemId, pdProps, false).Result)
                 {
-                    return 1;
+                    return (int)BaseIds.SyncSilentResult.Complete;
                 }
-                return -100;
+                return (int)BaseIds.SyncSilentResult.Failed;
             }
-            return -1;
+            return (int)BaseIds.SyncSilentResult.Unknown;
         }
         #endregion
 

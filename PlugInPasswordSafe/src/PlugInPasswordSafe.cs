@@ -232,7 +232,7 @@ namespace PlugInPasswordSafe
                         SyncSilent(type, prop.ItemId, commands, null);
                     }
                 }
-                return 1;
+                return (int)SyncSilentResult.Complete;
             }
 
             // The node and its properties are loaded before the type is checked, so an unknown
@@ -245,15 +245,15 @@ namespace PlugInPasswordSafe
                 // -71 means the folder has no sync settings, and -100 means the sync ran but
                 // reported failure.
                 if (node == null || sProps == null)
-                    return -71;
+                    return (int)SyncSilentResult.NoSyncProperties;
                 // With no parent window, .Result blocks until the sync finishes, so the caller
                 // gets a final status code.
                 if (PasswordSafeSync.SyncPasswordSafe(null, node.ItemId, sProps, true).Result)
-                    return 1;
+                    return (int)SyncSilentResult.Complete;
                 else
-                    return -100;
+                    return (int)SyncSilentResult.Failed;
             }
-            return -1;
+            return (int)SyncSilentResult.Unknown;
         }
 
         #endregion IPlugInSync methods

@@ -148,7 +148,7 @@ namespace PlugInPasswordState
                         this.SyncSilent(type, syncFolder.ItemId, commands, null);
                     }
                 }
-                return 1;
+                return (int)SyncSilentResult.Complete;
             }
 
             var item = DataAccessor.BaseItemGet(id);
@@ -160,18 +160,18 @@ namespace PlugInPasswordState
                 // unlike the own-folder-only lookup used in GetCredentials.
                 var syncProps = (PasswordstateSyncProperties)PropertiesHelper.GetPropertyObjectFromList(list, typeof(PasswordstateSyncProperties));
                 if (item == null || syncProps == null)
-                    return -71;  // Properties for synchronization are missing (not on this folder or its parent folders)
+                    return (int)SyncSilentResult.NoSyncProperties;  // Properties for synchronization are missing (not on this folder or its parent folders)
 
                 var sync = new PasswordstateSync();
 
                 // A null parent window runs without a dialog owner, but messages stay switched on.
                 if (sync.SyncPasswordstate(null, item.ItemId, syncProps, true))
-                    return 1;
+                    return (int)SyncSilentResult.Complete;
                 else
-                    return -100; // Synchronization had some errors => check log file
+                    return (int)SyncSilentResult.Failed; // Synchronization had some errors => check log file
             }
             // Type not handled by this plug-in.
-            return -1;
+            return (int)SyncSilentResult.Unknown;
         }
 
         public string GetCredentials(string externalSystem, IBaseItem baseItem, ref CredentialsProperties credProps, ref string errorMessage)

@@ -177,7 +177,7 @@ namespace PlugInPleasant
             if (excludeIds == null || !excludeIds.Contains(prop.ItemId))
               SyncSilent(type, prop.ItemId, commands, excludeIds);
 
-        return 1; // OK
+        return (int)SyncSilentResult.Complete; // OK
       }
 
       // Reached for a concrete id, or for a non-Pleasant type; in the latter case the item is
@@ -190,20 +190,20 @@ namespace PlugInPleasant
         DataObjects.PleasantSyncProperties syncProps = (DataObjects.PleasantSyncProperties)PropertiesHelper.GetPropertyObjectFromList(properties, typeof(DataObjects.PleasantSyncProperties));
 
         if (item == null || syncProps == null)
-          return -71; // No Sync Parameters from source  
+          return (int)SyncSilentResult.NoSyncProperties; // No Sync Parameters from source  
 
         using (PleasantSync sync = new PleasantSync())
         {
           // Passes a null owner, so a credential set to always prompt makes SyncPleasant return
           // false here, yielding -100.
           if (sync.SyncPleasant(null, item.ItemId, syncProps, true))
-            return 1; // OK
+            return (int)SyncSilentResult.Complete; // OK
           else
-            return -100; // sync failed
+            return (int)SyncSilentResult.Failed; // sync failed
         }
       } // end Pleasant
 
-      return -1; // Type not available
+      return (int)SyncSilentResult.Unknown; // Type not available
     }
 
     #endregion

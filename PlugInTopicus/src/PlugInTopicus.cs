@@ -267,7 +267,7 @@ namespace PlugInTopicus
                             SyncSilent(type, item.ItemId, commands, null);
                     }
                 }
-                return 1;
+                return (int)SyncSilentResult.Complete;
             }
 
             var credFolder = DataAccessor.BaseItemGet(id);
@@ -280,22 +280,22 @@ namespace PlugInTopicus
                 {
                     // -71 means the folder has no Topicus sync properties, -100 means the sync
                     // itself failed, and -1 means an unsupported sync type.
-                    return -71;
+                    return (int)SyncSilentResult.NoSyncProperties;
                 }
 
                 // A null parent window marks silent mode, with no dialogs.
                 Helper.TopicusSync sync = new Helper.TopicusSync(null);
                 if (sync.SyncTopicus(credFolder.ItemId, syncProps, true))
                 {
-                    return 1;
+                    return (int)SyncSilentResult.Complete;
                 }
                 else
                 {
-                    return -100;
+                    return (int)SyncSilentResult.Failed;
                 }
             }
 
-            return -1;
+            return (int)SyncSilentResult.Unknown;
         }
 
         /// <summary>
