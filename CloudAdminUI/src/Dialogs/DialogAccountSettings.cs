@@ -163,12 +163,12 @@ namespace CloudAdminUI.Dialogs
       }
       private void FillDomainComboBox()
       {
-         List<DsDomainTrust> li = CloudAdminCommon.User.UserLogin.GetDomainList();
+         List<DsDomainTrust> domainTrusts = CloudAdminCommon.User.UserLogin.GetDomainList();
 
          comboBoxEditDomainDomain.Properties.Items.Clear();
-         foreach (DsDomainTrust o in li)
+         foreach (DsDomainTrust domainTrust in domainTrusts)
          {
-            comboBoxEditDomainDomain.Properties.Items.Add(o);
+            comboBoxEditDomainDomain.Properties.Items.Add(domainTrust);
          }
 
          comboBoxEditDomainDomain.Refresh();
@@ -458,16 +458,16 @@ namespace CloudAdminUI.Dialogs
                               sUsr = HelperUser.GetUserWithoutDomain(sUsr);
                            }
 
-                           byte[] b = DirectoryHelper.GetSIDForUser(strDom, sUsr, textEditDomainPassword.Text, out IdentityReferenceCollection tmp, false);
+                           byte[] sidBytes = DirectoryHelper.GetSIDForUser(strDom, sUsr, textEditDomainPassword.Text, out IdentityReferenceCollection userGroups, false);
 
                            ident = new vCCIdentity(vCCAuthType.Kerberos, true, sUsr, strDom, textEditDomainPassword.Text);
 
-                           princ = new vCCPrincipal(ident, Win32API.ConvertByteToStringSid(b), tmp);
+                           princ = new vCCPrincipal(ident, Win32API.ConvertByteToStringSid(sidBytes), userGroups);
 
-                           CloudAdminCommon.User.UserLogin.LastSid = Win32API.ConvertByteToStringSid(b);
+                           CloudAdminCommon.User.UserLogin.LastSid = Win32API.ConvertByteToStringSid(sidBytes);
                            // The raw SID bytes go to vSecureIT2, while LastSid holds the string
                            // form of the same SID.
-                           prileno.vSIT2.vSecureIT2.InitializeUntrustedUser(b);
+                           prileno.vSIT2.vSecureIT2.InitializeUntrustedUser(sidBytes);
 
                            Thread.CurrentPrincipal = princ;
                         }
@@ -481,43 +481,43 @@ namespace CloudAdminUI.Dialogs
 
                   // Shared by both domain variants; ident and princ are set in every path that
                   // reaches this line.
-                  ChangeLoginUserResult llur = CloudAdminCommon.Access.DataAccessor.ChangeLoginUser(ident.FullName, princ, false, false);
+                  ChangeLoginUserResult changeResult = CloudAdminCommon.Access.DataAccessor.ChangeLoginUser(ident.FullName, princ, false, false);
 
                   // Both outcomes restart the application and skip the profile save and
                   // ChangeLoginPwdAfter below.
-                  if (llur == ChangeLoginUserResult.AlreadyExists)
+                  if (changeResult == ChangeLoginUserResult.AlreadyExists)
                   {
                      XtraMessageBox.Show(this, Resources.UserUpdate_AlreadyExists, CloudAdminAPI.Access.ProgramName.Fullname, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                      CloudAdminAPI.Access.DesktopAccessor.DesktopInterface.RestartApp();
 
                      return;
                   }
-                  else if (llur == ChangeLoginUserResult.Failed)
+                  else if (changeResult == ChangeLoginUserResult.Failed)
                   {
                      CloudAdminAPI.Access.DesktopAccessor.DesktopInterface.RestartApp();
                      return;
                   }
 
                   DataAccessor.SetUserIdByName(ident.FullName);
-                  var ins = ConfigDataAccessor.InternalSettings;
+                  var internalSettings = ConfigDataAccessor.InternalSettings;
                   // Domain logins keep no stored password configuration; only the internal login
                   // fills UPConfig.
-                  ins.UPConfig = String.Empty;
-                  ConfigDataAccessor.InternalSettings = ins;
+                  internalSettings.UPConfig = String.Empty;
+                  ConfigDataAccessor.InternalSettings = internalSettings;
                }
                else if (tabPane1.SelectedPage == tabNavigationPageInternalUser)
                {
                   // The internal login has no principal; true marks it as an internal account.
-                  ChangeLoginUserResult llur = CloudAdminCommon.Access.DataAccessor.ChangeLoginUser(textEditInternalUsername.Text, null, true, false);
+                  ChangeLoginUserResult changeResult = CloudAdminCommon.Access.DataAccessor.ChangeLoginUser(textEditInternalUsername.Text, null, true, false);
 
-                  if (llur == ChangeLoginUserResult.AlreadyExists)
+                  if (changeResult == ChangeLoginUserResult.AlreadyExists)
                   {
                      XtraMessageBox.Show(this, Resources.UserUpdate_AlreadyExists, CloudAdminAPI.Access.ProgramName.Fullname, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                      CloudAdminAPI.Access.DesktopAccessor.DesktopInterface.RestartApp();
 
                      return;
                   }
-                  else if (llur == ChangeLoginUserResult.Failed)
+                  else if (changeResult == ChangeLoginUserResult.Failed)
                   {
                      CloudAdminAPI.Access.DesktopAccessor.DesktopInterface.RestartApp();
                      return;
@@ -529,9 +529,9 @@ namespace CloudAdminUI.Dialogs
                   // initialized here.
                   vSecureIT2.InitializeWithUserPwd(textEditInternalUsername.Text, textEditInternalUserPassword.Text);
 
-                  var ins = ConfigDataAccessor.InternalSettings;
-                  ins.UPConfig = System.Convert.ToBase64String(vSecureIT2.SetClearTextPassword(textEditInternalUsername.Text));
-                  ConfigDataAccessor.InternalSettings = ins;
+                  var internalSettings = ConfigDataAccessor.InternalSettings;
+                  internalSettings.UPConfig = System.Convert.ToBase64String(vSecureIT2.SetClearTextPassword(textEditInternalUsername.Text));
+                  ConfigDataAccessor.InternalSettings = internalSettings;
 
                   ProfileAccessor.Profile.LastLoginDomain = string.Empty;
                   // Remembers the internal account as the last login so it is preselected next
@@ -567,25 +567,25 @@ namespace CloudAdminUI.Dialogs
 
                   
                   // The last argument marks this as a cloud directory login.
-                  ChangeLoginUserResult llur = CloudAdminCommon.Access.DataAccessor.ChangeLoginUser(ident.FullName, princ, false, true);
+                  ChangeLoginUserResult changeResult = CloudAdminCommon.Access.DataAccessor.ChangeLoginUser(ident.FullName, princ, false, true);
 
-                  if (llur == ChangeLoginUserResult.AlreadyExists)
+                  if (changeResult == ChangeLoginUserResult.AlreadyExists)
                   {
                      XtraMessageBox.Show(this, Resources.UserUpdate_AlreadyExists, CloudAdminAPI.Access.ProgramName.Fullname, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                      CloudAdminAPI.Access.DesktopAccessor.DesktopInterface.RestartApp();
 
                      return;
                   }
-                  else if (llur == ChangeLoginUserResult.Failed)
+                  else if (changeResult == ChangeLoginUserResult.Failed)
                   {
                      CloudAdminAPI.Access.DesktopAccessor.DesktopInterface.RestartApp();
                      return;
                   }
 
                   DataAccessor.SetUserIdByName(ident.FullName);
-                  var ins = ConfigDataAccessor.InternalSettings;
-                  ins.UPConfig = String.Empty;
-                  ConfigDataAccessor.InternalSettings = ins;
+                  var internalSettings = ConfigDataAccessor.InternalSettings;
+                  internalSettings.UPConfig = String.Empty;
+                  ConfigDataAccessor.InternalSettings = internalSettings;
                }
                else if (tabPane1.SelectedPage == tabNavigationPageSmartcard)
                {
@@ -648,13 +648,13 @@ namespace CloudAdminUI.Dialogs
                   }
 
                   // Generate SID
-                  IdentityReferenceCollection c = null;
+                  IdentityReferenceCollection userGroups = null;
                   List<string> groups = new List<string>();
                   byte[] userSid = null;
                   if (bDomOK)
-                     userSid = DirectoryHelper.GetSIDForUser_Trusted(sSmcDom, sSmcUser, out c);
+                     userSid = DirectoryHelper.GetSIDForUser_Trusted(sSmcDom, sSmcUser, out userGroups);
                   else
-                     userSid = DirectoryHelper.GetSIDForUser_Untrusted(locTrust.Domain, locTrust.Username, vSecureIT2.Decrypt(locTrust.Password), sSmcUser, out c);
+                     userSid = DirectoryHelper.GetSIDForUser_Untrusted(locTrust.Domain, locTrust.Username, vSecureIT2.Decrypt(locTrust.Password), sSmcUser, out userGroups);
 
                   if (userSid == null)
                   {
@@ -664,10 +664,10 @@ namespace CloudAdminUI.Dialogs
 
                   CloudAdminCommon.User.UserLogin.LastSid = Win32API.ConvertByteToStringSid(userSid);
                   // The group list built here is not passed on; the principal receives the
-                  // collection c itself.
-                  if (c != null)
+                  // collection userGroups itself.
+                  if (userGroups != null)
                   {
-                     foreach (IdentityReference i in c)
+                     foreach (IdentityReference i in userGroups)
                      {
                         groups.Add(i.ToString());
                      }
@@ -676,32 +676,32 @@ namespace CloudAdminUI.Dialogs
                   // The password comes from the domain page's text box, which may be empty or hold
                   // unrelated input.
                   ident = new vCCIdentity(vCCAuthType.Kerberos, true, sSmcUsr, sSmcDom, textEditDomainPassword.Text);
-                  princ = new vCCPrincipal(ident, Win32API.ConvertByteToStringSid(userSid), c);
+                  princ = new vCCPrincipal(ident, Win32API.ConvertByteToStringSid(userSid), userGroups);
 
                   CloudAdminCommon.User.UserLogin.LastSid = Win32API.ConvertByteToStringSid(userSid);
                   prileno.vSIT2.vSecureIT2.InitializeUntrustedUser(userSid);
 
                   Thread.CurrentPrincipal = princ;
 
-                  ChangeLoginUserResult llur = CloudAdminCommon.Access.DataAccessor.ChangeLoginUser(ident.FullName, princ, false, false);
+                  ChangeLoginUserResult changeResult = CloudAdminCommon.Access.DataAccessor.ChangeLoginUser(ident.FullName, princ, false, false);
 
-                  if (llur == ChangeLoginUserResult.AlreadyExists)
+                  if (changeResult == ChangeLoginUserResult.AlreadyExists)
                   {
                      XtraMessageBox.Show(this, Resources.UserUpdate_AlreadyExists, CloudAdminAPI.Access.ProgramName.Fullname, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                      CloudAdminAPI.Access.DesktopAccessor.DesktopInterface.RestartApp();
 
                      return;
                   }
-                  else if (llur == ChangeLoginUserResult.Failed)
+                  else if (changeResult == ChangeLoginUserResult.Failed)
                   {
                      CloudAdminAPI.Access.DesktopAccessor.DesktopInterface.RestartApp();
                      return;
                   }
 
                   DataAccessor.SetUserIdByName(ident.FullName);
-                  var ins = ConfigDataAccessor.InternalSettings;
-                  ins.UPConfig = String.Empty;
-                  ConfigDataAccessor.InternalSettings = ins;
+                  var internalSettings = ConfigDataAccessor.InternalSettings;
+                  internalSettings.UPConfig = String.Empty;
+                  ConfigDataAccessor.InternalSettings = internalSettings;
                }               
 
                // Called only on the success paths, closing the step started by
