@@ -56,9 +56,9 @@ namespace CloudAdminUI.Dialogs
 		void TreeList1_SelectionChanged(object sender, EventArgs e)
 		{
 			// Select All and Select None are enabled only while at least one row is selected.
-			bool enbl = treeList1.Selection != null && treeList1.Selection.Count > 0;
-			toolStripMenuItemSelectAll.Enabled = enbl;
-			toolStripMenuItemSelectNone.Enabled = enbl;
+			bool hasSelection = treeList1.Selection != null && treeList1.Selection.Count > 0;
+			toolStripMenuItemSelectAll.Enabled = hasSelection;
+			toolStripMenuItemSelectNone.Enabled = hasSelection;
 		}
 
 		private void OfflineSync_HelpRequested(object sender, HelpEventArgs hlpevent)
@@ -94,27 +94,27 @@ namespace CloudAdminUI.Dialogs
 			// Every change starts checked. It is unchecked only when its target can't be found.
 			node.Checked = true;
 			
-			string aname = String.Empty;
-			string dname = String.Empty;
+			string actionName = String.Empty;
+			string destinationName = String.Empty;
 			String detail = String.Empty;
 			int imageIdx = -1;
 
 			switch (item.ChangeAction)
 			{
 				case ChangeActionTypes.Add:
-					aname = Properties.Resources.OfflineSyncAction_Add;
+					actionName = Properties.Resources.OfflineSyncAction_Add;
 					break;
 				case ChangeActionTypes.Remove:
-					aname = Properties.Resources.OfflineSyncAction_Remove;
+					actionName = Properties.Resources.OfflineSyncAction_Remove;
 					break;
 				case ChangeActionTypes.Update:
-					aname = Properties.Resources.OfflineSyncAction_Update;
+					actionName = Properties.Resources.OfflineSyncAction_Update;
 					break;
 				case ChangeActionTypes.Copy:
-					aname = Properties.Resources.OfflineSyncAction_Copy;
+					actionName = Properties.Resources.OfflineSyncAction_Copy;
 					break;
 				default:
-					aname = String.Empty;
+					actionName = String.Empty;
 					break;
 			}
 
@@ -124,7 +124,7 @@ namespace CloudAdminUI.Dialogs
 				{
 					case ChangeDestinationTypes.ItemOrder:
 
-						dname = Properties.Resources.OfflineSyncAction_ItemOrder;
+						destinationName = Properties.Resources.OfflineSyncAction_ItemOrder;
 
 						//haal gegevens uit Xml
 						CloudAdminAPI.DataObjects.BaseItem baseitem = (CloudAdminAPI.DataObjects.BaseItem)CommonHelper.Helper.SerializerFunctions.GetObjectFromXmlString(typeof(CloudAdminAPI.DataObjects.BaseItem), item.NewData);
@@ -144,7 +144,7 @@ namespace CloudAdminUI.Dialogs
 
 					case ChangeDestinationTypes.ItemProperties:
 
-						dname = Properties.Resources.OfflineSyncAction_ItemProperties;
+						destinationName = Properties.Resources.OfflineSyncAction_ItemProperties;
 
 						//haal gegevens uit Xml
 						CloudAdminAPI.DataObjects.PropertiesItemData propertiesItemData = (CloudAdminAPI.DataObjects.PropertiesItemData)CommonHelper.Helper.SerializerFunctions.GetObjectFromXmlString(typeof(CloudAdminAPI.DataObjects.PropertiesItemData), item.NewData);
@@ -196,7 +196,7 @@ namespace CloudAdminUI.Dialogs
 
 					case ChangeDestinationTypes.ItemPropertiesUsage:
 
-						dname = Properties.Resources.OfflineSyncAction_ItemPropertiesUsage;
+						destinationName = Properties.Resources.OfflineSyncAction_ItemPropertiesUsage;
 
 						//haal gegevens uit Xml
 						CloudAdminAPI.DataObjects.PropertiesItemUsage propertiesItemUsage = (CloudAdminAPI.DataObjects.PropertiesItemUsage)CommonHelper.Helper.SerializerFunctions.GetObjectFromXmlString(typeof(CloudAdminAPI.DataObjects.PropertiesItemUsage), item.NewData);
@@ -225,7 +225,7 @@ namespace CloudAdminUI.Dialogs
 
 					case ChangeDestinationTypes.ItemRoles:
 
-						dname = Properties.Resources.OfflineSyncAction_ItemRoles;
+						destinationName = Properties.Resources.OfflineSyncAction_ItemRoles;
 
 						// For role changes, NewData holds the item id and OldData holds the role
 						// id. Both are stored as plain Guid strings, not XML.
@@ -246,19 +246,19 @@ namespace CloudAdminUI.Dialogs
 
 					case ChangeDestinationTypes.Items:
 
-						dname = Properties.Resources.OfflineSyncAction_Items;
+						destinationName = Properties.Resources.OfflineSyncAction_Items;
 
 						//kijken of dit object nog bestaat
 						if (item.ChangeAction == ChangeActionTypes.Copy)
 						{
-							List<Guid> copieData = (List<Guid>)CommonHelper.Helper.SerializerFunctions.GetObjectFromXmlString(typeof(List<Guid>), item.NewData);
+							List<Guid> copyIds = (List<Guid>)CommonHelper.Helper.SerializerFunctions.GetObjectFromXmlString(typeof(List<Guid>), item.NewData);
 
 							// Copy data holds three ids: [0] the new item id, [1] the new parent
 							// id, [2] the id of the item being copied.
-							Guid newId = copieData[0];
-							Guid newParentId = copieData[1];
-							CloudAdminAPI.Interfaces.IBaseItem copieItem = CloudAdminCommon.Access.DataAccessor.BaseItemGet(copieData[2]);
-							if (copieItem == null)
+							Guid newId = copyIds[0];
+							Guid newParentId = copyIds[1];
+							CloudAdminAPI.Interfaces.IBaseItem copiedItem = CloudAdminCommon.Access.DataAccessor.BaseItemGet(copyIds[2]);
+							if (copiedItem == null)
 							{
 								detail = Properties.Resources.OfflineSync_UnknownDeleted;
 								imageIdx = 1;
@@ -266,10 +266,10 @@ namespace CloudAdminUI.Dialogs
 							}
 							else
 							{
-								((CloudAdminAPI.DataObjects.BaseItem)copieItem).ItemId = newId;
-								((CloudAdminAPI.DataObjects.BaseItem)copieItem).ParentItemId = newParentId;
-								this.addedItems.Add(copieItem);
-								detail = copieItem.Text;
+								((CloudAdminAPI.DataObjects.BaseItem)copiedItem).ItemId = newId;
+								((CloudAdminAPI.DataObjects.BaseItem)copiedItem).ParentItemId = newParentId;
+								this.addedItems.Add(copiedItem);
+								detail = copiedItem.Text;
 							}
 						}
 						else
@@ -295,7 +295,7 @@ namespace CloudAdminUI.Dialogs
 
 					case ChangeDestinationTypes.ItemSort:
 
-						dname = Properties.Resources.OfflineSyncAction_ItemSort;
+						destinationName = Properties.Resources.OfflineSyncAction_ItemSort;
 
 						//haal gegevens uit Xml
 						CloudAdminAPI.DataObjects.BaseItem baseitemsort = (CloudAdminAPI.DataObjects.BaseItem)CommonHelper.Helper.SerializerFunctions.GetObjectFromXmlString(typeof(CloudAdminAPI.DataObjects.BaseItem), item.NewData);
@@ -313,7 +313,7 @@ namespace CloudAdminUI.Dialogs
 
 					case ChangeDestinationTypes.Logs:
 
-						dname = Properties.Resources.OfflineSyncAction_Logs;
+						destinationName = Properties.Resources.OfflineSyncAction_Logs;
 
 						//haal gegevens uit Xml
 						CloudAdminAPI.Interfaces.LogItem logItem = (CloudAdminAPI.Interfaces.LogItem)CommonHelper.Helper.SerializerFunctions.GetObjectFromXmlString(typeof(CloudAdminAPI.Interfaces.LogItem), item.NewData);
@@ -343,12 +343,12 @@ namespace CloudAdminUI.Dialogs
 						break;
 
 					default:
-						dname = String.Empty;
+						destinationName = String.Empty;
 						break;
 				}
 
-				node.SetValue("ActionType", aname);
-				node.SetValue("Destination", dname);
+				node.SetValue("ActionType", actionName);
+				node.SetValue("Destination", destinationName);
 				node.SetValue("Details", detail);
 				// Image index 0 is the warning icon and 1 is the delete icon. This follows the
 				// order LocalizeControls adds them to svgImageCollection1. -1 shows no icon.
@@ -543,12 +543,12 @@ namespace CloudAdminUI.Dialogs
 								//set or remove
 								if (item.ChangeAction == ChangeActionTypes.Copy)
 								{
-									List<Guid> copieData = (List<Guid>)CommonHelper.Helper.SerializerFunctions.GetObjectFromXmlString(typeof(List<Guid>), item.NewData);
+									List<Guid> copyIds = (List<Guid>)CommonHelper.Helper.SerializerFunctions.GetObjectFromXmlString(typeof(List<Guid>), item.NewData);
 
-									newId = copieData[0];
-									newParentId = copieData[1];
+									newId = copyIds[0];
+									newParentId = copyIds[1];
 
-									CloudAdminCommon.Access.DataAccessor.ItemCopy(CloudAdminCommon.Access.DataAccessor.BaseItemGet(copieData[2]), newParentId, newId);
+									CloudAdminCommon.Access.DataAccessor.ItemCopy(CloudAdminCommon.Access.DataAccessor.BaseItemGet(copyIds[2]), newParentId, newId);
 								}
 								else
 								{
