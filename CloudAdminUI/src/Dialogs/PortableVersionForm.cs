@@ -281,16 +281,16 @@ namespace CloudAdminUI.Dialogs
                     Directory.CreateDirectory(options.DestinationDir);
                 }
 
-                DirectoryInfo destintation = null;
+                DirectoryInfo destinationDir = null;
                 if (!Directory.Exists(options.DestinationDir))
                 {
-                    destintation = Directory.CreateDirectory(options.DestinationDir);
+                    destinationDir = Directory.CreateDirectory(options.DestinationDir);
                 }
                 else
                 {
-                    destintation = new DirectoryInfo(options.DestinationDir);
+                    destinationDir = new DirectoryInfo(options.DestinationDir);
                 }
-                string destinationPath = destintation.FullName;
+                string destinationPath = destinationDir.FullName;
 
 
                 if (options.CopyProgramFiles)
@@ -319,17 +319,17 @@ namespace CloudAdminUI.Dialogs
                             // and each subdirectory right before its contents. For example, with
                             // C:\App as the startup path and E:\Port as the destination,
                             // C:\App\x64 is created as E:\Port\x64.
-                            destintation = Directory.CreateDirectory(((DirectoryInfo)file).FullName.Replace(Application.StartupPath, destinationPath));
+                            destinationDir = Directory.CreateDirectory(((DirectoryInfo)file).FullName.Replace(Application.StartupPath, destinationPath));
                         }
                         else if (file is FileInfo)
                         {
-                            FileInfo tempFile = (FileInfo)file;
-                            tempFile.CopyTo(System.IO.Path.Combine(destintation.FullName, tempFile.Name), options.OverwriteExistingFiles);
+                            FileInfo sourceFile = (FileInfo)file;
+                            sourceFile.CopyTo(System.IO.Path.Combine(destinationDir.FullName, sourceFile.Name), options.OverwriteExistingFiles);
                             // Progress is reported through the worker with the running entry count, not a
                             // percentage, to match the bar's Maximum. The name shown is relative:
                             // C:\App\x64\a.dll becomes \x64\a.dll, and Substring(1) drops the
                             // leading separator to give x64\a.dll.
-                            this.backgroundWorkerCopyFiles.ReportProgress(this.m_FileCounter, tempFile.FullName.Replace(Application.StartupPath, string.Empty).Substring(1));
+                            this.backgroundWorkerCopyFiles.ReportProgress(this.m_FileCounter, sourceFile.FullName.Replace(Application.StartupPath, string.Empty).Substring(1));
                         }
                     }
                 }
