@@ -155,23 +155,23 @@ namespace CloudAdminUI.Dialogs
             if (parent == null || m_DoNotCheckParent)
                 return;
 
-            // vChild means some child is checked and vNoChild means some child is unchecked.
+            // anyChecked means some child is checked and anyUnchecked means some child is unchecked.
             // Children [Checked, Unchecked] make the parent Indeterminate. A parent with no
             // children keeps its state.
-            bool vChild = false;
-            bool vNoChild = false;
+            bool anyChecked = false;
+            bool anyUnchecked = false;
 
-            foreach (TreeListNode vNode in parent.Nodes)
+            foreach (TreeListNode childNode in parent.Nodes)
             {
-                if (vNode.CheckState == CheckState.Unchecked)                
-                    vNoChild = true;                
+                if (childNode.CheckState == CheckState.Unchecked)                
+                    anyUnchecked = true;                
 
-                if (vNode.CheckState == CheckState.Checked)                
-                    vChild = true;                
+                if (childNode.CheckState == CheckState.Checked)                
+                    anyChecked = true;                
 
                 // An Indeterminate child makes the parent Indeterminate whatever the other
                 // children are.
-                if ((vNoChild && vChild) || vNode.CheckState == CheckState.Indeterminate)
+                if ((anyUnchecked && anyChecked) || childNode.CheckState == CheckState.Indeterminate)
                 {
                     parent.CheckState = CheckState.Indeterminate;
                     SetParentNode(parent.ParentNode);
@@ -179,14 +179,14 @@ namespace CloudAdminUI.Dialogs
                 }
             }
 
-            if (vChild && !vNoChild)
+            if (anyChecked && !anyUnchecked)
             {
                 parent.CheckState = CheckState.Checked;
                 SetParentNode(parent.ParentNode);
                 return;
             }
 
-            if (vNoChild && !vChild)
+            if (anyUnchecked && !anyChecked)
             {
                 parent.CheckState = CheckState.Unchecked;
                 SetParentNode(parent.ParentNode);
