@@ -1579,31 +1579,31 @@ namespace CloudAdminUI.Dialogs
                                 // The item was just written, so this reads back the roles the
                                 // database now holds for it, and the diff below is taken against
                                 // that.
-                                List<Guid> actions = DataAccessor.BaseItemGet(item.ItemId).RoleIds;
-                                List<Guid> oldPrRl = new List<Guid>();
-                                if (actions != null)
+                                List<Guid> storedRoleIds = DataAccessor.BaseItemGet(item.ItemId).RoleIds;
+                                List<Guid> oldRoleIds = new List<Guid>();
+                                if (storedRoleIds != null)
                                 {
-                                    foreach (Guid action in actions)
+                                    foreach (Guid roleId in storedRoleIds)
                                     {
-                                        oldPrRl.Add(action);
+                                        oldRoleIds.Add(roleId);
                                     }
                                 }
 
                                 // remove old properties roles
-                                foreach (Guid action in oldPrRl)
+                                foreach (Guid roleId in oldRoleIds)
                                 {
-                                    if (!item.RoleIds.Contains(action))
+                                    if (!item.RoleIds.Contains(roleId))
                                     {
-                                        DataAccessor.BaseItemRolesRemove(item, action);
+                                        DataAccessor.BaseItemRolesRemove(item, roleId);
                                     }
                                 }
 
                                 // add new properties roles
-                                foreach (Guid action in item.RoleIds)
+                                foreach (Guid roleId in item.RoleIds)
                                 {
-                                    if (!oldPrRl.Contains(action))
+                                    if (!oldRoleIds.Contains(roleId))
                                     {
-                                        DataAccessor.BaseItemRolesAdd(item, action);
+                                        DataAccessor.BaseItemRolesAdd(item, roleId);
                                     }
                                 }
                             }
