@@ -245,16 +245,16 @@ namespace CloudAdminUI.Dialogs
             // here. NodeTypeIds.Settings is what routes them to the settings base item when
             // saving.
             TreeListNode settingsNode = treeList1.Nodes.Add(new object[] { Properties.Resources.Security_Settings });
-            TreeListNode per = settingsNode.Nodes.Add(new object[] { Properties.Resources.Security_UserSpecificSettings });
-            ItemSecurityType perIset = new ItemSecurityType();
-            perIset.NodeTypeId = NodeTypeIds.Settings;
-            perIset.SecurityIdent = "_EditPer_";            
-            per.Tag = perIset;
-            TreeListNode env = settingsNode.Nodes.Add(new object[] { Properties.Resources.Security_EnvironmentSettings} );
-            ItemSecurityType envIset = new ItemSecurityType();
-            envIset.NodeTypeId = NodeTypeIds.Settings;
-            envIset.SecurityIdent = "_Edit_";
-            env.Tag = envIset;
+            TreeListNode personalNode = settingsNode.Nodes.Add(new object[] { Properties.Resources.Security_UserSpecificSettings });
+            ItemSecurityType personalSecurityType = new ItemSecurityType();
+            personalSecurityType.NodeTypeId = NodeTypeIds.Settings;
+            personalSecurityType.SecurityIdent = "_EditPer_";            
+            personalNode.Tag = personalSecurityType;
+            TreeListNode environmentNode = settingsNode.Nodes.Add(new object[] { Properties.Resources.Security_EnvironmentSettings} );
+            ItemSecurityType environmentSecurityType = new ItemSecurityType();
+            environmentSecurityType.NodeTypeId = NodeTypeIds.Settings;
+            environmentSecurityType.SecurityIdent = "_Edit_";
+            environmentNode.Tag = environmentSecurityType;
             // The administrators group is shown fully checked without loading its assignments.
             // BeforeCheckNode blocks every change, and OK skips the save.
             if (m_GroupId.Equals(SecurityGroup.AdminGroupId))
@@ -335,10 +335,10 @@ namespace CloudAdminUI.Dialogs
                 {
                     if (node.Checked)
                     {
-                        ItemSecurityType ist = (ItemSecurityType)node.Tag;
-                        if (ist.NodeTypeId != NodeTypeIds.Settings)
+                        ItemSecurityType securityType = (ItemSecurityType)node.Tag;
+                        if (securityType.NodeTypeId != NodeTypeIds.Settings)
                         {
-                            result.SecurityIdents.Add(ist.SecurityIdent);
+                            result.SecurityIdents.Add(securityType.SecurityIdent);
                         }
                     }
                 }
@@ -360,10 +360,10 @@ namespace CloudAdminUI.Dialogs
                 {
                     if (node.Checked)
                     {
-                        ItemSecurityType ist = (ItemSecurityType)node.Tag;
-                        if (ist.NodeTypeId == NodeTypeIds.Settings)
+                        ItemSecurityType securityType = (ItemSecurityType)node.Tag;
+                        if (securityType.NodeTypeId == NodeTypeIds.Settings)
                         {
-                            result.SecurityIdents.Add(ist.SecurityIdent);
+                            result.SecurityIdents.Add(securityType.SecurityIdent);
                         }
                     }
                 }
