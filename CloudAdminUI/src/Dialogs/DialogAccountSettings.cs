@@ -536,7 +536,7 @@ namespace CloudAdminUI.Dialogs
                   ProfileAccessor.Profile.LastLoginDomain = string.Empty;
                   // Remembers the internal account as the last login so it is preselected next
                   // time.
-                  ProfileAccessor.Profile.LastLoginType = 1;
+                  ProfileAccessor.Profile.LastLoginType = (int)CloudAdminAPI.DataObjects.EnvironmentProtectionTypes.UsernamePassword;
                   ProfileAccessor.Profile.LastLoginUsername = textEditInternalUsername.Text;
                   ProfileAccessor.Profile.LastLoginIntegrated = false;
                }
