@@ -909,9 +909,9 @@ namespace CloudAdminUI.Dialogs
 				// Wenn die Gruppe der Assignment gelöscht wurde, löschen wir auch die ItemId und UserId falls vorhanden
 				if (!groupAssignment.ItemId.Equals(Guid.Empty))
 				{
-					IBaseItem pItem = DataAccessor.BaseItemGet(groupAssignment.ItemId);
-					if (pItem != null)
-						DataAccessor.SecurityAssignmentsGroupItemRemove(groupAssignment.GroupId, pItem);
+					IBaseItem assignedItem = DataAccessor.BaseItemGet(groupAssignment.ItemId);
+					if (assignedItem != null)
+						DataAccessor.SecurityAssignmentsGroupItemRemove(groupAssignment.GroupId, assignedItem);
 				}
 
 			}
@@ -1023,18 +1023,18 @@ namespace CloudAdminUI.Dialogs
 				IBaseItem item = DataAccessor.BaseItemGet(id);
 				// Mismatching entries are copied out first, so item.PropertiesData is not being
 				// enumerated while PropertiesSet writes.
-				List<PropertiesItemData> tmpData = new List<PropertiesItemData>();
-				foreach (PropertiesItemData idData in item.PropertiesData)
+				List<PropertiesItemData> mismatchedData = new List<PropertiesItemData>();
+				foreach (PropertiesItemData propertiesData in item.PropertiesData)
 				{
-					if (idData.ItemId != item.ItemId)
-						tmpData.Add(idData);
+					if (propertiesData.ItemId != item.ItemId)
+						mismatchedData.Add(propertiesData);
 				}
 
-				foreach (PropertiesItemData tmp in tmpData)
+				foreach (PropertiesItemData propertiesData in mismatchedData)
 				{
 					// Each entry is rewritten to carry the owning item's id.
-					tmp.ItemId = id;
-					DataAccessor.PropertiesSet(item, tmp);
+					propertiesData.ItemId = id;
+					DataAccessor.PropertiesSet(item, propertiesData);
 				}
 			}
 
@@ -1045,15 +1045,15 @@ namespace CloudAdminUI.Dialogs
 				if (backgroundWorkerFix.WorkerReportsProgress)
 					backgroundWorkerFix.ReportProgress(0, progressInfo);
 				IBaseItem item = DataAccessor.BaseItemGet(id);
-				List<PropertiesItemUsage> tmpData = new List<PropertiesItemUsage>();
+				List<PropertiesItemUsage> mismatchedUsages = new List<PropertiesItemUsage>();
 				foreach (PropertiesItemUsage usage in item.PropertiesUsage)
 				{
 					if (usage.ItemId != item.ItemId)
-						tmpData.Add(usage);
+						mismatchedUsages.Add(usage);
 
 				}
 
-				foreach (PropertiesItemUsage usage in tmpData)
+				foreach (PropertiesItemUsage usage in mismatchedUsages)
 				{
 					usage.ItemId = id;
 					DataAccessor.PropertiesUsageSet(item, usage);
