@@ -119,13 +119,13 @@ namespace CloudAdminUI.Dialogs
                 comboBoxEditExistingUsers.Properties.Items.Clear();
 
                 // Get list of users from DB
-                List<string> lst = DataAccessor.UserGetSingleUsernames();
+                List<string> usernames = DataAccessor.UserGetSingleUsernames();
                 // If the accessor returns null, the list stays empty and OK stays disabled until a
                 // name is typed.
-                if (lst != null)
+                if (usernames != null)
                 {
                     // Fill combo box by values
-                    foreach (string name in lst)
+                    foreach (string name in usernames)
                     {
                         comboBoxEditExistingUsers.Properties.Items.Add(name);
                     }
