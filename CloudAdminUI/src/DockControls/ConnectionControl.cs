@@ -1500,14 +1500,14 @@ namespace CloudAdminUI.DockControls
 		{
 			try
 			{
-				Image b = ScreenCapture.CaptureWindowNoThumb((Control)m_clientCtrl);
+				Image screenshot = ScreenCapture.CaptureWindowNoThumb((Control)m_clientCtrl);
 
-				if (b == null)
+				if (screenshot == null)
 					return;
 
 				if (ConfigDataAccessor.MediaSettings.CopyScreenshotToClipboard)
 				{
-					Clipboard.SetImage(b);
+					Clipboard.SetImage(screenshot);
 				}
 				else
 				{
@@ -1533,14 +1533,14 @@ namespace CloudAdminUI.DockControls
 					}
 					string output = Path.Combine(screenshotpath, filename);
 
-					b.Save(output, System.Drawing.Imaging.ImageFormat.Png);
+					screenshot.Save(output, System.Drawing.Imaging.ImageFormat.Png);
 
 					if (ConfigDataAccessor.MediaSettings.ShowConfirmationDialog)
 					{
 						using (ScreenshotVideoSaveDialog dlg = new ScreenshotVideoSaveDialog())
 						{
 							dlg.ScreenshotVideoPath = output;
-							dlg.ScreenshotImage = b;
+							dlg.ScreenshotImage = screenshot;
 							dlg.ShowDialog();
 						}
 					}
