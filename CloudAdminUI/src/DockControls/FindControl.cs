@@ -142,8 +142,8 @@ namespace CloudAdminUI.DockControls
         /// </summary>
         private void GridView1_DoubleClick(object sender, EventArgs e)
         {
-            DXMouseEventArgs mE = e as DXMouseEventArgs;
-            if ((sender as GridView).CalcHitInfo(mE.Location).InRow)
+            DXMouseEventArgs mouseArgs = e as DXMouseEventArgs;
+            if ((sender as GridView).CalcHitInfo(mouseArgs.Location).InRow)
             {
                 if (simpleButtonConnect.Visible)
                 {
@@ -364,17 +364,17 @@ namespace CloudAdminUI.DockControls
             if (gridView1.SelectedRowsCount == 1)
             {
                 int rowHandle = gridView1.GetSelectedRows()[0];
-                Guid nId = Helper.GetGuidFromDataRow(gridView1.GetDataRow(rowHandle), "NodeType");
-                if (nId == m_LastSelectedNodeType)
+                Guid nodeTypeId = Helper.GetGuidFromDataRow(gridView1.GetDataRow(rowHandle), "NodeType");
+                if (nodeTypeId == m_LastSelectedNodeType)
                 {
                     return;
                 }
                 simpleButtonGoto.Enabled = true;
 
-                tablePanel1.Columns[8].Visible = nId == BaseIds.NodeTypeIds.Connection;
-                tablePanel1.Columns[9].Visible = nId == BaseIds.NodeTypeIds.Application;
-                simpleButtonStart.Visible = nId == BaseIds.NodeTypeIds.Application;
-                simpleButtonConnect.Visible = nId == BaseIds.NodeTypeIds.Connection;
+                tablePanel1.Columns[8].Visible = nodeTypeId == BaseIds.NodeTypeIds.Connection;
+                tablePanel1.Columns[9].Visible = nodeTypeId == BaseIds.NodeTypeIds.Application;
+                simpleButtonStart.Visible = nodeTypeId == BaseIds.NodeTypeIds.Application;
+                simpleButtonConnect.Visible = nodeTypeId == BaseIds.NodeTypeIds.Connection;
 
                 menuCopy.Enabled = true;
                 menuGoto.Enabled = true;
@@ -390,12 +390,12 @@ namespace CloudAdminUI.DockControls
 
                 foreach (int rowHandle in gridView1.GetSelectedRows())
                 {
-                    Guid nId = Helper.GetGuidFromDataRow(gridView1.GetDataRow(rowHandle), "NodeType");
-                    if (nId != BaseIds.NodeTypeIds.Application)
+                    Guid nodeTypeId = Helper.GetGuidFromDataRow(gridView1.GetDataRow(rowHandle), "NodeType");
+                    if (nodeTypeId != BaseIds.NodeTypeIds.Application)
                     {
                         onlyApps = false;
                     }
-                    if (nId != BaseIds.NodeTypeIds.Connection)
+                    if (nodeTypeId != BaseIds.NodeTypeIds.Connection)
                     {
                         onlyCon = false;
                     }
@@ -519,21 +519,21 @@ namespace CloudAdminUI.DockControls
             }
             Cursor = Cursors.WaitCursor;
 
-            List<FindItem> tempFiltered = new List<FindItem>();
+            List<FindItem> filteredItems = new List<FindItem>();
             if (m_AllItems != null)
             {
                 foreach (FindItem item in m_AllItems)
                 {
                     if (CheckMatchingCriteria(item))
                     {
-                        tempFiltered.Add(item);
+                        filteredItems.Add(item);
                     }
                 }
             }
 
-            if (tempFiltered != null)
+            if (filteredItems != null)
             {
-                DataTable dt = DataTableHelper.ToDataTable(tempFiltered);
+                DataTable dt = DataTableHelper.ToDataTable(filteredItems);
 
                 // Assigned before the data source so images added by GetImageIndex during the last
                 // rebuild are available when rows render.
@@ -626,12 +626,12 @@ namespace CloudAdminUI.DockControls
 
         private bool CheckMatchingCriteria(FindItem item)
         {
-            string tempFindText = textEditFind.Text.Trim();
+            string findText = textEditFind.Text.Trim();
             int attribute = ((KeyValueIntString)comboBoxEditAttribute.SelectedItem).Key;
 
             // An empty or whitespace-only search matches every item, so the grid shows the full
             // list.
-            if (tempFindText.Length == 0)
+            if (findText.Length == 0)
             {
                 return true;
             }
@@ -640,14 +640,14 @@ namespace CloudAdminUI.DockControls
             // their captions name.
             if (attribute == 99)
             {
-                if (item.DisplayName.ToLowerInvariant().IndexOf(tempFindText.ToLowerInvariant()) > -1 ||
-                    item.Description.ToLowerInvariant().IndexOf(tempFindText.ToLowerInvariant()) > -1 ||
-                    item.Destination.ToLowerInvariant().IndexOf(tempFindText.ToLowerInvariant()) > -1 ||
-                    item.IpAddress.ToLowerInvariant().IndexOf(tempFindText.ToLowerInvariant()) > -1 ||
-                    item.Username.ToLowerInvariant().IndexOf(tempFindText.ToLowerInvariant()) > -1 ||
-                    item.Custom1.ToLowerInvariant().IndexOf(tempFindText.ToLowerInvariant()) > -1 ||
-                    item.Custom2.ToLowerInvariant().IndexOf(tempFindText.ToLowerInvariant()) > -1 ||
-                    item.Custom3.ToLowerInvariant().IndexOf(tempFindText.ToLowerInvariant()) > -1
+                if (item.DisplayName.ToLowerInvariant().IndexOf(findText.ToLowerInvariant()) > -1 ||
+                    item.Description.ToLowerInvariant().IndexOf(findText.ToLowerInvariant()) > -1 ||
+                    item.Destination.ToLowerInvariant().IndexOf(findText.ToLowerInvariant()) > -1 ||
+                    item.IpAddress.ToLowerInvariant().IndexOf(findText.ToLowerInvariant()) > -1 ||
+                    item.Username.ToLowerInvariant().IndexOf(findText.ToLowerInvariant()) > -1 ||
+                    item.Custom1.ToLowerInvariant().IndexOf(findText.ToLowerInvariant()) > -1 ||
+                    item.Custom2.ToLowerInvariant().IndexOf(findText.ToLowerInvariant()) > -1 ||
+                    item.Custom3.ToLowerInvariant().IndexOf(findText.ToLowerInvariant()) > -1
                     )
                 {
                     return true;
@@ -655,80 +655,80 @@ namespace CloudAdminUI.DockControls
             }
             else if (attribute == 0)
             {
-                if (item.DisplayName.ToLowerInvariant().IndexOf(tempFindText.ToLowerInvariant()) > -1)
+                if (item.DisplayName.ToLowerInvariant().IndexOf(findText.ToLowerInvariant()) > -1)
                 {
                     return true;
                 }
             }
             else if (attribute == 1)
             {
-                if (item.Description.ToLowerInvariant().IndexOf(tempFindText.ToLowerInvariant()) > -1)
+                if (item.Description.ToLowerInvariant().IndexOf(findText.ToLowerInvariant()) > -1)
                 {
                     return true;
                 }
             }
             else if (attribute == 2)
             {
-                if (item.DisplayName.ToLowerInvariant().IndexOf(tempFindText.ToLowerInvariant()) > -1 ||
-                    item.Description.ToLowerInvariant().IndexOf(tempFindText.ToLowerInvariant()) > -1)
+                if (item.DisplayName.ToLowerInvariant().IndexOf(findText.ToLowerInvariant()) > -1 ||
+                    item.Description.ToLowerInvariant().IndexOf(findText.ToLowerInvariant()) > -1)
                 {
                     return true;
                 }
             }
             else if (attribute == 3)
             {
-                if (item.Destination.ToLowerInvariant().IndexOf(tempFindText.ToLowerInvariant()) > -1)
+                if (item.Destination.ToLowerInvariant().IndexOf(findText.ToLowerInvariant()) > -1)
                 {
                     return true;
                 }
             }
             else if (attribute == 4)
             {
-                if (item.IpAddress.ToLowerInvariant().IndexOf(tempFindText.ToLowerInvariant()) > -1)
+                if (item.IpAddress.ToLowerInvariant().IndexOf(findText.ToLowerInvariant()) > -1)
                 {
                     return true;
                 }
             }
             else if (attribute == 5)
             {
-                if (item.Username.ToLowerInvariant().IndexOf(tempFindText.ToLowerInvariant()) > -1)
+                if (item.Username.ToLowerInvariant().IndexOf(findText.ToLowerInvariant()) > -1)
                 {
                     return true;
                 }
             }
             else if (attribute == 6)
             {
-                if (item.Username.ToLowerInvariant().IndexOf(tempFindText.ToLowerInvariant()) > -1 ||
-                    item.DisplayName.ToLowerInvariant().IndexOf(tempFindText.ToLowerInvariant()) > -1)
+                if (item.Username.ToLowerInvariant().IndexOf(findText.ToLowerInvariant()) > -1 ||
+                    item.DisplayName.ToLowerInvariant().IndexOf(findText.ToLowerInvariant()) > -1)
                 {
                     return true;
                 }
             }
             else if (attribute == 7)
             {
-                if (item.Destination.ToLowerInvariant().IndexOf(tempFindText.ToLowerInvariant()) > -1 ||
-                    item.IpAddress.ToLowerInvariant().IndexOf(tempFindText.ToLowerInvariant()) > -1)
+                if (item.Destination.ToLowerInvariant().IndexOf(findText.ToLowerInvariant()) > -1 ||
+                    item.IpAddress.ToLowerInvariant().IndexOf(findText.ToLowerInvariant()) > -1)
                 {
                     return true;
                 }
             }
             else if (attribute == 10)
             {
-                if (item.Custom1.ToLowerInvariant().IndexOf(tempFindText.ToLowerInvariant()) > -1)
+                if (item.Custom1.ToLowerInvariant().IndexOf(findText.ToLowerInvariant()) > -1)
                 {
                     return true;
                 }
             }
             else if (attribute == 11)
             {
-                if (item.Custom2.ToLowerInvariant().IndexOf(tempFindText.ToLowerInvariant()) > -1)
+                if (item.Custom2.ToLowerInvariant().IndexOf(findText.ToLowerInvariant()) > -1)
                 {
                     return true;
                 }
             }
             else if (attribute == 12)
             {
-                if (item.Custom3.ToLowerInvariant().IndexOf(tempFindText.ToLowerInvariant()) > -1)
+                if (item.Custom3.ToLowerInvariant().IndexOf(findText.ToLowerInvariant()) > -1)
                 {
                     return true;
                 }
