@@ -1157,36 +1157,36 @@ namespace CloudAdminUI.DockControls
 
 		private void MenuItemDelete_Click(object sender, EventArgs e)
 		{
-		    string delString = string.Empty;
+		    string deleteNames = string.Empty;
 		    
 		    // Check for Names of deleted Items
 		    foreach (TreeListNode node in TreeList.Selection)
 		    {
-		        string tempString = string.Empty;
+		        string itemName = string.Empty;
 		        IBaseItem deleteItem = node.Tag as IBaseItem;
-		        tempString = deleteItem.Text;
+		        itemName = deleteItem.Text;
 				if (deleteItem.NodeTypeId == NodeTypeIds.FavoritesLink || deleteItem.NodeTypeId == NodeTypeIds.FolderLink)
 		        {
 		            IBaseItem baseItem = DataAccessor.BaseItemGet(new Guid(deleteItem.ExternalId));
 		            if (baseItem != null)
 		            {
-		                tempString = baseItem.Text;
+		                itemName = baseItem.Text;
 		            }
 		        }
-		        if (!string.IsNullOrEmpty(delString)) 
-		            delString += ", ";
-		        delString += tempString;
+		        if (!string.IsNullOrEmpty(deleteNames)) 
+		            deleteNames += ", ";
+		        deleteNames += itemName;
 		        // The confirmation text lists names until it passes 100 characters. Then ", ..."
 		        // is added and the rest is skipped. Link entries show the name of the item they
 		        // point to.
-		        if (delString.Length > 100)
+		        if (deleteNames.Length > 100)
 		        {
-		            delString += ", ...";
+		            deleteNames += ", ...";
 		            break;
 		        }
 		    }
 
-		    if (XtraMessageBox.Show(this, string.Format(CloudAdminUI.Properties.Resources.Delete_Question, delString), "Rocket Remote Desktop 2025 (ARM64)", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) != DialogResult.Yes)
+		    if (XtraMessageBox.Show(this, string.Format(CloudAdminUI.Properties.Resources.Delete_Question, deleteNames), "Rocket Remote Desktop 2025 (ARM64)", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) != DialogResult.Yes)
 			{
 				return;
 			}
@@ -1265,15 +1265,15 @@ namespace CloudAdminUI.DockControls
 				Cursor.Current = Cursors.WaitCursor;
 				// The nodes that were selected when the delete started are removed, independent
 				// of the current selection.
-				foreach (TreeListNode item2 in deletedNodes)
+				foreach (TreeListNode deletedNode in deletedNodes)
 				{
-					if (item2 != null)
+					if (deletedNode != null)
 					{
 						try
 						{
 							// A node may already be gone when its parent was removed earlier in
 							// the same loop. The exception this raises is ignored.
-							item2.Remove();
+							deletedNode.Remove();
 						}
 						catch (Exception)
 						{
