@@ -106,7 +106,7 @@ namespace CloudAdminUI.Dialogs
             {
                 return;
             }
-            bool bValue = false;
+            bool anyColumnChecked = false;
             for (int i = 0; i < checkedListBoxColumns.Items.Count; i++)
             {
                 // ItemCheck fires before the checked state changes, so the item being toggled is
@@ -114,12 +114,12 @@ namespace CloudAdminUI.Dialogs
                 bool bChecked = i == e.Index ? e.NewValue == CheckState.Checked : checkedListBoxColumns.GetItemChecked(i);
                 if (bChecked)
                 {
-                    bValue = true;
+                    anyColumnChecked = true;
                 }
             }
             // Next stays disabled while no column is checked, so a CSV with zero columns cannot be
             // requested.
-            wizardPageDestination.AllowNext = bValue;
+            wizardPageDestination.AllowNext = anyColumnChecked;
         }
 
         private void ButtonEditDestination_TextChanged(object sender, EventArgs e)
