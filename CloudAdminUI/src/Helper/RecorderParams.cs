@@ -79,7 +79,7 @@ namespace CloudAdminUI.Helper
          {
             // Any other FourCC goes to a VCM MPEG-4 stream at the writer's frame rate. Quality has
             // no effect on uncompressed output.
-            return writer.AddMpeg4VcmVideoStream(Width, Height, (double)writer.FramesPerSecond, 0, Quality, new FourCC?(Codec), true);
+            return writer.AddMpeg4VcmVideoStream(Width, Height, (double)writer.FramesPerSecond, 0, Quality, Codec, true);
          }
       }
    }
