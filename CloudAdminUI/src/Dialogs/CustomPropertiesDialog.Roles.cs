@@ -346,10 +346,10 @@ namespace CloudAdminUI.Dialogs
                 this.SetNodeRole(nodeRole, active);
             }
 
-            foreach (Guid rId in assignedRoleIds)
+            foreach (Guid assignedRoleId in assignedRoleIds)
             {
-                INodeRole r = NodeRolesAccessor.GetNodeRole(rId);
-                this.SetNodeRole(r, true);
+                INodeRole assignedRole = NodeRolesAccessor.GetNodeRole(assignedRoleId);
+                this.SetNodeRole(assignedRole, true);
             }
         }
 
