@@ -570,18 +570,18 @@ namespace CloudAdminUI.Dialogs
             textEditAccessDatabaseServer.Enabled = (accessAction == Action_Connect);
             textEditAccessDatabaseName.Enabled = (accessAction == Action_Connect);
 
-            bool OnlyConnect = (accessAction == Action_CreateExpress ||
+            bool isCreateAction = (accessAction == Action_CreateExpress ||
                                  accessAction == Action_CreateAZURE ||
                                  accessAction == Action_CreateSQL);
 
-            textEditAccessConfirmPassword.Visible = OnlyConnect;
-            labelAccessConfirmPassword.Visible = OnlyConnect;
-            textEditAccessDatabaseName.Enabled = !OnlyConnect;
-            textEditAccessDatabaseServer.Enabled = !OnlyConnect;
-            radioGroupDatabaseLocation.Visible = !OnlyConnect;
+            textEditAccessConfirmPassword.Visible = isCreateAction;
+            labelAccessConfirmPassword.Visible = isCreateAction;
+            textEditAccessDatabaseName.Enabled = !isCreateAction;
+            textEditAccessDatabaseServer.Enabled = !isCreateAction;
+            radioGroupDatabaseLocation.Visible = !isCreateAction;
             // Row 0 holds the location radio. Create actions always use the location fields, so
             // the whole row is collapsed for them.
-            tablePanelAccessPage.Rows[0].Visible = !OnlyConnect;
+            tablePanelAccessPage.Rows[0].Visible = !isCreateAction;
             simpleButtonTestConnectionAccess.Visible = ((string)radioGroupAction.EditValue == Action_Connect);
 
             // Azure is always forced to "Use existing", and the choice is then locked.
