@@ -184,13 +184,13 @@ namespace CloudAdminUI.Dialogs
                     // children, two checked and one unchecked, the parent becomes Indeterminate.
                     // If all are checked it becomes Checked, and if all are unchecked it becomes
                     // Unchecked.
-                    foreach (TreeListNode parentNode in changedNode.ParentNode.Nodes)
+                    foreach (TreeListNode siblingNode in changedNode.ParentNode.Nodes)
                     {
-                        if (parentNode.CheckState == CheckState.Checked)
+                        if (siblingNode.CheckState == CheckState.Checked)
                         {
                             isChecked = true;
                         }
-                        if (parentNode.CheckState == CheckState.Unchecked)
+                        if (siblingNode.CheckState == CheckState.Unchecked)
                         {
                             isUnChecked = true;
                         }
