@@ -7,7 +7,7 @@ namespace CloudAdminUI.DockControls
 {
   public class LayoutsViewsControl : XtraTreeBase, IDockControlClose
   {
-    private bool m_IsInitalized;
+    private bool m_IsInitialized;
     private IContainer components;
 
     public LayoutsViewsControl()
@@ -27,7 +27,7 @@ namespace CloudAdminUI.DockControls
       HelpRequested += LayoutsViewsControl_HelpRequested;
     }
 
-    public bool IsInitialized => m_IsInitalized;
+    public bool IsInitialized => m_IsInitialized;
 
     public void InitializeTree()
     {
@@ -42,7 +42,7 @@ namespace CloudAdminUI.DockControls
       TreeListBuilder.CreateRootNodes(DataAccessor.GetRootItems(RootNodeType.LayoutsRoot), TreeList, false);
       TreeList.BestFitColumns();
       // IsInitialized only becomes true after the tree is built and never goes back to false.
-      m_IsInitalized = true;
+      m_IsInitialized = true;
     }
 
     private void LayoutsViewsControl_HelpRequested(object sender, System.Windows.Forms.HelpEventArgs hlpevent)

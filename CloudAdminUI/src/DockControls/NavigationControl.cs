@@ -8,7 +8,7 @@ namespace CloudAdminUI.DockControls
 {
   public class NavigationControl : XtraTreeBase, IDockControlClose
   {
-    private bool m_IsInitalized;
+    private bool m_IsInitialized;
     private IContainer components;
 
     public NavigationControl()
@@ -31,7 +31,7 @@ namespace CloudAdminUI.DockControls
       ContextMenuHelper.NavigationTreeListBuilder = TreeListBuilder;
     }
 
-    public bool IsInitialized => m_IsInitalized;
+    public bool IsInitialized => m_IsInitialized;
 
     public void InitializeTree()
     {
@@ -59,7 +59,7 @@ namespace CloudAdminUI.DockControls
       TreeList.BestFitColumns();
 
       // Set only after the roots are built.
-      m_IsInitalized = true;
+      m_IsInitialized = true;
     }
 
     private void NavigationControl_HelpRequested(object sender, System.Windows.Forms.HelpEventArgs hlpevent)

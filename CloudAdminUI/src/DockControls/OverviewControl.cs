@@ -112,11 +112,11 @@ namespace CloudAdminUI.DockControls
             DXMenuItem miCloseAllExtApps = new(CloudAdminUI.Properties.Resources.OverviewDocument_ContextMenu_CloseExtAppsTotal);
             miCloseAllExtApps.Click += this.MenuItemCloseAllExtApps_Click;
 
-            DXMenuItem miRefreshTumbnails = new(CloudAdminUI.Properties.Resources.OverviewDocument_ContextMenu_RefreshThumbnails)
+            DXMenuItem miRefreshThumbnails = new(CloudAdminUI.Properties.Resources.OverviewDocument_ContextMenu_RefreshThumbnails)
             {
                 BeginGroup = true
             };
-            miRefreshTumbnails.Click += this.MenuitemRefreshThumbnails_Click;
+            miRefreshThumbnails.Click += this.MenuitemRefreshThumbnails_Click;
 
             subMenuExtApps.Items.Add(miCloseAllExtApps);
 
@@ -124,7 +124,7 @@ namespace CloudAdminUI.DockControls
             subMenuConnections.Items.Add(miReconnectAll);
             subMenuConnections.Items.Add(miLogoffAllActiveSessions);
             subMenuConnections.Items.Add(miLogoffMyActiveSessions);
-            subMenuConnections.Items.Add(miRefreshTumbnails);
+            subMenuConnections.Items.Add(miRefreshThumbnails);
 
             dxItems.Add(subMenuConnections);
             dxItems.Add(subMenuExtApps);
