@@ -312,11 +312,11 @@ namespace CloudAdminUI.Dialogs
                     oCsvColumns.Add(checkedListBoxColumns.Items[i].ToString());
                 }
             }
-            InternalSettings ineSettings = ConfigDataAccessor.InternalSettings;
-            ineSettings.CsvColumns = oCsvColumns;
+            InternalSettings internalSettings = ConfigDataAccessor.InternalSettings;
+            internalSettings.CsvColumns = oCsvColumns;
             // ExportCsv reads m_CsvColumns, so this must run before the export call.
             m_CsvColumns = oCsvColumns;
-            ConfigDataAccessor.InternalSettings = ineSettings;
+            ConfigDataAccessor.InternalSettings = internalSettings;
         }
 
         private bool StartExport()
