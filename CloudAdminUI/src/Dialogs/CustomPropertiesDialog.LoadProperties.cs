@@ -47,13 +47,13 @@ namespace CloudAdminUI.Dialogs
 
             if (m_MultiEdit)
             {
-                var mMultiEditTag = m_MultiEditTags.Find(cp => cp.PropertiesId == nodeRole.RolePropertiesId && cp.UserId == userId);
+                var storedMultiEditTag = m_MultiEditTags.Find(cp => cp.PropertiesId == nodeRole.RolePropertiesId && cp.UserId == userId);
                 List<string> multiEditTags = null;
 
-                if (mMultiEditTag == null)
+                if (storedMultiEditTag == null)
                     multiEditTags = new List<string>();
                 else
-                    multiEditTags = mMultiEditTag.MultiEditTags;
+                    multiEditTags = storedMultiEditTag.MultiEditTags;
 
                 // In profile mode the base properties page gets no multi-edit tags. Every other
                 // page is tagged, with an empty list when none were stored.
@@ -97,10 +97,10 @@ namespace CloudAdminUI.Dialogs
                     // The flag is set so handlers fired by assigning Properties treat the change
                     // as code-driven. The old value is restored rather than cleared, so an outer
                     // caller that set it keeps it.
-                    var mBackup = m_NodeChangedByCode;
+                    var nodeChangedByCodeBackup = m_NodeChangedByCode;
                     m_NodeChangedByCode = true;
                     nodeRole.PropertyControl.Properties = SerializerFunctions.GetObjectFromXmlString(typeof(BaseItem), pidProperties == null ? string.Empty : pidProperties.XmlData);
-                    m_NodeChangedByCode = mBackup;
+                    m_NodeChangedByCode = nodeChangedByCodeBackup;
 
                     if (nodeRole.PropertyControl != null && m_SecurityReadOnly && !m_CreateItem)
                         nodeRole.PropertyControl.ReadOnly = true;
@@ -109,9 +109,9 @@ namespace CloudAdminUI.Dialogs
                 {
                     if (!m_MultiEdit)
                     {
-                        var mRoleNode = treeList1.Selection[0];
-                        var mRoleControl = (BaseRoles)nodeRole.PropertyControl;
-                        mRoleControl.LoadRoles();
+                        var selectedRoleNode = treeList1.Selection[0];
+                        var rolesControl = (BaseRoles)nodeRole.PropertyControl;
+                        rolesControl.LoadRoles();
 
                         // Role source order is the item's own stored roles, then none for a root
                         // item with an empty parent id, then the parent's inherited roles.
@@ -135,7 +135,7 @@ namespace CloudAdminUI.Dialogs
                         // user move.
                         m_NodeChangedByCode = true;
                         treeList1.ClearSelection();
-                        treeList1.SelectNode(mRoleNode);
+                        treeList1.SelectNode(selectedRoleNode);
                         m_NodeChangedByCode = false;
                     }
                 }
@@ -182,23 +182,23 @@ namespace CloudAdminUI.Dialogs
                     {
                         if (usage == PropertiesUsageTypes.Default)
                         {
-                            bool mChangeOfDefaultCreds;
+                            bool canChangeDefaultCreds;
                             if (m_CreateItem)
                             {
-                                mChangeOfDefaultCreds = DataAccessor.SecurityItemIsAllowedForIdent(m_ParentBaseItem, SecurityIdents.ChangeOfDefaultCreds);
+                                canChangeDefaultCreds = DataAccessor.SecurityItemIsAllowedForIdent(m_ParentBaseItem, SecurityIdents.ChangeOfDefaultCreds);
                                 // A private parent always allows changing default credentials,
                                 // whatever the security check returned.
                                 if (m_ParentBaseItem.Private)
-                                    mChangeOfDefaultCreds = true;
+                                    canChangeDefaultCreds = true;
                             }
                             else
                             {
-                                mChangeOfDefaultCreds = DataAccessor.SecurityItemIsAllowedForIdent(m_BaseItem, SecurityIdents.ChangeOfDefaultCreds);
+                                canChangeDefaultCreds = DataAccessor.SecurityItemIsAllowedForIdent(m_BaseItem, SecurityIdents.ChangeOfDefaultCreds);
                                 if (m_BaseItem.Private)
-                                    mChangeOfDefaultCreds = true;
+                                    canChangeDefaultCreds = true;
                             }
 
-                            if (!mChangeOfDefaultCreds)
+                            if (!canChangeDefaultCreds)
                                 disableSaveButton = true;
                         }
 
@@ -210,18 +210,18 @@ namespace CloudAdminUI.Dialogs
                 }
                 else if (nodeRole.RolePropertiesId == BaseIds.NodeRolePropertyIds.CredAssignment)
                 {
-                    bool mChangeOfPersonalCreds;
+                    bool canChangePersonalCreds;
                     if (m_CreateItem)
                     {
-                        mChangeOfPersonalCreds = DataAccessor.SecurityItemIsAllowedForIdent(m_ParentBaseItem, SecurityIdents.ChangeOfPersonalCreds);
+                        canChangePersonalCreds = DataAccessor.SecurityItemIsAllowedForIdent(m_ParentBaseItem, SecurityIdents.ChangeOfPersonalCreds);
                         if (m_ParentBaseItem.Private)
-                            mChangeOfPersonalCreds = true;
+                            canChangePersonalCreds = true;
                     }
                     else
                     {
-                        mChangeOfPersonalCreds = DataAccessor.SecurityItemIsAllowedForIdent(m_BaseItem, SecurityIdents.ChangeOfPersonalCreds);
+                        canChangePersonalCreds = DataAccessor.SecurityItemIsAllowedForIdent(m_BaseItem, SecurityIdents.ChangeOfPersonalCreds);
                         if (m_BaseItem.Private)
-                            mChangeOfPersonalCreds = true;
+                            canChangePersonalCreds = true;
                     }
 
                     // As with default credentials, quick connect and multi-edit leave personal
@@ -229,7 +229,7 @@ namespace CloudAdminUI.Dialogs
                     if (m_QuickConnectMode || m_MultiEdit)
                         disableSaveButton = false;
                     else
-                        disableSaveButton = !mChangeOfPersonalCreds;
+                        disableSaveButton = !canChangePersonalCreds;
                 }
                 else if (nodeRole.PropertyControl != null && m_SecurityReadOnlyPersonal && !m_CreateItem && !m_BaseItem.Private)
                     disableSaveButton = true;
@@ -269,13 +269,13 @@ namespace CloudAdminUI.Dialogs
                 // Destination may hold several hosts separated by spaces, and each gets its own
                 // connection. For example "hostA hostB" gives two Connect calls, each with its
                 // Destination and node text set to one host.
-                var mConnHosts = connParams.ConnectionProperties.Destination.Trim().Split(' ');
-                foreach (var mConnHost in mConnHosts)
+                var connHosts = connParams.ConnectionProperties.Destination.Trim().Split(' ');
+                foreach (var connHost in connHosts)
                 {
                     // The same connParams object is reused for every host, so each pass overwrites
                     // Destination, Text and ConnPlace before calling Connect.
-                    connParams.ConnectionProperties.Destination = mConnHost;
-                    connParams.BaseItem.Text = mConnHost;
+                    connParams.ConnectionProperties.Destination = connHost;
+                    connParams.BaseItem.Text = connHost;
 
                     // ShowInTab wins and gives Tab. Without a tab, AutoSize picks Container and a
                     // fixed size picks Window.
@@ -314,11 +314,11 @@ namespace CloudAdminUI.Dialogs
         {
             SavePropertiesToCache();
 
-            var mSaveData = SaveData(saveAllWithoutChanges);
+            var saved = SaveData(saveAllWithoutChanges);
 
             // After a successful save the item exists, so later saves from this dialog update it
             // rather than create it again.
-            if (mSaveData)
+            if (saved)
                 m_CreateItem = false;
 
             // The last shown page gets the saved base item so it works on current data.
@@ -331,7 +331,7 @@ namespace CloudAdminUI.Dialogs
                 this.Close();
             }
 
-            return mSaveData;
+            return saved;
         }
 
         private void TreeList1_BeforeFocusNode(object sender, BeforeFocusNodeEventArgs e)
