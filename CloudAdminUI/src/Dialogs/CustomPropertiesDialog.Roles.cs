@@ -64,15 +64,15 @@ namespace CloudAdminUI.Dialogs
         /// </summary>
         public List<Guid> GetAllRoles()
         {
-            List<Guid> list = new List<Guid>();
+            List<Guid> roleIds = new List<Guid>();
             foreach (INodeRoleProperties roleProperty in NodeRolePropertiesAccessor.GetNodeTypeProperties(m_BaseItem.NodeTypeId))
             {
                     if (roleProperty.ShowAlways)
                         continue;
                     else
                     {
-                        Guid rolId = roleProperty.NodeRoleId;
-                        INodeRole role = NodeRolesAccessor.GetNodeRole(rolId);
+                        Guid roleId = roleProperty.NodeRoleId;
+                        INodeRole role = NodeRolesAccessor.GetNodeRole(roleId);
                         if (!role.NotForQuickConnect)
                         {
                             if (roleProperty.DoNotShowOnRootNode &&
@@ -81,14 +81,14 @@ namespace CloudAdminUI.Dialogs
 
                             // Several role properties can belong to the same role, so the role id
                             // is added only once.
-                            if (!list.Contains(role.NodeRoleId))
+                            if (!roleIds.Contains(role.NodeRoleId))
                             {
-                                list.Add(role.NodeRoleId);
+                                roleIds.Add(role.NodeRoleId);
                             }
                         }
                     }     
             }
-            return list;
+            return roleIds;
         }
 
         private void LocalizeControls()
