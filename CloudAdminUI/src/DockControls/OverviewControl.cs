@@ -516,16 +516,16 @@ namespace CloudAdminUI.DockControls
                                         MessagesAccessor.Messages.AddMessage(null, MessageTypes.Warning, string.Format(Resources.MessageBox_NoPasswordForShutdownOrRestartOrLogOff, connParam.BaseItem.Text));
                                         break;
                                     }
-                                    string ClientProtocol = "";
+                                    string clientProtocol = "";
                                     if (sessionItemNow.ClientProtocolType == SessionItem.ProtocolType.ICA)
                                     {
-                                        ClientProtocol = "ICA";
+                                        clientProtocol = "ICA";
                                     }
                                     else if (sessionItemNow.ClientProtocolType == SessionItem.ProtocolType.RDP)
                                     {
-                                        ClientProtocol = "RDP";
+                                        clientProtocol = "RDP";
                                     }
-                                    string.Format(Resources.RemoteDesktop_Session_Text, sessionItemNow.UserName, sessionItemNow.ClientName, ClientProtocol != "" ? (" via " + ClientProtocol) : "", (sessionItemNow.SessionState == SessionState.Active) ? CloudAdminUI.Properties.Resources.RemoteDesktop_Session_Active : CloudAdminUI.Properties.Resources.RemoteDesktop_Session_Disconnected);
+                                    string.Format(Resources.RemoteDesktop_Session_Text, sessionItemNow.UserName, sessionItemNow.ClientName, clientProtocol != "" ? (" via " + clientProtocol) : "", (sessionItemNow.SessionState == SessionState.Active) ? CloudAdminUI.Properties.Resources.RemoteDesktop_Session_Active : CloudAdminUI.Properties.Resources.RemoteDesktop_Session_Disconnected);
                                     validConnectionForLogOffList.Add(new SMConnectionItem(connParam, sessionItemNow.SessionID, false, null, SMOperation.LogOff));
                                     break;
                                 }
