@@ -602,12 +602,12 @@ namespace CloudAdminUI.Dialogs
                   if (cert == null)
                      return;
 
-                  List<string> ALTnames = sch.GetSubjectAlternativeNames(cert);
+                  List<string> altNames = sch.GetSubjectAlternativeNames(cert);
 
                   // Only the first subject alternative name is used as the login. With none, the
                   // name stays empty and the domain checks below fail.
-                  if (ALTnames.Count > 0)
-                     sSmcUser = ALTnames[0];
+                  if (altNames.Count > 0)
+                     sSmcUser = altNames[0];
 
                   string sSmcDom = DomainUserHelper.GetDomainFromDomainUsername(sSmcUser);
                   string sSmcUsr = DomainUserHelper.GetUsernameFromDomainUsername(sSmcUser);
@@ -762,11 +762,11 @@ namespace CloudAdminUI.Dialogs
             m_SelectedCert = cert;
             labelControl1.Visible = true;
 
-            List<string> ALTnames = sch.GetSubjectAlternativeNames(cert);
+            List<string> altNames = sch.GetSubjectAlternativeNames(cert);
 
             // Prefer the alternative name, since that is the value used as the login name on OK.
-            if (ALTnames.Count > 0)
-               labelControl1.Text = ALTnames[0] + " - " + cert.Subject;
+            if (altNames.Count > 0)
+               labelControl1.Text = altNames[0] + " - " + cert.Subject;
             else
                labelControl1.Text = cert.Subject + " - " + cert.FriendlyName;
          }
