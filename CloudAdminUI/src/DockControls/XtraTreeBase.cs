@@ -1450,7 +1450,7 @@ namespace CloudAdminUI.DockControls
 		/// </summary>
 		private bool CheckNodesForSameType(TreeListMultiSelection nodes)
 		{
-			Guid guid = Guid.Empty;
+			Guid firstNodeTypeId = Guid.Empty;
 			foreach (TreeListNode node in nodes)
 			{
 				IBaseItem baseItem = node.Tag as IBaseItem;
@@ -1458,11 +1458,11 @@ namespace CloudAdminUI.DockControls
 				{
 					baseItem = CloudAdminCommon.Access.DataAccessor.BaseItemGet(TreeListBuilder.m_LinkedItems[baseItem.ItemId]);
 				}
-				if (guid.Equals(Guid.Empty))
+				if (firstNodeTypeId.Equals(Guid.Empty))
 				{
-					guid = baseItem.NodeTypeId;
+					firstNodeTypeId = baseItem.NodeTypeId;
 				}
-				if (!guid.Equals(baseItem.NodeTypeId))
+				if (!firstNodeTypeId.Equals(baseItem.NodeTypeId))
 				{
 					return false;
 				}
