@@ -2806,10 +2806,9 @@ namespace CloudAdminUI.DockControls
 		public void ChangeNodeImage(TreeListNode node, Guid imageId)
 		{
 			int imageIndex = 0;
-			Guid empty = Guid.Empty;
 			// An empty imageId restores the item's own image. The node is only touched when the
 			// index actually changes.
-			if (empty.Equals(imageId))
+			if (Guid.Empty.Equals(imageId))
 			{
 				imageIndex = TreeListBuilder.GetImageIndex(((IBaseItem)node.Tag).ImageId);
 			}
