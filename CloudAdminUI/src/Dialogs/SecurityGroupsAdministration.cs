@@ -540,10 +540,10 @@ namespace CloudAdminUI.Dialogs
         #region Bar/Menu Events
         private void BarButtonItemEntraIDUser_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            CloudAdminCommon.DataObjects.EntraIdSettings sett = ConfigDataAccessor.EntraIdSettings;
+            CloudAdminCommon.DataObjects.EntraIdSettings entraIdSettings = ConfigDataAccessor.EntraIdSettings;
             // Cloud lookups need the client id and tenant id of the app registration. Without
             // either one the dialog is not opened.
-            if (sett == null || sett.AppSettings == null || string.IsNullOrEmpty(sett.AppSettings.ClientId) || string.IsNullOrEmpty(sett.AppSettings.TenantId))
+            if (entraIdSettings == null || entraIdSettings.AppSettings == null || string.IsNullOrEmpty(entraIdSettings.AppSettings.ClientId) || string.IsNullOrEmpty(entraIdSettings.AppSettings.TenantId))
             {
                 XtraMessageBox.Show(this, Properties.Resources.EntraIdSettings_NotSet, "Rocket Remote Desktop 2025 (ARM64)", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
@@ -557,26 +557,26 @@ namespace CloudAdminUI.Dialogs
                     // exactly one group is selected, so it is a group node.
                     TreeListNode groupNode = this.treeList1.FocusedNode;
 
-                    foreach (object obj in dlg.SelectedEntries)
+                    foreach (object entry in dlg.SelectedEntries)
                     {
-                        if (obj is Microsoft.Graph.Models.User)
+                        if (entry is Microsoft.Graph.Models.User)
                         {
                             SecurityGroupUsers securityGroupUser = new SecurityGroupUsers();
                             securityGroupUser.UserType = SecurityGroupUserTypes.EntraIdUser;
                             // Cloud users are stored by user principal name, with the directory
                             // object id in SID. Cloud groups use the display name and object id.
                             // Other entry types are skipped.
-                            securityGroupUser.Username = ((Microsoft.Graph.Models.User)obj).UserPrincipalName;
-                            securityGroupUser.SID = ((Microsoft.Graph.Models.User)obj).Id;
+                            securityGroupUser.Username = ((Microsoft.Graph.Models.User)entry).UserPrincipalName;
+                            securityGroupUser.SID = ((Microsoft.Graph.Models.User)entry).Id;
 
                             CreateTreeNodeUser(groupNode, securityGroupUser, true);
                         }
-                        else if (obj is Microsoft.Graph.Models.Group)
+                        else if (entry is Microsoft.Graph.Models.Group)
                         {
                             SecurityGroupUsers securityGroupUser = new SecurityGroupUsers();
                             securityGroupUser.UserType = SecurityGroupUserTypes.EntraIdGroup;
-                            securityGroupUser.Username = ((Microsoft.Graph.Models.Group)obj).DisplayName;
-                            securityGroupUser.SID = ((Microsoft.Graph.Models.Group)obj).Id;
+                            securityGroupUser.Username = ((Microsoft.Graph.Models.Group)entry).DisplayName;
+                            securityGroupUser.SID = ((Microsoft.Graph.Models.Group)entry).Id;
 
                             CreateTreeNodeUser(groupNode, securityGroupUser, true);
                         }
