@@ -136,18 +136,18 @@ namespace CloudAdminUI.Helper
             return;
          }
 
-         bool allChecked = false;
-         bool allUnchecked = false;
+         bool anyChecked = false;
+         bool anyUnchecked = false;
 
          foreach (TreeListNode node in parent.Nodes)
          {
-            if (node.CheckState == CheckState.Unchecked) allUnchecked = true;
+            if (node.CheckState == CheckState.Unchecked) anyUnchecked = true;
 
-            if (node.CheckState == CheckState.Checked) allChecked = true;
+            if (node.CheckState == CheckState.Checked) anyChecked = true;
 
             // One indeterminate child, or a mix of checked and unchecked children, makes the
             // parent indeterminate at once, so the remaining children are not read.
-            if (allChecked && allUnchecked || node.CheckState == CheckState.Indeterminate)
+            if (anyChecked && anyUnchecked || node.CheckState == CheckState.Indeterminate)
             {
                parent.CheckState = CheckState.Indeterminate;
 
@@ -157,7 +157,7 @@ namespace CloudAdminUI.Helper
             }
          }
 
-         if (allChecked && !allUnchecked)
+         if (anyChecked && !anyUnchecked)
          {
             parent.CheckState = CheckState.Checked;
 
@@ -166,7 +166,7 @@ namespace CloudAdminUI.Helper
             return;
          }
 
-         if (!allChecked && allUnchecked)
+         if (!anyChecked && anyUnchecked)
          {
             parent.CheckState = CheckState.Unchecked;
 
