@@ -225,13 +225,13 @@ namespace CloudAdminUI.Helper
             // Cleared first so repeated calls do not duplicate entries. Index 0 then selects key
             // 1, the inherited option, in every environment.
             combo.Properties.Items.Clear();
-            combo.Properties.Items.Add(new KeyValueIntString(1, Properties.Resources.ImportRdpOptionsUseInherited));
-            combo.Properties.Items.Add(new KeyValueIntString(0, Properties.Resources.ImportRdpOptionsFromFileToDefault));
+            combo.Properties.Items.Add(new KeyValueIntString((int)CloudAdminAPI.DataObjects.PropertiesUsageTypes.Inherit, Properties.Resources.ImportRdpOptionsUseInherited));
+            combo.Properties.Items.Add(new KeyValueIntString((int)CloudAdminAPI.DataObjects.PropertiesUsageTypes.Default, Properties.Resources.ImportRdpOptionsFromFileToDefault));
 
             // Importing into personal settings is offered only in roaming environments.
             if (EnvironmentAccessor.CurrentEnvironment.EnvironmentType == EnvironmentTypes.Roaming)
             {
-               combo.Properties.Items.Add(new KeyValueIntString(2, Properties.Resources.ImportRdpOptionsFromFileToPersonal));
+               combo.Properties.Items.Add(new KeyValueIntString((int)CloudAdminAPI.DataObjects.PropertiesUsageTypes.Personal, Properties.Resources.ImportRdpOptionsFromFileToPersonal));
             }
 
             combo.SelectedIndex = 0;
