@@ -456,17 +456,17 @@ namespace prileno.cysaNex.vMSH
             mSHGuestOSProfile.ProductKeyHasValue = boolValue;
             if (pSPropertyInfos["ServerConnection"] != null && (pSPropertyInfos["ServerConnection"].Value is PSObject))
             {
-                PSObject value1 = (PSObject)pSPropertyInfos["ServerConnection"].Value;
-                mSHGuestOSProfile.ServerConnection = MSHEnvironment.SetVMMServerProperties(value1);
+                PSObject serverConnection = (PSObject)pSPropertyInfos["ServerConnection"].Value;
+                mSHGuestOSProfile.ServerConnection = MSHEnvironment.SetVMMServerProperties(serverConnection);
             }
             // Server features follow the same ArrayList-only rule as the hardware collections.
             // Elements that are not PSObjects, and features the builder rejects, are skipped.
             if (pSPropertyInfos["ServerFeatures"] != null && (pSPropertyInfos["ServerFeatures"].Value is PSObject))
             {
-                PSObject value2 = (PSObject)pSPropertyInfos["ServerFeatures"].Value;
-                if (value2.BaseObject is System.Collections.ArrayList)
+                PSObject serverFeatures = (PSObject)pSPropertyInfos["ServerFeatures"].Value;
+                if (serverFeatures.BaseObject is System.Collections.ArrayList)
                 {
-                    System.Collections.ArrayList baseObject = (System.Collections.ArrayList)value2.BaseObject;
+                    System.Collections.ArrayList baseObject = (System.Collections.ArrayList)serverFeatures.BaseObject;
                     enumerator = baseObject.GetEnumerator();
                     while (enumerator.MoveNext())
                     {

@@ -20,9 +20,9 @@ public partial class MSHEnvironment : VEConnector
 
     private static void SetBooleanFromPSPropertyInfo(PSPropertyInfo propertyInfo, ref bool booleanToSet)
     {
-        if (propertyInfo is not null && propertyInfo.Value is bool value1)
+        if (propertyInfo is not null && propertyInfo.Value is bool value)
         {
-            booleanToSet = value1;
+            booleanToSet = value;
         }
     }
 
