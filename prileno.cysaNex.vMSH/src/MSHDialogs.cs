@@ -24,11 +24,11 @@ namespace prileno.cysaNex.vMSH
 					IsValidate = mshEnvironment.ConnectEnvironment(Host, User, Password, Port);
 				}
 			}
-			catch (Exception e2)
+			catch (Exception ex)
 			{
 				// On failure IsValidate keeps its value from the caller; only the error is logged,
 				// naming the MSH type and host.
-				vCCException.LogError(vCCExceptionType.ExceptionThrown, e2, vCCExceptionSource.VirtualEnvironment, string.Format(this.MainStrings.GetString("ErrorConnectEnvironment"), VirtualEnvironmentType.MSH.ToString(), Host), true);
+				vCCException.LogError(vCCExceptionType.ExceptionThrown, ex, vCCExceptionSource.VirtualEnvironment, string.Format(this.MainStrings.GetString("ErrorConnectEnvironment"), VirtualEnvironmentType.MSH.ToString(), Host), true);
 			}
 		}
 	}

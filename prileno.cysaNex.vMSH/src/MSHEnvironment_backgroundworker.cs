@@ -355,12 +355,11 @@ namespace prileno.cysaNex.vMSH
           previousPSHelper.Dispose();
         monitor.ReportProgress(100);
       }
-      catch (Exception exc)
+      catch (Exception ex)
       {
         // Any exception ends the worker silently; RunWorkerCompleted then sees no error and
         // restarts monitoring if tasks remain.
-        ProjectData.SetProjectError(exc);
-        Exception ex = exc;
+        ProjectData.SetProjectError(ex);
         ProjectData.ClearProjectError();
       }
     }
@@ -469,10 +468,9 @@ namespace prileno.cysaNex.vMSH
                       {
                         followupCommands = VELogicHelperClass.StringToList<string>(logDescription);
                       }
-                      catch (Exception exc)
+                      catch (Exception ex)
                       {
-                        ProjectData.SetProjectError(exc);
-                        Exception ex = exc;
+                        ProjectData.SetProjectError(ex);
                         string errorDescription = String.Format(MSHResources.GetString("ErrorRetrievingFollowUpJob"), ex.Message);
                         EventTaskErrorOccurred(vm.Name, errorDescription, vm.Name, vm.DBIndex, vm.Identifier, followupJobIdentifier, vm.VMVirtualEnvironment.ServerAddress, vm.VMVirtualEnvironment.DBIndex, VirtualEnvironmentType.MSH);
                         ProjectData.ClearProjectError();
@@ -517,18 +515,16 @@ namespace prileno.cysaNex.vMSH
                             psReturnString = psHelper.ExecuteCommand(followupCommand, false);
                           }
                         }
-                        catch (MSHPowerShellInvocationException exc)
+                        catch (MSHPowerShellInvocationException ex)
                         {
-                          ProjectData.SetProjectError(exc);
-                          MSHPowerShellInvocationException mshex = exc;
-                          EventTaskErrorOccurred(vm.Name, mshex.Message, vm.Name, vm.DBIndex, vm.Identifier, null, vm.VMVirtualEnvironment.ServerAddress, vm.VMVirtualEnvironment.DBIndex, VirtualEnvironmentType.MSH);
+                          ProjectData.SetProjectError(ex);
+                          EventTaskErrorOccurred(vm.Name, ex.Message, vm.Name, vm.DBIndex, vm.Identifier, null, vm.VMVirtualEnvironment.ServerAddress, vm.VMVirtualEnvironment.DBIndex, VirtualEnvironmentType.MSH);
                           ProjectData.ClearProjectError();
                         }
-                        catch (Exception exc2)
+                        catch (Exception ex)
                         {
-                          ProjectData.SetProjectError(exc2);
-                          Exception exc = exc2;
-                          EventTaskErrorOccurred(vm.Name, GetReadableSCVMMError(exc.Message), vm.Name, vm.DBIndex, vm.Identifier, null, vm.VMVirtualEnvironment.ServerAddress, vm.VMVirtualEnvironment.DBIndex, VirtualEnvironmentType.MSH);
+                          ProjectData.SetProjectError(ex);
+                          EventTaskErrorOccurred(vm.Name, GetReadableSCVMMError(ex.Message), vm.Name, vm.DBIndex, vm.Identifier, null, vm.VMVirtualEnvironment.ServerAddress, vm.VMVirtualEnvironment.DBIndex, VirtualEnvironmentType.MSH);
                           ProjectData.ClearProjectError();
                         }
 
@@ -578,10 +574,9 @@ namespace prileno.cysaNex.vMSH
                               AddToTasklist(new TaskEntry(cloneJobIdentifier, vm.Identifier, vm.Name, vm.DBIndex, vm.VMVirtualEnvironment, jobSuccessEvent));
                             }
                           }
-                          catch (Exception exc)
+                          catch (Exception ex)
                           {
-                            ProjectData.SetProjectError(exc);
-                            Exception ex = exc;
+                            ProjectData.SetProjectError(ex);
                             EventTaskErrorOccurred(vm.Name, ex.Message, vm.Name, vm.DBIndex, vm.Identifier, cloneJobIdentifier, vm.VMVirtualEnvironment.ServerAddress, vm.VMVirtualEnvironment.DBIndex, VirtualEnvironmentType.MSH);
                             ProjectData.ClearProjectError();
                           }
@@ -621,10 +616,9 @@ namespace prileno.cysaNex.vMSH
           }
         }
       }
-      catch (Exception exc)
+      catch (Exception ex)
       {
-        ProjectData.SetProjectError(exc);
-        Exception ex = exc;
+        ProjectData.SetProjectError(ex);
         ProjectData.ClearProjectError();
       }
     }

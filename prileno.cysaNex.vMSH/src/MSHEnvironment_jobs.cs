@@ -153,10 +153,9 @@ namespace prileno.cysaNex.vMSH
           return t_TaskItem;
         }
       }
-      catch (Exception exc)
+      catch (Exception ex)
       {
-        ProjectData.SetProjectError(exc);
-        Exception ex = exc;
+        ProjectData.SetProjectError(ex);
         // Any query exception also marks the task failed, so one failed query ends monitoring of
         // that task.
         t_TaskItem.ErrorMessage = ex.Message;
