@@ -20,20 +20,20 @@ public partial class MSHEnvironment : VEConnector {
 		// below rejects the object.
 		string objectType = null;
 		string name = null;
-		string iD = null;
+		string id = null;
 		SetStringFromPSPropertyInfo(props["ObjectType"], ref objectType);
 		SetStringFromPSPropertyInfo(props["Name"], ref name);
-		SetGuidStringFromPSPropertyInfo(props["ID"], ref iD);
+		SetGuidStringFromPSPropertyInfo(props["ID"], ref id);
 
 		// Abort if required values not present
-		if (!string.Equals(objectType, "Script", System.StringComparison.InvariantCultureIgnoreCase) || string.IsNullOrEmpty(iD) || string.IsNullOrEmpty(name))
+		if (!string.Equals(objectType, "Script", System.StringComparison.InvariantCultureIgnoreCase) || string.IsNullOrEmpty(id) || string.IsNullOrEmpty(name))
 			return null;
 
 		// Each optional field below is read from the record's current value, passed by ref to the
 		// helper and written back. This keeps whatever default the constructor set when the
 		// property is missing or cannot be converted, and it must stay in this order: read,
 		// convert, then assign.
-		var script = new MSHScript(name, iD);
+		var script = new MSHScript(name, id);
 		string classification = script.Classification;
 		SetStringFromPSPropertyInfo(props["Classification"], ref classification); script.Classification = classification;
 		string cloud = script.Cloud;
@@ -115,32 +115,32 @@ public partial class MSHEnvironment : VEConnector {
 
 		string objectType = null;
 		string name = null;
-		string iD = null;
+		string id = null;
 		SetStringFromPSPropertyInfo(props["ObjectType"], ref objectType);
 		SetStringFromPSPropertyInfo(props["Name"], ref name);
-		SetGuidStringFromPSPropertyInfo(props["ID"], ref iD);
+		SetGuidStringFromPSPropertyInfo(props["ID"], ref id);
 
 		// Abort if required values not present
-		if (!string.Equals(objectType, "ServerFeature", System.StringComparison.InvariantCultureIgnoreCase) || string.IsNullOrEmpty(iD) || string.IsNullOrEmpty(name))
+		if (!string.Equals(objectType, "ServerFeature", System.StringComparison.InvariantCultureIgnoreCase) || string.IsNullOrEmpty(id) || string.IsNullOrEmpty(name))
 			return null;
 
-		var ServerFeature = new MSHServerFeature(name, iD);
-		string compatibleOS = ServerFeature.CompatibleOS;
-		SetStringFromPSPropertyInfo(props["CompatibleOS"], ref compatibleOS); ServerFeature.CompatibleOS = compatibleOS;
-		string description = ServerFeature.Description;
-		SetStringFromPSPropertyInfo(props["Description"], ref description); ServerFeature.Description = description;
-		string displayName = ServerFeature.DisplayName;
-		SetStringFromPSPropertyInfo(props["DisplayName"], ref displayName); ServerFeature.DisplayName = displayName;
-		int? numericId = ServerFeature.NumericId;
+		var serverFeature = new MSHServerFeature(name, id);
+		string compatibleOS = serverFeature.CompatibleOS;
+		SetStringFromPSPropertyInfo(props["CompatibleOS"], ref compatibleOS); serverFeature.CompatibleOS = compatibleOS;
+		string description = serverFeature.Description;
+		SetStringFromPSPropertyInfo(props["Description"], ref description); serverFeature.Description = description;
+		string displayName = serverFeature.DisplayName;
+		SetStringFromPSPropertyInfo(props["DisplayName"], ref displayName); serverFeature.DisplayName = displayName;
+		int? numericId = serverFeature.NumericId;
 		// NumericId is kept alongside the GUID ID and is nullable, so its absence is
 		// distinguishable from zero.
-		SetNullableIntegerFromPSPropertyInfo(props["NumericId"], ref numericId); ServerFeature.NumericId = numericId;
-		string parentServerFeature = ServerFeature.ParentServerFeature;
-		SetStringFromPSPropertyInfo(props["ParentServerFeature"], ref parentServerFeature); ServerFeature.ParentServerFeature = parentServerFeature;
-		string type = ServerFeature.Type;
-		SetStringFromPSPropertyInfo(props["Type"], ref type); ServerFeature.Type = type;
+		SetNullableIntegerFromPSPropertyInfo(props["NumericId"], ref numericId); serverFeature.NumericId = numericId;
+		string parentServerFeature = serverFeature.ParentServerFeature;
+		SetStringFromPSPropertyInfo(props["ParentServerFeature"], ref parentServerFeature); serverFeature.ParentServerFeature = parentServerFeature;
+		string type = serverFeature.Type;
+		SetStringFromPSPropertyInfo(props["Type"], ref type); serverFeature.Type = type;
 
-		return ServerFeature;
+		return serverFeature;
 	}
 
 	/// <summary>
