@@ -208,10 +208,10 @@ namespace PlugInCyberArk.Helper
 
             // The challenge form performs the identity provider logon itself and hands back the
             // token only when it closes with OK; a form whose start failed is not shown.
-            var f = new global::PlugInCyberArk.Dialogs.ChallengeForm(this.EnvSettings, cred);
-            if (f.DialogResult != DialogResult.Cancel && f.ShowDialog() == DialogResult.OK)
+            var challengeForm = new global::PlugInCyberArk.Dialogs.ChallengeForm(this.EnvSettings, cred);
+            if (challengeForm.DialogResult != DialogResult.Cancel && challengeForm.ShowDialog() == DialogResult.OK)
             {
-                token = f.Token;
+                token = challengeForm.Token;
             }
 
             return token;
@@ -430,23 +430,23 @@ namespace PlugInCyberArk.Helper
                 // Finds the first occurrence of the key in the raw JSON and cuts everything before
                 // it; a response without the key makes IndexOf return -1 and Substring throw,
                 // which the catch below turns into a warning and an empty result.
-                var s = jsonString.Substring(jsonString.IndexOf("DefaultConnectionComponent"));
-                s = s.Substring("DefaultConnectionComponent".Length);
+                var remainingJson = jsonString.Substring(jsonString.IndexOf("DefaultConnectionComponent"));
+                remainingJson = remainingJson.Substring("DefaultConnectionComponent".Length);
                 // Skips three characters after the key name, which matches the layout "key":"value
                 // where a closing quote, a colon and an opening quote follow the name; a space
                 // after the colon would shift the value.
-                s = s.Substring(3);
+                remainingJson = remainingJson.Substring(3);
                 // The default component is read up to the next quote, so a value like "PSM-SSH"
                 // comes through whole, including the hyphen.
-                props.DefaultConnectionComponent = s.Substring(0, s.IndexOf("\""));
+                props.DefaultConnectionComponent = remainingJson.Substring(0, remainingJson.IndexOf("\""));
 
-                s = s.Substring(s.IndexOf("ConnectionComponents"));
+                remainingJson = remainingJson.Substring(remainingJson.IndexOf("ConnectionComponents"));
                 // Takes the text after the first opening brace that follows ConnectionComponents,
                 // so only a flat object is read; the first closing brace ends it.
-                s = s.Substring(s.IndexOf("{") + 1);
+                remainingJson = remainingJson.Substring(remainingJson.IndexOf("{") + 1);
                 // Backslashes are dropped so escaped quotes inside the object do not split or
                 // survive into the IDs.
-                string cleanedString = s.Substring(0, s.IndexOf("}")).Replace(@"\", string.Empty);
+                string cleanedString = remainingJson.Substring(0, remainingJson.IndexOf("}")).Replace(@"\", string.Empty);
 
                 // Each comma-separated pair becomes one connector, for example "PSM-SSH":"SSH"
                 // gives ID PSM-SSH and display name SSH; a comma or colon inside a value splits it
