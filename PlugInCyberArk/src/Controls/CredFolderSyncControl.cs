@@ -191,10 +191,10 @@ namespace PlugInCyberArk.Controls
             Cursor.Current = Cursors.WaitCursor;
             this.Cursor = Cursors.WaitCursor;
             // the sync sets LastSync in m_Properties and stores it with the folder
-            bool ret = new CyberArkSync(this, m_Properties.CredentialsId).SyncCyberArkCreds(m_BaseItem.ItemId, m_Properties);
+            bool synced = new CyberArkSync(this, m_Properties.CredentialsId).SyncCyberArkCreds(m_BaseItem.ItemId, m_Properties);
             this.Cursor = Cursors.Default;
             Cursor.Current = Cursors.Default;
-            if (ret)
+            if (synced)
             {
                 m_LastSynced = m_Properties.LastSync;
                 CommonSyncHelper.SetLastSyncLabel(labelLastSync, m_Properties.LastSync);

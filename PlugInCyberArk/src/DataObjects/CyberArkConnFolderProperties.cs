@@ -25,16 +25,16 @@ namespace PlugInCyberArk.DataObjects
                 return false;
             } else
             {
-                CyberArkConnFolderProperties x = (CyberArkConnFolderProperties)obj;
+                CyberArkConnFolderProperties other = (CyberArkConnFolderProperties)obj;
 
                 // The connector lists compare by reference, so two instances with equal contents
                 // but different list objects are unequal. CredPwd is not compared.
-                return this.CredentialsId.Equals(x.CredentialsId) &&
-                       this.ConnectorsAll.Equals(x.ConnectorsAll) &&
-                       this.ConnectorsForUse.Equals(x.ConnectorsForUse) &&
-                       this.Passphrase.Equals(x.Passphrase) &&
-                       this.UseSSHCacheKey.Equals(x.UseSSHCacheKey) &&
-                       this.UseExtendedAccountAPI.Equals(x.UseExtendedAccountAPI);
+                return this.CredentialsId.Equals(other.CredentialsId) &&
+                       this.ConnectorsAll.Equals(other.ConnectorsAll) &&
+                       this.ConnectorsForUse.Equals(other.ConnectorsForUse) &&
+                       this.Passphrase.Equals(other.Passphrase) &&
+                       this.UseSSHCacheKey.Equals(other.UseSSHCacheKey) &&
+                       this.UseExtendedAccountAPI.Equals(other.UseExtendedAccountAPI);
             }
         }
 
