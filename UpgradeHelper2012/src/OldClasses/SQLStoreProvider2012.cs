@@ -1430,12 +1430,12 @@ namespace UpgradeHelper2012.OldClasses
             // Any failure in decoding, deserializing or loading a file gives an empty list, never
             // a partial one.
             try {
-                string s = GetPreferences.GetValueAsString(PreferencesTypes.vRD_Icons);
-                if (String.IsNullOrEmpty(s)) {
+                string encodedIcons = GetPreferences.GetValueAsString(PreferencesTypes.vRD_Icons);
+                if (String.IsNullOrEmpty(encodedIcons)) {
                     return new List<IconParams>();
                 }
 
-                memStream = new MemoryStream(Convert.FromBase64String(s));
+                memStream = new MemoryStream(Convert.FromBase64String(encodedIcons));
                 XmlSerializer serializer = new XmlSerializer(typeof(List<IconParams>));
                 iconParamslist = (List<IconParams>)serializer.Deserialize(memStream);
                 foreach (IconParams iconParams in iconParamslist) {
