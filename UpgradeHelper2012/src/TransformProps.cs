@@ -1006,64 +1006,64 @@ namespace UpgradeHelper2012
         }
         public CloudAdminAPI.Security.SecurityGroupAssignments TransformSecurityGroupAssignments(UpgradeHelper2012.OldClasses.SecurityGroupAssignments assignments)
         {
-            CloudAdminAPI.Security.SecurityGroupAssignments newAss = new CloudAdminAPI.Security.SecurityGroupAssignments();
+            CloudAdminAPI.Security.SecurityGroupAssignments newAssignments = new CloudAdminAPI.Security.SecurityGroupAssignments();
 
             if (assignments.GroupId == -1)
             {
-                newAss.GroupId = CloudAdminAPI.Security.SecurityGroup.AdminGroupId;
+                newAssignments.GroupId = CloudAdminAPI.Security.SecurityGroup.AdminGroupId;
             }
             else
             {
-                newAss.GroupId = GetSecurityGroupId(assignments.GroupId);
+                newAssignments.GroupId = GetSecurityGroupId(assignments.GroupId);
             }
             // assigned item id
             if (assignments.ObjectType == UpgradeHelper2012.OldClasses.ObjectTypes.vRD_Connection)
             {
-                newAss.ItemId = GetConnectionId(assignments.DataId);
+                newAssignments.ItemId = GetConnectionId(assignments.DataId);
             }
             if (assignments.ObjectType == UpgradeHelper2012.OldClasses.ObjectTypes.vRD_Folder)
             {
-                newAss.ItemId = GetFolderId(assignments.DataId, FolderTypes.ConnectionFolder); ;
+                newAssignments.ItemId = GetFolderId(assignments.DataId, FolderTypes.ConnectionFolder); ;
             }
             if (assignments.ObjectType == UpgradeHelper2012.OldClasses.ObjectTypes.vRD_CredentialsFolder)
             {
-                newAss.ItemId = GetFolderId(assignments.DataId, FolderTypes.CredFolder); ;
+                newAssignments.ItemId = GetFolderId(assignments.DataId, FolderTypes.CredFolder); ;
             }
             if (assignments.ObjectType == UpgradeHelper2012.OldClasses.ObjectTypes.vRD_ExternalApplicationsFolder)
             {
-                newAss.ItemId = GetFolderId(assignments.DataId, FolderTypes.AppFolder); ;
+                newAssignments.ItemId = GetFolderId(assignments.DataId, FolderTypes.AppFolder); ;
             }
             if (assignments.ObjectType == UpgradeHelper2012.OldClasses.ObjectTypes.vRD_Connections_Root)
             {
                 // Root items are looked up again here instead of reusing the Guids cached in the
                 // constructor. Both come from the same GetRootItem call.
-                newAss.ItemId = DataAccessor.GetRootItem(NodeTypeIds.FolderConnections).ItemId;
+                newAssignments.ItemId = DataAccessor.GetRootItem(NodeTypeIds.FolderConnections).ItemId;
             }
             if (assignments.ObjectType == UpgradeHelper2012.OldClasses.ObjectTypes.vRD_Credentials_Root)
             {
-                newAss.ItemId = DataAccessor.GetRootItem(NodeTypeIds.FolderCredentials).ItemId;
+                newAssignments.ItemId = DataAccessor.GetRootItem(NodeTypeIds.FolderCredentials).ItemId;
             }
             if (assignments.ObjectType == UpgradeHelper2012.OldClasses.ObjectTypes.vRD_ExternalApplications_Root)
             {
-                newAss.ItemId = DataAccessor.GetRootItem(NodeTypeIds.FolderApplications).ItemId;
+                newAssignments.ItemId = DataAccessor.GetRootItem(NodeTypeIds.FolderApplications).ItemId;
             }
             if (assignments.ObjectType == UpgradeHelper2012.OldClasses.ObjectTypes.vRD_Connection)
             {
-                newAss.ItemId = GetConnectionId(assignments.DataId);
+                newAssignments.ItemId = GetConnectionId(assignments.DataId);
             }
             if (assignments.ObjectType == UpgradeHelper2012.OldClasses.ObjectTypes.vRD_CredentialsPublic)
             {
-                newAss.ItemId = GetCredentialsId(assignments.DataId);
+                newAssignments.ItemId = GetCredentialsId(assignments.DataId);
             }
             if (assignments.ObjectType == UpgradeHelper2012.OldClasses.ObjectTypes.vRD_ExternalApplications)
             {
-                newAss.ItemId = GetExtAppId(assignments.DataId);
+                newAssignments.ItemId = GetExtAppId(assignments.DataId);
             }
             if (assignments.ObjectType == UpgradeHelper2012.OldClasses.ObjectTypes.Undefined)
             {
-                newAss.ItemId = Guid.Empty;
+                newAssignments.ItemId = Guid.Empty;
             }
-            newAss.SecurityIdents = new List<string>();
+            newAssignments.SecurityIdents = new List<string>();
 
             foreach (var item in assignments.SecurityIdents)
             {
@@ -1072,31 +1072,31 @@ namespace UpgradeHelper2012
                 // the specific matches.
                 if (item == "vRDControls.dllprileno.vRDControls.TabPages.MenuHandlerQuickConnect")
                 {
-                    newAss.SecurityIdents.Add(SecurityIdents.QuickConnect);
+                    newAssignments.SecurityIdents.Add(SecurityIdents.QuickConnect);
                 }
                 else if (item == "vRDControls.dllprileno.vRDControls.TabPages.MenuHandlerShowHistory")
                 {
-                    newAss.SecurityIdents.Add(SecurityIdents.ConnectionHistoryRead);
+                    newAssignments.SecurityIdents.Add(SecurityIdents.ConnectionHistoryRead);
                 }
                 else if (item == "vRDControls.dllprileno.vRDControls.TabPages.MenuHandlerServerLog")
                 {
-                    newAss.SecurityIdents.Add(SecurityIdents.LogbookRead);
+                    newAssignments.SecurityIdents.Add(SecurityIdents.LogbookRead);
                 }
                 else if (item == "vRDControls.dllprileno.vRDControls.TabPages.MenuHandlerSetDefaultConnectionParams")
                 {
-                    newAss.SecurityIdents.Add(SecurityIdents.EditDefaultConnection);
+                    newAssignments.SecurityIdents.Add(SecurityIdents.EditDefaultConnection);
                 }
                 else if (item == "HistoryDelete")
                 {
-                    newAss.SecurityIdents.Add(SecurityIdents.ConnectionHistoryDelete);
+                    newAssignments.SecurityIdents.Add(SecurityIdents.ConnectionHistoryDelete);
                 }
                 else if (item == "FolderSynchEdit")
                 {
-                    newAss.SecurityIdents.Add(SecurityIdents.SyncEdit);
+                    newAssignments.SecurityIdents.Add(SecurityIdents.SyncEdit);
                 }
                 else if (item == "FolderSynchRun")
                 {
-                    newAss.SecurityIdents.Add(SecurityIdents.SyncRun);
+                    newAssignments.SecurityIdents.Add(SecurityIdents.SyncRun);
                 }
                 else if (item.Contains("vRDControls.dllprileno.vRDControls.TabPages"))
                 {
@@ -1111,40 +1111,40 @@ namespace UpgradeHelper2012
                     // "_editFoo".
                     if (item.EndsWith(":8605"))
                     {
-                        newAss.SecurityIdents.Add(item.Replace(":8605", string.Empty));
+                        newAssignments.SecurityIdents.Add(item.Replace(":8605", string.Empty));
                     }
                     else if (item.EndsWith(":8606"))
                     {
                         if (item.ToUpper().StartsWith("_EDIT"))
                         {
-                            newAss.SecurityIdents.Add("_Private_");
+                            newAssignments.SecurityIdents.Add("_Private_");
                         }
                     }
                     else
                     {
                         if (item.ToUpper().StartsWith("_EDIT"))
                         {
-                            newAss.SecurityIdents.Add("_Private_");
+                            newAssignments.SecurityIdents.Add("_Private_");
                         }
-                        newAss.SecurityIdents.Add(item);
+                        newAssignments.SecurityIdents.Add(item);
                     }
                 }
 
             }
-            return newAss;
+            return newAssignments;
         }
         #endregion
         #region Logging Transformer methods
         public LogItem TransformHistoryItem(HistoryParams p)
         {
-            LogItem l = new LogItem();
-            l.Computername = p.ClientName;
-            l.ItemName = p.ConnectionName;
-            l.LogType = LogTypes.Connect;
-            l.Timestamp = p.ConnectionDate;
-            l.Username = p.UserName;
+            LogItem logItem = new LogItem();
+            logItem.Computername = p.ClientName;
+            logItem.ItemName = p.ConnectionName;
+            logItem.LogType = LogTypes.Connect;
+            logItem.Timestamp = p.ConnectionDate;
+            logItem.Username = p.UserName;
             // Old timestamps are kept as given, rather than being set at insert time.
-            l.SetTimestampByCode = true;
+            logItem.SetTimestampByCode = true;
 
             // details
             ConnectionLogDetails details = new ConnectionLogDetails();
@@ -1153,36 +1153,36 @@ namespace UpgradeHelper2012
             details.ConnectToComputer = p.ServerName;
             details.ConnectWithUser = p.ConsoleUser;
             // convert and assign
-            l.Details = SerializerFunctions.GetXmlStringForObject(
+            logItem.Details = SerializerFunctions.GetXmlStringForObject(
                 typeof(ConnectionLogDetails), details);
-            return l;
+            return logItem;
         }
         public LogItem TransformLogbookItem(ServerLogData p)
         {
-            LogItem l = new LogItem();
-            l.Computername = p.Servername;
-            l.ItemId = GetConnectionId(p.ServerId); ;
-            l.ItemName = p.Servername;
-            l.LogType = LogTypes.Logbook;
-            l.Timestamp = p.ServerLogDate;
-            l.Username = p.Username;
-            l.SetTimestampByCode = true;
+            LogItem logItem = new LogItem();
+            logItem.Computername = p.Servername;
+            logItem.ItemId = GetConnectionId(p.ServerId); ;
+            logItem.ItemName = p.Servername;
+            logItem.LogType = LogTypes.Logbook;
+            logItem.Timestamp = p.ServerLogDate;
+            logItem.Username = p.Username;
+            logItem.SetTimestampByCode = true;
 
             LogbookDetails details = new LogbookDetails();
             details.Details = p.Details;
-            l.Details = SerializerFunctions.GetXmlStringForObject(
+            logItem.Details = SerializerFunctions.GetXmlStringForObject(
                 typeof(LogbookDetails), details);
-            return l;
+            return logItem;
         }
         public LogItem TransformErrorLogItem(ErrorLogItem p)
         {
-            LogItem l = new LogItem();
-            l.Computername = p.Computer;
-            l.ItemName = string.Empty;
-            l.LogType = LogTypes.Error;
-            l.Timestamp = p.InsertDate;
-            l.Username = p.UserName;
-            l.SetTimestampByCode = true;
+            LogItem logItem = new LogItem();
+            logItem.Computername = p.Computer;
+            logItem.ItemName = string.Empty;
+            logItem.LogType = LogTypes.Error;
+            logItem.Timestamp = p.InsertDate;
+            logItem.Username = p.UserName;
+            logItem.SetTimestampByCode = true;
 
             ErrorLogDetails details = new ErrorLogDetails();
             // Only error type IDs 1, 2 and 4 are mapped. Any other value leaves ErrorLogType at
@@ -1202,38 +1202,38 @@ namespace UpgradeHelper2012
             details.Message = p.ExceptionMessage;
             details.StackTrace = p.ExceptionStack;
 
-            l.Details = SerializerFunctions.GetXmlStringForObject(
+            logItem.Details = SerializerFunctions.GetXmlStringForObject(
                 typeof(ErrorLogDetails), details);
-            return l;
+            return logItem;
         }
         public LogItem TransformChangeLogItem(ChangeLogItem p)
         {
-            LogItem l = new LogItem();
-            l.Computername = p.Workstation;
-            l.ItemName = p.DataItemName;
-            l.LogType = LogTypes.Change;
-            l.Timestamp = p.InsertDate;
-            l.Username = p.Username;
-            l.SetTimestampByCode = true;
+            LogItem logItem = new LogItem();
+            logItem.Computername = p.Workstation;
+            logItem.ItemName = p.DataItemName;
+            logItem.LogType = LogTypes.Change;
+            logItem.Timestamp = p.InsertDate;
+            logItem.Username = p.Username;
+            logItem.SetTimestampByCode = true;
 
             // The details object is serialized empty; the only fields taken from the old change
             // record are the name, workstation, user and date.
             ChangeLogDetails details = new ChangeLogDetails();
 
-            l.Details = SerializerFunctions.GetXmlStringForObject(
+            logItem.Details = SerializerFunctions.GetXmlStringForObject(
                 typeof(ChangeLogDetails), details);
-            return l;
+            return logItem;
         }
 
         public LogItem TransformSecurityLogItem(SecurityLogItem p)
         {
-            LogItem l = new LogItem();
-            l.Computername = p.Computername;
-            l.ItemName = string.Empty;
-            l.LogType = LogTypes.Login;
-            l.Timestamp = p.InsertDate;
-            l.Username = p.Username;
-            l.SetTimestampByCode = true;
+            LogItem logItem = new LogItem();
+            logItem.Computername = p.Computername;
+            logItem.ItemName = string.Empty;
+            logItem.LogType = LogTypes.Login;
+            logItem.Timestamp = p.InsertDate;
+            logItem.Username = p.Username;
+            logItem.SetTimestampByCode = true;
 
             SecurityLogDetails details = new SecurityLogDetails();
             // An ActionType of 1 means a login; every other value is recorded as not a login.
@@ -1241,51 +1241,51 @@ namespace UpgradeHelper2012
             details.Successful = p.Successfull;
 
 
-            l.Details = SerializerFunctions.GetXmlStringForObject(
+            logItem.Details = SerializerFunctions.GetXmlStringForObject(
                 typeof(SecurityLogDetails), details);
-            return l;
+            return logItem;
         }
         #endregion
         #region icon stuff
         public CloudAdminCommon.DataObjects.IconParams TransformIcon(UpgradeHelper2012.OldClasses.IconParams ico)
         {
-            CloudAdminCommon.DataObjects.IconParams i = new CloudAdminCommon.DataObjects.IconParams();
-            i.BgColor1 = ico.BgColor1;
-            i.BgColor2 = ico.BgColor2;
-            i.BinaryData = ico.BinaryData;
-            i.CreateFromPath = ico.CreateFromPath;
-            i.CustomIcon = ico.CustomIcon;
-            i.Filename = ico.Filename;
-            i.FontBold16 = ico.FontBold16;
-            i.FontBold24 = ico.FontBold24;
-            i.FontBold32 = ico.FontBold32;
-            i.FontColor = ico.FontColor;
-            i.FontFullName16 = ico.FontFullName16;
-            i.FontFullName24 = ico.FontFullName24;
-            i.FontFullName32 = ico.FontFullName32;
-            i.FontItalic16 = ico.FontItalic16;
-            i.FontItalic24 = ico.FontItalic24;
-            i.FontItalic32 = ico.FontItalic32;
-            i.FontName16 = ico.FontName16;
-            i.FontName24 = ico.FontName24;
-            i.FontName32 = ico.FontName32;
-            i.FontSize16 = ico.FontSize16;
-            i.FontSize24 = ico.FontSize24;
-            i.FontSize32 = ico.FontSize32;
-            i.FontStrikeout16 = ico.FontStrikeout16;
-            i.FontStrikeout24 = ico.FontStrikeout24;
-            i.FontStrikeout32 = ico.FontStrikeout32;
+            CloudAdminCommon.DataObjects.IconParams icon = new CloudAdminCommon.DataObjects.IconParams();
+            icon.BgColor1 = ico.BgColor1;
+            icon.BgColor2 = ico.BgColor2;
+            icon.BinaryData = ico.BinaryData;
+            icon.CreateFromPath = ico.CreateFromPath;
+            icon.CustomIcon = ico.CustomIcon;
+            icon.Filename = ico.Filename;
+            icon.FontBold16 = ico.FontBold16;
+            icon.FontBold24 = ico.FontBold24;
+            icon.FontBold32 = ico.FontBold32;
+            icon.FontColor = ico.FontColor;
+            icon.FontFullName16 = ico.FontFullName16;
+            icon.FontFullName24 = ico.FontFullName24;
+            icon.FontFullName32 = ico.FontFullName32;
+            icon.FontItalic16 = ico.FontItalic16;
+            icon.FontItalic24 = ico.FontItalic24;
+            icon.FontItalic32 = ico.FontItalic32;
+            icon.FontName16 = ico.FontName16;
+            icon.FontName24 = ico.FontName24;
+            icon.FontName32 = ico.FontName32;
+            icon.FontSize16 = ico.FontSize16;
+            icon.FontSize24 = ico.FontSize24;
+            icon.FontSize32 = ico.FontSize32;
+            icon.FontStrikeout16 = ico.FontStrikeout16;
+            icon.FontStrikeout24 = ico.FontStrikeout24;
+            icon.FontStrikeout32 = ico.FontStrikeout32;
             // The underline fields are filled from the old strikeout values, so the new underline
             // equals the old strikeout at each size.
-            i.FontUnderline16 = ico.FontStrikeout16;
-            i.FontUnderline24 = ico.FontStrikeout24;
-            i.FontUnderline32 = ico.FontStrikeout32;
-            i.Name = ico.Name;
-            i.Text = ico.Text;
+            icon.FontUnderline16 = ico.FontStrikeout16;
+            icon.FontUnderline24 = ico.FontStrikeout24;
+            icon.FontUnderline32 = ico.FontStrikeout32;
+            icon.Name = ico.Name;
+            icon.Text = ico.Text;
             // The icon keeps its old Id instead of getting a mapped Guid, so references to it stay
             // valid without a lookup.
-            i.Id = ico.Id;
-            return i;
+            icon.Id = ico.Id;
+            return icon;
         }
         #endregion
     }
