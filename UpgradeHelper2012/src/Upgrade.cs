@@ -1077,16 +1077,16 @@ namespace UpgradeHelper2012
                         else
                         {
                             // set default
-                            PropertiesUsageTypes only = PropertiesUsageTypes.Default;
+                            PropertiesUsageTypes usageType = PropertiesUsageTypes.Default;
                             // With no explicit usage, an assigned credential means Inherit
                             // (Default for a file target). Without one, a default host credential
                             // on the connection or folder means Default, and Current is used
                             // otherwise.
                             if (usage.CredId > 0)
                             {
-                                only = PropertiesUsageTypes.Inherit;
+                                usageType = PropertiesUsageTypes.Inherit;
                                 if (MigrateFromDatabaseToFile)
-                                    only = PropertiesUsageTypes.Default;
+                                    usageType = PropertiesUsageTypes.Default;
                             }
                             else
                             {
@@ -1094,19 +1094,19 @@ namespace UpgradeHelper2012
                                 ConnectionParams curConn = provider.GetConnection(usage.HostId);
                                 if (curConn != null && curConn.CredentialsParams.DefaultCredId > 0)
                                 {
-                                    only = PropertiesUsageTypes.Default;
+                                    usageType = PropertiesUsageTypes.Default;
                                 }
                                 else
                                 {
                                     FolderParams curFolder = provider.GetFolder(usage.HostId);
                                     if (curFolder != null && curFolder.DefaultCredId > 0)
                                     {
-                                        only = PropertiesUsageTypes.Default;
+                                        usageType = PropertiesUsageTypes.Default;
                                     }
                                 }
                             }
 
-                            DataAccessor.PropertiesUsageSet(transform.TransformUsageData(fp.BaseItem.ItemId, NodeRolePropertyIds.CredAssignment, only, transform.GetUserId(usage.Username)));
+                            DataAccessor.PropertiesUsageSet(transform.TransformUsageData(fp.BaseItem.ItemId, NodeRolePropertyIds.CredAssignment, usageType, transform.GetUserId(usage.Username)));
                         }
                     }
                 }
@@ -1242,14 +1242,14 @@ namespace UpgradeHelper2012
                 {
                     if (usage.CredId > 0)
                     {
-                        PropertiesUsageTypes only = PropertiesUsageTypes.Default;
+                        PropertiesUsageTypes usageType = PropertiesUsageTypes.Default;
                         if (usage.CredUsage == CredentialsUsage.Default)
                         {
-                            only = PropertiesUsageTypes.Default;
+                            usageType = PropertiesUsageTypes.Default;
                         }
                         else if (usage.CredUsage == CredentialsUsage.Inherit)
                         {
-                            only = PropertiesUsageTypes.Inherit;
+                            usageType = PropertiesUsageTypes.Inherit;
                         }
 
                         // The connection's credential fields are overwritten by each user's entry
@@ -1262,7 +1262,7 @@ namespace UpgradeHelper2012
                         prop.UserId = transform.GetUserId(usage.Username);
 
                         DataAccessor.PropertiesSet(prop);
-                        DataAccessor.PropertiesUsageSet(transform.TransformUsageData(cp.BaseItem.ItemId, NodeRolePropertyIds.CredAssignment, only, transform.GetUserId(usage.Username)));
+                        DataAccessor.PropertiesUsageSet(transform.TransformUsageData(cp.BaseItem.ItemId, NodeRolePropertyIds.CredAssignment, usageType, transform.GetUserId(usage.Username)));
                     }
 
                     if (usage.CredUsage != CredentialsUsage.None)
@@ -1289,12 +1289,12 @@ namespace UpgradeHelper2012
                     else
                     {
                         // set default
-                        PropertiesUsageTypes only = PropertiesUsageTypes.Default;
+                        PropertiesUsageTypes usageType = PropertiesUsageTypes.Default;
                         if (usage.CredId > 0)
                         {
-                            only = PropertiesUsageTypes.Inherit;
+                            usageType = PropertiesUsageTypes.Inherit;
                             if (MigrateFromDatabaseToFile)
-                                only = PropertiesUsageTypes.Default;
+                                usageType = PropertiesUsageTypes.Default;
                         }
                         else
                         {
@@ -1302,19 +1302,19 @@ namespace UpgradeHelper2012
                             ConnectionParams curConn = provider.GetConnection(usage.HostId);
                             if (curConn != null && curConn.CredentialsParams.DefaultCredId > 0)
                             {
-                                only = PropertiesUsageTypes.Default;
+                                usageType = PropertiesUsageTypes.Default;
                             }
                             else
                             {
                                 FolderParams curFolder = provider.GetFolder(usage.HostId);
                                 if (curFolder != null && curFolder.DefaultCredId > 0)
                                 {
-                                    only = PropertiesUsageTypes.Default;
+                                    usageType = PropertiesUsageTypes.Default;
                                 }
                             }
                         }
 
-                        DataAccessor.PropertiesUsageSet(transform.TransformUsageData(cp.BaseItem.ItemId, NodeRolePropertyIds.CredAssignment, only, transform.GetUserId(usage.Username)));
+                        DataAccessor.PropertiesUsageSet(transform.TransformUsageData(cp.BaseItem.ItemId, NodeRolePropertyIds.CredAssignment, usageType, transform.GetUserId(usage.Username)));
                     }
         }
             }
