@@ -590,8 +590,8 @@ namespace UpgradeHelper2012
                         try
                         {
                             MemoryStream stream = new MemoryStream(Convert.FromBase64String(data.ConfigValue));
-                            XmlSerializer s = new XmlSerializer(typeof(List<DomainInfo>));
-                            List<DomainInfo> info = (List<DomainInfo>)s.Deserialize(stream);
+                            XmlSerializer serializer = new XmlSerializer(typeof(List<DomainInfo>));
+                            List<DomainInfo> info = (List<DomainInfo>)serializer.Deserialize(stream);
 
                             DomainSettings domSettings = new DomainSettings();
                             domSettings.Domains = info;
