@@ -280,21 +280,21 @@ namespace UpgradeHelper2012.OldClasses
                 {
                     // Limiting the split to 2 parts keeps any '=' inside a password value. For
                     // example, "PWD=a=b" gives the value "a=b".
-                    string[] s = item.Split(new char[] { '=' }, 2);
-                    if (s.Length == 2)
+                    string[] pair = item.Split(new char[] { '=' }, 2);
+                    if (pair.Length == 2)
                     {
-                        switch (s[0].Trim().ToUpper())
+                        switch (pair[0].Trim().ToUpper())
                         {
-                            case "SERVER": ep.SQLServer = s[1]; break;
+                            case "SERVER": ep.SQLServer = pair[1]; break;
                             case "UID":
                             case "USERID":
-                                ep.User = s[1];
+                                ep.User = pair[1];
                                 break;
                             case "PWD":
                             case "PASSWORD":
-                                ep.Password = s[1];
+                                ep.Password = pair[1];
                                 break;
-                            case "DATABASE": ep.Database = s[1]; break;
+                            case "DATABASE": ep.Database = pair[1]; break;
                             case "INTEGRATED SECURITY":
                             case "TRUSTED_CONNECTION":
                                 ep.Integrated = true;
