@@ -78,37 +78,37 @@ namespace UpgradeHelper2012.OldClasses
         /// <summary>
         /// Reads an embedded resources from an assembly and returns the binary data
         /// </summary>
-        /// <param name="ass">Assembly containing the resources</param>
+        /// <param name="assembly">Assembly containing the resources</param>
         /// <param name="embeddedName">Name of the resource to read</param>
         /// <returns>Binaries contained in resource</returns>
-        public static byte[] ReadEmbeddedResource(System.Reflection.Assembly ass, string embeddedName)
+        public static byte[] ReadEmbeddedResource(System.Reflection.Assembly assembly, string embeddedName)
         {
-            System.IO.Stream assStream = null;
+            System.IO.Stream resourceStream = null;
             System.IO.BinaryReader br = null;
             byte[] buf = null;
             try
             {
                 // This returns null when the name does not match a resource. The next lines then
                 // throw, and the method logs the error and returns null.
-                assStream = ass.GetManifestResourceStream(embeddedName);
-                br = new System.IO.BinaryReader(assStream);
+                resourceStream = assembly.GetManifestResourceStream(embeddedName);
+                br = new System.IO.BinaryReader(resourceStream);
                 // Convert.ToInt32 throws for streams longer than int.MaxValue, so very large
                 // resources come back as null rather than truncated.
-                buf = br.ReadBytes(Convert.ToInt32(assStream.Length));
+                buf = br.ReadBytes(Convert.ToInt32(resourceStream.Length));
             }
             catch (Exception)
             {
                 // The event source must be registered, or WriteEntry itself throws out of the
                 // catch block.
                 System.Diagnostics.EventLog.WriteEntry("prileno", string.Format("Error reading embedded resource '{0}' from assembly '{1}'",
-                  embeddedName, ass.FullName));
+                  embeddedName, assembly.FullName));
             }
             finally
             {
                 if (br != null)
                     br.Close();
-                if (assStream != null)
-                    assStream.Close();
+                if (resourceStream != null)
+                    resourceStream.Close();
             }
             return buf;
         }
