@@ -425,11 +425,11 @@ namespace UpgradeHelper2012
         private List<OldConfigData> TransformSettingsHashtable(System.Collections.Hashtable localSettings)
         {
             List<OldConfigData> configItems = new List<OldConfigData>();
-            foreach (string s in localSettings.Keys)
+            foreach (string key in localSettings.Keys)
             {
                 OldConfigData cData = new OldConfigData();
-                cData.ConfigKey = s;
-                cData.ConfigValue = localSettings[s].ToString();
+                cData.ConfigKey = key;
+                cData.ConfigValue = localSettings[key].ToString();
                 // File settings have no owner of their own, so every entry is attributed to the
                 // running user's id as a string. MigrateSettingsData parses this back into a Guid.
                 cData.Username = DataAccessor.UserId.ToString();
