@@ -119,9 +119,9 @@ namespace UpgradeHelper2012.OldClasses
 			if (this.SecurityIdents != null)
 			{
 				returnValue.SecurityIdents = new List<string>();
-				foreach (string s in this.SecurityIdents)
+				foreach (string ident in this.SecurityIdents)
 				{
-					returnValue.SecurityIdents.Add(s);
+					returnValue.SecurityIdents.Add(ident);
 				}
 			}
 
