@@ -492,7 +492,7 @@ namespace PlugInCyberArk.Helper
             List<AccountValue> accountList = null;
             string url = this.BaseUrl + "/Accounts";
 
-            bool bData = true;
+            bool morePages = true;
             int readItems = 0;
 
             RestClient client = new RestClient();
@@ -514,7 +514,7 @@ namespace PlugInCyberArk.Helper
                 {
                     var accounts = JsonConvert.DeserializeObject<AccountsRoot>(response.Content, JsonSettings);
 
-                    // When a page has no value list, readItems does not grow and bData stays true,
+                    // When a page has no value list, readItems does not grow and morePages stays true,
                     // so the same offset is requested again.
                     if (accounts.value != null)
                     {
@@ -522,7 +522,7 @@ namespace PlugInCyberArk.Helper
                         // Stops once the items read reach the count the server reports, for
                         // example 120 reported items end after pages of 50, 50 and 20.
                         if (readItems >= accounts.count)    // avoid endless loop caused by wrong registered items count
-                            bData = false;
+                            morePages = false;
 
                         // The list is created lazily, so the method returns null when no page had
                         // data or the first request failed.
@@ -546,7 +546,7 @@ namespace PlugInCyberArk.Helper
                 {
                     // The loop ends before the retry so a fresh call starts again at offset zero
                     // after a new logon, and the partial list of this call is discarded.
-                    bData = false;
+                    morePages = false;
                     if (this.AskForLogonAgain())
                     {
                         return GetAccounts(filter);
@@ -554,14 +554,14 @@ namespace PlugInCyberArk.Helper
                 }
                 else
                 {
-                    bData = false;
+                    morePages = false;
                     if (ConfigDataAccessor.ActiveSyncLogging)
                     {
                         MessagesAccessor.Messages.AddMessage(null, MessageTypes.Information, "Get Accounts", response.StatusDescription, false);
                     }
                 }
             }
-            while (bData);
+            while (morePages);
             // Returns the accounts collected until a non-OK, non-401 status, so a failure mid-way
             // yields a partial list.
             return accountList;
