@@ -26,11 +26,11 @@ namespace prileno.cysaNex
             Clear(VEType);
             if (!string.IsNullOrEmpty(SerializedClass))
             {
-                string[] B = SerializedClass.Split(PROPERTIES_SEPARATOR);
-                if (B.Length == 2)
+                string[] fields = SerializedClass.Split(PROPERTIES_SEPARATOR);
+                if (fields.Length == 2)
                 {
-                    SizeInMB = System.Convert.ToInt64(B[0]);
-                    ThinProvisioned = VELogicHelperClass.StringToBoolean(B[1]);
+                    SizeInMB = System.Convert.ToInt64(fields[0]);
+                    ThinProvisioned = VELogicHelperClass.StringToBoolean(fields[1]);
                 }
             }
         }

@@ -46,27 +46,27 @@ namespace prileno.cysaNex
             if (!string.IsNullOrEmpty(SerializedClass))
             {
                 // Separate String by Separator-Char
-                string[] B;
+                string[] fields;
                 // A field value containing the separator would shift every later field and change
                 // the count, so the record would be dropped or misread.
-                B = SerializedClass.Split(PROPERTIES_SEPARATOR);
+                fields = SerializedClass.Split(PROPERTIES_SEPARATOR);
                 // Check Count of String-Array
-                if ((B.Length == 5) | (B.Length == 8) | (B.Length == 9) | (B.Length == 13) | (B.Length == 16))
+                if ((fields.Length == 5) | (fields.Length == 8) | (fields.Length == 9) | (fields.Length == 13) | (fields.Length == 16))
                 {
                     // Save Properties to Temp
-                    AdapterType = (NetworkControllerTypes)System.Convert.ToByte(B[0]);
+                    AdapterType = (NetworkControllerTypes)System.Convert.ToByte(fields[0]);
                     // Fields 0 to 4 exist in every accepted layout, so they are read before the
                     // network part is examined.
-                    ConnectAtPowerOn = VELogicHelperClass.StringToBoolean(B[1]);
-                    WakeOnLanEnabled = VELogicHelperClass.StringToBoolean(B[2]);
-                    UseMACAddress = VELogicHelperClass.StringToBoolean(B[3]);
-                    MACAddress = B[4];
+                    ConnectAtPowerOn = VELogicHelperClass.StringToBoolean(fields[1]);
+                    WakeOnLanEnabled = VELogicHelperClass.StringToBoolean(fields[2]);
+                    UseMACAddress = VELogicHelperClass.StringToBoolean(fields[3]);
+                    MACAddress = fields[4];
 
                     // Create VMNetworkCard
-                    if ((B.Length == 5) | (B.Length == 13) | ((B.Length == 16)))
+                    if ((fields.Length == 5) | (fields.Length == 13) | ((fields.Length == 16)))
                     {
                         // Empty Network
-                        if (B.Length == 5)
+                        if (fields.Length == 5)
                         {
                             // Five fields is what ToString writes when Network is null; returning
                             // here leaves the rest at their cleared defaults.
@@ -75,15 +75,15 @@ namespace prileno.cysaNex
                         }
 
                         // Create Network
-                        VEStructureTypes NetworkType = (VEStructureTypes)Conversions.ToInteger(Enum.Parse(typeof(VEStructureTypes), B[8]));
+                        VEStructureTypes NetworkType = (VEStructureTypes)Conversions.ToInteger(Enum.Parse(typeof(VEStructureTypes), fields[8]));
                         // Field 8 is an enum name, as written by MyType.ToString(); an unknown
                         // name makes Enum.Parse throw, and that throw is not caught here.
-                        VEStructureItem NetworkLevel01 = new VEStructureItem(B[5], B[6], NetworkType);
-                        NetworkLevel01.DisplayName = B[7];
+                        VEStructureItem NetworkLevel01 = new VEStructureItem(fields[5], fields[6], NetworkType);
+                        NetworkLevel01.DisplayName = fields[7];
 
                         // Create Logical Network / Subnet
-                        VEStructureTypes SubTypeLevel02 = (VEStructureTypes)Conversions.ToInteger(Enum.Parse(typeof(VEStructureTypes), B[12]));
-                        VEStructureItem NetworkSubLevel02 = new VEStructureItem(B[9], B[10], SubTypeLevel02);
+                        VEStructureTypes SubTypeLevel02 = (VEStructureTypes)Conversions.ToInteger(Enum.Parse(typeof(VEStructureTypes), fields[12]));
+                        VEStructureItem NetworkSubLevel02 = new VEStructureItem(fields[9], fields[10], SubTypeLevel02);
                         // The level-two type decides which slot receives the item, mirroring the
                         // LogicalNetwork or Subnets branch chosen in ToString. A type other than
                         // these two is parsed but attached nowhere.
@@ -100,20 +100,20 @@ namespace prileno.cysaNex
                         }
 
                         // Create VLANs
-                        if (B.Length == 16)
+                        if (fields.Length == 16)
                         {
                             // Create List
                             VESubnetVLan NewVLan = new VESubnetVLan();
 
                             // Add Properties
-                            NewVLan.Subnet = B[13];
+                            NewVLan.Subnet = fields[13];
 
                             // Add VLanId
                             int VlanId = -1;
                             int SecondaryVlanId = -1;
                             // A VLAN id that does not parse falls back to 0, which leaves the VLAN
                             // disabled instead of failing the whole record.
-                            if (int.TryParse(B[14], out VlanId))
+                            if (int.TryParse(fields[14], out VlanId))
                             {
                                 NewVLan.VLanID = VlanId;
                             }
@@ -130,7 +130,7 @@ namespace prileno.cysaNex
                             }
 
                             // Add secondary VLanID
-                            if (int.TryParse(B[15], out SecondaryVlanId))
+                            if (int.TryParse(fields[15], out SecondaryVlanId))
                             {
                                 NewVLan.SecondaryVLanID = SecondaryVlanId;
                             }
@@ -158,22 +158,22 @@ namespace prileno.cysaNex
                         // Save Network
                         Network = NetworkLevel01;
                     }
-                    else if (B.Length == 9)
+                    else if (fields.Length == 9)
                     {
                         // Create Network
-                        VEStructureTypes NetworkType = (VEStructureTypes)Conversions.ToInteger(Enum.Parse(typeof(VEStructureTypes), B[8]));
+                        VEStructureTypes NetworkType = (VEStructureTypes)Conversions.ToInteger(Enum.Parse(typeof(VEStructureTypes), fields[8]));
                         // The nine-field layout is a network whose own type is not Network,
                         // written by the last branch of ToString.
-                        Network = new VEStructureItem(B[5], B[6], NetworkType);
-                        Network.DisplayName = B[7];
+                        Network = new VEStructureItem(fields[5], fields[6], NetworkType);
+                        Network.DisplayName = fields[7];
                     }
                     else
                     {
                         // Create Network
-                        Network = new VEStructureItem(B[5], B[6], VEStructureTypes.Network);
+                        Network = new VEStructureItem(fields[5], fields[6], VEStructureTypes.Network);
                         // An eight-field string carries no type, so Network is assumed; ToString
                         // omits the type only in that case.
-                        Network.DisplayName = B[7];
+                        Network.DisplayName = fields[7];
                     }
                 }
             }
@@ -196,57 +196,57 @@ namespace prileno.cysaNex
         // helper
         public NetworkAdapterOptions Copy()
         {
-            NetworkAdapterOptions CopyI = new NetworkAdapterOptions();
-            CopyI.AdapterType = AdapterType;
-            CopyI.ConnectAtPowerOn = ConnectAtPowerOn;
-            CopyI.MACAddress = MACAddress;
+            NetworkAdapterOptions copy = new NetworkAdapterOptions();
+            copy.AdapterType = AdapterType;
+            copy.ConnectAtPowerOn = ConnectAtPowerOn;
+            copy.MACAddress = MACAddress;
 
             // Check if available
             if (Network != null)
             {
                 // Network is copied through its own Copy so the clone gets its own instance; when
                 // Network is null the clone keeps the null set by its constructor.
-                CopyI.Network = Network.Copy();
+                copy.Network = Network.Copy();
             }
-            CopyI.UseMACAddress = UseMACAddress;
-            CopyI.WakeOnLanEnabled = WakeOnLanEnabled;
-            return CopyI;
+            copy.UseMACAddress = UseMACAddress;
+            copy.WakeOnLanEnabled = WakeOnLanEnabled;
+            return copy;
         }
 
         // get Information as ToString Value (i.e. for DB Storage)
         public override string ToString()
         {
             // Create Properties-Scheme
-            StringBuilder B = new StringBuilder();
+            StringBuilder builder = new StringBuilder();
             // The "d" format writes the enum's numeric value, which FromString reads back with
             // Convert.ToByte; a value above 255 would not survive the round trip.
-            B.Append(AdapterType.ToString("d"));
-            B.Append(PROPERTIES_SEPARATOR + VELogicHelperClass.BooleanToString(ConnectAtPowerOn));
-            B.Append(PROPERTIES_SEPARATOR + VELogicHelperClass.BooleanToString(WakeOnLanEnabled));
-            B.Append(PROPERTIES_SEPARATOR + VELogicHelperClass.BooleanToString(UseMACAddress));
-            B.Append(PROPERTIES_SEPARATOR + MACAddress);
+            builder.Append(AdapterType.ToString("d"));
+            builder.Append(PROPERTIES_SEPARATOR + VELogicHelperClass.BooleanToString(ConnectAtPowerOn));
+            builder.Append(PROPERTIES_SEPARATOR + VELogicHelperClass.BooleanToString(WakeOnLanEnabled));
+            builder.Append(PROPERTIES_SEPARATOR + VELogicHelperClass.BooleanToString(UseMACAddress));
+            builder.Append(PROPERTIES_SEPARATOR + MACAddress);
             // The field count encodes the layout: 5 with no network, 8 for a plain Network, 9 for
             // another type with no subnet, 13 with a subnet or logical network, and 16 when VLAN
             // data follows.
             if (Network != null)
             {
                 // Network-Level 1
-                B.Append(PROPERTIES_SEPARATOR + Network.Name);
-                B.Append(PROPERTIES_SEPARATOR + Network.Identifier);
-                B.Append(PROPERTIES_SEPARATOR + Network.DisplayName);
+                builder.Append(PROPERTIES_SEPARATOR + Network.Name);
+                builder.Append(PROPERTIES_SEPARATOR + Network.Identifier);
+                builder.Append(PROPERTIES_SEPARATOR + Network.DisplayName);
 
                 // If Network has type of Sub-Network or LOGICAL_NETWORK
                 if (Network.LogicalNetwork != null)
                 {
                     // The type is written before the sub-item fields so that it lands at index 8,
                     // where FromString expects it.
-                    B.Append(PROPERTIES_SEPARATOR + Network.MyType.ToString());
+                    builder.Append(PROPERTIES_SEPARATOR + Network.MyType.ToString());
                     VEStructureItem NetworkSubnet = Network.LogicalNetwork;
 
-                    B.Append(PROPERTIES_SEPARATOR + NetworkSubnet.Name);
-                    B.Append(PROPERTIES_SEPARATOR + NetworkSubnet.Identifier);
-                    B.Append(PROPERTIES_SEPARATOR + NetworkSubnet.DisplayName);
-                    B.Append(PROPERTIES_SEPARATOR + NetworkSubnet.MyType.ToString());
+                    builder.Append(PROPERTIES_SEPARATOR + NetworkSubnet.Name);
+                    builder.Append(PROPERTIES_SEPARATOR + NetworkSubnet.Identifier);
+                    builder.Append(PROPERTIES_SEPARATOR + NetworkSubnet.DisplayName);
+                    builder.Append(PROPERTIES_SEPARATOR + NetworkSubnet.MyType.ToString());
 
                     // Save VLanInfo in List, FROM XenServer
                     if ((NetworkSubnet.SubnetVLans != null) && (NetworkSubnet.SubnetVLans.Count > 0))
@@ -254,41 +254,41 @@ namespace prileno.cysaNex
                         // Only the first VLAN is persisted, which adds fields 13 to 15 and gives
                         // the 16-field form.
                         VESubnetVLan VLanInfo = NetworkSubnet.SubnetVLans[0];
-                        B.Append(PROPERTIES_SEPARATOR + VLanInfo.Subnet);
-                        B.Append(PROPERTIES_SEPARATOR + VLanInfo.VLanID.ToString());
-                        B.Append(PROPERTIES_SEPARATOR + VLanInfo.SecondaryVLanID.ToString());
+                        builder.Append(PROPERTIES_SEPARATOR + VLanInfo.Subnet);
+                        builder.Append(PROPERTIES_SEPARATOR + VLanInfo.VLanID.ToString());
+                        builder.Append(PROPERTIES_SEPARATOR + VLanInfo.SecondaryVLanID.ToString());
                     }
                 }
                 else if ((Network.Subnets != null) && (Network.Subnets.Count > 0))
                 {
-                    B.Append(PROPERTIES_SEPARATOR + Network.MyType.ToString());
+                    builder.Append(PROPERTIES_SEPARATOR + Network.MyType.ToString());
                     // SortedList keys are ordered, so the subnet saved is the one with the lowest
                     // key; any others are not stored.
                     VEStructureItem NetworkSubnet = Network.Subnets[Network.Subnets.Keys[0]];
 
-                    B.Append(PROPERTIES_SEPARATOR + NetworkSubnet.Name);
-                    B.Append(PROPERTIES_SEPARATOR + NetworkSubnet.Identifier);
-                    B.Append(PROPERTIES_SEPARATOR + NetworkSubnet.DisplayName);
-                    B.Append(PROPERTIES_SEPARATOR + NetworkSubnet.MyType.ToString());
+                    builder.Append(PROPERTIES_SEPARATOR + NetworkSubnet.Name);
+                    builder.Append(PROPERTIES_SEPARATOR + NetworkSubnet.Identifier);
+                    builder.Append(PROPERTIES_SEPARATOR + NetworkSubnet.DisplayName);
+                    builder.Append(PROPERTIES_SEPARATOR + NetworkSubnet.MyType.ToString());
 
                     // Save VLanInfo in List, FROM Esx
                     if ((NetworkSubnet.SubnetVLans != null) && (NetworkSubnet.SubnetVLans.Count > 0))
                     {
                         VESubnetVLan VLanInfo = NetworkSubnet.SubnetVLans[0];
-                        B.Append(PROPERTIES_SEPARATOR + VLanInfo.Subnet);
-                        B.Append(PROPERTIES_SEPARATOR + VLanInfo.VLanID.ToString());
-                        B.Append(PROPERTIES_SEPARATOR + VLanInfo.SecondaryVLanID.ToString());
+                        builder.Append(PROPERTIES_SEPARATOR + VLanInfo.Subnet);
+                        builder.Append(PROPERTIES_SEPARATOR + VLanInfo.VLanID.ToString());
+                        builder.Append(PROPERTIES_SEPARATOR + VLanInfo.SecondaryVLanID.ToString());
                     }
                 }
                 else if (Network.MyType != VEStructureTypes.Network)
                 {
                     // Append Type
-                    B.Append(PROPERTIES_SEPARATOR + Network.MyType.ToString());
+                    builder.Append(PROPERTIES_SEPARATOR + Network.MyType.ToString());
                 }
             }
 
             // Returning String
-            return B.ToString();
+            return builder.ToString();
         }
     }
 }
