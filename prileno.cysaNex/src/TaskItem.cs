@@ -52,22 +52,22 @@ namespace prileno.cysaNex
         /// </summary>
         public override string ToString()
         {
-            StringBuilder B = new StringBuilder();
-            B.Append("EntityIdentifier:");
-            B.Append(EntityIdentifier);
-            B.Append(",State:");
-            B.Append(State.ToString());
-            B.Append(",Progress:");
-            B.Append(Progress.ToString());
-            B.Append(",EntityObjectToString:");
-            B.Append(EntityObjectToString);
-            B.Append(",TaskIdentifier:");
-            B.Append(TaskIdentifier);
-            B.Append(",ErrorTitle:");
-            B.Append(ErrorTitle);
-            B.Append(",ErrorMessage:");
-            B.Append(ErrorMessage);
-            return B.ToString();
+            StringBuilder builder = new StringBuilder();
+            builder.Append("EntityIdentifier:");
+            builder.Append(EntityIdentifier);
+            builder.Append(",State:");
+            builder.Append(State.ToString());
+            builder.Append(",Progress:");
+            builder.Append(Progress.ToString());
+            builder.Append(",EntityObjectToString:");
+            builder.Append(EntityObjectToString);
+            builder.Append(",TaskIdentifier:");
+            builder.Append(TaskIdentifier);
+            builder.Append(",ErrorTitle:");
+            builder.Append(ErrorTitle);
+            builder.Append(",ErrorMessage:");
+            builder.Append(ErrorMessage);
+            return builder.ToString();
         }
     }
 }

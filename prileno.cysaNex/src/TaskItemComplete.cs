@@ -53,25 +53,25 @@ namespace prileno.cysaNex
 
         public override string ToString()
         {
-            StringBuilder B = new StringBuilder();
-            B.Append(base.ToString());
+            StringBuilder builder = new StringBuilder();
+            builder.Append(base.ToString());
             // The base text ends with ErrorMessage and no comma follows it, so EntityName runs
             // straight on from that value.
-            B.Append("EntityName:");
-            B.Append(EntityName);
-            B.Append(",StateDescription:");
-            B.Append(StateDescription);
-            B.Append(",TaskDescription:");
-            B.Append(TaskDescription);
-            B.Append(",StartTime:");
-            B.Append(StartTime.ToString());
-            B.Append(",QueuedTime:");
-            B.Append(QueuedTime.ToString());
-            B.Append(",EndTime:");
-            B.Append(EndTime.ToString());
-            B.Append(",ReasonUsername:");
-            B.Append(ReasonUsername);
-            return B.ToString();
+            builder.Append("EntityName:");
+            builder.Append(EntityName);
+            builder.Append(",StateDescription:");
+            builder.Append(StateDescription);
+            builder.Append(",TaskDescription:");
+            builder.Append(TaskDescription);
+            builder.Append(",StartTime:");
+            builder.Append(StartTime.ToString());
+            builder.Append(",QueuedTime:");
+            builder.Append(QueuedTime.ToString());
+            builder.Append(",EndTime:");
+            builder.Append(EndTime.ToString());
+            builder.Append(",ReasonUsername:");
+            builder.Append(ReasonUsername);
+            return builder.ToString();
         }
     }
 }
