@@ -433,15 +433,15 @@ namespace prileno.cysaNex.vMSH {
                         }
                         logicalNetworks.Add(newLogicalNetwork);
                     } else if (Operators.CompareString(networkObjectType, "VMNetwork", false) == 0) {
-                        MSHVMNetwork newItem3 = new MSHVMNetwork(networkName, networkID);
+                        MSHVMNetwork newVMNetwork = new MSHVMNetwork(networkName, networkID);
                         string vmNetworkIsolationType = null;
                         SetStringFromPSPropertyInfo(psProperties["IsolationType"], ref vmNetworkIsolationType);
                         if (!string.IsNullOrEmpty(vmNetworkIsolationType)) {
-                            newItem3.IsolationType = MSHVMNetwork.GetVmNetworkIsolationType(vmNetworkIsolationType);
+                            newVMNetwork.IsolationType = MSHVMNetwork.GetVmNetworkIsolationType(vmNetworkIsolationType);
                         }
-                        bool isPrivateVLan = newItem3.IsPrivateVLan;
+                        bool isPrivateVLan = newVMNetwork.IsPrivateVLan;
                         SetBooleanFromPSPropertyInfo(psProperties["IsPrivateVlan"], ref isPrivateVLan);
-                        newItem3.IsPrivateVLan = isPrivateVLan;
+                        newVMNetwork.IsPrivateVLan = isPrivateVLan;
                         // The VM network's logical network is looked up by GUID among the logical
                         // networks already read. It takes the first match.
                         if (psProperties["LogicalNetwork"] != null && psProperties["LogicalNetwork"].Value is PSObject) {
@@ -451,7 +451,7 @@ namespace prileno.cysaNex.vMSH {
                             if (!string.IsNullOrEmpty(logicalNetworkID)) {
                                 foreach (MSHLogicalNetwork logicalNetworkItem in logicalNetworks) {
                                     if (Operators.CompareString(logicalNetworkItem.ID, logicalNetworkID, false) == 0) {
-                                        newItem3.LogicalNetwork = logicalNetworkItem;
+                                        newVMNetwork.LogicalNetwork = logicalNetworkItem;
                                         break;
                                     }
                                 }
@@ -459,20 +459,20 @@ namespace prileno.cysaNex.vMSH {
                                 // is built from the nested properties. It has no definitions and
                                 // no virtual network, so the VLAN and virtual network name steps
                                 // below find nothing for it.
-                                if (newItem3.LogicalNetwork == null) {
+                                if (newVMNetwork.LogicalNetwork == null) {
                                     MSHLogicalNetwork unknownLogicalNetwork = new MSHLogicalNetwork {
                                         ID = logicalNetworkID
                                     };
                                     string unknownName = unknownLogicalNetwork.Name;
                                     SetStringFromPSPropertyInfo(psLogicalNetworkProperties["Name"], ref unknownName);
                                     unknownLogicalNetwork.Name = unknownName;
-                                    bool unknownFlag = unknownLogicalNetwork.NetworkVirtualizationEnabled;
-                                    SetBooleanFromPSPropertyInfo(psLogicalNetworkProperties["NetworkVirtualizationEnabled"], ref unknownFlag);
-                                    unknownLogicalNetwork.NetworkVirtualizationEnabled = unknownFlag;
-                                    unknownFlag = unknownLogicalNetwork.IsLogicalNetworkDefinitionIsolated;
-                                    SetBooleanFromPSPropertyInfo(psLogicalNetworkProperties["IsLogicalNetworkDefinitionIsolated"], ref unknownFlag);
-                                    unknownLogicalNetwork.IsLogicalNetworkDefinitionIsolated = unknownFlag;
-                                    newItem3.LogicalNetwork = unknownLogicalNetwork;
+                                    bool boolValue = unknownLogicalNetwork.NetworkVirtualizationEnabled;
+                                    SetBooleanFromPSPropertyInfo(psLogicalNetworkProperties["NetworkVirtualizationEnabled"], ref boolValue);
+                                    unknownLogicalNetwork.NetworkVirtualizationEnabled = boolValue;
+                                    boolValue = unknownLogicalNetwork.IsLogicalNetworkDefinitionIsolated;
+                                    SetBooleanFromPSPropertyInfo(psLogicalNetworkProperties["IsLogicalNetworkDefinitionIsolated"], ref boolValue);
+                                    unknownLogicalNetwork.IsLogicalNetworkDefinitionIsolated = boolValue;
+                                    newVMNetwork.LogicalNetwork = unknownLogicalNetwork;
                                 }
                             }
                         }
@@ -487,47 +487,47 @@ namespace prileno.cysaNex.vMSH {
                                     if (vmSubnet is PSObject) {
                                         PSObject vmSubnetPSObject2 = (PSObject) vmSubnet;
                                         MSHVMSubnet mshvmSubnet = new MSHVMSubnet();
-                                        if (MSHEnvironment.SetVMSubnetProperties(vmSubnetPSObject2, mshvmSubnet, newItem3)) {
-                                            newItem3.VMSubnets.Add(mshvmSubnet);
+                                        if (MSHEnvironment.SetVMSubnetProperties(vmSubnetPSObject2, mshvmSubnet, newVMNetwork)) {
+                                            newVMNetwork.VMSubnets.Add(mshvmSubnet);
                                         }
                                     }
                                 }
                             } else {
-                                MSHVMSubnet vmSubnet2 = new MSHVMSubnet();
-                                if (MSHEnvironment.SetVMSubnetProperties(vmSubnetPSObject, vmSubnet2, newItem3)) {
-                                    newItem3.VMSubnets.Add(vmSubnet2);
+                                MSHVMSubnet vmSubnet = new MSHVMSubnet();
+                                if (MSHEnvironment.SetVMSubnetProperties(vmSubnetPSObject, vmSubnet, newVMNetwork)) {
+                                    newVMNetwork.VMSubnets.Add(vmSubnet);
                                 }
                             }
                         }
                         // A VM network is kept only if it has at least one accepted subnet or uses
                         // no isolation. Other isolated networks without subnets are dropped.
-                        if (newItem3.VMSubnets.Count > 0 || newItem3.IsolationType == NetworkIsolationTypes.NoIsolation) {
-                            vmNetworks.Add(newItem3);
+                        if (newVMNetwork.VMSubnets.Count > 0 || newVMNetwork.IsolationType == NetworkIsolationTypes.NoIsolation) {
+                            vmNetworks.Add(newVMNetwork);
                         }
                     }
                 }
                 List<VEStructureItem> enumeratedVMNetworkStructureItems = new List<VEStructureItem>();
-                foreach (MSHVMNetwork vmNetwork2 in vmNetworks) {
-                    VEStructureItem newVMNetworkItem = new VEStructureItem(vmNetwork2.Name, vmNetwork2.ID, VEStructureTypes.Network);
+                foreach (MSHVMNetwork vmNetwork in vmNetworks) {
+                    VEStructureItem newVMNetworkItem = new VEStructureItem(vmNetwork.Name, vmNetwork.ID, VEStructureTypes.Network);
                     newVMNetworkItem.DisplayName = newVMNetworkItem.Name;
                     newVMNetworkItem.VEType = VirtualEnvironmentType.Hyper_V;
                     newVMNetworkItem.Properties = new Dictionary<string, object> {
                         {
                             "VMNetwork",
-                            vmNetwork2
+                            vmNetwork
                         }
                     };
-                    newVMNetworkItem.NetworkIsolationType = vmNetwork2.IsolationType;
-                    newVMNetworkItem.NetworkIsPrivateVLan = vmNetwork2.IsPrivateVLan;
+                    newVMNetworkItem.NetworkIsolationType = vmNetwork.IsolationType;
+                    newVMNetworkItem.NetworkIsPrivateVLan = vmNetwork.IsPrivateVLan;
                     // The virtual network name is set only when the chain from VM network to
                     // logical network to virtual network was resolved above.
-                    if (vmNetwork2.LogicalNetwork != null && vmNetwork2.LogicalNetwork.VirtualNetwork != null) {
-                        newVMNetworkItem.VirtualNetworkName = vmNetwork2.LogicalNetwork.VirtualNetwork.Name;
+                    if (vmNetwork.LogicalNetwork != null && vmNetwork.LogicalNetwork.VirtualNetwork != null) {
+                        newVMNetworkItem.VirtualNetworkName = vmNetwork.LogicalNetwork.VirtualNetwork.Name;
                     }
                     // With no isolation, the VLANs come from all definitions of the logical
                     // network, flattened into one list in definition order.
-                    if (vmNetwork2.IsolationType == NetworkIsolationTypes.NoIsolation) {
-                        MSHLogicalNetwork logicalNetwork = vmNetwork2.LogicalNetwork;
+                    if (vmNetwork.IsolationType == NetworkIsolationTypes.NoIsolation) {
+                        MSHLogicalNetwork logicalNetwork = vmNetwork.LogicalNetwork;
                         if (logicalNetwork != null) {
                             VEStructureItem vmNetworkLogicalNetworkItem = new VEStructureItem(logicalNetwork.Name, logicalNetwork.ID, VEStructureTypes.LogicalNetwork) { VEType = VirtualEnvironmentType.Hyper_V };
                             vmNetworkLogicalNetworkItem.DisplayName = vmNetworkLogicalNetworkItem.Name;
@@ -539,9 +539,9 @@ namespace prileno.cysaNex.vMSH {
                             };
                             if (logicalNetwork.LogicalNetworkDefinitions != null && logicalNetwork.LogicalNetworkDefinitions.Count > 0) {
                                 List<VESubnetVLan> subnetVLans = new List<VESubnetVLan>();
-                                foreach (MSHLogicalNetworkDefinition logicalNetworkDefinition2 in logicalNetwork.LogicalNetworkDefinitions) {
-                                    if (logicalNetworkDefinition2.SubnetVLans != null) {
-                                        foreach (VESubnetVLan subnetVLan in logicalNetworkDefinition2.SubnetVLans) {
+                                foreach (MSHLogicalNetworkDefinition logicalNetworkDefinition in logicalNetwork.LogicalNetworkDefinitions) {
+                                    if (logicalNetworkDefinition.SubnetVLans != null) {
+                                        foreach (VESubnetVLan subnetVLan in logicalNetworkDefinition.SubnetVLans) {
                                             subnetVLans.Add(subnetVLan);
                                         }
                                     }
@@ -552,27 +552,27 @@ namespace prileno.cysaNex.vMSH {
                             }
                             newVMNetworkItem.LogicalNetwork = vmNetworkLogicalNetworkItem;
                         }
-                    } else if (vmNetwork2.IsolationType == NetworkIsolationTypes.ExternalVirtualSwitch || vmNetwork2.IsolationType == NetworkIsolationTypes.VlanIsolation) {
-                        List<MSHVMSubnet> vmSubnets = vmNetwork2.VMSubnets;
+                    } else if (vmNetwork.IsolationType == NetworkIsolationTypes.ExternalVirtualSwitch || vmNetwork.IsolationType == NetworkIsolationTypes.VlanIsolation) {
+                        List<MSHVMSubnet> vmSubnets = vmNetwork.VMSubnets;
                         if (vmSubnets != null) {
                             newVMNetworkItem.Subnets = new SortedList<string, VEStructureItem>();
-                            foreach (MSHVMSubnet vmSubnet3 in vmSubnets) {
-                                VEStructureItem vmNetworkSubnetItem = new VEStructureItem(vmSubnet3.Name, vmSubnet3.ID, VEStructureTypes.SubNet) { VEType = VirtualEnvironmentType.Hyper_V };
+                            foreach (MSHVMSubnet vmSubnet in vmSubnets) {
+                                VEStructureItem vmNetworkSubnetItem = new VEStructureItem(vmSubnet.Name, vmSubnet.ID, VEStructureTypes.SubNet) { VEType = VirtualEnvironmentType.Hyper_V };
                                 vmNetworkSubnetItem.DisplayName = vmNetworkSubnetItem.Name;
                                 vmNetworkSubnetItem.Properties = new Dictionary<string, object> {
                                     {
                                         "VMSubnet",
-                                        vmSubnet3
+                                        vmSubnet
                                     }
                                 };
                                 // VLANs are copied into a new list, so the item does not share the
                                 // subnet's list instance.
-                                if (vmSubnet3.SubnetVLans != null && vmSubnet3.SubnetVLans.Count > 0) {
-                                    List<VESubnetVLan> subnetVLans2 = new List<VESubnetVLan>();
-                                    foreach (VESubnetVLan subnetVLan2 in vmSubnet3.SubnetVLans) {
-                                        subnetVLans2.Add(subnetVLan2);
+                                if (vmSubnet.SubnetVLans != null && vmSubnet.SubnetVLans.Count > 0) {
+                                    List<VESubnetVLan> subnetVLans = new List<VESubnetVLan>();
+                                    foreach (VESubnetVLan subnetVLan in vmSubnet.SubnetVLans) {
+                                        subnetVLans.Add(subnetVLan);
                                     }
-                                    vmNetworkSubnetItem.SubnetVLans = subnetVLans2;
+                                    vmNetworkSubnetItem.SubnetVLans = subnetVLans;
                                 }
                                 // Subnets are keyed by Identifier. Two subnets with the same ID in
                                 // one VM network make SortedList.Add throw.
