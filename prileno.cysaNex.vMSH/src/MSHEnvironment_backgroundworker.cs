@@ -60,10 +60,10 @@ namespace prileno.cysaNex.vMSH
             if (taskEntry != null)
             {
               // Try to find the CPowershelpHelper that is needed to communicate with the task through Powershell
-              var VirtualEnvironment = taskEntry.VirtualEnvironment;
+              var environment = taskEntry.VirtualEnvironment;
               // An entry with no environment or server address can never be polled, so it is
               // dropped with no result rather than being retried forever.
-              if (VirtualEnvironment == null || string.IsNullOrEmpty(VirtualEnvironment.ServerAddress))
+              if (environment == null || string.IsNullOrEmpty(environment.ServerAddress))
               {
                 RemoveTaskEntry(monitor, taskEntry, 50, null);
                 if (monitor.CancellationPending)
@@ -76,14 +76,14 @@ namespace prileno.cysaNex.vMSH
 
               // If we don't have a PS helper, then this is the first time through the loop. Create one!
               if (previousPSHelper == null || 
-                Operators.CompareString(previousPSHelper.ConnectedAddress, VirtualEnvironment.ServerAddress, false) != 0 ||
-                Operators.CompareString(previousPSHelper.Username, VirtualEnvironment.Username, false) != 0 ||
-                Operators.CompareString(previousPSHelper.Password, VirtualEnvironment.Password, false) != 0)
+                Operators.CompareString(previousPSHelper.ConnectedAddress, environment.ServerAddress, false) != 0 ||
+                Operators.CompareString(previousPSHelper.Username, environment.Username, false) != 0 ||
+                Operators.CompareString(previousPSHelper.Password, environment.Password, false) != 0)
               {
                 monitor.ReportProgress(1);
                 if (previousPSHelper != null)
                   previousPSHelper.Dispose();
-                previousPSHelper = new CPowershellHelper(VirtualEnvironment);
+                previousPSHelper = new CPowershellHelper(environment);
                 monitor.ReportProgress(1);
                 previousPSHelper.PrepareForSCVMM();
               }
@@ -244,7 +244,7 @@ namespace prileno.cysaNex.vMSH
                 if (vm != null)
                 {
                   vm.DBIndex = taskEntry.VMDBIndex;
-                  vm.VMVirtualEnvironment = VirtualEnvironment;
+                  vm.VMVirtualEnvironment = environment;
                 }
                 // The result pair may carry a null machine; the progress handler skips null
                 // values.
