@@ -58,15 +58,15 @@ namespace prileno.cysaNex.vMSH
                             var objResult = ((PSObject)(objPSResult.Properties["KvpMap"].Value)).BaseObject;
                             if (objResult is Hashtable)
                             {
-                                Hashtable Ht = (Hashtable)(objResult);
-                                foreach (var item in Ht.Keys)
+                                Hashtable kvpMap = (Hashtable)(objResult);
+                                foreach (var item in kvpMap.Keys)
                                 {
-                                    if (Ht[item] != null)
+                                    if (kvpMap[item] != null)
                                     {
                                         // Later results overwrite earlier ones for the same key;
                                         // null values are kept as null entries rather than
                                         // dropped.
-                                        outParams[item.ToString()] = Ht[item].ToString();
+                                        outParams[item.ToString()] = kvpMap[item].ToString();
                                     }
                                     else
                                     {
