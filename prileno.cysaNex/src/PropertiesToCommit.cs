@@ -227,90 +227,87 @@ namespace prileno.cysaNex
         {
             // The parameterless constructor leaves every structure item null. A source item that
             // is null therefore stays null in the clone.
-            PropertiesToCommit NewClone = new PropertiesToCommit();
-            PropertiesToCommit o = NewClone;
+            PropertiesToCommit clone = new PropertiesToCommit();
 
             if (this.Cluster != null)
             {
-                o.Cluster = this.Cluster.Copy();
+                clone.Cluster = this.Cluster.Copy();
             }
 
             if (this.Datacenter != null)
             {
-                o.Datacenter = this.Datacenter.Copy();
+                clone.Datacenter = this.Datacenter.Copy();
             }
 
             if (this.Datastore != null)
             {
-                o.Datastore = this.Datastore.Copy();
+                clone.Datastore = this.Datastore.Copy();
             }
 
             if (this.Environment != null)
             {
-                o.Environment = this.Environment.Copy();
+                clone.Environment = this.Environment.Copy();
             }
 
             if (this.Host != null)
             {
-                o.Host = this.Host.Copy();
+                clone.Host = this.Host.Copy();
             }
 
             if (this.ResourcePool != null)
             {
-                o.ResourcePool = this.ResourcePool.Copy();
+                clone.ResourcePool = this.ResourcePool.Copy();
             }
 
             if (this.VirtualMachineItem != null)
             {
-                o.VirtualMachineItem = this.VirtualMachineItem.Copy();
+                clone.VirtualMachineItem = this.VirtualMachineItem.Copy();
             }
 
             if (this.VMFolder != null)
             {
-                o.VMFolder = this.VMFolder.Copy();
+                clone.VMFolder = this.VMFolder.Copy();
             }
 
-            o.HardDiskFormat = this.HardDiskFormat;
-            o.PowerOn = this.PowerOn;
-            o.VMDescription = this.VMDescription;
-            o.VMName = this.VMName;
+            clone.HardDiskFormat = this.HardDiskFormat;
+            clone.PowerOn = this.PowerOn;
+            clone.VMDescription = this.VMDescription;
+            clone.VMName = this.VMName;
 
             if (this.Networks != null)
             {
                 // Keys are renumbered from 0 in sorted order, so the original keys are not kept.
                 // Loaded adapters keyed 0, 1 and 3 become 0, 1 and 2. Saving follows key order, so
                 // the result is unaffected.
-                o.Networks = new SortedList<int, NetworkAdapterOptions>();
+                clone.Networks = new SortedList<int, NetworkAdapterOptions>();
 
-                foreach (NetworkAdapterOptions i in this.Networks.Values)
+                foreach (NetworkAdapterOptions adapter in this.Networks.Values)
                 {
-                    o.Networks.Add(o.Networks.Count, i.Copy());
+                    clone.Networks.Add(clone.Networks.Count, adapter.Copy());
                 }
             }
 
-            o.UseSameNetworksAsSource = this.UseSameNetworksAsSource;
+            clone.UseSameNetworksAsSource = this.UseSameNetworksAsSource;
 
-            o.TreenodeItemID = this.TreenodeItemID;
+            clone.TreenodeItemID = this.TreenodeItemID;
 
-            o.SCVMMStoreInLibrary = this.SCVMMStoreInLibrary;
-            o.SCVMMFilePath = this.SCVMMFilePath;
-            o.SCVMMFilePathPart = this.SCVMMFilePathPart;
-            o.SCVMMAddPathToList = this.SCVMMAddPathToList;
-            o.SCVMMPinToPath = this.SCVMMPinToPath;
+            clone.SCVMMStoreInLibrary = this.SCVMMStoreInLibrary;
+            clone.SCVMMFilePath = this.SCVMMFilePath;
+            clone.SCVMMFilePathPart = this.SCVMMFilePathPart;
+            clone.SCVMMAddPathToList = this.SCVMMAddPathToList;
+            clone.SCVMMPinToPath = this.SCVMMPinToPath;
 
-            o.SCVMMBlockDynamicOptimization = this.SCVMMBlockDynamicOptimization;
-            o.SCVMMStartAction = this.SCVMMStartAction;
-            o.SCVMMStopAction = this.SCVMMStopAction;
-            o.SCVMMDelayStartSeconds = this.SCVMMDelayStartSeconds;
+            clone.SCVMMBlockDynamicOptimization = this.SCVMMBlockDynamicOptimization;
+            clone.SCVMMStartAction = this.SCVMMStartAction;
+            clone.SCVMMStopAction = this.SCVMMStopAction;
+            clone.SCVMMDelayStartSeconds = this.SCVMMDelayStartSeconds;
 
-            o.GuestCustomizationOsFamily = this.GuestCustomizationOsFamily;
-            o.GuestCustomizationCustomizeGuestOS = this.GuestCustomizationCustomizeGuestOS;
+            clone.GuestCustomizationOsFamily = this.GuestCustomizationOsFamily;
+            clone.GuestCustomizationCustomizeGuestOS = this.GuestCustomizationCustomizeGuestOS;
             // This line throws if GuestCustomizationProperties was set to null after construction.
-            o.GuestCustomizationProperties = this.GuestCustomizationProperties.Copy();
+            clone.GuestCustomizationProperties = this.GuestCustomizationProperties.Copy();
 
-            o = null;
-
-            return NewClone;
+            return clone;
         }
 
 
