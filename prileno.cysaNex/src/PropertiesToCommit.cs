@@ -161,33 +161,33 @@ namespace prileno.cysaNex
         /// </summary>
         public void Initialize(VirtualEnvironmentType VEType)
         {
-            VEStructureItem o = new VEStructureItem();
-            o.VEType = VEType;
+            VEStructureItem template = new VEStructureItem();
+            template.VEType = VEType;
 
-            this.Environment = o.Copy();
+            this.Environment = template.Copy();
             this.Environment.MyType = prileno.cysaNex.VEStructureTypes.VirtualEnvironment;
 
-            this.Datacenter = o.Copy();
+            this.Datacenter = template.Copy();
             this.Datacenter.MyType = prileno.cysaNex.VEStructureTypes.Datacenter;
 
-            this.Datastore = o.Copy();
+            this.Datastore = template.Copy();
             this.Datastore.MyType = prileno.cysaNex.VEStructureTypes.Datastore;
 
-            this.Cluster = o.Copy();
+            this.Cluster = template.Copy();
             // Cluster starts as UnKnown. Its real type comes from the TemplateClusterType row,
             // because a cluster slot can hold more than one kind of item.
             this.Cluster.MyType = prileno.cysaNex.VEStructureTypes.UnKnown;
 
-            this.Host = o.Copy();
+            this.Host = template.Copy();
             this.Host.MyType = prileno.cysaNex.VEStructureTypes.HostSystem;
 
-            this.ResourcePool = o.Copy();
+            this.ResourcePool = template.Copy();
             this.ResourcePool.MyType = prileno.cysaNex.VEStructureTypes.ResourcePool;
 
-            this.VMFolder = o.Copy();
+            this.VMFolder = template.Copy();
             this.VMFolder.MyType = prileno.cysaNex.VEStructureTypes.VMFolder;
 
-            this.VirtualMachineItem = o.Copy();
+            this.VirtualMachineItem = template.Copy();
             this.VirtualMachineItem.MyType = prileno.cysaNex.VEStructureTypes.VirtualMachine;
 
             // HardDiskFormat gets a value only for VMware. For other types it keeps whatever it
