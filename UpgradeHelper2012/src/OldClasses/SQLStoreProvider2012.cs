@@ -1480,20 +1480,20 @@ namespace UpgradeHelper2012.OldClasses
 
             // Reads with its own provider, apart from the shared connection count, and applies no
             // user filter, so all sub-items come back whoever the caller is.
-            IDbProvider m_DbControl = GetDbProvider.GetProvider(m_ConnectionString);
-            m_DbControl.SetCommand("vRDGetAllSubItems");
-            m_DbControl.AddParameter("@Id", DbType.Int32, 4, deleteItem.Id);
-            m_DbControl.ExecuteReader();
+            IDbProvider dbProvider = GetDbProvider.GetProvider(m_ConnectionString);
+            dbProvider.SetCommand("vRDGetAllSubItems");
+            dbProvider.AddParameter("@Id", DbType.Int32, 4, deleteItem.Id);
+            dbProvider.ExecuteReader();
 
-            while (m_DbControl.ReadNextRow())
+            while (dbProvider.ReadNextRow())
             {
                 TreeNodeItem item = new TreeNodeItem();
-                item.Id = m_DbControl.GetInt32FromReader("Id");
-                item.ParentId = m_DbControl.GetInt32FromReader("ParentItemId");
-                item.ObjectType = GetObjectTypeFromvRDType(m_DbControl.GetStringFromReader("Type"));
+                item.Id = dbProvider.GetInt32FromReader("Id");
+                item.ParentId = dbProvider.GetInt32FromReader("ParentItemId");
+                item.ObjectType = GetObjectTypeFromvRDType(dbProvider.GetStringFromReader("Type"));
                 result.Add(item);
             }
-            m_DbControl.CloseConnection();
+            dbProvider.CloseConnection();
 
             return result;
         }
