@@ -122,13 +122,13 @@ namespace prileno.cysaNex.vMSH
                 {
                     // When the server returns nothing, the shared pool is closed and its key is
                     // removed. After that, PSRunspacePool throws until Init is called again.
-                    string p_Key = m_Servername + m_Username + m_Password;
+                    string poolKey = m_Servername + m_Username + m_Password;
 
-                    RunspacePool RunspacePool;
-                    if (PSRunspacePools.TryGetValue(p_Key, out RunspacePool))
+                    RunspacePool pool;
+                    if (PSRunspacePools.TryGetValue(poolKey, out pool))
                     {
-                        RunspacePool.Close();
-                        PSRunspacePools.Remove(p_Key);
+                        pool.Close();
+                        PSRunspacePools.Remove(poolKey);
                     }
 
                     result = false;
