@@ -38,37 +38,37 @@ namespace prileno.cysaNex
         public override string ToString()
         {
             // Return values of class
-            StringBuilder p_Builder = new StringBuilder();
-            p_Builder.Append("VMName:");
-            p_Builder.Append(VMName);
-            p_Builder.Append(",TaskIdentifier:");
-            p_Builder.Append(TaskIdentifier);
-            p_Builder.Append(",VMIdentifier:");
-            p_Builder.Append(VMIdentifier);
-            p_Builder.Append(",SuccessEvent:");
+            StringBuilder builder = new StringBuilder();
+            builder.Append("VMName:");
+            builder.Append(VMName);
+            builder.Append(",TaskIdentifier:");
+            builder.Append(TaskIdentifier);
+            builder.Append(",VMIdentifier:");
+            builder.Append(VMIdentifier);
+            builder.Append(",SuccessEvent:");
             // SuccessEvent is used without a null check, unlike VirtualEnvironment below.
-            p_Builder.Append(SuccessEvent.ToString());
-            p_Builder.Append(",VirtualEnvironment:");
+            builder.Append(SuccessEvent.ToString());
+            builder.Append(",VirtualEnvironment:");
             
             // Append to String
             if (VirtualEnvironment != null)
             {
                 // Has Object
-                p_Builder.Append(VirtualEnvironment.ToString());
+                builder.Append(VirtualEnvironment.ToString());
             }
             else
             {
                 // No Object
-                p_Builder.Append("Nothing");
+                builder.Append("Nothing");
             }
-            p_Builder.Append(",VMDBIndex:");
-            p_Builder.Append(VMDBIndex.ToString());
-            p_Builder.Append(",TimeStamp:");
+            builder.Append(",VMDBIndex:");
+            builder.Append(VMDBIndex.ToString());
+            builder.Append(",TimeStamp:");
             // TimeStamp and Progress are not set by the constructor and stay 0 until assigned.
-            p_Builder.Append(TimeStamp);
+            builder.Append(TimeStamp);
 
             // Return Value
-            return p_Builder.ToString();
+            return builder.ToString();
         }
     }
 }
