@@ -278,90 +278,87 @@ namespace prileno.cysaNex
 		/// </summary>
 		public void TakeProperties(VirtualMachine SourceVM)
 		{
-			VirtualMachine VM = SourceVM;
-			this.RoleAssigned = VM.RoleAssigned;
-			this.AllProperties = VM.AllProperties;
-			this.DatacenterName = VM.DatacenterName;
-			this.DatacenterIdentifier = VM.DatacenterIdentifier;
-			this.ClusterIdentifier = VM.ClusterIdentifier;
-			this.ClusterType = VM.ClusterType;
-			this.ClusterName = VM.ClusterName;
-			this.DatastoreCapacity = VM.DatastoreCapacity;
-			this.DatastoreFreeSpace = VM.DatastoreFreeSpace;
-			this.Identifier = VM.Identifier;
-			this.HostCPUMhz = VM.HostCPUMhz;
-			this.Description = VM.Description;
-			this.GuestMemory = VM.GuestMemory;
-			this.IsTemplate = VM.IsTemplate;
-			this.ToolsStatus = VM.ToolsStatus;
-			this.ToolsVersion = VM.ToolsVersion;
-			this.Memory = VM.Memory;
-			this.Name = VM.Name;
+			this.RoleAssigned = SourceVM.RoleAssigned;
+			this.AllProperties = SourceVM.AllProperties;
+			this.DatacenterName = SourceVM.DatacenterName;
+			this.DatacenterIdentifier = SourceVM.DatacenterIdentifier;
+			this.ClusterIdentifier = SourceVM.ClusterIdentifier;
+			this.ClusterType = SourceVM.ClusterType;
+			this.ClusterName = SourceVM.ClusterName;
+			this.DatastoreCapacity = SourceVM.DatastoreCapacity;
+			this.DatastoreFreeSpace = SourceVM.DatastoreFreeSpace;
+			this.Identifier = SourceVM.Identifier;
+			this.HostCPUMhz = SourceVM.HostCPUMhz;
+			this.Description = SourceVM.Description;
+			this.GuestMemory = SourceVM.GuestMemory;
+			this.IsTemplate = SourceVM.IsTemplate;
+			this.ToolsStatus = SourceVM.ToolsStatus;
+			this.ToolsVersion = SourceVM.ToolsVersion;
+			this.Memory = SourceVM.Memory;
+			this.Name = SourceVM.Name;
 			// Unlike Clone, adapters are renumbered by position: keys become 0, 1, 2 in the
 			// source's sorted order, whatever their Order values. For example keys 1, 3, 7 become
 			// 0, 1, 2, while each adapter's Order field keeps 1, 3, 7.
 			SortedList<int, NetworkAdapter> NA = new SortedList<int, NetworkAdapter>();
-			if (VM.NetworkAdapter.Count > 0)
+			if (SourceVM.NetworkAdapter.Count > 0)
 			{
-				foreach (NetworkAdapter VMAdapter in VM.NetworkAdapter.Values)
+				foreach (NetworkAdapter VMAdapter in SourceVM.NetworkAdapter.Values)
 					NA.Add(NA.Count, VMAdapter.Copy());
 			}
-			if (VM.VMConfigFileDatastore != null)
-				this.VMConfigFileDatastore = VM.VMConfigFileDatastore.Copy();
+			if (SourceVM.VMConfigFileDatastore != null)
+				this.VMConfigFileDatastore = SourceVM.VMConfigFileDatastore.Copy();
 			else
 				this.VMConfigFileDatastore = null;
 			// New lists are built first and then swapped in, so collections previously handed out
 			// from this instance are left untouched.
 			this.NetworkAdapter = NA;
 			SortedList<string, VEVirtualDisk> VD = new SortedList<string, VEVirtualDisk>();
-			if (VM.VirtualDisks.Count > 0)
+			if (SourceVM.VirtualDisks.Count > 0)
 			{
-				foreach (string DiskLabel in VM.VirtualDisks.Keys)
-					VD.Add(DiskLabel, VM.VirtualDisks[DiskLabel].Copy());
+				foreach (string DiskLabel in SourceVM.VirtualDisks.Keys)
+					VD.Add(DiskLabel, SourceVM.VirtualDisks[DiskLabel].Copy());
 			}
 			this.VirtualDisks = VD;
-			this.vName = VM.vName;
-			this.FolderPath = VM.FolderPath;
-			this.OSSystemname = VM.OSSystemname;
-			this.OSHostName = VM.OSHostName;
-			this.PowerStatus = VM.PowerStatus;
-			this.StatusString = VM.StatusString;
-			this.UsedCPUMhz = VM.UsedCPUMhz;
-			this.vCPU = VM.vCPU;
-			this.UUID = VM.UUID;
-			this.VMVirtualEnvironment = (VirtualEnvironment)VM.VMVirtualEnvironment.Clone();
-			this.VMHost = (VEHost)VM.VMHost.Clone();
-			this.ConsoleIdentifier = VM.ConsoleIdentifier;
-			this.DatastoreIdentifier = VM.DatastoreIdentifier;
-			this.DatastoreName = VM.DatastoreName;
-			this.DatastoreType = VM.DatastoreType;
-			this.ParentFolderName = VM.ParentFolderName;
-			this.ParentFolderIdentifier = VM.ParentFolderIdentifier;
-			this.ResourcePoolIdentifier = VM.ResourcePoolIdentifier;
-			this.ResourcePoolName = VM.ResourcePoolName;
-			this.ResourcePoolType = VM.ResourcePoolType;
-			this.TaskIdentifier = VM.TaskIdentifier;
-			this.DBIndex = VM.DBIndex;
-			this.UsedStorage = VM.UsedStorage;
-			this.NotSharedStorage = VM.NotSharedStorage;
-			this.ProvisionedStorage = VM.ProvisionedStorage;
+			this.vName = SourceVM.vName;
+			this.FolderPath = SourceVM.FolderPath;
+			this.OSSystemname = SourceVM.OSSystemname;
+			this.OSHostName = SourceVM.OSHostName;
+			this.PowerStatus = SourceVM.PowerStatus;
+			this.StatusString = SourceVM.StatusString;
+			this.UsedCPUMhz = SourceVM.UsedCPUMhz;
+			this.vCPU = SourceVM.vCPU;
+			this.UUID = SourceVM.UUID;
+			this.VMVirtualEnvironment = (VirtualEnvironment)SourceVM.VMVirtualEnvironment.Clone();
+			this.VMHost = (VEHost)SourceVM.VMHost.Clone();
+			this.ConsoleIdentifier = SourceVM.ConsoleIdentifier;
+			this.DatastoreIdentifier = SourceVM.DatastoreIdentifier;
+			this.DatastoreName = SourceVM.DatastoreName;
+			this.DatastoreType = SourceVM.DatastoreType;
+			this.ParentFolderName = SourceVM.ParentFolderName;
+			this.ParentFolderIdentifier = SourceVM.ParentFolderIdentifier;
+			this.ResourcePoolIdentifier = SourceVM.ResourcePoolIdentifier;
+			this.ResourcePoolName = SourceVM.ResourcePoolName;
+			this.ResourcePoolType = SourceVM.ResourcePoolType;
+			this.TaskIdentifier = SourceVM.TaskIdentifier;
+			this.DBIndex = SourceVM.DBIndex;
+			this.UsedStorage = SourceVM.UsedStorage;
+			this.NotSharedStorage = SourceVM.NotSharedStorage;
+			this.ProvisionedStorage = SourceVM.ProvisionedStorage;
 			// Here the platform object is never cloned, even when it supports ICloneable, in
 			// contrast to Clone.
-			this.VEObject = GetObjectValue(VM.VEObject);
+			this.VEObject = GetObjectValue(SourceVM.VEObject);
 			SortedList<string, string> Fields = new SortedList<string, string>();
-			foreach (string FieldName in VM.CustomFields.Keys)
-				Fields.Add(FieldName, VM.CustomFields[FieldName]);
+			foreach (string FieldName in SourceVM.CustomFields.Keys)
+				Fields.Add(FieldName, SourceVM.CustomFields[FieldName]);
 			this.CustomFields = Fields;
-			this.HardwareVersion = VM.HardwareVersion;
-			this.HardwareVersionKey = VM.HardwareVersionKey;
-			this.IsCustomizable = VM.IsCustomizable;
-			this.HardwareProfile = GetObjectValue(VM.HardwareProfile);
-			this.GuestOSProfile = GetObjectValue(VM.GuestOSProfile);
+			this.HardwareVersion = SourceVM.HardwareVersion;
+			this.HardwareVersionKey = SourceVM.HardwareVersionKey;
+			this.IsCustomizable = SourceVM.IsCustomizable;
+			this.HardwareProfile = GetObjectValue(SourceVM.HardwareProfile);
+			this.GuestOSProfile = GetObjectValue(SourceVM.GuestOSProfile);
 			// This assigns the same customization instance rather than a copy, so both machines
 			// share it afterwards.
-			this.GuestCustomizationProperties = VM.GuestCustomizationProperties;
-			// Clears only the local alias; the caller's reference is unaffected.
-			VM = null;
+			this.GuestCustomizationProperties = SourceVM.GuestCustomizationProperties;
 		}
 		#endregion
 	}
