@@ -213,8 +213,8 @@ namespace prileno.cysaNex
 			// The fresh machine's list is already empty; adapters are keyed by their own Order, so
 			// two adapters sharing an Order make Add throw.
 			ReturnVM.NetworkAdapter.Clear();
-			foreach (NetworkAdapter NA in this.NetworkAdapter.Values)
-				ReturnVM.NetworkAdapter.Add(NA.Order, NA.Copy());
+			foreach (NetworkAdapter adapter in this.NetworkAdapter.Values)
+				ReturnVM.NetworkAdapter.Add(adapter.Order, adapter.Copy());
 			if (this.VMConfigFileDatastore != null)
 				ReturnVM.VMConfigFileDatastore = this.VMConfigFileDatastore.Copy();
 			foreach (string Key in this.VirtualDisks.Keys)
@@ -299,11 +299,11 @@ namespace prileno.cysaNex
 			// Unlike Clone, adapters are renumbered by position: keys become 0, 1, 2 in the
 			// source's sorted order, whatever their Order values. For example keys 1, 3, 7 become
 			// 0, 1, 2, while each adapter's Order field keeps 1, 3, 7.
-			SortedList<int, NetworkAdapter> NA = new SortedList<int, NetworkAdapter>();
+			SortedList<int, NetworkAdapter> adapters = new SortedList<int, NetworkAdapter>();
 			if (SourceVM.NetworkAdapter.Count > 0)
 			{
 				foreach (NetworkAdapter VMAdapter in SourceVM.NetworkAdapter.Values)
-					NA.Add(NA.Count, VMAdapter.Copy());
+					adapters.Add(adapters.Count, VMAdapter.Copy());
 			}
 			if (SourceVM.VMConfigFileDatastore != null)
 				this.VMConfigFileDatastore = SourceVM.VMConfigFileDatastore.Copy();
@@ -311,14 +311,14 @@ namespace prileno.cysaNex
 				this.VMConfigFileDatastore = null;
 			// New lists are built first and then swapped in, so collections previously handed out
 			// from this instance are left untouched.
-			this.NetworkAdapter = NA;
-			SortedList<string, VEVirtualDisk> VD = new SortedList<string, VEVirtualDisk>();
+			this.NetworkAdapter = adapters;
+			SortedList<string, VEVirtualDisk> disks = new SortedList<string, VEVirtualDisk>();
 			if (SourceVM.VirtualDisks.Count > 0)
 			{
 				foreach (string DiskLabel in SourceVM.VirtualDisks.Keys)
-					VD.Add(DiskLabel, SourceVM.VirtualDisks[DiskLabel].Copy());
+					disks.Add(DiskLabel, SourceVM.VirtualDisks[DiskLabel].Copy());
 			}
-			this.VirtualDisks = VD;
+			this.VirtualDisks = disks;
 			this.vName = SourceVM.vName;
 			this.FolderPath = SourceVM.FolderPath;
 			this.OSSystemname = SourceVM.OSSystemname;
@@ -347,10 +347,10 @@ namespace prileno.cysaNex
 			// Here the platform object is never cloned, even when it supports ICloneable, in
 			// contrast to Clone.
 			this.VEObject = GetObjectValue(SourceVM.VEObject);
-			SortedList<string, string> Fields = new SortedList<string, string>();
+			SortedList<string, string> customFields = new SortedList<string, string>();
 			foreach (string FieldName in SourceVM.CustomFields.Keys)
-				Fields.Add(FieldName, SourceVM.CustomFields[FieldName]);
-			this.CustomFields = Fields;
+				customFields.Add(FieldName, SourceVM.CustomFields[FieldName]);
+			this.CustomFields = customFields;
 			this.HardwareVersion = SourceVM.HardwareVersion;
 			this.HardwareVersionKey = SourceVM.HardwareVersionKey;
 			this.IsCustomizable = SourceVM.IsCustomizable;
