@@ -410,11 +410,11 @@ namespace prileno.cysaNex.vMSH {
                                 ArrayList logicalNetworkDefinitionsArray = (ArrayList) logicalNetworkDefinitionsObject;
                                 foreach (object logicalNetworkDefinition in logicalNetworkDefinitionsArray) {
                                     if (logicalNetworkDefinition is PSObject) {
-                                        MSHEnvironment.AddLogicalNetworkDefintionProperties((PSObject) logicalNetworkDefinition, newLogicalNetwork);
+                                        MSHEnvironment.AddLogicalNetworkDefinitionProperties((PSObject) logicalNetworkDefinition, newLogicalNetwork);
                                     }
                                 }
                             } else {
-                                MSHEnvironment.AddLogicalNetworkDefintionProperties(logicalNetworkDefinitions, newLogicalNetwork);
+                                MSHEnvironment.AddLogicalNetworkDefinitionProperties(logicalNetworkDefinitions, newLogicalNetwork);
                             }
                         }
                         // A logical network is linked only to virtual networks already read, so

@@ -13,7 +13,7 @@ namespace prileno.cysaNex.vMSH
         /// Builds one logical network definition from a shell object and attaches it to the given
         /// logical network. It also sets the definition's back-reference to that network.
         /// </summary>
-        private static bool AddLogicalNetworkDefintionProperties(PSObject logicalNetDefPSObject, MSHLogicalNetwork logicalNetwork)
+        private static bool AddLogicalNetworkDefinitionProperties(PSObject logicalNetDefPSObject, MSHLogicalNetwork logicalNetwork)
         {
             bool returnValue = false;
 

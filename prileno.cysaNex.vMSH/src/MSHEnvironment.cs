@@ -186,9 +186,9 @@ namespace prileno.cysaNex.vMSH
 		{
 		}
 
-		private string GetEnumNamesAsOneString(Type p_Enum, char p_Seperator)
+		private string GetEnumNamesAsOneString(Type p_Enum, char p_Separator)
 		{
-			return string.Join(Conversions.ToString(p_Seperator), Enum.GetNames(p_Enum));
+			return string.Join(Conversions.ToString(p_Separator), Enum.GetNames(p_Enum));
 		}
 
 		protected override Dictionary<string, VirtualMachine> GetObjectChilds(VEStructureItem StartObject, ObjectTypes ChildType)
