@@ -209,20 +209,20 @@ namespace prileno.cysaNex.vMSH
 
 			// VM's and Templates are separated because fewer fields are needed for templates.
 			Collection<PSObject> VMs = null;
-			string VMTemplatePropertyNames = null;
+			string PSCommand = null;
 
 			if (ChildType == ObjectTypes.DefaultContent /* Same as "0" */
 				|| ChildType == ObjectTypes.VM)
 			{
 				if (AllInfos)
 				{
-					VMTemplatePropertyNames = string.Format(prileno.My.Resources.Resources.PSSC_Get_VM_Select, c_VmPropertyNamesExtended);
+					PSCommand = string.Format(prileno.My.Resources.Resources.PSSC_Get_VM_Select, c_VmPropertyNamesExtended);
 				}
 				else
 				{
-					VMTemplatePropertyNames = string.Format(prileno.My.Resources.Resources.PSSC_Get_VM_Select, c_VmPropertyNamesBase);
+					PSCommand = string.Format(prileno.My.Resources.Resources.PSSC_Get_VM_Select, c_VmPropertyNamesBase);
 				}
-				VMs = m_PowerShellHelper.ExecuteCommand(VMTemplatePropertyNames, false);
+				VMs = m_PowerShellHelper.ExecuteCommand(PSCommand, false);
 			}
 			Collection<PSObject> Templates = null;
 
@@ -231,13 +231,13 @@ namespace prileno.cysaNex.vMSH
 			{
 				if (AllInfos)
 				{
-					VMTemplatePropertyNames = string.Format(prileno.My.Resources.Resources.PSSC_Get_Template_Select, c_VMTemplatePropertyNamesExtended);
+					PSCommand = string.Format(prileno.My.Resources.Resources.PSSC_Get_Template_Select, c_VMTemplatePropertyNamesExtended);
 				}
 				else
 				{
-					VMTemplatePropertyNames = string.Format(prileno.My.Resources.Resources.PSSC_Get_Template_Select, c_VMTemplatePropertyNamesBase);
+					PSCommand = string.Format(prileno.My.Resources.Resources.PSSC_Get_Template_Select, c_VMTemplatePropertyNamesBase);
 				}
-				Templates = m_PowerShellHelper.ExecuteCommand(VMTemplatePropertyNames, false);
+				Templates = m_PowerShellHelper.ExecuteCommand(PSCommand, false);
 			}
 
 			int ResultItemsCount;
