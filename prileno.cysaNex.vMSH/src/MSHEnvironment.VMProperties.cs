@@ -92,12 +92,12 @@ namespace prileno.cysaNex.vMSH
                     }
 
                     SetLongFromPSPropertyInfo(VMObjectProperties["PerfMemory"], ref vm.GuestMemory);
-                    string TemporaryStatus = "unknown";
-                    SetStringFromPSPropertyInfo(VMObjectProperties["Status"], ref TemporaryStatus);
+                    string status = "unknown";
+                    SetStringFromPSPropertyInfo(VMObjectProperties["Status"], ref status);
                     // Status names are matched in lower case, so letter case in the incoming
                     // record does not matter; a null status is treated as an empty string and
                     // falls to Unknown.
-                    switch ((TemporaryStatus ?? "").ToLower() ?? "")
+                    switch ((status ?? "").ToLower() ?? "")
                     {
                         case "running":
                             {
