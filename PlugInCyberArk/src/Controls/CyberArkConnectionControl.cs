@@ -355,24 +355,24 @@ namespace PlugInCyberArk.Controls
             
             // Returns the components allowed for this account. A null result leaves the list and
             // the selection as they were.
-            ExtendedAccountProps xap = m_CyberarkApi.GetExtendedAccountProperties((string)this.lookUpEditAccounts.EditValue);
-            if (xap != null)
+            ExtendedAccountProps accProps = m_CyberarkApi.GetExtendedAccountProperties((string)this.lookUpEditAccounts.EditValue);
+            if (accProps != null)
             {
                 // fill ConnectionComponentList with values which are currently available for selected Account                
-                this.lookUpEditComponents.Properties.DataSource = xap.ConnectionComponents;
+                this.lookUpEditComponents.Properties.DataSource = accProps.ConnectionComponents;
 
                 // preselect connection component (which is preselected in extended account properties)
                 // first: set current selection in "Common" connection component list too
                 if (String.IsNullOrEmpty(this.m_Properties.ConnectionComponent))
                 {
-                    this.lookUpEditComponents.EditValue = xap.DefaultConnectionComponent;
+                    this.lookUpEditComponents.EditValue = accProps.DefaultConnectionComponent;
                 }
                 else
                 {
                     // if connection component was changed in Account set to first available connection
                     // component of this account
                     bool bfound = false;
-                    foreach (PSMConnector conn in xap.ConnectionComponents)
+                    foreach (PSMConnector conn in accProps.ConnectionComponents)
                     {
                         if (conn.ID.Equals(m_Properties.ConnectionComponent))
                         {
@@ -384,7 +384,7 @@ namespace PlugInCyberArk.Controls
                     {
                         this.lookUpEditComponents.EditValue = m_Properties.ConnectionComponent;
                     } else {
-                        this.lookUpEditComponents.EditValue = xap.DefaultConnectionComponent;
+                        this.lookUpEditComponents.EditValue = accProps.DefaultConnectionComponent;
                     } 
                 }
             }
