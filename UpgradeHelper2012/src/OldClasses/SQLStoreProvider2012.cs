@@ -1573,20 +1573,20 @@ namespace UpgradeHelper2012.OldClasses
 
                 foreach (DataRow dr in ds.Tables[10].Rows)
                 {
-                    OldItemOrder cfg = new OldItemOrder();
-                    cfg.Username = dr.GetStringFromDataRow("Username");
-                    cfg.Id = dr.GetIntFromDataRow("Id");
-                    cfg.Order = dr.GetIntFromDataRow("OrderNum");
-                    backupOldItemOrder.Add(cfg);
+                    OldItemOrder itemOrder = new OldItemOrder();
+                    itemOrder.Username = dr.GetStringFromDataRow("Username");
+                    itemOrder.Id = dr.GetIntFromDataRow("Id");
+                    itemOrder.Order = dr.GetIntFromDataRow("OrderNum");
+                    backupOldItemOrder.Add(itemOrder);
                 }
 
                 foreach (DataRow dr in ds.Tables[11].Rows)
                 {
-                    OldItemSort cfg = new OldItemSort();
-                    cfg.Username = dr.GetStringFromDataRow("Username");
-                    cfg.Id = dr.GetIntFromDataRow("Id");
-                    cfg.Sort = dr.GetBooleanFromDataRow("SortAlpha");
-                    backupOldItemSort.Add(cfg);
+                    OldItemSort itemSort = new OldItemSort();
+                    itemSort.Username = dr.GetStringFromDataRow("Username");
+                    itemSort.Id = dr.GetIntFromDataRow("Id");
+                    itemSort.Sort = dr.GetBooleanFromDataRow("SortAlpha");
+                    backupOldItemSort.Add(itemSort);
                 }
 
                 // Afterwards the per-user 'UPConfig' rows are appended to backupOldConfig after
