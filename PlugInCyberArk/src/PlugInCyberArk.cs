@@ -176,7 +176,7 @@ namespace PlugInCyberArk
         public int SyncSilent(string type, Guid id, Dictionary<string, string> commands, List<Guid> excludeIds)
         {
             if (type != "CyberArk")
-                return -1;
+                return (int)SyncSilentResult.Unknown;
 
             if (id.Equals(Guid.Empty))
             {
@@ -185,14 +185,14 @@ namespace PlugInCyberArk
                     foreach (PropertiesItemData prop in allFolderProps)
                         if (excludeIds == null || !excludeIds.Contains(prop.ItemId))
                             SyncSilent(type, prop.ItemId, commands, null);
-                return 1;
+                return (int)SyncSilentResult.Complete;
             }
 
             IBaseItem node = DataAccessor.BaseItemGet(id);
             CyberArkCredSyncProperties syncProps = SerializerFunctions.GetObjectFromXmlString(typeof(CyberArkCredSyncProperties), DataAccessor.PropertiesGet(node, NodeTypeIds.FolderCredentials, NodeRolePropertyIds.Sync_CredFolder_CyberArk)) as CyberArkCredSyncProperties;
             if (syncProps == null)
-                return -71;
-            return new CyberArkSync(null, syncProps.CredentialsId).SyncCyberArkCreds(node.ItemId, syncProps) ? 1 : -100;
+                return (int)SyncSilentResult.NoSyncProperties;
+            return new CyberArkSync(null, syncProps.CredentialsId).SyncCyberArkCreds(node.ItemId, syncProps) ? (int)SyncSilentResult.Complete : (int)SyncSilentResult.Failed;
         }
 
         #endregion IPlugInSync
