@@ -315,7 +315,7 @@ namespace CloudAdminCommon.Access
                 if (plugIn.SupportSyncType(syncType))
                     return plugIn.SyncSilent(syncType, id, options);
             }
-            return -1;
+            return (int)CloudAdminAPI.BaseIds.SyncSilentResult.Unknown;
         }
 
         /// <summary>

@@ -161,7 +161,7 @@ namespace PlugInKeeper
                 // Blocks on the task result; -100 covers any failed sync, including a missing
                 // config path.
                 bool result = keeperSync.SyncKeeper(null, baseItem.ItemId, syncProperties).Result;
-                return result ? 1 : -100;
+                return result ? (int)SyncSilentResult.Complete : (int)SyncSilentResult.Failed;
             }
 
             // -1 is returned for any type other than "Keeper".
