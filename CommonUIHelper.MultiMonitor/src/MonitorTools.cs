@@ -212,23 +212,23 @@ namespace CommonUIHelper.MultiMonitor
         {
             // The first screen is the starting candidate. Only a strictly larger area replaces it,
             // so ties keep the earlier screen. Returns null when there are no screens.
-            Size lastrectangle = Size.Empty;
+            Size lastSize = Size.Empty;
             Screen largest = null;
 
             foreach (Screen screen in Screen.AllScreens)
             {
-                if (lastrectangle != Size.Empty)
+                if (lastSize != Size.Empty)
                 {
-                    int lastArea = lastrectangle.Width * lastrectangle.Height;
+                    int lastArea = lastSize.Width * lastSize.Height;
                     if ((screen.Bounds.Size.Width * screen.Bounds.Size.Height) > lastArea)
                     {
-                        lastrectangle = screen.Bounds.Size;
+                        lastSize = screen.Bounds.Size;
                         largest = screen;
                     }
                 }
                 else
                 {
-                    lastrectangle = screen.Bounds.Size;
+                    lastSize = screen.Bounds.Size;
                     largest = screen;
                 }
             }
@@ -242,23 +242,23 @@ namespace CommonUIHelper.MultiMonitor
         {
             // Same rule as the largest-bounds search, with strictly smaller areas replacing the
             // candidate. The working-area variants follow the same pattern.
-            Size lastrectangle = Size.Empty;
+            Size lastSize = Size.Empty;
             Screen smallest = null;
 
             foreach (Screen screen in Screen.AllScreens)
             {
-                if (lastrectangle != Size.Empty)
+                if (lastSize != Size.Empty)
                 {
-                    int lastArea = lastrectangle.Width * lastrectangle.Height;
+                    int lastArea = lastSize.Width * lastSize.Height;
                     if ((screen.Bounds.Size.Width * screen.Bounds.Size.Height) < lastArea)
                     {
-                        lastrectangle = screen.Bounds.Size;
+                        lastSize = screen.Bounds.Size;
                         smallest = screen;
                     }
                 }
                 else
                 {
-                    lastrectangle = screen.Bounds.Size;
+                    lastSize = screen.Bounds.Size;
                     smallest = screen;
                 }
             }
@@ -270,23 +270,23 @@ namespace CommonUIHelper.MultiMonitor
         ///</summary>
         public static Screen GetMonitorWithLargestWorkingArea()
         {
-            Size lastrectangle = Size.Empty;
+            Size lastSize = Size.Empty;
             Screen largest = null;
 
             foreach (Screen screen in Screen.AllScreens)
             {
-                if (lastrectangle != Size.Empty)
+                if (lastSize != Size.Empty)
                 {
-                    int lastArea = lastrectangle.Width * lastrectangle.Height;
+                    int lastArea = lastSize.Width * lastSize.Height;
                     if ((screen.WorkingArea.Size.Width * screen.WorkingArea.Size.Height) > lastArea)
                     {
-                        lastrectangle = screen.WorkingArea.Size;
+                        lastSize = screen.WorkingArea.Size;
                         largest = screen;
                     }
                 }
                 else
                 {
-                    lastrectangle = screen.WorkingArea.Size;
+                    lastSize = screen.WorkingArea.Size;
                     largest = screen;
                 }
             }
@@ -298,23 +298,23 @@ namespace CommonUIHelper.MultiMonitor
         ///</summary>
         public static Screen GetMonitorWithSmallestWorkingArea()
         {
-            Size lastrectangle = Size.Empty;
+            Size lastSize = Size.Empty;
             Screen smallest = null;
 
             foreach (Screen screen in Screen.AllScreens)
             {
-                if (lastrectangle != Size.Empty)
+                if (lastSize != Size.Empty)
                 {
-                    int lastArea = lastrectangle.Width * lastrectangle.Height;
+                    int lastArea = lastSize.Width * lastSize.Height;
                     if ((screen.WorkingArea.Size.Width * screen.WorkingArea.Size.Height) < lastArea)
                     {
-                        lastrectangle = screen.WorkingArea.Size;
+                        lastSize = screen.WorkingArea.Size;
                         smallest = screen;
                     }
                 }
                 else
                 {
-                    lastrectangle = screen.WorkingArea.Size;
+                    lastSize = screen.WorkingArea.Size;
                     smallest = screen;
                 }
             }
