@@ -668,12 +668,12 @@ namespace CommonUIHelper.MultiMonitor
             result.Div = div;
 
             Screen left = GetOutterMonitor(ScreenSide.Left);
-            Screen down = GetOutterMonitor(ScreenSide.Top);
+            Screen top = GetOutterMonitor(ScreenSide.Top);
 
             // Offsets from the leftmost and topmost screens move negative coordinates to start at
             // zero in the picture.
             float mLeft = Math.Abs(left.Bounds.Left);
-            float mTop = Math.Abs(down.Bounds.Top);
+            float mTop = Math.Abs(top.Bounds.Top);
 
             foreach (Screen screen in Screen.AllScreens)
             {
