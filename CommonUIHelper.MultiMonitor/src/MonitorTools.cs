@@ -754,42 +754,42 @@ namespace CommonUIHelper.MultiMonitor
                 foreach (MyMonitor monitor in setup.Monitors)
                 {
                     // create the brushes & pen
-                    LinearGradientBrush br1 = new LinearGradientBrush(new PointF(monitor.Bounds.Right, monitor.Bounds.Top), new PointF(monitor.Bounds.Left, monitor.Bounds.Bottom),
+                    LinearGradientBrush fillBrush = new LinearGradientBrush(new PointF(monitor.Bounds.Right, monitor.Bounds.Top), new PointF(monitor.Bounds.Left, monitor.Bounds.Bottom),
                         Color.FromArgb(70, 96, 159), Color.FromArgb(124, 146, 198));
 
-                    LinearGradientBrush br2 = null;
+                    LinearGradientBrush outlineBrush = null;
                     // Uses List.Contains on these same MyMonitor instances. MyMonitor does not
                     // override Equals, so monitors from another GetMonitorSetup call never
                     // highlight.
                     if (selectedMonitors != null && selectedMonitors.Contains(monitor))
                     {
-                        br2 = new LinearGradientBrush(new PointF(monitor.Bounds.Left, monitor.Bounds.Top), new PointF(monitor.Bounds.Left, monitor.Bounds.Bottom),
+                        outlineBrush = new LinearGradientBrush(new PointF(monitor.Bounds.Left, monitor.Bounds.Top), new PointF(monitor.Bounds.Left, monitor.Bounds.Bottom),
                             Color.FromArgb(140, 199, 239), Color.FromArgb(122, 176, 212));
                     }
                     else
                     {
-                        br2 = new LinearGradientBrush(new PointF(monitor.Bounds.Left, monitor.Bounds.Top), new PointF(monitor.Bounds.Left, monitor.Bounds.Bottom),
+                        outlineBrush = new LinearGradientBrush(new PointF(monitor.Bounds.Left, monitor.Bounds.Top), new PointF(monitor.Bounds.Left, monitor.Bounds.Bottom),
                             Color.FromArgb(43, 43, 43), Color.FromArgb(33, 33, 33));
                     }
 
                     // Only the outline changes with selection; the fill gradient is the same for
                     // every monitor.
-                    Pen pen = new Pen(br2, pwidth);
+                    Pen pen = new Pen(outlineBrush, pwidth);
 
                     // The radius of 10 is capped inside DrawRoundedRectangle for small scaled
                     // monitors.
-                    DrawRoundedRectangle(g, monitor.Bounds, 10, pen, br1);
+                    DrawRoundedRectangle(g, monitor.Bounds, 10, pen, fillBrush);
 
                     // ok now that the rectangle is drawn we are going to put the text in
-                    Font fnt1 = new Font(FontFamily.GenericSansSerif, fsize, FontStyle.Bold);
+                    Font numberFont = new Font(FontFamily.GenericSansSerif, fsize, FontStyle.Bold);
                     // Three points smaller than the heading; in the smallest band this is 6 - 3 =
                     // 3.
-                    Font fnt2 = new Font(FontFamily.GenericSansSerif, fsize - 3f, FontStyle.Regular);
+                    Font resolutionFont = new Font(FontFamily.GenericSansSerif, fsize - 3f, FontStyle.Regular);
                     // Text sits fstart in from the top-left. The second line is fstart / 3 + fsize
                     // lower. Example with Div 10: 32, then 32 + 10.67 + 12 ≈ 54.7.
-                    g.DrawString(monitor.Number.ToString() + (monitor.RealScreen.Primary ? " (Primary)" : string.Empty), fnt1,
+                    g.DrawString(monitor.Number.ToString() + (monitor.RealScreen.Primary ? " (Primary)" : string.Empty), numberFont,
                         new SolidBrush(Color.White), new PointF(monitor.Bounds.Left + fstart, monitor.Bounds.Top + fstart));
-                    g.DrawString(monitor.ReadableResolution, fnt2,
+                    g.DrawString(monitor.ReadableResolution, resolutionFont,
                         new SolidBrush(Color.White), new PointF(monitor.Bounds.Left + fstart, monitor.Bounds.Top + fstart + fstart / 3 + fsize));
 
                 }
