@@ -951,18 +951,18 @@ namespace CommonUIHelper.MultiMonitor
         public static string GetRealDeviceName(Screen screen)
         {
             string result = string.Empty;
-            List<WinApi.DISPLAY_DEVICE> temp = WinApi.GetDisplayDevices(GetDeviceName(screen));
+            List<WinApi.DISPLAY_DEVICE> devices = WinApi.GetDisplayDevices(GetDeviceName(screen));
             // Empty unless exactly one device matches the name.
-            if (temp.Count == 1)
-                result = temp[0].DeviceString;
+            if (devices.Count == 1)
+                result = devices[0].DeviceString;
             return result;
         }
         public static WinApi.DISPLAY_DEVICE GetExtendedMonitorInfo(Screen screen)
         {
-            List<WinApi.DISPLAY_DEVICE> temp = WinApi.GetDisplayDevices(GetDeviceName(screen));
+            List<WinApi.DISPLAY_DEVICE> devices = WinApi.GetDisplayDevices(GetDeviceName(screen));
             // Zero or several matches give a default DISPLAY_DEVICE.
-            if (temp.Count == 1)
-                return temp[0];
+            if (devices.Count == 1)
+                return devices[0];
             else
                 return new WinApi.DISPLAY_DEVICE();
         }
