@@ -281,27 +281,27 @@ namespace Managed {
                 Dictionary<string, VmInfo> results = new Dictionary<string, VmInfo>(vmsRef.Count);
                 foreach (KeyValuePair<ManagedObjectReference, Dictionary<string, object>> vm in vmsRef) {
                     string mo = vm.Key.Value;
-                    VmInfo rvm = default(VmInfo);
-                    rvm.name = ((vm.Value.ContainsKey("config.name")) ? vm.Value["config.name"] as string : "");
-                    rvm.os = ((vm.Value.ContainsKey("guest.guestFullName")) ? vm.Value["guest.guestFullName"] as string : "");
-                    rvm.ip = ((vm.Value.ContainsKey("guest.ipAddress")) ? vm.Value["guest.ipAddress"] as string : "");
+                    VmInfo vmInfo = default(VmInfo);
+                    vmInfo.name = ((vm.Value.ContainsKey("config.name")) ? vm.Value["config.name"] as string : "");
+                    vmInfo.os = ((vm.Value.ContainsKey("guest.guestFullName")) ? vm.Value["guest.guestFullName"] as string : "");
+                    vmInfo.ip = ((vm.Value.ContainsKey("guest.ipAddress")) ? vm.Value["guest.ipAddress"] as string : "");
                     // VMs not listed under any host get empty host fields rather than being
                     // dropped.
-                    rvm.host_guid = ((vmHostMos.ContainsKey(mo)) ? vmHostMos[mo]["GUID"] : "");
-                    rvm.vcip = ((vmHostMos.ContainsKey(mo)) ? vmHostMos[mo]["VCIP"] : "");
-                    rvm.host_name = ((vmHostMos.ContainsKey(mo)) ? vmHostMos[mo]["NAME"] : "");
-                    rvm.cluster = ((vmHostMos.ContainsKey(mo)) ? vmHostMos[mo]["CLUS"] : "");
+                    vmInfo.host_guid = ((vmHostMos.ContainsKey(mo)) ? vmHostMos[mo]["GUID"] : "");
+                    vmInfo.vcip = ((vmHostMos.ContainsKey(mo)) ? vmHostMos[mo]["VCIP"] : "");
+                    vmInfo.host_name = ((vmHostMos.ContainsKey(mo)) ? vmHostMos[mo]["NAME"] : "");
+                    vmInfo.cluster = ((vmHostMos.ContainsKey(mo)) ? vmHostMos[mo]["CLUS"] : "");
                     // Missing numbers become -1. A present value of another boxed type becomes
                     // null through the as cast.
-                    rvm.memory = ((vm.Value.ContainsKey("config.hardware.memoryMB")) ? vm.Value["config.hardware.memoryMB"] as int? : -1);
-                    rvm.cpu = ((vm.Value.ContainsKey("summary.quickStats.overallCpuUsage")) ? vm.Value["summary.quickStats.overallCpuUsage"] as int? : -1);
+                    vmInfo.memory = ((vm.Value.ContainsKey("config.hardware.memoryMB")) ? vm.Value["config.hardware.memoryMB"] as int? : -1);
+                    vmInfo.cpu = ((vm.Value.ContainsKey("summary.quickStats.overallCpuUsage")) ? vm.Value["summary.quickStats.overallCpuUsage"] as int? : -1);
                     // A VM with no power state is reported as powered off.
-                    rvm.state_power = ((vm.Value.ContainsKey("runtime.powerState")) ? vm.Value["runtime.powerState"] as VirtualMachinePowerState? : VirtualMachinePowerState.poweredOff);
-                    rvm.version = ((vm.Value.ContainsKey("config.version")) ? vm.Value["config.version"] as string : "");
-                    rvm.storage = ((vm.Value.ContainsKey("summary.storage.committed")) ? vm.Value["summary.storage.committed"] as long? : -1);
+                    vmInfo.state_power = ((vm.Value.ContainsKey("runtime.powerState")) ? vm.Value["runtime.powerState"] as VirtualMachinePowerState? : VirtualMachinePowerState.poweredOff);
+                    vmInfo.version = ((vm.Value.ContainsKey("config.version")) ? vm.Value["config.version"] as string : "");
+                    vmInfo.storage = ((vm.Value.ContainsKey("summary.storage.committed")) ? vm.Value["summary.storage.committed"] as long? : -1);
                     // Results are keyed by VM moref value, the same id that vm() and snapshotMgr()
                     // accept.
-                    results.Add(vm.Key.Value, rvm);
+                    results.Add(vm.Key.Value, vmInfo);
                 }
                 return results;
             } catch (Exception e) {
