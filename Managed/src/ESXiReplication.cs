@@ -246,8 +246,8 @@ namespace Managed
 				var dstDatacenterInfo = CESXiUtils.GetProperties(_dstService, _dstServiceContent, _dstDatacenter,
 							new string[] { "vmFolder" });
 				ManagedObjectReference vmFolder = dstDatacenterInfo["vmFolder"] as ManagedObjectReference;
-				var dam = CESXiUtils.GetProperties(_dstService, _dstServiceContent, _dstDatacenter, new string[] { "hostFolder" });
-				ManagedObjectReference hostFolder = dam["hostFolder"] as ManagedObjectReference;
+				var dstDatacenterHostFolderInfo = CESXiUtils.GetProperties(_dstService, _dstServiceContent, _dstDatacenter, new string[] { "hostFolder" });
+				ManagedObjectReference hostFolder = dstDatacenterHostFolderInfo["hostFolder"] as ManagedObjectReference;
 				var hostFolderInfo = CESXiUtils.GetProperties(_dstService, _dstServiceContent, hostFolder,
 							new string[] { "childEntity" });
 				var dstHosts = hostFolderInfo["childEntity"] as ManagedObjectReference[];
@@ -1307,11 +1307,11 @@ namespace Managed
 				var datastorePropertiesInfo = CESXiUtils.GetProperties(service, serviceContent, datastore,
 					new string[] { "browser" });
 				ManagedObjectReference dstDatastoreBrowser = datastorePropertiesInfo["browser"] as ManagedObjectReference;
-				ManagedObjectReference dce = service.SearchDatastore_Task(dstDatastoreBrowser,
+				ManagedObjectReference searchTask = service.SearchDatastore_Task(dstDatastoreBrowser,
 				                                                          "[" + dstDatastoreName + "] " + path, null);
 
 				object taskInfo = null;
-				var taskState = CESXiUtils.WaitForTaskCompletion(service, serviceContent, dce, ref taskInfo);
+				var taskState = CESXiUtils.WaitForTaskCompletion(service, serviceContent, searchTask, ref taskInfo);
 				if (taskState == TaskInfoState.error)
 					return false;
 
