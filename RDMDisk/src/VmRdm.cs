@@ -642,7 +642,7 @@ namespace RDMDisk
                     }
                 }
 
-                List<int> arr = new List<int>();
+                List<int> usedUnitNumbers = new List<int>();
 
                 reqSCSIController = -1;
                 unitPath = 0;
@@ -660,16 +660,16 @@ namespace RDMDisk
                             {
                                 if (vmDevices[i].key.Equals(virDev[j]))
                                 {
-                                    arr.Add(vmDevices[i].unitNumber);
+                                    usedUnitNumbers.Add(vmDevices[i].unitNumber);
                                     scsiLun = ((VirtualDeviceFileBackingInfo)vmDevices[i].backing).fileName;
                                     break;
                                 }
                             }
                         }
-                        arr.Sort();
+                        usedUnitNumbers.Sort();
                         curUnitVal = 0;
                         incVal = 0;
-                        foreach (Int32 num in arr)
+                        foreach (Int32 num in usedUnitNumbers)
                         {
                             incVal += 1;
                             if (num == 8 && unitPath == 7)
