@@ -308,17 +308,17 @@ The hitwaitbox event logging service uses the computer name to name the account.
            }
            wiki = wiki.Replace(Environment.NewLine, String.Empty);
            List<string> wikiList = GoogleList(wiki);
-           StringBuilder builder2 = new StringBuilder();
+           StringBuilder wikiBuilder = new StringBuilder();
 
            foreach (string wikiResult in wikiList)
            {
-               builder2.Append(@"<li>");
-               builder2.Append(wikiResult);
-               builder2.Append(@"</li>");
-               builder2.Append(@"<li>");
+               wikiBuilder.Append(@"<li>");
+               wikiBuilder.Append(wikiResult);
+               wikiBuilder.Append(@"</li>");
+               wikiBuilder.Append(@"<li>");
 
            }
-           DivGoogle.InnerHtml = builder2.ToString();
+           DivGoogle.InnerHtml = wikiBuilder.ToString();
            if (wikiList == null)
            {
                DivGoogle.InnerHtml = @"No Results Found.";
