@@ -945,14 +945,14 @@ namespace cyvatro.net
 			//Restore the saved selection
 			if (reloadDatabase == true && Session["currentSelectionSaved"] != null)
 			{
-				ArrayList templist2 = (ArrayList) Session["currentSelectionSaved"];
+				ArrayList savedSelection = (ArrayList) Session["currentSelectionSaved"];
 
 				foreach(DataGridItem myRow in  myDataGrid.Items)
 				{
-					for(int ii=0; ii<templist2.Count; ii++)
+					for(int ii=0; ii<savedSelection.Count; ii++)
 					{
 						Label myLabel = myRow.FindControl("LabelMessageID") as Label;
-						if (templist2[ii].ToString() == myLabel.Text)
+						if (savedSelection[ii].ToString() == myLabel.Text)
 						{
 							HtmlInputCheckBox foundCheckbox = myRow.FindControl("Checkbox1") as HtmlInputCheckBox;
 							foundCheckbox.Checked = true;
