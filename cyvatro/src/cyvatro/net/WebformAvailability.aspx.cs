@@ -481,14 +481,14 @@ try {
    string separator = ResourceStrings.LookupString(2117558105);
    string noneValue = ResourceStrings.LookupString(2117561165);
 
-   DataSet ds1 = this.LoadNetworks();
-   foreach (DataRow dr1 in ds1.Tables[0].Rows)
+   DataSet networks = this.LoadNetworks();
+   foreach (DataRow networkRow in networks.Tables[0].Rows)
    {
-      string ipaddr= dr1["IP"].ToString().Trim();
-      string Stationskurz = dr1["Cabinets"].ToString();
+      string ipaddr= networkRow["IP"].ToString().Trim();
+      string Stationskurz = networkRow["Cabinets"].ToString();
       string[] arrNetworkNr = Stationskurz.Split(new char [] {','});
-      string servicedays = dr1[ResourceStrings.LookupString(2117586213)].ToString();
-      string servicehours = dr1[ResourceStrings.LookupString(2117586177)].ToString();
+      string servicedays = networkRow[ResourceStrings.LookupString(2117586213)].ToString();
+      string servicehours = networkRow[ResourceStrings.LookupString(2117586177)].ToString();
       string cmdstr1 = ScheduleQueryGet(ipaddr, Stationskurz);
       // The text from this lookup is appended after the cabinet filter and the ExtraCondition
       // splice, so it follows any closing bracket they add.
@@ -560,7 +560,7 @@ try {
                      monthStart = monthStart.AddHours(-1 * monthStart.Hour);
                      monthStart = monthStart.AddMinutes(-1 * monthStart.Minute);
                      monthStart = monthStart.AddSeconds(-1 * monthStart.Second);
-                     dr[colNetworkId] = int.Parse(dr1[colNetworkId].ToString());
+                     dr[colNetworkId] = int.Parse(networkRow[colNetworkId].ToString());
 
                      DataRow drNext = dtsplit.NewRow();
                      object[] items = dr.ItemArray;
@@ -598,7 +598,7 @@ try {
                      dr[4] = monthEnd;
                      dr[0] = firstPart.TotalMinutes;
                   }
-                  dr[colNetworkId] = int.Parse(dr1[colNetworkId].ToString());
+                  dr[colNetworkId] = int.Parse(networkRow[colNetworkId].ToString());
 
                   // The (possibly shortened) first part is added after the second part, so dtsplit
                   // holds the later piece of a split record before the earlier one.
@@ -718,7 +718,7 @@ try {
          }
 
          // Ueberlappende Zeitraeume werden zu Bloecken zusammengefasst
-         int networkId = int.Parse(dr1[colNetworkId].ToString());
+         int networkId = int.Parse(networkRow[colNetworkId].ToString());
          for (int i = 0; i < dtschedule.Rows.Count; i++)
          {
             DateTime blockStart = DateTime.MinValue;
