@@ -489,12 +489,12 @@ try {
       string[] arrNetworkNr = Stationskurz.Split(new char [] {','});
       string servicedays = networkRow[ResourceStrings.LookupString(2117586213)].ToString();
       string servicehours = networkRow[ResourceStrings.LookupString(2117586177)].ToString();
-      string cmdstr1 = ScheduleQueryGet(ipaddr, Stationskurz);
+      string scheduleQuery = ScheduleQueryGet(ipaddr, Stationskurz);
       // The text from this lookup is appended after the cabinet filter and the ExtraCondition
       // splice, so it follows any closing bracket they add.
-      cmdstr1 += ResourceStrings.LookupString(2117585644);
+      scheduleQuery += ResourceStrings.LookupString(2117585644);
 
-      DataSet dataz = RunQuerySince(cmdstr1, an_dtm);
+      DataSet dataz = RunQuerySince(scheduleQuery, an_dtm);
       DataView dvview1 = dataz.Tables[0].DefaultView;
       dvview1.RowFilter = ResourceStrings.LookupString(2117585614);
       string filterstr = string.Empty;
