@@ -548,17 +548,17 @@ namespace Managed
 						var dstVmLayoutProperties = CESXiUtils.GetProperties(_dstService, _dstServiceContent, dstVm,
 							new string[] { "layoutEx" });
 						var dstVmLayout = dstVmLayoutProperties["layoutEx"] as VirtualMachineFileLayoutEx;
-						int tmpKey = -1;
-						foreach (VirtualMachineFileLayoutExDiskLayout tmpDisk in dstVmLayout.disk)
+						int dstKey = -1;
+						foreach (VirtualMachineFileLayoutExDiskLayout dstDisk in dstVmLayout.disk)
 						{
-							if (tmpDisk.chain != null)
+							if (dstDisk.chain != null)
 							{
-								if (dstVmLayout.file[tmpDisk.chain[tmpDisk.chain.Length - 1].fileKey[0]].name.Contains(dstFilePaths[index]))
-									tmpKey = tmpDisk.key;
+								if (dstVmLayout.file[dstDisk.chain[dstDisk.chain.Length - 1].fileKey[0]].name.Contains(dstFilePaths[index]))
+									dstKey = dstDisk.key;
 							}
 						}
 
-						if (tmpKey == -1)
+						if (dstKey == -1)
 						{
 							vixDisk.vixDisk.Close(srcHandle);
 							_dstService.UnregisterVM(dstVm);
@@ -571,7 +571,7 @@ namespace Managed
 						}
 
 						DiskIncrementationContext diskInfo = incInfo.disksInfo[index];
-						diskInfo.dstKey = tmpKey;
+						diskInfo.dstKey = dstKey;
 						incInfo.disksInfo[index] = diskInfo;
 					}
 
