@@ -1203,7 +1203,7 @@ namespace Managed
 			{
 				for (int j = 0; j < changeInfo.changedArea.Length; j++)
 				{
-					var lba = (ulong)changeInfo.changedArea[j].length;
+					var areaLength = (ulong)changeInfo.changedArea[j].length;
 					var start = (ulong)changeInfo.changedArea[j].start;
 					var bufferSize = (ulong) 1048576;
 					var buffer = new byte[bufferSize + 512];
@@ -1213,7 +1213,7 @@ namespace Managed
 						vixDisk.vixDisk.Close(dst);
 						return false;
 					}
-					for (ulong i = 0; i < lba /bufferSize; i++)
+					for (ulong i = 0; i < areaLength /bufferSize; i++)
 					{
 						var startSector = (start + (i*bufferSize))/512;
 						var numSectors = bufferSize/512;
@@ -1246,10 +1246,10 @@ namespace Managed
 						}
 					}
 
-					if (lba % bufferSize != 0)
+					if (areaLength % bufferSize != 0)
 					{
-						var startSector = (start + (lba - lba%bufferSize))/512;
-						var numSectors = (lba%bufferSize)/512;
+						var startSector = (start + (areaLength - areaLength%bufferSize))/512;
+						var numSectors = (areaLength%bufferSize)/512;
 						diskLibErr = vixDisk.vixDisk.Read(src, startSector, numSectors, buffer);
 						if (diskLibErr != 0)
 						{
@@ -1266,8 +1266,8 @@ namespace Managed
 							return false;
 						}
 
-						performance.SourceInfo.ulReadBytes += lba % bufferSize;
-						performance.TargetInfo.ulWrittenBytes += lba % bufferSize;
+						performance.SourceInfo.ulReadBytes += areaLength % bufferSize;
+						performance.TargetInfo.ulWrittenBytes += areaLength % bufferSize;
 						if (perfInfo != IntPtr.Zero)
 						{
 							Marshal.WriteInt64(perfInfo, 861, (long)performance.SourceInfo.ulReadBytes);
