@@ -737,14 +737,14 @@ namespace Managed
 						                     Marshal.SizeOf(typeof (DiskIncrementationContext))*
 						                     incInfo.disksInfo.Length);
 					Marshal.WriteInt32(context, incInfo.disksInfo.Length);
-					var tmpCtx = new IntPtr(context.ToInt64() + 4);
-					Marshal.StructureToPtr(incInfo.targets, tmpCtx, false);
-					tmpCtx = new IntPtr(tmpCtx.ToInt64() +
+					var contextCursor = new IntPtr(context.ToInt64() + 4);
+					Marshal.StructureToPtr(incInfo.targets, contextCursor, false);
+					contextCursor = new IntPtr(contextCursor.ToInt64() +
 					                         Marshal.SizeOf(incInfo.targets));
 					foreach (var diskInfo in incInfo.disksInfo)
 					{
-						Marshal.StructureToPtr(diskInfo, tmpCtx, false);
-						tmpCtx = new IntPtr(tmpCtx.ToInt64() + Marshal.SizeOf(diskInfo));
+						Marshal.StructureToPtr(diskInfo, contextCursor, false);
+						contextCursor = new IntPtr(contextCursor.ToInt64() + Marshal.SizeOf(diskInfo));
 					}
 				}
 
@@ -792,19 +792,19 @@ namespace Managed
 
 				// get ChangeIds and ReplicaInfo
 				var incInfo = new IncrementationContext();
-				var tmpCtx = context;
+				var contextCursor = context;
 
-				var disksCount = Marshal.ReadInt32(tmpCtx);
-				tmpCtx = new IntPtr(context.ToInt64() + 4);
-				incInfo.targets = (ReplicationTargets)Marshal.PtrToStructure(tmpCtx, typeof(ReplicationTargets));
-				tmpCtx = new IntPtr(tmpCtx.ToInt64() + Marshal.SizeOf(incInfo.targets));
+				var disksCount = Marshal.ReadInt32(contextCursor);
+				contextCursor = new IntPtr(context.ToInt64() + 4);
+				incInfo.targets = (ReplicationTargets)Marshal.PtrToStructure(contextCursor, typeof(ReplicationTargets));
+				contextCursor = new IntPtr(contextCursor.ToInt64() + Marshal.SizeOf(incInfo.targets));
 				incInfo.disksInfo = new DiskIncrementationContext[disksCount];
 
 				for (int i = 0; i < disksCount; i++)
 				{
-					var diskInfo = (DiskIncrementationContext)Marshal.PtrToStructure(tmpCtx, typeof(DiskIncrementationContext));
+					var diskInfo = (DiskIncrementationContext)Marshal.PtrToStructure(contextCursor, typeof(DiskIncrementationContext));
 					incInfo.disksInfo[i] = diskInfo;
-					tmpCtx = new IntPtr(tmpCtx.ToInt64() + Marshal.SizeOf(diskInfo));
+					contextCursor = new IntPtr(contextCursor.ToInt64() + Marshal.SizeOf(diskInfo));
 				}
 
 				// get VM's objects
@@ -1119,13 +1119,13 @@ namespace Managed
 
 				// write ChangeIds and ReplicaInfo
 				Marshal.WriteInt32(context, incInfo.disksInfo.Length);
-				tmpCtx = new IntPtr(context.ToInt64() + 4);
-				Marshal.StructureToPtr(incInfo.targets, tmpCtx, false);
-				tmpCtx = new IntPtr(tmpCtx.ToInt64() + Marshal.SizeOf(incInfo.targets));
+				contextCursor = new IntPtr(context.ToInt64() + 4);
+				Marshal.StructureToPtr(incInfo.targets, contextCursor, false);
+				contextCursor = new IntPtr(contextCursor.ToInt64() + Marshal.SizeOf(incInfo.targets));
 				foreach (var diskInfo in incInfo.disksInfo)
 				{
-					Marshal.StructureToPtr(diskInfo, tmpCtx, false);
-					tmpCtx = new IntPtr(tmpCtx.ToInt64() + Marshal.SizeOf(diskInfo));
+					Marshal.StructureToPtr(diskInfo, contextCursor, false);
+					contextCursor = new IntPtr(contextCursor.ToInt64() + Marshal.SizeOf(diskInfo));
 				}
 
 				return true;
