@@ -672,11 +672,11 @@ namespace RDMDisk
                         foreach (Int32 num in usedUnitNumbers)
                         {
                             incVal += 1;
-                            if (num == 8 && unitPath == 7)
+                            if (num == 8 && unitPath == adapterSlot)
                             {
                                 unitPath += 1;
                             }
-                            if (unitPath == num || unitPath == 7)
+                            if (unitPath == num || unitPath == adapterSlot)
                             {
                                 unitPath += 1;
                             }
@@ -687,7 +687,7 @@ namespace RDMDisk
 
                         }
                     }
-                    if (unitPath == 7)
+                    if (unitPath == adapterSlot)
                         unitPath += 1;
                     if (unitPath < maxDisk)
                     {
@@ -937,7 +937,7 @@ namespace RDMDisk
             bool found = false;
             VirtualDisk virtualDisk = null;
 
-            for (int vmc = 0; vmc < 4; ++vmc)
+            for (int vmc = 0; vmc < maxSCSIAdapter; ++vmc)
             {
                 busEmpty = false;
                 for (int i = 0; i < vmDevicesLen; ++i)
