@@ -984,11 +984,11 @@ namespace CommonUIHelper.MultiMonitor
         {
             // A temporary form supplies a Graphics. Both are disposed before returning, and only
             // the horizontal DPI is reported.
-            Form t = new Form();
-            Graphics g = t.CreateGraphics();
+            Form form = new Form();
+            Graphics g = form.CreateGraphics();
             float result = g.DpiX;
             g.Dispose();
-            t.Dispose();
+            form.Dispose();
             return result;
         }
         #endregion
