@@ -98,7 +98,7 @@ namespace PlugInEnpass.Helper
                 errorMessage = Properties.Resources.SyncErrorReadingExport;
                 return "?";
             }
-            var item = export.items.FirstOrDefault(cp => cp.uuid == uuid);
+            var item = export.items.FirstOrDefault(entry => entry.uuid == uuid);
             if (item == null)
                 return "?";
             credProps.Password = vSecureIT2.SetClearTextPassword(item.Field("password"));
@@ -156,7 +156,7 @@ namespace PlugInEnpass.Helper
                 }
             }
 
-            foreach (var item in export.items.Where(cp => cp.trashed == 0 && cp.fields != null && cp.fields.Any(f => f.type == "password")))
+            foreach (var item in export.items.Where(entry => entry.trashed == 0 && entry.fields != null && entry.fields.Any(f => f.type == "password")))
             {
                 var cItem = new CredSyncParameter();
                 cItem.NodeTypeId = NodeTypeIds.Credential;
@@ -215,7 +215,7 @@ namespace PlugInEnpass.Helper
             /// <summary>The value of the first field of the type, or an empty string.</summary>
             public string Field(string type)
             {
-                return fields?.FirstOrDefault(cp => cp.type == type && !string.IsNullOrEmpty(cp.value))?.value ?? string.Empty;
+                return fields?.FirstOrDefault(field => field.type == type && !string.IsNullOrEmpty(field.value))?.value ?? string.Empty;
             }
 
             /// <summary>The user name of a login, or its e-mail where it has none.</summary>
