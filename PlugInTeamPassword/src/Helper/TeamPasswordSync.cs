@@ -144,7 +144,7 @@ namespace PlugInTeamPassword.Helper
                 }
             }
 
-            foreach (var pw in GetAllPages<TpPassword>(props, login, "passwords").Where(cp => !cp.archived))
+            foreach (var pw in GetAllPages<TpPassword>(props, login, "passwords").Where(entry => !entry.archived))
             {
                 var cItem = new CredSyncParameter();
                 cItem.NodeTypeId = NodeTypeIds.Credential;
