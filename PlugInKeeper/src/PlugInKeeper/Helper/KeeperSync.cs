@@ -159,7 +159,7 @@ namespace PlugInKeeper.Helper
         private void StructureCredsInFolders(List<KeeperRecord> secrets, List<CredSyncParameter> syncList, string parentFolderId, KeeperSyncProperties props)
         {
             // Subfolders first
-            List<KeeperRecord> childSecrets = secrets.FindAll(cp => (cp.InnerFolderUid ?? cp.FolderUid) == parentFolderId);
+            List<KeeperRecord> childSecrets = secrets.FindAll(entry => (entry.InnerFolderUid ?? entry.FolderUid) == parentFolderId);
             // Recurses into every folder entry; credential entries added below have no Childs, so
             // this runs before they are added.
             if (syncList != null && syncList.Count > 0)
@@ -197,7 +197,7 @@ namespace PlugInKeeper.Helper
         private void StructureSubFolders(List<KeeperFolder> folderList, List<CredSyncParameter> syncList, string parentFolderId)
         {
             // A null parentFolderId selects the top-level folders.
-            List<KeeperFolder> childFolders = folderList.FindAll(cp => cp.ParentUid == parentFolderId);
+            List<KeeperFolder> childFolders = folderList.FindAll(f => f.ParentUid == parentFolderId);
 
             if (childFolders != null)
             {
