@@ -191,7 +191,7 @@ namespace PlugInAzure.Helper
                 // matched by Id.
                 if (props.ResourceGroups == null ||
                     props.ResourceGroups.Count <= 0 ||
-                    (props.ResourceGroups.Find(cp => resourceGroup.Id == cp.Id) != null))
+                    (props.ResourceGroups.Find(group => resourceGroup.Id == group.Id) != null))
                 {
                     // Create folder node
                     SyncParameter syncParam = new SyncParameter()
