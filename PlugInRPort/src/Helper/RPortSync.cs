@@ -159,8 +159,8 @@ namespace PlugInRPort.Helper
                 if (response.IsSuccessStatusCode)
                 {
                     var settings = new JsonSerializerSettings { NullValueHandling = NullValueHandling.Ignore, MissingMemberHandling = MissingMemberHandling.Ignore };
-                    RootLogin log = JsonConvert.DeserializeObject<RootLogin>(await response.Content.ReadAsStringAsync(), settings);
-                    token = log.data.token;
+                    RootLogin login = JsonConvert.DeserializeObject<RootLogin>(await response.Content.ReadAsStringAsync(), settings);
+                    token = login.data.token;
                 }
                 else
                     if (!ConfigDataAccessor.RunInSilentMode)
@@ -190,16 +190,16 @@ namespace PlugInRPort.Helper
                     HttpResponseMessage res = await client.GetAsync($"api/v1/clients?page[limit]=500&page[offset]=" + readObjects.ToString());
                     if (res.IsSuccessStatusCode)
                     {
-                        var result = JsonConvert.DeserializeObject<ClientData>(await res.Content.ReadAsStringAsync());
+                        var page = JsonConvert.DeserializeObject<ClientData>(await res.Content.ReadAsStringAsync());
                         // An empty page with a count above the total read would keep the loop
                         // requesting the same offset.
-                        readObjects += result.data.Count;
-                        if (readObjects >= result.meta.count)
+                        readObjects += page.data.Count;
+                        if (readObjects >= page.meta.count)
                         {
                             runAgain = false;
                         }
 
-                        foreach (var datum in result.data)
+                        foreach (var datum in page.data)
                         {
                             // A detail request per client supplies os_kernel. A kernel containing
                             // "windows" in any case maps to RDP, and every other value maps to
