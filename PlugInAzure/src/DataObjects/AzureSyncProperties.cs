@@ -45,19 +45,19 @@ namespace PlugInAzure.DataObjects
             {
                 return false;
             }
-            AzureSyncProperties props2 = (AzureSyncProperties)obj;
+            AzureSyncProperties other = (AzureSyncProperties)obj;
             // ResourceGroups is compared by list reference, not by content. CredPwd and
             // IncludeStructure are not compared.
-            return (this.DeleteOption.Equals(props2.DeleteOption)
-                    && this.FlatSync.Equals(props2.FlatSync)
-                    && this.TenantId.Equals(props2.TenantId) 
-                    && this.SubscriptionId.Equals(props2.SubscriptionId) 
-                    && this.SubscriptionId.Equals(props2.SubscriptionId) 
-                    && this.ClientId.Equals(props2.ClientId) 
-                    && object.Equals(this.ResourceGroups, props2.ResourceGroups) 
-                    && this.AuthType.Equals(props2.AuthType) 
-                    && this.CacheUser.Equals(props2.CacheUser) 
-                    && this.LastSync.Equals(props2.LastSync));
+            return (this.DeleteOption.Equals(other.DeleteOption)
+                    && this.FlatSync.Equals(other.FlatSync)
+                    && this.TenantId.Equals(other.TenantId) 
+                    && this.SubscriptionId.Equals(other.SubscriptionId) 
+                    && this.SubscriptionId.Equals(other.SubscriptionId) 
+                    && this.ClientId.Equals(other.ClientId) 
+                    && object.Equals(this.ResourceGroups, other.ResourceGroups) 
+                    && this.AuthType.Equals(other.AuthType) 
+                    && this.CacheUser.Equals(other.CacheUser) 
+                    && this.LastSync.Equals(other.LastSync));
         }
 
         /// <summary>
