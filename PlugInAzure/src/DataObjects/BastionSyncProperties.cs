@@ -53,23 +53,23 @@ namespace PlugInAzure.DataObjects
             {
                 return false;
             }
-            BastionSyncProperties sync = (BastionSyncProperties)obj;
+            BastionSyncProperties other = (BastionSyncProperties)obj;
 
             // CredPwd is left out of this comparison, so settings that differ only in the password
             // count as equal.
-            if (sync.DeleteOption != this.DeleteOption) return (false);
-            if (sync.BastionName != this.BastionName) return (false);
-            if (sync.CredentialsId != this.CredentialsId) return (false);
-            if (sync.TenantId != this.TenantId) return (false);
-            if (sync.SubscriptionId != this.SubscriptionId) return (false);
-            if (sync.ClientResourceId != this.ClientResourceId) return (false);
-            if (sync.WaitForTunnel != this.WaitForTunnel) return (false);
-            if (sync.Mapping != this.Mapping) return (false);
+            if (other.DeleteOption != this.DeleteOption) return (false);
+            if (other.BastionName != this.BastionName) return (false);
+            if (other.CredentialsId != this.CredentialsId) return (false);
+            if (other.TenantId != this.TenantId) return (false);
+            if (other.SubscriptionId != this.SubscriptionId) return (false);
+            if (other.ClientResourceId != this.ClientResourceId) return (false);
+            if (other.WaitForTunnel != this.WaitForTunnel) return (false);
+            if (other.Mapping != this.Mapping) return (false);
             // ResourceGroups is compared by reference, so two objects holding separate lists with
             // the same groups are not equal; a clone shares the list and passes this check.
-            if (sync.ResourceGroups != this.ResourceGroups) return (false);
-            if (sync.AuthType != this.AuthType) return (false);
-            if (sync.LastSync != this.LastSync) return (false);
+            if (other.ResourceGroups != this.ResourceGroups) return (false);
+            if (other.AuthType != this.AuthType) return (false);
+            if (other.LastSync != this.LastSync) return (false);
 
             //Checks ok
             return (true);
