@@ -167,20 +167,20 @@ namespace PlugInRPort
             if (type == "RPort" && id == Guid.Empty)
             {
                 //sync all folders
-                List<PropertiesItemData> arr = DataAccessor.PropertiesGetAllByType(NodeRolePropertyIds.RPort_ConnectionFolder);
-                if (arr != null)
+                List<PropertiesItemData> folderProperties = DataAccessor.PropertiesGetAllByType(NodeRolePropertyIds.RPort_ConnectionFolder);
+                if (folderProperties != null)
                 {
-                    foreach (var item in arr)
+                    foreach (var item in folderProperties)
                     {
                         if (excludeIds == null || !excludeIds.Contains(item.ItemId))
                             SyncSilent(type, item.ItemId, commands, null);
                     }
                 }
 
-                arr = DataAccessor.PropertiesGetAllByType(NodeRolePropertyIds.Sync_ConnectionFolder_Beyond);
-                if (arr != null)
+                folderProperties = DataAccessor.PropertiesGetAllByType(NodeRolePropertyIds.Sync_ConnectionFolder_Beyond);
+                if (folderProperties != null)
                 {
-                    foreach (var item in arr)
+                    foreach (var item in folderProperties)
                     {
                         if (excludeIds == null || !excludeIds.Contains(item.ItemId))
                             SyncSilent(type, item.ItemId, commands, null);
