@@ -43,15 +43,15 @@ namespace PlugInTopicus.DataObjects
                 return false;
             }
 
-            TopicusSettings test = (TopicusSettings)obj;
+            TopicusSettings other = (TopicusSettings)obj;
 
             // Throws if a string field of this object is null. A null field on the other object
             // only makes the result false.
-            return this.HostIp.Equals(test.HostIp) &&
-                   this.ClientId.Equals(test.ClientId) &&
-                   this.ClientSecret.Equals(test.ClientSecret) &&
-                   this.SyncInterval.Equals(test.SyncInterval) &&
-                   this.SyncDoNotAuth.Equals(test.SyncDoNotAuth);
+            return this.HostIp.Equals(other.HostIp) &&
+                   this.ClientId.Equals(other.ClientId) &&
+                   this.ClientSecret.Equals(other.ClientSecret) &&
+                   this.SyncInterval.Equals(other.SyncInterval) &&
+                   this.SyncDoNotAuth.Equals(other.SyncDoNotAuth);
         }
 
         /// <summary>
