@@ -31,7 +31,7 @@ namespace PlugInTopicus.Helper
         /// Returns an empty Account, never null, when the status is not OK, so callers must check
         /// Links rather than test for null.
         /// </summary>
-        public DataObjects.ResponseJson.Account GetMyAccountID(string AccountEndPoint)
+        public DataObjects.ResponseJson.Account GetMyAccount(string AccountEndPoint)
         {
             Account account = new Account();
             var client = new RestClient();
@@ -94,10 +94,10 @@ namespace PlugInTopicus.Helper
         /// Record secrets also need the vault session header taken from the token response. Without
         /// it, the request is sent with only the bearer token.
         /// </summary>
-        public VaultRecord GetMyVaultPassword(string VaultEndPoint)
+        public VaultRecord GetMyVaultPassword(string RecordEndPoint)
         {
             var client = new RestClient();
-            var request = new RestRequest(VaultEndPoint, Method.Get);
+            var request = new RestRequest(RecordEndPoint, Method.Get);
             request.AddHeader("Accept", "application/vnd.topicus.keyhub+json");
             // VaultSession is set only by SetTokens and is not renewed by GetRefreshToken.
             request.AddHeader("topicus-Vault-session", OAuth2Connection.VaultSession);

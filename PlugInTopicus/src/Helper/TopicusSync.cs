@@ -208,7 +208,7 @@ namespace PlugInTopicus.Helper
         private string GetAccountId()
         {
             KeyHubClient keyHubClient = new KeyHubClient(OAuth2Connection);
-            Account myAccount = keyHubClient.GetMyAccountID(string.Format("{0}/keyhub/rest/v1/account/me", m_TopicusSettings.HostIp));
+            Account myAccount = keyHubClient.GetMyAccount(string.Format("{0}/keyhub/rest/v1/account/me", m_TopicusSettings.HostIp));
 
             if (myAccount != null && myAccount.Links != null && myAccount.Links.Count > 0)
             {
