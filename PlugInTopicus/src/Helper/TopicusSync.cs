@@ -434,14 +434,14 @@ namespace PlugInTopicus.Helper
         {
             try
             {
-                List<PropertiesItemData> Props = DataAccessor.PropertiesGetAllByType(NodeRolePropertyIds.TopicusCredentialProperties);
-                if (Props != null)
+                List<PropertiesItemData> topicusCredPropsList = DataAccessor.PropertiesGetAllByType(NodeRolePropertyIds.TopicusCredentialProperties);
+                if (topicusCredPropsList != null)
                 {
-                    foreach (var Prop in Props)
+                    foreach (var topicusCredProp in topicusCredPropsList)
                     {
-                        if (((TopicusCredentialProperties)SerializerFunctions.GetObjectFromXmlString(typeof(TopicusCredentialProperties), Prop.XmlData)).UseRotatingPwd)
+                        if (((TopicusCredentialProperties)SerializerFunctions.GetObjectFromXmlString(typeof(TopicusCredentialProperties), topicusCredProp.XmlData)).UseRotatingPwd)
                         {
-                            var topicusItem = DataAccessor.BaseItemGet(Prop.ItemId);
+                            var topicusItem = DataAccessor.BaseItemGet(topicusCredProp.ItemId);
                             var topicusProps = topicusItem.PropertiesData;
                             foreach (var prop in topicusProps)
                             {
