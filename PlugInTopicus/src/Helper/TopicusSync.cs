@@ -490,7 +490,7 @@ namespace PlugInTopicus.Helper
         /// <returns></returns>
         public string GetCredentialsFromTopicus(ref CredentialsProperties credProps, string ident, ref string errorMessage)
         {
-            string IconCollDescription = "?";
+            string result = "?";
             try
             {
                 if (AuthenticateKeyHub(false))
@@ -499,7 +499,7 @@ namespace PlugInTopicus.Helper
                     string accountId = GetAccountId();
                     // read credentials from KeyHub
                     credProps = ReadCredFromKeyHub(ident, accountId);
-                    IconCollDescription = "!";
+                    result = "!";
                 }
             }
             catch (Exception ex)
@@ -507,7 +507,7 @@ namespace PlugInTopicus.Helper
                 errorMessage = ex.Message;
             }
 
-            return IconCollDescription;
+            return result;
         }
         #endregion Methods
     }
