@@ -89,16 +89,16 @@ namespace PlugInPasswordstate.Helper
                         //Never handle this credentials in silent mode
                         return false;
                     }
-                    using (var cPW = new PasswordDialog(false))
+                    using (var pwdDialog = new PasswordDialog(false))
                     {
-                        cPW.CustomTitle = string.Format(CloudAdminResources.Resources.SyncEnterPwdForCred, creds.BaseItem.Text);
-                        if (cPW.ShowDialog(owner) != DialogResult.OK)
+                        pwdDialog.CustomTitle = string.Format(CloudAdminResources.Resources.SyncEnterPwdForCred, creds.BaseItem.Text);
+                        if (pwdDialog.ShowDialog(owner) != DialogResult.OK)
                         {
                             return false;
                         }
                         // The typed password is kept on props so that CreateRestClient can use it
                         // in place of the stored one.
-                        props.CredPwd = cPW.Password;
+                        props.CredPwd = pwdDialog.Password;
                     }
                 }
             }
@@ -505,14 +505,14 @@ namespace PlugInPasswordstate.Helper
                     //Never handle this credentials in silent mode
                     return null;
                 }
-                using (var cPW = new PasswordDialog(false))
+                using (var pwdDialog = new PasswordDialog(false))
                 {
-                    cPW.CustomTitle = string.Format(CloudAdminResources.Resources.SyncEnterPwdForCred, creds.BaseItem.Text);
-                    if (cPW.ShowDialog(m_Owner) != DialogResult.OK)
+                    pwdDialog.CustomTitle = string.Format(CloudAdminResources.Resources.SyncEnterPwdForCred, creds.BaseItem.Text);
+                    if (pwdDialog.ShowDialog(m_Owner) != DialogResult.OK)
                     {
                         return null;
                     }
-                    props.CredPwd = cPW.Password;
+                    props.CredPwd = pwdDialog.Password;
                 }
             }
 
