@@ -243,14 +243,14 @@ namespace PlugInPasswordstate.Helper
         {
             var displayPath = string.Empty;
             //Check folder
-            var folderS = folder.Tag as PasswordstateFolder;
-            if (folderS != null)
+            var passwordstateFolder = folder.Tag as PasswordstateFolder;
+            if (passwordstateFolder != null)
             {
                 // Path of this item relative to the parent already matched, e.g. a TreePath of
                 // "\A\B" under a currentPath of "\A" gives "\B". This assumes TreePath starts with
                 // currentPath. A Tag that is neither a folder nor a password list leaves the path
                 // empty.
-                displayPath = folderS.TreePath.Substring(currentPath.Length);
+                displayPath = passwordstateFolder.TreePath.Substring(currentPath.Length);
             }
             //Check passwordlist
             var passwordlist = folder.Tag as PasswordstatePasswordlist;
