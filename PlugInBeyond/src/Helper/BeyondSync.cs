@@ -299,15 +299,15 @@ namespace PlugInBeyond.Helper
                     // properties. Folders are handled by recursion.
                     if (systemAccounts.ContainsKey(item.ExternalId))
 					{
-                        List<AccountInfo> accountInf = new List<AccountInfo>();
+                        List<AccountInfo> accounts = new List<AccountInfo>();
                         foreach (int accountId in systemAccounts[item.ExternalId])
 						{
-                            AccountInfo inf = new AccountInfo() { AccountId = accountId, AccountName = GetAccountNameFromList(accountId) };
-							accountInf.Add(inf);
+                            AccountInfo accountInfo = new AccountInfo() { AccountId = accountId, AccountName = GetAccountNameFromList(accountId) };
+							accounts.Add(accountInfo);
 						}
-						connProps.Accounts = accountInf;
+						connProps.Accounts = accounts;
 
-                        PropertiesItemData pi = item.PropertiesData.Find(cn => cn.PropertiesId == BaseIds.NodeRolePropertyIds.Sync_ConnectionBeyond_Object);
+                        PropertiesItemData storedPropItemData = item.PropertiesData.Find(cn => cn.PropertiesId == BaseIds.NodeRolePropertyIds.Sync_ConnectionBeyond_Object);
                         PropertiesItemData propItemData = new PropertiesItemData
                         {
                             ItemId = item.ItemId,
@@ -317,7 +317,7 @@ namespace PlugInBeyond.Helper
 
                         // The properties are written only when they differ, which avoids needless
                         // updates.
-                        if (!propItemData.Equals(pi))
+                        if (!propItemData.Equals(storedPropItemData))
                         {
                             DataAccessor.PropertiesSet(item, propItemData);
                         }
