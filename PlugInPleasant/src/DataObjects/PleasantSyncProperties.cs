@@ -24,7 +24,7 @@ namespace PlugInPleasant.DataObjects
     /// <summary>
     /// RDO / Cloud / ThinMan / VirtualRouter.
     /// </summary>
-    public int SyncType = 1;
+    public int SyncType = (int)SyncOptions.SyncTypes.External;
     /// <summary>
     /// Datum des letzten Synchronisierens.
     /// </summary>
