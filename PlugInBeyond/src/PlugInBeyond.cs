@@ -429,15 +429,15 @@ namespace PlugInBeyond
                                 // until closed.
                                 if (beyondConnProps.Accounts.Count > 1)
                                 {
-                                    using Dialogs.SelectAccountForConnect f = new();
-                                    f.AccountList = beyondConnProps.Accounts;
+                                    using Dialogs.SelectAccountForConnect accountDialog = new();
+                                    accountDialog.AccountList = beyondConnProps.Accounts;
 
                                     if (CloudAdminCommon.Access.ConfigDataAccessor.ActiveSyncLogging)
                                         CloudAdminAPI.Access.MessagesAccessor.Messages.AddMessage(null, CloudAdminAPI.Access.MessageTypes.System, string.Empty, "Get connection properties - Multiple accounts found for system", false);
 
-                                    if (f.ShowDialog(CloudAdminAPI.Access.DesktopAccessor.DesktopInterface.MainWindow) == DialogResult.OK)
+                                    if (accountDialog.ShowDialog(CloudAdminAPI.Access.DesktopAccessor.DesktopInterface.MainWindow) == DialogResult.OK)
                                     {
-                                        accountId = f.SelectedAccountId;
+                                        accountId = accountDialog.SelectedAccountId;
                                     }
                                 }
                                 else if (beyondConnProps.Accounts.Count == 1)
