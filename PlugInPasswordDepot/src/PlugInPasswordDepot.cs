@@ -53,7 +53,7 @@ namespace PlugInPasswordDepot
             };
             ret.Add(credSync);
 
-            var nr = new NodeRoleProperties()
+            var envSettingsProps = new NodeRoleProperties()
             {
                 NodeTypeIdList = new List<Guid>() { BaseIds.NodeTypeIds.Settings },
                 RolePropertiesId = BaseIds.NodeRolePropertyIds.EnvironmentSettings_PasswordDepot,
@@ -65,7 +65,7 @@ namespace PlugInPasswordDepot
                 AllowedUsageType = PropertiesAllowedUsageTypes.Environment,
                 HelpTopicId = 7475
             };
-            ret.Add(nr);
+            ret.Add(envSettingsProps);
 
             return ret;
         }
@@ -74,7 +74,7 @@ namespace PlugInPasswordDepot
         #region  IPlugInNodesRoles
         public List<INodeRole> GetPlugInNodeRoles()
         {
-            List<INodeRole> nodRoles = new List<INodeRole>();
+            List<INodeRole> nodeRoles = new List<INodeRole>();
             NodeRole credFolderPasswordDepotsNodeRole = new NodeRole()
             {
                 NodeRoleId = BaseIds.NodeRoleIds.CredFolder_PasswordDepot,
@@ -82,9 +82,9 @@ namespace PlugInPasswordDepot
                 Text = Properties.Resources.NodeRole_PasswordDepot,
                 ImageId = BaseIds.ImageIds.PasswordDepot
             };
-            nodRoles.Add(credFolderPasswordDepotsNodeRole);
+            nodeRoles.Add(credFolderPasswordDepotsNodeRole);
 
-            return nodRoles;
+            return nodeRoles;
         }
         #endregion
         #region Images
