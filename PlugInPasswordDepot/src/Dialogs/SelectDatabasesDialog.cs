@@ -105,10 +105,10 @@ namespace PlugInPasswordDepot.Dialogs
             get
             {
                 // A new list is built on each read. It is empty when nothing is checked.
-                List<Database> CheckedDatabases = new List<Database>();
-                foreach (DevExpress.XtraEditors.Controls.CheckedListBoxItem itm in checkedListBoxControl1.CheckedItems)
-                    CheckedDatabases.Add(itm.Value as Database);
-                return CheckedDatabases;
+                List<Database> checkedDatabases = new List<Database>();
+                foreach (DevExpress.XtraEditors.Controls.CheckedListBoxItem item in checkedListBoxControl1.CheckedItems)
+                    checkedDatabases.Add(item.Value as Database);
+                return checkedDatabases;
             }
         }
     }
