@@ -13,7 +13,7 @@ namespace PlugInBeyond.Dialogs
     public partial class SelectAccountForConnect : DevExpress.XtraEditors.XtraForm
     {
         private List<AccountInfo> accounts;
-        private DataTable dt;
+        private DataTable accountTable;
 
         public SelectAccountForConnect()
         {
@@ -66,8 +66,8 @@ namespace PlugInBeyond.Dialogs
 
         private void LoadAccountList()
         {
-            dt = DataTableHelper.ToDataTable<AccountInfo>(accounts);
-            gridControl1.DataSource = dt;
+            accountTable = DataTableHelper.ToDataTable<AccountInfo>(accounts);
+            gridControl1.DataSource = accountTable;
         }
 
         /// <summary>
