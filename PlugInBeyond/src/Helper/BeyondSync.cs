@@ -1206,16 +1206,16 @@ namespace PlugInBeyond.Helper
                     MessagesAccessor.Messages.AddMessage(null, MessageTypes.Information, string.Empty, string.Format("Read Credential details via RequestId {0} successful", requestId), false);
                 }
 
-                string realResult = await getResponse.Content.ReadAsStringAsync();
+                string password = await getResponse.Content.ReadAsStringAsync();
 
 				// The body arrives as a JSON string literal, so one leading and one trailing quote
 				// are stripped. Example: "\"abc\"" becomes abc.
-				if (realResult.StartsWith("\""))
-					realResult = realResult.Substring(1);
-				if (realResult.EndsWith("\""))
-					realResult = realResult.Substring(0, realResult.Length - 1);
+				if (password.StartsWith("\""))
+					password = password.Substring(1);
+				if (password.EndsWith("\""))
+					password = password.Substring(0, password.Length - 1);
 
-				return realResult;
+				return password;
 			}
 
             if (ConfigDataAccessor.ActiveSyncLogging)
@@ -1426,20 +1426,20 @@ namespace PlugInBeyond.Helper
                     MessagesAccessor.Messages.AddMessage(null, MessageTypes.Information, string.Empty, string.Format("Read Rdp File successful"), false);
                 }
 
-                string actualText = await postResponse.Content.ReadAsStringAsync();
+                string rdpContent = await postResponse.Content.ReadAsStringAsync();
 
 				// Strips the surrounding JSON string quotes, in the same way as for passwords.
-				if (actualText.StartsWith("\""))
-					actualText = actualText.Substring(1);
-				if (actualText.EndsWith("\""))
-					actualText = actualText.Substring(0, actualText.Length - 1);
+				if (rdpContent.StartsWith("\""))
+					rdpContent = rdpContent.Substring(1);
+				if (rdpContent.EndsWith("\""))
+					rdpContent = rdpContent.Substring(0, rdpContent.Length - 1);
 
                 if (ConfigDataAccessor.ActiveSyncLogging)
                 {
-                    MessagesAccessor.Messages.AddMessage(null, MessageTypes.Information, string.Empty, string.Format("Rdp File content: " + actualText), false);
+                    MessagesAccessor.Messages.AddMessage(null, MessageTypes.Information, string.Empty, string.Format("Rdp File content: " + rdpContent), false);
                 }
 
-                return actualText;
+                return rdpContent;
 			}
 
             if (ConfigDataAccessor.ActiveSyncLogging)
