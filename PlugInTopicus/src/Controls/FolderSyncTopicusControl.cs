@@ -218,7 +218,7 @@ namespace PlugInTopicus.Controls
             Cursor.Current = Cursors.WaitCursor;
             Cursor = Cursors.WaitCursor;
 
-            TopicusSync ts = new TopicusSync(this);
+            TopicusSync topicusSync = new TopicusSync(this);
             bool success = false;
             string pwd = string.Empty;
 
@@ -226,7 +226,7 @@ namespace PlugInTopicus.Controls
             // success and only the rotating password step may run.
             if (m_Properties.SyncPublicObjects || m_Properties.SyncPrivateObjects)
             {
-                success = ts.SyncTopicus(m_BaseItem.ItemId, m_Properties, true);
+                success = topicusSync.SyncTopicus(m_BaseItem.ItemId, m_Properties, true);
             }
             else
             {
@@ -237,13 +237,13 @@ namespace PlugInTopicus.Controls
             // not change it.
             if (success && m_Properties.SyncRotatingPwd)
             {
-                pwd = ts.GetRotatingPwd();
+                pwd = topicusSync.GetRotatingPwd();
 
                 // A null password is skipped, but the sync is still logged and saved as
                 // successful.
                 if (pwd != null)
                 {
-                    ts.SaveRotatingPwdinCreds(pwd);
+                    topicusSync.SaveRotatingPwdinCreds(pwd);
                 }
 
                 // When folders were synced the folder sync handles feedback, so the message is
@@ -259,17 +259,17 @@ namespace PlugInTopicus.Controls
                 // Save the properties locally
                 m_Properties.LastSync = DateTime.UtcNow;
 
-                PropertiesItemData savdata = new PropertiesItemData();
-                savdata.ItemId = m_BaseItem.ItemId;
-                savdata.PropertiesId = NodeRolePropertyIds.Sync_CredFolder_Topicus;
-                savdata.XmlData = CommonHelper.Helper.SerializerFunctions.GetXmlStringForObject(typeof(TopicusSyncProperties), m_Properties);
+                PropertiesItemData propsItemData = new PropertiesItemData();
+                propsItemData.ItemId = m_BaseItem.ItemId;
+                propsItemData.PropertiesId = NodeRolePropertyIds.Sync_CredFolder_Topicus;
+                propsItemData.XmlData = CommonHelper.Helper.SerializerFunctions.GetXmlStringForObject(typeof(TopicusSyncProperties), m_Properties);
                 // In a private environment the settings are stored for the current user rather
                 // than for everyone.
                 if (EnvironmentAccessor.CurrentEnvironment.EnvironmentType == CloudAdminCommon.Config.EnvironmentTypes.Private)
                 {   // Private environment, store UserID
-                    savdata.UserId = DataAccessor.UserId;
+                    propsItemData.UserId = DataAccessor.UserId;
                 }
-                DataAccessor.PropertiesSet(m_BaseItem, savdata);
+                DataAccessor.PropertiesSet(m_BaseItem, propsItemData);
 
             }
 
