@@ -33,7 +33,7 @@ namespace PlugInBeyond.Helper
 
 		private Dictionary<string, List<int>> systemAccounts = new Dictionary<string, List<int>>();
 		private Dictionary<int, List<string>> accountSystems = new Dictionary<int, List<string>>();
-		private Dictionary<int, string> accountDetails = new Dictionary<int, string>();
+		private Dictionary<int, string> accountNames = new Dictionary<int, string>();
 
 		private JsonSerializerSettings settings = new JsonSerializerSettings
 		{
@@ -254,9 +254,9 @@ namespace PlugInBeyond.Helper
 
 		private string GetAccountNameFromList(int accountId)
 		{
-			if (accountDetails.ContainsKey(accountId))
+			if (accountNames.ContainsKey(accountId))
 			{
-				return accountDetails[accountId];
+				return accountNames[accountId];
 			}
 
 			return string.Empty;
@@ -887,11 +887,11 @@ namespace PlugInBeyond.Helper
 						extId = system.SystemId.ToString();
 					}
 
-					if (!accountDetails.ContainsKey(system.AccountId))
+					if (!accountNames.ContainsKey(system.AccountId))
 					{
 						// The first name seen for an account wins. The UPN is preferred over the
 						// plain account name.
-						accountDetails.Add(system.AccountId, (!string.IsNullOrEmpty(system.UserPrincipalName) ? system.UserPrincipalName : system.AccountName));
+						accountNames.Add(system.AccountId, (!string.IsNullOrEmpty(system.UserPrincipalName) ? system.UserPrincipalName : system.AccountName));
 					}
 
 					if (accountSystems.ContainsKey(system.AccountId))
