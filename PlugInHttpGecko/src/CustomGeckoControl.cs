@@ -169,8 +169,8 @@ namespace PlugInHttpGecko.Controls
                 }
             }
 
-            var element2 = ((GeckoDomDocument)doc).GetElementById(id) as GeckoInputElement;
-            element2?.Click();
+            var inputElement = ((GeckoDomDocument)doc).GetElementById(id) as GeckoInputElement;
+            inputElement?.Click();
         }
 
         private void geckoWebBrowser_DocumentCompleted(object sender, Gecko.Events.GeckoDocumentCompletedEventArgs e)
