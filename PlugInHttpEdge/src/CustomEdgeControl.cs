@@ -661,7 +661,7 @@ else if(finalFrameDoc.getElementsByName(elementIdOrName) !== undefined
                 // The script yields the element's id when one is set, otherwise its name.
                 var retVal = JsonConvert.DeserializeObject(returnVal)?.ToString() ?? string.Empty;
 
-                field.FieldId = retVal.ToString();
+                field.FieldId = retVal;
                 field.FieldType = HtmlRowType.Input;
             }
 
@@ -675,11 +675,11 @@ else if(finalFrameDoc.getElementsByName(elementIdOrName) !== undefined
                 
                 // An input tag maps to a textbox and a select tag to a dropdown. Any other tag is
                 // treated as a button.
-                if (retVal.ToString().ToLower() == "input")
+                if (retVal.ToLower() == "input")
                 {
                     field.FieldType = HtmlRowType.Input;
                 }
-                else if (retVal.ToString().ToLower() == "select")
+                else if (retVal.ToLower() == "select")
                 {
                     field.FieldType = HtmlRowType.Select;
                 }
@@ -700,7 +700,7 @@ else if(finalFrameDoc.getElementsByName(elementIdOrName) !== undefined
                 {
                     var retVal = JsonConvert.DeserializeObject(returnVal)?.ToString() ?? string.Empty;
 
-                    field.FieldContent = retVal.ToString();
+                    field.FieldContent = retVal;
                 }
             }
 
@@ -785,7 +785,7 @@ parseDocument(window.document, '');";
             {
                 var retVal = JsonConvert.DeserializeObject(returnVal)?.ToString() ?? string.Empty;
 
-                fieldId = retVal.ToString();
+                fieldId = retVal;
             }
 
             return fieldId;
