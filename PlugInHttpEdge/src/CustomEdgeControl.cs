@@ -442,7 +442,7 @@ namespace PlugInHttpEdge.Controls
                         // SetHtmlElementValue. The script clicks the element found by id first and
                         // falls back to the first element with that name. If neither exists,
                         // nothing is clicked.
-                        string getTheElement = @"var elem = " + JsonConvert.SerializeObject(field.FieldId ?? string.Empty) + @";
+                        string clickElementScript = @"var elem = " + JsonConvert.SerializeObject(field.FieldId ?? string.Empty) + @";
 
 var splitToProcessFrames = elem.split(';');
 var elementIdOrName = splitToProcessFrames[splitToProcessFrames.length-1];
@@ -475,7 +475,7 @@ else if(finalFrameDoc.getElementsByName(elementIdOrName) !== undefined
 	finalFrameDoc.getElementsByName(elementIdOrName)[0].click();
 }";
 
-                        await edgeBrowser.ExecuteScriptAsync(getTheElement);
+                        await edgeBrowser.ExecuteScriptAsync(clickElementScript);
                     }
                 }
             }
