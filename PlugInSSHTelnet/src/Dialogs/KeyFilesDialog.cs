@@ -168,7 +168,7 @@ public class KeyFilesDialog : XtraForm
 		DataRow focusedDataRow = gridView1.GetFocusedDataRow();
 		string name = focusedDataRow["KeyFileName"].ToString();
 		bool isPrivate = Convert.ToBoolean(focusedDataRow["Private"]);
-		return m_AllKeyFiles.Find((KeyFileItem cp) => cp.KeyFileName == name && cp.Private == isPrivate);
+		return m_AllKeyFiles.Find((KeyFileItem keyFile) => keyFile.KeyFileName == name && keyFile.Private == isPrivate);
 	}
 
 	/// <summary>
