@@ -251,7 +251,7 @@ namespace PlugInSSHTelnet.Controls
 			ProcessStartInfo startInfo = new ProcessStartInfo();
 			// The "CAC" setting runs the client from the putty-cac subfolder; otherwise the one
 			// beside the application is used.
-			if (SSHConfigDataAccessor.SSHSettings.PuTTYControl == "CAC")
+			if (SSHConfigDataAccessor.SSHSettings.PuTTYControl == SSHSettings.PUTTY_CAC)
 				startInfo.FileName = System.IO.Path.Combine(System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, "putty-cac"), "putty.exe");
 			else
 				startInfo.FileName = System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, "putty.exe");
