@@ -53,7 +53,7 @@ namespace CloudAdminConsole.Tests
 
                 foreach (BaseItem item in new[] { refused, wrongPassword })
                     ClickMenu(desktop, item, "Restart (Linux)", DialogResult.Yes, DialogResult.OK);
-                MessageData[] errors = MessagesAccessor.Messages.GetAllMessages().Where(cp => cp.Type == MessageTypes.Error && cp.Header == "Error on shutdown / reboot").ToArray();
+                MessageData[] errors = MessagesAccessor.Messages.GetAllMessages().Where(message => message.Type == MessageTypes.Error && message.Header == "Error on shutdown / reboot").ToArray();
                 Assert.Equal(2, errors.Length);
                 // the refused connection (a socket error, or a time-out when the machine is slow), then the refused log-on
                 Assert.NotNull(errors[0].Exception);
@@ -70,12 +70,12 @@ namespace CloudAdminConsole.Tests
             MainWindow.Select(desktop.NavigationTreeList, item.ItemId);
             PopupMenuShowingEventArgs e = new PopupMenuShowingEventArgs(null, TreeListMenuType.Node, Point.Empty);
             MainWindow.Call(navigation, "TreeList_PopupMenuShowing", desktop.NavigationTreeList, e);
-            DXMenuItem menuItem = e.Menu.Items.OfType<DXMenuItem>().Single(cp => cp.Caption == caption);
+            DXMenuItem menuItem = e.Menu.Items.OfType<DXMenuItem>().Single(menuEntry => menuEntry.Caption == caption);
             List<Form> answered = new List<Form>();
             Timer timer = new Timer { Interval = 200 };
             timer.Tick += (sender, args) =>
             {
-                Form box = Application.OpenForms.Cast<Form>().LastOrDefault(cp => cp.Modal && cp.Visible && cp.GetType().Name == "MessageBoxForm" && !answered.Contains(cp));
+                Form box = Application.OpenForms.Cast<Form>().LastOrDefault(form => form.Modal && form.Visible && form.GetType().Name == "MessageBoxForm" && !answered.Contains(form));
                 if (box == null)
                     return;
                 box.DialogResult = answers[answered.Count];

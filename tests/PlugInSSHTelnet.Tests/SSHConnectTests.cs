@@ -41,7 +41,7 @@ namespace CloudAdminConsole.Tests
             {
                 // the SSH page lists the stored session
                 using (SSHConnectionPropertiesControl page = new SSHConnectionPropertiesControl())
-                    Assert.Contains("rrd test", MainWindow.Field<ComboBoxEdit>(page, "comboBoxEditSession").Properties.Items.Cast<object>().Select(cp => cp.ToString()));
+                    Assert.Contains("rrd test", MainWindow.Field<ComboBoxEdit>(page, "comboBoxEditSession").Properties.Items.Cast<object>().Select(entry => entry.ToString()));
 
                 BaseItem password = Connection("ssh-password", "rrdssh", new SSHConnectionProperties { Port = "2222", PuTTYSession = "rrd test" });
                 BaseItem keyFile = Connection("ssh-key", null, new SSHConnectionProperties { Port = "2222" });
@@ -51,7 +51,7 @@ namespace CloudAdminConsole.Tests
                 SSHClientControl passwordClient = Open(desktop, password);
                 Assert.Contains("-load\0rrd test\0", File.ReadAllText("/proc/" + Putty(passwordClient).Id + "/cmdline"));
                 SSHClientControl keyFileClient = Open(desktop, keyFile);
-                Listener.Wait(() => File.ReadAllLines(Record).Count(cp => cp == "shell") == 2);
+                Listener.Wait(() => File.ReadAllLines(Record).Count(line => line == "shell") == 2);
 
                 // "send commands" of the administration menu, to both sessions
                 MainWindow.WhenShown<SendCommandsDialog>(dlg =>
@@ -64,8 +64,8 @@ namespace CloudAdminConsole.Tests
                     MainWindow.Field<SimpleButton>(dlg, "simpleButtonSendCommands").PerformClick();
                     dlg.Close();
                 });
-                MainWindow.Field<BarManager>(desktop, "barManager1").Items.OfType<BarItem>().Single(cp => cp.Name == "CustomBarItemSend Commands").PerformClick();
-                Listener.Wait(() => File.ReadAllLines(Record).Count(cp => cp == "echo sent") == 2);
+                MainWindow.Field<BarManager>(desktop, "barManager1").Items.OfType<BarItem>().Single(barItem => barItem.Name == "CustomBarItemSend Commands").PerformClick();
+                Listener.Wait(() => File.ReadAllLines(Record).Count(line => line == "echo sent") == 2);
 
                 foreach (BaseItem item in new[] { password, keyFile })
                     MainWindow.Call(ConnectionManagerAccessor.ConnectionManager.GetOpenedConnections(item.ItemId).Single(), "barButtonItemDisconnect_ItemClick", null, null);
@@ -108,7 +108,7 @@ namespace CloudAdminConsole.Tests
                 MainWindow.AnswerMessageBox(DialogResult.OK);
                 MainWindow.Select(desktop.NavigationTreeList, item.ItemId);
                 MainWindow.Call(MainWindow.Field<NavigationControl>(desktop, "m_NavigationControl"), "TreeList_DoubleClick", null, EventArgs.Empty);
-                Listener.Wait(() => MessagesAccessor.Messages.GetAllMessages().Any(cp => cp.Type == MessageTypes.Error && cp.Text == "127.0.0.1: PuTTY Fatal Error"));
+                Listener.Wait(() => MessagesAccessor.Messages.GetAllMessages().Any(message => message.Type == MessageTypes.Error && message.Text == "127.0.0.1: PuTTY Fatal Error"));
                 Listener.Wait(() => ConnectionManagerAccessor.ConnectionManager.GetOpenedConnections(item.ItemId).Count == 0);
             });
         }
@@ -188,7 +188,7 @@ namespace CloudAdminConsole.Tests
 
                 // registry to environment
                 Store(desktop, item, "Registry", "rrd store");
-                Assert.Contains(PuttyStoreDialog.PuttySessions, cp => cp.Name == "rrd%20store" && cp.Items.Any(value => value.Name == "HostName" && (string)value.Value == "127.0.0.1"));
+                Assert.Contains(PuttyStoreDialog.PuttySessions, puttySession => puttySession.Name == "rrd%20store" && puttySession.Items.Any(value => value.Name == "HostName" && (string)value.Value == "127.0.0.1"));
 
                 // environment back to the registry
                 Registry.CurrentUser.DeleteSubKeyTree(sessions + @"\rrd%20store");
@@ -225,7 +225,7 @@ namespace CloudAdminConsole.Tests
                     }).Start();
                     MainWindow.Field<SimpleButton>(sshPage, "simpleButtonConfigure").PerformClick();
                     ComboBoxEdit session = MainWindow.Field<ComboBoxEdit>(sshPage, "comboBoxEditSession");
-                    session.SelectedItem = session.Properties.Items.Cast<object>().Single(cp => cp.ToString() == "rrd configured");
+                    session.SelectedItem = session.Properties.Items.Cast<object>().Single(entry => entry.ToString() == "rrd configured");
                 });
 
                 // the connection runs with the session's remote command
@@ -266,7 +266,7 @@ namespace CloudAdminConsole.Tests
                 {
                     MainWindow.Field<RadioGroup>(store, "radioGroupSource").EditValue = source;
                     ListView list = MainWindow.Field<ListView>(store, "listView1");
-                    list.Items.Cast<ListViewItem>().Single(cp => cp.Text == sessionName).Checked = true;
+                    list.Items.Cast<ListViewItem>().Single(listItem => listItem.Text == sessionName).Checked = true;
                     MainWindow.AnswerMessageBox(DialogResult.OK);
                     MainWindow.Field<SimpleButton>(store, "simpleButtonCopyTo").PerformClick();
                     MainWindow.Field<SimpleButton>(store, "simpleButtonClose").PerformClick();
