@@ -107,7 +107,7 @@ namespace PlugInHttp.Tests
                     MainWindow.Click(picker, "Read fields from page");
                     MainWindow.Click(picker, CloudAdminResources.Resources.ButtonSave);
                     List<HtmlRowData> fields = Stored(item).Arguments;
-                    Assert.Equal(new[] { "username:Input:%Username%", "password:Input:%Password%", "submit:Button:" }, fields.Select(cp => cp.FieldId + ":" + cp.FieldType + ":" + cp.FieldContent));
+                    Assert.Equal(new[] { "username:Input:%Username%", "password:Input:%Password%", "submit:Button:" }, fields.Select(field => field.FieldId + ":" + field.FieldType + ":" + field.FieldContent));
                     document.CloseDocument();
 
                     document = Web.Open(desktop, item);
@@ -230,7 +230,7 @@ namespace PlugInHttp.Tests
                 using (new MessageBoxes(DialogResult.Yes))
                 {
                     SyncPage.Open(desktop, item.ItemId, NodeRolePropertyIds.HTTP_General, page => Assert.Equal(new[] { (int)BrowserTypes.GeckoFX, (int)BrowserTypes.Chromium },
-                        MainWindow.Field<ComboBoxEdit>(page, "comboBoxEditBrowser").Properties.Items.Cast<KeyValueIntString>().Select(cp => cp.Key).OrderBy(cp => cp)), false);
+                        MainWindow.Field<ComboBoxEdit>(page, "comboBoxEditBrowser").Properties.Items.Cast<KeyValueIntString>().Select(entry => entry.Key).OrderBy(key => key)), false);
                     Assert.Throws<InvalidOperationException>(() => Web.Open(desktop, item));
                 }
                 Assert.Contains("The selected browser control is not activated; the first active one is used.", Web.Messages());
@@ -265,7 +265,7 @@ namespace PlugInHttp.Tests
         {
             MainWindow.Call(desktop, "barButtonItemComponentsCheck_ItemClick", null, null);
             ComponentsCheckControl check = MainWindow.Field<ComponentsCheckControl>(desktop, "m_ComponentCheckControl");
-            return MainWindow.AllControls(MainWindow.Field<TablePanel>(check, "tablePanel1")).OfType<LabelControl>().Select(cp => cp.Text).ToList();
+            return MainWindow.AllControls(MainWindow.Field<TablePanel>(check, "tablePanel1")).OfType<LabelControl>().Select(label => label.Text).ToList();
         }
     }
 }

@@ -51,7 +51,7 @@ namespace PlugInHttp.Tests
         /// <summary>The messages the program showed, each "header: text".</summary>
         public static string Messages()
         {
-            return string.Join(Environment.NewLine, ((MessageHandler)CloudAdminAPI.Access.MessagesAccessor.Messages).GetAllMessages().Select(cp => cp.Header + ": " + cp.Text + (cp.Exception != null ? " " + cp.Exception : string.Empty)));
+            return string.Join(Environment.NewLine, ((MessageHandler)CloudAdminAPI.Access.MessagesAccessor.Messages).GetAllMessages().Select(message => message.Header + ": " + message.Text + (message.Exception != null ? " " + message.Exception : string.Empty)));
         }
 
         /// <summary>A web connection to the address, shown in the engine of the properties.</summary>
@@ -82,7 +82,7 @@ namespace PlugInHttp.Tests
             desktop.RefreshTreeLists();
             MainWindow.Select(desktop.NavigationTreeList, item.ItemId);
             MainWindow.Call(MainWindow.Field<NavigationControl>(desktop, "m_NavigationControl"), "TreeList_DoubleClick", desktop.NavigationTreeList, EventArgs.Empty);
-            return ConnectionManagerAccessor.ConnectionManager.ConnectionDocuments.Last(cp => cp.ConnectionParameter.BaseItem.ItemId == item.ItemId);
+            return ConnectionManagerAccessor.ConnectionManager.ConnectionDocuments.Last(document => document.ConnectionParameter.BaseItem.ItemId == item.ItemId);
         }
 
         public static HttpClientControl Client(IConnectionDocument document)
@@ -111,7 +111,7 @@ namespace PlugInHttp.Tests
         /// <summary>The text the connection's browser shows.</summary>
         public static string Text(HttpClientControl client)
         {
-            return string.Join(Environment.NewLine, MainWindow.AllControls(client).OfType<TextBox>().Select(cp => cp.Text));
+            return string.Join(Environment.NewLine, MainWindow.AllControls(client).OfType<TextBox>().Select(textBox => textBox.Text));
         }
     }
 }

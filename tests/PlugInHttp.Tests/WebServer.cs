@@ -99,7 +99,7 @@ namespace PlugInHttp.Tests
         /// <summary>How often the path was asked for.</summary>
         public int Hits(string path)
         {
-            lock (m_Hits) return m_Hits.Count(cp => cp == path);
+            lock (m_Hits) return m_Hits.Count(hit => hit == path);
         }
 
         private readonly List<string> m_Hits = new List<string>();
