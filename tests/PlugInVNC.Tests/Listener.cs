@@ -67,7 +67,7 @@ namespace CloudAdminConsole.Tests
         {
             m_Server.Stop();
             lock (m_Clients)
-                m_Clients.ForEach(cp => cp.Close());
+                m_Clients.ForEach(client => client.Close());
         }
 
         /// <summary>Lets the window work until the condition holds (at most 30 s).</summary>

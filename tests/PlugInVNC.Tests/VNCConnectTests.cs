@@ -36,7 +36,7 @@ namespace CloudAdminConsole.Tests
                 {
                     MainWindow.Call(desktop, "barButtonItemComponentsCheck_ItemClick", null, null);
                     TablePanel table = MainWindow.Field<TablePanel>(MainWindow.Field<ComponentsCheckControl>(desktop, "m_ComponentCheckControl"), "tablePanel1");
-                    Assert.Contains("VNC ActiveX component registered correct.", MainWindow.AllControls(table).OfType<LabelControl>().Select(cp => cp.Text));
+                    Assert.Contains("VNC ActiveX component registered correct.", MainWindow.AllControls(table).OfType<LabelControl>().Select(label => label.Text));
 
                     BaseItem item = MainWindow.AddItem(ConnectionManager.ID_CONNECTIONS_ROOT, NodeTypeIds.Connection, "vnc01", NodeRolePropertyIds.ConnectionProperties,
                         new CloudAdminCommon.DataObjects.ConnectionProperties { Destination = "127.0.0.1", Protocol = ConnectionProtocols.VNC });
@@ -160,7 +160,7 @@ namespace CloudAdminConsole.Tests
             MainWindow.WhenShown<CustomPropertiesDialog>(dialog =>
             {
                 TreeList pageTree = MainWindow.Field<TreeList>(dialog, "treeList1");
-                pageTree.FocusedNode = MainWindow.AllNodes(pageTree.Nodes).First(cp => cp.Tag is INodeRoleProperties page && page.RolePropertiesId == NodeRolePropertyIds.VNC_Experience);
+                pageTree.FocusedNode = MainWindow.AllNodes(pageTree.Nodes).First(node => node.Tag is INodeRoleProperties page && page.RolePropertiesId == NodeRolePropertyIds.VNC_Experience);
                 fill(MainWindow.Field<Panel>(dialog, "panelDetailControl").Controls[0]);
                 MainWindow.Field<SimpleButton>(dialog, "simpleButtonOK").PerformClick();
             });
