@@ -32,7 +32,7 @@ namespace CloudAdminConsole.Tests
                 {
                     MainWindow.Call(desktop, "barButtonItemComponentsCheck_ItemClick", null, null);
                     TablePanel table = MainWindow.Field<TablePanel>(MainWindow.Field<ComponentsCheckControl>(desktop, "m_ComponentCheckControl"), "tablePanel1");
-                    List<string> texts = MainWindow.AllControls(table).OfType<LabelControl>().Select(cp => cp.Text).ToList();
+                    List<string> texts = MainWindow.AllControls(table).OfType<LabelControl>().Select(label => label.Text).ToList();
                     Assert.Contains("ICA client version 14.0.0 is TESTED AND OK", texts);
 
                     BaseItem item = MainWindow.AddItem(ConnectionManager.ID_CONNECTIONS_ROOT, NodeTypeIds.Connection, "ica01", NodeRolePropertyIds.ConnectionProperties,
@@ -108,7 +108,7 @@ namespace CloudAdminConsole.Tests
                 MainWindow.Select(desktop.NavigationTreeList, item.ItemId);
                 MainWindow.Call(MainWindow.Field<NavigationControl>(desktop, "m_NavigationControl"), "TreeList_DoubleClick", null, EventArgs.Empty);
                 Listener.Wait(() => ConnectionManagerAccessor.ConnectionManager.GetOpenedConnections(item.ItemId).Count == 0);
-                Assert.Contains(MessagesAccessor.Messages.GetAllMessages(), cp => cp.Type == MessageTypes.Error && cp.Text.StartsWith("127.0.0.1: ") && cp.Text.Contains("refused"));
+                Assert.Contains(MessagesAccessor.Messages.GetAllMessages(), message => message.Type == MessageTypes.Error && message.Text.StartsWith("127.0.0.1: ") && message.Text.Contains("refused"));
             });
         }
 
