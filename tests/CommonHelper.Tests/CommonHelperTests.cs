@@ -75,7 +75,7 @@ namespace CommonHelper.Tests
             using (MonitorSetupDisplay display = new MonitorSetupDisplay())
             {
                 MonitorTools.MonitorSetup setup = MonitorTools.GetMonitorSetup(display.Image.Size);
-                Assert.Equal(Screen.AllScreens.Select(cp => cp.DeviceName).OrderBy(cp => cp), setup.Monitors.Select(cp => cp.RealScreen.DeviceName).OrderBy(cp => cp));
+                Assert.Equal(Screen.AllScreens.Select(screen => screen.DeviceName).OrderBy(name => name), setup.Monitors.Select(monitor => monitor.RealScreen.DeviceName).OrderBy(name => name));
                 MethodInfo click = typeof(MonitorSetupDisplay).GetMethod("pbImage_MouseClick", BindingFlags.Instance | BindingFlags.NonPublic);
                 foreach (MonitorTools.MyMonitor monitor in setup.Monitors)
                 {
