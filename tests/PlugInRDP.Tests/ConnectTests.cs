@@ -66,7 +66,7 @@ namespace PlugInRDP.Tests
 
                     // the Connections menu of the main window
                     MainWindow.Call(desktop, "BarSubItemConnections_Popup", null, EventArgs.Empty);
-                    MainWindow.Field<BarSubItem>(desktop, "barSubItemConnections").ItemLinks.Cast<BarItemLink>().Single(cp => cp.Item.Caption == "web01").Item.PerformClick();
+                    MainWindow.Field<BarSubItem>(desktop, "barSubItemConnections").ItemLinks.Cast<BarItemLink>().Single(link => link.Item.Caption == "web01").Item.PerformClick();
                     Assert.Equal(3, Rdp.Documents(web.ItemId).Length);
                     Rdp.Connected(Rdp.Documents(web.ItemId)[2]);
 
@@ -74,7 +74,7 @@ namespace PlugInRDP.Tests
                     DataAccessor.AddFavoriteItem(db, DataAccessor.GetRootItem(NodeTypeIds.FolderFavorites), false);
                     BarSubItem favorites = MainWindow.Field<BarSubItem>(desktop, "barSubItemFavorites");
                     MainWindow.Call(favorites, "OnPopup");
-                    favorites.ItemLinks.Cast<BarItemLink>().Single(cp => cp.Item.Caption == "db01").Item.PerformClick();
+                    favorites.ItemLinks.Cast<BarItemLink>().Single(link => link.Item.Caption == "db01").Item.PerformClick();
                     IConnectionDocument window = Assert.Single(Rdp.Documents(db.ItemId));
                     Rdp.Connected(window);
                     Assert.NotNull(window.DockPanel.FloatForm);

@@ -26,10 +26,10 @@ namespace PlugInRDP.Tests
             {
                 MainWindow.Call(desktop, "barButtonItemComponentsCheck_ItemClick", null, null);
                 TablePanel table = MainWindow.Field<TablePanel>(MainWindow.Field<ComponentsCheckControl>(desktop, "m_ComponentCheckControl"), "tablePanel1");
-                string[] texts = MainWindow.AllControls(table).OfType<LabelControl>().Select(cp => cp.Text).ToArray();
+                string[] texts = MainWindow.AllControls(table).OfType<LabelControl>().Select(label => label.Text).ToArray();
                 Assert.Contains("Remote Desktop Protocol", texts);
                 // the control's version (that of the stand-in, 1.0) is below 6
-                Assert.Contains(texts, cp => cp.StartsWith("Attention: The Remote Desktop Client version on the target system is out of date."));
+                Assert.Contains(texts, text => text.StartsWith("Attention: The Remote Desktop Client version on the target system is out of date."));
             });
         }
 
@@ -67,12 +67,12 @@ namespace PlugInRDP.Tests
                 MainWindow.Call(desktop, "barButtonItemQuickConnect_ItemClick", null, null);
                 QuickConnectControl quickConnect = MainWindow.Field<QuickConnectControl>(desktop, "m_QuickConnectControl");
                 ImageComboBoxEdit protocol = MainWindow.Field<ImageComboBoxEdit>(quickConnect, "imageComboBoxEditProtocol");
-                protocol.SelectedIndex = protocol.Properties.Items.Cast<ImageComboBoxItem>().ToList().FindIndex(cp => cp.Description == "RDP");
+                protocol.SelectedIndex = protocol.Properties.Items.Cast<ImageComboBoxItem>().ToList().FindIndex(comboItem => comboItem.Description == "RDP");
                 MainWindow.Field<LookUpEdit>(quickConnect, "lookUpEditServername").Text = " ";
                 using (new MessageBoxes())
                     MainWindow.Field<SimpleButton>(quickConnect, "simpleButtonConnect").PerformClick();
-                Assert.Contains(MessagesAccessor.Messages.GetAllMessages(), cp => cp.Type == MessageTypes.Warning && cp.Header.StartsWith("The remote computer name contains characters that are not valid."));
-                Assert.Contains(MessagesAccessor.Messages.GetAllMessages(), cp => cp.Type == MessageTypes.Error && cp.Text.StartsWith("The connection could not be started"));
+                Assert.Contains(MessagesAccessor.Messages.GetAllMessages(), message => message.Type == MessageTypes.Warning && message.Header.StartsWith("The remote computer name contains characters that are not valid."));
+                Assert.Contains(MessagesAccessor.Messages.GetAllMessages(), message => message.Type == MessageTypes.Error && message.Text.StartsWith("The connection could not be started"));
                 Assert.Single(ConnectionManagerAccessor.ConnectionManager.ConnectionDocuments);
             });
         }

@@ -38,7 +38,7 @@ namespace PlugInRDP.Tests
                     Rdp.Connected(Assert.Single(Rdp.Documents(web.ItemId)));
                     Rdp.WaitFor(() => File.Exists(pre) && File.Exists(post));
                     Assert.True(ConnectionManagerAccessor.ConnectionManager.HasOpenedConnection(true));
-                    Assert.DoesNotContain(MessagesAccessor.Messages.GetAllMessages().Skip(messages), cp => cp.Type == MessageTypes.Error);
+                    Assert.DoesNotContain(MessagesAccessor.Messages.GetAllMessages().Skip(messages), message => message.Type == MessageTypes.Error);
                 });
             }
         }

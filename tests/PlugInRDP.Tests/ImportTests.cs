@@ -79,7 +79,7 @@ namespace PlugInRDP.Tests
                     NextTo(wizard, "wizardPageRdpOptions");
                     // the experience page inherited from the folder instead of the file's
                     ComboBoxEdit experience = MainWindow.Field<ComboBoxEdit>(wizard, "comboBoxEditRdpExperience");
-                    experience.SelectedItem = experience.Properties.Items.Cast<KeyValueIntString>().Single(cp => cp.Key == (int)PropertiesUsageTypes.Inherit);
+                    experience.SelectedItem = experience.Properties.Items.Cast<KeyValueIntString>().Single(entry => entry.Key == (int)PropertiesUsageTypes.Inherit);
                 });
                 Assert.Equal("srv01.example.local", connection.Text);
                 ConnectionParameter parameter = StandardItemHelper.GetConnection(connection.ItemId, false);
@@ -152,7 +152,7 @@ namespace PlugInRDP.Tests
                 Assert.Equal("D:\\work", program.StartFolder);
                 RDPLocalResourcesProperties resources = Page<RDPLocalResourcesProperties>(connection);
                 Assert.True(resources.LocalDrives);
-                Assert.Equal(new[] { "C:\\", "D:\\" }, resources.RdpDrives.Select(cp => cp.Name));
+                Assert.Equal(new[] { "C:\\", "D:\\" }, resources.RdpDrives.Select(drive => drive.Name));
                 Assert.Equal(RDPLocalResourcesProperties.RDPRemoteAudioPlayback.Redirect, resources.RemoteAudioPlayback);
             });
         }

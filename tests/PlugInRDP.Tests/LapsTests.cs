@@ -99,7 +99,7 @@ namespace PlugInRDP.Tests
         {
             if (!ConnectMgGraph.SignedIn)
                 throw new InvalidOperationException("Authentication needed. Please call Connect-MgGraph.");
-            string[] device = File.ReadAllLines(Path.Combine(Environment.GetEnvironmentVariable("PSModulePath"), "LAPS", "devices")).Select(cp => cp.Split(';')).First(cp => cp[0] == DeviceId);
+            string[] device = File.ReadAllLines(Path.Combine(Environment.GetEnvironmentVariable("PSModulePath"), "LAPS", "devices")).Select(line => line.Split(';')).First(fields => fields[0] == DeviceId);
             WriteObject(new DeviceLapsPassword { AccountName = device[1], Password = device[2] });
         }
     }

@@ -26,7 +26,7 @@ namespace PlugInRDP.Tests
             Rdp.Open("rdp-pages", desktop =>
             {
                 // the pages are loaded from the plug-in's file (the program looks beside itself, the test runner elsewhere)
-                foreach (INodeRoleProperties page in NodeRolePropertiesAccessor.GetNodeTypeProperties(NodeTypeIds.Connection).Where(cp => cp.NodeRoleId == NodeRoleIds.RemoteAccessRDP))
+                foreach (INodeRoleProperties page in NodeRolePropertiesAccessor.GetNodeTypeProperties(NodeTypeIds.Connection).Where(properties => properties.NodeRoleId == NodeRoleIds.RemoteAccessRDP))
                     ((NodeRoleProperties)page).PropertyControlAssemblyName = typeof(PlugInRdp.PlugInRdp).Assembly.Location;
                 BaseItem web = Rdp.AddConnection(ConnectionManager.ID_CONNECTIONS_ROOT, "web01", 3389);
                 desktop.RefreshTreeLists();
@@ -35,13 +35,13 @@ namespace PlugInRDP.Tests
                 MainWindow.WhenShown<CustomPropertiesDialog>(dialog =>
                 {
                     TreeList pageTree = MainWindow.Field<TreeList>(dialog, "treeList1");
-                    shown = MainWindow.AllNodes(pageTree.Nodes).Select(cp => cp.Tag as INodeRoleProperties).Where(cp => cp?.NodeRoleId == NodeRoleIds.RemoteAccessRDP)
-                        .Select(cp =>
+                    shown = MainWindow.AllNodes(pageTree.Nodes).Select(node => node.Tag as INodeRoleProperties).Where(properties => properties?.NodeRoleId == NodeRoleIds.RemoteAccessRDP)
+                        .Select(properties =>
                         {
-                            pageTree.FocusedNode = MainWindow.AllNodes(pageTree.Nodes).First(node => node.Tag == cp);
+                            pageTree.FocusedNode = MainWindow.AllNodes(pageTree.Nodes).First(node => node.Tag == properties);
                             return MainWindow.Field<Panel>(dialog, "panelDetailControl").Controls[0].GetType().Name;
                         }).ToArray();
-                    pageTree.FocusedNode = MainWindow.AllNodes(pageTree.Nodes).First(cp => (cp.Tag as INodeRoleProperties)?.RolePropertiesId == NodeRolePropertyIds.RDP_Connection);
+                    pageTree.FocusedNode = MainWindow.AllNodes(pageTree.Nodes).First(node => (node.Tag as INodeRoleProperties)?.RolePropertiesId == NodeRolePropertyIds.RDP_Connection);
                     Control page = MainWindow.Field<Panel>(dialog, "panelDetailControl").Controls[0];
                     MainWindow.Field<TextEdit>(page, "textEditPort").Text = "3390";
                     MainWindow.Field<SimpleButton>(dialog, "simpleButtonOK").PerformClick();
@@ -58,7 +58,7 @@ namespace PlugInRDP.Tests
         {
             Rdp.Open("rdp-resources", desktop =>
             {
-                foreach (INodeRoleProperties page in NodeRolePropertiesAccessor.GetNodeTypeProperties(NodeTypeIds.Connection).Where(cp => cp.NodeRoleId == NodeRoleIds.RemoteAccessRDP))
+                foreach (INodeRoleProperties page in NodeRolePropertiesAccessor.GetNodeTypeProperties(NodeTypeIds.Connection).Where(properties => properties.NodeRoleId == NodeRoleIds.RemoteAccessRDP))
                     ((NodeRoleProperties)page).PropertyControlAssemblyName = typeof(PlugInRdp.PlugInRdp).Assembly.Location;
                 BaseItem web = Rdp.AddConnection(ConnectionManager.ID_CONNECTIONS_ROOT, "web01", 3389, NodeRolePropertyIds.RDP_Resources,
                     new RDPLocalResourcesProperties { Location = true, AzureAdSso = true, WebAuthn = false });
@@ -67,7 +67,7 @@ namespace PlugInRDP.Tests
                 MainWindow.WhenShown<CustomPropertiesDialog>(dialog =>
                 {
                     TreeList pageTree = MainWindow.Field<TreeList>(dialog, "treeList1");
-                    pageTree.FocusedNode = MainWindow.AllNodes(pageTree.Nodes).First(cp => (cp.Tag as INodeRoleProperties)?.RolePropertiesId == NodeRolePropertyIds.RDP_Resources);
+                    pageTree.FocusedNode = MainWindow.AllNodes(pageTree.Nodes).First(node => (node.Tag as INodeRoleProperties)?.RolePropertiesId == NodeRolePropertyIds.RDP_Resources);
                     Control page = MainWindow.Field<Panel>(dialog, "panelDetailControl").Controls[0];
                     Assert.True(MainWindow.Field<CheckEdit>(page, "checkEditLocation").Checked);
                     Assert.True(MainWindow.Field<CheckEdit>(page, "checkEditAadSso").Checked);
