@@ -65,7 +65,7 @@ namespace VMwareEsx.Tests
 
         public static IBaseItem Item(Guid folderId, string name)
         {
-            return DataAccessor.BaseItemGetAllChilds(folderId).Single(cp => cp.Text == name);
+            return DataAccessor.BaseItemGetAllChilds(folderId).Single(child => child.Text == name);
         }
 
         public static string Parent(Guid folderId, string name)
@@ -103,10 +103,10 @@ namespace VMwareEsx.Tests
             desktop.RefreshTreeLists();
             MainWindow.Select(desktop.NavigationTreeList, item.ItemId);
             DevExpress.Utils.Menu.DXSubMenuItem administration = PlugInAccessor.GetExtensionMenuItemsForNode(item, desktop.NavigationTreeList)
-                .OfType<DevExpress.Utils.Menu.DXSubMenuItem>().Single(cp => cp.Caption == Resources.MenuItem_EsxAdministration);
+                .OfType<DevExpress.Utils.Menu.DXSubMenuItem>().Single(menu => menu.Caption == Resources.MenuItem_EsxAdministration);
             using (MessageBoxes boxes = new MessageBoxes(System.Windows.Forms.DialogResult.Yes))
             {
-                administration.Items.OfType<DevExpress.Utils.Menu.DXMenuItem>().Single(cp => cp.Caption == caption).PerformClick();
+                administration.Items.OfType<DevExpress.Utils.Menu.DXMenuItem>().Single(menuEntry => menuEntry.Caption == caption).PerformClick();
                 return boxes.Texts.ToArray();
             }
         }

@@ -20,7 +20,7 @@ namespace VMwareEsx.Tests
     {
         private static bool Shown(string text)
         {
-            return MessagesAccessor.Messages.GetAllMessages().Any(cp => (cp.Header + " " + cp.Text + " " + cp.Details).Contains(text));
+            return MessagesAccessor.Messages.GetAllMessages().Any(message => (message.Header + " " + message.Text + " " + message.Details).Contains(text));
         }
 
         [Fact]
@@ -35,7 +35,7 @@ namespace VMwareEsx.Tests
                 IBaseItem web = Esx.Item(folder.ItemId, "web01");
 
                 string[] boxes = EsxMenu.Click(desktop, web, R.Get("MenuItem_EsxStop"));
-                Assert.Contains(boxes, cp => cp.Contains(string.Format(R.Get("EsxAction_AreYouSure"), R.Get("MenuItem_EsxStop"))));
+                Assert.Contains(boxes, boxText => boxText.Contains(string.Format(R.Get("EsxAction_AreYouSure"), R.Get("MenuItem_EsxStop"))));
                 Assert.Equal(VirtualMachinePowerState.poweredOff, Esx.PowerState("vm-31"));
                 Assert.Empty(EsxMenu.Click(desktop, web, R.Get("MenuItem_EsxStart")));
                 Assert.Equal(VirtualMachinePowerState.poweredOn, Esx.PowerState("vm-31"));
@@ -86,15 +86,15 @@ namespace VMwareEsx.Tests
         {
             SyncPage.Open("esx-settings", desktop =>
             {
-                ComponentCheckData vSphere = PlugInAccessor.ExecuteComponentCheck().Single(cp => cp.Category == R.Get("ComponentCheck_ESX"));
+                ComponentCheckData vSphere = PlugInAccessor.ExecuteComponentCheck().Single(check => check.Category == R.Get("ComponentCheck_ESX"));
                 Assert.Equal(ComponentCheckResult.Valid, vSphere.Result);
                 Assert.Equal(R.Get("ComponentCheck_vSpherex64OnlyHtml5"), vSphere.Text);
-                Assert.Equal(ComponentCheckResult.InvalidOptional, PlugInAccessor.ExecuteComponentCheck().Single(cp => cp.Category == R.Get("ComponentCheck_HyperV")).Result);
+                Assert.Equal(ComponentCheckResult.InvalidOptional, PlugInAccessor.ExecuteComponentCheck().Single(check => check.Category == R.Get("ComponentCheck_HyperV")).Result);
 
                 SyncPage.Settings(desktop, NodeRolePropertyIds.UserSettings_VMware, page =>
                 {
                     DevExpress.XtraEditors.ComboBoxEdit browser = MainWindow.Field<DevExpress.XtraEditors.ComboBoxEdit>(page, "comboBoxEditBrowser");
-                    browser.SelectedItem = browser.Properties.Items.Cast<CommonUIHelper.KeyValue.KeyValueIntString>().Single(cp => cp.Key == (int)BrowserTypes.Edge);
+                    browser.SelectedItem = browser.Properties.Items.Cast<CommonUIHelper.KeyValue.KeyValueIntString>().Single(entry => entry.Key == (int)BrowserTypes.Edge);
                     MainWindow.Field<DevExpress.XtraEditors.CheckEdit>(page, "checkEditIgnoreCertificateWarnings").Checked = false;
                 });
                 VMwareSettings settings = VMwareConfigDataAccessor.VMwareSettings;

@@ -53,7 +53,7 @@ namespace VMwareEsx.Tests
                     // a machine that is not running has no console ticket: the server's refusal is shown
                     IBaseItem db = Esx.Item(folder.ItemId, "db01");
                     EsxMenu.Click(desktop, db, R.Get("MenuItem_EsxConsole"));
-                    Assert.Contains(CloudAdminAPI.Access.MessagesAccessor.Messages.GetAllMessages(), cp => cp.Header == R.Get("ErrorLoadingConsoleControl"));
+                    Assert.Contains(CloudAdminAPI.Access.MessagesAccessor.Messages.GetAllMessages(), message => message.Header == R.Get("ErrorLoadingConsoleControl"));
                 }
                 finally
                 {
@@ -67,7 +67,7 @@ namespace VMwareEsx.Tests
         private static void OpenConsole(CloudAdminConsole.Desktop desktop, IBaseItem item, string page)
         {
             EsxMenu.Click(desktop, item, R.Get("MenuItem_EsxConsole"));
-            IConnectionDocument document = ConnectionManagerAccessor.ConnectionManager.ConnectionDocuments.Last(cp => cp.ConnectionParameter.BaseItem.ItemId == item.ItemId);
+            IConnectionDocument document = ConnectionManagerAccessor.ConnectionManager.ConnectionDocuments.Last(openDocument => openDocument.ConnectionParameter.BaseItem.ItemId == item.ItemId);
             EsxConsoleControl console = Assert.IsType<EsxConsoleControl>(document.ClientControl);
             ICustomBrowser browser = MainWindow.Field<ICustomBrowser>(console.Controls.OfType<ESXConsoleHtmlControl>().Single(), "_CustomBrowser");
             TextBox view = MainWindow.AllControls(browser.BrowserControl).OfType<TextBox>().Single();
