@@ -34,9 +34,9 @@ namespace HyperV.Tests
             return SyncPage.AddFolder(ConnectionManager.ID_CONNECTIONS_ROOT, NodeTypeIds.FolderConnections, NodeRoleIds.Virtualization_HyperV, "Hyper-V", NodeRolePropertyIds.HyperV_Folder_Sync, properties);
         }
 
-        private static IBaseItem Item(Guid folderId, string name) => DataAccessor.BaseItemGetAllChilds(folderId).Single(cp => cp.Text == name);
+        private static IBaseItem Item(Guid folderId, string name) => DataAccessor.BaseItemGetAllChilds(folderId).Single(child => child.Text == name);
 
-        private static bool Shown(string text) => MessagesAccessor.Messages.GetAllMessages().Any(cp => (cp.Header + " " + cp.Text + " " + cp.Details).Contains(text));
+        private static bool Shown(string text) => MessagesAccessor.Messages.GetAllMessages().Any(message => (message.Header + " " + message.Text + " " + message.Details).Contains(text));
 
         /// <summary>Selects the connection and clicks the item of its Hyper-V menu, answering Yes; returns the boxes' texts.</summary>
         private static string[] Click(CloudAdminConsole.Desktop desktop, IBaseItem item, string caption)
@@ -44,10 +44,10 @@ namespace HyperV.Tests
             desktop.RefreshTreeLists();
             MainWindow.Select(desktop.NavigationTreeList, item.ItemId);
             DXSubMenuItem administration = PlugInAccessor.GetExtensionMenuItemsForNode(item, desktop.NavigationTreeList)
-                .OfType<DXSubMenuItem>().Single(cp => cp.Caption == Strings.GetString("MenuItem_HyperVAdministration"));
+                .OfType<DXSubMenuItem>().Single(menu => menu.Caption == Strings.GetString("MenuItem_HyperVAdministration"));
             using (MessageBoxes boxes = new MessageBoxes(System.Windows.Forms.DialogResult.Yes))
             {
-                administration.Items.OfType<DXMenuItem>().Single(cp => cp.Caption == Strings.GetString(caption)).PerformClick();
+                administration.Items.OfType<DXMenuItem>().Single(menuEntry => menuEntry.Caption == Strings.GetString(caption)).PerformClick();
                 return boxes.Texts.ToArray();
             }
         }
@@ -92,7 +92,7 @@ namespace HyperV.Tests
                 IBaseItem db = Item(folder.ItemId, "db01");
 
                 string[] boxes = Click(desktop, web, "MenuItem_HyperVStart");
-                Assert.Contains(boxes, cp => cp.Contains(string.Format(Strings.GetString("EsxAction_AreYouSure"), Strings.GetString("MenuItem_HyperVStart"))));
+                Assert.Contains(boxes, boxText => boxText.Contains(string.Format(Strings.GetString("EsxAction_AreYouSure"), Strings.GetString("MenuItem_HyperVStart"))));
                 Assert.Equal("Running", Scvmm.Status(Scvmm.Web));
                 Click(desktop, web, "MenuItem_HyperVShutdown");
                 Assert.Equal("PowerOff", Scvmm.Status(Scvmm.Web));
