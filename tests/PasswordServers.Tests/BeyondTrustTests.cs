@@ -80,7 +80,7 @@ namespace PasswordServers.Tests
                     Assert.Equal("CORP", root.Domain);
                     Assert.Equal("pw1", Program.Password(root));
                     // each password request is checked in after it was read
-                    Assert.All(server.Data["Requests"], cp => Assert.True((bool)cp["CheckedIn"]));
+                    Assert.All(server.Data["Requests"], request => Assert.True((bool)request["CheckedIn"]));
 
                     server.Seed(Data("bt-key", Account(1, "root", @"root@corp.example", "pw1-new"), Account(3, "web", "", "pw3")));
                     Assert.Equal(1, CommandLineSync(folder.ItemId));
@@ -102,7 +102,7 @@ namespace PasswordServers.Tests
                     Assert.Equal(string.Empty, Program.CredentialBelow(folder.ItemId, "root").Username);
                     Assert.Empty(server.Data["Requests"] ?? new Newtonsoft.Json.Linq.JArray());
 
-                    Guid root = DataAccessor.BaseItemGetAllChilds(folder.ItemId).Find(cp => cp.Text == "root").ItemId;
+                    Guid root = DataAccessor.BaseItemGetAllChilds(folder.ItemId).Find(child => child.Text == "root").ItemId;
                     CredentialsProperties used = Program.ConnectWith(root).CredentialsParameter.CredentialsProperties;
                     Assert.Equal("root", used.Username);
                     Assert.Equal("CORP", used.Domain);
@@ -125,7 +125,7 @@ namespace PasswordServers.Tests
                     // the folder's sync page, reopened and closed with OK, keeps what the sync stored
                     Program.OnPage(desktop, folder.ItemId, NodeRolePropertyIds.Sync_CredFolder_Beyond, page => { });
 
-                    Guid root = DataAccessor.BaseItemGetAllChilds(folder.ItemId).Find(cp => cp.Text == "root").ItemId;
+                    Guid root = DataAccessor.BaseItemGetAllChilds(folder.ItemId).Find(child => child.Text == "root").ItemId;
                     CredentialsProperties used = Program.ConnectWith(root).CredentialsParameter.CredentialsProperties;
                     Assert.Equal("root", used.Username);
                     Assert.Equal("pw1", Program.Password(used));
@@ -166,7 +166,7 @@ namespace PasswordServers.Tests
                     BeyondConfigDataAccessor.BeyondSettings = new BeyondSettings { BaseUrl = server.Url.TrimEnd('/'), ApiKey = "bt-key", PlatformIdsSSH = "2" };
                     server.Seed(Data("bt-key", Account(1, "root", "", "pw1"), new { AccountId = 3, SystemId = 20, SystemName = "web01", AccountName = "admin", DomainName = "", PlatformID = 2, UserPrincipalName = "", SAMAccountName = "", Description = "", Password = "pw3" }));
                     Assert.Equal(1, CommandLineSync(folder.ItemId));
-                    connParams = StandardItemHelper.GetConnection(DataAccessor.BaseItemGetChilds(folder.ItemId).Single(cp => cp.Text == "web01").ItemId, false);
+                    connParams = StandardItemHelper.GetConnection(DataAccessor.BaseItemGetChilds(folder.ItemId).Single(child => child.Text == "web01").ItemId, false);
                     using (new MessageBoxes())
                         ConnectionManagerAccessor.ConnectionManager.Connect(connParams, new ConnectionOptions(), null);
                     Assert.Equal(ConnectionProtocols.SSH, connParams.Protocol);

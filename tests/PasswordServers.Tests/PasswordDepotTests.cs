@@ -57,7 +57,7 @@ namespace PasswordServers.Tests
         {
             Program.OnPage(desktop, folder.ItemId, NodeRolePropertyIds.Sync_CredFolder_PasswordDepot, page =>
             {
-                MainWindow.AllControls(page).OfType<SimpleButton>().First(cp => cp.Text == CloudAdminResources.Resources.Sync_SynchNow).PerformClick();
+                MainWindow.AllControls(page).OfType<SimpleButton>().First(button => button.Text == CloudAdminResources.Resources.Sync_SynchNow).PerformClick();
                 for (int i = 0; i < 100 && DataAccessor.BaseItemGetChilds(folder.ItemId).Count == 0; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(100); }
             });
         }
@@ -99,7 +99,7 @@ namespace PasswordServers.Tests
 
                     server.Seed(Data(new { pass = "pd-pw", tfcode = "424242" }, Entry("e1", "root", @"CORP\root", "pw1")));
                     SecondFactor("424242");
-                    Guid root = DataAccessor.BaseItemGetAllChilds(folder.ItemId).Find(cp => cp.Text == "root").ItemId;
+                    Guid root = DataAccessor.BaseItemGetAllChilds(folder.ItemId).Find(child => child.Text == "root").ItemId;
                     CredentialsProperties used = Program.ConnectWith(root).CredentialsParameter.CredentialsProperties;
                     Assert.Equal("root", used.Username);
                     Assert.Equal("CORP", used.Domain);

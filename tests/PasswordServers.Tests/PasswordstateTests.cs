@@ -48,13 +48,13 @@ namespace PasswordServers.Tests
 
         private static IBaseItem Servers(BaseItem folder)
         {
-            IBaseItem infra = DataAccessor.BaseItemGetChilds(folder.ItemId).Single(cp => cp.Text == "Infra");
-            return DataAccessor.BaseItemGetChilds(infra.ItemId).Single(cp => cp.Text == "Servers");
+            IBaseItem infra = DataAccessor.BaseItemGetChilds(folder.ItemId).Single(child => child.Text == "Infra");
+            return DataAccessor.BaseItemGetChilds(infra.ItemId).Single(child => child.Text == "Servers");
         }
 
         private static CredentialsProperties Credential(IBaseItem servers, string name)
         {
-            return StandardItemHelper.GetCredentials(DataAccessor.BaseItemGetChilds(servers.ItemId).Single(cp => cp.Text == name).ItemId).CredentialsProperties;
+            return StandardItemHelper.GetCredentials(DataAccessor.BaseItemGetChilds(servers.ItemId).Single(child => child.Text == name).ItemId).CredentialsProperties;
         }
 
         [Fact]
@@ -69,7 +69,7 @@ namespace PasswordServers.Tests
                     Program.OnPage(desktop, folder.ItemId, NodeRolePropertyIds.Sync_CredFolder_Passwordstate, page => MainWindow.Field<SimpleButton>(page, "simpleButtonSync").PerformClick());
 
                     IBaseItem servers = Servers(folder);
-                    Assert.Equal(new[] { "backup", "root" }, DataAccessor.BaseItemGetChilds(servers.ItemId).Select(cp => cp.Text).OrderBy(cp => cp));
+                    Assert.Equal(new[] { "backup", "root" }, DataAccessor.BaseItemGetChilds(servers.ItemId).Select(child => child.Text).OrderBy(text => text));
                     CredentialsProperties root = Credential(servers, "root");
                     Assert.Equal("CORP", root.Domain);
                     Assert.Equal("root", root.Username);
@@ -77,7 +77,7 @@ namespace PasswordServers.Tests
 
                     server.Seed(Data("k-1", Password(100, "root", @"CORP\root", "pw1-new"), Password(102, "web", "web", "pw3")));
                     Assert.Equal(1, Program.CommandLineSync("Passwordstate", folder.ItemId));
-                    Assert.Equal(new[] { "root", "web" }, DataAccessor.BaseItemGetChilds(servers.ItemId).Select(cp => cp.Text).OrderBy(cp => cp));
+                    Assert.Equal(new[] { "root", "web" }, DataAccessor.BaseItemGetChilds(servers.ItemId).Select(child => child.Text).OrderBy(text => text));
                     Assert.Equal("pw1-new", vSecureIT2.GetClearTextPassword(Credential(servers, "root").Password));
                 });
             }
@@ -153,7 +153,7 @@ namespace PasswordServers.Tests
                             try
                             {
                                 // the user checks "Infra": its password list is checked with it
-                                DevExpress.XtraTreeList.Nodes.TreeListNode infra = MainWindow.AllNodes(MainWindow.Field<DevExpress.XtraTreeList.TreeList>(dialog, "treeList1").Nodes).Single(cp => ((FolderItem)cp.Tag).Text == "Infra");
+                                DevExpress.XtraTreeList.Nodes.TreeListNode infra = MainWindow.AllNodes(MainWindow.Field<DevExpress.XtraTreeList.TreeList>(dialog, "treeList1").Nodes).Single(node => ((FolderItem)node.Tag).Text == "Infra");
                                 infra.CheckState = System.Windows.Forms.CheckState.Checked;
                                 infra.Nodes[0].CheckState = System.Windows.Forms.CheckState.Checked;
                             }

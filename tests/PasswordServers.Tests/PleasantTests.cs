@@ -131,7 +131,7 @@ namespace PasswordServers.Tests
                     Assert.Equal(1, Program.CommandLineSync("Pleasant", folder.ItemId));
                     Assert.Equal(string.Empty, Program.CredentialBelow(folder.ItemId, "root").Username);
 
-                    Guid root = DataAccessor.BaseItemGetAllChilds(folder.ItemId).Find(cp => cp.Text == "root").ItemId;
+                    Guid root = DataAccessor.BaseItemGetAllChilds(folder.ItemId).Find(child => child.Text == "root").ItemId;
                     CredentialsProperties used = Program.ConnectWith(root).CredentialsParameter.CredentialsProperties;
                     Assert.Equal("root", used.Username);
                     Assert.Equal("CORP", used.Domain);

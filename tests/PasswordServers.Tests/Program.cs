@@ -60,7 +60,7 @@ namespace PasswordServers.Tests
                 try
                 {
                     TreeList pageTree = MainWindow.Field<TreeList>(dialog, "treeList1");
-                    pageTree.FocusedNode = MainWindow.AllNodes(pageTree.Nodes).First(cp => (cp.Tag as INodeRoleProperties)?.RolePropertiesId == pageId);
+                    pageTree.FocusedNode = MainWindow.AllNodes(pageTree.Nodes).First(node => (node.Tag as INodeRoleProperties)?.RolePropertiesId == pageId);
                     answer(MainWindow.Field<Panel>(dialog, "panelDetailControl").Controls[0]);
                 }
                 catch (Exception ex) { failure = ex; }
@@ -140,14 +140,14 @@ namespace PasswordServers.Tests
         /// <summary>The credential (all levels) below the folder.</summary>
         public static CredentialsProperties CredentialBelow(Guid folderId, string name)
         {
-            IBaseItem item = DataAccessor.BaseItemGetAllChilds(folderId).Single(cp => cp.Text == name && cp.NodeTypeId == NodeTypeIds.Credential);
+            IBaseItem item = DataAccessor.BaseItemGetAllChilds(folderId).Single(child => child.Text == name && child.NodeTypeId == NodeTypeIds.Credential);
             return StandardItemHelper.GetCredentials(item.ItemId).CredentialsProperties;
         }
 
         /// <summary>Names of the items below the folder (all levels), sorted.</summary>
         public static string[] Below(Guid folderId)
         {
-            return DataAccessor.BaseItemGetAllChilds(folderId).Select(cp => cp.Text).OrderBy(cp => cp, StringComparer.Ordinal).ToArray();
+            return DataAccessor.BaseItemGetAllChilds(folderId).Select(child => child.Text).OrderBy(text => text, StringComparer.Ordinal).ToArray();
         }
     }
 }

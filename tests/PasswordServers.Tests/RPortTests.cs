@@ -45,7 +45,7 @@ namespace PasswordServers.Tests
 
         private static ConnectionProperties Connection(BaseItem folder, string name)
         {
-            return StandardItemHelper.GetConnectionOnlyWithConnectionProps(DataAccessor.BaseItemGetChilds(folder.ItemId).Single(cp => cp.Text == name).ItemId).ConnectionProperties;
+            return StandardItemHelper.GetConnectionOnlyWithConnectionProps(DataAccessor.BaseItemGetChilds(folder.ItemId).Single(child => child.Text == name).ItemId).ConnectionProperties;
         }
 
         [Fact]
@@ -92,7 +92,7 @@ namespace PasswordServers.Tests
 
                     // the client gets the tunnel's port on the RPort server's host; no SSH client is there,
                     // so the connection fails to start and the tunnel is removed
-                    ConnectionParameter connParams = StandardItemHelper.GetConnection(DataAccessor.BaseItemGetChilds(folder.ItemId).Single(cp => cp.Text == "web01").ItemId, false);
+                    ConnectionParameter connParams = StandardItemHelper.GetConnection(DataAccessor.BaseItemGetChilds(folder.ItemId).Single(child => child.Text == "web01").ItemId, false);
                     using (MessageBoxes boxes = new MessageBoxes())
                     {
                         ConnectionManagerAccessor.ConnectionManager.Connect(connParams, new ConnectionOptions(), null);
@@ -102,7 +102,7 @@ namespace PasswordServers.Tests
                     Assert.Empty(server.Data["Tunnels"]);
 
                     // the RDP client connects through the tunnel to dc01
-                    connParams = StandardItemHelper.GetConnection(DataAccessor.BaseItemGetChilds(folder.ItemId).Single(cp => cp.Text == "dc01").ItemId, false);
+                    connParams = StandardItemHelper.GetConnection(DataAccessor.BaseItemGetChilds(folder.ItemId).Single(child => child.Text == "dc01").ItemId, false);
                     Assert.True(ConnectionManagerAccessor.ConnectionManager.Connect(connParams, new ConnectionOptions(), out IConnectionDocument connDoc, null));
                     Assert.Equal((int)server.Data["Tunnels"].Single()["lport"], connParams.Port);
                     RdpControl rdp = ((RdpClientControl)connDoc.ClientControl).RdpControl;
