@@ -78,11 +78,11 @@ namespace CloudAdminCommon.Tests
 
             Assert.True(DataAccessor.Initialize(string.Empty));
             Login("alice");
-            Assert.Equal(new[] { "srv01" }, DataAccessor.BaseItemGetChilds(folder.ItemId).Select(cp => cp.Text));
+            Assert.Equal(new[] { "srv01" }, DataAccessor.BaseItemGetChilds(folder.ItemId).Select(child => child.Text));
             Assert.Null(DataAccessor.BaseItemGet(conn.ItemId));
             Assert.NotNull(DataAccessor.BaseItemGet(cred.ItemId));
             List<string> actions = DataAccessor.LogsGet(LogTypes.Change, Guid.Empty)
-                .Select(cp => ((ChangeLogDetails)SerializerFunctions.GetObjectFromXmlString(typeof(ChangeLogDetails), cp.Details)).Action).ToList();
+                .Select(entry => ((ChangeLogDetails)SerializerFunctions.GetObjectFromXmlString(typeof(ChangeLogDetails), entry.Details)).Action).ToList();
             Assert.Equal(new[] { "Add", "Add", "Add", "Add", "Rename", "Copy", "Move", "Remove", "Remove" }, actions);
         }
 
@@ -150,7 +150,7 @@ namespace CloudAdminCommon.Tests
             {
                 DataAccessor.LogItemAdd(new LogItem { LogType = entry.Item1, Timestamp = now.AddDays(entry.Item2), SetTimestampByCode = true, ItemName = entry.Item3 });
             }
-            Assert.Equal(new[] { "new" }, DataAccessor.LogsGet(LogTypes.Error, Guid.Empty, now.AddDays(-2), now, "", "", "").Select(cp => cp.ItemName));
+            Assert.Equal(new[] { "new" }, DataAccessor.LogsGet(LogTypes.Error, Guid.Empty, now.AddDays(-2), now, "", "", "").Select(entry => entry.ItemName));
             Assert.Equal(2, DataAccessor.LogsGet(LogTypes.Error, Guid.Empty).Count);
 
             LogSettings logSettings = ConfigDataAccessor.LogSettings;
@@ -159,7 +159,7 @@ namespace CloudAdminCommon.Tests
             logSettings.DeleteSecurityLogOlderThanDays = 0;
             ConfigDataAccessor.LogSettings = logSettings;
             DataAccessor.ClearProtocols();
-            Assert.Equal(new[] { "new" }, DataAccessor.LogsGet(LogTypes.Error, Guid.Empty).Select(cp => cp.ItemName));
+            Assert.Equal(new[] { "new" }, DataAccessor.LogsGet(LogTypes.Error, Guid.Empty).Select(entry => entry.ItemName));
             Assert.Single(DataAccessor.LogsGet(LogTypes.Security, Guid.Empty));
         }
 
@@ -185,7 +185,7 @@ namespace CloudAdminCommon.Tests
             DataAccessor.LoadAllData(false, RootNodeType.MainRoot);
             Assert.Equal("srv1", DataAccessor.BaseItemGet(conn.ItemId).Text);
 
-            OfflineChangeItem change = Assert.Single(DataAccessor.GetOfflineChanges().FindAll(cp => cp.ChangeDestination == ChangeDestinationTypes.Items));
+            OfflineChangeItem change = Assert.Single(DataAccessor.GetOfflineChanges().FindAll(offlineChange => offlineChange.ChangeDestination == ChangeDestinationTypes.Items));
             Assert.Equal(ChangeActionTypes.Update, change.ChangeAction);
             DataAccessor.BaseItemSet((BaseItem)SerializerFunctions.GetObjectFromXmlString(typeof(BaseItem), change.NewData));
             DataAccessor.DeleteOfflineChangesFile();

@@ -66,7 +66,7 @@ namespace CloudAdminCommon.Tests
             Assert.Equal(1, new LogHelper().Export(file, LogTypes.Change, DateTime.Now.AddDays(-1), DateTime.Now.AddDays(1)));
             string[] lines = File.ReadAllLines(file);
             Assert.StartsWith("LogId;Timestamp;Username;SourceComputer;ItemId;ItemName;Action", lines[0]);
-            Assert.Contains(lines, cp => cp.Contains(";Servers;Add;"));
+            Assert.Contains(lines, line => line.Contains(";Servers;Add;"));
 
             Assert.Equal(0, new LogHelper().Export(file + ".empty", LogTypes.Change, new DateTime(2000, 1, 1), new DateTime(2000, 1, 2)));
             Assert.False(File.Exists(file + ".empty"));

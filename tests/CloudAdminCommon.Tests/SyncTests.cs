@@ -90,17 +90,17 @@ namespace CloudAdminCommon.Tests
             SyncOptions.SyncDeleteOptions deleteOption = (SyncOptions.SyncDeleteOptions)Enum.Parse(typeof(SyncOptions.SyncDeleteOptions), option);
 
             CsvSync(start, new List<SyncParameter> { Folder("Web", Conn("web1", "10.0.0.1"), Conn("web2", "10.0.0.2")), Conn("db1", "10.0.1.1") }, deleteOption);
-            IBaseItem web = DataAccessor.BaseItemGetChilds(start.ItemId).Single(cp => cp.NodeTypeId == NodeTypeIds.FolderConnections);
-            Assert.Equal(new[] { "web1", "web2" }, DataAccessor.BaseItemGetChilds(web.ItemId).Select(cp => cp.Text).OrderBy(cp => cp));
-            IBaseItem web2 = DataAccessor.BaseItemGetChilds(web.ItemId).Single(cp => cp.Text == "web2");
+            IBaseItem web = DataAccessor.BaseItemGetChilds(start.ItemId).Single(child => child.NodeTypeId == NodeTypeIds.FolderConnections);
+            Assert.Equal(new[] { "web1", "web2" }, DataAccessor.BaseItemGetChilds(web.ItemId).Select(child => child.Text).OrderBy(text => text));
+            IBaseItem web2 = DataAccessor.BaseItemGetChilds(web.ItemId).Single(child => child.Text == "web2");
             Assert.Equal(ConnectionProtocols.SSH, StandardItemHelper.GetConnectionOnlyWithConnectionProps(web2.ItemId).ConnectionProperties.Protocol);
 
             CsvSync(start, new List<SyncParameter> { Folder("Web", Conn("web1", "10.0.0.9"), Conn("web3", "10.0.0.3")), Conn("db1", "10.0.1.1") }, deleteOption);
             TestEnvironment.Login();
             List<IBaseItem> inWeb = DataAccessor.BaseItemGetChilds(web.ItemId);
-            Assert.Equal("10.0.0.9", Destination(inWeb.Single(cp => cp.Text == "web1")));
-            Assert.Equal("10.0.0.3", Destination(inWeb.Single(cp => cp.Text == "web3")));
-            Assert.Single(DataAccessor.BaseItemGetChilds(start.ItemId).FindAll(cp => cp.Text == "db1"));
+            Assert.Equal("10.0.0.9", Destination(inWeb.Single(child => child.Text == "web1")));
+            Assert.Equal("10.0.0.3", Destination(inWeb.Single(child => child.Text == "web3")));
+            Assert.Single(DataAccessor.BaseItemGetChilds(start.ItemId).FindAll(child => child.Text == "db1"));
             IBaseItem vanished = DataAccessor.BaseItemGet(web2.ItemId);
             if (deleteOption == SyncOptions.SyncDeleteOptions.Delete)
                 Assert.Null(vanished);
@@ -120,12 +120,12 @@ namespace CloudAdminCommon.Tests
             Dictionary<Guid, string> extIdTable = null;
             Assert.True(CredSyncHelper.SyncSubObjects(null, start, source, options, CredSyncColumns.GetSyncColumns(), ref extIdTable, "KeePass", false));
             DataAccessor.EndTransaction(true);
-            Assert.Equal(source.SelectMany(cp => cp.Childs).Select(cp => cp.ExternalIdentifier).OrderBy(cp => cp), extIdTable.Values.OrderBy(cp => cp));
+            Assert.Equal(source.SelectMany(folder => folder.Childs).Select(child => child.ExternalIdentifier).OrderBy(id => id), extIdTable.Values.OrderBy(id => id));
         }
 
         private static string Password(IBaseItem folder, string name)
         {
-            IBaseItem item = DataAccessor.BaseItemGetChilds(folder.ItemId).Single(cp => cp.Text == name);
+            IBaseItem item = DataAccessor.BaseItemGetChilds(folder.ItemId).Single(child => child.Text == name);
             return vSecureIT2.GetClearTextPassword(StandardItemHelper.GetCredentials(item.ItemId).CredentialsProperties.Password);
         }
 
@@ -143,7 +143,7 @@ namespace CloudAdminCommon.Tests
 
             TestEnvironment.Login();
             IBaseItem admins = DataAccessor.BaseItemGetChilds(start.ItemId).Single();
-            Assert.Equal(new[] { "root", "web" }, DataAccessor.BaseItemGetChilds(admins.ItemId).Select(cp => cp.Text).OrderBy(cp => cp));
+            Assert.Equal(new[] { "root", "web" }, DataAccessor.BaseItemGetChilds(admins.ItemId).Select(child => child.Text).OrderBy(text => text));
             Assert.Equal("pw1-new", Password(admins, "root"));
             Assert.Equal("pw3", Password(admins, "web"));
             string stored = System.IO.File.ReadAllText(TestEnvironment.File);
