@@ -71,7 +71,7 @@ namespace SyncPlugIns.Tests
 
         private static string Destination(Guid folderId, string name)
         {
-            IBaseItem item = DataAccessor.BaseItemGetAllChilds(folderId).Single(cp => cp.Text == name);
+            IBaseItem item = DataAccessor.BaseItemGetAllChilds(folderId).Single(child => child.Text == name);
             return StandardItemHelper.GetConnection(item.ItemId, false).ConnectionProperties.Destination;
         }
 
@@ -83,13 +83,13 @@ namespace SyncPlugIns.Tests
                 BaseItem folder = Folder(Directory("page"));
 
                 SyncPage.Licence(ProductType.Freeware);
-                Assert.Contains(SyncPage.Click(desktop, folder.ItemId, NodeRolePropertyIds.Sync_Folder_ActiveDirectory, "simpleButtonSync"), cp => cp.Contains(CloudAdminResources.Resources.Sync_Freeware_NotAllowed));
+                Assert.Contains(SyncPage.Click(desktop, folder.ItemId, NodeRolePropertyIds.Sync_Folder_ActiveDirectory, "simpleButtonSync"), text => text.Contains(CloudAdminResources.Resources.Sync_Freeware_NotAllowed));
                 Assert.Empty(SyncPage.Below(folder.ItemId));
 
                 SyncPage.Licence(ProductType.Enterprise);
                 SyncPage.Click(desktop, folder.ItemId, NodeRolePropertyIds.Sync_Folder_ActiveDirectory, "simpleButtonSync");
                 Assert.Equal(new[] { "db01", "Web", "web01" }, SyncPage.Below(folder.ItemId));
-                Assert.Equal("Web", DataAccessor.BaseItemGet(DataAccessor.BaseItemGetAllChilds(folder.ItemId).Single(cp => cp.Text == "web01").ParentItemId).Text);
+                Assert.Equal("Web", DataAccessor.BaseItemGet(DataAccessor.BaseItemGetAllChilds(folder.ItemId).Single(child => child.Text == "web01").ParentItemId).Text);
                 Assert.Equal("web01.corp.example", Destination(folder.ItemId, "web01"));
                 Assert.NotEqual(DateTime.MinValue, ((ActiveDirectoryProperties)PropertiesHelper.GetPropertyObjectFromList_OnlyExisting(DataAccessor.PropertiesItemGet(DataAccessor.BaseItemGet(folder.ItemId), NodeTypeIds.FolderConnections), typeof(ActiveDirectoryProperties))).LastSync);
             });
@@ -149,7 +149,7 @@ namespace SyncPlugIns.Tests
 
                 SyncPage.Click(desktop, folder.ItemId, NodeRolePropertyIds.Sync_Folder_ActiveDirectory, "simpleButtonSync");
                 string readError = new System.Resources.ResourceManager("PlugInSync.Properties.Resources", typeof(ActiveDirectoryProperties).Assembly).GetString("SyncErrorReadingFromAD");
-                Assert.Contains(CloudAdminAPI.Access.MessagesAccessor.Messages.GetAllMessages(), cp => cp.Type == CloudAdminAPI.Access.MessageTypes.Error && cp.Header == readError);
+                Assert.Contains(CloudAdminAPI.Access.MessagesAccessor.Messages.GetAllMessages(), message => message.Type == CloudAdminAPI.Access.MessageTypes.Error && message.Header == readError);
                 Assert.Equal(new[] { "kept" }, SyncPage.Below(folder.ItemId));
 
                 BaseItem unreachable = Folder(ou);

@@ -57,7 +57,7 @@ namespace SyncPlugIns.Tests
                 BaseItem folder = Folder("master-pw", (int)SyncOptions.SyncTypes.Import);
 
                 SyncPage.Licence(ProductType.Freeware);
-                Assert.Contains(SyncPage.Click(desktop, folder.ItemId, NodeRolePropertyIds.Sync_CredFolder_Bitwarden, "simpleButtonSync"), cp => cp.Contains(CloudAdminResources.Resources.Sync_Freeware_NotAllowed));
+                Assert.Contains(SyncPage.Click(desktop, folder.ItemId, NodeRolePropertyIds.Sync_CredFolder_Bitwarden, "simpleButtonSync"), text => text.Contains(CloudAdminResources.Resources.Sync_Freeware_NotAllowed));
                 Assert.Empty(SyncPage.Below(folder.ItemId));
 
                 SyncPage.Licence(ProductType.Enterprise);
@@ -138,11 +138,11 @@ namespace SyncPlugIns.Tests
                 BaseItem folder = Folder("wrong", (int)SyncOptions.SyncTypes.Import);
                 MainWindow.AddItem(folder.ItemId, NodeTypeIds.Credential, "kept");
 
-                Assert.Contains(SyncPage.Click(desktop, folder.ItemId, NodeRolePropertyIds.Sync_CredFolder_Bitwarden, "simpleButtonSync"), cp => cp.Contains("Username or password is incorrect"));
+                Assert.Contains(SyncPage.Click(desktop, folder.ItemId, NodeRolePropertyIds.Sync_CredFolder_Bitwarden, "simpleButtonSync"), text => text.Contains("Username or password is incorrect"));
                 Assert.Equal(new[] { "kept" }, SyncPage.Below(folder.ItemId));
 
                 BitwardenConfigDataAccessor.BitwardenSettings = new BitwardenSettings { Path = Path.Combine(MainWindow.Folder, "bw.exe") };
-                Assert.Contains(SyncPage.Click(desktop, folder.ItemId, NodeRolePropertyIds.Sync_CredFolder_Bitwarden, "simpleButtonSync"), cp => cp.Contains("Path to Bitwarden Command line tool not set"));
+                Assert.Contains(SyncPage.Click(desktop, folder.ItemId, NodeRolePropertyIds.Sync_CredFolder_Bitwarden, "simpleButtonSync"), text => text.Contains("Path to Bitwarden Command line tool not set"));
                 Assert.NotEqual(1, SyncPage.CommandLine("Bitwarden", folder.ItemId, null));
                 Assert.Equal(new[] { "kept" }, SyncPage.Below(folder.ItemId));
             });

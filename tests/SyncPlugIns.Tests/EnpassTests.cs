@@ -55,13 +55,13 @@ namespace SyncPlugIns.Tests
                 BaseItem folder = Folder(Export("root", "pw1", "f-linux", "mail", "pw2", null), (int)SyncOptions.SyncTypes.Import);
 
                 SyncPage.Licence(ProductType.Freeware);
-                Assert.Contains(SyncPage.Click(desktop, folder.ItemId, NodeRolePropertyIds.Sync_CredFolder_Enpass, "simpleButtonSync"), cp => cp.Contains(CloudAdminResources.Resources.Sync_Freeware_NotAllowed));
+                Assert.Contains(SyncPage.Click(desktop, folder.ItemId, NodeRolePropertyIds.Sync_CredFolder_Enpass, "simpleButtonSync"), text => text.Contains(CloudAdminResources.Resources.Sync_Freeware_NotAllowed));
                 Assert.Empty(SyncPage.Below(folder.ItemId));
 
                 SyncPage.Licence(ProductType.Enterprise);
                 SyncPage.Click(desktop, folder.ItemId, NodeRolePropertyIds.Sync_CredFolder_Enpass, "simpleButtonSync");
                 Assert.Equal(new[] { "Linux", "mail", "root", "Servers" }, SyncPage.Below(folder.ItemId));
-                Assert.Equal("Linux", DataAccessor.BaseItemGet(DataAccessor.BaseItemGetAllChilds(folder.ItemId).Find(cp => cp.Text == "root").ParentItemId).Text);
+                Assert.Equal("Linux", DataAccessor.BaseItemGet(DataAccessor.BaseItemGetAllChilds(folder.ItemId).Find(child => child.Text == "root").ParentItemId).Text);
                 Assert.Equal("pw1", SyncPage.Password(folder.ItemId, "root"));
                 Assert.NotEqual(DateTime.MinValue, SyncPage.Stored<EnpassSyncProperties>(folder.ItemId).LastSync);
             });
@@ -82,7 +82,7 @@ namespace SyncPlugIns.Tests
                     using (new MessageBoxes(DialogResult.Yes))
                         MainWindow.Field<SimpleButton>(page, "simpleButtonSync").PerformClick();
                 });
-                IBaseItem folder = DataAccessor.BaseItemGetChilds(ConnectionManager.ID_CREDENTIALS_ROOT).Single(cp => cp.NodeTypeId == NodeTypeIds.FolderCredentials);
+                IBaseItem folder = DataAccessor.BaseItemGetChilds(ConnectionManager.ID_CREDENTIALS_ROOT).Single(child => child.NodeTypeId == NodeTypeIds.FolderCredentials);
                 Assert.Equal(new[] { "Linux", "root", "Servers" }, SyncPage.Below(folder.ItemId));
             });
         }
@@ -188,9 +188,9 @@ namespace SyncPlugIns.Tests
                 BaseItem folder = Folder(file, (int)SyncOptions.SyncTypes.Import);
                 MainWindow.AddItem(folder.ItemId, NodeTypeIds.Credential, "kept");
 
-                Assert.Contains(SyncPage.Click(desktop, folder.ItemId, NodeRolePropertyIds.Sync_CredFolder_Enpass, "simpleButtonSync"), cp => cp.Contains("export file is not specified or was not found"));
+                Assert.Contains(SyncPage.Click(desktop, folder.ItemId, NodeRolePropertyIds.Sync_CredFolder_Enpass, "simpleButtonSync"), text => text.Contains("export file is not specified or was not found"));
                 File.WriteAllText(file, "<html>not an export</html>");
-                Assert.Contains(SyncPage.Click(desktop, folder.ItemId, NodeRolePropertyIds.Sync_CredFolder_Enpass, "simpleButtonSync"), cp => cp.Contains("Error reading the Enpass export file"));
+                Assert.Contains(SyncPage.Click(desktop, folder.ItemId, NodeRolePropertyIds.Sync_CredFolder_Enpass, "simpleButtonSync"), text => text.Contains("Error reading the Enpass export file"));
                 Assert.Equal(-100, SyncPage.CommandLine("Enpass", folder.ItemId, null));
                 Assert.Equal(new[] { "kept" }, SyncPage.Below(folder.ItemId));
             });

@@ -76,7 +76,7 @@ namespace SyncPlugIns.Tests
                 BaseItem folder = Folder(file, Master, (int)SyncOptions.SyncTypes.Import);
 
                 SyncPage.Licence(ProductType.Freeware);
-                Assert.Contains(SyncFromPage(desktop, folder.ItemId), cp => cp.Contains(CloudAdminResources.Resources.Sync_Freeware_NotAllowed));
+                Assert.Contains(SyncFromPage(desktop, folder.ItemId), text => text.Contains(CloudAdminResources.Resources.Sync_Freeware_NotAllowed));
                 Assert.Empty(SyncPage.Below(folder.ItemId));
 
                 SyncPage.Licence(ProductType.Enterprise);
@@ -163,11 +163,11 @@ namespace SyncPlugIns.Tests
                 BaseItem folder = Folder(file, "wrong", (int)SyncOptions.SyncTypes.Import);
                 MainWindow.AddItem(folder.ItemId, NodeTypeIds.Credential, "kept");
 
-                Assert.Contains(SyncFromPage(desktop, folder.ItemId), cp => cp.Contains(PlugInResources("ErrorOpeningDatabase")));
+                Assert.Contains(SyncFromPage(desktop, folder.ItemId), text => text.Contains(PlugInResources("ErrorOpeningDatabase")));
                 Assert.Equal(new[] { "kept" }, SyncPage.Below(folder.ItemId));
 
                 File.Delete(file);
-                Assert.Contains(SyncFromPage(desktop, folder.ItemId), cp => cp.Contains(PlugInResources("FileNotSpecifiedFound")));
+                Assert.Contains(SyncFromPage(desktop, folder.ItemId), text => text.Contains(PlugInResources("FileNotSpecifiedFound")));
                 Assert.Equal(-100, SyncPage.CommandLine("KeePass", folder.ItemId, null));
                 Assert.Equal(new[] { "kept" }, SyncPage.Below(folder.ItemId));
             });

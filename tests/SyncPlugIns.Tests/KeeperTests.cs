@@ -55,13 +55,13 @@ namespace SyncPlugIns.Tests
                 BaseItem folder = Folder((int)SyncOptions.SyncTypes.Import);
 
                 SyncPage.Licence(ProductType.Freeware);
-                Assert.Contains(SyncPage.Click(desktop, folder.ItemId, NodeRolePropertyIds.Sync_CredFolder_Keeper, "simpleButtonSync"), cp => cp.Contains(CloudAdminResources.Resources.Sync_Freeware_NotAllowed));
+                Assert.Contains(SyncPage.Click(desktop, folder.ItemId, NodeRolePropertyIds.Sync_CredFolder_Keeper, "simpleButtonSync"), text => text.Contains(CloudAdminResources.Resources.Sync_Freeware_NotAllowed));
                 Assert.Empty(SyncPage.Below(folder.ItemId));
 
                 SyncPage.Licence(ProductType.Enterprise);
                 SyncPage.Click(desktop, folder.ItemId, NodeRolePropertyIds.Sync_CredFolder_Keeper, "simpleButtonSync");
                 Assert.Equal(new[] { "mail", "root", "Servers" }, SyncPage.Below(folder.ItemId));
-                Assert.Equal("Servers", DataAccessor.BaseItemGet(DataAccessor.BaseItemGetAllChilds(folder.ItemId).Find(cp => cp.Text == "root").ParentItemId).Text);
+                Assert.Equal("Servers", DataAccessor.BaseItemGet(DataAccessor.BaseItemGetAllChilds(folder.ItemId).Find(child => child.Text == "root").ParentItemId).Text);
                 Assert.Equal("pw1", SyncPage.Password(folder.ItemId, "root"));
                 Assert.NotEqual(DateTime.MinValue, SyncPage.Stored<KeeperSyncProperties>(folder.ItemId).LastSync);
             });
@@ -124,7 +124,7 @@ namespace SyncPlugIns.Tests
                         boxes = messages.Texts.ToArray();
                     }
                 });
-                Assert.Contains(boxes, cp => cp.Contains("Initialize successful"));
+                Assert.Contains(boxes, text => text.Contains("Initialize successful"));
                 Assert.Equal(ConfigFile, KeeperConfigDataAccessor.KeeperSettings.Path);
                 SyncPage.Settings(desktop, NodeRolePropertyIds.EnvironmentSettings_Keeper, page => Assert.Equal(ConfigFile, MainWindow.Field<ButtonEdit>(page, "buttonEditPathConfigFile").Text), false);
                 Assert.Equal("client-1", (string)JObject.Parse(File.ReadAllText(ConfigFile))["clientId"]);
@@ -141,11 +141,11 @@ namespace SyncPlugIns.Tests
                 BaseItem folder = Folder((int)SyncOptions.SyncTypes.Import);
                 MainWindow.AddItem(folder.ItemId, NodeTypeIds.Credential, "kept");
 
-                Assert.Contains(SyncPage.Click(desktop, folder.ItemId, NodeRolePropertyIds.Sync_CredFolder_Keeper, "simpleButtonSync"), cp => cp.Contains("Signature is invalid"));
+                Assert.Contains(SyncPage.Click(desktop, folder.ItemId, NodeRolePropertyIds.Sync_CredFolder_Keeper, "simpleButtonSync"), text => text.Contains("Signature is invalid"));
                 Assert.Equal(new[] { "kept" }, SyncPage.Below(folder.ItemId));
 
                 KeeperConfigDataAccessor.KeeperSettings = new KeeperSettings { Path = Path.Combine(MainWindow.Folder, "missing.json") };
-                Assert.Contains(SyncPage.Click(desktop, folder.ItemId, NodeRolePropertyIds.Sync_CredFolder_Keeper, "simpleButtonSync"), cp => cp.Contains("No config path for Keeper"));
+                Assert.Contains(SyncPage.Click(desktop, folder.ItemId, NodeRolePropertyIds.Sync_CredFolder_Keeper, "simpleButtonSync"), text => text.Contains("No config path for Keeper"));
                 Assert.Equal(-100, SyncPage.CommandLine("Keeper", folder.ItemId, null));
                 Assert.Equal(new[] { "kept" }, SyncPage.Below(folder.ItemId));
             });

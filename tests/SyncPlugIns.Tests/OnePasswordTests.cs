@@ -56,7 +56,7 @@ namespace SyncPlugIns.Tests
                 BaseItem folder = Folder("master-pw", "my", (int)SyncOptions.SyncTypes.Import);
 
                 SyncPage.Licence(ProductType.Freeware);
-                Assert.Contains(SyncPage.Click(desktop, folder.ItemId, NodeRolePropertyIds.Sync_CredFolder_1Password, "simpleButtonSync"), cp => cp.Contains(CloudAdminResources.Resources.Sync_Freeware_NotAllowed));
+                Assert.Contains(SyncPage.Click(desktop, folder.ItemId, NodeRolePropertyIds.Sync_CredFolder_1Password, "simpleButtonSync"), text => text.Contains(CloudAdminResources.Resources.Sync_Freeware_NotAllowed));
                 Assert.Empty(SyncPage.Below(folder.ItemId));
 
                 SyncPage.Licence(ProductType.Enterprise);
@@ -146,7 +146,7 @@ namespace SyncPlugIns.Tests
                         boxes = messages.Texts.ToArray();
                     }
                 }, false);
-                Assert.Contains(boxes, cp => cp.Contains("Unauthorized"));
+                Assert.Contains(boxes, text => text.Contains("Unauthorized"));
                 Assert.True(cancel);
             });
         }
@@ -161,12 +161,12 @@ namespace SyncPlugIns.Tests
                 BaseItem folder = Folder("wrong", "my", (int)SyncOptions.SyncTypes.Import);
                 MainWindow.AddItem(folder.ItemId, NodeTypeIds.Credential, "kept");
 
-                Assert.Contains(SyncPage.Click(desktop, folder.ItemId, NodeRolePropertyIds.Sync_CredFolder_1Password, "simpleButtonSync"), cp => cp.Contains("Unauthorized"));
+                Assert.Contains(SyncPage.Click(desktop, folder.ItemId, NodeRolePropertyIds.Sync_CredFolder_1Password, "simpleButtonSync"), text => text.Contains("Unauthorized"));
                 Assert.Equal(new[] { "kept" }, SyncPage.Below(folder.ItemId));
 
                 OnePasswordConfigDataAccessor.OnePasswordSettings = new OnePasswordSettings { OpPath = Path.Combine(MainWindow.Folder, "op.exe") };
                 string noClient = new System.Resources.ResourceManager("PlugIn1Password.Properties.Resources", typeof(OnePasswordSettings).Assembly).GetString("SyncErrorEnvironmentNoOpPath");
-                Assert.Contains(SyncPage.Click(desktop, folder.ItemId, NodeRolePropertyIds.Sync_CredFolder_1Password, "simpleButtonSync"), cp => cp.Contains(noClient));
+                Assert.Contains(SyncPage.Click(desktop, folder.ItemId, NodeRolePropertyIds.Sync_CredFolder_1Password, "simpleButtonSync"), text => text.Contains(noClient));
                 Assert.Equal(-100, SyncPage.CommandLine("1Password", folder.ItemId, null));
                 Assert.Equal(new[] { "kept" }, SyncPage.Below(folder.ItemId));
             });

@@ -86,7 +86,7 @@ namespace SyncPlugIns.Tests
         public static Control Page(CustomPropertiesDialog dialog, Guid rolePropertiesId)
         {
             TreeList pageTree = MainWindow.Field<TreeList>(dialog, "treeList1");
-            pageTree.FocusedNode = MainWindow.AllNodes(pageTree.Nodes).First(cp => cp.Visible && (cp.Tag as INodeRoleProperties)?.RolePropertiesId == rolePropertiesId);
+            pageTree.FocusedNode = MainWindow.AllNodes(pageTree.Nodes).First(node => node.Visible && (node.Tag as INodeRoleProperties)?.RolePropertiesId == rolePropertiesId);
             return MainWindow.Field<Panel>(dialog, "panelDetailControl").Controls[0];
         }
 
@@ -143,13 +143,13 @@ namespace SyncPlugIns.Tests
         /// <summary>Names of the items below the folder (all levels), sorted.</summary>
         public static string[] Below(Guid folderId)
         {
-            return DataAccessor.BaseItemGetAllChilds(folderId).Select(cp => cp.Text).OrderBy(cp => cp).ToArray();
+            return DataAccessor.BaseItemGetAllChilds(folderId).Select(child => child.Text).OrderBy(text => text).ToArray();
         }
 
         /// <summary>The clear-text password of the credential below the folder.</summary>
         public static string Password(Guid folderId, string name)
         {
-            IBaseItem item = DataAccessor.BaseItemGetAllChilds(folderId).Single(cp => cp.Text == name && cp.NodeTypeId == NodeTypeIds.Credential);
+            IBaseItem item = DataAccessor.BaseItemGetAllChilds(folderId).Single(child => child.Text == name && child.NodeTypeId == NodeTypeIds.Credential);
             return vSecureIT2.GetClearTextPassword(StandardItemHelper.GetCredentials(item.ItemId).CredentialsProperties.Password);
         }
 
@@ -159,7 +159,7 @@ namespace SyncPlugIns.Tests
         /// </summary>
         public static CredentialsProperties ConnectWith(Guid folderId, string credential)
         {
-            IBaseItem item = DataAccessor.BaseItemGetAllChilds(folderId).Single(cp => cp.Text == credential && cp.NodeTypeId == NodeTypeIds.Credential);
+            IBaseItem item = DataAccessor.BaseItemGetAllChilds(folderId).Single(child => child.Text == credential && child.NodeTypeId == NodeTypeIds.Credential);
             BaseItem connection = MainWindow.AddItem(ConnectionManager.ID_CONNECTIONS_ROOT, NodeTypeIds.Connection, "srv-" + credential, NodeRolePropertyIds.CredAssignment, new AssignedCredentialsProperties { CredentialsId = item.ItemId });
             ConnectionParameter parameters = StandardItemHelper.GetConnection(connection.ItemId, false);
             using (new MessageBoxes(DialogResult.Yes))

@@ -77,7 +77,7 @@ namespace SyncPlugIns.Tests
 
         private static int Credentials(Guid folderId)
         {
-            return DataAccessor.BaseItemGetAllChilds(folderId).FindAll(cp => cp.NodeTypeId == NodeTypeIds.Credential).Count;
+            return DataAccessor.BaseItemGetAllChilds(folderId).FindAll(child => child.NodeTypeId == NodeTypeIds.Credential).Count;
         }
 
         [Fact]
@@ -91,13 +91,13 @@ namespace SyncPlugIns.Tests
                     BaseItem folder = Folder(server.Url, "admin-pw", (int)SyncOptions.SyncTypes.Import);
 
                     SyncPage.Licence(ProductType.Freeware);
-                    Assert.Contains(SyncPage.Click(desktop, folder.ItemId, NodeRolePropertyIds.Sync_CredFolder_TeamPassword, "simpleButtonSync"), cp => cp.Contains(CloudAdminResources.Resources.Sync_Freeware_NotAllowed));
+                    Assert.Contains(SyncPage.Click(desktop, folder.ItemId, NodeRolePropertyIds.Sync_CredFolder_TeamPassword, "simpleButtonSync"), text => text.Contains(CloudAdminResources.Resources.Sync_Freeware_NotAllowed));
                     Assert.Empty(SyncPage.Below(folder.ItemId));
 
                     SyncPage.Licence(ProductType.Enterprise);
                     SyncPage.Click(desktop, folder.ItemId, NodeRolePropertyIds.Sync_CredFolder_TeamPassword, "simpleButtonSync");
                     Assert.Equal(27, Credentials(folder.ItemId));
-                    Assert.Equal("Linux", DataAccessor.BaseItemGet(DataAccessor.BaseItemGetAllChilds(folder.ItemId).Find(cp => cp.Text == "root").ParentItemId).Text);
+                    Assert.Equal("Linux", DataAccessor.BaseItemGet(DataAccessor.BaseItemGetAllChilds(folder.ItemId).Find(child => child.Text == "root").ParentItemId).Text);
                     Assert.Equal("pw1", SyncPage.Password(folder.ItemId, "root"));
                     Assert.Equal("b24", SyncPage.Password(folder.ItemId, "bulk24"));
                     Assert.NotEqual(DateTime.MinValue, SyncPage.Stored<TeamPasswordSyncProperties>(folder.ItemId).LastSync);
@@ -171,12 +171,12 @@ namespace SyncPlugIns.Tests
                     url = server.Url;
                     BaseItem folder = Folder(url, "wrong", (int)SyncOptions.SyncTypes.Import);
                     MainWindow.AddItem(folder.ItemId, NodeTypeIds.Credential, "kept");
-                    Assert.Contains(SyncPage.Click(desktop, folder.ItemId, NodeRolePropertyIds.Sync_CredFolder_TeamPassword, "simpleButtonSync"), cp => cp.Contains("401"));
+                    Assert.Contains(SyncPage.Click(desktop, folder.ItemId, NodeRolePropertyIds.Sync_CredFolder_TeamPassword, "simpleButtonSync"), text => text.Contains("401"));
                     Assert.Equal(new[] { "kept" }, SyncPage.Below(folder.ItemId));
                 }
                 BaseItem unreachable = Folder(url, "admin-pw", (int)SyncOptions.SyncTypes.Import);
                 MainWindow.AddItem(unreachable.ItemId, NodeTypeIds.Credential, "kept");
-                Assert.Contains(SyncPage.Click(desktop, unreachable.ItemId, NodeRolePropertyIds.Sync_CredFolder_TeamPassword, "simpleButtonSync"), cp => cp.Contains("Error reading from the TeamPassword server"));
+                Assert.Contains(SyncPage.Click(desktop, unreachable.ItemId, NodeRolePropertyIds.Sync_CredFolder_TeamPassword, "simpleButtonSync"), text => text.Contains("Error reading from the TeamPassword server"));
                 Assert.Equal(-100, SyncPage.CommandLine("TeamPassword", unreachable.ItemId, null));
                 Assert.Equal(new[] { "kept" }, SyncPage.Below(unreachable.ItemId));
             });
