@@ -122,7 +122,7 @@ namespace CloudVaultPlugIns.Tests
                         MainWindow.WhenShown<AzureSelectResourcesDialog>(dialog =>
                         {
                             CheckedListBoxControl list = MainWindow.Field<CheckedListBoxControl>(dialog, "checkedListBoxControlResourceGroups");
-                            Assert.Equal(new[] { "rg-web", "rg-db" }, list.Items.Cast<DevExpress.XtraEditors.Controls.CheckedListBoxItem>().Select(cp => ((AzureResourceGroupInfo)cp.Tag).Name));
+                            Assert.Equal(new[] { "rg-web", "rg-db" }, list.Items.Cast<DevExpress.XtraEditors.Controls.CheckedListBoxItem>().Select(listItem => ((AzureResourceGroupInfo)listItem.Tag).Name));
                             foreach (DevExpress.XtraEditors.Controls.CheckedListBoxItem item in list.Items)
                                 item.CheckState = groups.Contains(((AzureResourceGroupInfo)item.Tag).Name) ? CheckState.Checked : CheckState.Unchecked;
                             MainWindow.Field<SimpleButton>(dialog, "simpleButtonOK").PerformClick();
@@ -134,7 +134,7 @@ namespace CloudVaultPlugIns.Tests
                 });
                 // the sync goes on after the page's first request
                 Stopwatch waited = Stopwatch.StartNew();
-                while (!MessagesAccessor.Messages.GetAllMessages().Skip(messages).Any(cp => cp.Type != MessageTypes.Information) && DataAccessor.BaseItemGet(folder.ItemId) is IBaseItem item
+                while (!MessagesAccessor.Messages.GetAllMessages().Skip(messages).Any(message => message.Type != MessageTypes.Information) && DataAccessor.BaseItemGet(folder.ItemId) is IBaseItem item
                     && ((AzureSyncProperties)PropertiesHelper.GetPropertyObjectFromList_OnlyExisting(DataAccessor.PropertiesItemGet(item, NodeTypeIds.FolderConnections), typeof(AzureSyncProperties))).LastSync == DateTime.MinValue
                     && waited.Elapsed.TotalSeconds < 60)
                 {
@@ -161,12 +161,12 @@ namespace CloudVaultPlugIns.Tests
                 SyncOnPage(desktop, folder, Client, "rg-web");
 
                 Assert.Equal(new[] { "rg-web", "web01", "web02" }, Program.Below(folder.ItemId));
-                IBaseItem web01 = DataAccessor.BaseItemGetAllChilds(folder.ItemId).Single(cp => cp.Text == "web01");
+                IBaseItem web01 = DataAccessor.BaseItemGetAllChilds(folder.ItemId).Single(child => child.Text == "web01");
                 Assert.Equal(Subscription + "/resourceGroups/rg-web/providers/Microsoft.Compute/virtualMachines/web01", web01.ExternalId);
                 ConnectionProperties props = StandardItemHelper.GetConnection(web01.ItemId, false).ConnectionProperties;
                 Assert.Equal("web01", props.Destination);
                 Assert.Equal("20.31.42.53", props.IpAddress);
-                IBaseItem web02 = DataAccessor.BaseItemGetAllChilds(folder.ItemId).Single(cp => cp.Text == "web02");
+                IBaseItem web02 = DataAccessor.BaseItemGetAllChilds(folder.ItemId).Single(child => child.Text == "web02");
                 Assert.Equal(string.Empty, StandardItemHelper.GetConnection(web02.ItemId, false).ConnectionProperties.IpAddress);
             });
         }
@@ -187,7 +187,7 @@ namespace CloudVaultPlugIns.Tests
                     MainWindow.WhenShown<AzureSelectResourcesDialog>(dialog =>
                     {
                         CheckedListBoxControl list = MainWindow.Field<CheckedListBoxControl>(dialog, "checkedListBoxControlResourceGroups");
-                        ticked = list.Items.Cast<DevExpress.XtraEditors.Controls.CheckedListBoxItem>().Where(cp => cp.CheckState == CheckState.Checked).Select(cp => ((AzureResourceGroupInfo)cp.Tag).Name).ToArray();
+                        ticked = list.Items.Cast<DevExpress.XtraEditors.Controls.CheckedListBoxItem>().Where(listItem => listItem.CheckState == CheckState.Checked).Select(listItem => ((AzureResourceGroupInfo)listItem.Tag).Name).ToArray();
                         MainWindow.Field<SimpleButton>(dialog, "simpleButtonOK").PerformClick();
                     });
                     MainWindow.AllControls(MainWindow.Field<ButtonEdit>(page, "buttonEditResourceGroups")).OfType<Button>().Single().PerformClick();
@@ -209,7 +209,7 @@ namespace CloudVaultPlugIns.Tests
                 int messages = MessagesAccessor.Messages.GetAllMessages().Count();
                 SyncOnPage(desktop, folder, Client);
                 Assert.Empty(Program.Below(folder.ItemId));
-                Assert.Contains(MessagesAccessor.Messages.GetAllMessages().Skip(messages), cp => cp.Header == "Error on executing sync operation" && cp.Exception.ToString().Contains("AADSTS700016"));
+                Assert.Contains(MessagesAccessor.Messages.GetAllMessages().Skip(messages), message => message.Header == "Error on executing sync operation" && message.Exception.ToString().Contains("AADSTS700016"));
             });
         }
     }

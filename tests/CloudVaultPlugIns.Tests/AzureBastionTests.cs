@@ -42,7 +42,7 @@ namespace CloudVaultPlugIns.Tests
             File.Copy(Path.Combine(tests, "az.exe"), Path.Combine(cli, "az"), true);
             File.Copy(Path.Combine(tests, "Newtonsoft.Json.dll"), Path.Combine(cli, "Newtonsoft.Json.dll"), true);
             Process.Start("chmod", "+x \"" + Path.Combine(cli, "az") + "\"").WaitForExit();
-            string path = string.Join(":", Environment.GetEnvironmentVariable("PATH").Split(':').Where(cp => cp != cli));
+            string path = string.Join(":", Environment.GetEnvironmentVariable("PATH").Split(':').Where(directory => directory != cli));
             Environment.SetEnvironmentVariable("PATH", azInstalled ? cli + ":" + path : path);
             Environment.SetEnvironmentVariable("AZURE_CONFIG_DIR", MainWindow.Folder);
             File.WriteAllText(Path.Combine(MainWindow.Folder, "azure.json"), JsonConvert.SerializeObject(new
@@ -82,7 +82,7 @@ namespace CloudVaultPlugIns.Tests
                 // the sync asks for a signed-in CLI first, as after "az login" on this machine
                 Process.Start(new ProcessStartInfo("az", "login --username ops@example.com --password az-pw") { UseShellExecute = false, RedirectStandardOutput = true }).WaitForExit();
                 SyncNow(desktop, folder);
-                CloudAdminAPI.Interfaces.IBaseItem web01 = DataAccessor.BaseItemGetAllChilds(folder.ItemId).Single(cp => cp.Text == "web01");
+                CloudAdminAPI.Interfaces.IBaseItem web01 = DataAccessor.BaseItemGetAllChilds(folder.ItemId).Single(child => child.Text == "web01");
                 Assert.Equal(VmId, web01.ExternalId);
 
                 // the connection's Bastion page is stored from its properties, then it connects
@@ -115,7 +115,7 @@ namespace CloudVaultPlugIns.Tests
                 Subscription(false, 1);
                 SyncNow(desktop, folder);
                 Assert.Empty(Program.Below(folder.ItemId));
-                Assert.Contains(MessagesAccessor.Messages.GetAllMessages(), cp => cp.Header == "Error on executing sync operation" && cp.Exception is System.ComponentModel.Win32Exception);
+                Assert.Contains(MessagesAccessor.Messages.GetAllMessages(), message => message.Header == "Error on executing sync operation" && message.Exception is System.ComponentModel.Win32Exception);
             });
         }
     }

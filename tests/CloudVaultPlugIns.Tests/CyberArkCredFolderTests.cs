@@ -32,7 +32,7 @@ namespace CloudVaultPlugIns.Tests
                 MainWindow.Field<PopupContainerEdit>(page, "popupContainerEditCreds").EditValue = DataAccessor.BaseItemGet(credential);
                 MainWindow.Field<TextEdit>(page, "textEditFilter").Text = filter;
                 // the plug-in reads no credential from the vault when it is used: the page offers only the import
-                Assert.DoesNotContain(MainWindow.AllControls(page).OfType<ComboBoxEdit>().SelectMany(cp => cp.Properties.Items.Cast<object>()), cp => cp.ToString() == "Read the credentials from the source when they are used");
+                Assert.DoesNotContain(MainWindow.AllControls(page).OfType<ComboBoxEdit>().SelectMany(combo => combo.Properties.Items.Cast<object>()), entry => entry.ToString() == "Read the credentials from the source when they are used");
                 MainWindow.Field<ComboBoxEdit>(page, "comboBoxEditDeleteObjects").SelectedIndex = (int)SyncOptions.SyncDeleteOptions.Delete;
                 MainWindow.Field<SimpleButton>(page, "simpleButtonSync").PerformClick();
             });
@@ -82,7 +82,7 @@ namespace CloudVaultPlugIns.Tests
                     {
                         answer.Tick += (sender, e) =>
                         {
-                            foreach (PasswordDialog dialog in Application.OpenForms.OfType<PasswordDialog>().Where(cp => cp.Visible).ToList())
+                            foreach (PasswordDialog dialog in Application.OpenForms.OfType<PasswordDialog>().Where(form => form.Visible).ToList())
                             {
                                 asked++;
                                 MainWindow.Field<TextEdit>(dialog, "m_Password").Text = "vault-pw";

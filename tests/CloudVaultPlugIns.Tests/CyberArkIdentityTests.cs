@@ -56,7 +56,7 @@ namespace CloudVaultPlugIns.Tests
             Program.OnPage(desktop, Guid.Empty, NodeRolePropertyIds.CyberarkSettings_Environment, page =>
             {
                 ComboBoxEdit methods = MainWindow.Field<ComboBoxEdit>(page, "comboBoxEditLogonMethod");
-                methods.SelectedItem = methods.Properties.Items.Cast<object>().Single(cp => cp.ToString() == method);
+                methods.SelectedItem = methods.Properties.Items.Cast<object>().Single(entry => entry.ToString() == method);
                 MainWindow.Field<CheckEdit>(page, "checkEditCloudBased").Checked = true;
                 MainWindow.Field<TextEdit>(page, "textEditTenantId").Text = tenant;
                 MainWindow.Field<TextEdit>(page, "textEditUrl").Text = "https://acme.cyberark.cloud";
@@ -94,7 +94,7 @@ namespace CloudVaultPlugIns.Tests
                     AnswerChallenges("246810");
                     MainWindow.Field<SimpleButton>(page, "simpleButtonRefreshComponents").PerformClick();
                 });
-                Assert.Equal(new[] { "PSM-RDP" }, CyberArkConfigDataAccessor.CyberArkEnvSettings.ConnectorsAll.Select(cp => cp.ID));
+                Assert.Equal(new[] { "PSM-RDP" }, CyberArkConfigDataAccessor.CyberArkEnvSettings.ConnectorsAll.Select(connector => connector.ID));
             });
         }
 
@@ -114,7 +114,7 @@ namespace CloudVaultPlugIns.Tests
                     });
                     MainWindow.Field<SimpleButton>(page, "simpleButtonRefreshComponents").PerformClick();
                 });
-                Assert.Equal(new[] { "PSM-RDP" }, CyberArkConfigDataAccessor.CyberArkEnvSettings.ConnectorsAll.Select(cp => cp.ID));
+                Assert.Equal(new[] { "PSM-RDP" }, CyberArkConfigDataAccessor.CyberArkEnvSettings.ConnectorsAll.Select(connector => connector.ID));
             }, true);
         }
 
@@ -127,8 +127,8 @@ namespace CloudVaultPlugIns.Tests
                 // the protocol the RDP plug-in registers (the plug-in itself is not loaded here)
                 ConnectionProtocolProperties rdp = new ConnectionProtocolProperties(ConnectionProtocols.RDP, "RDP", null, true, NodeRoleIds.RemoteAccessRDP, true);
                 ConnectionProtocolsAccessor.SetProtocol(rdp);
-                MainWindow.Field<BarManager>(desktop, "barManager1").Items.OfType<BarItem>().Single(cp => cp.Name == "CustomBarItemCyberark SIA quick connect").PerformClick();
-                SIAQuickConnectControl panel = Application.OpenForms.Cast<Form>().SelectMany(cp => MainWindow.AllControls(cp)).OfType<SIAQuickConnectControl>().First();
+                MainWindow.Field<BarManager>(desktop, "barManager1").Items.OfType<BarItem>().Single(barItem => barItem.Name == "CustomBarItemCyberark SIA quick connect").PerformClick();
+                SIAQuickConnectControl panel = Application.OpenForms.Cast<Form>().SelectMany(form => MainWindow.AllControls(form)).OfType<SIAQuickConnectControl>().First();
                 MainWindow.Field<LookUpEdit>(panel, "lookUpEditServername").Text = "srv01.corp.example";
                 ProtocolsHelper.SetProtocolIndexInComboBox(MainWindow.Field<ImageComboBoxEdit>(panel, "imageComboBoxEditProtocol"), ConnectionProtocols.RDP);
                 MainWindow.Field<RadioGroup>(panel, "radioGroupAccessTargetBy").EditValue = "V";

@@ -59,7 +59,7 @@ namespace CloudVaultPlugIns.Tests
             object plugIn = ((List<CloudAdminAPI.Interfaces.IPlugIn>)typeof(PlugInAccessor).GetField("m_PlugIns", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).OfType<PlugInCyberArk.PlugInCyberArk>().Single();
             plugIn.GetType().GetField("m_PAMQuickConnectControl", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(plugIn, null);
 
-            MainWindow.Field<BarManager>(desktop, "barManager1").Items.OfType<BarItem>().Single(cp => cp.Name == "CustomBarItemCyberark PAM quick connect").PerformClick();
+            MainWindow.Field<BarManager>(desktop, "barManager1").Items.OfType<BarItem>().Single(barItem => barItem.Name == "CustomBarItemCyberark PAM quick connect").PerformClick();
             return MainWindow.Field<PAMQuickConnectControl>(plugIn, "m_PAMQuickConnectControl");
         }
 
@@ -130,7 +130,7 @@ namespace CloudVaultPlugIns.Tests
                     using (MessageBoxes boxes = new MessageBoxes(DialogResult.Yes))
                     {
                         RefreshAccounts(panel);
-                        Assert.Contains(boxes.Texts, cp => cp.EndsWith(": No accounts found"));
+                        Assert.Contains(boxes.Texts, text => text.EndsWith(": No accounts found"));
                     }
                     Assert.Equal(new[] { @"CORP\root", "web", "admin" }, MainWindow.Pick(MainWindow.Field<LookUpEdit>(panel, "lookUpEditAccounts"), "web"));
                 });

@@ -148,7 +148,7 @@ namespace CloudVaultPlugIns.Tests
                     using (MessageBoxes boxes = new MessageBoxes(DialogResult.Yes))
                     {
                         Assert.False(ConnectionManagerAccessor.ConnectionManager.Connect(StandardItemHelper.GetConnection(connection.ItemId, false), new ConnectionOptions(), null));
-                        Assert.Contains(boxes.Texts, cp => cp.EndsWith("No parent folder with Cyberark settings found - Terminate action"));
+                        Assert.Contains(boxes.Texts, text => text.EndsWith("No parent folder with Cyberark settings found - Terminate action"));
                     }
                     Assert.False(CyberArkConfigDataAccessor.CyberArkSSHKeyList.ContainsKey(connection.ItemId));
                 });

@@ -81,7 +81,7 @@ namespace CloudVaultPlugIns.Tests
                         MainWindow.Field<CheckEdit>(page, "checkEditUseUndocumentedAPIConnComp").Checked = false;
                         MainWindow.Field<SimpleButton>(page, "simpleButtonRefreshComponents").PerformClick();
                     });
-                    Assert.Equal(new[] { "PSM-RDP", "PSM-SSH" }, CyberArkConfigDataAccessor.CyberArkEnvSettings.ConnectorsAll.Select(cp => cp.ID));
+                    Assert.Equal(new[] { "PSM-RDP", "PSM-SSH" }, CyberArkConfigDataAccessor.CyberArkEnvSettings.ConnectorsAll.Select(connector => connector.ID));
                     Assert.Equal(server.Url.TrimEnd('/'), CyberArkConfigDataAccessor.CyberArkEnvSettings.Url);
 
                     BaseItem folder = CredentialFolder(server, credential);
@@ -109,12 +109,12 @@ namespace CloudVaultPlugIns.Tests
                     Program.OnPage(desktop, Guid.Empty, NodeRolePropertyIds.CyberarkSettings_Environment, page =>
                     {
                         ComboBoxEdit methods = MainWindow.Field<ComboBoxEdit>(page, "comboBoxEditLogonMethod");
-                        methods.SelectedItem = methods.Properties.Items.Cast<object>().Single(cp => cp.ToString() == "RADIUS");
+                        methods.SelectedItem = methods.Properties.Items.Cast<object>().Single(entry => entry.ToString() == "RADIUS");
                         MainWindow.Field<CheckEdit>(page, "checkEditUseUndocumentedAPIConnComp").Checked = false;
                     });
                     Program.OnPage(desktop, Guid.Empty, NodeRolePropertyIds.CyberarkSettings_Environment, page => MainWindow.Field<SimpleButton>(page, "simpleButtonRefreshComponents").PerformClick());
                     Assert.Equal(CyberArkAuthTypes.Radius, CyberArkConfigDataAccessor.CyberArkEnvSettings.LogonMethod);
-                    Assert.Equal(new[] { "PSM-RDP", "PSM-SSH" }, CyberArkConfigDataAccessor.CyberArkEnvSettings.ConnectorsAll.Select(cp => cp.ID));
+                    Assert.Equal(new[] { "PSM-RDP", "PSM-SSH" }, CyberArkConfigDataAccessor.CyberArkEnvSettings.ConnectorsAll.Select(connector => connector.ID));
                 });
             }
         }
@@ -129,7 +129,7 @@ namespace CloudVaultPlugIns.Tests
                     Program.OnPage(desktop, Guid.Empty, NodeRolePropertyIds.CyberarkSettings_Environment, page =>
                     {
                         ComboBoxEdit methods = MainWindow.Field<ComboBoxEdit>(page, "comboBoxEditLogonMethod");
-                        methods.SelectedItem = methods.Properties.Items.Cast<object>().Single(cp => cp.ToString() == method.Item1);
+                        methods.SelectedItem = methods.Properties.Items.Cast<object>().Single(entry => entry.ToString() == method.Item1);
                     });
                     Assert.Equal(method.Item2, CyberArkConfigDataAccessor.CyberArkEnvSettings.LogonMethod);
                 }

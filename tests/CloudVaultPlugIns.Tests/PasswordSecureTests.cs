@@ -73,7 +73,7 @@ namespace CloudVaultPlugIns.Tests
 
                 BaseItem external = SyncFolder(host, "sync-pw", 1);
                 Assert.Equal(1, Program.CommandLineSync("PasswordSafe", external.ItemId));
-                Guid webId = DataAccessor.BaseItemGetAllChilds(external.ItemId).Find(cp => cp.Text == "web").ItemId;
+                Guid webId = DataAccessor.BaseItemGetAllChilds(external.ItemId).Find(child => child.Text == "web").ItemId;
                 Assert.Equal(string.Empty, Program.CredentialBelow(external.ItemId, "web").Username);
                 CredentialsProperties used = Program.ConnectWith(webId).CredentialsParameter.CredentialsProperties;
                 Assert.Equal("web", used.Username);
