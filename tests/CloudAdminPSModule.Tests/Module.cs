@@ -40,9 +40,9 @@ namespace CloudAdminPSModule.Tests
                 powershell.Commands.Clear();
                 powershell.AddScript(script);
                 Result result = new Result();
-                result.Objects.AddRange(powershell.Invoke().Select(cp => cp.BaseObject));
-                result.Warnings.AddRange(powershell.Streams.Warning.Select(cp => cp.Message));
-                result.Errors.AddRange(powershell.Streams.Error.Select(cp => cp.ToString()));
+                result.Objects.AddRange(powershell.Invoke().Select(output => output.BaseObject));
+                result.Warnings.AddRange(powershell.Streams.Warning.Select(warning => warning.Message));
+                result.Errors.AddRange(powershell.Streams.Error.Select(error => error.ToString()));
                 return result;
             }
         }

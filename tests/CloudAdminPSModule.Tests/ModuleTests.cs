@@ -75,11 +75,11 @@ namespace CloudAdminPSModule.Tests
                 Get-RDBaseItemRoles -ItemId $folder.ItemId");
             Assert.Empty(created.Errors);
             Assert.Empty(created.Warnings);
-            Assert.Equal(new[] { "db01", "web02", "web02" }, created.Objects.OfType<RDBaseItem>().Select(cp => cp.Text).OrderBy(cp => cp));
-            Assert.Equal("front end", created.Objects.OfType<RDBaseItem>().First(cp => cp.Text == "web02").Description);
+            Assert.Equal(new[] { "db01", "web02", "web02" }, created.Objects.OfType<RDBaseItem>().Select(item => item.Text).OrderBy(text => text));
+            Assert.Equal("front end", created.Objects.OfType<RDBaseItem>().First(item => item.Text == "web02").Description);
             Assert.Equal(NodeRoleIds.Sync_Csv, created.Objects.OfType<Guid>().Single());
             Guid servers = DataAccessor.GetBaseItemByName(null, "Connections\\Servers").ItemId;
-            Assert.Contains(DataAccessor.BaseItemGetChilds(ConnectionManager.ID_FAVORITES_ROOT), cp => cp.NodeTypeId == NodeTypeIds.FavoritesLink);
+            Assert.Contains(DataAccessor.BaseItemGetChilds(ConnectionManager.ID_FAVORITES_ROOT), child => child.NodeTypeId == NodeTypeIds.FavoritesLink);
 
             // children by type, recursive or not; all items by type and name
             Assert.Equal(new[] { "db01", "web02", "web02" }, Texts(Module.Run("Get-RDBaseItemChilds -ParentItemId " + servers + " -Recursive -ItemType Connection")));
@@ -101,7 +101,7 @@ namespace CloudAdminPSModule.Tests
         private static string[] Texts(Result result)
         {
             Assert.Empty(result.Errors);
-            return result.Objects.Cast<RDBaseItem>().Select(cp => cp.Text).OrderBy(cp => cp).ToArray();
+            return result.Objects.Cast<RDBaseItem>().Select(item => item.Text).OrderBy(text => text).ToArray();
         }
 
         [Fact]
@@ -172,9 +172,9 @@ namespace CloudAdminPSModule.Tests
             Assert.Empty(result.Errors);
             Assert.Empty(result.Warnings);
             ConnectionProperties[] connections = result.Objects.OfType<ConnectionProperties>().ToArray();
-            Assert.Equal(new[] { "web01.example", "db01.example" }, connections.Select(cp => cp.Destination).ToArray());
-            Assert.Equal(new[] { ConnectionProtocols.SSH, ConnectionProtocols.RDP }, connections.Select(cp => cp.Protocol).ToArray());
-            Assert.All(connections, cp => Assert.Equal("https://intranet.example", cp.Url));
+            Assert.Equal(new[] { "web01.example", "db01.example" }, connections.Select(connection => connection.Destination).ToArray());
+            Assert.Equal(new[] { ConnectionProtocols.SSH, ConnectionProtocols.RDP }, connections.Select(connection => connection.Protocol).ToArray());
+            Assert.All(connections, connection => Assert.Equal("https://intranet.example", connection.Url));
         }
 
         [Fact]
