@@ -29,13 +29,13 @@ namespace CloudAdminConsole.Tests
                 {
                     GridView view = MainWindow.Field<GridView>(dialog, "gridView");
                     DataTable users = (DataTable)MainWindow.Field<DevExpress.XtraGrid.GridControl>(dialog, "gridControl").DataSource;
-                    view.FocusedRowHandle = users.Rows.IndexOf(users.Rows.Cast<DataRow>().Single(cp => (string)cp["Username"] == "DOMAIN\\alice"));
+                    view.FocusedRowHandle = users.Rows.IndexOf(users.Rows.Cast<DataRow>().Single(row => (string)row["Username"] == "DOMAIN\\alice"));
                     MainWindow.Click(dialog, "Activate 2FA...");
                     Assert.True((bool)view.GetFocusedDataRow()["Use2FA"]);
                     dialog.DialogResult = DialogResult.Cancel;
                 });
                 MainWindow.Call(desktop, "barButtonItemUserAccounts_ItemClick", null, null);
-                Assert.True(DataAccessor.ConsoleUserGetAll().Single(cp => cp.Username == "alice").Use2FA);
+                Assert.True(DataAccessor.ConsoleUserGetAll().Single(user => user.Username == "alice").Use2FA);
 
                 // the log-in becomes the internal user "alice" with a password of the environment
                 MainWindow.WhenShown<DialogAccountSettings>(dialog =>

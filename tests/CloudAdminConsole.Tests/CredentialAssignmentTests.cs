@@ -27,7 +27,7 @@ namespace CloudAdminConsole.Tests
             MainWindow.WhenShown<CustomPropertiesDialog>(dialog =>
             {
                 TreeList pageTree = MainWindow.Field<TreeList>(dialog, "treeList1");
-                pageTree.FocusedNode = MainWindow.AllNodes(pageTree.Nodes).First(cp => (cp.Tag as INodeRoleProperties)?.RolePropertiesId == NodeRolePropertyIds.CredAssignment);
+                pageTree.FocusedNode = MainWindow.AllNodes(pageTree.Nodes).First(node => (node.Tag as INodeRoleProperties)?.RolePropertiesId == NodeRolePropertyIds.CredAssignment);
                 // the item's own values instead of the inherited ones
                 MainWindow.Call(dialog, "dropDownButtonDefault_Click", null, EventArgs.Empty);
                 Control page = MainWindow.Field<Panel>(dialog, "panelDetailControl").Controls[0];

@@ -166,7 +166,7 @@ namespace CloudAdminConsole.Tests
                     MainWindow.WhenShown<UsersAdministrationDialog>(dialog =>
                     {
                         DataTable table = (DataTable)MainWindow.Field<DevExpress.XtraGrid.GridControl>(dialog, "gridControl").DataSource;
-                        users = table.Rows.Cast<DataRow>().Select(cp => (string)cp["Username"]).ToList();
+                        users = table.Rows.Cast<DataRow>().Select(row => (string)row["Username"]).ToList();
                         dialog.DialogResult = DialogResult.Cancel;
                     });
                     MainWindow.Call(desktop, "barButtonItemUserAccounts_ItemClick", null, null);
@@ -267,7 +267,7 @@ namespace CloudAdminConsole.Tests
             Assert.StartsWith(failed, shown[0]);
             Assert.StartsWith(failed, shown[1]);
             Assert.EndsWith(": " + string.Format(UIResources.GetString("DatabaseWizard_DatabaseOverwriteQuestion"), existing), shown[2]);
-            Assert.All(pages, cp => Assert.Equal("wizardPageCreationAccess", cp.Name));
+            Assert.All(pages, page => Assert.Equal("wizardPageCreationAccess", page.Name));
 
             // the access login of another environment cannot read this database
             string other = SqlHelper.GetDatabaseNameFromConnectionString(OfflineTests.CreateDatabaseEnvironment());
@@ -276,7 +276,7 @@ namespace CloudAdminConsole.Tests
             System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 200 };
             timer.Tick += (sender, e) =>
             {
-                foreach (Form form in Application.OpenForms.Cast<Form>().Where(cp => cp.Modal && !cp.IsDisposed).ToArray())
+                foreach (Form form in Application.OpenForms.Cast<Form>().Where(openForm => openForm.Modal && !openForm.IsDisposed).ToArray())
                     form.DialogResult = DialogResult.Cancel;
             };
             timer.Start();

@@ -18,7 +18,7 @@ namespace CloudAdminConsole.Tests
             MainWindow.WhenShown<CloudAdminUI.Dialogs.CustomPropertiesDialog>(dialog =>
             {
                 TreeList pageTree = MainWindow.Field<TreeList>(dialog, "treeList1");
-                pageTree.FocusedNode = MainWindow.AllNodes(pageTree.Nodes).First(cp => cp.Tag is INodeRoleProperties page && page.RolePropertiesId == pageId);
+                pageTree.FocusedNode = MainWindow.AllNodes(pageTree.Nodes).First(node => node.Tag is INodeRoleProperties page && page.RolePropertiesId == pageId);
                 fill(MainWindow.Field<Panel>(dialog, "panelDetailControl").Controls[0]);
                 MainWindow.Field<DevExpress.XtraEditors.SimpleButton>(dialog, "simpleButtonOK").PerformClick();
             });
@@ -97,7 +97,7 @@ namespace CloudAdminConsole.Tests
                 MainWindow.Call(navigation, "MenuItemDelete_Click", null, EventArgs.Empty);
                 for (int i = 0; i < 50 && DataAccessor.BaseItemGet(target.ItemId) != null; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(100); }
                 Assert.Null(DataAccessor.BaseItemGet(target.ItemId));
-                Assert.Equal(new[] { "Server 1" }, DataAccessor.BaseItemGetAll().Where(cp => cp.NodeTypeId == NodeTypeIds.Connection).Select(cp => cp.Text));
+                Assert.Equal(new[] { "Server 1" }, DataAccessor.BaseItemGetAll().Where(item => item.NodeTypeId == NodeTypeIds.Connection).Select(item => item.Text));
             });
         }
     }

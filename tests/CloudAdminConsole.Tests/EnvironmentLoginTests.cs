@@ -60,7 +60,7 @@ namespace CloudAdminConsole.Tests
             Timer timer = new Timer { Interval = 300 };
             timer.Tick += (sender, e) =>
             {
-                Form form = Application.OpenForms.Cast<Form>().LastOrDefault(cp => cp.Modal && !cp.IsDisposed);
+                Form form = Application.OpenForms.Cast<Form>().LastOrDefault(openForm => openForm.Modal && !openForm.IsDisposed);
                 if (form == null)
                     return;
                 titles.Add(form.Text);

@@ -73,7 +73,7 @@ namespace CloudAdminConsole.Tests
                 Assert.Equal("Source", folder.Text);
                 IBaseItem connection = Assert.Single(DataAccessor.BaseItemGetChilds(folder.ItemId));
                 Assert.Equal("srv01.example.local", StandardItemHelper.GetConnection(connection.ItemId, false).ConnectionProperties.Destination);
-                IBaseItem admin = DataAccessor.BaseItemGetChilds(ConnectionManager.ID_CREDENTIALS_ROOT).Single(cp => cp.Text == "Admin");
+                IBaseItem admin = DataAccessor.BaseItemGetChilds(ConnectionManager.ID_CREDENTIALS_ROOT).Single(child => child.Text == "Admin");
                 Assert.Equal("administrator", StandardItemHelper.GetCredentials(admin.ItemId).CredentialsProperties.Username);
             });
         }
@@ -149,7 +149,7 @@ namespace CloudAdminConsole.Tests
                     Assert.Equal(17, File.ReadAllLines(csv).Length);
                     Assert.Equal("Export to XML completed", Export(desktop, "rde", rde));
                     XmlDataStruct data = SettingsHelper.LoadDataFromSettingsFile(null, rde, out int version);
-                    Assert.Equal(16, data.BaseItems.Count(cp => cp.NodeTypeId == NodeTypeIds.Connection));
+                    Assert.Equal(16, data.BaseItems.Count(item => item.NodeTypeId == NodeTypeIds.Connection));
                 }
                 finally
                 {
@@ -184,12 +184,12 @@ namespace CloudAdminConsole.Tests
                 {
                     ConfigDataAccessor.ResetCachedSettings();
                 }
-                Assert.Equal(new[] { "lnx01;lnx01.example.local;SSH", "win01;win01.example.local;RDP" }, File.ReadAllLines(file).Skip(1).OrderBy(cp => cp));
+                Assert.Equal(new[] { "lnx01;lnx01.example.local;SSH", "win01;win01.example.local;RDP" }, File.ReadAllLines(file).Skip(1).OrderBy(line => line));
 
                 BaseItem target = MainWindow.AddItem(ConnectionManager.ID_CONNECTIONS_ROOT, NodeTypeIds.FolderConnections, "Target");
                 ImportCsv(desktop, target.ItemId, file);
                 Assert.Equal(new[] { "lnx01 SSH", "win01 RDP" }, DataAccessor.BaseItemGetChilds(target.ItemId)
-                    .Select(cp => cp.Text + " " + StandardItemHelper.GetConnection(cp.ItemId, false).ConnectionProperties.Protocol).OrderBy(cp => cp));
+                    .Select(item => item.Text + " " + StandardItemHelper.GetConnection(item.ItemId, false).ConnectionProperties.Protocol).OrderBy(text => text));
             });
         }
 

@@ -35,7 +35,7 @@ namespace CloudAdminConsole.Tests
                 MainWindow.Select(tree, ConnectionManager.ID_CONNECTIONS_ROOT);
                 BarSubItem menuNew = MainWindow.Field<BarSubItem>(desktop, "barButtonItemNew");
                 Assert.True(menuNew.Enabled);
-                Assert.Contains(menuNew.ItemLinks.Cast<BarItemLink>(), cp => cp.Item.Caption == NodeTypesAccessor.GetNodeType(NodeTypeIds.Connection).Text);
+                Assert.Contains(menuNew.ItemLinks.Cast<BarItemLink>(), link => link.Item.Caption == NodeTypesAccessor.GetNodeType(NodeTypeIds.Connection).Text);
 
                 BarSubItem menu = MainWindow.Field<BarSubItem>(desktop, "barSubItemFavorites");
                 MainWindow.Call(menu, "OnPopup");
@@ -44,7 +44,7 @@ namespace CloudAdminConsole.Tests
                 MainWindow.AnswerMessageBox(DialogResult.OK);
                 entry.PerformClick();
                 // the linked connection is connected: without a protocol plug-in here, that ends in its error message
-                Assert.Contains(MessagesAccessor.Messages.GetAllMessages(), cp => cp.Header == "web01" && cp.Type == MessageTypes.Error);
+                Assert.Contains(MessagesAccessor.Messages.GetAllMessages(), message => message.Header == "web01" && message.Type == MessageTypes.Error);
 
                 tree.FocusedNode = TreeListHelper.GetNodeById(tree.Nodes, link.ItemId);
                 MainWindow.AnswerMessageBox(DialogResult.Yes);

@@ -38,7 +38,7 @@ namespace CloudAdminConsole.Tests
 
                 // Key 5: the user name of the credential's properties.
                 ComboBoxEdit attribute = MainWindow.Field<ComboBoxEdit>(find, "comboBoxEditAttribute");
-                attribute.SelectedItem = attribute.Properties.Items.Cast<KeyValueIntString>().Single(cp => cp.Key == 5);
+                attribute.SelectedItem = attribute.Properties.Items.Cast<KeyValueIntString>().Single(entry => entry.Key == 5);
                 Assert.Equal(new[] { "web-admin" }, Search(find, "administrator"));
 
                 Rectangle cell = MainWindow.Field<GridControl>(find, "gridControl1").GetCellDisplayRectangle(0, 0, false);
@@ -56,7 +56,7 @@ namespace CloudAdminConsole.Tests
             while (timer.Enabled)
                 Application.DoEvents();
             DataTable rows = (DataTable)MainWindow.Field<GridControl>(find, "gridControl1").DataSource;
-            return rows.Rows.Cast<DataRow>().Select(cp => (string)cp["DisplayName"]).ToArray();
+            return rows.Rows.Cast<DataRow>().Select(row => (string)row["DisplayName"]).ToArray();
         }
     }
 }

@@ -112,7 +112,7 @@ namespace CloudAdminConsole.Tests
         {
             m_Listener.Stop();
             lock (m_Certificates)
-                m_Untrust.ForEach(cp => cp());
+                m_Untrust.ForEach(untrust => untrust());
         }
 
         private X509Certificate2 Certificate(string host)

@@ -29,12 +29,12 @@ namespace CloudAdminConsole.Tests
                 MainWindow.Call(desktop, "barButtonItemFind_ItemClick", null, null);
                 MainWindow.Call(desktop, "barButtonItemLayoutsViews_ItemClick", null, null);
                 LayoutsViewsControl layouts = MainWindow.Field<LayoutsViewsControl>(desktop, "m_LayoutsViewsControl");
-                layouts.TreeList.FocusedNode = MainWindow.AllNodes(layouts.TreeList.Nodes).First(cp => ((IBaseItem)cp.Tag).NodeTypeId == NodeTypeIds.FolderLayouts);
+                layouts.TreeList.FocusedNode = MainWindow.AllNodes(layouts.TreeList.Nodes).First(node => ((IBaseItem)node.Tag).NodeTypeId == NodeTypeIds.FolderLayouts);
                 MainWindow.WhenShown<CustomPropertiesDialog>(dialog =>
                 {
                     TreeList pages = MainWindow.Field<TreeList>(dialog, "treeList1");
                     MainWindow.Field<TextEdit>(Page(pages, NodeRolePropertyIds.BaseProperties).PropertyControl, "m_Name").Text = "Work";
-                    pages.FocusedNode = MainWindow.AllNodes(pages.Nodes).First(cp => cp.Tag == Page(pages, NodeRolePropertyIds.Layout_General));
+                    pages.FocusedNode = MainWindow.AllNodes(pages.Nodes).First(node => node.Tag == Page(pages, NodeRolePropertyIds.Layout_General));
                     MainWindow.Field<SimpleButton>(dialog, "simpleButtonOK").PerformClick();
                 });
                 layouts.NewItemClick(NodeTypesAccessor.GetNodeType(NodeTypeIds.Layout));
@@ -56,7 +56,7 @@ namespace CloudAdminConsole.Tests
             {
                 BarSubItem menu = MainWindow.Field<BarSubItem>(desktop, "barSubItemLayouts");
                 MainWindow.Call(menu, "OnPopup");
-                menu.ItemLinks.Cast<BarItemLink>().Single(cp => cp.Item.Caption == "Work").Item.PerformClick();
+                menu.ItemLinks.Cast<BarItemLink>().Single(link => link.Item.Caption == "Work").Item.PerformClick();
                 Assert.True(FindShown(desktop));
             });
         }
@@ -64,12 +64,12 @@ namespace CloudAdminConsole.Tests
         private static bool FindShown(Desktop desktop)
         {
             return MainWindow.Field<DockManager>(desktop, "dockManager1").Panels.Cast<DockPanel>()
-                .Any(cp => cp.Controls.OfType<CloudAdminUI.DockControls.FindControl>().Any() && cp.Visibility == DockVisibility.Visible);
+                .Any(panel => panel.Controls.OfType<CloudAdminUI.DockControls.FindControl>().Any() && panel.Visibility == DockVisibility.Visible);
         }
 
         private static INodeRoleProperties Page(TreeList pages, System.Guid pageId)
         {
-            return MainWindow.AllNodes(pages.Nodes).Select(cp => cp.Tag).OfType<INodeRoleProperties>().First(cp => cp.RolePropertiesId == pageId);
+            return MainWindow.AllNodes(pages.Nodes).Select(node => node.Tag).OfType<INodeRoleProperties>().First(properties => properties.RolePropertiesId == pageId);
         }
     }
 }

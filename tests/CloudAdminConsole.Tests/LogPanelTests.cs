@@ -88,7 +88,7 @@ namespace CloudAdminConsole.Tests
         private static List<string> Cells(Control panel)
         {
             GridControl grid = MainWindow.AllControls(panel).OfType<GridControl>().Single();
-            return grid.Rows.Cast<DataGridViewRow>().SelectMany(cp => cp.Cells.Cast<DataGridViewCell>()).Select(cp => Convert.ToString(cp.FormattedValue)).ToList();
+            return grid.Rows.Cast<DataGridViewRow>().SelectMany(row => row.Cells.Cast<DataGridViewCell>()).Select(cell => Convert.ToString(cell.FormattedValue)).ToList();
         }
     }
 }

@@ -147,7 +147,7 @@ namespace CloudAdminConsole.Tests
             for (Type type = owner.GetType(); type != null; type = type.BaseType)
             {
                 MethodInfo info = type.GetMethods(BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public)
-                    .FirstOrDefault(cp => cp.Name == method && cp.GetParameters().Length == args.Length);
+                    .FirstOrDefault(candidate => candidate.Name == method && candidate.GetParameters().Length == args.Length);
                 if (info != null)
                     return info.Invoke(info.IsStatic ? null : owner, args);
             }
@@ -163,7 +163,7 @@ namespace CloudAdminConsole.Tests
             Timer timer = new Timer { Interval = 200 };
             timer.Tick += (sender, e) =>
             {
-                T form = Application.OpenForms.OfType<T>().FirstOrDefault(cp => cp.Visible && !cp.IsDisposed);
+                T form = Application.OpenForms.OfType<T>().FirstOrDefault(openForm => openForm.Visible && !openForm.IsDisposed);
                 if (form == null)
                     return;
                 timer.Stop();
@@ -188,8 +188,8 @@ namespace CloudAdminConsole.Tests
         {
             edit.ShowPopup();
             ListView list = edit.GetPopupEditForm().Controls.OfType<ListView>().Single();
-            List<string> rows = list.Items.Cast<ListViewItem>().Select(cp => cp.Text).ToList();
-            list.Items.Cast<ListViewItem>().Single(cp => cp.Text == text).Selected = true;
+            List<string> rows = list.Items.Cast<ListViewItem>().Select(listItem => listItem.Text).ToList();
+            list.Items.Cast<ListViewItem>().Single(listItem => listItem.Text == text).Selected = true;
             edit.ClosePopup();
             return rows;
         }
@@ -231,7 +231,7 @@ namespace CloudAdminConsole.Tests
         /// <summary>Clicks the first enabled, visible button with that text inside the parent (none: nothing happens).</summary>
         public static void Click(Control parent, string text)
         {
-            AllControls(parent).OfType<IButtonControl>().FirstOrDefault(cp => ((Control)cp).Text == text && ((Control)cp).Enabled && ((Control)cp).Visible)?.PerformClick();
+            AllControls(parent).OfType<IButtonControl>().FirstOrDefault(button => ((Control)button).Text == text && ((Control)button).Enabled && ((Control)button).Visible)?.PerformClick();
         }
 
         /// <summary>
@@ -243,7 +243,7 @@ namespace CloudAdminConsole.Tests
             Timer timer = new Timer { Interval = 200 };
             timer.Tick += (sender, e) =>
             {
-                Form box = Application.OpenForms.Cast<Form>().LastOrDefault(cp => cp.Modal && cp.Visible && cp.GetType().Name == "MessageBoxForm");
+                Form box = Application.OpenForms.Cast<Form>().LastOrDefault(openForm => openForm.Modal && openForm.Visible && openForm.GetType().Name == "MessageBoxForm");
                 if (box == null)
                     return;
                 timer.Dispose();
@@ -308,7 +308,7 @@ namespace CloudAdminConsole.Tests
         {
             m_Timer.Tick += (sender, e) =>
             {
-                foreach (Form box in Application.OpenForms.Cast<Form>().Where(cp => cp.Modal && cp.Visible && cp.GetType().Name == "MessageBoxForm").ToList())
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(openForm => openForm.Modal && openForm.Visible && openForm.GetType().Name == "MessageBoxForm").ToList())
                 {
                     Texts.Add(box.Text + ": " + box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(box));
                     box.DialogResult = answer;

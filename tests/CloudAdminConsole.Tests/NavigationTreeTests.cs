@@ -26,9 +26,9 @@ namespace CloudAdminConsole.Tests
                 desktop.RefreshTreeLists();
 
                 TreeList tree = desktop.NavigationTreeList;
-                Assert.Equal(new[] { "Credentials", "Connections", "Applications", "Favorites" }, tree.Nodes.Cast<TreeListNode>().Select(cp => cp.GetValue("Text")));
+                Assert.Equal(new[] { "Credentials", "Connections", "Applications", "Favorites" }, tree.Nodes.Cast<TreeListNode>().Select(node => node.GetValue("Text")));
                 TreeListNode rootNode = TreeListHelper.GetNodeById(tree.Nodes, root);
-                Assert.Equal(new[] { "Old", "Servers" }, rootNode.Nodes.Cast<TreeListNode>().Select(cp => cp.GetValue("Text")));
+                Assert.Equal(new[] { "Old", "Servers" }, rootNode.Nodes.Cast<TreeListNode>().Select(node => node.GetValue("Text")));
                 object navigation = MainWindow.Field<object>(desktop, "m_NavigationControl");
                 MainWindow.Call(navigation, "MenuItemExpandAll_Click", null, EventArgs.Empty);
                 tree.FocusedNode = TreeListHelper.GetNodeById(tree.Nodes, old);

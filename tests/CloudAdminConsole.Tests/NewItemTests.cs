@@ -38,12 +38,12 @@ namespace CloudAdminConsole.Tests
                 Panel pages = MainWindow.Field<Panel>(dialog, "panelDetailControl");
                 MainWindow.Field<TextEdit>(pages.Controls[0], "m_Name").Text = name;
                 TreeList pageTree = MainWindow.Field<TreeList>(dialog, "treeList1");
-                pageTree.FocusedNode = MainWindow.AllNodes(pageTree.Nodes).First(cp => (cp.Tag as INodeRoleProperties)?.RolePropertiesId == pageId);
+                pageTree.FocusedNode = MainWindow.AllNodes(pageTree.Nodes).First(node => (node.Tag as INodeRoleProperties)?.RolePropertiesId == pageId);
                 fill(pages.Controls[0]);
                 created = dialog.LastCreatedGuid;
                 MainWindow.Field<SimpleButton>(dialog, "simpleButtonOK").PerformClick();
             });
-            menuNew.Items.OfType<DXMenuItem>().First(cp => ((INodeType)cp.Tag).NodeTypeId == typeId).PerformClick();
+            menuNew.Items.OfType<DXMenuItem>().First(menuEntry => ((INodeType)menuEntry.Tag).NodeTypeId == typeId).PerformClick();
             IBaseItem item = DataAccessor.BaseItemGet(created);
             Assert.Equal(parentId, item.ParentItemId);
             Assert.Equal(name, item.Text);
@@ -52,7 +52,7 @@ namespace CloudAdminConsole.Tests
 
         private static Guid Root(Guid nodeTypeId)
         {
-            return DataAccessor.BaseItemGetAll().First(cp => cp.ParentItemId == Guid.Empty && cp.NodeTypeId == nodeTypeId).ItemId;
+            return DataAccessor.BaseItemGetAll().First(item => item.ParentItemId == Guid.Empty && item.NodeTypeId == nodeTypeId).ItemId;
         }
 
         private static T Stored<T>(IBaseItem item, Guid pageId)

@@ -88,7 +88,7 @@ namespace CloudAdminConsole.Tests
                 }
 
                 // without the SSH plug-in each connect ends in its error message
-                Assert.Single(MessagesAccessor.Messages.GetAllMessages(), cp => cp.Header == "srv-enter" && cp.Type == MessageTypes.Error);
+                Assert.Single(MessagesAccessor.Messages.GetAllMessages(), message => message.Header == "srv-enter" && message.Type == MessageTypes.Error);
             });
         }
 
@@ -104,7 +104,7 @@ namespace CloudAdminConsole.Tests
             QuickConnectControl quickConnect = OpenQuickConnect(desktop);
             MainWindow.Field<LookUpEdit>(quickConnect, "lookUpEditServername").Text = server;
             ImageComboBoxEdit protocol = MainWindow.Field<ImageComboBoxEdit>(quickConnect, "imageComboBoxEditProtocol");
-            protocol.SelectedIndex = protocol.Properties.Items.Cast<ImageComboBoxItem>().ToList().FindIndex(cp => cp.Description == protocolName);
+            protocol.SelectedIndex = protocol.Properties.Items.Cast<ImageComboBoxItem>().ToList().FindIndex(comboItem => comboItem.Description == protocolName);
             return quickConnect;
         }
     }

@@ -37,22 +37,22 @@ namespace CloudAdminConsole.Tests
                     Type(groups, "Operators");
                     MainWindow.WhenShown<DialogUsersAndGroups>(users =>
                     {
-                        MainWindow.Field<ListView>(users, "m_Available").Items.Cast<ListViewItem>().First(cp => cp.Text == "root").Selected = true;
+                        MainWindow.Field<ListView>(users, "m_Available").Items.Cast<ListViewItem>().First(listItem => listItem.Text == "root").Selected = true;
                         MainWindow.Field<SimpleButton>(users, "m_ButtonAdd").PerformClick();
                         MainWindow.Field<SimpleButton>(users, "m_ButtonOK").PerformClick();
                     });
                     MainWindow.Call(dialog, "BarButtonItemADUser_ItemClick", null, null);
-                    Assert.Equal(new[] { "root" }, Group("Operators").GroupUsers.Select(cp => cp.Username));
-                    MainWindow.Select(groups, groups.Nodes.Cast<TreeListNode>().Single(cp => (string)cp.GetValue("Name") == "Operators").Nodes[0]);
+                    Assert.Equal(new[] { "root" }, Group("Operators").GroupUsers.Select(user => user.Username));
+                    MainWindow.Select(groups, groups.Nodes.Cast<TreeListNode>().Single(node => (string)node.GetValue("Name") == "Operators").Nodes[0]);
                     MainWindow.AnswerMessageBox(DialogResult.Yes);
                     MainWindow.Field<SimpleButton>(dialog, "simpleButtonRemove").PerformClick();
                     Assert.Empty(Group("Operators").GroupUsers);
 
-                    MainWindow.Select(groups, groups.Nodes.Cast<TreeListNode>().Single(cp => (string)cp.GetValue("Name") == "Operators"));
+                    MainWindow.Select(groups, groups.Nodes.Cast<TreeListNode>().Single(node => (string)node.GetValue("Name") == "Operators"));
                     MainWindow.WhenShown<SecurityGlobalAssignments>(rights =>
                     {
                         TreeList tree = MainWindow.Field<TreeList>(rights, "treeList1");
-                        MainWindow.AllNodes(tree.Nodes).First(cp => (cp.Tag as ItemSecurityType)?.SecurityIdent == SecurityIdents.QuickConnect).Checked = true;
+                        MainWindow.AllNodes(tree.Nodes).First(node => (node.Tag as ItemSecurityType)?.SecurityIdent == SecurityIdents.QuickConnect).Checked = true;
                         MainWindow.Field<SimpleButton>(rights, "simpleButtonOK").PerformClick();
                     });
                     MainWindow.Field<SimpleButton>(dialog, "simpleButtonDetails").PerformClick();
@@ -64,9 +64,9 @@ namespace CloudAdminConsole.Tests
                 MainWindow.WhenShown<CustomPropertiesDialog>(dialog =>
                 {
                     TreeList pages = MainWindow.Field<TreeList>(dialog, "treeList1");
-                    pages.FocusedNode = MainWindow.AllNodes(pages.Nodes).First(cp => (cp.Tag as INodeRoleProperties)?.RolePropertiesId == NodeRolePropertyIds.BaseSecurity);
+                    pages.FocusedNode = MainWindow.AllNodes(pages.Nodes).First(node => (node.Tag as INodeRoleProperties)?.RolePropertiesId == NodeRolePropertyIds.BaseSecurity);
                     CheckedListBox rights = MainWindow.Field<CheckedListBox>(MainWindow.Field<Panel>(dialog, "panelDetailControl").Controls[0], "m_Rights");
-                    rights.SetItemChecked(rights.Items.Cast<object>().ToList().FindIndex(cp => cp.ToString() == "Operators: Read"), true);
+                    rights.SetItemChecked(rights.Items.Cast<object>().ToList().FindIndex(entry => entry.ToString() == "Operators: Read"), true);
                     MainWindow.Field<SimpleButton>(dialog, "simpleButtonOK").PerformClick();
                 });
                 MainWindow.Call(MainWindow.Field<object>(desktop, "m_NavigationControl"), "MenuItemProperties_Click", null, EventArgs.Empty);
@@ -74,11 +74,11 @@ namespace CloudAdminConsole.Tests
 
                 GroupsDialog(desktop, (dialog, groups) =>
                 {
-                    MainWindow.Select(groups, groups.Nodes.Cast<TreeListNode>().Single(cp => (string)cp.GetValue("Name") == "Operators"));
+                    MainWindow.Select(groups, groups.Nodes.Cast<TreeListNode>().Single(node => (string)node.GetValue("Name") == "Operators"));
                     MainWindow.AnswerMessageBox(DialogResult.Yes);
                     MainWindow.Field<SimpleButton>(dialog, "simpleButtonRemove").PerformClick();
                 });
-                Assert.Null(DataAccessor.SecurityGroupGetAll().Find(cp => cp.Groupname == "Operators"));
+                Assert.Null(DataAccessor.SecurityGroupGetAll().Find(group => group.Groupname == "Operators"));
             });
         }
 
@@ -97,16 +97,16 @@ namespace CloudAdminConsole.Tests
                 Assert.NotNull(TreeListHelper.GetNodeById(desktop.NavigationTreeList.Nodes, folder));
                 GroupsDialog(desktop, (dialog, groups) =>
                 {
-                    TreeListNode administrators = groups.Nodes.Cast<TreeListNode>().Single(cp => ((SecurityGroup)cp.Tag).GroupId == SecurityGroup.AdminGroupId);
+                    TreeListNode administrators = groups.Nodes.Cast<TreeListNode>().Single(node => ((SecurityGroup)node.Tag).GroupId == SecurityGroup.AdminGroupId);
                     MainWindow.Select(groups, administrators);
                     MainWindow.WhenShown<DialogUsersAndGroups>(users =>
                     {
-                        MainWindow.Field<ListView>(users, "m_Available").Items.Cast<ListViewItem>().First(cp => cp.Text == "root").Selected = true;
+                        MainWindow.Field<ListView>(users, "m_Available").Items.Cast<ListViewItem>().First(listItem => listItem.Text == "root").Selected = true;
                         MainWindow.Field<SimpleButton>(users, "m_ButtonAdd").PerformClick();
                         MainWindow.Field<SimpleButton>(users, "m_ButtonOK").PerformClick();
                     });
                     MainWindow.Call(dialog, "BarButtonItemADUser_ItemClick", null, null);
-                    MainWindow.Select(groups, administrators.Nodes.Cast<TreeListNode>().Single(cp => ((SecurityGroupUsers)cp.Tag).Username == "alice"));
+                    MainWindow.Select(groups, administrators.Nodes.Cast<TreeListNode>().Single(node => ((SecurityGroupUsers)node.Tag).Username == "alice"));
                     MainWindow.AnswerMessageBox(DialogResult.Yes);
                     MainWindow.Field<SimpleButton>(dialog, "simpleButtonRemove").PerformClick();
                 });
@@ -145,15 +145,15 @@ namespace CloudAdminConsole.Tests
             MainWindow.WhenShown<CustomPropertiesDialog>(dialog =>
             {
                 TreeList pages = MainWindow.Field<TreeList>(dialog, "treeList1");
-                pages.FocusedNode = MainWindow.AllNodes(pages.Nodes).First(cp => (cp.Tag as INodeRoleProperties)?.RolePropertiesId == NodeRolePropertyIds.EnvironmentSettings_Permissions);
-                MainWindow.Field<Panel>(dialog, "panelDetailControl").Controls[0].Controls.OfType<CheckEdit>().Single(cp => cp.Text == "Activate Permissions").Checked = true;
+                pages.FocusedNode = MainWindow.AllNodes(pages.Nodes).First(node => (node.Tag as INodeRoleProperties)?.RolePropertiesId == NodeRolePropertyIds.EnvironmentSettings_Permissions);
+                MainWindow.Field<Panel>(dialog, "panelDetailControl").Controls[0].Controls.OfType<CheckEdit>().Single(checkEdit => checkEdit.Text == "Activate Permissions").Checked = true;
                 MainWindow.Field<SimpleButton>(dialog, "simpleButtonOK").PerformClick();
             });
             MainWindow.Call(desktop, "barButtonItemSettings_ItemClick", null, null);
             Application.DoEvents();
             Assert.True(ConfigDataAccessor.PermissionsSettings.ActivatePermissions);
             Assert.True(MainWindow.Field<BarButtonItem>(desktop, "barButtonItemSecurityGroups").Enabled);
-            Assert.Equal(new[] { "alice" }, Group("Administrators").GroupUsers.Select(cp => cp.Username));
+            Assert.Equal(new[] { "alice" }, Group("Administrators").GroupUsers.Select(user => user.Username));
         }
 
         /// <summary>Administration > Security groups; the steps run on the open dialog, then it is closed.</summary>
@@ -169,7 +169,7 @@ namespace CloudAdminConsole.Tests
 
         private static SecurityGroup Group(string name)
         {
-            return DataAccessor.SecurityGroupGetAll().Single(cp => cp.Groupname == name);
+            return DataAccessor.SecurityGroupGetAll().Single(group => group.Groupname == name);
         }
 
         /// <summary>Types the name into the open cell editor and presses Enter.</summary>

@@ -26,7 +26,7 @@ namespace CloudAdminConsole.Tests
                 {
                     Control page = MainWindow.Field<Panel>(dialog, "panelDetailControl").Controls[0];
                     Assert.IsType<ApplicationSettingsControl>(page);
-                    page.Controls.OfType<CheckEdit>().Single(cp => cp.Text == "Show Active Tab In Window Title").Checked = true;
+                    page.Controls.OfType<CheckEdit>().Single(checkEdit => checkEdit.Text == "Show Active Tab In Window Title").Checked = true;
                     MainWindow.Field<SimpleButton>(dialog, "simpleButtonOK").PerformClick();
                 });
                 MainWindow.Call(desktop, "barButtonItemSettings_ItemClick", null, null);

@@ -26,7 +26,7 @@ namespace CloudAdminConsole.Tests
                 Timer timer = new Timer { Interval = 200 };
                 timer.Tick += (sender, e) =>
                 {
-                    foreach (Form form in Application.OpenForms.Cast<Form>().Where(cp => cp.Modal).ToArray())
+                    foreach (Form form in Application.OpenForms.Cast<Form>().Where(openForm => openForm.Modal).ToArray())
                         form.DialogResult = DialogResult.OK;
                 };
                 timer.Start();
@@ -36,7 +36,7 @@ namespace CloudAdminConsole.Tests
                 timer.Stop();
 
                 Assert.True(args.BringToForeground);
-                Assert.Contains(((MessageHandler)MessagesAccessor.Messages).GetAllMessages(), cp => cp.Text.Contains("night shift"));
+                Assert.Contains(((MessageHandler)MessagesAccessor.Messages).GetAllMessages(), message => message.Text.Contains("night shift"));
             });
         }
     }

@@ -35,10 +35,10 @@ namespace CloudAdminConsole.Tests
                 ComponentsCheckControl check = MainWindow.Field<ComponentsCheckControl>(desktop, "m_ComponentCheckControl");
                 TablePanel table = MainWindow.Field<TablePanel>(check, "tablePanel1");
                 Assert.True(table.Visible);
-                List<string> texts = MainWindow.AllControls(table).OfType<LabelControl>().Select(cp => cp.Text).ToList();
+                List<string> texts = MainWindow.AllControls(table).OfType<LabelControl>().Select(label => label.Text).ToList();
                 Assert.Contains("Components Check", texts);
                 Assert.Contains("Display Setup", texts);
-                Assert.Contains(texts, cp => cp.Contains("Total Monitors"));
+                Assert.Contains(texts, text => text.Contains("Total Monitors"));
 
                 // a personal item whose folder is gone (no security groups: the user is no administrator)
                 // the optimizer's second step finds it and removes it
@@ -68,7 +68,7 @@ namespace CloudAdminConsole.Tests
                 MainWindow.AnswerMessageBox(DialogResult.OK);
                 MainWindow.Call(desktop, "barButtonItemAbout_ItemClick", null, null);
                 Assert.Equal("Company", company);
-                Assert.Contains(MessagesAccessor.Messages.GetAllMessages(), cp => cp.Type == MessageTypes.Warning && cp.Text.Contains("Error reading LicenseFile"));
+                Assert.Contains(MessagesAccessor.Messages.GetAllMessages(), message => message.Type == MessageTypes.Warning && message.Text.Contains("Error reading LicenseFile"));
 
                 // the release notes shipped in CloudAdminResources, loaded from the folder the program starts in
                 string started = Environment.CurrentDirectory;

@@ -122,7 +122,7 @@ namespace CloudAdminConsole.Tests
             System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 200 };
             timer.Tick += (sender, e) =>
             {
-                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(cp => cp.Modal && cp.Visible);
+                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(openForm => openForm.Modal && openForm.Visible);
                 if (box == null)
                     return;
                 timer.Dispose();

@@ -35,7 +35,7 @@ namespace CloudAdminConsole.Tests
                 menu.PerformClick();
 
                 // and switches to it from the menu
-                BarCheckItem lab = menu.ItemLinks.Cast<BarItemLink>().Select(cp => cp.Item).OfType<BarCheckItem>().Single(cp => cp.Caption == "Lab");
+                BarCheckItem lab = menu.ItemLinks.Cast<BarItemLink>().Select(link => link.Item).OfType<BarCheckItem>().Single(item => item.Caption == "Lab");
                 lab.PerformClick();
                 Guid id = ((WorkingProfileSettings)lab.Tag).Id;
                 Assert.Equal(id, ConfigDataAccessor.InternalSettings.ActiveWorkingProfile);
@@ -54,7 +54,7 @@ namespace CloudAdminConsole.Tests
 
                 Assert.Empty(ConfigDataAccessor.WorkingProfileSettings);
                 Assert.Equal(Guid.Empty, ConfigDataAccessor.InternalSettings.ActiveWorkingProfile);
-                Assert.Equal(new[] { CloudAdminResources.Resources.ComboBox_None }, menu.ItemLinks.Cast<BarItemLink>().Select(cp => cp.Item.Caption));
+                Assert.Equal(new[] { CloudAdminResources.Resources.ComboBox_None }, menu.ItemLinks.Cast<BarItemLink>().Select(link => link.Item.Caption));
                 Assert.True(((BarCheckItem)menu.ItemLinks.Cast<BarItemLink>().Single().Item).Checked);
                 Assert.False(MainWindow.Field<PanelControl>(navigation, "panelWorkingProfile").Visible);
             });
