@@ -1377,7 +1377,7 @@ namespace cyvatro.net
 					{
 						// Each reader row becomes one table row holding an icon, the system name
 						// and the user, and the row is finished by the appended resource string.
-						IgnoredMessages.InnerHtml += "<tr style=\"white-space:normal;\" bgcolor='white'><td><img src='images/Diskette2.gif' border='0' alt='Save' width='21' height='20'></td><td style=\"white-space:normal;\">" + myReader["Systemname"].ToString() + "<td style=\"white-space:normal;\">" +  myReader["mUser"].ToString() + ResourceStrings.LookupString(2117589639);
+						IgnoredMessages.InnerHtml += "<tr style=\"white-space:normal;\" bgcolor='white'><td><img src='images/Diskette2.gif' border='0' alt='Save' width='21' height='20'></td><td style=\"white-space:normal;\">" + HttpUtility.HtmlEncode(myReader["Systemname"].ToString()) + "<td style=\"white-space:normal;\">" +  HttpUtility.HtmlEncode(myReader["mUser"].ToString()) + ResourceStrings.LookupString(2117589639);
 					}
 				}
 				this.mySQLConnect.sqlConnection.Close();
