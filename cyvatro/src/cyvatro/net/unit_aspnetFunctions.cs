@@ -255,7 +255,10 @@ namespace cyvatro.net {
 
     public static void CheckSecurity() {
       SecurityPermission SecPerm = new SecurityPermission(PermissionState.Unrestricted);
-      if (!SecPerm.IsUnrestricted()) {
+      try {
+        SecPerm.Demand();
+      }
+      catch (SecurityException) {
         throw new InvalidOperationException(MESSAGES.NO_PERMISSIONS);
       }
     }
