@@ -72,22 +72,10 @@ namespace PlugInHttpChromium.Controls
             try {
                 if (Cef.IsInitialized == null || !(bool)Cef.IsInitialized) {
                     CefSettings settings = new CefSettings() { CachePath = HttpConfigDataAccessor.HttpSettings.CacheFolderForEdge };
-                    settings.IgnoreCertificateErrors = IgnoreCertificateWarning;
                     if (m_HttpConnectionProps != null && !string.IsNullOrEmpty(m_HttpConnectionProps.Language))
                     {
                         settings.Locale = m_HttpConnectionProps.Language;
                     }
-                    try
-                    {
-                        if (settings.IgnoreCertificateErrors)
-                        {
-                            settings.CefCommandLineArgs.Add("ignore-certificate-errors", "1");
-                        }
-                    }
-                    catch (Exception ex)
-                    {
-                    }
-
                     settings.CefCommandLineArgs.Add("enable-media-stream");
                     settings.CefCommandLineArgs.Add("use-fake-ui-for-media-stream");
                     settings.CefCommandLineArgs.Add("enable-usermedia-screen-capturing");
@@ -153,7 +141,7 @@ namespace PlugInHttpChromium.Controls
                 }
             }
 
-            chromiumBrowser.RequestHandler = new CustomRequestHandler("", "", m_ConnectionParams, destination);
+            chromiumBrowser.RequestHandler = new CustomRequestHandler("", "", m_ConnectionParams, destination, IgnoreCertificateWarning);
 
         }
 

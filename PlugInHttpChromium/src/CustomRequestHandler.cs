@@ -7,7 +7,8 @@ namespace PlugInHttpChromium.Controls
 {
     /// <summary>
     /// Answers a server's log-in with the given user name and password (none when empty) and, in
-    /// kiosk mode, lets the browser go to no address outside the connection's destination.
+    /// kiosk mode, lets the browser go to no address outside the connection's destination; a page of a
+    /// server with an untrusted certificate loads only when the connection ignores certificate warnings.
     /// </summary>
     public class CustomRequestHandler : CefSharp.Handler.RequestHandler
     {
@@ -15,13 +16,15 @@ namespace PlugInHttpChromium.Controls
         private readonly string m_Password;
         private readonly ConnectionParameter m_ConnectionParams;
         private readonly string m_KioskDestination;
+        private readonly bool m_IgnoreCertificateErrors;
 
-        public CustomRequestHandler(string username, string password, ConnectionParameter connParams, string kioskDestination)
+        public CustomRequestHandler(string username, string password, ConnectionParameter connParams, string kioskDestination, bool ignoreCertificateErrors)
         {
             m_Username = username;
             m_Password = password;
             m_ConnectionParams = connParams;
             m_KioskDestination = kioskDestination;
+            m_IgnoreCertificateErrors = ignoreCertificateErrors;
         }
 
         public override bool OnBeforeBrowse(IWebBrowser chromiumWebBrowser, IFrame frame, IRequest request, bool userGesture, bool isRedirect)
@@ -40,6 +43,16 @@ namespace PlugInHttpChromium.Controls
                 return false;
             }
             callback.Continue(m_Username, m_Password);
+            return true;
+        }
+
+        public override bool OnCertificateError(IWebBrowser chromiumWebBrowser, string requestUrl, IRequestCallback callback)
+        {
+            if (!m_IgnoreCertificateErrors)
+            {
+                return false;
+            }
+            callback.Continue(true);
             return true;
         }
     }

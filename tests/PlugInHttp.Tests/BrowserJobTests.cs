@@ -163,6 +163,26 @@ namespace PlugInHttp.Tests
         }
 
         [Fact]
+        public void AChromiumConnectionThatIgnoresCertificateWarningsLeavesTheNextOneStrict()
+        {
+            if (Web.RunBesideProgram())
+                return;
+            Open("web-certificate-chromium", desktop =>
+            {
+                using (WebServer server = new WebServer(true))
+                {
+                    BaseItem lenient = Web.AddConnection("Lenient", server.Root + "/about", new HttpConnectionProperties { UseStandardBrowser = false, BrowserType = BrowserTypes.Chromium, IgnoreSecurityCertGecko = true });
+                    HttpClientControl client = Web.Client(Web.Open(desktop, lenient));
+                    Web.WaitFor(() => Web.Text(client).Contains("About this site."), () => Web.Text(client));
+
+                    BaseItem strict = Web.AddConnection("Strict", server.Root + "/about", new HttpConnectionProperties { UseStandardBrowser = false, BrowserType = BrowserTypes.Chromium });
+                    client = Web.Client(Web.Open(desktop, strict));
+                    Web.WaitFor(() => Web.Text(client).Contains("not trusted"), () => Web.Text(client));
+                }
+            });
+        }
+
+        [Fact]
         public void TheComponentCheckTellsWhetherInternetExplorerShowsPagesInItsStandardsMode()
         {
             if (Web.RunBesideProgram())

@@ -40,9 +40,10 @@ namespace PlugInHttp.Controls
             {
                 if (!Cef.IsInitialized)
                 {
-                    Cef.Initialize(new CefSettings() { IgnoreCertificateErrors = httpConnProps.IgnoreSecurityCertGecko });
+                    Cef.Initialize(new CefSettings());
                 }
                 chromiumBrowser = new ChromiumWebBrowser(connParams.ConnectionProperties.Destination, null);
+                this.chromiumBrowser.RequestHandler = new CertificateRequestHandler(httpConnProps.IgnoreSecurityCertGecko);
                 this.chromiumBrowser.Name = "chromiumWebBrowser1";
                 this.chromiumBrowser.TabIndex = 0;
                 this.chromiumBrowser.AddressChanged += ChromiumBrowser_AddressChanged;
@@ -101,6 +102,27 @@ namespace PlugInHttp.Controls
 
         public void AuthenticateUsernamePwd(string username, string password)
         {
+        }
+
+        /// <summary>A page of a server with an untrusted certificate loads only when the connection ignores certificate warnings.</summary>
+        private class CertificateRequestHandler : CefSharp.Handler.RequestHandler
+        {
+            private readonly bool m_IgnoreCertificateErrors;
+
+            public CertificateRequestHandler(bool ignoreCertificateErrors)
+            {
+                m_IgnoreCertificateErrors = ignoreCertificateErrors;
+            }
+
+            public override bool OnCertificateError(IWebBrowser chromiumWebBrowser, string requestUrl, IRequestCallback callback)
+            {
+                if (!m_IgnoreCertificateErrors)
+                {
+                    return false;
+                }
+                callback.Continue(true);
+                return true;
+            }
         }
     }
 }
