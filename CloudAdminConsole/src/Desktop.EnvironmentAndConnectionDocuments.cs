@@ -351,10 +351,10 @@ namespace CloudAdminConsole
 						do
 						{
 							index--;
-							if (index == i) //break if whole loop in
-								break;
 							if (index < 0)
 								index = panels.Count - 1;
+							if (index == i) //break if whole loop in
+								break;
 							previousPanel = panels[index];
 							if (previousPanel.Visible == true && STANDARD_WINDOWS_GUID.Contains(previousPanel.ID) == false)
 								previousPanelFound = true;

@@ -61,6 +61,23 @@ namespace CloudAdminConsole.Tests
             });
         }
 
+        /// <summary>
+        /// A step of Rotate Windows with the last panel active and no connection panel shown finds
+        /// no panel to show and ends, leaving the active panel as it was.
+        /// </summary>
+        [Fact]
+        public void RotatingWindowsFromTheLastPanelWithNoConnectionShownEnds()
+        {
+            MainWindow.Open("rotate", desktop =>
+            {
+                DockManager dockManager = MainWindow.Field<DockManager>(desktop, "dockManager1");
+                DockPanel last = dockManager.Panels[dockManager.Panels.Count - 1];
+                dockManager.ActivePanel = last;
+                Assert.True(System.Threading.Tasks.Task.Run(() => MainWindow.Call(desktop, "timerRotateWindows_Tick", null, null)).Wait(10000));
+                Assert.Same(last, dockManager.ActivePanel);
+            });
+        }
+
         private static bool FindShown(Desktop desktop)
         {
             return MainWindow.Field<DockManager>(desktop, "dockManager1").Panels.Cast<DockPanel>()
