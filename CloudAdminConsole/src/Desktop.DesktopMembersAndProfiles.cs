@@ -401,9 +401,8 @@ namespace CloudAdminConsole
 
             EnvironmentProtectionTypes oldVal = EnvironmentAccessor.CurrentEnvironment.EnvironmentProtection;
 
-            // Any path that returns early inside the try, such as a cancelled ChangeLoginPwdBefore
-            // or password dialog, skips SetProtectionModeButtons at the end, so the buttons are
-            // not reset on those paths.
+            // A path that returns early inside the try, such as a cancelled ChangeLoginPwdBefore
+            // or password dialog, resets the buttons itself before it returns.
             if (oldVal != val)
             {
                 if (XtraMessageBox.Show(this, Properties.Resources.ChangeProtectionMethod_Question, ProgramName.Fullname, MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes)
@@ -414,14 +413,8 @@ namespace CloudAdminConsole
 
                         if (!DataAccessor.ChangeLoginPwdBefore())
                         {
+                            SetProtectionModeButtons();
                             return;
-                        }
-
-                        // The old environment password is cleared before the new protection is set
-                        // up, so switching away from EnvironmentPassword leaves none behind.
-                        if (oldVal == EnvironmentProtectionTypes.EnvironmentPassword)
-                        {
-                            DataAccessor.ChangeEnvPassword(string.Empty);
                         }
 
                         if (val == EnvironmentProtectionTypes.WindowsAccount)
@@ -453,9 +446,17 @@ namespace CloudAdminConsole
                                 }
                                 else
                                 {
+                                    SetProtectionModeButtons();
                                     return;
                                 }
                             }
+                        }
+
+                        // The old environment password is cleared once the new protection is set
+                        // up, so switching away from EnvironmentPassword leaves none behind.
+                        if (oldVal == EnvironmentProtectionTypes.EnvironmentPassword)
+                        {
+                            DataAccessor.ChangeEnvPassword(string.Empty);
                         }
 
                         // ChangeLoginPwdAfter runs after the new protection is initialized and

@@ -6,6 +6,7 @@ using CloudAdminAPI.Security;
 using CloudAdminCommon.Access;
 using CloudAdminDataAccess;
 using CloudAdminUI.Dialogs;
+using DevExpress.XtraBars;
 using DevExpress.XtraBars.Navigation;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Views.Grid;
@@ -80,6 +81,33 @@ namespace CloudAdminConsole.Tests
                 MainWindow.Call(desktop, "barCheckItemProtectionModeWindowsAccount_CheckedChanged", null, null);
                 Assert.Equal(EnvironmentProtectionTypes.WindowsAccount, EnvironmentAccessor.CurrentEnvironment.EnvironmentProtection);
                 Assert.True(DataAccessor.InitializeWithPassword(string.Empty));
+            });
+        }
+
+        [Fact]
+        public void CancellingTheNewPasswordOfAnotherProtectionKeepsTheEnvironmentPassword()
+        {
+            MainWindow.Open("protection-cancel", desktop =>
+            {
+                MainWindow.AnswerMessageBox(DialogResult.Yes);
+                MainWindow.WhenShown<DialogChangePwd>(dialog =>
+                {
+                    foreach (TextEdit edit in dialog.Controls.OfType<TextEdit>())
+                        edit.Text = "Env-Pwd-1";
+                    dialog.AcceptButton.PerformClick();
+                });
+                MainWindow.Call(desktop, "barCheckItemProtectionModeEnvironmentPwd_CheckedChanged", null, null);
+                Assert.True(DataAccessor.InitializeWithPassword("Env-Pwd-1"));
+
+                // Username/Pwd is clicked and its password dialog cancelled
+                MainWindow.AnswerMessageBox(DialogResult.Yes);
+                MainWindow.WhenShown<DialogChangePwd>(dialog => dialog.DialogResult = DialogResult.Cancel);
+                MainWindow.Field<BarCheckItem>(desktop, "barCheckItemProtectionModeUsernamePwd").Checked = true;
+                Assert.Equal(EnvironmentProtectionTypes.EnvironmentPassword, EnvironmentAccessor.CurrentEnvironment.EnvironmentProtection);
+                Assert.True(MainWindow.Field<BarCheckItem>(desktop, "barCheckItemProtectionModeEnvironmentPwd").Checked);
+                Assert.False(MainWindow.Field<BarCheckItem>(desktop, "barCheckItemProtectionModeUsernamePwd").Checked);
+                Assert.False(DataAccessor.InitializeWithPassword("wrong"));
+                Assert.True(DataAccessor.InitializeWithPassword("Env-Pwd-1"));
             });
         }
 
