@@ -54,6 +54,30 @@ namespace PlugInRDP.Tests
         }
 
         [Fact]
+        public void AnEmptiedPortIsStoredAsZeroInsteadOfFailingTheDialog()
+        {
+            Rdp.Open("rdp-port", desktop =>
+            {
+                foreach (INodeRoleProperties page in NodeRolePropertiesAccessor.GetNodeTypeProperties(NodeTypeIds.Connection).Where(properties => properties.NodeRoleId == NodeRoleIds.RemoteAccessRDP))
+                    ((NodeRoleProperties)page).PropertyControlAssemblyName = typeof(PlugInRdp.PlugInRdp).Assembly.Location;
+                BaseItem web = Rdp.AddConnection(ConnectionManager.ID_CONNECTIONS_ROOT, "web01", 3390);
+                desktop.RefreshTreeLists();
+                MainWindow.Select(desktop.NavigationTreeList, web.ItemId);
+                MainWindow.WhenShown<CustomPropertiesDialog>(dialog =>
+                {
+                    TreeList pageTree = MainWindow.Field<TreeList>(dialog, "treeList1");
+                    pageTree.FocusedNode = MainWindow.AllNodes(pageTree.Nodes).First(node => (node.Tag as INodeRoleProperties)?.RolePropertiesId == NodeRolePropertyIds.RDP_Connection);
+                    // the user clears the port, as the field's mask then holds no value but zero
+                    MainWindow.Field<TextEdit>(MainWindow.Field<Panel>(dialog, "panelDetailControl").Controls[0], "textEditPort").Text = "";
+                    MainWindow.Field<SimpleButton>(dialog, "simpleButtonOK").PerformClick();
+                });
+                MainWindow.Call(MainWindow.Field<NavigationControl>(desktop, "m_NavigationControl"), "MenuItemProperties_Click", null, EventArgs.Empty);
+                RDPConnectionProperties stored = (RDPConnectionProperties)PropertiesHelper.GetPropertyObjectFromList(StandardItemHelper.GetConnection(web.ItemId, false).Properties, typeof(RDPConnectionProperties));
+                Assert.Equal(0, stored.Port);
+            });
+        }
+
+        [Fact]
         public void TheResourcesPageKeepsLocationAndSingleSignOnApartFromWebAuthentication()
         {
             Rdp.Open("rdp-resources", desktop =>

@@ -188,9 +188,9 @@ namespace PlugInRDP.Controls
             m_Properties.RestrictedAdmin = checkEditRestrictedAdmin.Checked;
             m_Properties.RemoteCredentialGuard = checkEditRemoteCredGuard.Checked;
             // The numeric mask allows at most five digits, so the value can exceed the valid port
-            // range (99999 passes). Convert.ToInt32 throws on text it cannot parse, and this also
-            // runs on every LostFocus.
-            m_Properties.Port = Convert.ToInt32(textEditPort.Text);
+            // range (99999 passes). Text that is no number, such as a cleared field, gives 0, the
+            // value the mask keeps after a delete; this also runs on every LostFocus.
+            int.TryParse(textEditPort.Text, out m_Properties.Port);
             m_Properties.ReconnectIfConnectionDroped = checkEditReconnect.Checked;
             m_Properties.PluginsEnabled = checkEditUsePluginDlls.Checked;
             m_Properties.UseMultiMonitor = checkEditUseMultimon.Checked;
