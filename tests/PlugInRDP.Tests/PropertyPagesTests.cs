@@ -78,6 +78,38 @@ namespace PlugInRDP.Tests
         }
 
         [Fact]
+        public void TheMarkBesideTheLapsVersionChangesTheVersionOfAllSelectedConnections()
+        {
+            Rdp.Open("rdp-laps-multi", desktop =>
+            {
+                foreach (INodeRoleProperties page in NodeRolePropertiesAccessor.GetNodeTypeProperties(NodeTypeIds.Connection).Where(properties => properties.NodeRoleId == NodeRoleIds.RemoteAccessRDP))
+                    ((NodeRoleProperties)page).PropertyControlAssemblyName = typeof(PlugInRdp.PlugInRdp).Assembly.Location;
+                BaseItem web = Rdp.AddConnection(ConnectionManager.ID_CONNECTIONS_ROOT, "web01", 3389, NodeRolePropertyIds.RDP_LAPS, new RDPLAPSProperties { ActivateLAPS = true, Version = 0 });
+                BaseItem db = Rdp.AddConnection(ConnectionManager.ID_CONNECTIONS_ROOT, "db01", 3389, NodeRolePropertyIds.RDP_LAPS, new RDPLAPSProperties { ActivateLAPS = true, Version = 0 });
+                desktop.RefreshTreeLists();
+                MainWindow.Select(desktop.NavigationTreeList, web.ItemId);
+                desktop.NavigationTreeList.SelectNode(TreeListHelper.GetNodeById(desktop.NavigationTreeList.Nodes, db.ItemId));
+                MainWindow.WhenShown<CustomPropertiesDialog>(dialog =>
+                {
+                    TreeList pageTree = MainWindow.Field<TreeList>(dialog, "treeList1");
+                    pageTree.FocusedNode = MainWindow.AllNodes(pageTree.Nodes).First(node => (node.Tag as INodeRoleProperties)?.RolePropertiesId == NodeRolePropertyIds.RDP_LAPS);
+                    Control page = MainWindow.Field<Panel>(dialog, "panelDetailControl").Controls[0];
+                    // only the version is marked: Windows LAPS with Entra ID for both
+                    MainWindow.Field<CheckEdit>(page, "checkEdit2").Checked = true;
+                    MainWindow.Field<ComboBoxEdit>(page, "comboBoxEditLAPSVersion").SelectedIndex = 2;
+                    MainWindow.Field<SimpleButton>(dialog, "simpleButtonOK").PerformClick();
+                });
+                MainWindow.Call(MainWindow.Field<NavigationControl>(desktop, "m_NavigationControl"), "MenuItemProperties_Click", null, EventArgs.Empty);
+                foreach (BaseItem item in new[] { web, db })
+                {
+                    RDPLAPSProperties stored = (RDPLAPSProperties)PropertiesHelper.GetPropertyObjectFromList(StandardItemHelper.GetConnection(item.ItemId, false).Properties, typeof(RDPLAPSProperties));
+                    Assert.Equal(2, stored.Version);
+                    Assert.True(stored.ActivateLAPS);
+                }
+            });
+        }
+
+        [Fact]
         public void TheResourcesPageKeepsLocationAndSingleSignOnApartFromWebAuthentication()
         {
             Rdp.Open("rdp-resources", desktop =>

@@ -237,7 +237,7 @@ namespace PlugInRDP.Controls
             this.tablePanel1.SetRow(this.checkEdit2, 2);
             this.checkEdit2.Size = new System.Drawing.Size(18, 20);
             this.checkEdit2.TabIndex = 8;
-            this.checkEdit2.Tag = "MultiEdit:RdpActivateLAPS";
+            this.checkEdit2.Tag = "MultiEdit:RdpLAPSVersion";
             this.checkEdit2.Visible = false;
             // 
             // textEditLocalAdminLAPS
