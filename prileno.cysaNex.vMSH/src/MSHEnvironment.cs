@@ -303,7 +303,7 @@ namespace prileno.cysaNex.vMSH
 			}
 			if (p_PowerShellHelperPrepared == null || !p_PowerShellHelperPrepared.IsPowerShellAvailable())
 			{
-				if (!HelperMissing)
+				if (HelperMissing)
 				{
 					//environement not ready
 					return null;

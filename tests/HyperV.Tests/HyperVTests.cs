@@ -54,6 +54,15 @@ namespace HyperV.Tests
         }
 
         [Fact]
+        public void LookingUpAMachineBeforeConnectingFindsNone()
+        {
+            MSHEnvironment environment = new MSHEnvironment(new VirtualEnvironment { ServerAddress = "localhost", Username = "CONTOSO\\" + Scvmm.User, Password = Scvmm.Password });
+
+            Assert.Null(environment.GetVirtualMachineOrTemplate(Web, false));
+            Assert.Null(environment.GetVirtualMachineOrTemplateByName("web01", false));
+        }
+
+        [Fact]
         public void ActionsRefusedInTheMachinesState()
         {
             MSHEnvironment environment = Connected();
