@@ -44,8 +44,8 @@ namespace prileno.cysaNex
         #region SyntHelper for VMWare Environments only. Tested in VMWare before coding VEGuestOperationManager
 
         /// <summary>
-        /// True for tools that are Current or NotInstalled; every other status, including unknown
-        /// ones, gives false.
+        /// True for tools that are current or old (installed and running); every other status,
+        /// including not installed and unknown ones, gives false.
         /// </summary>
         public static bool GuestSystemFunctionsAvailable(VMToolsStatus CurrentToolsStatus)
         {
@@ -53,7 +53,7 @@ namespace prileno.cysaNex
             switch (CurrentToolsStatus)
             {
                 case VMToolsStatus.ToolsOk:
-                case VMToolsStatus.NotInstalled:
+                case VMToolsStatus.ToolsOld:
                     result = true;
                     break;
                 default:

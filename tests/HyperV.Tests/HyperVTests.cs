@@ -63,6 +63,16 @@ namespace HyperV.Tests
         }
 
         [Fact]
+        public void GuestFunctionsFollowTheIntegrationServices()
+        {
+            MSHEnvironment environment = Connected();
+
+            // web01 has the integration services, db01 has none
+            Assert.True(VELogicHelperClass.GuestSystemFunctionsAvailable(environment.GetVirtualMachineOrTemplate(Web, false).ToolsStatus));
+            Assert.False(VELogicHelperClass.GuestSystemFunctionsAvailable(environment.GetVirtualMachineOrTemplate(Db, false).ToolsStatus));
+        }
+
+        [Fact]
         public void ActionsRefusedInTheMachinesState()
         {
             MSHEnvironment environment = Connected();
