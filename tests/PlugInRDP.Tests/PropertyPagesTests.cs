@@ -6,7 +6,9 @@ using CloudAdminAPI.BaseIds;
 using CloudAdminAPI.DataObjects;
 using CloudAdminAPI.Interfaces;
 using CloudAdminCommon.Access;
+using CloudAdminCommon.DataObjects;
 using CloudAdminCommon.Helper;
+using CloudAdminConsole;
 using CloudAdminConsole.Tests;
 using CloudAdminUI.Dialogs;
 using CloudAdminUI.DockControls;
@@ -105,6 +107,54 @@ namespace PlugInRDP.Tests
                     RDPLAPSProperties stored = (RDPLAPSProperties)PropertiesHelper.GetPropertyObjectFromList(StandardItemHelper.GetConnection(item.ItemId, false).Properties, typeof(RDPLAPSProperties));
                     Assert.Equal(2, stored.Version);
                     Assert.True(stored.ActivateLAPS);
+                }
+            });
+        }
+
+        /// <summary>Opens the properties of both connections on one page, marks and fills it, and saves.</summary>
+        private static void EditBoth(Desktop desktop, BaseItem first, BaseItem second, Guid pageId, Action<Control> fill)
+        {
+            MainWindow.Select(desktop.NavigationTreeList, first.ItemId);
+            desktop.NavigationTreeList.SelectNode(TreeListHelper.GetNodeById(desktop.NavigationTreeList.Nodes, second.ItemId));
+            MainWindow.WhenShown<CustomPropertiesDialog>(dialog =>
+            {
+                TreeList pageTree = MainWindow.Field<TreeList>(dialog, "treeList1");
+                pageTree.FocusedNode = MainWindow.AllNodes(pageTree.Nodes).First(node => (node.Tag as INodeRoleProperties)?.RolePropertiesId == pageId);
+                fill(MainWindow.Field<Panel>(dialog, "panelDetailControl").Controls[0]);
+                MainWindow.Field<SimpleButton>(dialog, "simpleButtonOK").PerformClick();
+            });
+            MainWindow.Call(MainWindow.Field<NavigationControl>(desktop, "m_NavigationControl"), "MenuItemProperties_Click", null, EventArgs.Empty);
+        }
+
+        [Fact]
+        public void TheMarkedCacheModeLoadBalancerAndPasswordSendingChangeAllSelectedConnections()
+        {
+            Rdp.Open("rdp-multi", desktop =>
+            {
+                foreach (INodeRoleProperties page in NodeRolePropertiesAccessor.GetNodeTypeProperties(NodeTypeIds.Connection).Where(properties => properties.NodeRoleId == NodeRoleIds.RemoteAccessRDP))
+                    ((NodeRoleProperties)page).PropertyControlAssemblyName = typeof(PlugInRdp.PlugInRdp).Assembly.Location;
+                BaseItem web = Rdp.AddConnection(ConnectionManager.ID_CONNECTIONS_ROOT, "web01", 3389, NodeRolePropertyIds.RDP_SendKeys, new RDPLogonProperties());
+                BaseItem db = Rdp.AddConnection(ConnectionManager.ID_CONNECTIONS_ROOT, "db01", 3390, NodeRolePropertyIds.RDP_SendKeys, new RDPLogonProperties());
+                desktop.RefreshTreeLists();
+                EditBoth(desktop, web, db, NodeRolePropertyIds.RDP_Connection, page =>
+                {
+                    MainWindow.Field<CheckEdit>(page, "checkEdit12").Checked = true;
+                    MainWindow.Field<ComboBoxEdit>(page, "comboBoxEditClientProtocolSpec").SelectedIndex = 0;
+                    MainWindow.Field<CheckEdit>(page, "checkEdit13").Checked = true;
+                    MainWindow.Field<TextEdit>(page, "textEditLoadBalancerInfo").Text = "tsv://MS Terminal Services Plugin.1.Farm";
+                });
+                EditBoth(desktop, web, db, NodeRolePropertyIds.RDP_SendKeys, page =>
+                {
+                    MainWindow.Field<CheckEdit>(page, "checkEdit2").Checked = true;
+                    MainWindow.Field<CheckEdit>(page, "checkEditSendPassword").Checked = true;
+                });
+                foreach (BaseItem item in new[] { web, db })
+                {
+                    ConnectionParameter connection = StandardItemHelper.GetConnection(item.ItemId, false);
+                    RDPConnectionProperties stored = (RDPConnectionProperties)PropertiesHelper.GetPropertyObjectFromList(connection.Properties, typeof(RDPConnectionProperties));
+                    Assert.Equal(RDPConnectionProperties.ClientSpec.FullMode, stored.ClientProtocolSpec);
+                    Assert.Equal("tsv://MS Terminal Services Plugin.1.Farm", stored.LoadBalancerInfo);
+                    Assert.True(((RDPLogonProperties)PropertiesHelper.GetPropertyObjectFromList(connection.Properties, typeof(RDPLogonProperties))).SendPassword);
                 }
             });
         }

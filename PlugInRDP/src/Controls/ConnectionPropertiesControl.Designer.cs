@@ -204,7 +204,7 @@ namespace PlugInRDP.Controls
             this.tablePanel1.SetRow(this.checkEdit12, 7);
             this.checkEdit12.Size = new System.Drawing.Size(18, 20);
             this.checkEdit12.TabIndex = 14;
-            this.checkEdit12.Tag = "MultiEdit:RdpClientProtocolSpec";
+            this.checkEdit12.Tag = "MultiEdit:ClientProtocolSpec";
             this.checkEdit12.Visible = false;
             // 
             // textEditLoadBalancerInfo

@@ -313,7 +313,7 @@ namespace PlugInRDP.Controls
             this.tablePanel1.SetRow(this.checkEdit2, 7);
             this.checkEdit2.Size = new System.Drawing.Size(18, 20);
             this.checkEdit2.TabIndex = 16;
-            this.checkEdit2.Tag = "MultiEdit:RdpSendPassword";
+            this.checkEdit2.Tag = "MultiEdit:RdpUseSendPassword";
             this.checkEdit2.Visible = false;
             // 
             // LogonSendKeysPropertiesControl

@@ -160,6 +160,11 @@ namespace PlugInRDP.DataObjects
                 {
                     ClientProtocolSpec = properties.ClientProtocolSpec;
                 }
+
+                if (multiEditTags.Contains("RdpLoadBalancerInfo"))
+                {
+                    LoadBalancerInfo = properties.LoadBalancerInfo;
+                }
             }
         }
         #endregion
