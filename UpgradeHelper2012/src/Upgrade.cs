@@ -358,6 +358,14 @@ namespace UpgradeHelper2012
                     if (m_BgWorker.CancellationPending) return;
                     m_BgWorker.ReportProgress(90, Properties.Resources.MigrationWizard_Progress_ChangeLog);
                     List<ChangeLogItem> changeLogs = LogsDb.GetAllChangeLogs(m_ConnectionString, string.Empty);
+                    if (changeLogs != null)
+                    {
+                        foreach (ChangeLogItem log in changeLogs)
+                        {
+                            if (m_BgWorker.CancellationPending) return;
+                            MigrateChangeLogData(log);
+                        }
+                    }
 
                     if (m_BgWorker.CancellationPending) return;
                     m_BgWorker.ReportProgress(95, Properties.Resources.MigrationWizard_Progress_SecurityLog);
