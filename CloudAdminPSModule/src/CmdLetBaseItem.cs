@@ -461,6 +461,13 @@ namespace CloudAdminPSModule
                     return;
                 }
 
+                // Check security
+                if (!DataAccessor.SecurityItemIsAllowedForIdent(setItem, "_Edit_"))
+                {
+                    this.WriteWarning(Resources.NoSecurityRights);
+                    return;
+                }
+
                 // Release!
                 if (DataAccessor.BaseItemSet(setItem))
                 {

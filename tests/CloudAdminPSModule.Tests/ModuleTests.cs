@@ -228,6 +228,24 @@ namespace CloudAdminPSModule.Tests
         }
 
         [Fact]
+        public void AnItemIsChangedOnlyWithTheRightToEditIt()
+        {
+            Module.Connect("ps-rights");
+            Guid group = Guid.NewGuid();
+            Guid web = Single<RDBaseItem>(Module.Run(@"
+                Set-RDSecurityGroup -GroupId " + group + @" -Name Readers -Description 'read only'
+                Add-RDSecurityGroupUsers -GroupId " + group + @" -Name alice -Domain DOMAIN -SID S-1-5-21-alice -UserType LocalAccount
+                $web = New-RDBaseItem -ParentItemId (Get-RDBaseItemId -ItemPath 'Connections') -Text 'web01' -ItemType Connection
+                Add-RDSecurityItemAssign -ItemId $web.ItemId -SecurityGroupId " + group + @" -Idents '_Read_'
+                $web")).ItemId;
+            // permissions turned on: alice may read the connection, not edit it
+            DataAccessor.LoadAllData(true);
+            Result result = Module.Run("Set-RDBaseItem -ItemId " + web + " -Text web02; Get-RDBaseItem -ItemId " + web);
+            Assert.Equal(new[] { "You have no security rights for this item." }, result.Warnings);
+            Assert.Equal("web01", Single<RDBaseItem>(result).Text);
+        }
+
+        [Fact]
         public void LogsAreFilteredByTypeItemDatesUserAndComputer()
         {
             Module.Connect("ps-logs");
