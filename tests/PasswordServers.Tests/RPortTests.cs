@@ -160,5 +160,23 @@ namespace PasswordServers.Tests
                 });
             }
         }
+
+        [Fact]
+        public void AFailedClientListLeavesTheSyncedConnections()
+        {
+            using (PasswordServer server = new PasswordServer("RPortServer", Data(Client("c1", "web01", "web01.lan", "Linux 6.1"))))
+            {
+                Program.Open("rport-list-error", desktop =>
+                {
+                    BaseItem folder = RPortFolder(server, "rport-pw");
+                    Assert.Equal(1, Program.CommandLineSync("RPort", folder.ItemId));
+
+                    // the log-in passes, the client list answers with a server error
+                    server.Seed(new { Users = new { admin = "rport-pw" } });
+                    Assert.Equal(-100, Program.CommandLineSync("RPort", folder.ItemId));
+                    Assert.Equal(new[] { "web01" }, Program.Below(folder.ItemId));
+                });
+            }
+        }
     }
 }

@@ -170,8 +170,9 @@ namespace PlugInRPort.Helper
         }
 
         /// <summary>
-        /// Reads the clients in pages of 500 and stops once the running total reaches meta.count.
-        /// Example: with a count of 1200, it reads offsets 0, 500 and 1000.
+        /// Reads the clients in pages of 500 and stops once the running total reaches meta.count;
+        /// returns null when a page request fails. Example: with a count of 1200, it reads offsets
+        /// 0, 500 and 1000.
         /// </summary>
         async Task<List<SyncParameter>> GetManagedSystems(string token)
         {
@@ -223,7 +224,7 @@ namespace PlugInRPort.Helper
                     {
                         if (!ConfigDataAccessor.RunInSilentMode)
                             MessagesAccessor.Messages.AddMessage(null, MessageTypes.Error, string.Empty, string.Format("Reading clients failed - " + res.ToString()), true);
-                        runAgain = false;
+                        return null;
                     }
                 }
             }
