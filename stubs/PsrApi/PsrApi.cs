@@ -1,8 +1,9 @@
 // Stand-in for the Password Secure SDK (PsrApi), which is not to be had. The server at a host is a
 // local file, LocalApplicationData/PsrApi/<host>.json (':' in the host as '_'), that a test seeds:
-// { "Databases": { "<name>": { "Users": { "<user>": "<password>" },
+// { "Databases": { "<name>": { "Users": { "<user>": "<password>" }, "Codes": { "<user>": "<second-factor code>" },
 //   "Containers": [ { "Id": "<guid>", "Type": "Login", "Items": [ { "Name": "...", "Value": "...", "Type": "Text|Password" } ] } ] } } }
-// A log-in names database and user and answers the password field; a wrong one fails as the SDK's log-in does.
+// A log-in names database and user and answers the password field (and the code field of a user with a code);
+// a wrong one fails as the SDK's log-in does.
 // Only the members PlugInPasswordSafe calls.
 using Newtonsoft.Json;
 using PsrApi.Data;
@@ -63,6 +64,8 @@ namespace PsrApi
     internal class ServerDatabase
     {
         public Dictionary<string, string> Users { get; set; } = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+
+        public Dictionary<string, string> Codes { get; set; } = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
 
         public List<ServerContainer> Containers { get; set; } = new List<ServerContainer>();
     }
@@ -199,6 +202,8 @@ namespace PsrApi.Managers
             var requirement = new PsrRequirement();
             var password = new DynamicFillableAuthentication();
             password.Fields.Add(new DynamicField { Key = "Password" });
+            if (m_Db != null && m_Db.Codes.ContainsKey(m_Username ?? ""))
+                password.Fields.Add(new DynamicField { Key = "Code" });
             requirement.PossibleRequirements.Add(password);
             return requirement;
         }
@@ -206,7 +211,9 @@ namespace PsrApi.Managers
         public Task Authenticate(PsrAuthenticationRequirement requirement)
         {
             string password = (requirement as DynamicFillableAuthentication)?.Fields.FirstOrDefault(f => f.Key == "Password")?.Value;
-            if (m_Db == null || !m_Db.Users.TryGetValue(m_Username ?? "", out string known) || known != password)
+            string code = (requirement as DynamicFillableAuthentication)?.Fields.FirstOrDefault(f => f.Key == "Code")?.Value;
+            if (m_Db == null || !m_Db.Users.TryGetValue(m_Username ?? "", out string known) || known != password
+                || (m_Db.Codes.TryGetValue(m_Username ?? "", out string knownCode) && knownCode != code))
                 return Task.FromException(new UnauthorizedAccessException("The login failed: wrong user name or password."));
             IsAuthenticated = true;
             m_Api.Database = m_Db;

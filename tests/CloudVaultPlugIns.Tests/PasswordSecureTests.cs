@@ -4,6 +4,7 @@ using CloudAdminAPI.BaseIds;
 using CloudAdminAPI.DataObjects;
 using CloudAdminCommon.Access;
 using CloudAdminCommon.DataObjects;
+using CloudAdminCommon.Dialogs;
 using CloudAdminCommon.Helper;
 using CloudAdminConsole.Tests;
 using PasswordServers.Tests;
@@ -29,7 +30,7 @@ namespace CloudVaultPlugIns.Tests
             Directory.CreateDirectory(folder);
             File.WriteAllText(Path.Combine(folder, host.Replace(':', '_') + ".json"), JsonConvert.SerializeObject(new
             {
-                Databases = new { Ops = new { Users = new { sync = "sync-pw" }, Containers = containers } }
+                Databases = new { Ops = new { Users = new { sync = "sync-pw", mfa = "mfa-pw" }, Codes = new { mfa = "424242" }, Containers = containers } }
             }));
             return host;
         }
@@ -49,9 +50,9 @@ namespace CloudVaultPlugIns.Tests
             };
         }
 
-        private static BaseItem SyncFolder(string host, string password, int syncType)
+        private static BaseItem SyncFolder(string host, string password, int syncType, string user = "sync")
         {
-            PasswordSafeSyncProperties props = new PasswordSafeSyncProperties { HostIp = host, Database = "Ops", CredentialsId = Program.Credential("Password Secure sign-in", "sync", password), SyncType = syncType, DeleteOption = SyncOptions.SyncDeleteOptions.Delete };
+            PasswordSafeSyncProperties props = new PasswordSafeSyncProperties { HostIp = host, Database = "Ops", CredentialsId = Program.Credential("Password Secure sign-in", user, password), SyncType = syncType, DeleteOption = SyncOptions.SyncDeleteOptions.Delete };
             BaseItem folder = MainWindow.AddItem(ConnectionManager.ID_CREDENTIALS_ROOT, NodeTypeIds.FolderCredentials, "Password Secure", NodeRolePropertyIds.Sync_CredFolder_PasswordSafe, props);
             Program.Role(folder.ItemId, NodeRoleIds.CredFolder_PasswordSafe);
             return folder;
@@ -92,6 +93,28 @@ namespace CloudVaultPlugIns.Tests
                 Assert.Equal(-100, Program.CommandLineSync("PasswordSafe", folder.ItemId, output));
                 Assert.Contains("Error on logon to Password Secure", File.ReadAllText(output));
                 Assert.Empty(Program.Below(folder.ItemId));
+            });
+        }
+
+        [Fact]
+        public void ALogonWithPasswordAndCodeIsSubmittedWithBothFields()
+        {
+            string host = Seed(Login(RootLogin, "root", "root", "pw1"));
+            Program.Open("psr-code", desktop =>
+            {
+                Program.BehindLicenceCheck();
+                BaseItem folder = SyncFolder(host, "mfa-pw", 0, "mfa");
+                MainWindow.WhenShown<PasswordDialog>(dialog =>
+                {
+                    MainWindow.Field<TextEdit>(dialog, "m_Password").Text = "424242";
+                    MainWindow.Field<SimpleButton>(dialog, "m_ButtonOK").PerformClick();
+                });
+                using (MessageBoxes boxes = new MessageBoxes())
+                {
+                    Program.OnPage(desktop, folder.ItemId, NodeRolePropertyIds.Sync_CredFolder_PasswordSafe, page => MainWindow.Field<SimpleButton>(page, "simpleButtonSync").PerformClick());
+                    Assert.Empty(boxes.Texts);
+                }
+                Assert.Equal(new[] { "root" }, Program.Below(folder.ItemId));
             });
         }
     }

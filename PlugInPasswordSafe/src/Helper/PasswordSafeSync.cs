@@ -207,9 +207,9 @@ namespace PlugInPasswordSafe.Helper
                                 }
                             }
                         }
-                        // Authenticate runs after each field, not once per requirement.
-                        await authFlow.Authenticate(selectedRequirement);
                     }
+                    // Authenticate runs once per requirement, after all its fields are filled.
+                    await authFlow.Authenticate(selectedRequirement);
                 }
             }
             catch (Exception ex)
