@@ -83,6 +83,23 @@ namespace CloudVaultPlugIns.Tests
         }
 
         [Fact]
+        public void TwoFoldersOnTwoServersEachGetTheirOwnServersLogins()
+        {
+            string first = Seed(Login(RootLogin, "root", "root", "pw1"));
+            string second = Seed(Login(WebLogin, "web", "web", "pw2"));
+            Program.Open("psr-two", desktop =>
+            {
+                Program.BehindLicenceCheck();
+                BaseItem one = SyncFolder(first, "sync-pw", 0);
+                Program.OnPage(desktop, one.ItemId, NodeRolePropertyIds.Sync_CredFolder_PasswordSafe, page => MainWindow.Field<SimpleButton>(page, "simpleButtonSync").PerformClick());
+                BaseItem two = SyncFolder(second, "sync-pw", 0);
+                Program.OnPage(desktop, two.ItemId, NodeRolePropertyIds.Sync_CredFolder_PasswordSafe, page => MainWindow.Field<SimpleButton>(page, "simpleButtonSync").PerformClick());
+                Assert.Equal(new[] { "root" }, Program.Below(one.ItemId));
+                Assert.Equal(new[] { "web" }, Program.Below(two.ItemId));
+            });
+        }
+
+        [Fact]
         public void AWrongPasswordEndsTheSyncWithTheLogonError()
         {
             string output = Path.GetTempFileName();

@@ -39,6 +39,11 @@ namespace PlugInPasswordSafe.Helper
         /// </summary>
         private static PsrApi.PsrApi psrApi = null;
 
+        /// <summary>
+        /// Server, database and credential id the cached session logged on with.
+        /// </summary>
+        private static Tuple<string, string, Guid> psrApiLogon = null;
+
         #region "Password Safe sync"
         /// <summary>
         /// Returns false on missing host or database, on logon or read failure, or on any exception
@@ -102,12 +107,13 @@ namespace PlugInPasswordSafe.Helper
         }
 
         /// <summary>
-        /// Returns the cached session if still logged in, otherwise logs on anew; returns null if
-        /// the user cancels the credential prompt or any step throws.
+        /// Returns the cached session if still logged in to the folder's server and database with its
+        /// credential, otherwise logs on anew; returns null if the user cancels the credential prompt
+        /// or any step throws.
         /// </summary>
         private static async Task<PsrApi.PsrApi> LogonAndGetPsrApi(PasswordSafeSyncProperties props)
         {
-            if (psrApi != null && psrApi.SessionState == PsrSessionState.LoggedIn)
+            if (psrApi != null && psrApi.SessionState == PsrSessionState.LoggedIn && Tuple.Create(props.HostIp, props.Database, props.CredentialsId).Equals(psrApiLogon))
                 return psrApi;
 
             try
@@ -222,6 +228,7 @@ namespace PlugInPasswordSafe.Helper
             // Subscribed only after a successful logon, so an expired session is dropped and the
             // next call logs on again.
             psrApi.SessionExpired += PsrApi_SessionExpired;
+            psrApiLogon = Tuple.Create(props.HostIp, props.Database, props.CredentialsId);
 
             return psrApi;
         }
