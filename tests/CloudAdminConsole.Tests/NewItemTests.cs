@@ -8,6 +8,7 @@ using CloudAdminAPI.Interfaces;
 using CloudAdminCommon.Access;
 using CloudAdminCommon.DataObjects;
 using CloudAdminCommon.Helper;
+using CloudAdminDataAccess;
 using CloudAdminUI.Dialogs;
 using CloudAdminUI.DockControls;
 using CommonHelper.Helper;
@@ -87,6 +88,24 @@ namespace CloudAdminConsole.Tests
                 IBaseItem application = NewItem(desktop, Root(NodeTypeIds.FolderApplications), NodeTypeIds.Application, "PuTTY", NodeRolePropertyIds.ExtAppProperties,
                     page => MainWindow.Field<TextEdit>(page, "m_Filename").Text = "putty.exe");
                 Assert.Equal("putty.exe", Stored<ExtAppProperties>(application, NodeRolePropertyIds.ExtAppProperties).Filename);
+            });
+        }
+
+        [Fact]
+        public void ANewConnectionInAFolderWithAProtocolLeavesTheDefaultConnectionAsItWas()
+        {
+            MainWindow.Open("newitems-defaults", desktop =>
+            {
+                DataAccessor.PropertiesSet(DataAccessor.GlobalDefaultConnectionBaseItem, new PropertiesItemData { PropertiesId = NodeRolePropertyIds.ConnectionProperties,
+                    XmlData = SerializerFunctions.GetXmlStringForObject(typeof(ConnectionProperties), new ConnectionProperties { Protocol = ConnectionProtocols.VNC, Custom1 = "default" }) });
+                IBaseItem folder = NewItem(desktop, Root(NodeTypeIds.FolderConnections), NodeTypeIds.FolderConnections, "Servers", NodeRolePropertyIds.FolderConnection,
+                    page => MainWindow.Field<ImageComboBoxEdit>(page, "m_Protocol").EditValue = ConnectionProtocols.SSH);
+                IBaseItem connection = NewItem(desktop, folder.ItemId, NodeTypeIds.Connection, "web01", NodeRolePropertyIds.ConnectionProperties, page => { });
+
+                Assert.Equal(ConnectionProtocols.SSH, Stored<ConnectionProperties>(connection, NodeRolePropertyIds.ConnectionProperties).Protocol);
+                ConnectionProperties defaults = Stored<ConnectionProperties>(DataAccessor.GlobalDefaultConnectionBaseItem, NodeRolePropertyIds.ConnectionProperties);
+                Assert.Equal(new object[] { string.Empty, ConnectionProtocols.VNC, "default" }, new object[] { defaults.Destination, defaults.Protocol, defaults.Custom1 });
+                Assert.All(DataAccessor.GlobalDefaultConnectionBaseItem.PropertiesData, data => Assert.Equal(GlobalIds.ID_DEFAULT_CONNECTION, data.ItemId));
             });
         }
     }

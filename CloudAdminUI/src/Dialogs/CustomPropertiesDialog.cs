@@ -491,11 +491,11 @@ namespace CloudAdminUI.Dialogs
                         FolderConnectionProperties folderProps = (FolderConnectionProperties)SerializerFunctions.GetObjectFromXmlString(typeof(FolderConnectionProperties), folderPropXmlData);
                         if(folderProps != null && folderProps.Protocol != ConnectionProtocols.Default)
                         {
-                            // The entry is looked up in the global default properties. A new entry
-                            // for this item is made only when the defaults hold none, and its
-                            // XmlData is then reset to a fresh ConnectionProperties before the
-                            // protocol is set.
-                            PropertiesItemData dataProps = m_DefaultPropertiesData.Find(cp => cp.PropertiesId == BaseIds.NodeRolePropertyIds.ConnectionProperties);
+                            // The entry is looked up in the item's own properties. A new entry
+                            // for this item is made only when it holds none, and its XmlData is
+                            // then reset to a fresh ConnectionProperties before the protocol is
+                            // set.
+                            PropertiesItemData dataProps = m_PropertiesData.Find(cp => cp.PropertiesId == BaseIds.NodeRolePropertyIds.ConnectionProperties);
                             bool existsFromDefault = false;
                             if(dataProps == null)
                             {
