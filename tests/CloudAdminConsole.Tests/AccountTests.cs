@@ -61,14 +61,7 @@ namespace CloudAdminConsole.Tests
         {
             MainWindow.Open("protection", desktop =>
             {
-                MainWindow.AnswerMessageBox(DialogResult.Yes);
-                MainWindow.WhenShown<DialogChangePwd>(dialog =>
-                {
-                    foreach (TextEdit edit in dialog.Controls.OfType<TextEdit>())
-                        edit.Text = "Env-Pwd-1";
-                    dialog.AcceptButton.PerformClick();
-                });
-                MainWindow.Call(desktop, "barCheckItemProtectionModeEnvironmentPwd_CheckedChanged", null, null);
+                ProtectWithEnvironmentPassword(desktop, "Env-Pwd-1");
                 Assert.Equal(EnvironmentProtectionTypes.EnvironmentPassword, EnvironmentAccessor.CurrentEnvironment.EnvironmentProtection);
 
                 // the log-in of a password-protected file environment reads it with the password entered
@@ -89,14 +82,7 @@ namespace CloudAdminConsole.Tests
         {
             MainWindow.Open("protection-cancel", desktop =>
             {
-                MainWindow.AnswerMessageBox(DialogResult.Yes);
-                MainWindow.WhenShown<DialogChangePwd>(dialog =>
-                {
-                    foreach (TextEdit edit in dialog.Controls.OfType<TextEdit>())
-                        edit.Text = "Env-Pwd-1";
-                    dialog.AcceptButton.PerformClick();
-                });
-                MainWindow.Call(desktop, "barCheckItemProtectionModeEnvironmentPwd_CheckedChanged", null, null);
+                ProtectWithEnvironmentPassword(desktop, "Env-Pwd-1");
                 Assert.True(DataAccessor.InitializeWithPassword("Env-Pwd-1"));
 
                 // Username/Pwd is clicked and its password dialog cancelled
@@ -109,6 +95,19 @@ namespace CloudAdminConsole.Tests
                 Assert.False(DataAccessor.InitializeWithPassword("wrong"));
                 Assert.True(DataAccessor.InitializeWithPassword("Env-Pwd-1"));
             });
+        }
+
+        /// <summary>Environment password chosen as protection: the change confirmed and the password typed in its dialog.</summary>
+        private static void ProtectWithEnvironmentPassword(Desktop desktop, string password)
+        {
+            MainWindow.AnswerMessageBox(DialogResult.Yes);
+            MainWindow.WhenShown<DialogChangePwd>(dialog =>
+            {
+                foreach (TextEdit edit in dialog.Controls.OfType<TextEdit>())
+                    edit.Text = password;
+                dialog.AcceptButton.PerformClick();
+            });
+            MainWindow.Call(desktop, "barCheckItemProtectionModeEnvironmentPwd_CheckedChanged", null, null);
         }
 
         /// <summary>In the account settings: the internal user's page, with the user name, password and its confirmation typed in.</summary>

@@ -27,9 +27,7 @@ namespace PlugInRDP.Tests
         {
             Rdp.Open("rdp-pages", desktop =>
             {
-                // the pages are loaded from the plug-in's file (the program looks beside itself, the test runner elsewhere)
-                foreach (INodeRoleProperties page in NodeRolePropertiesAccessor.GetNodeTypeProperties(NodeTypeIds.Connection).Where(properties => properties.NodeRoleId == NodeRoleIds.RemoteAccessRDP))
-                    ((NodeRoleProperties)page).PropertyControlAssemblyName = typeof(PlugInRdp.PlugInRdp).Assembly.Location;
+                LoadPagesFromPlugIn();
                 BaseItem web = Rdp.AddConnection(ConnectionManager.ID_CONNECTIONS_ROOT, "web01", 3389);
                 desktop.RefreshTreeLists();
                 MainWindow.Select(desktop.NavigationTreeList, web.ItemId);
@@ -60,62 +58,29 @@ namespace PlugInRDP.Tests
         {
             Rdp.Open("rdp-port", desktop =>
             {
-                foreach (INodeRoleProperties page in NodeRolePropertiesAccessor.GetNodeTypeProperties(NodeTypeIds.Connection).Where(properties => properties.NodeRoleId == NodeRoleIds.RemoteAccessRDP))
-                    ((NodeRoleProperties)page).PropertyControlAssemblyName = typeof(PlugInRdp.PlugInRdp).Assembly.Location;
+                LoadPagesFromPlugIn();
                 BaseItem web = Rdp.AddConnection(ConnectionManager.ID_CONNECTIONS_ROOT, "web01", 3390);
                 desktop.RefreshTreeLists();
-                MainWindow.Select(desktop.NavigationTreeList, web.ItemId);
-                MainWindow.WhenShown<CustomPropertiesDialog>(dialog =>
-                {
-                    TreeList pageTree = MainWindow.Field<TreeList>(dialog, "treeList1");
-                    pageTree.FocusedNode = MainWindow.AllNodes(pageTree.Nodes).First(node => (node.Tag as INodeRoleProperties)?.RolePropertiesId == NodeRolePropertyIds.RDP_Connection);
-                    // the user clears the port, as the field's mask then holds no value but zero
-                    MainWindow.Field<TextEdit>(MainWindow.Field<Panel>(dialog, "panelDetailControl").Controls[0], "textEditPort").Text = "";
-                    MainWindow.Field<SimpleButton>(dialog, "simpleButtonOK").PerformClick();
-                });
-                MainWindow.Call(MainWindow.Field<NavigationControl>(desktop, "m_NavigationControl"), "MenuItemProperties_Click", null, EventArgs.Empty);
+                // the user clears the port, as the field's mask then holds no value but zero
+                Edit(desktop, NodeRolePropertyIds.RDP_Connection, page => MainWindow.Field<TextEdit>(page, "textEditPort").Text = "", web);
                 RDPConnectionProperties stored = (RDPConnectionProperties)PropertiesHelper.GetPropertyObjectFromList(StandardItemHelper.GetConnection(web.ItemId, false).Properties, typeof(RDPConnectionProperties));
                 Assert.Equal(0, stored.Port);
             });
         }
 
-        [Fact]
-        public void TheMarkBesideTheLapsVersionChangesTheVersionOfAllSelectedConnections()
+        /// <summary>The pages are loaded from the plug-in's file (the program looks beside itself, the test runner elsewhere).</summary>
+        private static void LoadPagesFromPlugIn()
         {
-            Rdp.Open("rdp-laps-multi", desktop =>
-            {
-                foreach (INodeRoleProperties page in NodeRolePropertiesAccessor.GetNodeTypeProperties(NodeTypeIds.Connection).Where(properties => properties.NodeRoleId == NodeRoleIds.RemoteAccessRDP))
-                    ((NodeRoleProperties)page).PropertyControlAssemblyName = typeof(PlugInRdp.PlugInRdp).Assembly.Location;
-                BaseItem web = Rdp.AddConnection(ConnectionManager.ID_CONNECTIONS_ROOT, "web01", 3389, NodeRolePropertyIds.RDP_LAPS, new RDPLAPSProperties { ActivateLAPS = true, Version = 0 });
-                BaseItem db = Rdp.AddConnection(ConnectionManager.ID_CONNECTIONS_ROOT, "db01", 3389, NodeRolePropertyIds.RDP_LAPS, new RDPLAPSProperties { ActivateLAPS = true, Version = 0 });
-                desktop.RefreshTreeLists();
-                MainWindow.Select(desktop.NavigationTreeList, web.ItemId);
-                desktop.NavigationTreeList.SelectNode(TreeListHelper.GetNodeById(desktop.NavigationTreeList.Nodes, db.ItemId));
-                MainWindow.WhenShown<CustomPropertiesDialog>(dialog =>
-                {
-                    TreeList pageTree = MainWindow.Field<TreeList>(dialog, "treeList1");
-                    pageTree.FocusedNode = MainWindow.AllNodes(pageTree.Nodes).First(node => (node.Tag as INodeRoleProperties)?.RolePropertiesId == NodeRolePropertyIds.RDP_LAPS);
-                    Control page = MainWindow.Field<Panel>(dialog, "panelDetailControl").Controls[0];
-                    // only the version is marked: Windows LAPS with Entra ID for both
-                    MainWindow.Field<CheckEdit>(page, "checkEdit2").Checked = true;
-                    MainWindow.Field<ComboBoxEdit>(page, "comboBoxEditLAPSVersion").SelectedIndex = 2;
-                    MainWindow.Field<SimpleButton>(dialog, "simpleButtonOK").PerformClick();
-                });
-                MainWindow.Call(MainWindow.Field<NavigationControl>(desktop, "m_NavigationControl"), "MenuItemProperties_Click", null, EventArgs.Empty);
-                foreach (BaseItem item in new[] { web, db })
-                {
-                    RDPLAPSProperties stored = (RDPLAPSProperties)PropertiesHelper.GetPropertyObjectFromList(StandardItemHelper.GetConnection(item.ItemId, false).Properties, typeof(RDPLAPSProperties));
-                    Assert.Equal(2, stored.Version);
-                    Assert.True(stored.ActivateLAPS);
-                }
-            });
+            foreach (INodeRoleProperties page in NodeRolePropertiesAccessor.GetNodeTypeProperties(NodeTypeIds.Connection).Where(properties => properties.NodeRoleId == NodeRoleIds.RemoteAccessRDP))
+                ((NodeRoleProperties)page).PropertyControlAssemblyName = typeof(PlugInRdp.PlugInRdp).Assembly.Location;
         }
 
-        /// <summary>Opens the properties of both connections on one page, marks and fills it, and saves.</summary>
-        private static void EditBoth(Desktop desktop, BaseItem first, BaseItem second, Guid pageId, Action<Control> fill)
+        /// <summary>Opens the properties of the connections (all selected) on one page, fills it, and saves.</summary>
+        private static void Edit(Desktop desktop, Guid pageId, Action<Control> fill, params BaseItem[] items)
         {
-            MainWindow.Select(desktop.NavigationTreeList, first.ItemId);
-            desktop.NavigationTreeList.SelectNode(TreeListHelper.GetNodeById(desktop.NavigationTreeList.Nodes, second.ItemId));
+            MainWindow.Select(desktop.NavigationTreeList, items[0].ItemId);
+            foreach (BaseItem item in items.Skip(1))
+                desktop.NavigationTreeList.SelectNode(TreeListHelper.GetNodeById(desktop.NavigationTreeList.Nodes, item.ItemId));
             MainWindow.WhenShown<CustomPropertiesDialog>(dialog =>
             {
                 TreeList pageTree = MainWindow.Field<TreeList>(dialog, "treeList1");
@@ -127,27 +92,34 @@ namespace PlugInRDP.Tests
         }
 
         [Fact]
-        public void TheMarkedCacheModeLoadBalancerAndPasswordSendingChangeAllSelectedConnections()
+        public void TheMarkedCacheModeLoadBalancerPasswordSendingAndLapsVersionChangeAllSelectedConnections()
         {
             Rdp.Open("rdp-multi", desktop =>
             {
-                foreach (INodeRoleProperties page in NodeRolePropertiesAccessor.GetNodeTypeProperties(NodeTypeIds.Connection).Where(properties => properties.NodeRoleId == NodeRoleIds.RemoteAccessRDP))
-                    ((NodeRoleProperties)page).PropertyControlAssemblyName = typeof(PlugInRdp.PlugInRdp).Assembly.Location;
+                LoadPagesFromPlugIn();
                 BaseItem web = Rdp.AddConnection(ConnectionManager.ID_CONNECTIONS_ROOT, "web01", 3389, NodeRolePropertyIds.RDP_SendKeys, new RDPLogonProperties());
                 BaseItem db = Rdp.AddConnection(ConnectionManager.ID_CONNECTIONS_ROOT, "db01", 3390, NodeRolePropertyIds.RDP_SendKeys, new RDPLogonProperties());
+                foreach (BaseItem item in new[] { web, db })
+                    Rdp.SetProperties(item, NodeRolePropertyIds.RDP_LAPS, new RDPLAPSProperties { ActivateLAPS = true, Version = 0 });
                 desktop.RefreshTreeLists();
-                EditBoth(desktop, web, db, NodeRolePropertyIds.RDP_Connection, page =>
+                Edit(desktop, NodeRolePropertyIds.RDP_Connection, page =>
                 {
                     MainWindow.Field<CheckEdit>(page, "checkEdit12").Checked = true;
                     MainWindow.Field<ComboBoxEdit>(page, "comboBoxEditClientProtocolSpec").SelectedIndex = 0;
                     MainWindow.Field<CheckEdit>(page, "checkEdit13").Checked = true;
                     MainWindow.Field<TextEdit>(page, "textEditLoadBalancerInfo").Text = "tsv://MS Terminal Services Plugin.1.Farm";
-                });
-                EditBoth(desktop, web, db, NodeRolePropertyIds.RDP_SendKeys, page =>
+                }, web, db);
+                Edit(desktop, NodeRolePropertyIds.RDP_SendKeys, page =>
                 {
                     MainWindow.Field<CheckEdit>(page, "checkEdit2").Checked = true;
                     MainWindow.Field<CheckEdit>(page, "checkEditSendPassword").Checked = true;
-                });
+                }, web, db);
+                Edit(desktop, NodeRolePropertyIds.RDP_LAPS, page =>
+                {
+                    // only the version is marked: Windows LAPS with Entra ID for both
+                    MainWindow.Field<CheckEdit>(page, "checkEdit2").Checked = true;
+                    MainWindow.Field<ComboBoxEdit>(page, "comboBoxEditLAPSVersion").SelectedIndex = 2;
+                }, web, db);
                 foreach (BaseItem item in new[] { web, db })
                 {
                     ConnectionParameter connection = StandardItemHelper.GetConnection(item.ItemId, false);
@@ -155,6 +127,9 @@ namespace PlugInRDP.Tests
                     Assert.Equal(RDPConnectionProperties.ClientSpec.FullMode, stored.ClientProtocolSpec);
                     Assert.Equal("tsv://MS Terminal Services Plugin.1.Farm", stored.LoadBalancerInfo);
                     Assert.True(((RDPLogonProperties)PropertiesHelper.GetPropertyObjectFromList(connection.Properties, typeof(RDPLogonProperties))).SendPassword);
+                    RDPLAPSProperties laps = (RDPLAPSProperties)PropertiesHelper.GetPropertyObjectFromList(connection.Properties, typeof(RDPLAPSProperties));
+                    Assert.Equal(2, laps.Version);
+                    Assert.True(laps.ActivateLAPS);
                 }
             });
         }
@@ -164,24 +139,17 @@ namespace PlugInRDP.Tests
         {
             Rdp.Open("rdp-resources", desktop =>
             {
-                foreach (INodeRoleProperties page in NodeRolePropertiesAccessor.GetNodeTypeProperties(NodeTypeIds.Connection).Where(properties => properties.NodeRoleId == NodeRoleIds.RemoteAccessRDP))
-                    ((NodeRoleProperties)page).PropertyControlAssemblyName = typeof(PlugInRdp.PlugInRdp).Assembly.Location;
+                LoadPagesFromPlugIn();
                 BaseItem web = Rdp.AddConnection(ConnectionManager.ID_CONNECTIONS_ROOT, "web01", 3389, NodeRolePropertyIds.RDP_Resources,
                     new RDPLocalResourcesProperties { Location = true, AzureAdSso = true, WebAuthn = false });
                 desktop.RefreshTreeLists();
-                MainWindow.Select(desktop.NavigationTreeList, web.ItemId);
-                MainWindow.WhenShown<CustomPropertiesDialog>(dialog =>
+                Edit(desktop, NodeRolePropertyIds.RDP_Resources, page =>
                 {
-                    TreeList pageTree = MainWindow.Field<TreeList>(dialog, "treeList1");
-                    pageTree.FocusedNode = MainWindow.AllNodes(pageTree.Nodes).First(node => (node.Tag as INodeRoleProperties)?.RolePropertiesId == NodeRolePropertyIds.RDP_Resources);
-                    Control page = MainWindow.Field<Panel>(dialog, "panelDetailControl").Controls[0];
                     Assert.True(MainWindow.Field<CheckEdit>(page, "checkEditLocation").Checked);
                     Assert.True(MainWindow.Field<CheckEdit>(page, "checkEditAadSso").Checked);
                     // the user turns on web authentication only
                     MainWindow.Field<CheckEdit>(page, "checkEditWebAuthn").Checked = true;
-                    MainWindow.Field<SimpleButton>(dialog, "simpleButtonOK").PerformClick();
-                });
-                MainWindow.Call(MainWindow.Field<NavigationControl>(desktop, "m_NavigationControl"), "MenuItemProperties_Click", null, EventArgs.Empty);
+                }, web);
                 RDPLocalResourcesProperties stored = (RDPLocalResourcesProperties)PropertiesHelper.GetPropertyObjectFromList(StandardItemHelper.GetConnection(web.ItemId, false).Properties, typeof(RDPLocalResourcesProperties));
                 Assert.True(stored.WebAuthn);
                 Assert.True(stored.Location);
