@@ -12,7 +12,7 @@ using System.Globalization;
 
 namespace cyvatro.net {
   /// <summary>
-  /// Setup page that adds or removes the server in TextBoxSystem for each enabled module in
+  /// Setup page that adds or removes the server in TextBoxSystem for each checked module in
   /// CheckBoxListModules, whose item values are check type ids.
   /// </summary>
   public class WebFormWizard : System.Web.UI.Page {
@@ -61,9 +61,9 @@ namespace cyvatro.net {
 
       ListItem li;
 
-      // Acts on every enabled item, not only the checked ones.
+      // Acts on the checked items only.
       foreach (ListItem O in CheckBoxListModules.Items) {
-        if (O.Enabled) {
+        if (O.Selected) {
           li = O;
           AddSystemMonitoring(TextBoxSystem.Text, int.Parse(li.Value));
         }
@@ -205,7 +205,7 @@ namespace cyvatro.net {
       ListItem li;
 
       foreach (ListItem O in CheckBoxListModules.Items) {
-        if (O.Enabled) {
+        if (O.Selected) {
           li = O;
           DeleteSystemMonitoring(TextBoxSystem.Text, int.Parse(li.Value));
         }
