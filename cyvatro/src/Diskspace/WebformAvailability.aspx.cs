@@ -181,7 +181,7 @@ namespace Diskspace
             DateTime endingDate = GetLastDayofMonth(endDate);
             endingDate = endingDate.AddDays(1);
                
-            string sql = "Select LogDate from vDiskspace Where HardwareID = @System";
+            string sql = "Select LogDate, System from vDiskspace Where HardwareID = @System";
             DataSet dsSystemAvailable = GetData(sql, System);
             int rowcount = dsSystemAvailable.Tables[0].Rows.Count;
             int seriesIndex = 0;
