@@ -891,7 +891,8 @@ namespace cyvatro.net
 			myDataGrid.DataSource = DataSetDatagridMain.Tables["TableMessages"];
 
 
-			switch (int.Parse(Session["DefaultRowCount"].ToString()))
+			int pageSize = int.Parse(Session["DefaultRowCount"].ToString());
+			switch (pageSize)
 			{
 				case 5:
 					DropDownListSelectRowcount.SelectedIndex = 0;
@@ -917,19 +918,17 @@ namespace cyvatro.net
 				case 100:
 					DropDownListSelectRowcount.SelectedIndex = 7;
 					break;
-				// Any row count not in the list is treated as "All". The count is replaced by this
-				// grid's row count, so the stored value changes from one system to the next. The
-				// "150" set by the drop-down ends here too.
+				// Any row count not in the list is treated as "All". This grid's page size becomes
+				// its own row count, at least 1; the stored value stays as it is for the next grid.
+				// The "150" set by the drop-down ends here too.
 				default:
 					//select All
 					DropDownListSelectRowcount.SelectedIndex = 8;
-					// If the table has zero rows, a page size of 0 follows, and assigning it
-					// throws ArgumentOutOfRangeException.
-					Session["DefaultRowCount"] = DataSetDatagridMain.Tables["TableMessages"].Rows.Count;
+					pageSize = Math.Max(1, DataSetDatagridMain.Tables["TableMessages"].Rows.Count);
 					break;
 			}
 
-			myDataGrid.PageSize = Int32.Parse(Session["DefaultRowCount"].ToString());
+			myDataGrid.PageSize = pageSize;
 			try
 			{
 				myDataGrid.CurrentPageIndex = int.Parse(Session["pagenum"].ToString());
@@ -1107,7 +1106,7 @@ namespace cyvatro.net
 
 		/// <summary>
 		/// The indexes 0–8 map to 5, 10, 15, 20, 30, 40, 50, 100 and 150 rows. LoadDataGridChild
-		/// treats 150 as "All" and replaces it with the row count.
+		/// treats 150 as "All" and uses each grid's row count as its page size.
 		/// </summary>
 		protected void DropDownListSelectRowcount_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
