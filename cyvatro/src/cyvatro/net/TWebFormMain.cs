@@ -1151,10 +1151,8 @@ namespace cyvatro.net
 			// so the page's own change does not trigger the change sound.
 			Session.Remove("Hash");
 
-			// Casting to HtmlInputCheckBox throws InvalidCastException if the header holds a
-			// different control type. Page_Load reads the same header control as a WebControls
-			// CheckBox.
-			HtmlInputCheckBox ctrl = (HtmlInputCheckBox) GridViewMaster.HeaderRow.FindControl("HeaderCheckBox");
+			// The header box is a WebControls CheckBox, as Page_Load reads it.
+			CheckBox ctrl = (CheckBox) GridViewMaster.HeaderRow.FindControl("HeaderCheckBox");
 			// A checked header box acknowledges through sqlCmdUpdateLastUser in one command, with
 			// only the user as parameter. Per-row checkboxes are ignored on this path.
 			if (ctrl.Checked)
