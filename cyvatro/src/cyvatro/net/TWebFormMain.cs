@@ -1818,9 +1818,9 @@ namespace cyvatro.net
 			int foundrow = -1;
 			int i;
 
-			for(i=0 ; i < histView.Table.Rows.Count ; i++)
+			for(i=0 ; i < histView.Count ; i++)
 			{
-				if(histView.Table.Rows[i]["Systemname"].ToString().ToLower(CultureInfo.InvariantCulture) == systemName.ToLower(CultureInfo.InvariantCulture))
+				if(histView[i]["Systemname"].ToString().ToLower(CultureInfo.InvariantCulture) == systemName.ToLower(CultureInfo.InvariantCulture))
 				{
 					foundrow = i;
 					break;
@@ -1833,9 +1833,8 @@ namespace cyvatro.net
 				return;
 			}
 
-			// Integer division gives the page: row 23 with a page size of 10 is on page 2. This
-			// assumes the table order matches the grid order, and that holds only when no
-			// RowFilter hides earlier rows.
+			// Integer division gives the page: row 23 with a page size of 10 is on page 2. The
+			// row is counted in the view the grid is bound to, so its filter and order apply.
 			int foundpage = foundrow / GridViewMaster.PageSize;
 
 			// The page is stored as an int, not a string. LoadDataGridMain parses it through
