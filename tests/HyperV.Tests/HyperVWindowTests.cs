@@ -99,7 +99,8 @@ namespace HyperV.Tests
                 Click(desktop, web, "MenuItem_HyperVStart");
                 Click(desktop, web, "MenuItem_HyperVStop");
                 Assert.Equal("PowerOff", Scvmm.Status(Scvmm.Web));
-                Assert.Empty(Click(desktop, db, "MenuItem_HyperVReset"));
+                // the hard reset asks like the other actions
+                Assert.Contains(Click(desktop, db, "MenuItem_HyperVReset"), boxText => boxText.Contains(string.Format(Strings.GetString("EsxAction_AreYouSure"), Strings.GetString("MenuItem_HyperVReset"))));
                 Assert.Equal("Running", Scvmm.Status(Scvmm.Db));
                 Click(desktop, db, "MenuItem_HyperVPause");
                 Assert.Equal("Paused", Scvmm.Status(Scvmm.Db));

@@ -24,10 +24,8 @@ namespace PlugInVMware.Helper
 		public static void StartAction(List<Guid> connectionIds, HyperVActionTypes action)
 		{
 			System.Windows.Forms.DialogResult answer = System.Windows.Forms.DialogResult.Yes;
-			// Reset is the only action that skips the confirmation dialog. Every other action goes
-			// ahead only after an explicit Yes.
-			if (action != HyperVActionTypes.ResetVM)
-				answer = DevExpress.XtraEditors.XtraMessageBox.Show(string.Format(Properties.Resources.EsxAction_AreYouSure, GetHyperVActionText(action)), ProgramName.Fullname, System.Windows.Forms.MessageBoxButtons.YesNo);
+			// Every action, the hard reset too, goes ahead only after an explicit Yes.
+			answer = DevExpress.XtraEditors.XtraMessageBox.Show(string.Format(Properties.Resources.EsxAction_AreYouSure, GetHyperVActionText(action)), ProgramName.Fullname, System.Windows.Forms.MessageBoxButtons.YesNo);
 
 			if (answer != System.Windows.Forms.DialogResult.Yes)
 				return;

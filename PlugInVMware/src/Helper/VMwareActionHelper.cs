@@ -22,8 +22,8 @@ namespace PlugInVMware.Helper
 	{
 
 		/// <summary>
-		/// Start needs no confirmation here, unlike the Hyper-V path where Reset is the exempt
-		/// action. Each connection gets its own environment, which is disposed in finally.
+		/// Start needs no confirmation here, unlike the Hyper-V path, which asks for every action.
+		/// Each connection gets its own environment, which is disposed in finally.
 		/// </summary>
 		public static void EsxStartAction(List<Guid> connectionIds, EsxActionTypes action)
 		{
