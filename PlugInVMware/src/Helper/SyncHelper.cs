@@ -482,14 +482,13 @@ namespace PlugInVMware.Helper
             if (options.IgnoreDestinationField)
                 sc.ConnectionDestination = false;
 
-            // specialParams is filled by SyncSubObjects per item. The Hyper-V linking below reads
-            // it as "console|realhost".
-            ConnectionSyncHelper.SyncSubObjects(owner, folderParams, sourceFolders, options,
-                sc, ref specialParams, true);
-
-
             try
             {
+                // specialParams is filled by SyncSubObjects per item. The Hyper-V linking below reads
+                // it as "console|realhost".
+                ConnectionSyncHelper.SyncSubObjects(owner, folderParams, sourceFolders, options,
+                    sc, ref specialParams, true);
+
                 if (props is DataObjects.EsxSyncProperties)
                 {
                     // The synced folder is both the root of the walk and the id stored on every
