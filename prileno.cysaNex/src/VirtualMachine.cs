@@ -356,9 +356,8 @@ namespace prileno.cysaNex
 			this.IsCustomizable = SourceVM.IsCustomizable;
 			this.HardwareProfile = GetObjectValue(SourceVM.HardwareProfile);
 			this.GuestOSProfile = GetObjectValue(SourceVM.GuestOSProfile);
-			// This assigns the same customization instance rather than a copy, so both machines
-			// share it afterwards.
-			this.GuestCustomizationProperties = SourceVM.GuestCustomizationProperties;
+			// A copy, as in Clone, so the two machines do not share one customization instance.
+			this.GuestCustomizationProperties = SourceVM.GuestCustomizationProperties?.Copy();
 		}
 		#endregion
 	}
