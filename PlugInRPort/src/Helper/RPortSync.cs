@@ -170,9 +170,9 @@ namespace PlugInRPort.Helper
         }
 
         /// <summary>
-        /// Reads the clients in pages of 500 and stops once the running total reaches meta.count;
-        /// returns null when a page request fails. Example: with a count of 1200, it reads offsets
-        /// 0, 500 and 1000.
+        /// Reads the clients in pages of 500 and stops once the running total reaches meta.count
+        /// or a page is empty; returns null when a page request fails. Example: with a count of
+        /// 1200, it reads offsets 0, 500 and 1000.
         /// </summary>
         async Task<List<SyncParameter>> GetManagedSystems(string token)
         {
@@ -192,10 +192,10 @@ namespace PlugInRPort.Helper
                     if (res.IsSuccessStatusCode)
                     {
                         var page = JsonConvert.DeserializeObject<ClientData>(await res.Content.ReadAsStringAsync());
-                        // An empty page with a count above the total read would keep the loop
-                        // requesting the same offset.
+                        // An empty page also ends the loop, even with a count above the total
+                        // read, as its offset would not advance.
                         readObjects += page.data.Count;
-                        if (readObjects >= page.meta.count)
+                        if (readObjects >= page.meta.count || page.data.Count == 0)
                         {
                             runAgain = false;
                         }
