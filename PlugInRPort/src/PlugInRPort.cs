@@ -163,21 +163,11 @@ namespace PlugInRPort
         public int SyncSilent(string type, Guid id, Dictionary<string, string> commands, List<Guid> excludeIds)
         {
             // An empty id means "sync everything". Each folder found by the RPort folder property
-            // type (and the Beyond connection folder type) and not in excludeIds is passed back through this method with a real id.
+            // type and not in excludeIds is passed back through this method with a real id.
             if (type == "RPort" && id == Guid.Empty)
             {
                 //sync all folders
                 List<PropertiesItemData> folderProperties = DataAccessor.PropertiesGetAllByType(NodeRolePropertyIds.RPort_ConnectionFolder);
-                if (folderProperties != null)
-                {
-                    foreach (var item in folderProperties)
-                    {
-                        if (excludeIds == null || !excludeIds.Contains(item.ItemId))
-                            SyncSilent(type, item.ItemId, commands, null);
-                    }
-                }
-
-                folderProperties = DataAccessor.PropertiesGetAllByType(NodeRolePropertyIds.Sync_ConnectionFolder_Beyond);
                 if (folderProperties != null)
                 {
                     foreach (var item in folderProperties)

@@ -77,6 +77,23 @@ namespace PasswordServers.Tests
         }
 
         [Fact]
+        public void ASyncOfAllFoldersSyncsTheRPortFoldersAndNoOther()
+        {
+            string output = System.IO.Path.GetTempFileName();
+            using (PasswordServer server = new PasswordServer("RPortServer", Data(Client("c1", "web01", "web01.lan", "Linux 6.1"))))
+            {
+                Program.Open("rport-sync-all", desktop =>
+                {
+                    BaseItem folder = RPortFolder(server, "rport-pw");
+                    MainWindow.AddItem(ConnectionManager.ID_CONNECTIONS_ROOT, NodeTypeIds.FolderConnections, "Systems", NodeRolePropertyIds.Sync_ConnectionFolder_Beyond, new PlugInBeyond.DataObjects.BeyondConnSyncProperties());
+                    Assert.Equal(1, Program.CommandLineSync("RPort", Guid.Empty, output));
+                    Assert.Equal(new[] { "web01" }, Program.Below(folder.ItemId));
+                    Assert.Equal(string.Empty, System.IO.File.ReadAllText(output));
+                });
+            }
+        }
+
+        [Fact]
         public void AConnectionReachesItsClientThroughATunnelThatIsRemovedWhenItFailsToStart()
         {
             // dc01's RDP port is a local listener
