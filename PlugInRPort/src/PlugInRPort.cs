@@ -135,8 +135,6 @@ namespace PlugInRPort
         {
             if (props.PropertiesId == NodeRolePropertyIds.RPort_ConnectionFolder)
                 return true;
-            if (props.PropertiesId == NodeRolePropertyIds.Sync_ConnectionFolder_Beyond)
-                return true;
 
             return false;
         }
