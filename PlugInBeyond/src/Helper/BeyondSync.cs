@@ -1161,7 +1161,7 @@ namespace PlugInBeyond.Helper
 				pwd = await RequestCredentialPassword(acc);
 				if (!string.IsNullOrEmpty(pwd))
 				{
-                    if (!string.IsNullOrEmpty(account.UserPrincipalName))
+                    if (account != null && !string.IsNullOrEmpty(account.UserPrincipalName))
                     {
                         ret.CredProps.Username = DomainUserHelper.GetUsernameFromDomainUsername(account.UserPrincipalName);
                         if (!string.IsNullOrEmpty(account.DomainName))
@@ -1171,7 +1171,7 @@ namespace PlugInBeyond.Helper
                         else
                             ret.CredProps.Domain = DomainUserHelper.GetDomainFromDomainUsername(account.UserPrincipalName);
                     }
-                    else if (!string.IsNullOrEmpty(account.SAMAccountName))
+                    else if (account != null && !string.IsNullOrEmpty(account.SAMAccountName))
                     {
                         ret.CredProps.Username = DomainUserHelper.GetUsernameFromDomainUsername(account.SAMAccountName);
                         if (!string.IsNullOrEmpty(account.DomainName))
@@ -1181,7 +1181,7 @@ namespace PlugInBeyond.Helper
                         else
                             ret.CredProps.Domain = DomainUserHelper.GetDomainFromDomainUsername(account.SAMAccountName);
                     }
-                    else
+                    else if (account != null)
                     {
 						ret.CredProps.Username = account.AccountName;
                         ret.CredProps.Domain = account.DomainName;
