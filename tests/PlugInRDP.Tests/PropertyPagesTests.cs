@@ -92,7 +92,7 @@ namespace PlugInRDP.Tests
         }
 
         [Fact]
-        public void TheMarkedCacheModeLoadBalancerPasswordSendingAndLapsVersionChangeAllSelectedConnections()
+        public void TheMarkedCacheModeLoadBalancerPasswordSendingLapsVersionAndGatewaySharedLoginChangeAllSelectedConnections()
         {
             Rdp.Open("rdp-multi", desktop =>
             {
@@ -100,7 +100,10 @@ namespace PlugInRDP.Tests
                 BaseItem web = Rdp.AddConnection(ConnectionManager.ID_CONNECTIONS_ROOT, "web01", 3389, NodeRolePropertyIds.RDP_SendKeys, new RDPLogonProperties());
                 BaseItem db = Rdp.AddConnection(ConnectionManager.ID_CONNECTIONS_ROOT, "db01", 3390, NodeRolePropertyIds.RDP_SendKeys, new RDPLogonProperties());
                 foreach (BaseItem item in new[] { web, db })
+                {
                     Rdp.SetProperties(item, NodeRolePropertyIds.RDP_LAPS, new RDPLAPSProperties { ActivateLAPS = true, Version = 0 });
+                    Rdp.SetProperties(item, NodeRolePropertyIds.RDP_Gateway, new RDPGatewayProperties { UseConnectionCredentials = true });
+                }
                 desktop.RefreshTreeLists();
                 Edit(desktop, NodeRolePropertyIds.RDP_Connection, page =>
                 {
@@ -120,6 +123,13 @@ namespace PlugInRDP.Tests
                     MainWindow.Field<CheckEdit>(page, "checkEdit2").Checked = true;
                     MainWindow.Field<ComboBoxEdit>(page, "comboBoxEditLAPSVersion").SelectedIndex = 2;
                 }, web, db);
+                Edit(desktop, NodeRolePropertyIds.RDP_Gateway, page =>
+                {
+                    // only the shared login is marked, and turned off
+                    MainWindow.Field<CheckEdit>(page, "checkEdit7").Checked = true;
+                    MainWindow.Field<CheckEdit>(page, "checkEditUseSharedCreds").Checked = false;
+                    MainWindow.Field<CheckEdit>(page, "checkEditUseConnectionCredentials").Checked = false;
+                }, web, db);
                 foreach (BaseItem item in new[] { web, db })
                 {
                     ConnectionParameter connection = StandardItemHelper.GetConnection(item.ItemId, false);
@@ -130,6 +140,9 @@ namespace PlugInRDP.Tests
                     RDPLAPSProperties laps = (RDPLAPSProperties)PropertiesHelper.GetPropertyObjectFromList(connection.Properties, typeof(RDPLAPSProperties));
                     Assert.Equal(2, laps.Version);
                     Assert.True(laps.ActivateLAPS);
+                    RDPGatewayProperties gateway = (RDPGatewayProperties)PropertiesHelper.GetPropertyObjectFromList(connection.Properties, typeof(RDPGatewayProperties));
+                    Assert.False(gateway.UseSharedCreds);
+                    Assert.True(gateway.UseConnectionCredentials);
                 }
             });
         }

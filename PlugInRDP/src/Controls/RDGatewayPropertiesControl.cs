@@ -525,7 +525,7 @@ namespace PlugInRDP.Controls
             this.tablePanel1.SetRow(this.checkEdit7, 9);
             this.checkEdit7.Size = new System.Drawing.Size(18, 20);
             this.checkEdit7.TabIndex = 16;
-            this.checkEdit7.Tag = "MultiEdit:RdpGatewayUseConnectionCredentials";
+            this.checkEdit7.Tag = "MultiEdit:RdpGatewayUseSharedCreds";
             this.checkEdit7.Visible = false;
             // 
             // popupContainerEditCreds
