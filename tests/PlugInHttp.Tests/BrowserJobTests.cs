@@ -8,8 +8,10 @@ using CloudAdminAPI.BaseIds;
 using CloudAdminAPI.DataObjects;
 using CloudAdminCommon.Access;
 using CloudAdminCommon.DataObjects;
+using CloudAdminCommon.Helper;
 using CloudAdminCommon.Interfaces;
 using CloudAdminConsole.Tests;
+using CloudAdminUI.Dialogs;
 using CloudAdminUI.DockControls;
 using CommonHelper.Helper;
 using CommonUIHelper.KeyValue;
@@ -256,6 +258,33 @@ namespace PlugInHttp.Tests
                 Assert.Contains("The selected browser control is not activated; the first active one is used.", Web.Messages());
                 Assert.Contains("The browser control Edge is not activated.", Web.Messages());
             }, edge: false, ie: false);
+        }
+
+        [Fact]
+        public void TheMarkedKioskModeChangesAllSelectedConnectionsAndKeepsTheirCertificateSetting()
+        {
+            if (Web.RunBesideProgram())
+                return;
+            Open("web-multi", desktop =>
+            {
+                BaseItem intranet = Web.AddConnection("Intranet", "http://127.0.0.1/", new HttpConnectionProperties { IgnoreSecurityCertGecko = true });
+                BaseItem portal = Web.AddConnection("Portal", "http://127.0.0.1/", new HttpConnectionProperties());
+                desktop.RefreshTreeLists();
+                MainWindow.Select(desktop.NavigationTreeList, intranet.ItemId);
+                desktop.NavigationTreeList.SelectNode(TreeListHelper.GetNodeById(desktop.NavigationTreeList.Nodes, portal.ItemId));
+                MainWindow.WhenShown<CustomPropertiesDialog>(dialog =>
+                {
+                    // the mark beside "Run in Kiosk-Mode" and the option itself
+                    Control page = SyncPage.Page(dialog, NodeRolePropertyIds.HTTP_General);
+                    MainWindow.Field<CheckEdit>(page, "checkEdit9").Checked = true;
+                    MainWindow.Field<CheckEdit>(page, "checkEditKioskMode").Checked = true;
+                    MainWindow.Field<SimpleButton>(dialog, "simpleButtonOK").PerformClick();
+                });
+                MainWindow.Call(MainWindow.Field<NavigationControl>(desktop, "m_NavigationControl"), "MenuItemProperties_Click", null, EventArgs.Empty);
+                Assert.True(Stored(intranet).KioskMode);
+                Assert.True(Stored(portal).KioskMode);
+                Assert.True(Stored(intranet).IgnoreSecurityCertGecko);
+            });
         }
 
         /// <summary>

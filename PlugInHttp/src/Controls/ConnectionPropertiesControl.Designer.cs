@@ -514,7 +514,7 @@ namespace PlugInHttp.Controls
             this.tablePanel1.SetRow(this.checkEdit9, 6);
             this.checkEdit9.Size = new System.Drawing.Size(18, 22);
             this.checkEdit9.TabIndex = 25;
-            this.checkEdit9.Tag = "MultiEdit:HttpIgnoreCert";
+            this.checkEdit9.Tag = "MultiEdit:HttpKioskMode";
             this.checkEdit9.Visible = false;
             // 
             // checkEditKioskMode

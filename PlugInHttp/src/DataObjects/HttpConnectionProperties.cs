@@ -25,7 +25,7 @@ namespace PlugInHttp.DataObjects
 	/// the kind of log-in and the page fields filled at log-in.
 	/// </summary>
 	[System.Serializable]
-	public class HttpConnectionProperties : System.ICloneable
+	public class HttpConnectionProperties : System.ICloneable, CloudAdminAPI.Interfaces.IMultiEditCustomizeProperties
 	{
 		public bool UseStandardBrowser { get; set; } = true;
 		public CloudAdminCommon.DataObjects.BrowserTypes BrowserType { get; set; } = CloudAdminCommon.DataObjects.BrowserTypes.Chromium;
@@ -46,6 +46,25 @@ namespace PlugInHttp.DataObjects
 			HttpConnectionProperties clone = (HttpConnectionProperties)MemberwiseClone();
 			clone.Arguments = Arguments == null ? null : Arguments.ConvertAll(cp => (HtmlRowData)cp.Clone());
 			return clone;
+		}
+
+		/// <summary>
+		/// Takes over the fields whose multi-edit tags (the marks of the properties page) are listed.
+		/// </summary>
+		public void CustomizeWithMultiEditTags(object customizedProperties, System.Collections.Generic.List<string> multiEditTags)
+		{
+			if (customizedProperties is HttpConnectionProperties customized)
+			{
+				if (multiEditTags.Contains("HttpUseStandardBrowser")) UseStandardBrowser = customized.UseStandardBrowser;
+				if (multiEditTags.Contains("HttpCustomBrowser")) BrowserType = customized.BrowserType;
+				if (multiEditTags.Contains("HttpAuth")) AuthType = customized.AuthType;
+				if (multiEditTags.Contains("HttpLanguage")) Language = customized.Language;
+				if (multiEditTags.Contains("HttpIgnoreCert")) IgnoreSecurityCertGecko = customized.IgnoreSecurityCertGecko;
+				if (multiEditTags.Contains("HttpKioskMode")) KioskMode = customized.KioskMode;
+				if (multiEditTags.Contains("HttpAutoSubmitUsername")) AutoSubmit = customized.AutoSubmit;
+				if (multiEditTags.Contains("HttpAutoSubmitPage")) AutoSubmitPage = customized.AutoSubmitPage;
+				if (multiEditTags.Contains("HttpDelayPageAction")) DelayInSec = customized.DelayInSec;
+			}
 		}
 	}
 }
