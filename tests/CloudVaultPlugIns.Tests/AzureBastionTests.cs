@@ -106,6 +106,30 @@ namespace CloudVaultPlugIns.Tests
         }
 
         [Fact]
+        public void ATunnelThatTheCliRefusesShowsTheCliError()
+        {
+            Program.Open("azure-bastion-tunnel-error", desktop =>
+            {
+                Subscription(true, 1);
+                Program.BehindLicenceCheck();
+                BaseItem folder = BastionFolder("az-pw");
+                Process.Start(new ProcessStartInfo("az", "login --username ops@example.com --password az-pw") { UseShellExecute = false, RedirectStandardOutput = true }).WaitForExit();
+                SyncNow(desktop, folder);
+                CloudAdminAPI.Interfaces.IBaseItem web01 = DataAccessor.BaseItemGetAllChilds(folder.ItemId).Single(child => child.Text == "web01");
+                // the folder names a bastion that the resource group does not have
+                Program.OnPage(desktop, folder.ItemId, NodeRolePropertyIds.Sync_Folder_Bastion, page => MainWindow.Field<TextEdit>(page, "textEditBastionName").Text = "bastion-2");
+                Program.OnPage(desktop, web01.ItemId, NodeRolePropertyIds.Sync_Bastion_Object, page => { });
+                using (MessageBoxes boxes = new MessageBoxes())
+                {
+                    ConnectionManagerAccessor.ConnectionManager.Connect(StandardItemHelper.GetConnection(web01.ItemId, false), new ConnectionOptions(), out IConnectionDocument connDoc, null);
+                    for (int i = 0; i < 50 && !boxes.Texts.Any(text => text.Contains("ERROR:")); i++) { Application.DoEvents(); System.Threading.Thread.Sleep(100); }
+                    Assert.Contains(boxes.Texts, text => text.Contains("ERROR: The Resource 'Microsoft.Network/bastionHosts/bastion-2' under resource group 'rg-web' was not found."));
+                    ConnectionManagerAccessor.ConnectionManager.Disconnect(connDoc);
+                }
+            });
+        }
+
+        [Fact]
         public void WithoutTheAzureCliTheSyncEndsWithItsError()
         {
             Program.Open("azure-bastion-errors", desktop =>

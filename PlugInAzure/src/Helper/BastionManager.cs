@@ -98,13 +98,15 @@ namespace PlugInAzure.Helper
                 process.Start();
                 // Registered only after Start, under the port chosen above.
                 bastionProcesses[localPort] = process;
-                string output = process.StandardOutput.ReadToEnd();
-                if (!string.IsNullOrEmpty(output))
+                // The CLI writes its errors and notes to standard error; standard output is only drained.
+                process.BeginOutputReadLine();
+                string output = process.StandardError.ReadToEnd();
+                process.WaitForExit();
+                // A tunnel that StopBastionTunnel ended is no longer registered, and its notes are no error.
+                if (!string.IsNullOrEmpty(output) && process.ExitCode != 0 && bastionProcesses.ContainsValue(process))
                 {
                     MessageBox.Show(output);
                 }
-
-                process.WaitForExit();
             })
             {
                 IsBackground = true
@@ -125,12 +127,12 @@ namespace PlugInAzure.Helper
             if (bastionProcesses.ContainsKey(localPort))
             {
                 Process process = bastionProcesses[localPort];
+                bastionProcesses.Remove(localPort);
                 if (!process.HasExited)
                 {
                     // the tunnel's thread still waits for its exit: it is killed, not disposed
                     process.Kill();
                 }
-                bastionProcesses.Remove(localPort);
             }
         }
     }
