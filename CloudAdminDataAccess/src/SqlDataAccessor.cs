@@ -164,7 +164,16 @@ namespace CloudAdminDataAccess
                         m_Transaction.Rollback();
                     }
                 }
-
+            }
+            catch (Exception)
+            {
+                // A failed commit reaches the caller, which then rolls back; a failed rollback
+                // is dropped, as closing the connection below ends the transaction anyway.
+                if (commit) throw;
+            }
+            finally
+            {
+                m_Transaction = null;
                 if (m_Connection != null)
                 {
 
@@ -173,10 +182,6 @@ namespace CloudAdminDataAccess
                     m_Connection.Close();
                     m_Connection = null;
                 }
-            }
-            catch (Exception)
-            {
-
             }
         }
         #endregion
@@ -250,8 +255,8 @@ namespace CloudAdminDataAccess
                     // A connection that is still not open after the block above makes the method
                     // call itself and start over. During an active transaction the block above
                     // never opens a connection, so every command then depends on StartTransaction
-                    // having opened one.
-                    return CreateSqlCommand(commandName);
+                    // having opened one; once that connection is lost, the command is null.
+                    return m_ActiveTransaction ? null : CreateSqlCommand(commandName);
                 }
 
                 return sqlCommand;
@@ -2343,7 +2348,8 @@ namespace CloudAdminDataAccess
             }
             catch (Exception ex)
             {
-                ReportSqlError(ex, command);
+                // A failed error log entry is not reported, as the report would write another one.
+                if (logItem.LogType != LogTypes.Error) ReportSqlError(ex, command);
                 return false;
             }
             finally

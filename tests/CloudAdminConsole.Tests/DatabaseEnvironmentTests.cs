@@ -9,6 +9,7 @@ using System.Threading;
 using System.Windows.Forms;
 using CloudAdminAPI.Access;
 using CloudAdminAPI.BaseIds;
+using CloudAdminAPI.DataObjects;
 using CloudAdminCommon.Access;
 using CloudAdminCommon.Config;
 using CloudAdminCommon.Helper;
@@ -19,6 +20,7 @@ using CommonHelper.Helper;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using DevExpress.XtraWizard;
+using Microsoft.Data.SqlClient;
 using Xunit;
 
 namespace CloudAdminConsole.Tests
@@ -201,6 +203,41 @@ namespace CloudAdminConsole.Tests
             {
                 MainWindow.NewDatabase = null;
             }
+        }
+
+        /// <summary>
+        /// The server ends the session during a transaction (as a sync writes): the changes that
+        /// follow fail, the commit's failure reaches the caller (a sync then reports it) instead of
+        /// passing as done, and the next change is stored on a new connection.
+        /// </summary>
+        [Fact]
+        public void ALostConnectionFailsTheTransactionAndTheNextChangeIsStored()
+        {
+            string environment = OfflineTests.CreateDatabaseEnvironment();
+            string database = SqlHelper.GetDatabaseNameFromConnectionString(environment);
+            MainWindow.Open("dbcommit", desktop =>
+            {
+                Guid connections = DataAccessor.GetRootItem(NodeTypeIds.FolderConnections).ItemId;
+                DataAccessor.StartTransaction();
+                MainWindow.AddItem(connections, NodeTypeIds.Connection, "web01");
+                // the server ends the environment's sessions before the commit
+                SqlConnection server = new SqlConnection(SqlHelper.GetConnectionString("127.0.0.1", database, "rrd", "rrd", SqlAuthTypes.SqlAuthentication));
+                server.Open();
+                using (SqlCommand kill = new SqlCommand { Connection = server, CommandText = "KILL USER @user" })
+                {
+                    kill.Parameters.AddWithValue("user", database);
+                    kill.ExecuteNonQuery();
+                }
+                server.Close();
+                // the next change fails, its reading and its writing each shown once
+                List<string> shown = new List<string>();
+                MainWindow.AnswerMessageBox(DialogResult.OK, shown);
+                MainWindow.AnswerMessageBox(DialogResult.OK, shown);
+                Assert.False(DataAccessor.BaseItemSet(new BaseItem { ItemId = Guid.NewGuid(), ParentItemId = connections, NodeTypeId = NodeTypeIds.Connection, Text = "web02" }));
+                Assert.ThrowsAny<Exception>(() => DataAccessor.EndTransaction(true));
+                Assert.Equal(2, shown.Count);
+                MainWindow.AddItem(connections, NodeTypeIds.Connection, "web03");
+            }, environment);
         }
 
         [Fact]
