@@ -2785,8 +2785,7 @@ namespace CloudAdminDataAccess
                     item.ItemId = GetGuidFromReader(reader, "ItemId");
                     item.StateType = (ItemStateTypes)GetInt32FromReader(reader, "StateType");
                     item.UserId = GetGuidFromReader(reader, "UserId");
-                    // Start and End are read as UTC and shown in local time. ItemStateSet,
-                    // however, writes props.Start and props.End without converting them.
+                    // Start and End are stored as UTC by ItemStateSet and read in local time.
                     item.Start = GetDateTimeFromReader(reader, "StartTime").ToLocalTime();
                     item.End = GetDateTimeFromReader(reader, "EndTime").ToLocalTime();
                     item.Comment = GetStringFromReader(reader, "Comment");
@@ -2824,8 +2823,8 @@ namespace CloudAdminDataAccess
                 command.Parameters.AddWithValue("ItemId", props.ItemId);
                 command.Parameters.AddWithValue("StateType", (int)props.StateType);
                 command.Parameters.AddWithValue("UserId", props.UserId);
-                command.Parameters.AddWithValue("StartTime", props.Start);
-                command.Parameters.AddWithValue("EndTime", props.End);
+                command.Parameters.AddWithValue("StartTime", props.Start.ToUniversalTime());
+                command.Parameters.AddWithValue("EndTime", props.End.ToUniversalTime());
                 command.Parameters.AddWithValue("Comment", props.Comment);
                 command.Parameters.AddWithValue("AutoCheckin", props.AutoCheckin);
                 command.Parameters.AddWithValue("ExtraTag", props.ExtraTag);
