@@ -1358,7 +1358,7 @@ namespace UpgradeHelper2012
                     usage = PropertiesUsageTypes.Inherit;
                 }
 
-                DataAccessor.PropertiesUsageSet(transform.TransformUsageData(cp.BaseItem.ItemId, NodeRolePropertyIds.CredAssignment, usage, NodeTypeIds.Connection));
+                DataAccessor.PropertiesUsageSet(transform.TransformUsageData(cp.BaseItem.ItemId, NodeRolePropertyIds.CredAssignment, usage, Guid.Empty));
             }
 
             // Display, connection, application and every protocol property set are written for

@@ -1,5 +1,9 @@
 using System;
 using System.IO;
+using System.Linq;
+using CloudAdminAPI.BaseIds;
+using CloudAdminAPI.DataObjects;
+using CloudAdminCommon.Access;
 using Xunit;
 
 namespace Examples.Tests
@@ -31,6 +35,10 @@ namespace Examples.Tests
             Assert.Equal("    admin", lines[credentials + 1]);
             Assert.Contains("<Username>administrator</Username><Domain>CONTOSO</Domain>", lines[credentials + 2]);
             Assert.Contains("<CredentialsId>", connection);
+            // its credentials page shows the migrated usage
+            Guid servers = DataAccessor.BaseItemGetChilds(DataAccessor.GetRootItem(NodeTypeIds.FolderConnections).ItemId).Single(item => item.Text == "Servers").ItemId;
+            Guid web01 = DataAccessor.BaseItemGetChilds(servers).Single().ItemId;
+            Assert.Equal(PropertiesUsageTypes.Default, DataAccessor.PropertiesUsageGet(web01, NodeRolePropertyIds.CredAssignment)?.UsageType);
             // the ESX folder takes its host and the credential that signs in there
             int machines = Array.IndexOf(lines, "    Virtual machines");
             Assert.Contains("<EsxHost>esx01.contoso.com</EsxHost>", lines[machines + 1]);
