@@ -1209,8 +1209,8 @@ namespace UpgradeHelper2012
 
             if (provider is SQLStoreProvider2012)
             {
-                // Holds the running user's id from before the per-user switches below.
-                Guid curUser = DataAccessor.UserId;
+                // Holds the running user's name from before the per-user switches below.
+                string curUser = string.IsNullOrEmpty(DataAccessor.User.Domain) ? DataAccessor.User.Username : DataAccessor.User.Domain + "\\" + DataAccessor.User.Username;
 
                 List<OldItemSort> itemSort = ((SQLStoreProvider2012)provider).backupOldItemSort.FindAll(s => s.Id == conn.Id);
                 foreach (OldItemSort sort in itemSort)
@@ -1234,6 +1234,8 @@ namespace UpgradeHelper2012
                     cp.BaseItem.Sequence = order.Order;
                     DataAccessor.BaseItemSequenceSet(cp.BaseItem);
                 }
+                // The running user is made current again for the writes that follow.
+                DataAccessor.SetUserIdByName(curUser);
 
                 // default host cred
                 if (conn.CredentialsParams.DefaultCredId > 0)
