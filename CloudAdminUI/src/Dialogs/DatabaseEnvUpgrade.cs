@@ -270,7 +270,8 @@ namespace CloudAdminUI.Dialogs
             this.progressBarControl1.EditValue = 100;
             this.labelExecutionStatus.Visible = true;
 
-            ScriptExecuteResults result = (ScriptExecuteResults)e.Result;
+            // A run that threw has no result and shows as failed.
+            ScriptExecuteResults result = e.Error == null ? (ScriptExecuteResults)e.Result : ScriptExecuteResults.Unknown_Error;
             if (result == ScriptExecuteResults.Ok)
             {
                 labelExecutionStep.ImageOptions.SvgImage = SvgImages.check;
