@@ -1210,7 +1210,7 @@ namespace UpgradeHelper2012
             if (provider is SQLStoreProvider2012)
             {
                 // Holds the running user's name from before the per-user switches below.
-                string curUser = string.IsNullOrEmpty(DataAccessor.User.Domain) ? DataAccessor.User.Username : DataAccessor.User.Domain + "\\" + DataAccessor.User.Username;
+                string curUser = DataAccessor.GetUserFullname();
 
                 List<OldItemSort> itemSort = ((SQLStoreProvider2012)provider).backupOldItemSort.FindAll(s => s.Id == conn.Id);
                 foreach (OldItemSort sort in itemSort)

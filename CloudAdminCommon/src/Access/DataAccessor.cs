@@ -261,7 +261,7 @@ namespace CloudAdminCommon.Access
             AssignedGroups = groups ?? new List<Guid>();
         }
 
-        private static string GetUserFullname()
+        public static string GetUserFullname()
         {
             if (User == null) return Environment.UserName;
             return string.IsNullOrEmpty(User.Domain) ? User.Username : User.Domain + "\\" + User.Username;

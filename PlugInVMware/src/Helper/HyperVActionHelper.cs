@@ -23,9 +23,8 @@ namespace PlugInVMware.Helper
 		/// </summary>
 		public static void StartAction(List<Guid> connectionIds, HyperVActionTypes action)
 		{
-			System.Windows.Forms.DialogResult answer = System.Windows.Forms.DialogResult.Yes;
 			// Every action, the hard reset too, goes ahead only after an explicit Yes.
-			answer = DevExpress.XtraEditors.XtraMessageBox.Show(string.Format(Properties.Resources.EsxAction_AreYouSure, GetHyperVActionText(action)), ProgramName.Fullname, System.Windows.Forms.MessageBoxButtons.YesNo);
+			System.Windows.Forms.DialogResult answer = DevExpress.XtraEditors.XtraMessageBox.Show(string.Format(Properties.Resources.EsxAction_AreYouSure, GetHyperVActionText(action)), ProgramName.Fullname, System.Windows.Forms.MessageBoxButtons.YesNo);
 
 			if (answer != System.Windows.Forms.DialogResult.Yes)
 				return;
