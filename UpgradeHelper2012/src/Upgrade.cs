@@ -1263,7 +1263,7 @@ namespace UpgradeHelper2012
                         }
 
                         // The connection's credential fields are overwritten by each user's entry
-                        // in turn, so the usage check below reads the entry just applied.
+                        // in turn.
                         conn.CredentialsParams.CredentialsId = usage.CredId;
                         conn.CredentialsParams.CredentialsUsage = usage.CredUsage;
 
@@ -1278,11 +1278,11 @@ namespace UpgradeHelper2012
                     if (usage.CredUsage != CredentialsUsage.None)
                     {
                         PropertiesUsageTypes curUsage = PropertiesUsageTypes.Default;
-                        if (conn.CredentialsParams.CredentialsUsage == CredentialsUsage.Default)
+                        if (usage.CredUsage == CredentialsUsage.Default)
                         {
                             curUsage = PropertiesUsageTypes.Default;
                         }
-                        else if (conn.CredentialsParams.CredentialsUsage == CredentialsUsage.Inherit)
+                        else if (usage.CredUsage == CredentialsUsage.Inherit)
                         {
                             if (MigrateFromDatabaseToFile)
                             {
