@@ -93,6 +93,8 @@ namespace Managed
 			string dstVmPath, string dstVmName, ref IntPtr context, bool needContext, IntPtr perfInfo, IntPtr aborted)
 		{
 			Mutex mutex = null;
+			IntPtr srcDiskLibConnection = IntPtr.Zero;
+			IntPtr dstDiskLibConnection = IntPtr.Zero;
 			try
 			{
 				if (!_srcConnected || !_dstConnected)
@@ -420,9 +422,6 @@ namespace Managed
 				// copy disks
 				VixError diskLibErr;
 
-				IntPtr srcDiskLibConnection = IntPtr.Zero;
-				IntPtr dstDiskLibConnection = IntPtr.Zero;
-
 				VixDiskLibConnectParams srcConnParams;
 				VixDiskLibConnectParams dstConnParams;
 
@@ -490,6 +489,7 @@ namespace Managed
 					diskLibErr = vixDisk.vixDisk.GetInfo(srcHandle, ref srcInfoPtr);
 					if (diskLibErr != 0)
 					{
+						vixDisk.vixDisk.Close(srcHandle);
 						mutex = NamedMutex.GetMutex(srcVmId);
 						mutex.WaitOne();
 						_srcService.RemoveSnapshot_Task(snapshot, false, false, false);
@@ -626,6 +626,8 @@ namespace Managed
 						diskLibErr = vixDisk.vixDisk.Read(srcHandle, startSector, numSectors, buffer);
 						if (diskLibErr != 0)
 						{
+							vixDisk.vixDisk.Close(srcHandle);
+							vixDisk.vixDisk.Close(dstHandle);
 							mutex = NamedMutex.GetMutex(srcVmId);
 							mutex.WaitOne();
 							_srcService.RemoveSnapshot_Task(snapshot, false, false, false);
@@ -638,6 +640,8 @@ namespace Managed
 						diskLibErr = vixDisk.vixDisk.Write(dstHandle, startSector, numSectors, buffer);
 						if (diskLibErr != 0)
 						{
+							vixDisk.vixDisk.Close(srcHandle);
+							vixDisk.vixDisk.Close(dstHandle);
 							mutex = NamedMutex.GetMutex(srcVmId);
 							mutex.WaitOne();
 							_srcService.RemoveSnapshot_Task(snapshot, false, false, false);
@@ -762,6 +766,13 @@ namespace Managed
 				}
 
 				return false;
+			}
+			finally
+			{
+				if (srcDiskLibConnection != IntPtr.Zero)
+					vixDisk.vixDisk.Disconnect(srcDiskLibConnection);
+				if (dstDiskLibConnection != IntPtr.Zero)
+					vixDisk.vixDisk.Disconnect(dstDiskLibConnection);
 			}
 		}
 
@@ -1180,7 +1191,10 @@ namespace Managed
 			dstConnParams.vmxSpec = null;
 			diskLibErr = vixDisk.vixDisk.ConnectEx(ref dstConnParams, false, null, null, ref dstDiskLibConnection);
 			if (diskLibErr != 0)
+			{
+				vixDisk.vixDisk.Disconnect(srcDiskLibConnection);
 				return false;
+			}
 
 			IntPtr src = IntPtr.Zero;
 			IntPtr dst = IntPtr.Zero;
@@ -1189,13 +1203,19 @@ namespace Managed
 
 			diskLibErr = vixDisk.vixDisk.Open(srcDiskLibConnection, srcPath, (uint)VixDiskLibFlag.VIXDISKLIB_FLAG_OPEN_READ_ONLY, ref src);
 			if (diskLibErr != 0)
+			{
+				vixDisk.vixDisk.Disconnect(srcDiskLibConnection);
+				vixDisk.vixDisk.Disconnect(dstDiskLibConnection);
 				return false;
+			}
 
 			string dstPath = "[" + _dstDatastoreName + "] " + dstDiskPath;
 			diskLibErr = vixDisk.vixDisk.Open(dstDiskLibConnection, dstPath, 0, ref dst);
 			if (diskLibErr != 0)
 			{
 				vixDisk.vixDisk.Close(src);
+				vixDisk.vixDisk.Disconnect(srcDiskLibConnection);
+				vixDisk.vixDisk.Disconnect(dstDiskLibConnection);
 				return false;
 			}
 			
@@ -1211,6 +1231,8 @@ namespace Managed
 					{
 						vixDisk.vixDisk.Close(src);
 						vixDisk.vixDisk.Close(dst);
+						vixDisk.vixDisk.Disconnect(srcDiskLibConnection);
+						vixDisk.vixDisk.Disconnect(dstDiskLibConnection);
 						return false;
 					}
 					for (ulong i = 0; i < areaLength /bufferSize; i++)
@@ -1222,6 +1244,8 @@ namespace Managed
 						{
 							vixDisk.vixDisk.Close(src);
 							vixDisk.vixDisk.Close(dst);
+							vixDisk.vixDisk.Disconnect(srcDiskLibConnection);
+							vixDisk.vixDisk.Disconnect(dstDiskLibConnection);
 							return false;
 						}
 
@@ -1230,6 +1254,8 @@ namespace Managed
 						{
 							vixDisk.vixDisk.Close(src);
 							vixDisk.vixDisk.Close(dst);
+							vixDisk.vixDisk.Disconnect(srcDiskLibConnection);
+							vixDisk.vixDisk.Disconnect(dstDiskLibConnection);
 							return false;
 						}
 
@@ -1255,6 +1281,8 @@ namespace Managed
 						{
 							vixDisk.vixDisk.Close(src);
 							vixDisk.vixDisk.Close(dst);
+							vixDisk.vixDisk.Disconnect(srcDiskLibConnection);
+							vixDisk.vixDisk.Disconnect(dstDiskLibConnection);
 							return false;
 						}
 
@@ -1263,6 +1291,8 @@ namespace Managed
 						{
 							vixDisk.vixDisk.Close(src);
 							vixDisk.vixDisk.Close(dst);
+							vixDisk.vixDisk.Disconnect(srcDiskLibConnection);
+							vixDisk.vixDisk.Disconnect(dstDiskLibConnection);
 							return false;
 						}
 
@@ -1282,6 +1312,8 @@ namespace Managed
 			}
 			vixDisk.vixDisk.Close(src);
 			vixDisk.vixDisk.Close(dst);
+			vixDisk.vixDisk.Disconnect(srcDiskLibConnection);
+			vixDisk.vixDisk.Disconnect(dstDiskLibConnection);
 
 			return true;
 		}

@@ -63,6 +63,9 @@ namespace vixDisk {
         [DllImport("vixDiskLib.dll", EntryPoint = "VixDiskLib_ConnectEx", ExactSpelling = true, CharSet = CharSet.Ansi)]
         public extern static VixError ConnectEx(ref VixDiskLibConnectParams connectParams, bool readOnly, string snapshotRef, string transportModes, ref IntPtr connection);
 
+        [DllImport("vixDiskLib.dll", EntryPoint = "VixDiskLib_Disconnect", ExactSpelling = true)]
+        public extern static VixError Disconnect(IntPtr connection);
+
         [DllImport("vixDiskLib.dll", EntryPoint = "VixDiskLib_Open", ExactSpelling = true, CharSet = CharSet.Ansi)]
         public extern static VixError Open(IntPtr connection, string path, uint flags, ref IntPtr diskHandle);
 
