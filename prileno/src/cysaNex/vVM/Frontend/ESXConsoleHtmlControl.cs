@@ -280,11 +280,11 @@ namespace prileno.cysaNex.vVM.Frontend
         {
             if (CustomBrowser is ICustomBrowserScriptAccess)
             {
-                ((ICustomBrowserScriptAccess)CustomBrowser).RunScripts("enterFullScreen()");
+                ((ICustomBrowserScriptAccess)CustomBrowser).RunScripts(fullScreen ? "enterFullScreen()" : "exitFullScreen()");
             }
             else if (CustomBrowser is ICustomBrowserScriptAccessAsync)
             {
-                ((ICustomBrowserScriptAccessAsync)CustomBrowser).RunScripts("enterFullScreen()");
+                ((ICustomBrowserScriptAccessAsync)CustomBrowser).RunScripts(fullScreen ? "enterFullScreen()" : "exitFullScreen()");
             }
         }
         // ----------------------------------------------------------------
