@@ -149,6 +149,7 @@ namespace cyvatro.net
                     ImageError.Visible = false;
                     CheckBoxAutoRefresh.Checked = false;
                     Session.Add("AutoRefresh", ("false"));
+                    unit_aspnetFunctions.UndoImpersonation();
                     return;
                 }
 
@@ -163,11 +164,6 @@ namespace cyvatro.net
 
                 try
                 {
-                    if (!CheckBoxAutoRefresh.Checked)
-                    {
-                        return;
-                    }
-
                     if (!Response.IsClientConnected)
                     {
                         CheckBoxAutoRefresh.Checked = false;
@@ -178,11 +174,6 @@ namespace cyvatro.net
                     foreach (ManagementObject WMIEntry in WMISearch.Get())
                     {
                         TextBoxHWType.Text = WMIEntry["DomainRole"].ToString();
-
-                        if (!CheckBoxAutoRefresh.Checked)
-                        {
-                            return;
-                        }
 
                         if (!Response.IsClientConnected)
                         {
@@ -226,11 +217,6 @@ namespace cyvatro.net
                 //Impersonate the user to perform the query
                 ImpersonateWMISearch(WMISearch, root);
 
-                if (!CheckBoxAutoRefresh.Checked)
-                {
-                    return;
-                }
-
                 if (!Response.IsClientConnected)
                 {
                     CheckBoxAutoRefresh.Checked = false;
@@ -242,11 +228,6 @@ namespace cyvatro.net
                 {
                     try
                     {
-                        if (!CheckBoxAutoRefresh.Checked)
-                        {
-                            return;
-                        }
-
                         if (!Response.IsClientConnected)
                         {
                             CheckBoxAutoRefresh.Checked = false;
@@ -320,6 +301,7 @@ namespace cyvatro.net
                 ImageError.Visible = false;
                 CheckBoxAutoRefresh.Checked = false;
                 StopTimer();
+                unit_aspnetFunctions.UndoImpersonation();
             }
         }
 
