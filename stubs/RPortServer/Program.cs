@@ -3,7 +3,7 @@
 // test may change it, and written back when a tunnel is created or removed. A tunnel listens on a
 // free port of 127.0.0.1 and forwards each connection to the remote host its request names (as this
 // machine resolves it), on the port the client's "ports" give for the remote port (else on that port).
-// Usage: RPortServer.exe <port> <data file>
+// Usage: RPortServer.exe <port> <data file> [<path the API is served below, e.g. "rport">]
 // Data file: { "Users": { "<name>": "<password>" },
 //   "Clients": [ { "id", "name", "hostname", "os_kernel", "ports": { "<port on the client>": <port> } } ],
 //   "Tunnels": [ { "id", "client_id", "lport", "rhost", "rport", "scheme" } ] }
@@ -25,8 +25,12 @@ namespace RPortServer
         /// <summary>The listening tunnels by id.</summary>
         private static readonly Dictionary<string, TcpListener> m_Tunnels = new Dictionary<string, TcpListener>();
 
+        /// <summary>The path the API is served below, with its trailing "/" (empty: the root).</summary>
+        private static string m_BasePath = string.Empty;
+
         public static void Main(string[] args)
         {
+            m_BasePath = args.Length > 2 ? args[2] + "/" : string.Empty;
             HttpListener listener = new HttpListener();
             listener.Prefixes.Add("http://127.0.0.1:" + args[0] + "/");
             listener.Start();
@@ -92,7 +96,8 @@ namespace RPortServer
                 status = 401;
                 return Error(status, "unauthorized");
             }
-            string[] path = request.Url.AbsolutePath.Trim('/').Split('/');
+            string local = request.Url.AbsolutePath.TrimStart('/');
+            string[] path = (local.StartsWith(m_BasePath) ? local.Substring(m_BasePath.Length) : string.Empty).Trim('/').Split('/');
             if (path.Length < 3 || path[0] != "api" || path[1] != "v1")
             {
                 status = 404;

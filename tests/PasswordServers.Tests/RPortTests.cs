@@ -35,9 +35,9 @@ namespace PasswordServers.Tests
             return new { id, name, hostname, os_kernel = kernel };
         }
 
-        private static BaseItem RPortFolder(PasswordServer server, string password)
+        private static BaseItem RPortFolder(PasswordServer server, string password, string url = null)
         {
-            RPortFolderProperties props = new RPortFolderProperties { Url = server.Url, CredentialsId = Program.Credential("RPort sign-in", "admin", password), DeleteOption = SyncOptions.SyncDeleteOptions.Delete };
+            RPortFolderProperties props = new RPortFolderProperties { Url = url ?? server.Url, CredentialsId = Program.Credential("RPort sign-in", "admin", password), DeleteOption = SyncOptions.SyncDeleteOptions.Delete };
             BaseItem folder = MainWindow.AddItem(ConnectionManager.ID_CONNECTIONS_ROOT, NodeTypeIds.FolderConnections, "RPort", NodeRolePropertyIds.RPort_ConnectionFolder, props);
             Program.Role(folder.ItemId, NodeRoleIds.RPort);
             return folder;
@@ -89,6 +89,20 @@ namespace PasswordServers.Tests
                     Assert.Equal(1, Program.CommandLineSync("RPort", Guid.Empty, output));
                     Assert.Equal(new[] { "web01" }, Program.Below(folder.ItemId));
                     Assert.Equal(string.Empty, System.IO.File.ReadAllText(output));
+                });
+            }
+        }
+
+        [Fact]
+        public void AServerBelowAPathIsSyncedFromItsAddressWithoutATrailingSlash()
+        {
+            using (PasswordServer server = new PasswordServer("RPortServer", Data(Client("c1", "web01", "web01.lan", "Linux 6.1")), "rport"))
+            {
+                Program.Open("rport-path", desktop =>
+                {
+                    BaseItem folder = RPortFolder(server, "rport-pw", server.Url + "rport");
+                    Assert.Equal(1, Program.CommandLineSync("RPort", folder.ItemId));
+                    Assert.Equal(new[] { "web01" }, Program.Below(folder.ItemId));
                 });
             }
         }

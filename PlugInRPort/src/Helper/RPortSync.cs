@@ -151,8 +151,8 @@ namespace PlugInRPort.Helper
             using (var client = new HttpClient())
             {
                 // Requires m_FolderProperties to be set already. The login call resolves relative
-                // to the base URL, so a URL without a trailing slash loses its last path segment.
-                client.BaseAddress = new Uri(m_FolderProperties.Url);
+                // to the base URL, which therefore ends in "/" so its last path segment is kept.
+                client.BaseAddress = new Uri(m_FolderProperties.Url.TrimEnd('/') + "/");
                 client.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Basic", Convert.ToBase64String(System.Text.Encoding.ASCII.GetBytes(cp.CredentialsProperties.Username + ":" + (cp.CredentialsProperties.AlwaysPromptForPassword ? credPwd : vSecureIT2.GetClearTextPassword(cp.CredentialsProperties.Password)))));
                 client.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
                 HttpResponseMessage response = await client.GetAsync("api/v1/login");
@@ -180,7 +180,7 @@ namespace PlugInRPort.Helper
 
             using (var client = new HttpClient())
             {
-                client.BaseAddress = new Uri(m_FolderProperties.Url);
+                client.BaseAddress = new Uri(m_FolderProperties.Url.TrimEnd('/') + "/");
                 client.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", token);
                 client.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
 
