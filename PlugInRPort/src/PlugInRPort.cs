@@ -245,6 +245,19 @@ namespace PlugInRPort
                             // Set before the tunnel request, so it stays true even when no tunnel
                             // is created and connParams keep their original target.
                             pluginUsed = true;
+                            // A sign-in that always asks for its password asks here, on the calling
+                            // thread; the tunnel is opened and later removed with that password.
+                            CredentialsParameter cp = StandardItemHelper.GetCredentials(rPortFolderProps.CredentialsId);
+                            if (cp != null && cp.CredentialsProperties != null && cp.CredentialsProperties.AlwaysPromptForPassword)
+                            {
+                                using (CloudAdminCommon.Dialogs.PasswordDialog dlg = new CloudAdminCommon.Dialogs.PasswordDialog(false))
+                                {
+                                    dlg.CustomTitle = string.Format(Resources.SyncEnterPwdForCred, cp.BaseItem.Text);
+                                    if (dlg.ShowDialog(DesktopAccessor.DesktopInterface?.MainWindow) != DialogResult.OK)
+                                        return false;
+                                    rPortFolderProps.CredPwd = dlg.Password;
+                                }
+                            }
                             var syncHelper = new RPortSync();
                             // Runs the asynchronous call on the thread pool before waiting on it,
                             // so its continuations do not need the calling UI thread.

@@ -146,6 +146,34 @@ namespace PasswordServers.Tests
         }
 
         [Fact]
+        public void ASignInThatAsksForItsPasswordOpensAndRemovesTheTunnelWithThePasswordTypedIn()
+        {
+            using (PasswordServer server = new PasswordServer("RPortServer", Data(Client("c1", "web01", "web01.lan", "Linux 6.1"))))
+            {
+                Program.Open("rport-prompt", desktop =>
+                {
+                    BaseItem folder = RPortFolder(server, "rport-pw");
+                    Assert.Equal(1, Program.CommandLineSync("RPort", folder.ItemId));
+                    // the sign-in asks for its password from now on; the one it kept is out of date
+                    IBaseItem signIn = DataAccessor.BaseItemGetChilds(ConnectionManager.ID_CREDENTIALS_ROOT).Single(child => child.Text == "RPort sign-in");
+                    DataAccessor.PropertiesSet(signIn, new PropertiesItemData { PropertiesId = NodeRolePropertyIds.CredentialProperties, XmlData = CommonHelper.Helper.SerializerFunctions.GetXmlStringForObject(typeof(CredentialsProperties),
+                        new CredentialsProperties { Username = "admin", Password = prileno.vSIT2.vSecureIT2.SetClearTextPassword("old-pw"), AlwaysPromptForPassword = true }) });
+
+                    MainWindow.WhenShown<CloudAdminCommon.Dialogs.PasswordDialog>(dialog =>
+                    {
+                        MainWindow.Field<TextEdit>(dialog, "m_Password").Text = "rport-pw";
+                        MainWindow.Field<SimpleButton>(dialog, "m_ButtonOK").PerformClick();
+                    });
+                    ConnectionParameter connParams = StandardItemHelper.GetConnection(DataAccessor.BaseItemGetChilds(folder.ItemId).Single().ItemId, false);
+                    using (new MessageBoxes())
+                        ConnectionManagerAccessor.ConnectionManager.Connect(connParams, new ConnectionOptions(), null);
+                    Assert.Equal("127.0.0.1", connParams.ConnectionProperties.Destination);
+                    Assert.Empty(server.Data["Tunnels"]);
+                });
+            }
+        }
+
+        [Fact]
         public void TheFolderPageIsSavedAndReadBack()
         {
             Guid folderId = Guid.Empty, credentialId = Guid.Empty;

@@ -39,6 +39,7 @@ namespace PlugInRPort.DataObjects
         public string ClientId { get; set; }
         public string BaseUrl { get; set; }
         public Guid CredId { get; set; }
+        public string CredPwd { get; set; }
     }
 
 }

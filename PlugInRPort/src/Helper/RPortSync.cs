@@ -274,7 +274,7 @@ namespace PlugInRPort.Helper
                 clientId = folderProps.CustomClientId;
             }
 
-            TunnelData res = await CreateTunnel(folderProps.CredentialsId, folderProps.Url, clientId, connParams.Protocol, connParams.ConnectionProperties.Destination);
+            TunnelData res = await CreateTunnel(folderProps.CredentialsId, folderProps.CredPwd, folderProps.Url, clientId, connParams.Protocol, connParams.ConnectionProperties.Destination);
             if (res != null)
             {
                 string hostname = new Uri(folderProps.Url).Host;
@@ -291,6 +291,7 @@ namespace PlugInRPort.Helper
                 ctd.TunnelId = res.data.id;
                 ctd.BaseUrl = folderProps.Url;
                 ctd.CredId = folderProps.CredentialsId;
+                ctd.CredPwd = folderProps.CredPwd;
 
                 // The tunnel data is kept on the connection so that ExtendedDisconnect can delete
                 // this tunnel when the session closes.
@@ -303,10 +304,10 @@ namespace PlugInRPort.Helper
         public static void ExtendedDisconnect(ConnectionParameter param)
         {
             if (param.ExtraTag is ClientTunnelData ctd)
-                CloseTunnel(ctd.CredId, ctd.BaseUrl, ctd.ClientId, ctd.TunnelId);
+                CloseTunnel(ctd.CredId, ctd.CredPwd, ctd.BaseUrl, ctd.ClientId, ctd.TunnelId);
         }
 
-        async Task<TunnelData> CreateTunnel(Guid credId, string baseUrl, string clientId, ConnectionProtocols protocol, string remoteHost)
+        async Task<TunnelData> CreateTunnel(Guid credId, string credPwd, string baseUrl, string clientId, ConnectionProtocols protocol, string remoteHost)
         {
             string scheme = string.Empty;
             string remote = string.Empty;
@@ -341,7 +342,7 @@ namespace PlugInRPort.Helper
 
             using (var client = new HttpClient())
             {
-                client.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Basic", Convert.ToBase64String(System.Text.Encoding.ASCII.GetBytes($"{cp.CredentialsProperties.Username}:{vSecureIT2.GetClearTextPassword(cp.CredentialsProperties.Password)}")));
+                client.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Basic", Convert.ToBase64String(System.Text.Encoding.ASCII.GetBytes($"{cp.CredentialsProperties.Username}:{(cp.CredentialsProperties.AlwaysPromptForPassword ? credPwd : vSecureIT2.GetClearTextPassword(cp.CredentialsProperties.Password))}")));
 
                 StringContent content = new StringContent("");
                 HttpResponseMessage response = await client.PutAsync(url, content);
@@ -359,7 +360,7 @@ namespace PlugInRPort.Helper
         /// Deletes the tunnel with force=true. It blocks until the response arrives and returns
         /// whether the delete succeeded.
         /// </summary>
-        static bool CloseTunnel(Guid credId, string baseUrl, string clientId, string tunnelId)
+        static bool CloseTunnel(Guid credId, string credPwd, string baseUrl, string clientId, string tunnelId)
         {
             CredentialsParameter cp = StandardItemHelper.GetCredentials(credId);
             if (cp == null || cp.CredentialsProperties == null)
@@ -372,7 +373,7 @@ namespace PlugInRPort.Helper
 
             using (var client = new HttpClient())
             {
-                client.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Basic", Convert.ToBase64String(System.Text.Encoding.ASCII.GetBytes($"{cp.CredentialsProperties.Username}:{vSecureIT2.GetClearTextPassword(cp.CredentialsProperties.Password)}")));
+                client.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Basic", Convert.ToBase64String(System.Text.Encoding.ASCII.GetBytes($"{cp.CredentialsProperties.Username}:{(cp.CredentialsProperties.AlwaysPromptForPassword ? credPwd : vSecureIT2.GetClearTextPassword(cp.CredentialsProperties.Password))}")));
 
                 Task<HttpResponseMessage> t = Task.Run(async () => await client.DeleteAsync(fullUrl));
                 t.Wait();
