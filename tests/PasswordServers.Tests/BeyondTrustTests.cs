@@ -91,6 +91,20 @@ namespace PasswordServers.Tests
         }
 
         [Fact]
+        public void APasswordWithABackslashOrAQuoteIsStoredAsTheServerKeepsIt()
+        {
+            using (PasswordServer server = new PasswordServer("BeyondTrustServer", Data("bt-key", Account(1, "root", "", @"p\w""1"))))
+            {
+                Program.Open("beyond-escapes", desktop =>
+                {
+                    BaseItem folder = SyncFolder(server, "bt-key", BeyondSyncType.CredStore);
+                    Assert.Equal(1, CommandLineSync(folder.ItemId));
+                    Assert.Equal(@"p\w""1", Program.Password(Program.CredentialBelow(folder.ItemId, "root")));
+                });
+            }
+        }
+
+        [Fact]
         public void ACredentialReadWhenUsedIsRequestedAtConnectAndCheckedIn()
         {
             using (PasswordServer server = new PasswordServer("BeyondTrustServer", Data("bt-key", Account(1, "root", @"root@corp.example", "pw1"))))

@@ -854,6 +854,10 @@ namespace PlugInBeyond.Helper
         public async Task<List<SyncParameter>> GetManagedSystems(IWin32Window owner)
 		{
 			List<SyncParameter> syncList = new List<SyncParameter>();
+			// A sync on the same instance again reads every system anew.
+			systemAccounts.Clear();
+			accountSystems.Clear();
+			accountNames.Clear();
 
 			try
 			{
@@ -1208,12 +1212,10 @@ namespace PlugInBeyond.Helper
 
                 string password = await getResponse.Content.ReadAsStringAsync();
 
-				// The body arrives as a JSON string literal, so one leading and one trailing quote
-				// are stripped. Example: "\"abc\"" becomes abc.
+				// The body arrives as a JSON string literal, which is read with its escapes. Example:
+				// "\"a\\\\b\"" becomes a\b.
 				if (password.StartsWith("\""))
-					password = password.Substring(1);
-				if (password.EndsWith("\""))
-					password = password.Substring(0, password.Length - 1);
+					password = JsonConvert.DeserializeObject<string>(password);
 
 				return password;
 			}
@@ -1428,7 +1430,7 @@ namespace PlugInBeyond.Helper
 
                 string rdpContent = await postResponse.Content.ReadAsStringAsync();
 
-				// Strips the surrounding JSON string quotes, in the same way as for passwords.
+				// Strips the surrounding JSON string quotes.
 				if (rdpContent.StartsWith("\""))
 					rdpContent = rdpContent.Substring(1);
 				if (rdpContent.EndsWith("\""))
