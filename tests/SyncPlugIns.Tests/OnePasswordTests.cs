@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using CloudAdminAPI.BaseIds;
 using CloudAdminAPI.DataObjects;
@@ -82,6 +83,28 @@ namespace SyncPlugIns.Tests
                 Assert.Equal(1, SyncPage.CommandLine("1Password", folder.ItemId, null));
                 Assert.Equal(new[] { "Ops", "Private", "root", "web" }, SyncPage.Below(folder.ItemId));
                 Assert.Equal("pw1-new", SyncPage.Password(folder.ItemId, "root"));
+            });
+        }
+
+        [Fact]
+        public void AVaultListThatFailsStopsTheReadWithTheClientsError()
+        {
+            SyncPage.Open("onepassword-signedout", desktop =>
+            {
+                foreach (string version in new[] { "1.12.4", "2.24.0" })
+                {
+                    Vault(version, "root", "pw1", "v-ops");
+                    using (System.Management.Automation.PowerShell powershell = System.Management.Automation.PowerShell.Create())
+                    {
+                        OnePasswordSettings settings = OnePasswordConfigDataAccessor.OnePasswordSettings;
+                        SyncHelper helper = version.StartsWith("1") ? (SyncHelper)new SyncVersion1x(null, powershell, settings, new OnePasswordSyncProperties(), null) : new SyncVersion2x(null, powershell, settings, new OnePasswordSyncProperties(), null);
+                        List<CredSyncParameter> vaults = new List<CredSyncParameter>();
+                        List<FolderItem> folders = new List<FolderItem>();
+                        string privateId = string.Empty;
+                        Assert.Contains("not currently signed in", Assert.ThrowsAny<Exception>(() => helper.GetVaults(ref vaults, ref privateId)).Message);
+                        Assert.Contains("not currently signed in", Assert.ThrowsAny<Exception>(() => helper.GetVaultsOnly(ref folders)).Message);
+                    }
+                }
             });
         }
 

@@ -140,8 +140,15 @@ namespace PlugIn1Password.Helper
 
             System.Collections.ObjectModel.Collection<System.Management.Automation.PSObject> output = this.m_Powershell.Invoke();
 
-            // Streams are cleared before parsing so a failure here does not leave stale errors for
-            // the per-vault calls.
+            // A failed listing (for example an expired session) stops the read with the client's
+            // error instead of going on as if there were no vaults.
+            if (this.m_Powershell.HadErrors)
+            {
+                throw new System.InvalidOperationException(this.m_Powershell.Streams.Error[0].ToString());
+            }
+
+            // Streams are cleared before parsing so the listing leaves nothing behind for the
+            // per-vault calls.
             this.m_Powershell.Streams.ClearStreams();
             this.m_Powershell.Commands.Clear();
 
@@ -195,6 +202,13 @@ namespace PlugIn1Password.Helper
             this.m_Powershell.AddCommand("Out-String");
 
             System.Collections.ObjectModel.Collection<System.Management.Automation.PSObject> output = this.m_Powershell.Invoke();
+
+            // A failed listing (for example an expired session) stops the read with the client's
+            // error instead of going on as if there were no vaults.
+            if (this.m_Powershell.HadErrors)
+            {
+                throw new System.InvalidOperationException(this.m_Powershell.Streams.Error[0].ToString());
+            }
 
             this.m_Powershell.Streams.ClearStreams();
             this.m_Powershell.Commands.Clear();

@@ -173,6 +173,13 @@ namespace PlugIn1Password.Helper
 
             System.Collections.ObjectModel.Collection<System.Management.Automation.PSObject> output = this.m_Powershell.Invoke();
 
+            // A failed listing (for example an expired session) stops the read with the client's
+            // error instead of going on as if there were no vaults.
+            if (this.m_Powershell.HadErrors)
+            {
+                throw new System.InvalidOperationException(this.m_Powershell.Streams.Error[0].ToString());
+            }
+
             this.m_Powershell.Streams.ClearStreams();
             this.m_Powershell.Commands.Clear();
 
@@ -229,6 +236,13 @@ namespace PlugIn1Password.Helper
             this.m_Powershell.AddCommand("Out-String");
 
             System.Collections.ObjectModel.Collection<System.Management.Automation.PSObject> output = this.m_Powershell.Invoke();
+
+            // A failed listing (for example an expired session) stops the read with the client's
+            // error instead of going on as if there were no vaults.
+            if (this.m_Powershell.HadErrors)
+            {
+                throw new System.InvalidOperationException(this.m_Powershell.Streams.Error[0].ToString());
+            }
 
             this.m_Powershell.Streams.ClearStreams();
             this.m_Powershell.Commands.Clear();
