@@ -48,6 +48,15 @@ namespace PlugInRDP.Tests
                     MainWindow.Call(desktop, "barButtonItemOverview_ItemClick", null, null);
                     Assert.Single(MainWindow.Field<ListView>(MainWindow.Field<OverviewControl>(desktop, "m_OverviewControl"), "lvThumbnails").Items);
 
+                    // session info where the server's sessions cannot be read (no Terminal Services API here): that is reported and the program goes on
+                    using (MessageBoxes boxes = new MessageBoxes())
+                    {
+                        MainWindow.Call(tab.ClientControl, "btnRdpSessionInfo_Click", null, EventArgs.Empty);
+                        Rdp.WaitFor(() => boxes.Texts.Any(text => text.Contains("cannot be read here")));
+                        DateTime end = DateTime.Now.AddSeconds(1);
+                        Rdp.WaitFor(() => DateTime.Now > end);
+                    }
+
                     // reconnect in the same tab, then as another credential
                     MainWindow.Call(tab, "barButtonItemReconnect_ItemClick", null, null);
                     Rdp.WaitFor(() => server.Accepted == 2 && control.IsConnected);

@@ -165,6 +165,12 @@ namespace PlugInRDP.Controls
 
         private void DoRefreshCompleted(List<Guid> connIds, Hashtable errorMessages, object userParam)
         {
+            // When the server's sessions could not be read (already reported), there is no
+            // session to look for.
+            if (!string.IsNullOrEmpty((string)errorMessages[m_connParams.BaseItem.ItemId]))
+            {
+                return;
+            }
             int desiredSessionId = GetCurrentRdpSessionId(m_rdpControl.Username, GetLocalIPAddress());
             if (desiredSessionId >= 0)
             {
