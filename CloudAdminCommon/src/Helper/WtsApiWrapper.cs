@@ -84,6 +84,10 @@ namespace CloudAdminCommon.Helper
             {
                 if (infoClass == WTS_INFO_CLASS.WTSClientProtocolType)
                     return Marshal.ReadInt16(buffer).ToString();
+                // WTS_CLIENT_ADDRESS: the family (AF_INET = 2), then the IPv4 bytes from the
+                // third byte of the address on, given as "192.168.0.1"; other families give "".
+                if (infoClass == WTS_INFO_CLASS.WTSClientAddress)
+                    return Marshal.ReadInt32(buffer) == 2 ? string.Join(".", Marshal.ReadByte(buffer, 6), Marshal.ReadByte(buffer, 7), Marshal.ReadByte(buffer, 8), Marshal.ReadByte(buffer, 9)) : string.Empty;
                 return Marshal.PtrToStringAnsi(buffer);
             }
             finally

@@ -230,11 +230,13 @@ namespace PlugInRDP.Controls
         {
             IntPtr sessionInfoPtr = IntPtr.Zero;
             Int32 sessionCount = 0;
-            // The result stays -1 when no session has the user name; the user name is compared
-            // without regard to case. DoRefreshCompleted then shows nothing.
+            // The sessions are those of the connection's server. The result stays -1 when none
+            // has the user name (compared without regard to case) and this machine's address as
+            // its client. DoRefreshCompleted then shows nothing.
             int foundSessionId = -1;
+            IntPtr server = WtsApiWrapper.WTSOpenServer(m_connParams.ConnectionProperties.Destination);
 
-            if (WtsApiWrapper.WTSEnumerateSessions(IntPtr.Zero, 0, 1, ref sessionInfoPtr, ref sessionCount))
+            if (WtsApiWrapper.WTSEnumerateSessions(server, 0, 1, ref sessionInfoPtr, ref sessionCount))
             {
                 // The native buffer is an array of WTS_SESSION_INFO entries. The pointer moves
                 // forward by one struct size per entry.
@@ -244,8 +246,9 @@ namespace PlugInRDP.Controls
                 for (int i = 0; i < sessionCount; i++)
                 {
                     WtsApiWrapper.WTS_SESSION_INFO si = (WtsApiWrapper.WTS_SESSION_INFO)Marshal.PtrToStructure(currentSession, typeof(WtsApiWrapper.WTS_SESSION_INFO));
-                    string currentUsername = WtsApiWrapper.QuerySessionInformation(si.SessionID, WtsApiWrapper.WTS_INFO_CLASS.WTSUserName);
-                    if (currentUsername != null && currentUsername.Equals(targetUsername, StringComparison.OrdinalIgnoreCase))
+                    string currentUsername = WtsApiWrapper.QuerySessionInformation(server, si.SessionID, WtsApiWrapper.WTS_INFO_CLASS.WTSUserName);
+                    if (currentUsername != null && currentUsername.Equals(targetUsername, StringComparison.OrdinalIgnoreCase)
+                        && WtsApiWrapper.QuerySessionInformation(server, si.SessionID, WtsApiWrapper.WTS_INFO_CLASS.WTSClientAddress) == targetClientAddress)
                     {
                         foundSessionId = si.SessionID;
                         break;
@@ -260,6 +263,7 @@ namespace PlugInRDP.Controls
             {
                 MessagesAccessor.Messages.AddMessage(this, MessageTypes.Debug, "Failed to enumerate sessions.");
             }
+            WtsApiWrapper.WTSCloseServer(server);
 
             return foundSessionId;
         }
