@@ -82,8 +82,8 @@ namespace CyberArkServer
             if (request.HttpMethod == "POST" && path == "passwordvault/api/auth/logoff")
                 return new JObject();
 
-            // every other route needs a session: "Authorization: [Bearer ]sessdata=<session>" or the session itself
-            string authorization = (request.Headers["Authorization"] ?? string.Empty).Replace("Bearer ", string.Empty).Replace("sessdata=", string.Empty);
+            // every other route needs a session: "Authorization: [Bearer ]<session>"
+            string authorization = (request.Headers["Authorization"] ?? string.Empty).Replace("Bearer ", string.Empty);
             bool known = ((JObject)data["Users"]).Properties().Any(cp => Session(cp.Name) == authorization);
             if (!known || (data["Expired"] as JArray ?? new JArray()).Any(cp => cp.ToString() == authorization))
             {

@@ -291,9 +291,9 @@ namespace PlugInCyberArk.Helper
             var logonResponse = client.Execute(request);
             if (logonResponse.StatusCode == System.Net.HttpStatusCode.OK)
             {
-                // The session token is taken from the sessdata cookie; an OK response without that
-                // cookie throws here.
-                token = logonResponse.Cookies["sessdata"].ToString();
+                // The session token is the value of the sessdata cookie; without that cookie it is
+                // the token the response body holds as a JSON string.
+                token = logonResponse.Cookies?["sessdata"]?.Value ?? logonResponse.Content?.Trim('"') ?? String.Empty;
             }
             else
             {
