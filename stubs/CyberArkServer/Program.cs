@@ -1,5 +1,5 @@
 // Stands in for a CyberArk PVWA (PasswordVault/API): the password log-on of a user with its session
-// cookie "sessdata", log-off, the accounts (paged by offset and limit) and the PSM connection
+// cookie "sessdata", log-off, the accounts (paged by offset and limit, 50 by default) and the PSM connection
 // components, the RDP file of a PSM connection to an account, and the user's SSH key, kept in a JSON data file that is read again on every request so a test may change it.
 // A request with an unknown or expired session answers 401. The quick connect lists the accounts of one safe and
 // an account's connection components (an account's optional "Components": the IDs of its Connectors).
@@ -114,7 +114,7 @@ namespace CyberArkServer
             {
                 JArray accounts = data["Accounts"] as JArray ?? new JArray();
                 int offset = int.TryParse(request.QueryString["offset"], out int o) ? o : 0;
-                int limit = int.TryParse(request.QueryString["limit"], out int l) ? l : accounts.Count;
+                int limit = int.TryParse(request.QueryString["limit"], out int l) ? l : 50;
                 return new JObject { ["value"] = new JArray(accounts.Skip(offset).Take(limit)), ["count"] = accounts.Count };
             }
             string[] parts = path.Split('/');

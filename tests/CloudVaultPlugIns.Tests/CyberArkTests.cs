@@ -99,6 +99,21 @@ namespace CloudVaultPlugIns.Tests
         }
 
         [Fact]
+        public void AVaultOfMoreThanOnePageSyncsEveryAccount()
+        {
+            object[] accounts = Enumerable.Range(1, 51).Select(number => Account("12_" + number, "srv" + number.ToString("00"), "admin")).ToArray();
+            using (PasswordServer server = new PasswordServer("CyberArkServer", Data(accounts)))
+            {
+                Program.Open("cyberark-pages", desktop =>
+                {
+                    BaseItem folder = CredentialFolder(server, Vault(desktop, server, "vault-pw"));
+                    Assert.Equal(1, Program.CommandLineSync("CyberArk", folder.ItemId));
+                    Assert.Equal(51, Program.Below(folder.ItemId).Length);
+                });
+            }
+        }
+
+        [Fact]
         public void ARadiusLogonReadsTheComponents()
         {
             using (PasswordServer server = new PasswordServer("CyberArkServer", Data()))

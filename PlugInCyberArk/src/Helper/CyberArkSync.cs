@@ -1039,7 +1039,7 @@ namespace PlugInCyberArk.Helper
             return true;
         }
 
-        private void ReadFolderFromCyberArk(CyberArkCredSyncProperties props, string token, ref List<CredSyncParameter> syncList) 
+        private void ReadFolderFromCyberArk(CyberArkCredSyncProperties props, string token, ref List<CredSyncParameter> syncList, int offset = 0) 
         {
             var serializer = new JavaScriptSerializer();
             var client = new RestSharp.RestClient();
@@ -1049,6 +1049,7 @@ namespace PlugInCyberArk.Helper
             request.AddParameter("Authorization", token, ParameterType.HttpHeader);
             if (!string.IsNullOrEmpty(props.Filter))
                 request.AddQueryParameter("filter", props.Filter);
+            request.AddQueryParameter("offset", offset.ToString());
             var accResponse = client.Execute(request);
             if (accResponse.StatusCode == System.Net.HttpStatusCode.OK)
             {
@@ -1068,6 +1069,10 @@ namespace PlugInCyberArk.Helper
                         xParam.Domain = CommonHelper.Helper.DomainUserHelper.GetDomainFromDomainUsername(account.UserName);
                         syncList.Add(xParam);
                     }
+                    // The vault answers a page of accounts at a time (50 by default), so the pages
+                    // after this one are read until the reported count is reached.
+                    if (accounts.Value.Length > 0 && offset + accounts.Value.Length < accounts.Count)
+                        this.ReadFolderFromCyberArk(props, token, ref syncList, offset + accounts.Value.Length);
                 }
             }
         }
