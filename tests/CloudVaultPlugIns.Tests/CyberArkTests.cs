@@ -94,6 +94,11 @@ namespace CloudVaultPlugIns.Tests
                     server.Seed(Data(Account("12_1", "root-srv01", @"CORP\root"), Account("12_3", "web-srv02", "web")));
                     Assert.Equal(1, Program.CommandLineSync("CyberArk", folder.ItemId));
                     Assert.Equal(new[] { "root-srv01", "web-srv02" }, Program.Below(folder.ItemId));
+
+                    // a filter the vault refuses ends the sync, and the folder keeps its credentials
+                    Program.OnPage(desktop, folder.ItemId, NodeRolePropertyIds.Sync_CredFolder_CyberArk, page => MainWindow.Field<TextEdit>(page, "textEditFilter").Text = "Servers");
+                    Assert.Equal(-100, Program.CommandLineSync("CyberArk", folder.ItemId));
+                    Assert.Equal(new[] { "root-srv01", "web-srv02" }, Program.Below(folder.ItemId));
                 });
             }
         }

@@ -1075,6 +1075,12 @@ namespace PlugInCyberArk.Helper
                         this.ReadFolderFromCyberArk(props, token, ref syncList, offset + accounts.Value.Length);
                 }
             }
+            else
+            {
+                // A refused read ends the sync, so the local credentials are not deleted as if the
+                // vault held no accounts.
+                throw new WebException(accResponse.StatusDescription ?? accResponse.ErrorMessage);
+            }
         }
 
 
