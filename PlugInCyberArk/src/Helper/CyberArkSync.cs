@@ -817,7 +817,7 @@ namespace PlugInCyberArk.Helper
                 file.WriteLine(string.Format("screen mode id:i:{0}", rdpProps.screenmodeid));
                 file.WriteLine(string.Format("redirectdrives:i:{0}", rdpProps.redirectdrives));
                 file.WriteLine(string.Format("drivestoredirect:s:{0}", rdpProps.drivestoredirect));
-                file.WriteLine(string.Format("redirectsmartcards:i:{0}", rdpProps.fulladdress));
+                file.WriteLine(string.Format("redirectsmartcards:i:{0}", rdpProps.redirectsmartcards));
                 file.WriteLine(string.Format("EnableCredSspSupport:i:{0}", rdpProps.EnableCredSspSupport));
                 file.WriteLine(string.Format("redirectcomports:i:{0}", rdpProps.redirectcomports));
                 file.WriteLine(string.Format("remoteapplicationmode:i:{0}", rdpProps.remoteapplicationmode));
